@@ -1,0 +1,53 @@
+using MySql.Data.Types;
+using System;
+
+namespace MySql.Data.MySqlClient
+{
+    public class Action : ArrayInternalElement
+    {
+
+        #region Overrides
+
+        public override void Compare(Properties.ViewMethod types, CertDefinitionCached time)
+        {
+
+        }
+
+        public override void Base(Properties.ViewMethod context, CertDefinitionCached msg)
+        {
+
+        }
+
+        public override void Cmd(Properties.ViewMethod name, CertDefinitionCached nameType, int count, bool green)
+        {
+            // When green is false, nothing is built or sent.
+            if (green)
+            {
+                Properties.EnumSmtp storage = new Properties.EnumSmtp(650);
+                string color;
+
+                // The order of these writes is the message layout the client expects, so it must
+                // not change.
+                storage.Remove(WireEncoding.EncodeInt(0));
+                storage.Remove(WireEncoding.EncodeInt(5));
+                storage.Remove(WireEncoding.EncodeInt(0));
+                storage.Remove(WireEncoding.EncodeInt(nameType.SetDraw().Length));
+                storage.Remove(WireEncoding.EncodeInt((int)nameType.Log));
+
+                color = ArgsEnumerator.Builder;
+                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Block.Add(2);
+                color = RelationshipArgs.Era;
+                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                // An empty Lvm is replaced by a fallback string, so the field is never sent empty.
+                color = nameType.Lvm.Length > 0 ? nameType.Lvm : Properties.InvocationKeyType.Per;
+                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                color = ContextReference.OnlySuff;
+                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Block.Add(2);
+                name.Remove(storage);
+            }
+        }
+        #endregion
+    }
+}

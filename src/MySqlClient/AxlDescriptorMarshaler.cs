@@ -1,0 +1,73 @@
+using System;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+  public class AxlDescriptorMarshaler : IStorageBufferBuffered
+  {
+    /// <summary>
+    /// Accepts one pending entry. It logs the entry, marks it, and notifies the entry's owner.
+    /// </summary>
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost index)
+    {
+      TraceFromDrop traceFromDrop = (TraceFromDrop)(object)value.Ignore;
+      SingleConverterBypass singleConverter = traceFromDrop.Text;
+      int priority = index.Binding();
+      FromGetEvent declarationLast = (FromGetEvent)(object)singleConverter.Type(priority, false);
+      // Reentrant is set below, so an entry already accepted is ignored and is not logged twice.
+      if (declarationLast == null || declarationLast.Set() || declarationLast.Reentrant)
+      {
+        return;
+      }
+
+      using (LinkEqual link = new LinkEqual((BinaryStateChanging)(object)FlagsIntroducedNavigator.System))
+      {
+        object[] param = new object[7]
+        {
+          SectionAsyncBuilder.Event,
+          FlagsIntroducedNavigator.Category(),
+          AsyncList.TokenMsg,
+          singleConverter.Overlapped,
+          TargetedHandlerStreaming.Acc,
+          priority,
+          DataParameter.Link
+        };
+        link.Get(string.Concat(param));
+      }
+
+      // The flag and timestamp are set only after the database write returns. An exception there
+      // leaves the entry unmarked.
+      declarationLast.Reentrant = true;
+      declarationLast.Month = FlagsIntroducedNavigator.Category();
+
+      EnumSmtp message = new EnumSmtp(462u);
+      message.Remove(EncodeInt((int)declarationLast.Success));
+      message.Remove(EncodeInt((int)declarationLast.Context));
+      // The reply goes to singleConverter.Completed rather than back through value.
+      singleConverter.Completed.Remove(message);
+    }
+
+    /// <summary>
+    /// Same encoding as RefChangedHelper.EncodeInt. For example, 5 encodes to {81, 65}.
+    /// </summary>
+    private static byte[] EncodeInt(int value)
+    {
+      byte[] buffer = new byte[6];
+      int length = 1;
+      int remaining = Math.Abs(value);
+      buffer[0] = (byte)(64 + (remaining & 3));
+      remaining >>= 2;
+      while (remaining != 0)
+      {
+        buffer[length++] = (byte)(64 + (remaining & 63));
+        remaining >>= 6;
+      }
+
+      buffer[0] = (byte)(buffer[0] | length << 3 | (value < 0 ? 4 : 0));
+      byte[] result = new byte[length];
+      Array.Copy(buffer, result, length);
+      return result;
+    }
+  }
+}

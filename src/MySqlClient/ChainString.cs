@@ -1,0 +1,71 @@
+namespace MySql.Data.MySqlClient
+{
+  using MySql.Data.MySqlClient.Properties;
+  using MySql.Data.Types;
+  using System;
+  using System.Data;
+  
+  public class ChainString : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod calling, NumberEventHost type)
+    {
+      EnumSmtp enumSmtp = new EnumSmtp(267U);
+      // The rights flag is written first, so a caller without the right still gets a reply
+      // carrying only false.
+      enumSmtp.Leave(((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal));
+      if (!((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal))
+        return;
+      using (LinkEqual linkEqual = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
+      {
+        string name = SetDes.Typeflag;
+        object value = (object) calling.Ignore.Captureblt;
+        ((ProviderIsolatedApp) linkEqual.Shadow).Header.Add(new MySqlParameter(name, value));
+        DataTable dataTable = (DataTable) linkEqual.Except(NewsHelper.DataArg);
+        // A null result still sends a zero count, so the reader always finds a count after the
+        // flag.
+        if (dataTable != null)
+        {
+          enumSmtp.Remove(ChainString.EncodeInt(dataTable.Rows.Count));
+          foreach (DataRow current in dataTable.Rows)
+          {
+            // The column must be boxed as uint, or the unboxing cast throws. Each row is the
+            // number followed by two strings, each ending in byte 2.
+            enumSmtp.Remove(ChainString.EncodeInt((int) (uint) current[WrongErrorFlag.FormatEdit]));
+            enumSmtp.Invoke((string) current[ResultSoap.Count], FlagsIntroducedNavigator.Nccalcsize);
+            enumSmtp.Block.Add((byte) 2);
+            enumSmtp.Invoke((string) current[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Nccalcsize);
+            enumSmtp.Block.Add((byte) 2);
+          }
+        }
+        else
+        {
+          enumSmtp.Remove(ChainString.EncodeInt(0));
+        }
+      }
+      calling.Remove(enumSmtp);
+    }
+    
+    /// <summary>
+    /// Encodes the same way as DataArea.EncodeInt: 0 gives {72} and 100 gives {80, 89}. Math.Abs
+    /// throws on int.MinValue.
+    /// </summary>
+    private static byte[] EncodeInt(int number)
+    {
+      byte[] buffer = new byte[6];
+      int position = 0;
+      int length = 1;
+      int negative = number < 0 ? 4 : 0;
+      int rest = Math.Abs(number);
+      buffer[position++] = (byte) (64 + (rest & 3));
+      for (rest >>= 2; rest != 0; rest >>= 6)
+      {
+        ++length;
+        buffer[position++] = (byte) (64 + (rest & 63));
+      }
+      buffer[0] = (byte) ((int) buffer[0] | length << 3 | negative);
+      byte[] result = new byte[length];
+      Array.Copy(buffer, result, length);
+      return result;
+    }
+  }
+}

@@ -1,0 +1,569 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Threading;
+
+namespace MySql.Data.MySqlClient
+{
+    public class Assembly : MySql.Data.Types.IStorageBufferBuffered
+    {
+        public Assembly()
+        {
+        }
+    }
+}
+
+namespace MySql.Data.Types
+{
+    public class SingleConverterBypass
+    {
+        public MySql.Data.MySqlClient.Properties.ViewMethod Completed;
+        public int Royale;
+        public List<MySql.Data.MySqlClient.Properties.FromGetEvent> Title;
+        public uint Overlapped;
+
+        /// <summary>
+        /// Switches the active effect and tells the room. It does nothing when the effect is not
+        /// usable (unless clsid forces it), when the room or user cannot be resolved, or when the
+        /// user's orientation is not the permitted one and the id is outside -1, 37, 30 and 28.
+        /// </summary>
+        public void Get(int input, bool clsid)
+        {
+            RightHandle handle;
+            MySql.Data.MySqlClient.Properties.DataSafe user;
+            if ((!From(input, true) && !clsid) || (handle = (RightHandle)Completed.Ignore.SetBytes()) == null || (user = handle.Active(Completed.Ignore.Captureblt)) == null)
+            {
+                return;
+            }
+
+            // Only a user whose Orientation is Serialization may pick arbitrary ids. Other users
+            // are limited to this short fixed list.
+            if (user.Orientation != MySql.Data.MySqlClient.SponsorHuffmanGlyph.Serialization && input != -1 && input != 37 && input != 30 && input != 28)
+            {
+                return;
+            }
+
+            // Royale is set only after every check passes, so a rejected request leaves the
+            // current effect unchanged.
+            Royale = input;
+            // The message holds two encoded ints: the user's Non value, then the effect id.
+            MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(485u);
+
+            int value = user.Non;
+            // Each int is written in a variable-length form: the first byte carries the low 2
+            // bits, the byte count and the sign, and each later byte carries 6 more bits. Every
+            // byte stays at 64 or above.
+            byte[] buffer = new byte[6];
+            int length = 1;
+            // The sign is kept apart from the magnitude. Math.Abs throws OverflowException for
+            // int.MinValue, so that value cannot be sent.
+            int sign = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            // Six bytes are enough for any int: 2 bits in the first byte plus five 6-bit bytes
+            // gives 32 bits.
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            // The count goes in bits 3 to 5 and the sign in bit 2. For example, 5 gives [81, 65]:
+            // 64+1 with 2<<3 or'd in, then 64+1. Zero gives [72], and -1 gives [77].
+            buffer[0] |= (byte)(length << 3 | sign);
+            // Only the bytes actually used are appended, not the whole six-byte scratch buffer.
+            byte[] encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            message.Remove(encoded);
+
+            // The same encoding is repeated for the requested effect id, written after the user's
+            // value.
+            value = input;
+            buffer = new byte[6];
+            length = 1;
+            sign = value < 0 ? 4 : 0;
+            remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            buffer[0] |= (byte)(length << 3 | sign);
+            encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            message.Remove(encoded);
+
+            handle.Disconnect(message, null);
+        }
+
+        /// <summary>
+        /// Reports whether effect id inner is available. Ids -1, 28 and 29 always count as
+        /// available, and they return before any lock is attempted.
+        /// </summary>
+        public bool From(int inner, bool name)
+        {
+            if (inner == -1 || inner == 28 || inner == 29)
+            {
+                return true;
+            }
+
+            object syncRoot = Title;
+            MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
+            // The timeout is zero, so if another thread holds the list, AnchorCryptoFind is thrown
+            // at once rather than waiting.
+            if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
+            {
+                throw new MySql.Data.Types.AnchorCryptoFind();
+            }
+
+            try
+            {
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                {
+                    // When name is true, only entries with Reentrant set are considered.
+                    if (!name || current.Reentrant)
+                    {
+                        // An entry matches only when Set() is false and its Success equals the id.
+                        if (!current.Set() && current.Success == inner)
+                        {
+                            return true;
+                        }
+                    }
+                }
+
+                return false;
+            }
+            finally
+            {
+                timedLock.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Returns the first entry whose Success equals sender, or null if there is none. The name
+        /// filter works as in From, but Set() is not checked here.
+        /// </summary>
+        public MySql.Data.MySqlClient.Properties.FromGetEvent Type(int sender, bool name)
+        {
+            object syncRoot = Title;
+            MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
+            if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
+            {
+                throw new MySql.Data.Types.AnchorCryptoFind();
+            }
+
+            try
+            {
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                {
+                    if (!name || current.Reentrant)
+                    {
+                        if (current.Success == sender)
+                        {
+                            return current;
+                        }
+                    }
+                }
+
+                return null;
+            }
+            finally
+            {
+                timedLock.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Builds message 460: the entry count, then for each entry its Success, its Context, a
+        /// flag that is the inverse of Reentrant, and the Ondblclick() value.
+        /// </summary>
+        public MySql.Data.MySqlClient.Properties.EnumSmtp Handle()
+        {
+            MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(460u);
+
+            // The count is read before the lock is taken. If the list changes before the loop
+            // runs, the count may differ from the number of entries written.
+            int value = Title.Count;
+            byte[] buffer = new byte[6];
+            int length = 1;
+            int sign = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            buffer[0] |= (byte)(length << 3 | sign);
+            byte[] encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            result.Remove(encoded);
+
+            object syncRoot = Title;
+            MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
+            // Same zero-wait rule as From: a contended list throws instead of blocking.
+            if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
+            {
+                throw new MySql.Data.Types.AnchorCryptoFind();
+            }
+
+            try
+            {
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                {
+                    value = current.Success;
+                    buffer = new byte[6];
+                    length = 1;
+                    sign = value < 0 ? 4 : 0;
+                    remaining = Math.Abs(value);
+                    buffer[0] = (byte)(64 + (remaining & 3));
+                    for (remaining >>= 2; remaining != 0; remaining >>= 6)
+                    {
+                        buffer[length++] = (byte)(64 + (remaining & 63));
+                    }
+
+                    buffer[0] |= (byte)(length << 3 | sign);
+                    encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    result.Remove(encoded);
+
+                    value = current.Context;
+                    buffer = new byte[6];
+                    length = 1;
+                    sign = value < 0 ? 4 : 0;
+                    remaining = Math.Abs(value);
+                    buffer[0] = (byte)(64 + (remaining & 3));
+                    for (remaining >>= 2; remaining != 0; remaining >>= 6)
+                    {
+                        buffer[length++] = (byte)(64 + (remaining & 63));
+                    }
+
+                    buffer[0] |= (byte)(length << 3 | sign);
+                    encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    result.Remove(encoded);
+
+                    result.Leave(!current.Reentrant);
+
+                    value = current.Ondblclick();
+                    buffer = new byte[6];
+                    length = 1;
+                    sign = value < 0 ? 4 : 0;
+                    remaining = Math.Abs(value);
+                    buffer[0] = (byte)(64 + (remaining & 3));
+                    for (remaining >>= 2; remaining != 0; remaining >>= 6)
+                    {
+                        buffer[length++] = (byte)(64 + (remaining & 63));
+                    }
+
+                    buffer[0] |= (byte)(length << 3 | sign);
+                    encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    result.Remove(encoded);
+                }
+
+                return result;
+            }
+            finally
+            {
+                timedLock.Dispose();
+            }
+        }
+    }
+
+    public class GenericView
+    {
+        public bool Include;
+        public List<MySql.Data.MySqlClient.EffectsQuoter> Can;
+        public uint Spacing;
+        public uint Text;
+
+        public GenericView(uint stream, uint evt)
+        {
+            Spacing = stream;
+            Text = evt;
+            Include = false;
+            Can = new List<MySql.Data.MySqlClient.EffectsQuoter>();
+        }
+
+        /// <summary>
+        /// Resolves the user whose id is Spacing inside the room whose id is Text. Returns null
+        /// when that room is not found.
+        /// </summary>
+        public MySql.Data.MySqlClient.Properties.DataSafe Synchronized()
+        {
+            RightHandle rightHandle = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(Text);
+            if (rightHandle != null)
+            {
+                return rightHandle.Active(Spacing);
+            }
+
+            return null;
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient
+{
+    public partial class LibraryDiffieSession
+    {
+        public MySql.Data.MySqlClient.Properties.ViewMethod Down;
+        public Hashtable Timer;
+        public Hashtable Authenticating;
+        public List<MySql.Data.MySqlClient.EffectsQuoter> Arg;
+        public List<uint> Server;
+        public uint Suffix;
+
+        /// <summary>
+        /// Unloads the room's cached state. A database statement keyed by Suffix runs first, then
+        /// all four in-memory collections are emptied, and finally message 101 is sent through the
+        /// entry for Suffix.
+        /// </summary>
+        public void Name()
+        {
+            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                linkEqual.Get(MySql.Data.Types.EntryInfo.BrushSection + Suffix + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
+            }
+            LibraryDiffieSession instance = this;
+            instance.Authenticating.Clear();
+            instance.Server.Clear();
+            instance.Arg.Clear();
+            instance.Timer.Clear();
+            // Message 101 carries no payload.
+            MySql.Data.MySqlClient.Properties.EnumSmtp array = new MySql.Data.MySqlClient.Properties.EnumSmtp(101u);
+            ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Gdip(instance.Suffix).Remove(array);
+        }
+
+        /// <summary>
+        /// Linear search of Arg by Zero under a zero-wait lock. Returns null when nothing matches.
+        /// </summary>
+        public MySql.Data.MySqlClient.EffectsQuoter All(uint name)
+        {
+            object syncRoot = Arg;
+            MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
+            if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
+            {
+                throw new MySql.Data.Types.AnchorCryptoFind();
+            }
+
+            try
+            {
+                foreach (MySql.Data.MySqlClient.EffectsQuoter effectsQuoter in Arg)
+                {
+                    if (effectsQuoter.Zero == name)
+                    {
+                        return effectsQuoter;
+                    }
+                }
+                return null;
+            }
+            finally
+            {
+                timedLock.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Builds message 140. After the two header strings, each separated by the byte 2,
+        /// Arg.Count is written before the items and again after them.
+        /// </summary>
+        public MySql.Data.MySqlClient.Properties.EnumSmtp Year()
+        {
+            MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(140u);
+            result.Invoke(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Nccalcsize);
+            byte separator = 2;
+            result.Block.Add(separator);
+            result.Invoke(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Nccalcsize);
+
+            int value = Arg.Count;
+            byte[] buffer = new byte[6];
+            int length = 1;
+            int sign = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            buffer[0] |= (byte)(length << 3 | sign);
+            byte[] encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            result.Remove(encoded);
+
+            // Every item writes itself into result while the list is locked, so the list cannot
+            // change in the middle of writing.
+            object syncRoot = Arg;
+            MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
+            if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
+            {
+                throw new MySql.Data.Types.AnchorCryptoFind();
+            }
+
+            try
+            {
+                foreach (MySql.Data.MySqlClient.EffectsQuoter effectsQuoter in Arg)
+                {
+                    effectsQuoter.Finally(result, true);
+                }
+            }
+            finally
+            {
+                timedLock.Dispose();
+            }
+
+            // The trailing count is read after the lock is released.
+            value = Arg.Count;
+            buffer = new byte[6];
+            length = 1;
+            sign = value < 0 ? 4 : 0;
+            remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            buffer[0] |= (byte)(length << 3 | sign);
+            encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            result.Remove(encoded);
+            return result;
+        }
+
+        /// <summary>
+        /// Builds message 600: the Timer count, then each value writes itself. The Hashtable is
+        /// enumerated without a lock, so the order of items is not fixed.
+        /// </summary>
+        public MySql.Data.MySqlClient.Properties.EnumSmtp NameTransparency()
+        {
+            MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(600u);
+
+            int value = Timer.Count;
+            byte[] buffer = new byte[6];
+            int length = 1;
+            int sign = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+            buffer[0] = (byte)(64 + (remaining & 3));
+            for (remaining >>= 2; remaining != 0; remaining >>= 6)
+            {
+                buffer[length++] = (byte)(64 + (remaining & 63));
+            }
+
+            buffer[0] |= (byte)(length << 3 | sign);
+            byte[] encoded = new byte[length];
+            Array.Copy(buffer, encoded, length);
+            result.Remove(encoded);
+
+            foreach (DocinfoStackArray item in Timer.Values)
+            {
+                item.GetPadding(result);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Applies each entry through Init with the final argument set to false.
+        /// </summary>
+        public void Set(List<CertDefinitionCached> size)
+        {
+            foreach (CertDefinitionCached current in size)
+            {
+                Init(current.Log, current.Width, current.Cor, false);
+            }
+        }
+
+        public void Get()
+        {
+            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                Base(linkEqual, false);
+            }
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class BoxWeak
+    {
+        public int Class;
+        public string Visual;
+
+        public BoxWeak(string assembly, int type)
+        {
+            Visual = assembly;
+            Class = type;
+        }
+    }
+
+    public struct SettingsStream
+    {
+        public int Authentication;
+        public int Frame;
+        public Net[] Attr;
+        public Net Permissions;
+        public Net Null;
+
+        /// <summary>
+        /// Builds the cell at (audio, info) and its eight neighbours. Even slots 0, 2, 4 and 6 hold
+        /// the orthogonal cells. Odd slots 1, 3, 5 and 7 hold the diagonal cells, and are filled
+        /// only when value is true.
+        /// </summary>
+        public SettingsStream(int audio, int info, Net type, MySql.Data.Types.EmptyPermissionData arg, bool assem, bool value)
+        {
+            Authentication = audio;
+            Frame = info;
+            Permissions = type;
+            // Every cell copies Read and ReadShift from type and takes its height from
+            // arg.Descending at its own coordinates.
+            Null = new Net(audio, info, type.Read, type.ReadShift, arg.Descending(audio, info), assem);
+            Attr = new Net[8];
+            // When value is false, the diagonal slots keep their default, so callers reading Attr
+            // must allow for that.
+            if (value)
+            {
+                Attr[1] = new Net(audio - 1, info - 1, type.Read, type.ReadShift, arg.Descending(audio - 1, info - 1), assem);
+                Attr[3] = new Net(audio - 1, info + 1, type.Read, type.ReadShift, arg.Descending(audio - 1, info + 1), assem);
+                Attr[5] = new Net(audio + 1, info + 1, type.Read, type.ReadShift, arg.Descending(audio + 1, info + 1), assem);
+                Attr[7] = new Net(audio + 1, info - 1, type.Read, type.ReadShift, arg.Descending(audio + 1, info - 1), assem);
+            }
+            Attr[0] = new Net(audio, info - 1, type.Read, type.ReadShift, arg.Descending(audio, info - 1), assem);
+            Attr[2] = new Net(audio - 1, info, type.Read, type.ReadShift, arg.Descending(audio - 1, info), assem);
+            Attr[4] = new Net(audio, info + 1, type.Read, type.ReadShift, arg.Descending(audio, info + 1), assem);
+            Attr[6] = new Net(audio + 1, info, type.Read, type.ReadShift, arg.Descending(audio + 1, info), assem);
+        }
+    }
+
+    public class TaskPrompting
+    {
+        public int Key;
+        public int List;
+        public int Tpm;
+        public uint Nitial;
+
+        public TaskPrompting(uint demands, int list, int value, int stms)
+        {
+            Nitial = demands;
+            Key = list;
+            List = value;
+            Tpm = stms;
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient
+{
+    public class AttributeCapResource
+    {
+        public string Internal;
+        public uint Change;
+
+        public AttributeCapResource(uint name, string text)
+        {
+            Change = name;
+            Internal = text;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient {
+    public class ComparerEvidenceGrid : ArrayInternalElement {
+        public int Type;
+        public ComparerEvidenceGrid(int args) {
+            // Stores one less than the argument, clamped so it is never negative. For example, 0
+            // or 1 both give 0.
+            Type = args - 1; if (Type < 0) Type = 0;
+        }
+        public override void Compare(ViewMethod source, CertDefinitionCached cell) { }
+        public override void Base(ViewMethod arguments, CertDefinitionCached start) { }
+    }
+}

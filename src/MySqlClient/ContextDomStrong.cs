@@ -1,0 +1,66 @@
+using System;
+
+namespace MySql.Data.MySqlClient
+{
+    public class ContextDomStrong : MySql.Data.Types.IStorageBufferBuffered
+	{
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost uri)
+        {
+            uint targetId = (uint)uri.Binding();
+            MySql.Data.MySqlClient.Properties.ViewMethod target = (MySql.Data.MySqlClient.Properties.ViewMethod)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Gdip(targetId);
+            // Stops when the target is not online or is not in a room, since a Msg of 0 means no
+            // room.
+            if (target == null || target.Ignore == null || target.Ignore.Msg < 1u)
+            {
+                return;
+            }
+
+            MySql.Data.Types.RightHandle con = (MySql.Data.Types.RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(target.Ignore.Msg);
+            // Stops when the target's room is the one the sender is already in.
+            if (con == null || ReferenceEquals(con, value.Ignore.SetBytes()))
+            {
+                return;
+            }
+
+            // The packet goes to the target, not the sender, carrying whether the room is Web and
+            // its id.
+            MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
+            packet.Leave(con.Unmanaged == MySql.Data.Types.LongData.Web);
+            AppendEncodedInt(packet, (int)con.Settitlew);
+            target.Remove(packet);
+
+            // The sender is moved only when the room is not Web; otherwise the target's client
+            // just receives the notice.
+            if (con.Unmanaged != MySql.Data.Types.LongData.Web)
+            {
+                value.Filename.Convert(con.Settitlew, ArgsEnumerator.Builder);
+            }
+        }
+
+        /// <summary>
+        /// Same encoding as the other handlers; values up to 3 fit in one byte.
+        /// </summary>
+        private static void AppendEncodedInt(MySql.Data.MySqlClient.Properties.EnumSmtp packet, int value)
+        {
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int count = 1;
+            int negativeFlag = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+
+            buffer[position++] = (byte)(0x40 + (remaining & 3));
+            remaining >>= 2;
+            while (remaining != 0)
+            {
+                count++;
+                buffer[position++] = (byte)(0x40 + (remaining & 0x3F));
+                remaining >>= 6;
+            }
+            buffer[0] |= (byte)((count << 3) | negativeFlag);
+
+            byte[] encoded = new byte[count];
+            Array.Copy(buffer, encoded, count);
+            packet.Remove(encoded);
+        }
+	}
+}

@@ -1,0 +1,28 @@
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+	public class DictionaryMetadataTool : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			uint id = (uint)message.Binding();
+			// An unknown id gets no reply.
+			AttributeServer room = FlagsIntroducedNavigator.Owner.Set.Base(id);
+			if (room == null)
+			{
+				return;
+			}
+			EnumSmtp reply = new EnumSmtp(454u);
+			// A zero is encoded ahead of the room's own content in every reply.
+			reply.Remove(WireNumber.Encode(0));
+			room.Content(reply, false);
+			session.Remove(reply);
+		}
+
+		public DictionaryMetadataTool()
+		{
+		}
+	}
+}

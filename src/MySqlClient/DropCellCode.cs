@@ -1,0 +1,111 @@
+using MySql.Data.Types;
+using System;
+using System.Collections.Generic;
+
+namespace MySql.Data.MySqlClient
+{
+    public partial class DropCellCode
+    {
+        public List<AccessibleKey> Data = new List<AccessibleKey>();
+
+        public void Position(uint @return, Properties.ViewMethod text)
+        {
+            text.Ignore.Failed++;
+            using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, text.Ignore.Captureblt, DataParameter.Link));
+            }
+            Properties.MagelistdrawparamsConverterControl stack = (Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner;
+            stack.NetFlag.Onresize(@return, text);
+        }
+
+        public int Get(string bitmap)
+        {
+            // Counts every entry whose Pickup matches, so duplicates are each counted. An empty
+            // list gives 0.
+            int ret = 0;
+            foreach (var stack in Data)
+            {
+                if (stack.Pickup == bitmap)
+                {
+                    ret++;
+                }
+            }
+            return ret;
+        }
+
+        public uint GetTry(int flags, string field)
+        {
+            foreach (var item in Data)
+            {
+                // Connections is compared one-based against the zero-based flags argument.
+                if (item.Pickup == field && item.Connections == (flags + 1))
+                {
+                    return item.Column;
+                }
+            }
+            // 0 means no match, which cannot be told apart from a real Column of 0.
+            return 0;
+        }
+
+        public Properties.EnumSmtp Compare(Properties.ViewMethod riid)
+        {
+            Properties.EnumSmtp item = new Properties.EnumSmtp(800);
+            // The order of these writes is the message layout: the value 4, the Column output,
+            // then 1.
+            item.Remove(WireEncoding.EncodeInt(4));
+
+            Column(riid, item);
+
+            item.Remove(WireEncoding.EncodeInt(1));
+
+            return item;
+        }
+
+        public AccessibleKey Channel(uint value)
+        {
+            // Returns the first entry with that Column, or null if there is none.
+            foreach (var item in Data)
+            {
+                if (item.Column == value)
+                {
+                    return item;
+                }
+            }
+
+            return null;
+        }
+    }
+
+    internal static class WireEncoding
+    {
+        public static byte[] EncodeInt(int value)
+        {
+            // Six bytes is enough for any int: 2 bits in the first byte plus five 6-bit groups
+            // covers all 31 magnitude bits.
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
+            // The sign travels as bit value 4 of the first byte. Math.Abs throws OverflowException
+            // for int.MinValue.
+            int sign = value < 0 ? 4 : 0;
+            int rest = Math.Abs(value);
+            // The first byte carries only the low 2 bits of the magnitude, offset into the
+            // printable range starting at 64.
+            buffer[position++] = (byte)(64 + (rest & 3));
+            // Each later byte carries the next 6 bits. The loop stops once no bits remain, so 0
+            // encodes as a single byte.
+            for (rest >>= 2; rest != 0; rest >>= 6)
+            {
+                length++;
+                buffer[position++] = (byte)(64 + (rest & 63));
+            }
+            // The byte count (1 to 6) is stored in bits 3 to 5 of the first byte. For example, 5
+            // gives 65 then 65, and the first byte becomes 65|16 = 81, so the result is {81, 65}.
+            buffer[0] = (byte)(buffer[0] | length << 3 | sign);
+            byte[] result = new byte[length];
+            Array.Copy(buffer, result, length);
+            return result;
+        }
+    }
+}

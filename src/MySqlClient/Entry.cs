@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using MySql.Data.Types;
+using MySql.Data.MySqlClient.Properties;
+using System.Data;
+
+namespace MySql.Data.MySqlClient
+{
+  public class Entry : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod request, NumberEventHost reader)
+    {
+      RightHandle handle = (RightHandle)request.Ignore.SetBytes();
+      if (handle == null)
+        return;
+
+      reader.Binding();
+      Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+      int length = IconDocumentButton.Get(reader.Finalize(2));
+      string value = encoding.GetString(reader.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+
+      DataSafe item = (DataSafe)handle.Truncate(value);
+      if (item == null)
+        return;
+      if (item.Font().Ignore.Today > 2u)
+        return;
+
+      uint itemId = item.Font().Ignore.Captureblt;
+      if (request.Ignore.Supported.Contains(itemId))
+        return;
+      request.Ignore.Supported.Add(itemId);
+
+      using (LinkEqual query = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))
+        query.Get(string.Concat(new object[]
+        {
+          CryptoConsole.CounterName,
+          request.Ignore.Captureblt,
+          Closed.ChunkData,
+          itemId,
+          FileColumn.ReadState
+        }));
+
+      EnumSmtp response = new EnumSmtp(419u);
+      AppendInt(response, 1);
+      request.Remove(response);
+    }
+
+    static void AppendInt(EnumSmtp message, int value)
+    {
+      byte[] buffer = new byte[6];
+      int position = 0;
+      int count = 1;
+      int sign = value < 0 ? 4 : 0;
+      int rest = Math.Abs(value);
+      buffer[position++] = (byte)(64 + (rest & 3));
+      rest >>= 2;
+      while (rest != 0)
+      {
+        count++;
+        buffer[position++] = (byte)(64 + (rest & 63));
+        rest >>= 6;
+      }
+      buffer[0] = (byte)(buffer[0] | count << 3 | sign);
+      byte[] encoded = new byte[count];
+      Array.Copy(buffer, encoded, count);
+      message.Remove(encoded);
+    }
+  }
+}

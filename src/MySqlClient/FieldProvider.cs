@@ -1,0 +1,38 @@
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.MySqlClient
+{
+  public class FieldProvider : ArrayInternalElement
+  {
+    /// <summary>
+    /// Resets the item to Brush and calls Down(true, false).
+    /// </summary>
+    public override void Compare(ViewMethod sender, CertDefinitionCached color)
+    {
+      color.Cor = HandlerOperatorLookup.Brush;
+      color.Down(true, false);
+    }
+
+    public override void Base(ViewMethod index, CertDefinitionCached cell)
+    {
+      // Resets the item to Brush without calling Down.
+      cell.Cor = HandlerOperatorLookup.Brush;
+    }
+
+    public override void Cmd(ViewMethod lpsz, CertDefinitionCached value, int certificate, bool arguments)
+    {
+      // Returns early if the item is already Itemfrompoint, so repeated use does not call Down
+      // again or reset Metadata.
+      if (value.Cor == StatdataCompilation.Itemfrompoint)
+        return;
+      value.Cor = StatdataCompilation.Itemfrompoint;
+      value.Down(false, true);
+      CertDefinitionCached certDefinitionCached1 = value;
+      int num = 3;
+      CertDefinitionCached certDefinitionCached2 = certDefinitionCached1;
+      // Metadata is set to 3 and Node to true only on the switch into Itemfrompoint.
+      certDefinitionCached2.Metadata = num;
+      certDefinitionCached2.Node = true;
+    }
+  }
+}

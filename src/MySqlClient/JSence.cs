@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Threading;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+  public class Data
+  {
+    public int Cms;
+    public int System;
+    public string Log;
+
+    public Data(string handle, int list, int value)
+    {
+      Log = handle;
+      this.Cms = list;
+      this.System = value;
+    }
+  }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    internal static class WireEncoding
+    {
+        public static void AppendInt(EnumSmtp message, int value)
+        {
+            // Six bytes are enough for any int: the first byte holds 2 value bits and each further
+            // byte holds 6, so 2 + 5*6 = 32 bits.
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
+            // Bit 2 of the first byte carries the sign; the magnitude is encoded separately.
+            // Math.Abs throws OverflowException for int.MinValue, so that value cannot be sent.
+            int sign = value < 0 ? 4 : 0;
+            int rest = Math.Abs(value);
+            // The first byte keeps only the low 2 bits of the magnitude, offset by 64. The length
+            // and sign are OR-ed in after the loop, once the byte count is known.
+            buffer[position++] = (byte) (64 + (rest & 3));
+            rest >>= 2;
+            while (rest != 0)
+            {
+                length = length + 1;
+                buffer[position++] = (byte) (64 + (rest & 63));
+                rest >>= 6;
+            }
+            // Bits 3 to 5 of the first byte hold the total byte count. Example: value 5 gives
+            // 64+1, then rest 1 gives a second byte 65; length 2 turns the first byte into 65|16 =
+            // 81, so the output is 81, 65.
+            buffer[0] = (byte) (buffer[0] | length << 3 | sign);
+            byte[] bytes = new byte[length];
+            Array.Copy(buffer, bytes, length);
+            message.Remove(bytes);
+        }
+
+        public static void AppendString(EnumSmtp message, string value)
+        {
+            message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+            // Byte 2 closes the string on the wire, so the string should not contain byte 2
+            // itself.
+            message.Block.Add(2);
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class Sizing : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod @namespace, NumberEventHost name)
+        {
+            EnumSmtp enumSmtp = new EnumSmtp(950U);
+            WireEncoding.AppendInt(enumSmtp, 1);
+            WireEncoding.AppendInt(enumSmtp, 1);
+            WireEncoding.AppendInt(enumSmtp, 2);
+            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.Captureblt.ToString());
+            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.NameValue);
+            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.Value.ToLower());
+            WireEncoding.AppendString(enumSmtp, RedirectionAsync.ManagerAllocbuf);
+            WireEncoding.AppendInt(enumSmtp, 0);
+            WireEncoding.AppendInt(enumSmtp, 1);
+            WireEncoding.AppendString(enumSmtp, ArgsEnumerator.Builder);
+            WireEncoding.AppendString(enumSmtp, ArgsEnumerator.Builder);
+            @namespace.Remove(enumSmtp);
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class PropRadio : IStorageBufferBuffered
+    {
+        /// <summary>
+        /// Sends whatever message NmlistviewType.GetName builds for this session.
+        /// </summary>
+        public void Get(ViewMethod type, NumberEventHost num) => type.Remove(NmlistviewType.GetName(type));
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class FileCacheEntry : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod value, NumberEventHost response)
+    {
+      // Replies only when the session's user passes the Layout check for EventThread.Read;
+      // otherwise the request gets no answer.
+      if (value.Ignore.Layout(MySql.Data.Types.EventThread.Read))
+        value.Remove(FlagsIntroducedNavigator.Owner.Oper.Add((uint) response.Binding()));
+    }
+  }
+}
+
+namespace MySql.Data.MySqlClient
+{
+  public class ElementIdentity : IStorageBufferBuffered
+  {
+    public void Get(
+      MySql.Data.MySqlClient.Properties.ViewMethod operation,
+      MySql.Data.MySqlClient.Properties.NumberEventHost image)
+    {
+      uint id = (uint) image.Binding();
+      MySql.Data.Types.ComponentsArgsEvent net = FlagsIntroducedNavigator.Owner.Net;
+      MySql.Data.Types.AccessItem item = null;
+      // An unknown id sends no reply rather than throwing.
+      if (net.Reorder.ContainsKey(id))
+        item = net.Reorder[id];
+      if (item == null)
+        return;
+      MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, (int) item.Meta);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(enumSmtp, item.Path);
+      operation.Remove(enumSmtp);
+    }
+  }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class Wndclass : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod key, NumberEventHost @event)
+        {
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient
+{
+  public class FormatflagsEventCode : IStorageBufferBuffered
+  {
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod hash, MySql.Data.MySqlClient.Properties.NumberEventHost attributes)
+    {
+      uint id = (uint) attributes.Binding();
+      // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
+      // different type would throw InvalidCastException.
+      MySql.Data.Types.RuntimeClockCipher item = (MySql.Data.Types.RuntimeClockCipher) FlagsIntroducedNavigator.Owner.Int.Copy(id);
+      if (item == null)
+        return;
+      MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, (int) item.Channel);
+      enumSmtp.Leave(item.Defined().AssemblyRascs);
+      hash.Remove(enumSmtp);
+    }
+  }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class Attribute : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod continuation, NumberEventHost context)
+    {
+      NumberEventHost num = context;
+      Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+      int length = IconDocumentButton.Get(num.Finalize(2));
+      // The length prefix is two bytes. Character 1 is turned into a space before Changed filters
+      // the text.
+      string motto = FlagsIntroducedNavigator.Changed(encoding.GetString(num.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+      // A motto is dropped silently when it is over 50 characters or when Inherited would change
+      // it.
+      if (motto.Length > 50 || motto != ActiveNamesItem.Inherited(motto))
+        return;
+      // An unchanged motto skips the database write and both broadcasts.
+      if (motto == continuation.Ignore.Process)
+        return;
+      continuation.Ignore.Process = motto;
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
+      {
+        // The motto goes in as a parameter; only the user id is concatenated into the statement
+        // text.
+        query.Shadow.Header.Add(new MySqlParameter(UnloadedRequestNative.TypeNet, motto));
+        query.Get(string.Concat(MySql.Data.Types.View.Supported, continuation.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+      }
+
+      if (continuation.Ignore.Handle == 17U)
+        FlagsIntroducedNavigator.Owner.NetFlag.Position(17U, continuation);
+      // The -1 in this message stands for the user's own entry.
+      EnumSmtp key = new EnumSmtp(484U);
+      WireEncoding.AppendInt(key, -1);
+      WireEncoding.AppendString(key, continuation.Ignore.Process);
+      continuation.Remove(key);
+
+      // The room broadcast happens only when Msg is at least 1, and only if both the room and the
+      // user's place in it are found.
+      if (continuation.Ignore.Msg >= 1U)
+      {
+        MySql.Data.Types.RightHandle room = continuation.Ignore.SetBytes();
+        if (room == null)
+          return;
+        DataSafe roomUser = room.Active(continuation.Ignore.Captureblt);
+        if (roomUser == null)
+          return;
+        EnumSmtp num6 = new EnumSmtp(266U);
+        WireEncoding.AppendInt(num6, roomUser.Non);
+        WireEncoding.AppendString(num6, continuation.Ignore.Rdm);
+        WireEncoding.AppendString(num6, continuation.Ignore.Value.ToLower());
+        WireEncoding.AppendString(num6, continuation.Ignore.Process);
+        WireEncoding.AppendInt(num6, continuation.Ignore.Dfcs);
+        WireEncoding.AppendString(num6, ArgsEnumerator.Builder);
+        room.Disconnect(num6, null);
+      }
+
+      // This call is skipped whenever an earlier return fires, including when the room or the room
+      // user is missing.
+      FlagsIntroducedNavigator.Owner.Tip.Get(continuation, 5U, 1);
+    }
+  }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public struct InheritanceDownTask : IDisposable
+  {
+    public readonly object Today;
+
+    public InheritanceDownTask(object year)
+    {
+      this.Today = year;
+    }
+
+    /// <summary>
+    /// This releases a lock the caller must already have taken on Today; disposing it without
+    /// holding that lock throws SynchronizationLockException.
+    /// </summary>
+    public void Dispose()
+    {
+      Monitor.Exit(this.Today);
+    }
+  }
+}

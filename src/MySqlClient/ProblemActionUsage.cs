@@ -1,0 +1,21 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+    public class ProblemActionUsage : IStorageBufferBuffered
+    {
+        #region IStorageBufferBuffered Members
+
+        /// <summary>
+        /// The reply is whatever Provider.Year() returns, and nothing is read from evt.
+        /// </summary>
+        public void Get(ViewMethod buffer, NumberEventHost evt)
+        {
+            buffer.Remove(((TraceFromDrop)buffer.Ignore).Provider.Year());
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Text;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties {
+    public class ArgsEvtInformation : IStorageBufferBuffered {
+        public void Get(ViewMethod state, NumberEventHost serialization) {
+            RightHandle room = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(state.Ignore.Msg);
+            // The user must pass the room's check before anything is removed.
+            if (room == null || !room.Hash(state, true))
+                return;
+            StringBuilder query = new StringBuilder();
+            int count = serialization.Binding();
+            // Each id is removed from the room's cache and sends its own notification. All ids are
+            // then deleted in one statement after the loop.
+            for (int i = 0; i < count; i++) {
+                // The separator goes before every id except the first, so the combined clause
+                // stays well formed.
+                if (i > 0) query.Append(SocketArgs.SelectedAuto);
+                uint itemId = (uint)serialization.Binding();
+                room.Cmssectionid.Remove(itemId);
+                query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
+                DataSafe item = (DataSafe)room.Active(itemId);
+                // Only items whose field is null are updated and marked here.
+                if (item != null && item.IndexNet == null) {
+                    item.Font().Remove(new EnumSmtp(43u));
+                    item.Interface(NativeDataEnumerator.SetFired);
+                    item.Bounds = true;
+                }
+                EnumSmtp packet = new EnumSmtp(511u);
+                packet.Remove(EncodeInt((int)room.Settitlew));
+                packet.Remove(EncodeInt((int)itemId));
+                state.Remove(packet);
+            }
+            // With a count of zero, the statement runs with an empty clause.
+            using (LinkEqual link = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                link.Get(AssemblyInvalidCompressed.Line + query.ToString());
+            }
+        }
+        private static byte[] EncodeInt(int value) {
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
+            int negative = value < 0 ? 4 : 0;
+            value = Math.Abs(value);
+            buffer[position++] = (byte)(64 + (value & 3));
+            for (value >>= 2; value != 0; value >>= 6) {
+                length++;
+                buffer[position++] = (byte)(64 + (value & 63));
+            }
+            buffer[0] = (byte)(buffer[0] | length << 3 | negative);
+            byte[] result = new byte[length];
+            Array.Copy(buffer, result, length);
+            return result;
+        }
+    }
+}

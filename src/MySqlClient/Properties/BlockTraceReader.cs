@@ -1,0 +1,63 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class BlockTraceReader : IStorageBufferBuffered
+    {
+        #region IStorageBufferBuffered Members
+
+        public void Get(ViewMethod dest, NumberEventHost value)
+        {
+            // Users failing this Layout check get no reply and cause no change.
+            if (!dest.Ignore.Layout(CompressedAssemblyButton.Minute))
+            {
+                return;
+            }
+
+            NumberEventHost val = value;
+            // The first integer is read and discarded, which keeps the read position aligned.
+            val.Binding();
+            uint caType = (uint)val.Binding();
+            CompilerData comp = FlagsIntroducedNavigator.Owner.Oper;
+            PartsIdentity cf = (PartsIdentity)comp.Completed(caType);
+            // The message is sent only if the entry exists and its Panel equals
+            // VarflagsFlags.Changed.
+            if (cf == null || cf.Panel != VarflagsFlags.Changed)
+            {
+                return;
+            }
+
+            cf.Concede(dest.Ignore.Captureblt, true);
+            ParametersPlayGrip flags = FlagsIntroducedNavigator.Owner.Varflag;
+            EnumSmtp smFirst = cf.Margin();
+            string dbname = CompressedAssemblyButton.Minute;
+
+            // Cmdid may hold null slots, which are skipped.
+            for (int count = 0; count < flags.Cmdid.Length; count++)
+            {
+                ViewMethod de = (ViewMethod)flags.Cmdid[count];
+                if (de == null)
+                {
+                    continue;
+                }
+
+                try
+                {
+                    // An empty name would send the message to every user. Otherwise only users
+                    // passing Layout receive it. An exception from one user is swallowed so the
+                    // loop continues.
+                    if (dbname.Length <= 0 ||
+                        de.Ignore != null && de.Ignore.Layout(dbname))
+                        de.Remove(smFirst);
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties {
+    public class BoyerCancellable : ArrayInternalElement {
+        public override void Compare(ViewMethod era, CertDefinitionCached obj) { }
+        public override void Base(ViewMethod value, CertDefinitionCached valueRecords) { }
+        public override void Cmd(ViewMethod unmanaged, CertDefinitionCached member, int value, bool colors) {
+            // Nothing is sent unless the flag is set.
+            if (!colors) return;
+            EnumSmtp packet = new EnumSmtp(651);
+            packet.Remove(EncodeInt(0));
+            packet.Remove(EncodeInt(5));
+            packet.Remove(EncodeInt(0));
+            // The fields follow a fixed order that the client reads positionally, so reordering
+            // them breaks decoding.
+            packet.Remove(EncodeInt(member.SetDraw().Length));
+            packet.Remove(EncodeInt((int)member.Log));
+            packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Block.Add((byte)2);
+            packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Nccalcsize);
+            // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
+            // throws on non-numeric text.
+            if (member.Entries.Length > 0)
+                packet.Remove(EncodeInt(Convert.ToInt32(member.Entries)));
+            else
+                packet.Invoke(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Nccalcsize);
+            // An empty value is sent as 1.
+            if (member.Lvm.Length > 0)
+                packet.Remove(EncodeInt(Convert.ToInt32(member.Lvm)));
+            else
+                packet.Remove(EncodeInt(1));
+            packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Block.Add((byte)2);
+            unmanaged.Remove(packet);
+        }
+        private static byte[] EncodeInt(int value) {
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
+            int negative = value < 0 ? 4 : 0;
+            value = Math.Abs(value);
+            buffer[position++] = (byte)(64 + (value & 3));
+            for (value >>= 2; value != 0; value >>= 6) {
+                length++;
+                buffer[position++] = (byte)(64 + (value & 63));
+            }
+            buffer[0] = (byte)(buffer[0] | length << 3 | negative);
+            byte[] result = new byte[length];
+            Array.Copy(buffer, result, length);
+            return result;
+        }
+    }
+}

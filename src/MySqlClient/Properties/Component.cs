@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace MySql.Data.MySqlClient.Properties {
+    public class InternalAttribute : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(ViewMethod memid, NumberEventHost assembly) {
+            MagelistdrawparamsConverterControl owner;
+            MySql.Data.Types.RightHandle room;
+            if ((room = (MySql.Data.Types.RightHandle)(owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(memid.Ignore.Msg)) == null) {
+                return;
+            }
+            if (memid.Ignore.Store <= 0) {
+                return;
+            }
+            DataSafe target = (DataSafe)room.Active((uint)assembly.Binding());
+            if (target == null || target.Font().Ignore.Captureblt == memid.Ignore.Captureblt || target.IndexNet != null) {
+                return;
+            }
+            memid.Ignore.Store--;
+            memid.Ignore.DescrDomain++;
+            target.Font().Ignore.Box++;
+            using (LinkEqual dbClient = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+            }
+            EnumSmtp message = new EnumSmtp(440u);
+            {
+                int value = (int)target.Font().Ignore.Captureblt;
+                byte[] buffer = new byte[6];
+                int position = 0;
+                int length = 1;
+                int header = value < 0 ? 4 : 0;
+                int rest = Math.Abs(value);
+                buffer[position++] = (byte)(64 + (rest & 3));
+                for (rest >>= 2; rest != 0; rest >>= 6) {
+                    length++;
+                    buffer[position++] = (byte)(64 + (rest & 63));
+                }
+                buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                byte[] encoded = new byte[length];
+                Array.Copy(buffer, encoded, length);
+                message.Remove(encoded);
+            }
+            {
+                int value = target.Font().Ignore.Box;
+                byte[] buffer = new byte[6];
+                int position = 0;
+                int length = 1;
+                int header = value < 0 ? 4 : 0;
+                int rest = Math.Abs(value);
+                buffer[position++] = (byte)(64 + (rest & 3));
+                for (rest >>= 2; rest != 0; rest >>= 6) {
+                    length++;
+                    buffer[position++] = (byte)(64 + (rest & 63));
+                }
+                buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                byte[] encoded = new byte[length];
+                Array.Copy(buffer, encoded, length);
+                message.Remove(encoded);
+            }
+            room.Disconnect(message, null);
+            if (memid.Ignore.DescrDomain == 100) {
+                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Tip.Get(memid, 8u, 1);
+            }
+            int level = 0;
+            switch (target.Font().Ignore.Box) {
+                case 1: level = 1; break;
+                case 6: level = 2; break;
+                case 16: level = 3; break;
+                case 66: level = 4; break;
+                case 166: level = 5; break;
+                case 366: level = 6; break;
+                case 566: level = 7; break;
+                case 766: level = 8; break;
+                case 966: level = 9; break;
+                case 1116: level = 10; break;
+            }
+            if (level > 0) {
+                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Tip.Get(target.Font(), 14u, level);
+            }
+            if (memid.Ignore.Handle == 5u) {
+                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(5u, memid);
+            }
+        }
+
+        public InternalAttribute() {
+        }
+    }
+}
+namespace MySql.Data.MySqlClient {
+    public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
+            MySql.Data.Types.RightHandle result = (MySql.Data.Types.RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(@event.Ignore.Msg);
+            if (result == null || !result.Hash(@event, true) || result.Normal == null) {
+                return;
+            }
+            MySql.Data.MySqlClient.Properties.EnumSmtp writer = new MySql.Data.MySqlClient.Properties.EnumSmtp(365u);
+            {
+                int value = result.Normal.Error.Count;
+                byte[] buffer = new byte[6];
+                int position = 0;
+                int length = 1;
+                int header = value < 0 ? 4 : 0;
+                int rest = Math.Abs(value);
+                buffer[position++] = (byte)(64 + (rest & 3));
+                for (rest >>= 2; rest != 0; rest >>= 6) {
+                    length++;
+                    buffer[position++] = (byte)(64 + (rest & 63));
+                }
+                buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                byte[] encoded = new byte[length];
+                Array.Copy(buffer, encoded, length);
+                writer.Remove(encoded);
+            }
+            {
+                int value = result.Normal.Xml;
+                byte[] buffer = new byte[6];
+                int position = 0;
+                int length = 1;
+                int header = value < 0 ? 4 : 0;
+                int rest = Math.Abs(value);
+                buffer[position++] = (byte)(64 + (rest & 3));
+                for (rest >>= 2; rest != 0; rest >>= 6) {
+                    length++;
+                    buffer[position++] = (byte)(64 + (rest & 63));
+                }
+                buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                byte[] encoded = new byte[length];
+                Array.Copy(buffer, encoded, length);
+                writer.Remove(encoded);
+            }
+            int index = 0;
+            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler sup in result.Normal.Error) {
+                index++;
+                {
+                    int value = index;
+                    byte[] buffer = new byte[6];
+                    int position = 0;
+                    int length = 1;
+                    int header = value < 0 ? 4 : 0;
+                    int rest = Math.Abs(value);
+                    buffer[position++] = (byte)(64 + (rest & 3));
+                    for (rest >>= 2; rest != 0; rest >>= 6) {
+                        length++;
+                        buffer[position++] = (byte)(64 + (rest & 63));
+                    }
+                    buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                    byte[] encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    writer.Remove(encoded);
+                }
+                string state = sup.Data ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
+                {
+                    int value = int.Parse(state) + 1;
+                    byte[] buffer = new byte[6];
+                    int position = 0;
+                    int length = 1;
+                    int header = value < 0 ? 4 : 0;
+                    int rest = Math.Abs(value);
+                    buffer[position++] = (byte)(64 + (rest & 3));
+                    for (rest >>= 2; rest != 0; rest >>= 6) {
+                        length++;
+                        buffer[position++] = (byte)(64 + (rest & 63));
+                    }
+                    buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                    byte[] encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    writer.Remove(encoded);
+                }
+                writer.Invoke(sup.Image, FlagsIntroducedNavigator.Nccalcsize);
+                writer.Block.Add((byte)2);
+                {
+                    int value = sup.Negotiation;
+                    byte[] buffer = new byte[6];
+                    int position = 0;
+                    int length = 1;
+                    int header = value < 0 ? 4 : 0;
+                    int rest = Math.Abs(value);
+                    buffer[position++] = (byte)(64 + (rest & 3));
+                    for (rest >>= 2; rest != 0; rest >>= 6) {
+                        length++;
+                        buffer[position++] = (byte)(64 + (rest & 63));
+                    }
+                    buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                    byte[] encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    writer.Remove(encoded);
+                }
+            }
+            @event.Remove(writer);
+        }
+
+        public DllResultObject() {
+        }
+    }
+}
+namespace MySql.Data.MySqlClient.Properties {
+    public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(ViewMethod parameter, NumberEventHost name) {
+            uint id = (uint)name.Binding();
+            MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner;
+            AttributeServer node = (AttributeServer)owner.Set.Base(id);
+            EnumSmtp writer;
+            if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Abbreviated == MySql.Data.Types.LongData.Web)) {
+                writer = new EnumSmtp(459u);
+                {
+                    int value = (int)id;
+                    byte[] buffer = new byte[6];
+                    int position = 0;
+                    int length = 1;
+                    int header = value < 0 ? 4 : 0;
+                    int rest = Math.Abs(value);
+                    buffer[position++] = (byte)(64 + (rest & 3));
+                    for (rest >>= 2; rest != 0; rest >>= 6) {
+                        length++;
+                        buffer[position++] = (byte)(64 + (rest & 63));
+                    }
+                    buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                    byte[] encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    writer.Remove(encoded);
+                }
+                writer.Leave(true);
+                parameter.Remove(writer);
+                parameter.Ignore.Unregister.Add(id);
+                using (LinkEqual realNode = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                    realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.Ignore.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
+                }
+                return;
+            }
+            writer = new EnumSmtp(33u);
+            {
+                int value = -9001;
+                byte[] buffer = new byte[6];
+                int position = 0;
+                int length = 1;
+                int header = value < 0 ? 4 : 0;
+                int rest = Math.Abs(value);
+                buffer[position++] = (byte)(64 + (rest & 3));
+                for (rest >>= 2; rest != 0; rest >>= 6) {
+                    length++;
+                    buffer[position++] = (byte)(64 + (rest & 63));
+                }
+                buffer[0] = (byte)(buffer[0] | length << 3 | header);
+                byte[] encoded = new byte[length];
+                Array.Copy(buffer, encoded, length);
+                writer.Remove(encoded);
+            }
+            parameter.Remove(writer);
+        }
+
+        public InvalidCng() {
+        }
+    }
+    public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(ViewMethod type, NumberEventHost msg) {
+            MySql.Data.Types.StoreSeparatorCyclical meth = type.Value;
+            ComboPreference opers = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).ValueMatch;
+            int num = 0;
+            Encoding encoding = Encoding.ASCII;
+            int length = IconDocumentButton.Get(msg.Finalize(2));
+            int.TryParse(encoding.GetString(msg.Finalize(length)).Replace(Convert.ToChar(1), ' '), out num);
+            meth.Selected(opers.Group(type, num));
+        }
+
+        public AddressProvPool() {
+        }
+    }
+}
+namespace MySql.Data.Types {
+    public class TypeAlgorithm : IStorageBufferBuffered {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
+            RightHandle dll = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(asm.Ignore.Msg);
+            if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
+                return;
+            }
+            Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Nccalcsize;
+            int first = chunk.Binding();
+            int length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            int count = chunk.Binding();
+            dll.Milliseconds.Length = first;
+            dll.Milliseconds.Add = changed;
+            dll.Milliseconds.Manager = value;
+            dll.Milliseconds.Custom = new List<string>();
+            for (int i = 0; i < count; i++) {
+                length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false));
+            }
+            dll.Disconnect(dll.Milliseconds.Set(asm), null);
+        }
+
+        public TypeAlgorithm() {
+        }
+    }
+}
+namespace MySql.Data.MySqlClient.Properties {
+    public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(ViewMethod value, NumberEventHost @class) {
+            if (((ViewMethod)value).Ignore.Preference != null) {
+                value.Remove(((ViewMethod)value).Ignore.Preference.Area());
+            }
+        }
+
+        public ErrorCompletedXml() {
+        }
+    }
+    public class DomCanon : MySql.Data.Types.IStorageBufferBuffered {
+        public void Get(ViewMethod path, NumberEventHost buf) {
+        }
+
+        public DomCanon() {
+        }
+    }
+}
+namespace MySql.Data.Types {
+    public class ManagerMethod : IStorageBufferBuffered {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
+            RightHandle register = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(offset.Ignore.Msg);
+            if (register != null && !(register.Unmanaged == LongData.Web)) {
+                register.GetInvoke(offset.Ignore.Captureblt);
+            }
+        }
+
+        public ManagerMethod() {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class Constructor : MySql.Data.Types.IStorageBufferBuffered
+    {
+        public void Get(ViewMethod angle, NumberEventHost used)
+        {
+            MySql.Data.Types.RightHandle rdr;
+
+            // Nothing is done unless the user's room and the requested item in it are both found.
+            if ((rdr = (MySql.Data.Types.RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(angle.Ignore.Msg)) != null)
+            {
+                CertDefinitionCached node;
+                if ((node = (CertDefinitionCached)rdr.GetUpdate((uint)used.Binding())) != null)
+                {
+                    bool exportDefaultCollations = false;
+                    MySql.Data.Types.RightHandle rdr2 = rdr;
+                    var angle2 = angle;
+                    // The result of Hash for this user is passed on as the last argument to Cmd.
+                    if (rdr2.Hash(angle2, false))
+                        exportDefaultCollations = true;
+                    node.SetEqual().Cmd(angle, node, -1, exportDefaultCollations);
+                }
+            }
+        }
+    }
+}

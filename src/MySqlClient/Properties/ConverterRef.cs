@@ -1,0 +1,16 @@
+using MySql.Data.Common;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class ConverterRef : MySql.Data.Types.IStorageBufferBuffered
+    {
+        public void Get(ViewMethod credential, NumberEventHost desc)
+        {
+            // Stores the value read from the message, then calls Scheme on the user's Filename
+            // member.
+            ViewMethod MysqlCredential = credential;
+            ((ViewMethod)MysqlCredential).Ignore.Section = (uint)((NumberEventHost)desc).Binding();
+            ((ViewMethod)MysqlCredential).Filename.Scheme();
+        }
+    }
+}

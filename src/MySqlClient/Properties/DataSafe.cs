@@ -1,0 +1,570 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Collections.Generic;
+using MySql.Data.Types;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+	public class DataSafe
+	{
+        #region 
+
+		public bool Disconnect;
+        public bool Cmsg;
+        public bool Thresh;
+        public bool Key = false;
+        public bool Ignore;
+        public bool Default;
+        public bool Log;
+        public bool Prefix;
+        public bool Simpleregion;
+        public bool Bounds;
+        public bool Level;
+        public bool Index;
+        public bool Binding;
+		public byte Descriptor = 3;
+		public DocinfoStackArray Invoke;
+		public Types.ModuleSafe IndexNet=null;
+        public EncodingHiveDraw Snan;
+        public DateTime Control;
+		public Dictionary<string, string> Exception = new Dictionary<string, string>();
+
+        public double Print;
+        public double Normal;
+        
+		public SponsorHuffmanGlyph Orientation = SponsorHuffmanGlyph.Serialization;
+        public int Non;
+		public int Aspect=0;
+		public int Resource=0;
+		public int Handle = 0;
+		public int Show=0;
+        public int Icon;
+        public int Sign;
+        public int Current;
+		public int Location=0;
+		public int With=0;		
+		public int Horizontal=0;
+		public int Three = 0;
+		public int Element=0;
+        public int Idl=0;
+		public int Assembly=0;
+        public int Port = 0;
+        public int Getitemheight;
+        public int Threshold;
+		public int Base=-1;
+        public int Keyboard=0;
+        public int Layout = 0;
+
+        public uint Changing, Mixeddisabled;
+        #endregion
+
+
+		public DataSafe(uint current, uint target, int id, bool offset)
+		{
+			this.Changing = current;
+			this.Mixeddisabled = target;
+			this.Non=id;
+            Thresh=false;
+            Cmsg = true;
+            Ignore=offset;
+			Bounds=true;
+		}
+
+        /// <summary>
+        /// Writes a signed integer as a variable-length run of bytes, each carrying 64 plus a small
+        /// payload. The first byte holds the low 2 bits of the magnitude, the sign flag (4) and the
+        /// byte count shifted left by 3, and every later byte holds 6 more bits. Example: 100 gives
+        /// 64+(100&amp;3)=64, then 100&gt;&gt;2=25 gives 64+25=89, then 25&gt;&gt;6=0 ends the
+        /// loop. That makes two bytes, so the first becomes 64|16 = 80, and the output is {80, 89}.
+        /// </summary>
+        private static void AppendNumber(EnumSmtp packet, int number)
+        {
+            byte[] urlData = new byte[6];
+            int index = 0;
+            int spaceCount = 1;
+            int sign = number < 0 ? 4 : 0;
+
+            // Math.Abs throws OverflowException for int.MinValue, so that value can never be
+            // encoded.
+            int rem = Math.Abs(number);
+            urlData[index++] = (byte)(64 + (rem & 3));
+            // The first pass shifts by 2 because the first byte only has room for 2 payload bits.
+            // Every later pass shifts by 6.
+            for (int shift = 2; (number = rem >> shift) != 0; shift = 6)
+            {
+                spaceCount++;
+                urlData[index++] = (byte)(64 + (number & 0x3f));
+                rem = number;
+            }
+            // The count and sign are merged into the first byte only after the loop, because the
+            // loop is what determines how many bytes are needed. Six bytes are always enough,
+            // since 2 + 5×6 bits covers every int magnitude.
+            urlData[0] = (byte)(urlData[0] | spaceCount << 3 | sign);
+
+            // Only the bytes that were filled are copied, so the packet never receives the unused
+            // trailing zeros of the scratch buffer.
+            byte[] finalData = new byte[spaceCount];
+            for (int k = 0; k < spaceCount; k++)
+                finalData[k] = urlData[k];
+
+            packet.Remove(finalData);
+        }
+
+        /// <summary>
+        /// A string field is the text followed by a terminating byte of value 2.
+        /// </summary>
+        private static void AppendText(EnumSmtp packet, string text)
+        {
+            packet.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+            byte type = 2;
+            packet.Block.Add(type);
+        }
+
+		/// <summary>
+		/// Clears Aspect and, only when Level is set, clears Level and broadcasts message 0x1ee
+		/// with this occupant's Non to the whole room. Level is cleared before the send, so
+		/// repeated calls broadcast only once.
+		/// </summary>
+		public void Expand()
+		{
+			Aspect=0;
+
+			if(Level)
+			{
+				Level=false;
+
+                EnumSmtp writer = new EnumSmtp(0x1ee);
+                AppendNumber(writer, Non);
+                writer.Leave(false);
+
+                ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(writer, null);
+			}
+		}
+
+        /// <summary>
+        /// Handles one chat line from this occupant. Desc chooses between message type 26 and type
+        /// 24. Variable keeps the raw text for the database log before the buffer is filtered.
+        /// </summary>
+        public void Add(ViewMethod custom, string buffer, bool Desc)
+        {
+            string Variable = buffer;
+
+            // When custom is present and its Today is below 5, the message is dropped whenever the
+            // room's Select flag is set.
+            if ((custom != null) && (custom.Ignore.Today < 5) && ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Select)
+                return;
+
+            // Expand runs before any sending, so a pending Level broadcast goes out ahead of the
+            // chat message.
+            this.Expand();
+
+            if (this.IndexNet == null && Font().Ignore.Format)
+            {
+                Font().Binary(CoreTypes.Port, 0);
+                return;
+            }
+
+            // A leading RestrictionClipboard.Culture marks a command. If Packets handles it,
+            // nothing is broadcast or logged.
+            if ((buffer.StartsWith(RestrictionClipboard.Culture)) && (custom != null) && (ActiveNamesItem.Packets(custom, buffer.Substring(1))))
+            {
+                return;
+            }
+
+            uint MessageDef = 24;
+            if (Desc) MessageDef = 26;
+
+            // TimeSpan.Seconds is only the seconds component, so a gap of 1 minute 2 seconds reads
+            // as 2. Note also that a gap of exactly 4 seconds matches neither test and leaves Sign
+            // unchanged.
+            TimeSpan DiffTime = DateTime.Now - this.Control;
+            if (DiffTime.Seconds > 4)
+                this.Sign = 0;
+
+            // This flood check applies only to occupants where IndexNet is null, and only after
+            // more than 5 messages in a short run. The reply carries the Channel entry indexed by
+            // the sender's Today.
+            if (DiffTime.Seconds < 4 && this.Sign > 5 && this.IndexNet == null)
+            {
+                EnumSmtp Flood = new EnumSmtp(27u);
+                uint Level2 = custom.Ignore.Today;
+                AppendNumber(Flood, ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Post.Channel[Level2]);
+                Font().Remove(Flood);
+                return;
+            }
+
+            // The timestamp and counter are updated only for messages that pass the flood check.
+            Control = DateTime.Now;
+            Sign++;
+
+            buffer = ActiveNamesItem.Inherited(buffer);
+
+            // When the room's Name handles the text, it is passed back to the sender through Int
+            // and nothing is broadcast.
+            if (((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Name(this, buffer))
+            {
+                if (this.IndexNet == null)
+                    custom.Ignore.Int(buffer);
+            }
+            else
+            {
+                EnumSmtp Chat = new EnumSmtp(MessageDef);
+                AppendNumber(Chat, Non);
+
+                // Only text containing one of these markers is split on spaces. Each word that
+                // Object accepts is collected as a link and replaced in the text by a numbered
+                // placeholder.
+                if (buffer.Contains(EnumerableArray.ItemCmdid) || buffer.Contains(FrameCommonAssembly.WindowValue) || buffer.Contains(HandlerControl.FileCalg))
+                {
+                    string[] Words = buffer.Split(' ');
+                    int LinkCount = 0;
+                    string Links = ArgsEnumerator.Builder;
+                    string Text = ArgsEnumerator.Builder;
+
+                    for (int w = 0; w < Words.Length; w++)
+                    {
+                        string Word = Words[w];
+                        if (ActiveNamesItem.Object(Word))
+                        {
+                            if (LinkCount > 0)
+                                Links = string.Concat(Links, Flags.Output);
+                            Links = string.Concat(Links, Word);
+                            Text = string.Concat(new object[] { Text, TypeServiceCert.FontType, LinkCount, Qualifier.Binding });
+                            LinkCount++;
+                        }
+                        else
+                            Text = string.Concat(Text, ContainerFramework.Msocbvcr, Word);
+                    }
+
+                    buffer = Text;
+                    // Links is joined with Flags.Output but split on ','. If the two separators
+                    // differ, Urls.Length will not match LinkCount.
+                    string[] Urls = Links.Split(',');
+                    AppendText(Chat, buffer);
+
+                    if (Urls.Length > 0)
+                    {
+                        Chat.Leave(false);
+                        AppendNumber(Chat, LinkCount);
+
+                        for (int u = 0; u < Urls.Length; u++)
+                        {
+                            string Link = Urls[u];
+                            AppendText(Chat, MailAttribute.Attr.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
+                            AppendText(Chat, Link);
+                            Chat.Leave(false);
+                        }
+                    }
+                }
+                else
+                    AppendText(Chat, buffer);
+
+                // The emotion code, from 0 to 4, is chosen by the first matching group, tested in
+                // order. Matching is done on the lowercased text.
+                string Lower = buffer.ToLower();
+                int Emotion;
+                if (Lower.Contains(MySql.Data.Types.ProxyTrackerTool.Needed) || Lower.Contains(NavigationStoreLoaded.Fore) || Lower.Contains(ChangeEventCollection.FileValue) || Lower.Contains(MarshalerLabel.Unlimited) || Lower.Contains(AttributeSelected.ItemDependent))
+                    Emotion = 1;
+                else if (Lower.Contains(MySql.Data.Types.TypeList.Script) || Lower.Contains(MenuCollection.Capabilities))
+                    Emotion = 2;
+                else if (Lower.Contains(LockConnectPermission.NamesBinding) || Lower.Contains(Class.ProtocolHeaders))
+                    Emotion = 3;
+                else if (Lower.Contains(StreamOle.Runtime) || Lower.Contains(MySql.Data.Types.AssemblyEventExpression.Path) || Lower.Contains(LogfontAttribute.StartChanged) || Lower.Contains(MySql.Data.Types.ContextSingle.ListMode) || Lower.Contains(MySql.Data.Types.HtmlTimeStart.TabNon))
+                    Emotion = 4;
+                else
+                    Emotion = 0;
+
+                AppendNumber(Chat, Emotion);
+                Chat.Leave(false);
+
+                if (this.IndexNet != null)
+                {
+                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(Chat, null);
+                }
+                else
+                {
+                    MySql.Data.Types.RightHandle Room = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+                    List<uint> Ignored = custom.Ignore.Supported;
+                    uint Sender = custom.Ignore.Captureblt;
+                    List<uint> Skip = new List<uint>();
+
+                    // When the sender has no ignore list, the message is sent to the whole room.
+                    // Otherwise every occupant whose own ignore list contains this sender is
+                    // collected into Skip and excluded from the send.
+                    if (Ignored == null)
+                        Room.Disconnect(Chat, Skip);
+                    else if (Room.LengthButton != null)
+                    {
+                        for (int i = 0; i < Room.LengthButton.Length; i++)
+                        {
+                            DataSafe Other = (DataSafe)Room.LengthButton[i];
+                            if (Other == null || Other.IndexNet != null)
+                                continue;
+
+                            ViewMethod Client = Other.Font();
+                            // The sender's own client is never placed in Skip, even if it ignores
+                            // itself.
+                            if (Client != null && Client.Ignore.Captureblt != Sender && Client.Ignore.Supported.Contains(Sender))
+                                Skip.Add(Client.Ignore.Captureblt);
+                        }
+
+                        Room.Disconnect(Chat, Skip);
+                    }
+                }
+            }
+
+            // Every occupant with a non-null IndexNet receives the filtered text through its Snan.
+            // Desc selects Before and !Desc selects Spin.
+            if (this.IndexNet == null)
+            {
+                MySql.Data.Types.RightHandle Set = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+
+                // Set.LengthButton is used here without the null check applied at line 250.
+                for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
+                {
+                    DataSafe Other = (DataSafe)Set.LengthButton[i4];
+
+                    if (Other == null)
+                        continue;
+
+                    if (Other.IndexNet != null)
+                    {
+                        if (Desc)
+                            Other.Snan.Before(this, buffer);
+                        else
+                            Other.Snan.Spin(this, buffer);
+                    }
+                }
+
+                if (custom.Ignore.Handle == 3)
+                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(3u, custom);
+            }
+
+            // Logging happens only when CancellationType.Http is set and only for occupants where
+            // IndexNet is null.
+            if (!CancellationType.Http || this.IndexNet != null)
+                return;
+
+            using (LinkEqual Database = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))
+            {
+                ((ProviderIsolatedApp)Database.Shadow).Header.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
+
+                string Query = string.Concat(new object[] {
+                    MibPortableHandles.Allow,
+                    custom.Ignore.Captureblt,
+                    MySql.Data.Types.AttributeServerWritten.TypeAssign,
+                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Settitlew,
+                    MySql.Data.Types.AttributeServerWritten.TypeAssign,
+                    DateTime.Now.Hour,
+                    MySql.Data.Types.AttributeServerWritten.TypeAssign,
+                    DateTime.Now.Minute,
+                    SoapInfo.PortTimeout,
+                    MySqlHelper.EscapeString(custom.Ignore.NameValue),
+                    MySql.Data.Types.AttributeServerWritten.TypeAssign,
+                    DateTime.Now.ToLongDateString(),
+                    StyleClr.DescrCollection });
+
+                Database.Get(Query);
+            }
+        }
+
+        public void Interface(string entropy)
+		{
+			if(Exception.ContainsKey(entropy))
+				Exception.Remove(entropy);
+		}
+
+		/// <summary>
+		/// Appends this occupant's details to lcid. Nothing is written when lcid is null or Key is
+		/// set. The branch where IndexNet is set writes a shorter layout that ends in 3, or in 2
+		/// followed by 0, depending on Templates.
+		/// </summary>
+		public void Object(EnumSmtp lcid)
+		{
+			if (lcid == null || Key)
+				return;
+
+            if (this.IndexNet != null)
+            {
+                AppendNumber(lcid, Snan.Site);
+                AppendText(lcid, IndexNet.File);
+                AppendText(lcid, IndexNet.Max);
+                AppendText(lcid, IndexNet.Web);
+                AppendNumber(lcid, Non);
+                AppendNumber(lcid, this.Resource);
+                AppendNumber(lcid, Show);
+                // Replacing ',' with '.' keeps the decimal point the same in cultures that use a
+                // comma.
+                AppendText(lcid, Print.ToString().Replace(',', '.'));
+                AppendNumber(lcid, 4);
+
+                if (IndexNet.Templates != ConnectCheck.Idle)
+                    AppendNumber(lcid, 3);
+                else
+                    AppendNumber(lcid, 2);
+
+                if (IndexNet.Templates == ConnectCheck.Idle)
+                    AppendNumber(lcid, 0);
+                return;
+            }
+
+            // When the client or its Ignore is missing, lcid is left unchanged, so the caller
+            // receives no entry for this occupant.
+            if (Font() == null || Font().Ignore == null)
+                return;
+
+            MySql.Data.Types.TraceFromDrop co = Font().Ignore;
+
+            AppendNumber(lcid, (int)co.Captureblt);
+            AppendText(lcid, co.NameValue);
+            AppendText(lcid, co.Process);
+            AppendText(lcid, co.Rdm);
+            AppendNumber(lcid, Non);
+            AppendNumber(lcid, this.Resource);
+            AppendNumber(lcid, Show);
+            AppendText(lcid, Print.ToString().Replace(',', '.'));
+            AppendNumber(lcid, 2);
+            AppendNumber(lcid, 1);
+            AppendText(lcid, co.Value.ToLower());
+            AppendNumber(lcid, -1);
+            AppendNumber(lcid, -1);
+            AppendNumber(lcid, -1);
+            AppendText(lcid, ArgsEnumerator.Builder);
+            AppendNumber(lcid, co.Dfcs);
+		}
+
+		/// <summary>
+		/// Writes position and status followed by every Exception pair, as key, separator, value
+		/// and terminator. The whole block is closed with AppendText(Lvcf). Nothing is written when
+		/// Key is set.
+		/// </summary>
+		public void Anchor(EnumSmtp task)
+		{
+            if (!Key)
+            {
+                AppendNumber(task, Non);
+                AppendNumber(task, this.Resource);
+                AppendNumber(task, Show);
+                AppendText(task, Print.ToString().Replace(',', '.'));
+                AppendNumber(task, this.Horizontal);
+                AppendNumber(task, this.Idl);
+
+                task.Invoke(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Nccalcsize);
+
+                foreach (KeyValuePair<string, string> enums in Exception)
+                {
+                    string[] option = { enums.Key, ContainerFramework.Msocbvcr, enums.Value, GridFlagsInternal.Lvcf };
+
+                    for (int u = 0; u < option.Length; u++)
+                        task.Invoke(option[u], FlagsIntroducedNavigator.Nccalcsize);
+                }
+
+                AppendText(task, GridFlagsInternal.Lvcf);
+            }
+		}
+
+        /// <summary>
+        /// Returns null whenever IndexNet is set. Otherwise it looks up the client by Changing,
+        /// which can also be null.
+        /// </summary>
+        public ViewMethod Font()
+        {
+            if (this.IndexNet != null)
+                return null;
+            return ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Gdip(Changing);
+        }
+
+		/// <summary>
+		/// Resets the movement and status fields. Bounds is set only when file is true and is never
+		/// cleared here.
+		/// </summary>
+		public void String(bool file)
+		{
+			Simpleregion =	false;
+            Binding = false;
+            Exception.Remove(ValueAttribute.Member);
+			Assembly=0;
+			Normal =	0;
+			Handle	=	0;
+			Log	=	false;
+			Icon	=	0;
+			Current	=	0;
+
+			if (file)
+				Bounds	=	true;
+		}
+
+		public void Bytes(int template, int binder)
+		{
+            MySql.Data.Types.RightHandle var = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+			
+			// Movement starts only when Mime returns null for the target cell.
+			if(var.Mime(template,binder)==null)
+			{
+				Expand();
+			
+				Simpleregion=	true;
+				Binding = true;
+				Getitemheight=	template;
+				Threshold=	binder;
+
+				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
+				// them, the raw coordinates are used. Negative coordinates pass this test and
+				// would index Count out of range.
+				if(template < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Green
+					&& binder < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Size)
+				{
+					Assembly	=	((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Count[template,binder].Mscorlib;
+					Handle	=	((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Count[template,binder].State;
+				}
+				else
+				{
+					Assembly	=	template;
+					Handle	=	binder;
+				}
+			}
+		}
+
+		public void Create(int data, int version, double Px)
+		{
+			Resource	=	data;
+			Show		=	version;
+			Print		=	Px;
+		}
+
+		/// <summary>
+		/// Values above 1000 map to 5000, values from 1 to 1000 map to 240, and zero or negative
+		/// values map to 0. The original arg is broadcast as message 482.
+		/// </summary>
+		public void Signature(int arg)
+		{
+			Three=	arg;
+			if(arg>1000)
+				Element=	5000;
+			else if(arg>0)
+				Element =	240;
+			else
+				Element	=	0;
+
+            EnumSmtp binder = new EnumSmtp(482u);
+            AppendNumber(binder, Non);
+            AppendNumber(binder, arg);
+
+            ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(binder, null);
+		}
+
+        #region
+
+        public bool File()
+        {
+            if (this.IndexNet == null && this.Exception.ContainsKey(MySql.Data.Types.Bar.ListWindows))
+                return true;
+            return false;
+        }
+        #endregion
+
+	}
+}

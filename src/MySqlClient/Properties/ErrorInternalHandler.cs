@@ -1,0 +1,135 @@
+using System;
+using System.Text;
+using MySql.Data.MySqlClient;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+	/// <summary>
+	/// Handles an appearance change: reads two length-prefixed strings, stores them, replies to the
+	/// sender and, when in a room, to the room.
+	/// </summary>
+	public class ErrorInternalHandler : IStorageBufferBuffered
+	{
+		#region IStorageBufferBuffered Members
+
+		public void Get(ViewMethod code, NumberEventHost args)
+		{
+			int length;
+			string keyword;
+			string valueString;
+			Encoding encoding;
+
+			encoding = FlagsIntroducedNavigator.Nccalcsize;
+			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
+			// a space.
+			length = IconDocumentButton.Get(args.Finalize(2));
+			keyword = encoding.GetString(args.Finalize(length)).Replace(Convert.ToChar(1), ' ').ToUpper();
+
+			encoding = FlagsIntroducedNavigator.Nccalcsize;
+			length = IconDocumentButton.Get(args.Finalize(2));
+			valueString = FlagsIntroducedNavigator.Changed(encoding.GetString(args.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+
+			// A failed check returns before any state, database row or message changes.
+			if (!AttributeEnumerable.Get(valueString, keyword))
+			{
+				return;
+			}
+
+			// Only users whose Handle is 2 are passed to Position first.
+			if (code.Ignore.Handle == 2u)
+			{
+				FlagsIntroducedNavigator.Owner.NetFlag.Position(2u, code);
+			}
+			// The fields are set before the messages are built, because both messages read them
+			// back.
+			code.Ignore.Rdm = valueString;
+			code.Ignore.Value = keyword.ToLower();
+
+			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.System))
+			{
+				currentResultSet.Shadow.Header.Add(new MySqlParameter(ResultSoap.Count, valueString));
+				currentResultSet.Shadow.Header.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
+				currentResultSet.Get(string.Concat(ArgsPlatform.PathDrop, code.Ignore.Captureblt, Horizontal.Handles));
+			}
+
+			EnumSmtp request = new EnumSmtp(266u);
+			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
+			// instead.
+			request.Remove(EncodeWireInt(-1));
+			AppendString(request, code.Ignore.Rdm);
+			AppendString(request, code.Ignore.Value.ToLower());
+			AppendString(request, code.Ignore.Process);
+			request.Remove(EncodeWireInt(code.Ignore.Dfcs));
+			AppendString(request, ArgsEnumerator.Builder);
+			code.Remove(request);
+
+			// Only users with Msg of at least 1 have their room looked up; with no room or no
+			// unit, the final Tip.Get call is skipped.
+			if (((TraceFromDrop)code.Ignore).Msg >= 1u)
+			{
+				RightHandle room = (RightHandle)code.Ignore.SetBytes();
+				if (room == null)
+				{
+					return;
+				}
+				DataSafe unit = (DataSafe)room.Active(code.Ignore.Captureblt);
+				if (unit == null)
+				{
+					return;
+				}
+
+				EnumSmtp fragments = new EnumSmtp(266u);
+				fragments.Remove(EncodeWireInt(unit.Non));
+				AppendString(fragments, code.Ignore.Rdm);
+				AppendString(fragments, code.Ignore.Value.ToLower());
+				AppendString(fragments, code.Ignore.Process);
+				fragments.Remove(EncodeWireInt(code.Ignore.Dfcs));
+				AppendString(fragments, ArgsEnumerator.Builder);
+				room.Disconnect(fragments, null);
+			}
+
+			FlagsIntroducedNavigator.Owner.Tip.Get(code, 1u, 1);
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Every string field ends with a single byte 2.
+		/// </summary>
+		private static void AppendString(EnumSmtp message, string text)
+		{
+			byte flag = 2;
+			message.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+			message.Block.Add(flag);
+		}
+
+		/// <summary>
+		/// Packs the sign, the length and 2 + 6k value bits into 64-based bytes. For 5: 65 then 65,
+		/// with the first byte OR 16 giving 81, so [81, 65]. For -1 the result is [77]. Math.Abs
+		/// throws OverflowException for int.MinValue.
+		/// </summary>
+		private static byte[] EncodeWireInt(int value)
+		{
+			byte[] outret = new byte[6];
+			int lenByte = 0;
+			int lenLenByte = 1;
+			int moveBits = value < 0 ? 4 : 0;
+			int intObj = Math.Abs(value);
+			outret[lenByte++] = (byte)(64 + (intObj & 3));
+			for (intObj >>= 2; intObj != 0; intObj >>= 6)
+			{
+				lenLenByte++;
+				outret[lenByte++] = (byte)(64 + (intObj & 0x3F));
+			}
+			// Bits 3-5 of the first byte hold the byte count, and bit 2 holds the sign.
+			outret[0] = (byte)(outret[0] | (lenLenByte << 3) | moveBits);
+			byte[] encoding = new byte[lenLenByte];
+			for (int i = 0; i < lenLenByte; i++)
+			{
+				encoding[i] = outret[i];
+			}
+			return encoding;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using MySql.Data.Types;
+using System;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class HttpExpressionFlag : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod length, NumberEventHost response)
+    {
+      RightHandle frames = FlagsIntroducedNavigator.Owner.Set.Init(length.Ignore.Msg);
+      if (frames == null)
+        return;
+      CertDefinitionCached item = (CertDefinitionCached)frames.GetUpdate((uint)response.Binding());
+      if (item == null) return;
+
+      // Lower-casing makes the comparison case-insensitive on the item side.
+      if (item.SetDraw().Event.ToLower() == ItemEntry.Process)
+      {
+        EnumSmtp packet = new EnumSmtp(48);
+        // Log is sent as text, not as a number.
+        packet.Remove(item.Log.ToString());
+        packet.Remove(item.Cor);
+
+        length.Remove(packet);
+      }
+    }
+  }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Text;
+
+using MySql.Data.MySqlClient;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+	public class ModeMapped : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			// Target id, then a 2-byte length prefix, then that many bytes of text.
+			uint targetId = (uint)message.Binding();
+			Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+			int length = IconDocumentButton.Get(message.Finalize(2));
+			// Char 1 becomes a space, so the client's text can never hold that character.
+			string text = FlagsIntroducedNavigator.Changed(encoding.GetString(message.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+
+			PolicyServicesMapping senderList = session.Ignore.Preference;
+			// Check order sets which single code Row reports: 6, then 5, then 4.
+			if (senderList == null)
+			{
+				return;
+			}
+			if (!senderList.GetOndataavailable(targetId, senderList.Not))
+			{
+				senderList.Row(6, targetId);
+				return;
+			}
+			ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(targetId);
+			if (target == null || target.Ignore.Preference == null)
+			{
+				senderList.Row(5, targetId);
+				return;
+			}
+			// Sender's own Format flag blocks sending.
+			if (FlagsIntroducedNavigator.Owner.Varflag.Gdip(senderList.Not).Ignore.Format)
+			{
+				senderList.Row(4, targetId);
+				return;
+			}
+			// Target's Format only triggers notice 3; the message is still delivered, since there
+			// is no return.
+			if (target.Ignore.Format)
+			{
+				senderList.Row(3, targetId);
+			}
+			text = ActiveNamesItem.Inherited(text);
+			PolicyServicesMapping targetList = target.Ignore.Preference;
+			uint senderId = senderList.Not;
+			EnumSmtp reply = new EnumSmtp(134u);
+			// The recipient gets the sender's id, so it knows who wrote.
+			reply.Remove(WireNumber.Encode((int)senderId));
+			reply.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+			FlagsIntroducedNavigator.Owner.Varflag.Gdip(targetList.Not).Remove(reply);
+		}
+
+		public ModeMapped()
+		{
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class NormalTime : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod cmd, NumberEventHost param)
+    {
+      RightHandle manager = FlagsIntroducedNavigator.Owner.Set.Init(cmd.Ignore.Msg);
+      if (manager == null) return;
+      // Unknown item ids are ignored without a reply.
+      CertDefinitionCached eh = (CertDefinitionCached)manager.GetUpdate((uint)param.Binding());
+      if (eh == null) return;
+
+      bool gdiPlus = false;
+      if (manager.Hash(cmd, false))
+        gdiPlus = true;
+      // The item's own handler always runs first, whether or not the Hash check passes.
+      eh.SetEqual().Cmd(cmd, eh, param.Binding(), gdiPlus);
+
+      // Handle 12 triggers its event for any item and skips the type checks below.
+      if (cmd.Ignore.Handle == 12)
+      {
+        FlagsIntroducedNavigator.Owner.NetFlag.Position(12, cmd);
+        return;
+      }
+
+      // Other handles fire only when the item's Center value matches the text for that handle.
+      switch (cmd.Ignore.Handle)
+      {
+        case 18:
+          if (eh.SetDraw().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(18, cmd);
+          break;
+        case 20:
+          if (eh.SetDraw().Center.Contains(MibRead.Bottom))
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(20, cmd);
+          break;
+        case 21:
+          if (eh.SetDraw().Center.Contains(CertItemCell.LeftVft))
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(21, cmd);
+          break;
+        case 22:
+          if (eh.SetDraw().Center.Contains(ColorAttributeValue.Sharing))
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(22, cmd);
+          break;
+        case 23:
+          if (eh.SetDraw().Center.Contains(AttributeRuntime.Ttm))
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(23, cmd);
+          break;
+        case 24:
+          if (eh.SetDraw().Center.Contains(EventModule.Plain))
+            FlagsIntroducedNavigator.Owner.NetFlag.Position(24, cmd);
+          break;
+      }
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+	public class ObjectCategoryVerb : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			// Replies to the requester only, with a packet built by Net.
+			session.Remove(FlagsIntroducedNavigator.Owner.Net.Transform());
+		}
+
+		public ObjectCategoryVerb()
+		{
+		}
+	}
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  /// <summary>
+  /// Furniture behaviour that pushes the item one tile away from a visitor who stands orthogonally
+  /// next to it, then tells everyone in the room.
+  /// </summary>
+  public class PropertyStateEntry : ArrayInternalElement
+  {
+    public override void Compare(ViewMethod @ref, CertDefinitionCached content)
+    {
+    }
+
+    public override void Base(ViewMethod flags, CertDefinitionCached key)
+    {
+    }
+
+    public override void Cmd(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
+    {
+      RightHandle room = (RightHandle) invoke.Delimiter();
+      // Nothing happens unless the acting session resolves to a user in this room.
+      if (!(room.Active(value.Ignore.Captureblt) is DataSafe user))
+        return;
+      // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
+      StateParametersList stateParametersList1 = new StateParametersList(invoke.Rdw + 1, invoke.Packets);
+      StateParametersList stateParametersList2 = new StateParametersList(invoke.Rdw - 1, invoke.Packets);
+      StateParametersList stateParametersList3 = new StateParametersList(invoke.Rdw, invoke.Packets + 1);
+      StateParametersList stateParametersList4 = new StateParametersList(invoke.Rdw, invoke.Packets - 1);
+      if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList1) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList2) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList3) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList4))
+      {
+        int targetX = invoke.Rdw;
+        int targetY = invoke.Packets;
+        // The target is the tile opposite the user. For example, with the item at (5,5) and the
+        // user at (6,5), the item moves to (4,5).
+        if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList1))
+          targetX = invoke.Rdw - 1;
+        else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList2))
+          targetX = invoke.Rdw + 1;
+        else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList3))
+          targetY = invoke.Packets - 1;
+        else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList4))
+          targetY = invoke.Packets + 1;
+        // Stop before building any message if the target tile is not accepted, so clients never
+        // see a move the server does not make.
+        if (!room.Pipe(targetX, targetY, true, true, true, true, false))
+          return;
+        List<CertDefinitionCached> itemsOnTarget = room.Try(targetX, targetY);
+        double height = room.Next(targetX, targetY, itemsOnTarget);
+        // Coordinates are written in order: old x, old y, new x, new y, then 1 and the item id.
+        // The new height follows as a string.
+        EnumSmtp message = new EnumSmtp(230U);
+        message.Remove(EncodeWireInt(invoke.Rdw));
+        message.Remove(EncodeWireInt(invoke.Packets));
+        message.Remove(EncodeWireInt(targetX));
+        message.Remove(EncodeWireInt(targetY));
+        message.Remove(EncodeWireInt(1));
+        message.Remove(EncodeWireInt((int) invoke.Log));
+        message.Block.Add((byte) 2);
+        message.Invoke(height.ToString(), FlagsIntroducedNavigator.Nccalcsize);
+        message.Block.Add((byte) 2);
+        message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Nccalcsize);
+        room.Disconnect(message, null);
+        // The room is told about the move after the broadcast, using the same target and height
+        // that were sent.
+        room.Context(invoke, targetX, targetY, height);
+      }
+      else
+      {
+        // A user who is not adjacent is only sent to the item's tile when Cmsg is set.
+        if (!user.Cmsg)
+          return;
+        stateParametersList1 = new StateParametersList(invoke.Rdw, invoke.Packets);
+        user.Bytes(stateParametersList1.Mscorlib, stateParametersList1.State);
+      }
+    }
+
+    /// <summary>
+    /// Packs a signed int into 1 to 6 bytes, each offset by 64. The first byte holds the low 2
+    /// bits, and every later byte holds 6 more bits. The byte count goes in bits 3 to 5 of the
+    /// first byte, and bit 2 marks a negative value. For example, 5 gives {81, 65}.
+    /// </summary>
+    private static byte[] EncodeWireInt(int number)
+    {
+      byte[] buffer = new byte[6];
+      int position = 0;
+      int count = 1;
+      int marker = number < 0 ? 4 : 0;
+      int remaining = Math.Abs(number);
+      buffer[position++] = (byte) (64 + (remaining & 3));
+      int shift = 2;
+      int next;
+      while ((next = remaining >> shift) != 0)
+      {
+        count++;
+        buffer[position++] = (byte) (64 + (next & 63));
+        remaining = next;
+        shift = 6;
+      }
+      buffer[0] |= (byte) (count << 3 | marker);
+      byte[] result = new byte[count];
+      Array.Copy(buffer, result, count);
+      return result;
+    }
+  }
+}

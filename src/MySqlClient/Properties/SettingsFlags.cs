@@ -1,0 +1,37 @@
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class SettingsFlags : ArrayInternalElement
+  {
+    public override void Compare(ViewMethod attr, CertDefinitionCached ch) {
+    }
+
+    public override void Base(ViewMethod msgPacket, CertDefinitionCached sender) {
+    }
+
+    public override void Cmd(ViewMethod command, CertDefinitionCached item, int index, bool newValue) {
+      if (newValue) {
+        // Sent only when newValue is true; a false value leaves the caller's reply untouched.
+        EnumSmtp existingColors = new EnumSmtp(650);
+
+        existingColors.Remove(0);
+        existingColors.Remove(0);
+
+        existingColors.Remove(0);
+
+        // The field order here is the wire layout, so any reordering breaks what the client reads.
+        existingColors.Remove(item.SetDraw().Length);
+        uint temp = item.Log;
+        existingColors.Remove(temp);
+
+        string s = item.Entries;
+        existingColors.Remove(s);
+        s = DataCommprop.HttpRight;
+        existingColors.Remove(s);
+
+        command.Remove(existingColors);
+      }
+    }
+  }
+}

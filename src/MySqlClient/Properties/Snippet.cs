@@ -1,0 +1,27 @@
+using System;
+using System.Diagnostics;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class Snippet : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod height, NumberEventHost value)
+        {
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(height.Ignore.Msg);
+            // Only acts when Hash(height, true) is true, and only on an item whose type name,
+            // lowercased, equals ItemEntry.Process.
+            if (room != null && room.Hash(height, true) == true)
+            {
+                CertDefinitionCached item = (CertDefinitionCached)room.GetUpdate((uint)value.Binding());
+                if (item != null && item.SetDraw().Event.ToLower() == ItemEntry.Process)
+                {
+                    // Returning here ends the handler; all other cases fall through and do
+                    // nothing.
+                    room.Height(height, item.Log, true);
+                    return;
+                }
+            }
+        }
+    }
+}

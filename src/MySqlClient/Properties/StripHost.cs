@@ -1,0 +1,20 @@
+using System;
+using System.Text;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class StripHost : MySql.Data.Types.IStorageBufferBuffered
+    {
+        public void Get(ViewMethod target, NumberEventHost source)
+        {
+            if (target.Ignore.Layout(CompressedAssemblyButton.Minute))
+            {
+                uint itemId = (uint)source.Binding();
+                Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+                int length = IconDocumentButton.Get(source.Finalize(2));
+                string text = encoding.GetString(source.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+                ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Oper.Focus(target, itemId, text, false);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+  public class TipDrawitemstruct : IStorageBufferBuffered
+  {
+  }
+}

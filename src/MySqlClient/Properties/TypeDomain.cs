@@ -1,0 +1,22 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient.Properties
+{
+	public class TypeDomain : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
+			if (session.Ignore.Msg >= 1u)
+			{
+				FlagsIntroducedNavigator.Owner.Set.Init(session.Ignore.Msg).Entry(session, true, false, false);
+			}
+		}
+
+		public TypeDomain()
+		{
+		}
+	}
+}

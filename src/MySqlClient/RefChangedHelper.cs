@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+  public class RefChangedHelper : IStorageBufferBuffered
+  {
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod type, MySql.Data.MySqlClient.Properties.NumberEventHost sink)
+    {
+      // The reply starts with the level count, then one block per level from 5 down to 1.
+      MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(506u);
+      message.Remove(EncodeInt(5));
+
+      // level is unsigned, so the loop stops once it passes 1; the condition never sees a negative
+      // value.
+      for (uint level = 5u; level >= 1u; level--)
+      {
+        message.Remove(EncodeInt((int)level));
+
+        int requirement;
+        // Levels 1 to 5 map to thresholds 0, 4, 40, 200 and 2000; any level above 4 gets 2000.
+        if (level <= 1u)
+        {
+          requirement = 0;
+        }
+        else if (level == 2u)
+        {
+          requirement = 4;
+        }
+        else if (level == 3u)
+        {
+          requirement = 40;
+        }
+        else if (level == 4u)
+        {
+          requirement = 200;
+        }
+        else
+        {
+          requirement = 2000;
+        }
+
+        message.Remove(EncodeInt(requirement));
+
+        MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = (MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+        List<CollectionName> items = (List<CollectionName>)(object)owner.Int.Update(level);
+        message.Remove(EncodeInt(items.Count));
+
+        foreach (CollectionName item in items)
+        {
+          string name = ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Asn).Strip.ToString().ToLower();
+          // Each item is written as its lowercased name, the byte 2, then its Label value.
+          message.Invoke(name, FlagsIntroducedNavigator.Nccalcsize);
+          message.Block.Add((byte)2);
+          message.Remove(EncodeInt((int)item.Label));
+        }
+      }
+
+      type.Remove(message);
+    }
+
+    /// <summary>
+    /// Encodes the low two bits of the magnitude in the first byte, then six bits per following
+    /// byte. The first byte also carries the byte count in bits 3 to 5 and a sign flag in bit 2.
+    /// Example: 5 becomes {81, 65}.
+    /// </summary>
+    private static byte[] EncodeInt(int value)
+    {
+      byte[] buffer = new byte[6];
+      int length = 1;
+      int remaining = Math.Abs(value);
+      buffer[0] = (byte)(64 + (remaining & 3));
+      remaining >>= 2;
+      while (remaining != 0)
+      {
+        buffer[length++] = (byte)(64 + (remaining & 63));
+        remaining >>= 6;
+      }
+
+      buffer[0] = (byte)(buffer[0] | length << 3 | (value < 0 ? 4 : 0));
+      byte[] result = new byte[length];
+      Array.Copy(buffer, result, length);
+      return result;
+    }
+  }
+}

@@ -1,0 +1,8 @@
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient {
+    public class RequestOffset : IStorageBufferBuffered {
+        public void Get(ViewMethod pos, NumberEventHost index) { (pos).Filename.Async(); }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Text;
+
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+  public class Resource : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod flags, NumberEventHost @case)
+    {
+      int index;
+      string str;
+      int strSize1;
+      StringBuilder builder;
+      LinkEqual linkState;
+      NumberEventHost issuery;
+      RightHandle receiver;
+
+      if(flags.Ignore.Layout(CompressedAssemblyButton.Minute))
+      {
+        (issuery = (@case)).Binding();
+        index = issuery.Binding();
+
+        strSize1 = IconDocumentButton.Get(issuery.Finalize(2));
+        str = FlagsIntroducedNavigator.Nccalcsize.GetString(issuery.Finalize(strSize1)).Replace(Convert.ToChar(1), ' ');
+
+        Boolean valueBoolean;
+
+        valueBoolean = !(index).Equals(3);
+
+        if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
+        {
+          builder = new StringBuilder();
+          index = 0;
+
+          DataSafe socket;
+
+          for(int num = 0; num < receiver.LengthButton.Length; num++)
+          {
+            if((socket = receiver.LengthButton[num]) != null && socket.IndexNet == null)
+            {
+              socket.Font().Binary(str, 0);
+
+              if(index > 0)
+                builder.Append(SocketArgs.SelectedAuto);
+
+              builder.Append(TypeReference.Cryptography + socket.Font().Ignore.Captureblt + StreamClass.End);
+              index = index + 1;
+            }
+          }
+
+          if(valueBoolean)
+          {
+            linkState = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System);
+            try
+            {
+              linkState.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);
+            }
+            finally
+            {
+              if(linkState != null)
+                linkState.Dispose();
+            }
+          }
+        }
+      }
+    }
+  }
+}

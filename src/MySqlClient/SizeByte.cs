@@ -1,0 +1,69 @@
+using System;
+
+namespace MySql.Data.MySqlClient
+{
+    public class SizeByte : MySql.Data.Types.IStorageBufferBuffered
+    {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod clsid, MySql.Data.MySqlClient.Properties.NumberEventHost apc)
+        {
+            MySql.Data.Types.RightHandle host = (MySql.Data.Types.RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(clsid.Ignore.Msg);
+            // Rooms of type Web take no part in this activity.
+            if (host == null || host.Unmanaged == MySql.Data.Types.LongData.Web)
+            {
+                return;
+            }
+
+            MySql.Data.Types.TraceMailSurrogate handler = (MySql.Data.Types.TraceMailSurrogate)host.GetPath(clsid.Ignore.Captureblt);
+            if (handler == null)
+            {
+                return;
+            }
+
+            // The user's Captureblt value picks both the handler and the entry within it.
+            uint state = clsid.Ignore.Captureblt;
+            MySql.Data.Types.GenericView entry = (MySql.Data.Types.GenericView)handler.Locked(state);
+            // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
+            // untouched.
+            if (entry == null || handler.Calendar != 1 || handler.Current())
+            {
+                return;
+            }
+
+            // The flag is cleared before the broadcast so the packet matches the stored state.
+            entry.Include = false;
+
+            MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(109u);
+            AppendEncodedInt(packet, (int)state);
+            packet.Leave(false);
+            // Sent through the handler rather than to one user, so everyone it covers sees the
+            // change.
+            handler.First(packet);
+        }
+
+        /// <summary>
+        /// Same encoding as the other handlers: the byte count and sign are in the first byte.
+        /// </summary>
+        private static void AppendEncodedInt(MySql.Data.MySqlClient.Properties.EnumSmtp packet, int value)
+        {
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int count = 1;
+            int negativeFlag = value < 0 ? 4 : 0;
+            int remaining = Math.Abs(value);
+
+            buffer[position++] = (byte)(0x40 + (remaining & 3));
+            remaining >>= 2;
+            while (remaining != 0)
+            {
+                count++;
+                buffer[position++] = (byte)(0x40 + (remaining & 0x3F));
+                remaining >>= 6;
+            }
+            buffer[0] |= (byte)((count << 3) | negativeFlag);
+
+            byte[] encoded = new byte[count];
+            Array.Copy(buffer, encoded, count);
+            packet.Remove(encoded);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using MySql.Data.Types;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.MySqlClient
+{
+    public class StoreColumn : IStorageBufferBuffered
+    {
+        /// <summary>
+        /// Passes the int read from the request on to Text.Get, with false as the flag.
+        /// </summary>
+        public void Get(ViewMethod remote, NumberEventHost format) => remote.Ignore.Text.Get(format.Binding(), false);
+    }
+}

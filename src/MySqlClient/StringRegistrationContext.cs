@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using MySql.Data.Types;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.MySqlClient
+{
+    public class StringRegistrationContext : IStorageBufferBuffered
+    {
+        /// <summary>
+        /// Sends whatever ValueMatch.Index builds for this user, with -4 as the fixed second
+        /// argument.
+        /// </summary>
+        public void Get(ViewMethod name, NumberEventHost property) => name.Remove(FlagsIntroducedNavigator.Owner.ValueMatch.Index(name, -4));
+    }
+}

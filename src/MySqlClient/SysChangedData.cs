@@ -1,0 +1,34 @@
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.MySqlClient
+{
+	public class SysChangedData : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			RightHandle room = session.Ignore.SetBytes();
+			if (room == null)
+			{
+				return;
+			}
+			DataSafe user = room.Active(session.Ignore.Captureblt);
+			// Moves are dropped unless the user is in the room and Cmsg allows it.
+			if (user == null || !user.Cmsg)
+			{
+				return;
+			}
+			int x = message.Binding();
+			int y = message.Binding();
+			// A move to the position already held skips Bytes.
+			if (x != user.Resource || y != user.Show)
+			{
+				user.Bytes(x, y);
+			}
+		}
+
+		public SysChangedData()
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+    public class AccessHtml : IStorageBufferBuffered
+    {
+        #region IStorageBufferBuffered Members
+
+        public void Get(ViewMethod token, NumberEventHost time)
+        {
+            // Only users passing Layout are answered, with the entry for the read id.
+            if (((ViewMethod) token).Ignore.Layout(CompressedAssemblyButton.Minute))
+            {
+                uint p = (uint) ((NumberEventHost) time).Binding();
+                token.Remove(FlagsIntroducedNavigator.Owner.Oper.Rewrite(p));
+            }
+        }
+
+        #endregion
+    }
+}

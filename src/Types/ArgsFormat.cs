@@ -1,0 +1,46 @@
+using System;
+using System.Text;
+using System.Collections.Generic;
+
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  public class ArgsFormat : IStorageBufferBuffered
+  {
+    
+    public void Get(ViewMethod index, NumberEventHost indexBuffer)
+    {
+      ViewMethod view;
+      RightHandle receiver;
+
+      if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(((index).Ignore.Msg))) == null || 
+          !((RightHandle)receiver).Hash(view = (index), false))
+        return;
+
+      NumberEventHost indexBuffer2 = (indexBuffer);
+
+      string str;
+      int strSize1;
+      byte[] sizeBytes;
+      strSize1 = IconDocumentButton.Get(indexBuffer2.Finalize(2));
+      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer2.Finalize(strSize1)).Replace(Convert.ToChar(1), ' ');
+
+      sizeBytes = indexBuffer.Finalize(1);
+      
+      ViewMethod client = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Theme(str);
+
+      if(client == null || !(view = client).Ignore.Theme || view.Ignore.Section != (index).Ignore.Msg)
+        return;
+
+      if(sizeBytes[0] != Convert.ToByte(65))
+        view.Remove(new EnumSmtp(131));
+      else
+      {
+        (view = (client)).Ignore.Url = true;
+        view.Remove(new EnumSmtp(41));
+      }
+    }
+  }
+}

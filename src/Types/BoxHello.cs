@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  public class BoxHello : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod cmd, NumberEventHost reader)
+    {
+      RightHandle rh;
+      if ((rh = (RightHandle) (((MagelistdrawparamsConverterControl) (FlagsIntroducedNavigator.Owner)).Set.Init(cmd.Ignore.Msg))) == null) return;
+      CertDefinitionCached record;
+      if (!rh.Hash(cmd, true) || (record = (CertDefinitionCached)rh.GetUpdate(((uint)reader.Binding()))) == null) return;
+      if (record.SetDraw().Center.StartsWith(SwitchEntry.Entry) || record.SetDraw().Center.StartsWith(ConstantGridArgs.StyleReceive))
+      {
+        string[] ival;
+        ival = record.SetDraw().Center.Split('_');
+        int i;
+        if ((i = int.Parse(ival[1])) > 0)
+        {
+          ((TraceFromDrop)cmd.Ignore).Online += i;
+          cmd.Ignore.Displayed(true);
+        }
+        rh.Height(null, record.Log, true);
+        EnumSmtp remover = new EnumSmtp(219);
+        cmd.Remove(remover);
+      }
+    }
+  }
+}

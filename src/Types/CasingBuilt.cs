@@ -1,0 +1,65 @@
+using System;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  /// <summary>
+  /// Sends an item's state to one client.
+  /// </summary>
+  public class CasingBuilt : ArrayInternalElement
+  {
+    public override void Compare(ViewMethod @internal, CertDefinitionCached evt)
+    {
+    }
+
+    public override void Base(ViewMethod header, CertDefinitionCached iar)
+    {
+    }
+
+    public override void Cmd(ViewMethod count, CertDefinitionCached provider, int modifiers, bool name)
+    {
+      // Only sends when the flag is set. Otherwise the call does nothing.
+      if (!name)
+        return;
+      // Three zero fields come first, then the SetDraw length, the item id and the Entries text.
+      // Clients read them in that order.
+      EnumSmtp message = new EnumSmtp(650U);
+      message.Remove(EncodeWireInt(0));
+      message.Remove(EncodeWireInt(0));
+      message.Remove(EncodeWireInt(0));
+      message.Remove(EncodeWireInt(provider.SetDraw().Length));
+      message.Remove(EncodeWireInt((int) provider.Log));
+      string entries = provider.Entries;
+      message.Invoke(entries, FlagsIntroducedNavigator.Nccalcsize);
+      count.Remove(message);
+    }
+
+    /// <summary>
+    /// Same encoding as the push behaviour: 1 to 6 bytes offset by 64, with the byte count and sign
+    /// in the first byte.
+    /// </summary>
+    private static byte[] EncodeWireInt(int number)
+    {
+      byte[] buffer = new byte[6];
+      int position = 0;
+      int count = 1;
+      int marker = number < 0 ? 4 : 0;
+      int remaining = Math.Abs(number);
+      buffer[position++] = (byte) (64 + (remaining & 3));
+      int shift = 2;
+      int next;
+      while ((next = remaining >> shift) != 0)
+      {
+        count++;
+        buffer[position++] = (byte) (64 + (next & 63));
+        remaining = next;
+        shift = 6;
+      }
+      buffer[0] |= (byte) (count << 3 | marker);
+      byte[] result = new byte[count];
+      Array.Copy(buffer, result, count);
+      return result;
+    }
+  }
+}

@@ -1,0 +1,18 @@
+namespace MySql.Data.Types
+{
+  using MySql.Data.MySqlClient;
+  using MySql.Data.MySqlClient.Properties;
+  
+  public class CngOperator : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod value, NumberEventHost timeouts)
+    {
+      // The removal and the 320 reply happen only when this check passes for the session's id.
+      if (!FlagsIntroducedNavigator.Owner.Oper.Publisher(value.Ignore.Captureblt))
+        return;
+      FlagsIntroducedNavigator.Owner.Oper.Line(value.Ignore.Captureblt);
+      EnumSmtp enumSmtp = new EnumSmtp(320U);
+      value.Remove(enumSmtp);
+    }
+  }
+}

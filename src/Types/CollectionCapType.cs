@@ -1,0 +1,6 @@
+namespace MySql.Data.Types
+{
+    public partial class CollectionCapType : IStorageBufferBuffered
+    {
+    }
+}

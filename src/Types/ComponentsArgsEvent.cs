@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using Attribute=MySql.Data.MySqlClient.AttributeCapResource;
+namespace MySql.Data.Types
+{
+	public class ComponentsArgsEvent
+	{
+		public Dictionary<uint,Attribute> Stream=new Dictionary<uint,Attribute>();
+		public Dictionary<uint,AccessItem> Reorder=new Dictionary<uint,AccessItem>();
+		public List<AccessItem> Display=new List<AccessItem>();
+		public List<AccessItem> Grid=new List<AccessItem>();
+		public EnumSmtp Value(Attribute options)
+		{
+			var message=new EnumSmtp(522);
+			message.Remove(EncodeInt((int)options.Change));
+			message.Invoke(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Nccalcsize);
+			message.Block.Add(2);
+			message.Remove(EncodeInt(Auto(options.Change)));
+			var guard=new InheritanceDownTask(Reorder);
+			// A zero timeout means a busy list raises AnchorCryptoFind at once instead of
+			// blocking.
+			if (!Monitor.TryEnter(Reorder,TimeSpan.FromSeconds(0d)))
+				throw new AnchorCryptoFind();
+			try
+			{
+				foreach (var item in Reorder.Values)
+				{
+					if (item.Default!=options.Change) continue;
+					message.Remove(EncodeInt((int)item.Meta));
+					message.Invoke(item.Value,FlagsIntroducedNavigator.Nccalcsize);
+					message.Block.Add(2);
+				}
+			}
+			finally
+			{
+				guard.Dispose();
+			}
+			return message;
+		}
+		public int Auto(uint culture)
+		{
+			var num=0;
+			var guard=new InheritanceDownTask(Reorder);
+			if (!Monitor.TryEnter(Reorder,TimeSpan.FromSeconds(0d)))
+				throw new AnchorCryptoFind();
+			try
+			{
+				foreach (var item in Reorder.Values)
+				{
+					if (item.Default==culture)
+						num++;
+				}
+			}
+			finally
+			{
+				guard.Dispose();
+			}
+			return num;
+		}
+		public EnumSmtp Transform()
+		{
+			var message=new EnumSmtp(519);
+			message.Remove(EncodeInt(Stream.Count));
+			var guard=new InheritanceDownTask(Stream);
+			if (!Monitor.TryEnter(Stream,TimeSpan.FromSeconds(0d)))
+				throw new AnchorCryptoFind();
+			try
+			{
+				foreach (var attribute in Stream.Values)
+				{
+					message.Remove(EncodeInt((int)attribute.Change));
+					message.Invoke(attribute.Internal,FlagsIntroducedNavigator.Nccalcsize);
+					message.Block.Add(2);
+					// This locks Reorder while Stream is held, so either list being busy fails the
+					// whole message.
+					message.Remove(EncodeInt(Auto(attribute.Change)));
+				}
+			}
+			finally
+			{
+				guard.Dispose();
+			}
+			return message;
+		}
+		/// <summary>
+		/// Packs the sign, byte count and magnitude in little-endian groups, each byte offset by
+		/// 64. The first byte holds 2 magnitude bits, later bytes 6 each, so six bytes are enough
+		/// for any int. For 5: first byte 64+1, then 5&gt;&gt;2=1 gives 64+1, and the length 2 at
+		/// bit 3 makes the first byte 81, giving {81,65}. int.MinValue makes Math.Abs throw
+		/// OverflowException.
+		/// </summary>
+		private static byte[] EncodeInt(int value)
+		{
+			var buffer=new byte[6];
+			var position=0;
+			var length=1;
+			var sign=value<0?4:0;
+			var remaining=Math.Abs(value);
+			buffer[position++]=(byte)(64+(remaining&3));
+			var shift=2;
+			int next;
+			while ((next=remaining>>shift)!=0)
+			{
+				length++;
+				buffer[position++]=(byte)(64+(next&63));
+				remaining=next;
+				shift=6;
+			}
+			// Length and sign go in only after the loop, once the byte count is known.
+			buffer[0]=(byte)(buffer[0]|length<<3|sign);
+			var result=new byte[length];
+			Array.Copy(buffer,result,length);
+			return result;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Data.Common;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  public class CopyBuffer : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod cmd, NumberEventHost reader)
+    {
+      reader.Binding();
+      int length = IconDocumentButton.Get(reader.Finalize(2));
+      cmd.Remove(((MagelistdrawparamsConverterControl)(FlagsIntroducedNavigator.Owner)).
+        ValueMatch.Size(FlagsIntroducedNavigator.Nccalcsize.GetString(
+        reader.Finalize(length)).Replace(Convert.ToChar(1), ' ')));
+    }
+  }
+}

@@ -1,0 +1,34 @@
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.Types
+{
+    public class Disp : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod value, NumberEventHost method)
+        {
+            // The volume is clamped to 0..100 before it is stored, so -5 becomes 0 and 150 becomes
+            // 100.
+            int volume = method.Binding();
+            if (volume < 0)
+            {
+                volume = 0;
+            }
+
+            if (volume > 100)
+            {
+                volume = 100;
+            }
+
+            // The value is stored in memory first and then written to the database under the
+            // user's Captureblt id.
+            value.Ignore.Cor = volume;
+            using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                connection.Shadow.Header.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.Ignore.Captureblt));
+                connection.Shadow.Header.Add(new MySqlParameter(EntryInfoPipe.Protocol, volume));
+                connection.Get(FormsAssembly.Measure);
+            }
+        }
+    }
+}

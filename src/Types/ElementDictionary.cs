@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+
+namespace MySql.Data.Types
+{
+    public class ElementDictionary : MySql.Data.MySqlClient.Properties.EncodingHiveDraw
+    {
+        public int Context;
+
+        public int Type;
+
+        #region Public Methods
+        
+        public override void Add()
+        {
+            this.Room().Serialize(this.Verb).Add(null, FtpOrientation.Font, true);
+            this.Room().Serialize(this.Verb).Add(null, MySql.Data.MySqlClient.Builder.Grid, false);
+        }
+
+        public override void Location(bool result) { }
+
+        public override void Create()
+        {
+            // Context and Type are separate countdowns in ticks: a random line is said when
+            // Context reaches zero, and a move happens when Type reaches zero.
+            if (this.Context > 0) 
+            { 
+                this.Context--; 
+            }
+            else
+            {
+                if (this.Room().Serialize(this.Verb) != null && this.Room().Serialize(this.Verb).IndexNet != null)
+                {
+                    ModuleSafe lines = this.Room().Serialize(this.Verb).IndexNet;
+                    if (lines.Fore.Count > 0)
+                    {
+                        MySql.Data.MySqlClient.SlimText z = lines.Get();
+                        this.Room().Serialize(this.Verb).Add(null, z.Height, z.Toplevel);
+                    }
+                }
+                Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, 150);
+            }
+            if (Type > 0)
+            {
+                Type--;
+                // Returning here skips only the move; the speech countdown has already been
+                // handled above.
+                return;
+            }
+            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, this.Room().Resources.Green);
+            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, this.Room().Resources.Size);
+            this.Room().Serialize(this.Verb).Bytes(Length, I);
+            Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, 30);
+        }
+
+        public override void From(MySql.Data.MySqlClient.Properties.DataSafe partitioned)  { }
+
+        public override void Read(MySql.Data.MySqlClient.Properties.ViewMethod security)
+        {
+            // Tls and NameValue are compared case-insensitively.
+            if (this.Room().Tls.ToLower() == security.Ignore.NameValue.ToLower())
+            {
+                this.Room().Method(this.Room().Serialize(this.Verb).Non, false);
+            }
+        }
+
+        public override void Spin(MySql.Data.MySqlClient.Properties.DataSafe hebrew, string value)
+        {
+            // Trigger phrases are ignored when the speaker's distance, as given by Display, is
+            // above 8.
+            if (this.Room().Display(this.Room().Serialize(this.Verb).Resource, this.Room().Serialize(this.Verb).Show, hebrew.Resource, hebrew.Show) > 8) return;
+            ModuleSafe responses = this.Room().Serialize(this.Verb) != null ? this.Room().Serialize(this.Verb).IndexNet : null;
+            MySql.Data.MySqlClient.CertificateQuota w;
+            // Attributes returns null when the spoken text matches no stored trigger, and then
+            // nothing is sent; responses itself is used here even if it is null.
+            if ((w = (MySql.Data.MySqlClient.CertificateQuota)responses.Attributes(value)) != null)
+            {
+                MySql.Data.MySqlClient.CertificateQuota viewMethod = w;
+                string tag = w.Tag.ToLower();
+                if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
+                {
+                    this.Room().Serialize(this.Verb).Add(null, w.Popup, false);
+                }
+                else if (tag == ValueManager.Table)
+                {
+                    this.Room().Serialize(this.Verb).Add(null, w.Popup, true);
+                }
+                else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
+                {
+                    MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(25u);
+                    int number = this.Room().Serialize(this.Verb).Non;
+                    // Six bytes hold one byte of two bits plus five of six bits, enough for the
+                    // full magnitude of any int.
+                    byte[] buffer = new byte[6];
+                    int position = 0;
+                    int length = 1;
+                    // Math.Abs throws OverflowException for int.MinValue.
+                    int sign = number < 0 ? 4 : 0;
+                    int remaining = Math.Abs(number);
+                    buffer[position++] = (byte)(64 + (remaining & 3));
+                    // After the first byte takes two bits, each further byte carries six bits of
+                    // the magnitude with 64 added; a zero number still yields one byte.
+                    for (remaining >>= 2; remaining != 0; remaining >>= 6)
+                    {
+                        length++;
+                        buffer[position++] = (byte)(64 + (remaining & 63));
+                    }
+                    // The first byte carries the total byte count in bits 3-5 and the sign in bit
+                    // 2, on top of the low two magnitude bits; for 100 that gives 64 | 0 | 2<<3 |
+                    // 0 = 80, then 64 + 25 = 89.
+                    buffer[0] = (byte)(buffer[0] | length << 3 | sign);
+                    byte[] encoded = new byte[length];
+                    Array.Copy(buffer, encoded, length);
+                    message.Remove(encoded);
+                    message.Invoke(w.Popup, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Nccalcsize);
+                    byte terminator = 2;
+                    message.Block.Add(terminator);
+                    message.Leave(false);
+                    hebrew.Font().Remove(message);
+                }
+                // Handled is applied to the speaker for any matched trigger, whichever tag branch
+                // ran.
+                if (viewMethod.Handled >= 1) hebrew.Signature(w.Handled);
+            }
+        }
+
+        public override void Before(MySql.Data.MySqlClient.Properties.DataSafe timeout, string menu)
+        {
+        }
+        #endregion
+
+        #region Private Methods
+
+        private RightHandle Room()
+        {
+            return ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(this.Hook);
+        }
+
+        #endregion
+
+
+    }
+}

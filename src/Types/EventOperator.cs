@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.Types
+{
+    /// <summary>
+    /// Handler that sends the badge-style list of a user in the same room, found by the id read
+    /// from the request.
+    /// </summary>
+    public class EventOperator : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod pen, NumberEventHost strip)
+        {
+            // Without a room for the sender there is nothing to look up, so the request is dropped
+            // with no reply.
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(pen.Ignore.Msg);
+            if (room == null)
+            {
+                return;
+            }
+
+            DataSafe target = room.Active((uint)strip.Binding());
+            // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
+            // target is silently skipped.
+            if (target != null && target.IndexNet == null && target.Font() != null)
+            {
+                EnumSmtp message = new EnumSmtp(228);
+                message.Remove(EncodeInt((int)target.Font().Ignore.Captureblt));
+                message.Remove(EncodeInt(target.Font().Ignore.Size.GetPaint()));
+                List<BoxWeak> items = target.Font().Ignore.Size.Position;
+                // The list is locked while it is walked so the count and entries written stay
+                // consistent with each other.
+                lock (items)
+                {
+                    foreach (BoxWeak item in items)
+                    {
+                        // Entries with a Class of zero or less are left out of the message.
+                        if (item.Class > 0)
+                        {
+                            message.Remove(EncodeInt(item.Class));
+                            message.Invoke(item.Visual, FlagsIntroducedNavigator.Nccalcsize);
+                            message.Block.Add(2);
+                        }
+                    }
+                }
+
+                pen.Remove(message);
+            }
+        }
+
+        private static byte[] EncodeInt(int value)
+        {
+            // Six bytes is enough for any int: three low bits of the first byte hold the length
+            // and sign, and the other five bytes hold six bits each.
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int count = 1;
+            int sign = value < 0 ? 4 : 0;
+            int rest = Math.Abs(value);
+            // The first byte carries only the lowest two bits of the magnitude; later bytes carry
+            // six bits each, low bits first.
+            buffer[position++] = (byte)(64 + (rest & 3));
+            for (rest >>= 2; rest != 0; rest >>= 6)
+            {
+                count++;
+                buffer[position++] = (byte)(64 + (rest & 63));
+            }
+
+            // Example: 5 gives {81, 65}, and 0 gives {72}, a single byte.
+            buffer[0] = (byte)(buffer[0] | count << 3 | sign);
+            byte[] result = new byte[count];
+            Array.Copy(buffer, 0, result, 0, count);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Data;
+using MySql.Data;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.Types
+{
+    public class ExceptionEvent : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod callback, NumberEventHost offset)
+        {
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(callback.Ignore.Msg);
+            if (room != null)
+            {
+                DataSafe target = room.Active(callback.Ignore.Captureblt);
+                if (target != null)
+                {
+                    // The text is prefixed by a length read with IconDocumentButton.Get. Any
+                    // (char)1 in it becomes a space before it is passed on.
+                    target.Add(callback, FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), true);
+                }
+            }
+        }
+    }
+}

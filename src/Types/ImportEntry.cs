@@ -1,0 +1,9 @@
+namespace MySql.Data.Types
+{
+    public class ImportEntry : IStorageBufferBuffered
+    {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost enalbe)
+        {
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+
+namespace MySql.Data.Types
+{
+	public class InfoObjectHandle : MySql.Data.MySqlClient.ArrayInternalElement
+	{
+		public override void Compare(MySql.Data.MySqlClient.Properties.ViewMethod desired, MySql.Data.MySqlClient.CertDefinitionCached output)
+		{
+		}
+
+		public override void Base(MySql.Data.MySqlClient.Properties.ViewMethod credential, MySql.Data.MySqlClient.CertDefinitionCached desired)
+		{
+		}
+
+		public override void Cmd(MySql.Data.MySqlClient.Properties.ViewMethod name, MySql.Data.MySqlClient.CertDefinitionCached height, int pen, bool flags)
+		{
+			if (flags)
+			{
+				int state = 0;
+				try
+				{
+					// An empty or non-numeric stored state counts as 0.
+					state = int.Parse(height.Cor);
+				}
+				catch (Exception)
+				{
+				}
+				switch (pen)
+				{
+				case 0:
+					// Toggles between 0 and -1. Any negative value becomes 0.
+					state = (state <= -1) ? 0 : -1;
+					break;
+				case 1:
+					// Steps down but never goes below 0.
+					if (--state < 0)
+					{
+						state = 0;
+					}
+					break;
+				case 2:
+					// 99 wraps to 0, so the state stays within 0 to 99.
+					if (++state >= 100)
+					{
+						state = 0;
+					}
+					break;
+				}
+				// Any other pen value leaves the state as it is, but it is still written back.
+				height.Cor = state.ToString();
+				height.Down(true, true);
+			}
+		}
+	}
+}

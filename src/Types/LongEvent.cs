@@ -1,0 +1,32 @@
+using System.Drawing;
+using MySql.Data;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.Types
+{
+    public class LongEvent : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod handle, NumberEventHost path)
+        {
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(handle.Ignore.Msg);
+            if (room != null)
+            {
+                // The caller must pass Hash(handle, false). The target must fail Hash(..., true)
+                // and lack the Threshold flag, or the kick is refused.
+                if (room.Hash(handle, false) == true)
+                {
+                    DataSafe target = room.Active((uint)path.Binding());
+                    if (target != null && target.IndexNet == null && room.Hash(target.Font(), true) == false && target.Font().Ignore.Layout(ValidatorReferenceSet.Threshold) == false)
+                    {
+                        // The caller's Captureblt goes to GetInvoke before the target is removed
+                        // through Entry.
+                        room.GetInvoke(handle.Ignore.Captureblt);
+                        room.Entry(target.Font(), true, true, false);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+using System.Data;
+
+namespace MySql.Data.Types
+{
+    public class ManagerErrorNmlvfinditem
+    {
+        public List<CmsModel> Value = new List<CmsModel>();
+
+        public void Navigate(LinkEqual source)
+        {
+            string message = AclType.Disp;
+            if (!BarElement.Blue) Console.WriteLine(message);
+            Value.Clear();
+            DataTable table = source.Except(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.Category(), StreamClass.End));
+            // A null table leaves Value empty, so Equals never throws.
+            if (table == null) return;
+            foreach (DataRow row in table.Rows)
+            {
+                DataRow l = row;
+                VerticalScreen transition = VerticalScreen.Right;
+                // Rows default to Right; only a CellOut value equal to VersionTabs marks a Get
+                // entry.
+                if ((string)row[SourceCsp.CellOut] == HeaderQueryStream.VersionTabs) transition = VerticalScreen.Get;
+
+                Value.Add(new CmsModel(transition, (string)l[BaseSatelliteProvider.HorizCbegin], (string)l[FitRight.WebNative], (double)l[ControlCalendar.ChunkDmpaper]));
+            }
+        }
+
+        public void Equals(ViewMethod item)
+        {
+            foreach (CmsModel r in Value)
+            {
+                // Entries whose Progress is at or below the current Category() value are skipped;
+                // only those still ahead of it can raise.
+                if (FlagsIntroducedNavigator.Category() >= r.Progress) continue;
+
+                // A row matches when it is a Right entry whose text equals item.Value.Point
+                // exactly, or, when item.Ignore is set, a Get entry whose text equals
+                // Ignore.NameValue ignoring case.
+                if ((r.Transition != VerticalScreen.Right || item.Value.Point != r.Plaintext) &&
+                    (item.Ignore == null || (r.Transition != VerticalScreen.Get || item.Ignore.NameValue.ToLower() != r.Plaintext.ToLower())))
+                    continue;
+
+                throw new EnumeratorCompositing(r.Name);
+            }
+        }
+    }
+}

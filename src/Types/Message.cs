@@ -1,0 +1,18 @@
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+    public class Message : IStorageBufferBuffered
+    {
+        #region IStorageBufferBuffered Members
+
+        /// <summary>
+        /// Accepts the message and does nothing.
+        /// </summary>
+        public void Get(ViewMethod count, NumberEventHost obj)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,270 @@
+using System;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+
+namespace MySql.Data.Types
+{
+    public class BaseTree : ArrayInternalElement
+    {
+        public override void Compare(ViewMethod level, CertDefinitionCached path)
+        {
+        }
+
+        public override void Base(ViewMethod dtfi, CertDefinitionCached index)
+        {
+        }
+
+        public override void Cmd(ViewMethod selector, CertDefinitionCached prompt, int format, bool filter)
+        {
+            if (filter)
+            {
+                EnumSmtp smtp = new EnumSmtp(651u);
+                smtp.Remove(WireInt.Encode(0));
+                smtp.Remove(WireInt.Encode(5));
+                smtp.Remove(WireInt.Encode(1));
+                smtp.Remove(WireInt.Encode((int) prompt.Log));
+                smtp.Remove(WireInt.Encode(prompt.SetDraw().Length));
+                smtp.Remove(WireInt.Encode((int) prompt.Log));
+                selector.Remove(smtp);
+            }
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    internal static class WireInt
+    {
+        public static byte[] Encode(int value)
+        {
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
+            int sign = (value < 0) ? 4 : 0;
+            int remaining = Math.Abs(value);
+            buffer[position++] = (byte) (64 + (remaining & 3));
+            remaining = remaining >> 2;
+            while (remaining != 0)
+            {
+                length++;
+                buffer[position++] = (byte) (64 + (remaining & 63));
+                remaining = remaining >> 6;
+            }
+            buffer[0] = (byte) (buffer[0] | (length << 3) | sign);
+            byte[] result = new byte[length];
+            Array.Copy(buffer, result, length);
+            return result;
+        }
+    }
+
+    public class CommpropNative : ArrayInternalElement
+    {
+        public override void Compare(ViewMethod itemTrace, CertDefinitionCached len)
+        {
+        }
+
+        public override void Base(ViewMethod wparam, CertDefinitionCached obj)
+        {
+        }
+
+        public override void Cmd(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
+        {
+            DataSafe safe = null;
+            if ((com != null) && ((safe = (DataSafe) @out.Delimiter().Active(com.Ignore.Captureblt)) == null))
+            {
+                return;
+            }
+            bool rejected = (com != null) && !@out.Delimiter().Log(@out.Rdw, @out.Packets, safe.Resource, safe.Show);
+            if (rejected)
+            {
+                if ((com != null) && (safe != null) && safe.Cmsg)
+                {
+                    try
+                    {
+                        StateParametersList list = @out.Flow();
+                        safe.Bytes(list.Mscorlib, list.State);
+                    }
+                    catch
+                    {
+                    }
+                }
+                return;
+            }
+            if (@out.Cor == StatdataCompilation.Itemfrompoint)
+            {
+                return;
+            }
+            if (timeout != -1)
+            {
+                @out.Cor = StatdataCompilation.Itemfrompoint;
+                @out.Down(false, true);
+                @out.Metadata = 4;
+                @out.Node = true;
+                return;
+            }
+            @out.Cor = HandlerOperatorLookup.Brush;
+            @out.Down(true, true);
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient
+{
+    using System.Collections.Generic;
+    using System.Text;
+
+    public class CollectionName
+    {
+        public uint Grid = default(uint);
+        public uint Label = default(uint);
+        public uint Asn = default(uint);
+        public uint Settext = default(uint);
+
+        public CollectionName(uint uri, uint bytes, uint invoke, uint key)
+        {
+            this.Grid = uri;
+            this.Label = bytes;
+            this.Asn = invoke;
+            this.Settext = key;
+        }
+    }
+
+    public class MutablesResource
+    {
+        public List<MySql.Data.MySqlClient.Operator> Status = new List<MySql.Data.MySqlClient.Operator>();
+    }
+
+    public class StackMouseProtection : IStorageBufferBuffered
+    {
+    }
+
+    public class ToolAssemblyHandler : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod lpsz, NumberEventHost value)
+        {
+            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(lpsz.Ignore.Msg);
+            if ((handle == null) || !handle.Hash(lpsz, false))
+            {
+                return;
+            }
+            CertDefinitionCached target = (CertDefinitionCached) handle.GetUpdate((uint) value.Binding());
+            if (target != null)
+            {
+                NumberEventHost host = value;
+                Encoding nccalcsize = FlagsIntroducedNavigator.Nccalcsize;
+                NumberEventHost host1 = host;
+                Encoding encoding = nccalcsize;
+                NumberEventHost host2 = host1;
+                int num2 = IconDocumentButton.Get(host2.Finalize(2));
+                string str = encoding.GetString(host2.Finalize(num2)).Replace(Convert.ToChar(1), ' ');
+                handle.Help(lpsz, target, false, str);
+            }
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    public class SourceBrowser : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod @return, NumberEventHost contrast)
+        {
+            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(@return.Ignore.Msg);
+            if ((handle == null) || (@return == null))
+            {
+                return;
+            }
+            if (@return.Ignore.Format)
+            {
+                @return.Binary(CoreTypes.Port, 0);
+                return;
+            }
+            if (handle.Select)
+            {
+                return;
+            }
+            int length = IconDocumentButton.Get(contrast.Finalize(2));
+            string message = (string) FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            string target = message.Split(new char[] { ' ' })[0];
+            string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
+            DataSafe safe = handle.Active(@return.Ignore.Captureblt);
+            DataSafe safe2 = handle.Truncate(target);
+            TimeSpan span = DateTime.Now - safe.Control;
+            if (span.Seconds > 4)
+            {
+                safe.Sign = 0;
+            }
+            if ((span.Seconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (((ModuleSafe) safe.IndexNet).Templates == ConnectCheck.Trust)))
+            {
+                EnumSmtp flood = new EnumSmtp(27u);
+                flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Owner.Post.Channel[@return.Ignore.Today]));
+                @return.Remove(flood);
+                return;
+            }
+            safe.Control = DateTime.Now;
+            safe.Sign++;
+            EnumSmtp smtp = new EnumSmtp(25u);
+            smtp.Remove(WireInt.Encode(safe.Non));
+            smtp.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+            smtp.Block.Add(2);
+            smtp.Leave(false);
+            if ((safe != null) && (safe.IndexNet == null))
+            {
+                safe.Font().Remove(smtp);
+            }
+            safe.Expand();
+            if ((safe2 == null) || (safe2.IndexNet != null))
+            {
+                return;
+            }
+            if ((safe2.Font().Ignore.Supported.Count > 0) && safe2.Font().Ignore.Supported.Contains(@return.Ignore.Captureblt))
+            {
+                return;
+            }
+            safe2.Font().Remove(smtp);
+            using (LinkEqual link = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Get(string.Concat(new object[]
+                {
+                    MibPortableHandles.Allow,
+                    @return.Ignore.Captureblt,
+                    AttributeServerWritten.TypeAssign,
+                    handle.Settitlew,
+                    AttributeServerWritten.TypeAssign,
+                    DateTime.Now.Hour,
+                    AttributeServerWritten.TypeAssign,
+                    DateTime.Now.Minute,
+                    SoapInfo.PortTimeout,
+                    @return.Ignore.NameValue,
+                    AttributeServerWritten.TypeAssign,
+                    DateTime.Now.ToLongDateString(),
+                    StyleClr.DescrCollection
+                }));
+            }
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient
+{
+    public class DuplicateRcw : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod home, NumberEventHost sinks)
+        {
+            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(home.Ignore.Msg);
+            if ((handle == null) || !handle.Hash(home, true))
+            {
+                return;
+            }
+            uint num = (uint) sinks.Binding();
+            DataSafe safe = (DataSafe) handle.Active(num);
+            if ((safe != null) && (safe.IndexNet == null) && !safe.Font().Ignore.Layout(FaultEvent.TableDescr))
+            {
+                handle.Component.Add(num, FlagsIntroducedNavigator.Category());
+                handle.Entry(safe.Font(), true, true, false);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+	public partial class OverlappedDockingRow : IStorageBufferBuffered
+	{
+	}
+}

@@ -1,0 +1,199 @@
+using System;
+using MySql.Data.MySqlClient;
+using System.Data;
+using System.Collections;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+   public partial class PolicyServicesMapping
+   {
+      public bool                      Allow;
+      public uint                      Not;
+      public Hashtable                 Unbound = new Hashtable();
+      public Hashtable                 Timeout = new Hashtable();
+      public PolicyServicesMapping( uint value )
+      {
+         Not    = value;
+      }
+
+      public void Method( uint culture )
+      {
+         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         {
+            connection.Shadow.Header.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
+            connection.Shadow.Header.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
+            connection.Get( EncodedTip.ZonePublic );
+         }
+         {
+            uint value                 = culture;
+            // Only an entry that is a ForEnvironment is dropped; any other value under that key
+            // stays.
+            if( this.Timeout[ value ] is ForEnvironment )
+            {
+               Timeout.Remove( culture );
+            }
+         }
+      }
+
+      public void Get( uint grid )
+      {
+         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         {
+            DataRow    train = connection.GetMetadata( ConsistencyHandling.Been + grid + StreamClass.End );
+
+            RefreshWrapper         sorter = new RefreshWrapper( grid                                                     ,
+                                                                train[ IndexedBehaviorMember.OverflowData ] as string    ,
+                                                                train[ ResultSoap                  .Count ] as string    ,
+                                                                train[ UnloadedRequestNative       .TypeNet] as string    ,
+                                                                train[ UnsafeVersion               .Reset ] as string   )
+                                                         { Calg = true };
+            // Hashtable.Add throws if this id is already a key.
+            Unbound.Add( sorter.Item, sorter );
+            PolicyServicesMapping file = this;
+            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( file.Area() );
+         }
+      }
+
+      public void Create( uint ppb )
+      {
+         Unbound.Remove( ppb );
+         EnumSmtp current = new EnumSmtp( 13u );
+         // Fixed fields come first, then the id of the removed entry.
+         current.Remove( EncodeInt( 0 ) );
+         current.Remove( EncodeInt( 1 ) );
+         current.Remove( EncodeInt( -1 ) );
+         current.Remove( EncodeInt( (int)ppb ) );
+         {
+            PolicyServicesMapping file = this;
+            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( current );
+         }
+      }
+
+      public void Row( int type, uint month )
+      {
+         EnumSmtp season = new EnumSmtp( 261u );
+         // The order is type, then month; the receiver reads the fields in this order.
+         season.Remove( EncodeInt( type ) );
+         season.Remove( EncodeInt( (int)month ) );
+         {
+            PolicyServicesMapping file = this;
+            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( season );
+         }
+      }
+
+      public EnumSmtp Equals()
+      {
+         EnumSmtp queue = new EnumSmtp( 12u );
+         queue.Remove( EncodeInt( 6000 ) );
+         queue.Remove( EncodeInt( 200  ) );
+         queue.Remove( EncodeInt( 6000 ) );
+         queue.Remove( EncodeInt( 900  ) );
+         queue.Leave( false );
+         // The count goes before the entries, so it must match the number of entries written after
+         // it.
+         queue.Remove( EncodeInt( Unbound.Count ) );
+         // The loops iterate over a clone so that the table can change while the message is being
+         // built.
+         foreach( RefreshWrapper policy in ( Unbound.Clone() as Hashtable ).Values )
+         {
+            policy.Signature( queue, false );
+         }
+         return queue;
+      }
+
+      public EnumSmtp Loaded()
+      {
+         EnumSmtp meetup = new EnumSmtp( 314u );
+         // The count is written twice, and both copies come before the entries.
+         meetup.Remove( EncodeInt( Timeout.Count ) );
+         meetup.Remove( EncodeInt( Timeout.Count ) );
+         foreach( ForEnvironment worker in ( Timeout.Clone() as Hashtable ).Values )
+         {
+            worker.Get( meetup );
+         }
+         return meetup;
+      }
+
+      public void Display( bool evt )
+      {
+         // An exception while handling one friend is swallowed, and the loop moves on to the next
+         // friend.
+         foreach( RefreshWrapper remote in ( Unbound.Clone() as Hashtable ).Values )
+         {
+            try
+            {
+               ViewMethod Item;
+               if( ( Item = ( ViewMethod )( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( remote.Item ) ) != null
+               &&  ( TraceFromDrop )Item.Ignore                                                                                                              != null
+               &&  ( ( TraceFromDrop )Item.Ignore ).Preference                                                                                               != null )
+               {
+                  PolicyServicesMapping sub = ( PolicyServicesMapping )( ( TraceFromDrop )Item.Ignore ).Preference;
+                  foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
+                  {
+                     // This marks this user as updated in that friend's list; the friend is sent
+                     // the rebuilt list only when evt is true.
+                     if( unlock.Item == this.Not )
+                     {
+                        unlock.Calg = true;
+                        break;
+                     }
+                  }
+                  if( evt )
+                  {
+                     ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( sub.Not ).Remove( sub.Area() );
+                  }
+               }
+            }
+            catch
+            {
+            }
+         }
+      }
+
+      public bool GetOndataavailable( uint fontfamily, uint flag )
+      {
+         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         {
+            // The pair may be stored in either order, so both orders are looked up; a match in
+            // either one returns true.
+            if( connection.GetMetadata( FlagsStatusComponent.ListRestriction + fontfamily + Isolated.ProcessFlagsLocation + flag       + DataParameter.Link ) == null
+            &&  connection.GetMetadata( FlagsStatusComponent.ListRestriction + flag       + Isolated.ProcessFlagsLocation + fontfamily + DataParameter.Link ) == null )
+            {
+               return false;
+            }
+            return true;
+         }
+      }
+
+      /// <summary>
+      /// Packs an int into 1 to 6 bytes, each holding 64 plus its payload. The first byte carries
+      /// the low 2 bits, the byte count shifted left by 3, and 4 when negative; each later byte
+      /// adds 6 more bits, low bits first. For example, 5 gives {81, 65}: the first byte is 65 (64
+      /// + 1) with count 2 (16) ORed in, and the second byte is 65 (64 + 1).
+      /// </summary>
+      private static byte[] EncodeInt( int value )
+      {
+         // Six bytes fit the widest case: 2 bits plus five 6-bit groups cover the 31 magnitude
+         // bits.
+         byte[] buffer    = new byte[ 6 ];
+         int    position  = 0;
+         int    count     = 1;
+         int    negative  = value >= 0 ? 0 : 4;
+         // Math.Abs throws OverflowException for int.MinValue, so that value can't be encoded.
+         int    rest      = Math.Abs( value );
+         buffer[ position++ ] = (byte)( 64 + ( rest & 3 ) );
+         for( rest >>= 2; rest != 0; rest >>= 6 )
+         {
+            count++;
+            buffer[ position++ ] = (byte)( 64 + ( rest & 63 ) );
+         }
+         // The count is known only after the loop, so the header bits are merged into the first
+         // byte last.
+         buffer[ 0 ] = (byte)( buffer[ 0 ] | count << 3 | negative );
+         byte[] result    = new byte[ count ];
+         Array.Copy( buffer, result, count );
+         return result;
+      }
+   }
+}

@@ -1,0 +1,12 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+    /// <summary>
+    /// Declares no members of its own.
+    /// </summary>
+    public class QuickButton : IStorageBufferBuffered
+    {
+    }
+}

@@ -1,0 +1,20 @@
+namespace MySql.Data.Types
+{
+  using MySql.Data.MySqlClient;
+  using MySql.Data.MySqlClient.Properties;
+  using System;
+  
+  public class RightCollectionPage : IStorageBufferBuffered
+  {
+    public void Get(ViewMethod name, NumberEventHost provider)
+    {
+      // Nothing is sent unless the session passes this rights check.
+      if (!name.Ignore.Layout(CompressedAssemblyButton.Minute))
+        return;
+      NumberEventHost numberEventHost = provider;
+      uint dword = (uint) numberEventHost.Binding();
+      // Character code 1 in the decoded text becomes a space before the text is passed on.
+      FlagsIntroducedNavigator.Owner.Oper.Focus(name, dword, FlagsIntroducedNavigator.Nccalcsize.GetString(numberEventHost.Finalize(IconDocumentButton.Get(numberEventHost.Finalize(2)))).Replace(Convert.ToChar(1), ' '), true);
+    }
+  }
+}

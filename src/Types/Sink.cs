@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+
+namespace MySql.Data.Types
+{
+    public class Sink
+    {
+        public bool Disposed = false;
+
+        public global::System.Data.DataRow Accept;
+        public global::System.Data.DataTable Protect;
+        public global::System.Data.DataTable Cms;
+        public global::System.Data.DataTable Default;
+        public global::System.Data.DataTable Mem;
+        public global::System.Data.DataTable Service;
+        public global::System.Data.DataTable Olemisc;
+        public global::System.Data.DataTable Key;
+        public global::System.Data.DataTable Monitoring;
+        public global::System.Data.DataTable Fired;
+        public global::System.Data.DataTable Source;
+        public global::System.Data.DataTable Nullable;
+        public global::System.Data.DataTable Microsoft;
+
+        public Sink(string Server, bool Caption)
+        {
+            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
+
+            try
+            {
+                gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, Server as object));
+                Accept = gfx.GetMetadata(ForwardedCellAssembly.Emf);
+               
+                if ((Accept != null))
+                {
+                    Disposed = true;
+                    uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
+                    if ((Caption))
+                    {
+                        Protect = gfx.Except((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Cms = gfx.Except((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Service = gfx.Except((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Olemisc = gfx.Except((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Key = gfx.Except((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Monitoring = gfx.Except((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
+                        Fired = gfx.Except((StateUser.TypeofGuid + num));
+                        Source = gfx.Except((ServerWrapper.CannotOut + num));
+
+                        Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData] as object));
+                        Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                    }
+               
+                } else  Disposed = false;
+           
+            }
+           finally
+            {
+                if (gfx != null) ((IDisposable)gfx).Dispose();
+            }
+        }
+
+        public Sink(string list, string input, bool value)
+        {
+
+            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
+
+            try
+            {
+               gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.StringParallel.Number, list as object));
+
+                string numa = MySql.Data.MySqlClient.ArgsEnumerator.Builder;
+               if ((MySql.Data.MySqlClient.Properties.CancellationType.Invalid))
+               {
+                   numa = MySql.Data.MySqlClient.Properties.Lang.StartSupported + EscapeSql(input) + BeginMenu.Pinned;
+               }
+
+               Accept = gfx.GetMetadata(MySql.Data.MySqlClient.Properties.FilterMetadata.Volume + numa + MySql.Data.MySqlClient.Properties.InfoDecrypt.Owned);
+
+                
+                if ((Accept != null))
+                {
+                    Disposed = true;
+
+                    uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
+                    if ((value))
+                    {
+                        Protect = gfx.Except((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Cms = gfx.Except((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Service = gfx.Except((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Olemisc = gfx.Except((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Key = gfx.Except((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Monitoring = gfx.Except((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
+                        Fired = gfx.Except((StateUser.TypeofGuid + num));
+                        Source = gfx.Except((ServerWrapper.CannotOut + num));
+
+                        Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData] as object));
+                        Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                        Mem = gfx.Except((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (num + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
+                        gfx.Get((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Category() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
+
+                    }
+                   
+                } else Disposed = false;
+            
+            }
+            finally
+            {
+                if (gfx != null) ((IDisposable)gfx).Dispose();
+            }
+        }
+
+        private static string EscapeSql(string text)
+        {
+            if (text == null)
+            {
+                return text;
+            }
+
+            return text.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"");
+        }
+    }
+
+
+}

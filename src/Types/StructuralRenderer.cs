@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  public class StructuralRenderer : ArrayInternalElement
+  {
+    public override void Compare(ViewMethod size, CertDefinitionCached drop)
+    {
+    }
+
+    public override void Base(ViewMethod left, CertDefinitionCached sign)
+    {
+    }
+
+    public override void Cmd(ViewMethod component, CertDefinitionCached member, int num, bool context)
+    {
+      if (!context || component == null)
+        return;
+
+      EnumSmtp message = new EnumSmtp(651u);
+      AppendInt(message, 0);
+      AppendInt(message, 5);
+      if (member.Entries.Length > 0)
+        message.Invoke(member.Entries, FlagsIntroducedNavigator.Nccalcsize);
+      else
+        AppendInt(message, 0);
+      AppendInt(message, member.SetDraw().Length);
+      AppendInt(message, (int)member.Log);
+      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      message.Block.Add(2);
+      AppendInt(message, 0);
+      AppendInt(message, 0);
+      AppendInt(message, 0);
+      AppendInt(message, 0);
+      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      message.Block.Add(2);
+      component.Remove(message);
+    }
+
+    static void AppendInt(EnumSmtp message, int value)
+    {
+      byte[] buffer = new byte[6];
+      int position = 0;
+      int count = 1;
+      int sign = value < 0 ? 4 : 0;
+      int rest = Math.Abs(value);
+      buffer[position++] = (byte)(64 + (rest & 3));
+      rest >>= 2;
+      while (rest != 0)
+      {
+        count++;
+        buffer[position++] = (byte)(64 + (rest & 63));
+        rest >>= 6;
+      }
+      buffer[0] = (byte)(buffer[0] | count << 3 | sign);
+      byte[] encoded = new byte[count];
+      Array.Copy(buffer, encoded, count);
+      message.Remove(encoded);
+    }
+  }
+}

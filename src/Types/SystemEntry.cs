@@ -1,0 +1,27 @@
+using System;
+using System.Text;
+
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+	public class SystemEntry : IStorageBufferBuffered
+	{
+		public void Get(ViewMethod session, NumberEventHost message)
+		{
+			int first = message.Binding();
+			uint second = (uint)message.Binding();
+			Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+			int length = IconDocumentButton.Get(message.Finalize(2));
+			// Same length-prefixed text format as private messages; char 1 becomes a space. No
+			// extra filtering is applied before it goes to Int.Instances.
+			string text = encoding.GetString(message.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+			FlagsIntroducedNavigator.Owner.Int.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
+		}
+
+		public SystemEntry()
+		{
+		}
+	}
+}

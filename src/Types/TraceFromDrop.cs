@@ -1,0 +1,237 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace MySql.Data.Types
+{
+	public class TraceFromDrop
+	{
+		public bool State;
+
+		public bool Unmappable;
+
+		public bool Num;
+
+		public bool Name;
+
+		public bool Writebuffering;
+
+		public bool Upload;
+
+		public bool Control;
+
+		public bool Format;
+
+		public bool Url;
+
+		public bool Theme;
+
+		public bool ControlAttributes;
+
+		public bool Culture;
+
+		public bool Flags;
+
+		public bool Onitem;
+
+		public EventNativeEcho Button;
+
+		public ViewMethod Multi;
+
+		public LibraryDiffieSession Provider;
+
+		public SingleConverterBypass Text;
+
+		public Sink Rows;
+
+		public PolicyServicesMapping Preference;
+
+		public AccessAssembly Size;
+
+		public Dictionary<uint, int> Descr;
+
+		public double Top;
+
+		public int Online;
+
+		public int Title;
+
+		public int Assembly;
+
+		public int High;
+
+		public int Showkeyboardcues;
+
+		public int Box;
+
+		public int DescrDomain;
+
+		public int Params;
+
+		public int View;
+
+		public int Store;
+
+		public int Version;
+
+		public int Failed;
+
+		public int ControlCheck;
+
+		public int Checkmark;
+
+		public int Type;
+
+		public int Double;
+
+		public int Index;
+
+		public int Cor;
+
+		public int Dfcs;
+
+		public List<uint> Unregister;
+
+		public List<uint> Supported;
+
+		public List<string> Field;
+
+		public List<uint> Rgbinit;
+
+		public List<uint> NameChar;
+
+		public List<AttributeServer> Body;
+
+		public string NameValue;
+
+		public string Reset;
+
+		public string App;
+
+		public string Process;
+
+		public string Rdm;
+
+		public string Value;
+
+		public uint Captureblt;
+
+		public uint Today;
+
+		public uint Section;
+
+		public uint Msg;
+
+		public uint SupportedOrigin;
+
+		public uint Ttm;
+
+		public uint Handle;
+
+		public uint Default;
+
+		/// <summary>
+		/// Body is cleared first so that reloading never duplicates rooms. It is filled from rows
+		/// matched on NameValue.
+		/// </summary>
+		public void Set(LinkEqual database)
+		{
+			this.Body.Clear();
+			MySqlParameterCollection parameters = database.Shadow.Header;
+			parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
+			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
+			{
+				this.Body.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
+			}
+		}
+
+		public void Message()
+		{
+			using (LinkEqual ds = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System))
+			{
+				ds.Get(OptionsParserWindows.CollectionName + this.Msg.ToString() + VariableStartModule.Always + this.Captureblt.ToString() + DiffieItem.Codepage);
+			}
+			// Msg is reset only after the database write, which needs the old room id.
+			this.Msg = 0u;
+			if (this.Preference != null)
+			{
+				this.Preference.Display(false);
+			}
+		}
+
+		/// <summary>
+		/// The client is told first; the database write happens only when save is true.
+		/// </summary>
+		public void Displayed(bool save)
+		{
+			EnumSmtp reply = new EnumSmtp(6u);
+			string item = string.Concat(this.Online, ConversionSer.Hotkey);
+			reply.Invoke(item, FlagsIntroducedNavigator.Nccalcsize);
+			reply.Block.Add((byte)2);
+			this.Multi.Remove(reply);
+			if (save)
+			{
+				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.System))
+				{
+					database.Get(MetafileHandle.Visual + this.Online + PolicyVersioning.Token + this.Captureblt.ToString() + Horizontal.Handles);
+				}
+			}
+		}
+
+		public void Doc(bool config, int row)
+		{
+			EnumSmtp reply = new EnumSmtp(438u);
+			reply.Remove(WireNumber.Encode(this.Title));
+			reply.Remove(WireNumber.Encode(row));
+			reply.Remove(WireNumber.Encode(0));
+			this.Multi.Remove(reply);
+		}
+
+		/// <summary>
+		/// A per-user list in Memid, if present, decides alone. Otherwise the Today rank is checked
+		/// through List, and State grants everything as a fallback.
+		/// </summary>
+		public bool Layout(string right)
+		{
+			if (!FlagsIntroducedNavigator.Owner.Post.Memid.ContainsKey(this.Captureblt))
+			{
+				if (!FlagsIntroducedNavigator.Owner.Post.List(this.Today, right))
+				{
+					if (!this.State)
+					{
+						return false;
+					}
+				}
+			}
+			else if (!FlagsIntroducedNavigator.Owner.Post.Memid[this.Captureblt].Contains(right))
+			{
+				return false;
+			}
+			return true;
+		}
+
+		public void Int(string text)
+		{
+			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
+			DataSafe dataSafe = FlagsIntroducedNavigator.Owner.Set.Init(this.Msg).Active(this.Captureblt);
+			EnumSmtp reply = new EnumSmtp(25u);
+			reply.Remove(WireNumber.Encode(dataSafe.Non));
+			reply.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+			reply.Block.Add((byte)2);
+			reply.Leave(false);
+			FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Captureblt).Remove(reply);
+		}
+
+		public RightHandle SetBytes()
+		{
+			// A Msg of 0 means no room, so null is returned.
+			if (this.Msg > 0u)
+			{
+				return FlagsIntroducedNavigator.Owner.Set.Init(this.Msg);
+			}
+			return null;
+		}
+	}
+}

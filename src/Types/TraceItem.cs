@@ -1,0 +1,16 @@
+using System;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.Types
+{
+  public class TraceItem : IStorageBufferBuffered
+  {
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod month, MySql.Data.MySqlClient.Properties.NumberEventHost msg)
+    {
+      MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = (MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+      // The reply is whatever ValueMatch.Index builds for this session with -5, sent back
+      // unchanged.
+      month.Remove(magelistdrawparamsConverterControl.ValueMatch.Index(month, -5));
+    }
+  }
+}

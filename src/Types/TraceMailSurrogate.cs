@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.MySqlClient;
+
+namespace MySql.Data.Types
+{
+  public class TraceMailSurrogate
+  {
+    public GenericView[] Data;
+    public int Calendar;
+    public uint Account;
+    public uint More;
+    public uint Cell;
+
+    /// <summary>
+    /// Always builds exactly two participant views. It gives each view the ListWindows entry unless
+    /// it already has one, then sends both sides message 104 with both ids.
+    /// </summary>
+    public TraceMailSurrogate(uint allocated, uint refused, uint convention)
+    {
+      this.More = allocated;
+      this.Cell = refused;
+      this.Data = new GenericView[]
+      {
+        new GenericView( allocated, convention ),
+        new GenericView( refused, convention )
+      };
+      this.Calendar = 1;
+      this.Account = convention;
+      foreach ( GenericView view in this.Data )
+      {
+        if ( view.Synchronized().Exception.ContainsKey( Bar.ListWindows ) == false )
+        {
+          view.Synchronized().Exception[ Bar.ListWindows ] = ArgsEnumerator.Builder;
+          view.Synchronized().Bounds = true;
+        }
+      }
+      EnumSmtp message = new EnumSmtp( 104u );
+      message.Remove( EncodeWireInt( ( int ) allocated ) );
+      message.Leave( true );
+      message.Remove( EncodeWireInt( ( int ) refused ) );
+      message.Leave( true );
+      this.First( message );
+    }
+
+    public bool Value( uint source )
+    {
+      for ( int index = 0; index < this.Data.Length; index++ )
+      {
+        if ( this.Data[ index ] != null && this.Data[ index ].Spacing == source )
+          return true;
+      }
+      return false;
+    }
+
+    public GenericView Locked( uint end )
+    {
+      for ( int index = 0; index < this.Data.Length; index++ )
+      {
+        if ( this.Data[ index ] != null && this.Data[ index ].Spacing == end )
+          return this.Data[ index ];
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// Sends only to views that have a live session; the rest are skipped.
+    /// </summary>
+    public void First( EnumSmtp value )
+    {
+      if ( this.Data != null )
+      {
+        for ( int index = 0; index < this.Data.Length; index++ )
+        {
+          GenericView view = this.Data[ index ];
+          if ( view != null )
+          {
+            EffectsQuoter session = FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing );
+            if ( session != null )
+            {
+              FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing ).Remove( value );
+            }
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// Clears acceptance on both sides under the Data lock.
+    /// </summary>
+    public void Type()
+    {
+      InheritanceDownTask dataLock = AcquireLock( this.Data );
+      try
+      {
+        foreach ( GenericView view in this.Data )
+        {
+          view.Include = false;
+        }
+      }
+      finally
+      {
+        dataLock.Dispose();
+      }
+    }
+
+    /// <summary>
+    /// Sends both sides one message 108. For each participant it lists the id, the item count, and
+    /// one entry per offered item.
+    /// </summary>
+    public void Full()
+    {
+      EnumSmtp message = new EnumSmtp( 108u );
+      InheritanceDownTask dataLock = AcquireLock( this.Data );
+      try
+      {
+        for ( int index = 0; index < this.Data.Length; index++ )
+        {
+          GenericView view;
+          if ( ( view = this.Data[ index ] ) != null )
+          {
+            message.Remove( EncodeWireInt( ( int ) view.Spacing ) );
+            message.Remove( EncodeWireInt( view.Can.Count ) );
+            // The items lock is taken while the outer Data lock is still held; keep this
+            // Data-then-items order wherever both are taken.
+            InheritanceDownTask itemsLock = AcquireLock( view.Can );
+            try
+            {
+              foreach ( EffectsQuoter item in view.Can )
+              {
+                message.Remove( EncodeWireInt( ( int ) item.Zero ) );
+                string kind = FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Strip.ToString().ToLower();
+                message.Invoke( kind, FlagsIntroducedNavigator.Nccalcsize );
+                message.Block.Add( 2 );
+                message.Remove( EncodeWireInt( ( int ) item.Zero ) );
+                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Length ) );
+                message.Leave( true );
+                message.Leave( true );
+                message.Invoke( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize );
+                message.Block.Add( 2 );
+                message.Leave( false );
+                message.Leave( false );
+                message.Leave( false );
+                // Items whose kind is 's' get one extra trailing -1 value in their entry.
+                if ( FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Strip == 's' )
+                {
+                  message.Remove( EncodeWireInt( -1 ) );
+                }
+              }
+            }
+            finally
+            {
+              itemsLock.Dispose();
+            }
+          }
+        }
+      }
+      finally
+      {
+        dataLock.Dispose();
+      }
+      this.First( message );
+    }
+
+    /// <summary>
+    /// True only when every non-null view has accepted, and also true when no view is present.
+    /// </summary>
+    public bool Current()
+    {
+      for ( int index = 0; index < this.Data.Length; index++ )
+      {
+        if ( this.Data[ index ] != null && ( this.Data[ index ] as GenericView ).Include == false )
+          return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Tries the monitor with a zero timeout, so a lock already held elsewhere throws
+    /// AnchorCryptoFind at once instead of waiting.
+    /// </summary>
+    private static InheritanceDownTask AcquireLock( object target )
+    {
+      InheritanceDownTask handle = new InheritanceDownTask( target );
+      if ( !Monitor.TryEnter( target, TimeSpan.FromSeconds( 0d ) ) )
+        throw new AnchorCryptoFind();
+      return handle;
+    }
+
+    /// <summary>
+    /// Packs a signed int into 1 to 6 bytes, each offset by 64. The first byte holds the low 2
+    /// bits, the sign in bit 2 and the byte count in bits 3 to 5. Each following byte holds 6 more
+    /// bits. Example: 300 gives [88, 75, 65]. Math.Abs throws OverflowException on int.MinValue.
+    /// </summary>
+    private static byte[] EncodeWireInt( int value )
+    {
+      byte[] buffer = new byte[ 6 ];
+      int position = 0;
+      int length = 1;
+      int negative = value < 0 ? 4 : 0;
+      int remaining = Math.Abs( value );
+      buffer[ position++ ] = ( byte ) ( 64 + ( remaining & 3 ) );
+      remaining >>= 2;
+      while ( remaining != 0 )
+      {
+        length++;
+        buffer[ position++ ] = ( byte ) ( 64 + ( remaining & 63 ) );
+        remaining >>= 6;
+      }
+      // The byte count is only known after the loop, so the header byte is finished last. Its
+      // 3-bit field holds at most 6, which is enough because 2 + 5×6 bits cover any int.
+      buffer[ 0 ] = ( byte ) ( buffer[ 0 ] | length << 3 | negative );
+      byte[] result = new byte[ length ];
+      Array.Copy( buffer, result, length );
+      return result;
+    }
+  }
+}

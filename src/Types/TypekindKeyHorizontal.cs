@@ -1,0 +1,102 @@
+using System;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  public class TypekindKeyHorizontal : IStorageBufferBuffered
+  {
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
+    {
+      // Without a Provider the request is dropped silently and no 610 reply is sent.
+      if (((TraceFromDrop)(object)fill.Ignore).Provider == null)
+      {
+        return;
+      }
+
+      int amount = @string.Binding();
+      // This value is read only to move past it; it is not used.
+      @string.Binding();
+      uint itemId = (uint)@string.Binding();
+
+      // An unknown item id, or an item whose entry reports None as false, ends the request with no
+      // reply.
+      EffectsQuoter item = (EffectsQuoter)(object)((TraceFromDrop)(object)fill.Ignore).Provider.All(itemId);
+      if (item == null)
+      {
+        return;
+      }
+
+      MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+      if (!owner.Request.Length(item.Column).None)
+      {
+        return;
+      }
+
+      DescriptionAccessResource resource = ((Version)(object)owner.Int).Code;
+      // From here on, itemId refers to the item named by Zero, and that item is what gets
+      // validated and recorded.
+      itemId = item.Zero;
+      item = (EffectsQuoter)(object)((TraceFromDrop)(object)fill.Ignore).Provider.All(itemId);
+
+      EnumSmtp message;
+      // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
+      if (item == null || amount <= 0 || amount > 10000 || !resource.Initialize(item))
+      {
+        message = new EnumSmtp(610u);
+        message.Leave(false);
+        fill.Remove(message);
+        return;
+      }
+
+      // One extra per started hundred, using float division. Example: 150 gives 150 + 2 = 152, and
+      // 100 gives 101.
+      int total = amount + (int)Math.Ceiling(amount / 100f);
+      int multiplier = 1;
+      owner = (MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+      // Entries whose Strip is 'i' are recorded with multiplier 2.
+      if (owner.Request.Length(item.Column).Strip == 'i')
+      {
+        multiplier++;
+      }
+
+      using (LinkEqual link = new LinkEqual((BinaryStateChanging)(object)FlagsIntroducedNavigator.System))
+      {
+        object stream = ((MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Column).Stream;
+        MySqlParameterCollection mySqlParameterCollection = ((ProviderIsolatedApp)(object)link.Shadow).Header;
+        mySqlParameterCollection.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
+
+        MySqlParameterCollection mySqlParameterCollection2 = ((ProviderIsolatedApp)(object)link.Shadow).Header;
+        mySqlParameterCollection2.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
+
+        object[] parts = new object[17]
+        {
+          DebuggerPartMessage.InfoRet,
+          itemId,
+          AttributeServerWritten.TypeAssign,
+          item.Column,
+          AttributeServerWritten.TypeAssign,
+          fill.Ignore.Captureblt,
+          AttributeServerWritten.TypeAssign,
+          amount,
+          AttributeServerWritten.TypeAssign,
+          total,
+          TypeManagedMap.Flag,
+          ((MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Column).Length,
+          AttributeServerWritten.TypeAssign,
+          multiplier,
+          AttributeServerWritten.TypeAssign,
+          FlagsIntroducedNavigator.Category(),
+          ErrorTreeNet.KeySpi
+        };
+        // The row is written before Checked runs and before the success reply is sent.
+        link.Get(string.Concat(parts));
+      }
+
+      ((TraceFromDrop)(object)fill.Ignore).Provider.Checked(itemId, 0u, true);
+      message = new EnumSmtp(610u);
+      message.Leave(true);
+      fill.Remove(message);
+    }
+  }
+}

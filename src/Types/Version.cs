@@ -1,0 +1,416 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+
+namespace MySql.Data.Types
+{
+  /// <summary>
+  /// Keeps the entry table, the per-rank listing messages and a shared id counter. Callers must
+  /// fill Max and Initializing before use; no member here checks them for null.
+  /// </summary>
+  public class Version
+  {
+    public readonly object Resources = new object();
+    public DescriptionAccessResource Code = new DescriptionAccessResource();
+    public ThumbArgsItem Navigateforward = new ThumbArgsItem();
+    public uint Get;
+    /// <summary>
+    /// Returns the first Date item across all entries whose Channel equals evt, or null if none
+    /// matches. Dictionary order decides which one is "first" when there are duplicates.
+    /// </summary>
+    public RuntimeClockCipher Copy(uint evt)
+    {
+      foreach (ReferenceInformation ri in Max.Values)
+      {
+        foreach (RuntimeClockCipher dt in ri.Date)
+          if (dt.Channel == evt) return dt;
+      }
+      return null;
+    }
+    /// <summary>
+    /// Accepts only 1 to 16 characters, all of them letters or digits. The result must also come
+    /// back unchanged from ActiveNamesItem.Inherited.
+    /// </summary>
+    public bool Revert(string image)
+		{
+			// A null image throws here, before the null check below ever runs.
+			if (image.Length > 16 || image.Length < 1) return false;
+
+			string vTemp;
+			if (string.IsNullOrEmpty(vTemp = image)) return false;
+
+			for (int i = 0; i < vTemp.Length; i++)
+			{
+				if (!(Char.IsLetter(vTemp[i]) || Char.IsNumber(vTemp[i]))) return false;
+			}
+			return image == ActiveNamesItem.Inherited(image);
+		}
+    public Dictionary<int, ReferenceInformation> Max;
+    public EnumSmtp[] Versioned;
+    public List<CollectionName> Initializing;
+    /// <summary>
+    /// Returns null rather than throwing when group is missing.
+    /// </summary>
+    public ReferenceInformation Property(int group)
+    {
+      if (Max.ContainsKey(group))
+        return Max[group];
+
+      return null;
+    }
+    /// <summary>
+    /// Builds message 126 as seen at rank source. Top-level entries (Color == -1) come first, each
+    /// followed straight away by its children, the ones whose Color equals the parent's Duplicate.
+    /// The client depends on this parent-then-children order.
+    /// </summary>
+    public EnumSmtp Permission(int source)
+    {
+      EnumSmtp t1 = new EnumSmtp(126u);
+      t1.Leave(true);
+      t1.Utf8Length(0);
+      t1.Utf8Length(0);
+      t1.Utf8Length(-1);
+      t1.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      t1.Block.Add(2);
+      // The count goes out ahead of the entries and uses the same rank filter. Say ranks 1 and 3
+      // hold the top-level entries: at source 2 only the rank-1 entry is counted. The count must
+      // match what Get actually writes.
+      t1.Utf8Length(GetChanging(source, -1));
+      t1.Leave(true);
+      foreach (ReferenceInformation t2 in Max.Values)
+      {
+        if (t2.Color != -1) continue;
+
+        t2.Get(source, t1);
+
+        // This scans every entry once per top-level entry, so the cost is quadratic in Max.Count.
+        foreach (ReferenceInformation t3 in Max.Values)
+        {
+          if (t3.Color == t2.Duplicate) t3.Get(source, t1);
+        }
+      }
+      return t1;
+    }
+    /// <summary>
+    /// Serializes one entry as message 127. The field layout depends on the kind string in
+    /// Extended. A null or unknown kind uses the default layout.
+    /// </summary>
+    public EnumSmtp Argument(ReferenceInformation bounds)
+    {
+      EnumSmtp t = new EnumSmtp(127u);
+      t.Utf8Length(bounds.Duplicate);
+      string text = bounds.Extended;
+      int num = -1;
+      if (text != null)
+      {
+        Dictionary<string, int> dictionary = ReqresizeEvidence.Icons;
+        // The kind lookup table is built lazily the first time it is needed and kept in a static
+        // for reuse. Two threads arriving at once may each build one, and the last write wins.
+        if (dictionary == null)
+        {
+          dictionary = (ReqresizeEvidence.Icons = new Dictionary<string, int>(9)
+					{
+						{
+							EntryAddress.MajorSource,
+							0
+						},
+						{
+							HelperMetadata.EventFailed,
+							1
+						},
+						{
+							EntryGrid.SizeRemote,
+							2
+						},
+						{
+							CaptureAttribute.TrackComplexregion,
+							3
+						},
+						{
+							ParseMembership.Prop,
+							4
+						},
+						{
+							ScrollRuntimePath.PartPressed,
+							5
+						},
+						{
+							EntrySection.MappingLog,
+							6
+						},
+						{
+							StyleCallbackAttribute.Access,
+							7
+						},
+						{
+							ValidatorSet.SoapMethod,
+							8
+						}
+					});
+        }
+        // A kind missing from the table resets num to -1, so it falls through to the default
+        // layout.
+        if (!dictionary.TryGetValue(text, out num)) num = -1;
+      }
+      switch (num)
+      {
+        case 0:
+					t.Invoke(PanelProperty.GridObj, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(3);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(11);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Failing, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Part, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(SorterEventManager.CodeError, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(Map.Cycle, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+        case 1:
+					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(2);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(3);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+        case 2:
+					t.Invoke(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(1);
+          t.Invoke(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(1);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+        case 3:
+					t.Invoke(ButtonView.DoneBits, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(1);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(1);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+        case 4:
+					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(2);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(1);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          // Only this field is followed by 10; every other field in these layouts is followed by
+          // 2.
+          t.Block.Add(10);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+        case 5:
+          {
+						t.Invoke(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Nccalcsize);
+						t.Block.Add(2);
+            t.Utf8Length(1);
+            t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Utf8Length(2);
+            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            break;
+          }
+        case 6:
+          {
+						t.Invoke(EntrySection.MappingLog, FlagsIntroducedNavigator.Nccalcsize);
+						t.Block.Add(2);
+            t.Utf8Length(2);
+            t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Utf8Length(4);
+            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Invoke(InfoCodeException.Root, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Invoke(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            break;
+          }
+        case 7:
+          {
+						t.Invoke(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Nccalcsize);
+						t.Block.Add(2);
+            t.Utf8Length(1);
+            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Utf8Length(1);
+            break;
+          }
+        case 8:
+          {
+						t.Invoke(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Nccalcsize);
+						t.Block.Add(2);
+            t.Utf8Length(1);
+            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Utf8Length(1);
+            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            t.Block.Add(2);
+            t.Utf8Length(1);
+            break;
+          }
+        default:
+					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Block.Add(2);
+          t.Utf8Length(3);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Combo, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Utf8Length(3);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          t.Invoke(bounds.Max, FlagsIntroducedNavigator.Nccalcsize);
+          t.Block.Add(2);
+          break;
+      }
+      // Every layout ends with the entry's Date items, count first. Each item writes itself.
+      t.Utf8Length(bounds.Date.Count);
+      foreach (RuntimeClockCipher current in bounds.Date)
+      {
+        current.Changed(t);
+      }
+      return t;
+    }
+    /// <summary>
+    /// Counts entries with Color equal to flag whose Headers is at or below hti. With flag -1 this
+    /// counts the top-level entries visible at that rank.
+    /// </summary>
+    public int GetChanging(int hti, int flag)
+    {
+      int ret = 0;
+      foreach (ReferenceInformation ri in Max.Values)
+      {
+        if (ri.Headers > hti) continue;
+        if (ri.Color == flag) ret++;
+      }
+      return ret;
+    }
+    /// <summary>
+    /// Always returns a new list, which may be empty. Changing it does not touch Initializing.
+    /// </summary>
+    public List<CollectionName> Update(uint count)
+    {
+      List<CollectionName> ret = new List<CollectionName>();
+
+      foreach (CollectionName cn in Initializing)
+        if (cn.Settext == count) ret.Add(cn);
+
+      return ret;
+    }
+    /// <summary>
+    /// Prebuilds one listing message per rank, then caches one serialized message on every entry.
+    /// Run it again after Max changes, or the cached messages go stale.
+    /// </summary>
+    public void GetExpressions()
+    {
+      string vBuf = Attributes.NameOff;
+      if (!BarElement.Blue)
+        Console.WriteLine(vBuf);
+
+      // The array has eight slots, but the loop fills only 1 to 7. Slot 0 stays null, so callers
+      // must never index it with 0.
+      Versioned = new EnumSmtp[8];
+      for (int index = 1; index < 8; index++)
+      {
+        Versioned[index] = Permission(index);
+      }
+
+      // Each entry's own message is stored in Index once, so later requests reuse it and skip
+      // rebuilding.
+      foreach (ReferenceInformation ri in Max.Values)
+      {
+        ri.Index = FlagsIntroducedNavigator.Owner.Int.Argument(ri);
+      }
+    }
+    /// <summary>
+    /// Hands out the current value of Get, then bumps it. The lock on Resources keeps two threads
+    /// from getting the same id. Once Get reaches uint.MaxValue the next call wraps it to 0.
+    /// </summary>
+    public uint Parameter()
+    {
+      lock (Resources)
+      {
+        return Get++;
+      }
+    }
+    /// <summary>
+    /// Maps a row to a record, or returns null for a null row. The casts throw if a column holds
+    /// DBNull or a different type.
+    /// </summary>
+    public DocinfoStackArray Expression(DataRow result)
+    {
+      if (result != null)
+        return new DocinfoStackArray(
+            (uint)result[TerminatorSafe.Upgrade],
+            (uint)result[TimerRangeCollection.Microsoft],
+            (uint)result[ResourceEventItem.Ofn],
+            (string)result[SafeObjEvent.KeyPut],
+            (uint)result[TicksAuto.Lock],
+            (string)result[ArgsExpression.Volatile],
+            (string)result[EventFlagsEnumerable.Own],
+            (int)result[EnumerableAttributeStyle.SizeDescription],
+            (int)result[SecurityCommonParameters.MapControl],
+            (int)result[EncoderState.Spin],
+            (int)result[WindowposCache.Owner],
+						(double)result[SecurityAggregation.Uncheckeddisabled],
+						(int)result[AccessibleElement.Content],
+						(int)result[RuntimeBuilderSta.NamesInvalid],
+						(double)result[PreferredOriginal.Calendar]);
+      else
+        return null;
+    }
+  }
+}
