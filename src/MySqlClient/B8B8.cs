@@ -29,6 +29,7 @@ namespace MySql.Data.MySqlClient
         Trust,
         Directory,
         Ull,
+        Idle,
     }
     /// <summary>
     /// This delegate is for event handlers that take a sender and an AuditTag argument.
@@ -50,7 +51,7 @@ namespace MySql.Data.MySqlClient
     /// <summary>
     /// This class holds grid values in public fields with no checks.
     /// </summary>
-    public class LogPermissionWindows
+    public partial class LogPermissionWindows
     {
         public bool Version;
         public double Redo;

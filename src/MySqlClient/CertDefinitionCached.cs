@@ -415,7 +415,7 @@ namespace MySql.Data.MySqlClient
 				if (Entries.Length <= 0)
 					return;
 				Delimiter().Brush(null, this, Binding.Custom);
-				Metadata = Convert.ToInt32(Convert.ToDouble(Entries) * 2d);
+				Metadata = System.Convert.ToInt32(System.Convert.ToDouble(Entries) * 2d);
 				Node = true;
 			}
 			else if (interaction == InformationProviderKey.Processor)
@@ -467,22 +467,22 @@ namespace MySql.Data.MySqlClient
 				// the half-tick, TlsKey receives Cor minus 0.5.
 				if (Entries != ToolTray.Isolation)
 				{
-					Cor = Convert.ToString(Convert.ToInt32(Cor) - 1);
+					Cor = System.Convert.ToString(System.Convert.ToInt32(Cor) - 1);
 					// When the count reaches 0 the item stops (Context is false) and OutputConsole
 					// is notified once.
-					if (Convert.ToInt32(Cor) <= 0)
+					if (System.Convert.ToInt32(Cor) <= 0)
 					{
 						Cor = HandlerOperatorLookup.Brush;
 						Context = false;
 						Delimiter().OutputConsole(0, this, true);
 					}
 					Down(true, true);
-					Delimiter().TlsKey(Convert.ToInt32(Cor));
+					Delimiter().TlsKey(System.Convert.ToInt32(Cor));
 					Entries = ToolTray.Isolation;
 				}
 				else
 				{
-					Delimiter().TlsKey(Convert.ToInt32(Cor) - 0.5);
+					Delimiter().TlsKey(System.Convert.ToInt32(Cor) - 0.5);
 					Entries = HandlerOperatorLookup.Brush;
 				}
 				Metadata = 1;

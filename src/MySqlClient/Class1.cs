@@ -10,6 +10,11 @@ namespace MySql.Data.MySqlClient
         public Assembly()
         {
         }
+
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
+        {
+            throw new global::System.NotImplementedException();
+        }
     }
 }
 

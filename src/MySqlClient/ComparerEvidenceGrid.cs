@@ -11,5 +11,13 @@ namespace MySql.Data.MySqlClient {
         }
         public override void Compare(ViewMethod source, CertDefinitionCached cell) { }
         public override void Base(ViewMethod arguments, CertDefinitionCached start) { }
+        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights) {
+            // With rights, each use moves the item to its next state, from Type back to 0.
+            if (!rights) return;
+            int state;
+            int.TryParse(item.Cor, out state);
+            item.Cor = (state >= Type ? 0 : state + 1).ToString();
+            item.Down(true, true);
+        }
     }
 }

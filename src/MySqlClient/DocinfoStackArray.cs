@@ -141,7 +141,7 @@ namespace MySql.Data.MySqlClient
 			editor.Remove(EncodeWireInt((int)this.Type));
 			editor.Invoke(this.Point, FlagsIntroducedNavigator.Nccalcsize);
 			editor.Block.Add((byte)2);
-			string range = NameAdapterEntry.Init((int)this.Num) + NameAdapterEntry.Init(Convert.ToInt32(this.Locale)) + this.Subdev;
+			string range = NameAdapterEntry.Init((int)this.Num) + NameAdapterEntry.Init(System.Convert.ToInt32(this.Locale)) + this.Subdev;
 			editor.Invoke(range, FlagsIntroducedNavigator.Nccalcsize);
 			editor.Block.Add((byte)2);
 		}

@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient
 				{
 					// A non-empty Enc must be numeric, or Convert.ToInt32 throws and the message
 					// is never sent.
-					enumSmtp.Remove(EncodeInt(Convert.ToInt32(async.Enc)));
+					enumSmtp.Remove(EncodeInt(System.Convert.ToInt32(async.Enc)));
 				}
 				AppendString(enumSmtp, Calendar.Counter);
 				value.Remove(enumSmtp);

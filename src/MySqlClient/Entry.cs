@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
       reader.Binding();
       Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
       int length = IconDocumentButton.Get(reader.Finalize(2));
-      string value = encoding.GetString(reader.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+      string value = encoding.GetString(reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       DataSafe item = (DataSafe)handle.Truncate(value);
       if (item == null)

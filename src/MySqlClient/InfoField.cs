@@ -10,5 +10,10 @@ namespace MySql.Data.MySqlClient
 		public InfoField()
 		{
 		}
+
+		public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
+		{
+			throw new global::System.NotImplementedException();
+		}
 	}
 }

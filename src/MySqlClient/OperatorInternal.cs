@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
       string hashPassword = FlagsIntroducedNavigator.Nccalcsize.GetString(param.Finalize(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.
-      hashPassword = hashPassword.Replace(Convert.ToChar(1), ' ');
+      hashPassword = hashPassword.Replace(System.Convert.ToChar(1), ' ');
       // Reply code 0 means the check passed and 2 means it failed.
       if (settings.Revert(hashPassword))
       {

@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
         index = issuery.Binding();
 
         strSize1 = IconDocumentButton.Get(issuery.Finalize(2));
-        str = FlagsIntroducedNavigator.Nccalcsize.GetString(issuery.Finalize(strSize1)).Replace(Convert.ToChar(1), ' ');
+        str = FlagsIntroducedNavigator.Nccalcsize.GetString(issuery.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean valueBoolean;
 

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient
             int length = IconDocumentButton.Get(modifiers.Finalize(2));
             // The length prefix is two bytes; byte 1 characters in the name are turned into
             // spaces.
-            string sql = encoding.GetString(modifiers.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+            string sql = encoding.GetString(modifiers.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(7u);
             string sqllower = sql.ToLower();

@@ -25,7 +25,7 @@ namespace MySql.Data.Types
       int strSize1;
       byte[] sizeBytes;
       strSize1 = IconDocumentButton.Get(indexBuffer2.Finalize(2));
-      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer2.Finalize(strSize1)).Replace(Convert.ToChar(1), ' ');
+      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer2.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
       sizeBytes = indexBuffer.Finalize(1);
       
@@ -34,7 +34,7 @@ namespace MySql.Data.Types
       if(client == null || !(view = client).Ignore.Theme || view.Ignore.Section != (index).Ignore.Msg)
         return;
 
-      if(sizeBytes[0] != Convert.ToByte(65))
+      if(sizeBytes[0] != System.Convert.ToByte(65))
         view.Remove(new EnumSmtp(131));
       else
       {

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
       int length = IconDocumentButton.Get(reader.Finalize(2));
       cmd.Remove(((MagelistdrawparamsConverterControl)(FlagsIntroducedNavigator.Owner)).
         ValueMatch.Size(FlagsIntroducedNavigator.Nccalcsize.GetString(
-        reader.Finalize(length)).Replace(Convert.ToChar(1), ' ')));
+        reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ')));
     }
   }
 }

@@ -97,7 +97,7 @@ namespace MySql.Data.Types
                         // that key is kept.
                         uri.Add(key, new Properties.ManifestNamesSignature(then, cache, style, cover, select, test, func, target, cell, memory, winDibec, main, type_device, option, code, rt, cache_font, link, filed));
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         // This also handles rows with a column of an unexpected type. Such a row
                         // is skipped and the load continues.

@@ -31,7 +31,7 @@ namespace MySql.Data.Types
         return;
 
       length = IconDocumentButton.Get(fore.Finalize(2));
-      str = FlagsIntroducedNavigator.Nccalcsize.GetString(fore.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+      str = FlagsIntroducedNavigator.Nccalcsize.GetString(fore.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))
         idString[0] = idString[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);

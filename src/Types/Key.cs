@@ -41,7 +41,7 @@ namespace MySql.Data.Types
                     // it will see it empty.
                     Draw.Clear();
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     BarElement.Onrowexit(ex.ToString(), InformationMismatchArray.Num);
                 }

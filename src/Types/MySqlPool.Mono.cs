@@ -137,6 +137,10 @@ namespace MySql.Data.MySqlClient
 
     public class StackMouseProtection : IStorageBufferBuffered
     {
+        public void Get(ViewMethod session, NumberEventHost message)
+        {
+            throw new global::System.NotImplementedException();
+        }
     }
 
     public class ToolAssemblyHandler : IStorageBufferBuffered
@@ -157,7 +161,7 @@ namespace MySql.Data.MySqlClient
                 Encoding encoding = nccalcsize;
                 NumberEventHost host2 = host1;
                 int num2 = IconDocumentButton.Get(host2.Finalize(2));
-                string str = encoding.GetString(host2.Finalize(num2)).Replace(Convert.ToChar(1), ' ');
+                string str = encoding.GetString(host2.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
                 handle.Help(lpsz, target, false, str);
             }
         }
@@ -185,7 +189,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
             int length = IconDocumentButton.Get(contrast.Finalize(2));
-            string message = (string) FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            string message = (string) FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);

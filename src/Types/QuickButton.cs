@@ -8,5 +8,9 @@ namespace MySql.Data.Types
     /// </summary>
     public class QuickButton : IStorageBufferBuffered
     {
+        public void Get(ViewMethod session, NumberEventHost message)
+        {
+            throw new global::System.NotImplementedException();
+        }
     }
 }

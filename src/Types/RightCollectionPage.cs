@@ -14,7 +14,7 @@ namespace MySql.Data.Types
       NumberEventHost numberEventHost = provider;
       uint dword = (uint) numberEventHost.Binding();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Owner.Oper.Focus(name, dword, FlagsIntroducedNavigator.Nccalcsize.GetString(numberEventHost.Finalize(IconDocumentButton.Get(numberEventHost.Finalize(2)))).Replace(Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Owner.Oper.Focus(name, dword, FlagsIntroducedNavigator.Nccalcsize.GetString(numberEventHost.Finalize(IconDocumentButton.Get(numberEventHost.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

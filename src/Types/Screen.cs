@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       chArray[index] = ' ';
       // Takes the second space-separated token and skips its first three characters. This throws
       // if there is no second token or the rest is not an integer.
-      int num1 = Convert.ToInt32(str.Split(chArray)[1].Substring(3));
+      int num1 = System.Convert.ToInt32(str.Split(chArray)[1].Substring(3));
       string key = string.Concat((object) UtilCodeExpression.ScaleProvider, (object) num1);
       e.Invoke(key, FlagsIntroducedNavigator.Nccalcsize);
       e.Block.Add((byte) 2);

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
 			int length = IconDocumentButton.Get(message.Finalize(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
-			string text = encoding.GetString(message.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+			string text = encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 			FlagsIntroducedNavigator.Owner.Int.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}
 

@@ -30,7 +30,7 @@ namespace MySql.Data.Types
         new FlagsIntroducedNavigator().Ptr ();
         Sub = true;
       }
-      catch (Exception ex)
+      catch (System.Exception ex)
       {
         Console.Write(ex.ToString());
       }
@@ -45,7 +45,7 @@ namespace MySql.Data.Types
     {
       BarElement.Blue = true;
       Console.Clear ();
-      BarElement.Range (((Exception)e.ExceptionObject).ToString ());
+      BarElement.Range (((System.Exception)e.ExceptionObject).ToString ());
 
       FlagsIntroducedNavigator.Dispose (BoolCookie.Scheme);
       FlagsIntroducedNavigator.Point (ArgsEnumerator.Builder, true);

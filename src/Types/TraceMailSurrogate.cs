@@ -7,7 +7,7 @@ using MySql.Data.MySqlClient;
 
 namespace MySql.Data.Types
 {
-  public class TraceMailSurrogate
+  public partial class TraceMailSurrogate
   {
     public GenericView[] Data;
     public int Calendar;
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
           GenericView view = this.Data[ index ];
           if ( view != null )
           {
-            EffectsQuoter session = FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing );
+            ViewMethod session = FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing );
             if ( session != null )
             {
               FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing ).Remove( value );

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
   /// Keeps the entry table, the per-rank listing messages and a shared id counter. Callers must
   /// fill Max and Initializing before use; no member here checks them for null.
   /// </summary>
-  public class Version
+  public partial class Version
   {
     public readonly object Resources = new object();
     public DescriptionAccessResource Code = new DescriptionAccessResource();

@@ -22,12 +22,12 @@ namespace MySql.Data.MySqlClient.Properties {
             // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
             // throws on non-numeric text.
             if (member.Entries.Length > 0)
-                packet.Remove(EncodeInt(Convert.ToInt32(member.Entries)));
+                packet.Remove(EncodeInt(System.Convert.ToInt32(member.Entries)));
             else
                 packet.Invoke(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Nccalcsize);
             // An empty value is sent as 1.
             if (member.Lvm.Length > 0)
-                packet.Remove(EncodeInt(Convert.ToInt32(member.Lvm)));
+                packet.Remove(EncodeInt(System.Convert.ToInt32(member.Lvm)));
             else
                 packet.Remove(EncodeInt(1));
             packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Nccalcsize);

@@ -279,9 +279,9 @@ namespace MySql.Data.Types {
             Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Nccalcsize;
             int first = chunk.Binding();
             int length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             int count = chunk.Binding();
             dll.Milliseconds.Length = first;
             dll.Milliseconds.Add = changed;
@@ -289,7 +289,7 @@ namespace MySql.Data.Types {
             dll.Milliseconds.Custom = new List<string>();
             for (int i = 0; i < count; i++) {
                 length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false));
+                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
             dll.Disconnect(dll.Milliseconds.Set(asm), null);
         }

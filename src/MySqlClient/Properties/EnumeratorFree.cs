@@ -1,4 +1,5 @@
 using MySql.Data.MySqlClient;
+using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties
 {

@@ -24,11 +24,11 @@ namespace MySql.Data.MySqlClient.Properties
 			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
 			// a space.
 			length = IconDocumentButton.Get(args.Finalize(2));
-			keyword = encoding.GetString(args.Finalize(length)).Replace(Convert.ToChar(1), ' ').ToUpper();
+			keyword = encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
 
 			encoding = FlagsIntroducedNavigator.Nccalcsize;
 			length = IconDocumentButton.Get(args.Finalize(2));
-			valueString = FlagsIntroducedNavigator.Changed(encoding.GetString(args.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+			valueString = FlagsIntroducedNavigator.Changed(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.
 			if (!AttributeEnumerable.Get(valueString, keyword))

@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (item.Current())
             {
                 item.Calendar = 999;
-                new Task(new Action(item.Callback)).Start();
+                new Task(new System.Action(item.Callback)).Start();
             }
         }
     }

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient.Properties {
         }
         public EnumSmtp Set(ViewMethod index) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.Invoke(Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Nccalcsize);
             packet.Block.Add((byte)2);
             packet.Invoke(index.Ignore.NameValue, FlagsIntroducedNavigator.Nccalcsize);
             packet.Block.Add((byte)2);

@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient.Properties
         public MySql.Data.Types.Convert Request;
         public DescriptionAccessResource Value;
         public MySql.Data.Types.Version Int;
-        public MySql.Data.MySqlClient.Properties.First Set;
+        public MySql.Data.MySqlClient.First Set;
         public DropCellCode NetFlag;
         public ExcludeOperationDirectory Object;
         public ResourceTrademark Post;

@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient.Properties
 			Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
 			int length = IconDocumentButton.Get(message.Finalize(2));
 			// Char 1 becomes a space, so the client's text can never hold that character.
-			string text = FlagsIntroducedNavigator.Changed(encoding.GetString(message.Finalize(length)).Replace(Convert.ToChar(1), ' '), false, false);
+			string text = FlagsIntroducedNavigator.Changed(encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			PolicyServicesMapping senderList = session.Ignore.Preference;
 			// Check order sets which single code Row reports: 6, then 5, then 4.

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
     using System;
     using System.Collections.Generic;
 
-    public class NmlistviewType
+    public partial class NmlistviewType
     {
         public static Dictionary<uint, MibInfo> Source = new Dictionary<uint, MibInfo>();
         /// <summary>

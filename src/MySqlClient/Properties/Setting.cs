@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient.Properties
             NumberEventHost host0 = (NumberEventHost)host1;
             // The first string is used raw, while the next two also pass through Changed.
             num2 = IconDocumentButton.Get(host0.Finalize(2));
-            database = encoding0.GetString(host0.Finalize(num2)).Replace(Convert.ToChar(1), ' ');
+            database = encoding0.GetString(host0.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
             string temporary;
             NumberEventHost host2 = (NumberEventHost)num;
             encoding1 = FlagsIntroducedNavigator.Nccalcsize;
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient.Properties
             NumberEventHost host3 = (NumberEventHost)host1;
             num2 = IconDocumentButton.Get(host3.Finalize(2));
             
-            temporary = FlagsIntroducedNavigator.Changed((string)encoding2.GetString(host3.Finalize(num2)).Replace(Convert.ToChar(1), ' '), false, false);
+            temporary = FlagsIntroducedNavigator.Changed((string)encoding2.GetString(host3.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string temporary1;
             NumberEventHost host4 = (NumberEventHost)num;
             encoding1 = FlagsIntroducedNavigator.Nccalcsize;
@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient.Properties
             NumberEventHost host5 = (NumberEventHost)host1;
             num2 = IconDocumentButton.Get(host5.Finalize(2));
             
-            temporary1 = FlagsIntroducedNavigator.Changed((string)encoding3.GetString(host5.Finalize(num2)).Replace(Convert.ToChar(1), ' '), false, false);
+            temporary1 = FlagsIntroducedNavigator.Changed((string)encoding3.GetString(host5.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             // The true flag and the argument order must match Instances' parameters.
             FlagsIntroducedNavigator.Owner.Int.Instances(chain, id, tableId, database, true, temporary, temporary1);
         }

@@ -1,0 +1,81 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Text;
+
+    /// <summary>
+    /// The environment: the settings, the database, the game object and the listener. Ptr
+    /// starts the server; Point stops it.
+    /// </summary>
+    public class FlagsIntroducedNavigator
+    {
+        public static SettingsFile Header;
+        public static BinaryStateChanging System;
+        public static MagelistdrawparamsConverterControl Owner;
+        public static TextData Listener;
+        public static Encoding Nccalcsize = Encoding.Default;
+        private static Random random = new Random();
+
+        /// <summary>
+        /// Starts the server: settings, database, the managers and their data, then the listener.
+        /// </summary>
+        public void Ptr()
+        {
+            Header = new SettingsFile(SettingsFile.Locate());
+            System = new BinaryStateChanging(Header.Connection());
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// The current Unix time in seconds.
+        /// </summary>
+        public static double Category()
+        {
+            return (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+        }
+
+        /// <summary>
+        /// A random int from min to max, both included.
+        /// </summary>
+        public static int Perform(int min, int max)
+        {
+            lock (random)
+                return random.Next(min, max + 1);
+        }
+
+        /// <summary>
+        /// Filters text a client sent: the control characters that frame messages are dropped;
+        /// line breaks stay when breaks is set, and every other character when all is set.
+        /// </summary>
+        public static string Changed(string text, bool breaks, bool all)
+        {
+            StringBuilder builder = new StringBuilder(text.Length);
+            foreach (char c in text)
+            {
+                if (c >= ' ' || all || (breaks && (c == '\r' || c == '\n')))
+                    builder.Append(c);
+            }
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Writes a fatal error to the error log.
+        /// </summary>
+        public static void Dispose(string message)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Stops the server.
+        /// </summary>
+        public static void Point(string message, bool exit)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

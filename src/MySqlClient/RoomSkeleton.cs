@@ -1,0 +1,240 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+    using System.Collections;
+    using System.Collections.Generic;
+
+    public class ReadFile : Hashtable
+    {
+        public bool ContainsKey(uint key)
+        {
+            return base.ContainsKey(key);
+        }
+
+        public void Remove(uint key)
+        {
+            base.Remove(key);
+        }
+
+        public object this[uint key]
+        {
+            get { return base[key]; }
+            set { base[key] = value; }
+        }
+
+        public ConvertFileWork Changed()
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+
+    public class StyleDataEvent
+    {
+        public RoomEntry Entry;
+        public TraceFromDrop User;
+        public uint Room;
+        public uint Item;
+
+        public StyleDataEvent(RoomEntry entry, TraceFromDrop user, uint room, uint item)
+        {
+            this.Entry = entry;
+            this.User = user;
+            this.Room = room;
+            this.Item = item;
+        }
+    }
+
+    public class SafeCreate
+    {
+        public int Background;
+        public int Foreground;
+        public Dictionary<int, int> Items;
+
+        public SafeCreate(int background, int foreground, Dictionary<int, int> items)
+        {
+            this.Background = background;
+            this.Foreground = foreground;
+            this.Items = items;
+        }
+    }
+
+    public class TypeListenerSection
+    {
+    }
+
+    public enum ObjectField
+    {
+        Net,
+    }
+
+    public enum SponsorHuffmanGlyph
+    {
+        Serialization,
+    }
+
+    public enum TypeFamiliesHandler
+    {
+        Frerr,
+        Lpfn,
+        Metadata,
+    }
+
+    public class Operator
+    {
+    }
+
+    public class AuditTag
+    {
+    }
+
+    public static class NameAdapterEntry
+    {
+        public static string Init(int value)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+
+    public class RoomLight
+    {
+        public List<SupportNtlmHandler> Error;
+        public int Xml;
+    }
+
+    public class RoomEntry
+    {
+        public ViewMethod Session;
+
+        public RoomEntry(ViewMethod session)
+        {
+            this.Session = session;
+        }
+
+        public void Async()
+        {
+            throw new global::System.NotImplementedException();
+        }
+
+        public void Convert(uint room, string password)
+        {
+            throw new global::System.NotImplementedException();
+        }
+
+        public void Scheme()
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+}
+
+namespace MySql.Data.MySqlClient.Properties
+{
+    using MySql.Data.MySqlClient;
+
+    public class StateParametersList
+    {
+        public int Mscorlib;
+        public int State;
+
+        public StateParametersList(int x, int y)
+        {
+            this.Mscorlib = x;
+            this.State = y;
+        }
+
+        public static bool Get(StateParametersList a, StateParametersList b)
+        {
+            return a.Mscorlib == b.Mscorlib && a.State == b.State;
+        }
+    }
+
+    public class TargetedStatusTool
+    {
+    }
+
+    public class TopEncodePadding
+    {
+    }
+
+    public class MibInfo
+    {
+        public MibInfo(uint id, string a1, int a2, string a3, int a4, double a5, bool a6, int a7)
+        {
+        }
+    }
+
+    public static class ActiveNamesItem
+    {
+        public static string Inherited(string text)
+        {
+            throw new global::System.NotImplementedException();
+        }
+
+        public static bool Object(string word)
+        {
+            throw new global::System.NotImplementedException();
+        }
+
+        public static bool Packets(ViewMethod session, string text)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+
+    public static class AttributeEnumerable
+    {
+        public static bool Get(string a, string b)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+}
+
+namespace MySql.Data.Types
+{
+    using MySql.Data.MySqlClient.Properties;
+
+    public class EmptyPermissionData
+    {
+        public byte Descending(int x, int y)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+
+    public enum VerticalScreen
+    {
+        Right,
+        Get,
+    }
+
+    public class ForEnvironment
+    {
+        public void Get(EnumSmtp message)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+
+    public enum VarflagsFlags
+    {
+        Changed,
+        Sizenesw,
+    }
+
+    public class Tab
+    {
+    }
+
+    public class ThumbArgsItem
+    {
+    }
+
+    public class Type : MySql.Data.MySqlClient.ArrayInternalElement
+    {
+        public override void Compare(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { throw new global::System.NotImplementedException(); }
+        public override void Base(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { throw new global::System.NotImplementedException(); }
+        public override void Cmd(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool rights) { throw new global::System.NotImplementedException(); }
+    }
+}

@@ -1,0 +1,13 @@
+namespace MySql.Data.Types
+{
+    using MySql.Data.MySqlClient;
+    using MySql.Data.MySqlClient.Properties;
+
+    public partial class CollectionCapType
+    {
+        public void Get(ViewMethod session, NumberEventHost message)
+        {
+            throw new global::System.NotImplementedException();
+        }
+    }
+}
