@@ -7,6 +7,15 @@ namespace MySql.Data.MySqlClient
     using System.Collections.Generic;
     using System.Data;
 
+    /// <summary>
+    /// The stored data of a room: Provider id, Data name, Processor description, Abbreviated
+    /// type (LongData.Web: public), Protection owner name, Descr category, Bottom state (0 open,
+    /// 1 doorbell, 2 password), Bmp users in it, Count most users, Cms model name, Command
+    /// password, Case score, Itemchanged tags, Spi pets allowed, Replace pets may eat, Line
+    /// walk through others, Cell walls hidden, Flg wall and Treeviewstate floor thickness,
+    /// Parsed icon, Grid, Mime wallpaper, Locale floor, Property landscape, Signature,
+    /// Optimize its event, Failure its model.
+    /// </summary>
     public class AttributeServer
     {
         public string Abbreviated;
@@ -38,14 +47,58 @@ namespace MySql.Data.MySqlClient
         public bool Startindent;
         public int Treeviewstate;
 
-        public void Content(EnumSmtp a0, bool a1)
+        /// <summary>
+        /// Writes the room: id, name, owner, state, users in it, most users, description, score
+        /// and category; with tags, also the count of its tags and each tag.
+        /// </summary>
+        public void Content(EnumSmtp message, bool tags)
         {
-            throw new global::System.NotImplementedException();
+            message.Remove((int)this.Provider);
+            message.Remove(this.Data);
+            message.Remove(this.Protection);
+            message.Remove(global::System.Convert.ToInt32(this.Bottom));
+            message.Remove(this.Bmp);
+            message.Remove(this.Count);
+            message.Remove(this.Processor);
+            message.Remove(this.Case);
+            message.Remove(this.Descr);
+            if (!tags)
+                return;
+            message.Remove(this.Itemchanged.Count);
+            foreach (string tag in this.Itemchanged)
+                message.Remove(tag);
         }
 
-        public void Identifier(DataRow a0)
+        /// <summary>
+        /// Fills the data from a row of the rooms table; the model is found from its name.
+        /// </summary>
+        public void Identifier(DataRow row)
         {
-            throw new global::System.NotImplementedException();
+            this.Provider = (uint)row["id"];
+            this.Data = (string)row["caption"];
+            this.Processor = (string)row["description"];
+            this.Abbreviated = (string)row["roomtype"];
+            this.Protection = (string)row["owner"];
+            this.Descr = (int)row["category"];
+            this.Bottom = (int)row["state"];
+            this.Bmp = (int)row["users_now"];
+            this.Count = (int)row["users_max"];
+            this.Cms = (string)row["model_name"];
+            this.Command = (string)row["password"];
+            this.Case = (int)row["score"];
+            this.Itemchanged = new List<string>(((string)row["tags"]).Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries));
+            this.Spi = (int)row["allow_pets"] == 1;
+            this.Replace = (int)row["allow_pets_eat"] == 1;
+            this.Line = (int)row["allow_walkthrough"] == 1;
+            this.Cell = (int)row["allow_hidewall"] == 1;
+            this.Flg = (int)row["wallthick"];
+            this.Treeviewstate = (int)row["floorthick"];
+            this.Grid = (string)row["public_ccts"];
+            this.Mime = (string)row["wallpaper"];
+            this.Locale = (string)row["floor"];
+            this.Property = (string)row["landscape"];
+            this.Parsed = new SafeCreate((int)row["icon_bg"], (int)row["icon_fg"], new Dictionary<int, int>());
+            this.Failure = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Get(this.Cms, this.Provider);
         }
     }
 }

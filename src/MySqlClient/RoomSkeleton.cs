@@ -23,12 +23,20 @@ namespace MySql.Data.MySqlClient
             set { base[key] = value; }
         }
 
+        /// <summary>
+        /// A copy of the loaded rooms to enumerate while rooms come and go.
+        /// </summary>
         public ConvertFileWork Changed()
         {
-            throw new global::System.NotImplementedException();
+            lock (this.SyncRoot)
+                return new ConvertFileWork(this);
         }
     }
 
+    /// <summary>
+    /// A teleport into another room, queued in First.Version: the user's room entry, the user,
+    /// the room and the item it arrives on. First.Current carries it out.
+    /// </summary>
     public class StyleDataEvent
     {
         public RoomEntry Entry;
@@ -59,8 +67,14 @@ namespace MySql.Data.MySqlClient
         }
     }
 
-    public class TypeListenerSection
+    /// <summary>
+    /// A tile an item covers.
+    /// </summary>
+    public class TypeListenerSection : StateParametersList
     {
+        public TypeListenerSection(int x, int y) : base(x, y)
+        {
+        }
     }
 
     public enum ObjectField
@@ -96,35 +110,13 @@ namespace MySql.Data.MySqlClient
         }
     }
 
+    /// <summary>
+    /// The room's mood light: its presets (Error) and the one in use (Xml).
+    /// </summary>
     public class RoomLight
     {
         public List<SupportNtlmHandler> Error;
         public int Xml;
-    }
-
-    public class RoomEntry
-    {
-        public ViewMethod Session;
-
-        public RoomEntry(ViewMethod session)
-        {
-            this.Session = session;
-        }
-
-        public void Async()
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Convert(uint room, string password)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Scheme()
-        {
-            throw new global::System.NotImplementedException();
-        }
     }
 }
 
@@ -195,11 +187,24 @@ namespace MySql.Data.Types
 {
     using MySql.Data.MySqlClient.Properties;
 
+    /// <summary>
+    /// The walking map of a room (RightHandle.Fields builds it): a tile's height, or 255 where
+    /// no unit may stand; outside the map every tile is 255.
+    /// </summary>
     public class EmptyPermissionData
     {
+        public byte[,] Grid;
+
+        public EmptyPermissionData(int width, int length)
+        {
+            this.Grid = new byte[width, length];
+        }
+
         public byte Descending(int x, int y)
         {
-            throw new global::System.NotImplementedException();
+            if (x < 0 || y < 0 || x >= this.Grid.GetLength(0) || y >= this.Grid.GetLength(1))
+                return byte.MaxValue;
+            return this.Grid[x, y];
         }
     }
 

@@ -2,34 +2,57 @@ namespace MySql.Data.Types
 {
     using MySql.Data.MySqlClient;
     using MySql.Data.MySqlClient.Properties;
-    using MySql.Data.Types;
     using System.Collections;
     using System.Collections.Generic;
     using System.Data;
+    using System.Threading;
 
+    /// <summary>
+    /// A loaded room: its data (copied from AttributeServer), its model and tile map, its units
+    /// (LengthButton: users, bots and pets, each at the index it holds as Non), its items (Value
+    /// the floor items, Assembly the wall items), its trades (Geticontitlelogfont), rights
+    /// (Cmssectionid: user ids), bans (Component: user id, ban time) and its cycle (Unknown).
+    /// </summary>
     public class RightHandle
     {
+        // Messages the room sends that the first commit holds no id for.
+        public const uint LeftMessage = 18;           // to a user who leaves (and, in First.TypeGet, to all on unload)
+        public const uint UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
+        public const uint UserLeftMessage = 29;       // the unit index of a unit that left
+        public const uint HeightmapMessage = 31;      // the model's heightmap text
+        public const uint FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Scroll writes it
+        public const uint StatusMessage = 34;         // count, then each unit's status as DataSafe.Anchor writes it
+        public const uint ErrorMessage = 33;          // an error code (as InvalidCng sends it); 4008: kicked
+        public const uint RightsMessage = 42;         // to the owner and users with rights on entry (43 takes them away)
+        public const uint WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Scroll writes it
+        public const uint OwnerMessage = 47;          // to the owner on entry
+        public const uint TradeClosedMessage = 110;   // to both sides of a trade that ends: the user id who ended it
+        public const uint IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Expand sends false)
+        public const int Kicked = 4008;
+        public const int Tick = 500;                  // milliseconds between two cycles
+        public const int IdleTicks = 600;             // cycles without action before a unit is idle
+
         public bool Argument;
-        public ArrayList Assembly;
+        public ArrayList Assembly = new ArrayList();
         public string Async;
         public bool Button;
         public string Cancellation;
         public string Cert;
-        public List<uint> Cmssectionid;
+        public List<uint> Cmssectionid = new List<uint>();
         public int Code;
-        public Dictionary<uint,double> Component;
+        public Dictionary<uint,double> Component = new Dictionary<uint,double>();
         public StateParametersList[,] Count;
         public List<string> Dmdisplayflags;
         public bool Drag;
         public bool Eto;
         public bool Evt;
-        public ArrayList Geticontitlelogfont;
+        public ArrayList Geticontitlelogfont = new ArrayList();
         public string Icon;
         public string Infinite;
         public int Key;
         public int Ldlen;
         public bool Length;
-        public DataSafe[] LengthButton;
+        public DataSafe[] LengthButton = new DataSafe[16];
         public int Local;
         public HandleReadPerf Milliseconds;
         public RoomLight Normal;
@@ -41,27 +64,721 @@ namespace MySql.Data.Types
         public int Queue;
         public object Read;
         public LogPermissionWindows Resources;
-        public Hashtable Response;
+        public Hashtable Response = new Hashtable();
         public bool Select;
         public uint Settitlew;
-        public Dictionary<uint,object> Supported;
+        public Dictionary<uint,object> Supported = new Dictionary<uint,object>();
         public int Target;
         public string Tls;
         public bool Trust;
         public string TypeBlt;
         public global::System.Threading.Timer Unknown;
         public string Unmanaged;
-        public ArrayList Value;
+        public ArrayList Value = new ArrayList();
         public string Vertical;
+        /// <summary>
+        /// The walking map that Fields builds: each tile's height, 255 where no unit may stand.
+        /// </summary>
+        public EmptyPermissionData Map;
+        private readonly object units = new object();
+        private readonly object cycle = new object();
 
-        public DataSafe Active(uint a0)
+        /// <summary>
+        /// A room of the stored data; Load fills it once First holds it in Dtm.
+        /// </summary>
+        public RightHandle(AttributeServer data)
         {
-            throw new global::System.NotImplementedException();
+            this.Publisher = data;
+            this.Settitlew = data.Provider;
+            this.Icon = data.Data;
+            this.Async = data.Processor;
+            this.Unmanaged = data.Abbreviated;
+            this.Tls = data.Protection;
+            this.Target = data.Descr;
+            this.Read = data.Bottom;
+            this.Queue = data.Bmp;
+            this.Ldlen = data.Count;
+            this.TypeBlt = data.Cms;
+            this.Cancellation = data.Command;
+            this.Local = data.Case;
+            this.Dmdisplayflags = data.Itemchanged;
+            this.Eto = data.Spi;
+            this.Drag = data.Replace;
+            this.Evt = data.Line;
+            this.Length = data.Cell;
+            this.Key = data.Flg;
+            this.Processing = data.Treeviewstate;
+            this.Oid = data.Parsed;
+            this.Vertical = data.Grid;
+            this.Milliseconds = data.Optimize;
+            this.Processor = data.Mime;
+            this.Cert = data.Locale;
+            this.Infinite = data.Property;
+            this.Code = data.Signature;
+            this.Resources = data.Failure;
         }
 
-        public Dictionary<int,TypeListenerSection> Authenticate(object a0, object a1, int a2, int a3, int a4)
+        /// <summary>
+        /// Loads the rights and the items, builds the map, places the room's bots and starts the
+        /// cycle.
+        /// </summary>
+        public void Load()
         {
-            throw new global::System.NotImplementedException();
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@room", this.Settitlew);
+                foreach (DataRow row in link.Except("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
+                    this.Cmssectionid.Add((uint)row[0]);
+                foreach (DataRow row in link.Except("SELECT id, base_item, extra_data, x, y, z, rot, wall_pos FROM items WHERE room_id = @room").Rows)
+                {
+                    // An item whose definition is unknown is left out of the room.
+                    if (FlagsIntroducedNavigator.Owner.Request.Length((uint)row[1]) == null)
+                        continue;
+                    CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
+                    (item.Invalid ? this.Assembly : this.Value).Add(item);
+                }
+            }
+            this.Fields();
+            if (FlagsIntroducedNavigator.Owner.Object != null)
+            {
+                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Owner.Object.Can(this.Settitlew))
+                {
+                    DataSafe unit = this.Add(0u);
+                    unit.IndexNet = bot;
+                    unit.Snan = new ElementDictionary();
+                    unit.Snan.Get((int)bot.Closed, unit.Non, this.Settitlew);
+                    unit.Create(this.Resources.Cache, this.Resources.Current, this.Resources.Redo);
+                    this.Run(unit.Snan.Add);
+                }
+            }
+            this.Button = true;
+            this.Unknown = new global::System.Threading.Timer(this.Cycle, null, Tick, Tick);
+        }
+
+        /// <summary>
+        /// Puts a new unit in the first free slot; its index is its Non.
+        /// </summary>
+        private DataSafe Add(uint user)
+        {
+            lock (this.units)
+            {
+                int index = global::System.Array.IndexOf(this.LengthButton, null);
+                if (index < 0)
+                {
+                    index = this.LengthButton.Length;
+                    global::System.Array.Resize(ref this.LengthButton, index * 2);
+                }
+                return this.LengthButton[index] = new DataSafe(user, this.Settitlew, index, false);
+            }
+        }
+
+        /// <summary>
+        /// Takes a unit out and tells the room.
+        /// </summary>
+        private void Remove(DataSafe unit)
+        {
+            lock (this.units)
+            {
+                if (unit == null || this.LengthButton == null || this.LengthButton[unit.Non] != unit)
+                    return;
+                this.LengthButton[unit.Non] = null;
+            }
+            EnumSmtp left = new EnumSmtp(UserLeftMessage);
+            left.Remove(unit.Non);
+            this.Disconnect(left, null);
+        }
+
+        /// <summary>
+        /// The units as they are now (a copy, free of nulls).
+        /// </summary>
+        public List<DataSafe> Units()
+        {
+            List<DataSafe> list = new List<DataSafe>();
+            lock (this.units)
+            {
+                if (this.LengthButton != null)
+                    foreach (DataSafe unit in this.LengthButton)
+                        if (unit != null)
+                            list.Add(unit);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Runs a piece of another unit's or item's work; a fault in it is logged and the rest of
+        /// the cycle goes on.
+        /// </summary>
+        private void Run(global::System.Action work)
+        {
+            try
+            {
+                work();
+            }
+            catch (global::System.Exception ex)
+            {
+                BarElement.Changed(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A user who passed the door joins: places the user at the door (or on the item a
+        /// teleporter sends it to), sends the heightmap, the items, the units and their status,
+        /// and the rights it has; the others see the new unit.
+        /// </summary>
+        public void Place(ViewMethod session, uint item)
+        {
+            TraceFromDrop user = session.Ignore;
+            DataSafe unit = this.Add(user.Captureblt);
+            CertDefinitionCached target = item > 0 ? this.GetUpdate(item) : null;
+            if (target != null)
+            {
+                unit.Create(target.Rdw, target.Packets, target.Script);
+                unit.Idl = unit.Horizontal = target.Request;
+                target.Sig = user.Captureblt;
+            }
+            else
+            {
+                unit.Create(this.Resources.Cache, this.Resources.Current, this.Resources.Redo);
+                unit.Idl = unit.Horizontal = this.Resources.Destroy;
+            }
+            user.Msg = this.Settitlew;
+            this.Queue = this.Styles();
+            EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
+            heightmap.Remove(this.Resources.Target);
+            session.Remove(heightmap);
+            session.Remove(this.Items(FloorItemsMessage, this.Value));
+            session.Remove(this.Items(WallItemsMessage, this.Assembly));
+            List<DataSafe> all = this.Units();
+            EnumSmtp users = new EnumSmtp(UsersMessage);
+            EnumSmtp status = new EnumSmtp(StatusMessage);
+            users.Remove(all.Count);
+            status.Remove(all.Count);
+            foreach (DataSafe other in all)
+            {
+                other.Object(users);
+                other.Anchor(status);
+            }
+            session.Remove(users);
+            session.Remove(status);
+            if (this.Hash(session, true))
+                session.Remove(new EnumSmtp(OwnerMessage));
+            if (this.Hash(session, false))
+                session.Remove(new EnumSmtp(RightsMessage));
+            EnumSmtp seen = new EnumSmtp(UsersMessage);
+            seen.Remove(1);
+            unit.Object(seen);
+            this.Disconnect(seen, new List<uint> { user.Captureblt });
+            foreach (DataSafe bot in all)
+                if (bot.Snan != null)
+                    this.Run(() => bot.Snan.From(unit));
+        }
+
+        private EnumSmtp Items(uint id, ArrayList items)
+        {
+            EnumSmtp message = new EnumSmtp(id);
+            lock (items.SyncRoot)
+            {
+                message.Remove(items.Count);
+                foreach (CertDefinitionCached item in items)
+                    item.Scroll(message);
+            }
+            return message;
+        }
+
+        /// <summary>
+        /// A user leaves: its trade ends, its unit goes, the bots hear of it; notify sends the
+        /// client 18 (out of the room), kicked also sends it the kick error. The user's room is
+        /// reset (TraceFromDrop.Message) and the room unloads when no user is left. No caller
+        /// passes the last flag; this room gives it no use.
+        /// </summary>
+        public void Entry(ViewMethod session, bool notify, bool kicked, bool unused)
+        {
+            TraceFromDrop user = session.Ignore;
+            DataSafe unit = this.Active(user.Captureblt);
+            if (unit != null)
+            {
+                this.GetInvoke(user.Captureblt);
+                this.Remove(unit);
+                foreach (DataSafe bot in this.Units())
+                    if (bot.Snan != null)
+                        this.Run(() => bot.Snan.Read(session));
+            }
+            if (notify)
+                session.Remove(new EnumSmtp(LeftMessage));
+            if (kicked)
+            {
+                EnumSmtp error = new EnumSmtp(ErrorMessage);
+                error.Remove(Kicked);
+                session.Remove(error);
+            }
+            user.Url = false;
+            if (user.Msg == this.Settitlew)
+                user.Message();
+            this.Queue = this.Styles();
+            if (this.Queue == 0)
+                FlagsIntroducedNavigator.Owner.Set.TypeGet(this);
+        }
+
+        /// <summary>
+        /// One cycle: the items that need it tick, bots act, units walk a step, fall idle or drop
+        /// their hand item, and every changed status goes to the room in one message.
+        /// </summary>
+        private void Cycle(object state)
+        {
+            if (this.Trust || !Monitor.TryEnter(this.cycle))
+                return;
+            try
+            {
+                foreach (CertDefinitionCached item in this.Value.ToArray())
+                    if (item.Node)
+                        this.Run(item.Next);
+                foreach (CertDefinitionCached item in this.Assembly.ToArray())
+                    if (item.Node)
+                        this.Run(item.Next);
+                EnumSmtp entries = new EnumSmtp();
+                int count = 0;
+                foreach (DataSafe unit in this.Units())
+                {
+                    if (unit.Snan != null)
+                        this.Run(unit.Snan.Create);
+                    this.Run(() => this.Walk(unit));
+                    if (unit.IndexNet == null && ++unit.Aspect >= IdleTicks && !unit.Level)
+                    {
+                        unit.Level = true;
+                        EnumSmtp idle = new EnumSmtp(IdleMessage);
+                        idle.Remove(unit.Non);
+                        idle.Leave(true);
+                        this.Disconnect(idle, null);
+                    }
+                    if (unit.Element > 0 && --unit.Element == 0 && unit.Three > 0)
+                        this.Run(() => unit.Signature(0));
+                    if (unit.Bounds)
+                    {
+                        unit.Bounds = false;
+                        unit.Anchor(entries);
+                        count++;
+                    }
+                }
+                if (count > 0)
+                {
+                    EnumSmtp status = new EnumSmtp(StatusMessage);
+                    status.Remove(count);
+                    status.Block.AddRange(entries.Block);
+                    this.Disconnect(status, null);
+                }
+            }
+            catch (global::System.Exception ex)
+            {
+                BarElement.Changed(ex.ToString());
+            }
+            finally
+            {
+                Monitor.Exit(this.cycle);
+            }
+        }
+
+        /// <summary>
+        /// A walking unit takes the step it was shown on (Log, Icon, Current, Normal), then is
+        /// shown on its next step ("mv x,y,z"), facing it; at its goal, or with no free way to
+        /// it, it stops.
+        /// </summary>
+        private void Walk(DataSafe unit)
+        {
+            if (unit.Log)
+            {
+                unit.Create(unit.Icon, unit.Current, unit.Normal);
+                unit.Log = false;
+                unit.Exception.Remove(ValueAttribute.Member);
+                unit.Bounds = true;
+            }
+            if (!unit.Binding)
+                return;
+            StateParametersList step = unit.Resource == unit.Assembly && unit.Show == unit.Handle ? null : this.Path(unit);
+            if (step == null)
+            {
+                unit.String(true);
+                return;
+            }
+            double height = this.Next(step.Mscorlib, step.State, this.Try(step.Mscorlib, step.State));
+            unit.Idl = unit.Horizontal = StoreDraw.Find(unit.Resource, unit.Show, step.Mscorlib, step.State);
+            unit.Exception[ValueAttribute.Member] = step.Mscorlib + "," + step.State + "," + height.ToString().Replace(',', '.');
+            unit.Icon = step.Mscorlib;
+            unit.Current = step.State;
+            unit.Normal = height;
+            unit.Log = true;
+            unit.Bounds = true;
+        }
+
+        /// <summary>
+        /// The first step of a shortest free way from the unit to its goal (Assembly, Handle), or
+        /// null when there is none. Each tile's neighbours come from the path-finding cell
+        /// SettingsStream (diagonals too); a neighbour is free when the map lets a unit stand on
+        /// it, it is at most one height step away and no other unit stands there. Ties go to the
+        /// tile nearer the goal (Net.Tool).
+        /// </summary>
+        private StateParametersList Path(DataSafe unit)
+        {
+            EmptyPermissionData map = this.Map;
+            Net goal = new Net(unit.Assembly, unit.Handle, unit.Assembly, unit.Handle, map.Descending(unit.Assembly, unit.Handle), false);
+            Dictionary<long, long> from = new Dictionary<long, long>();
+            Dictionary<long, int> steps = new Dictionary<long, int>();
+            List<Net> open = new List<Net>();
+            long start = ((long)unit.Resource << 32) | (uint)unit.Show;
+            steps[start] = 0;
+            open.Add(new Net(unit.Resource, unit.Show, goal.Read, goal.ReadShift, map.Descending(unit.Resource, unit.Show), false));
+            while (open.Count > 0)
+            {
+                int best = 0;
+                for (int i = 1; i < open.Count; i++)
+                {
+                    long a = ((long)open[i].Read << 32) | (uint)open[i].ReadShift, b = ((long)open[best].Read << 32) | (uint)open[best].ReadShift;
+                    if (steps[a] + open[i].Tool < steps[b] + open[best].Tool)
+                        best = i;
+                }
+                Net node = open[best];
+                open.RemoveAt(best);
+                long key = ((long)node.Read << 32) | (uint)node.ReadShift;
+                if (node.Updisabled)
+                {
+                    while (from.ContainsKey(key) && from[key] != start)
+                        key = from[key];
+                    return key == start ? null : new StateParametersList((int)(key >> 32), (int)(uint)key);
+                }
+                SettingsStream cell = new SettingsStream(node.Read, node.ReadShift, goal, map, false, true);
+                foreach (Net next in cell.Attr)
+                {
+                    long to = ((long)next.Read << 32) | (uint)next.ReadShift;
+                    if (!next.Iteration || next.Option == byte.MaxValue || global::System.Math.Abs(next.Option - cell.Null.Option) > 1)
+                        continue;
+                    DataSafe other = this.Mime(next.Read, next.ReadShift);
+                    if (other != null && other != unit)
+                        continue;
+                    if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
+                        continue;
+                    steps[to] = steps[key] + 1;
+                    from[to] = key;
+                    open.Add(next);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Saves the items whose state or place changed (Response, Supported).
+        /// </summary>
+        public void Bytes()
+        {
+            List<CertDefinitionCached> items = new List<CertDefinitionCached>();
+            lock (this.Response.SyncRoot)
+            {
+                foreach (object item in this.Response.Values)
+                    items.Add((CertDefinitionCached)item);
+                this.Response.Clear();
+            }
+            lock (this.Supported)
+            {
+                foreach (object item in this.Supported.Values)
+                    items.Add((CertDefinitionCached)item);
+                this.Supported.Clear();
+            }
+            if (items.Count == 0)
+                return;
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                foreach (CertDefinitionCached item in items)
+                {
+                    link.Shadow.Header.Clear();
+                    link.Shadow.Header.AddWithValue("@id", item.Log);
+                    link.Shadow.Header.AddWithValue("@room", this.Settitlew);
+                    link.Shadow.Header.AddWithValue("@extra", item.Cor);
+                    link.Shadow.Header.AddWithValue("@x", item.Rdw);
+                    link.Shadow.Header.AddWithValue("@y", item.Packets);
+                    link.Shadow.Header.AddWithValue("@z", item.Script);
+                    link.Shadow.Header.AddWithValue("@rot", item.Request);
+                    link.Shadow.Header.AddWithValue("@wall", item.Row);
+                    link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rot = @rot, wall_pos = @wall WHERE id = @id");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the walking map from the model and the floor items: a tile's height is the top
+        /// of its stack; a tile without floor in the model, or under an item no one walks on,
+        /// takes 255. Count sends a click on a tile to that tile.
+        /// </summary>
+        public void Fields()
+        {
+            LogPermissionWindows model = this.Resources;
+            EmptyPermissionData map = new EmptyPermissionData(model.Green, model.Size);
+            StateParametersList[,] count = new StateParametersList[model.Green, model.Size];
+            for (int x = 0; x < model.Green; x++)
+            {
+                for (int y = 0; y < model.Size; y++)
+                {
+                    count[x, y] = new StateParametersList(x, y);
+                    map.Grid[x, y] = model.Mpwcdecl[x, y] == 0 ? byte.MaxValue : (byte)model.Silverlight[x, y];
+                }
+            }
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+            {
+                foreach (TypeListenerSection tile in item.Event.Values)
+                {
+                    if (tile.Mscorlib < 0 || tile.State < 0 || tile.Mscorlib >= model.Green || tile.State >= model.Size || map.Grid[tile.Mscorlib, tile.State] == byte.MaxValue)
+                        continue;
+                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
+                }
+            }
+            this.Count = count;
+            this.Map = map;
+        }
+
+        /// <summary>
+        /// The tiles an item of that width and length covers from (x, y); turned sideways
+        /// (2 or 6) it covers them the other way round.
+        /// </summary>
+        public Dictionary<int,TypeListenerSection> Authenticate(object width, object length, int x, int y, int rotation)
+        {
+            int across = global::System.Convert.ToInt32(width), along = global::System.Convert.ToInt32(length);
+            if (rotation == 2 || rotation == 6)
+            {
+                int turned = across;
+                across = along;
+                along = turned;
+            }
+            Dictionary<int,TypeListenerSection> tiles = new Dictionary<int,TypeListenerSection>();
+            for (int i = 0; i < across; i++)
+                for (int j = 0; j < along; j++)
+                    tiles.Add(tiles.Count, new TypeListenerSection(x + i, y + j));
+            return tiles;
+        }
+
+        /// <summary>
+        /// The floor items that cover the tile.
+        /// </summary>
+        public List<CertDefinitionCached> Try(int x, int y)
+        {
+            List<CertDefinitionCached> items = new List<CertDefinitionCached>();
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+                foreach (TypeListenerSection tile in item.Event.Values)
+                    if (tile.Mscorlib == x && tile.State == y)
+                    {
+                        items.Add(item);
+                        break;
+                    }
+            return items;
+        }
+
+        /// <summary>
+        /// The height a unit or an item stands at on the tile: the top of the items there, else
+        /// the floor's own height.
+        /// </summary>
+        public double Next(int x, int y, List<CertDefinitionCached> items)
+        {
+            double height = x >= 0 && y >= 0 && x < this.Resources.Green && y < this.Resources.Size ? this.Resources.Silverlight[x, y] : 0;
+            foreach (CertDefinitionCached item in items)
+                height = global::System.Math.Max(height, item.Script + item.SetDraw().Height);
+            return height;
+        }
+
+        /// <summary>
+        /// Whether an item may go to the tile: the tile has floor, when exists is set; no unit
+        /// stands there, when free; it is not the door, when door; and, unless any, each item
+        /// there can be stacked on (only those, when stack; none at all otherwise).
+        /// </summary>
+        public bool Pipe(int x, int y, bool exists, bool free, bool door, bool stack, bool any)
+        {
+            bool inside = x >= 0 && y >= 0 && x < this.Resources.Green && y < this.Resources.Size;
+            if (exists && (!inside || this.Resources.Mpwcdecl[x, y] == 0))
+                return false;
+            if (free && this.Mime(x, y) != null)
+                return false;
+            if (door && x == this.Resources.Cache && y == this.Resources.Current)
+                return false;
+            if (!any)
+                foreach (CertDefinitionCached item in this.Try(x, y))
+                    if (!stack || !item.SetDraw().Stack)
+                        return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Moves a floor item to the tile at that height, queues it for saving and rebuilds the
+        /// map.
+        /// </summary>
+        public void Context(CertDefinitionCached item, int x, int y, double height)
+        {
+            item.Query(x, y, height);
+            item.Down(true, false);
+            this.Fields();
+        }
+
+        /// <summary>
+        /// Whether the two tiles touch (or are the same).
+        /// </summary>
+        public bool Log(int x1, int y1, int x2, int y2)
+        {
+            return global::System.Math.Abs(x1 - x2) <= 1 && global::System.Math.Abs(y1 - y2) <= 1;
+        }
+
+        /// <summary>
+        /// The distance between two tiles in steps.
+        /// </summary>
+        public int Display(int x1, int y1, int x2, int y2)
+        {
+            return global::System.Math.Max(global::System.Math.Abs(x1 - x2), global::System.Math.Abs(y1 - y2));
+        }
+
+        /// <summary>
+        /// The unit on the tile, or on its way to it.
+        /// </summary>
+        public DataSafe Mime(int x, int y)
+        {
+            foreach (DataSafe unit in this.Units())
+                if ((unit.Resource == x && unit.Show == y) || (unit.Log && unit.Icon == x && unit.Current == y))
+                    return unit;
+            return null;
+        }
+
+        /// <summary>
+        /// Sends the message to every user in the room except those whose ids skip holds.
+        /// </summary>
+        public void Disconnect(EnumSmtp message, List<uint> skip)
+        {
+            foreach (DataSafe unit in this.Units())
+            {
+                if (unit.IndexNet != null || unit.Invoke != null || (skip != null && skip.Contains(unit.Changing)))
+                    continue;
+                ViewMethod session = unit.Font();
+                if (session != null)
+                    session.Remove(message);
+            }
+        }
+
+        /// <summary>
+        /// The unit of a user id.
+        /// </summary>
+        public DataSafe Active(uint user)
+        {
+            foreach (DataSafe unit in this.Units())
+                if (unit.IndexNet == null && unit.Invoke == null && unit.Changing == user)
+                    return unit;
+            return null;
+        }
+
+        /// <summary>
+        /// The unit of a pet id.
+        /// </summary>
+        public DataSafe Lock(uint pet)
+        {
+            foreach (DataSafe unit in this.Units())
+                if (unit.Invoke != null && unit.Invoke.Type == pet)
+                    return unit;
+            return null;
+        }
+
+        /// <summary>
+        /// The unit of a user name (any case).
+        /// </summary>
+        public DataSafe Truncate(string name)
+        {
+            foreach (DataSafe unit in this.Units())
+            {
+                ViewMethod session = unit.Font();
+                if (unit.Invoke == null && session != null && session.Ignore.NameValue.ToLower() == name.ToLower())
+                    return unit;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The unit at that index, or null.
+        /// </summary>
+        public DataSafe Serialize(int index)
+        {
+            DataSafe[] all = this.LengthButton;
+            return all != null && index >= 0 && index < all.Length ? all[index] : null;
+        }
+
+        /// <summary>
+        /// Takes the bot or pet at that index out of the room. The flag is false at every call
+        /// site; this room gives it no use.
+        /// </summary>
+        public void Method(int index, bool unused)
+        {
+            this.Remove(this.Serialize(index));
+        }
+
+        /// <summary>
+        /// How many users are in the room (bots and pets not counted).
+        /// </summary>
+        public int Styles()
+        {
+            int users = 0;
+            foreach (DataSafe unit in this.Units())
+                if (unit.IndexNet == null && unit.Invoke == null)
+                    users++;
+            return users;
+        }
+
+        /// <summary>
+        /// Whether the session's user owns the room (the owner's name is Tls), or, unless owner is
+        /// set, has rights in it.
+        /// </summary>
+        public bool Hash(ViewMethod session, bool owner)
+        {
+            if (session == null || session.Ignore == null)
+                return false;
+            if (this.Tls != null && this.Tls.ToLower() == session.Ignore.NameValue.ToLower())
+                return true;
+            return !owner && this.Cmssectionid.Contains(session.Ignore.Captureblt);
+        }
+
+        /// <summary>
+        /// The item of that id, floor or wall.
+        /// </summary>
+        public CertDefinitionCached GetUpdate(uint id)
+        {
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+                if (item.Log == id)
+                    return item;
+            foreach (CertDefinitionCached item in this.Assembly.ToArray())
+                if (item.Log == id)
+                    return item;
+            return null;
+        }
+
+        /// <summary>
+        /// The trade the user is a side of, or null.
+        /// </summary>
+        public TraceMailSurrogate GetPath(uint user)
+        {
+            foreach (TraceMailSurrogate trade in this.Geticontitlelogfont.ToArray())
+                if (trade.Value(user))
+                    return trade;
+            return null;
+        }
+
+        /// <summary>
+        /// Ends the trade the user is a side of: both sides lose the trading status and are told.
+        /// </summary>
+        public void GetInvoke(uint user)
+        {
+            TraceMailSurrogate trade = this.GetPath(user);
+            if (trade == null)
+                return;
+            this.Geticontitlelogfont.Remove(trade);
+            foreach (uint side in new uint[] { trade.More, trade.Cell })
+            {
+                DataSafe unit = this.Active(side);
+                if (unit != null)
+                {
+                    unit.Interface(Bar.ListWindows);
+                    unit.Bounds = true;
+                }
+            }
+            EnumSmtp closed = new EnumSmtp(TradeClosedMessage);
+            closed.Remove((int)user);
+            trade.First(closed);
         }
 
         public void Brush(object a0, CertDefinitionCached a1, string a2)
@@ -69,57 +786,7 @@ namespace MySql.Data.Types
             throw new global::System.NotImplementedException();
         }
 
-        public void Bytes()
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Context(CertDefinitionCached a0, int a1, int a2, double a3)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Disconnect(EnumSmtp a0, List<uint> a1)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public int Display(int a0, int a1, int a2, int a3)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Entry(ViewMethod a0, bool a1, bool a2, bool a3)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
         public bool Eras(ViewMethod a0, CertDefinitionCached a1, int a2, int a3, int a4, bool a5, bool a6)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Fields()
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void GetInvoke(uint a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public TraceMailSurrogate GetPath(uint a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public CertDefinitionCached GetUpdate(uint a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public bool Hash(ViewMethod a0, bool a1)
         {
             throw new global::System.NotImplementedException();
         }
@@ -139,32 +806,7 @@ namespace MySql.Data.Types
             throw new global::System.NotImplementedException();
         }
 
-        public DataSafe Lock(uint a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public bool Log(int a0, int a1, int a2, int a3)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public void Method(int a0, bool a1)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public DataSafe Mime(int a0, int a1)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
         public bool Name(DataSafe a0, string a1)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public double Next(int a0, int a1, List<CertDefinitionCached> a2)
         {
             throw new global::System.NotImplementedException();
         }
@@ -179,32 +821,7 @@ namespace MySql.Data.Types
             throw new global::System.NotImplementedException();
         }
 
-        public bool Pipe(int a0, int a1, bool a2, bool a3, bool a4, bool a5, bool a6)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public DataSafe Serialize(int a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public int Styles()
-        {
-            throw new global::System.NotImplementedException();
-        }
-
         public void TlsKey(double a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public DataSafe Truncate(string a0)
-        {
-            throw new global::System.NotImplementedException();
-        }
-
-        public List<CertDefinitionCached> Try(int a0, int a1)
         {
             throw new global::System.NotImplementedException();
         }

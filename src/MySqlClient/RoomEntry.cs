@@ -1,0 +1,147 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+
+    /// <summary>
+    /// A session's way into a room (ViewMethod.Filename): Convert goes to a room, Scheme passes
+    /// the door of the room in Ignore.Section (bans, doorbell, password; owner and rights pass)
+    /// and sends the model, Async places the user in it.
+    /// </summary>
+    public class RoomEntry
+    {
+        // Messages of the way in that the first commit holds no id for (41 let in and 131
+        // refused are the doorbell answers ArgsFormat sends).
+        public const uint ModelMessage = 69;          // the model name and the room id: the door is passed
+        public const uint DoorbellMessage = 91;       // to users with rights: the name of who rings; to who rings: nothing
+        public const uint RefusedMessage = 131;       // no one with rights is there to answer the doorbell
+        public const uint CannotEnterMessage = 224;   // a reason: 4 banned
+        public const int Banned = 4;
+        public const int WrongPassword = -100002;     // sent as an error (RightHandle.ErrorMessage)
+
+        public ViewMethod Session;
+        /// <summary>
+        /// The password given with Convert; a password room lets in who gives its password.
+        /// </summary>
+        public string Password;
+        /// <summary>
+        /// The item a teleporter sends the user to in the next room, 0 for the door.
+        /// </summary>
+        public uint Item;
+
+        public RoomEntry(ViewMethod session)
+        {
+            this.Session = session;
+        }
+
+        /// <summary>
+        /// Goes to a room: the door of that room, with the password given.
+        /// </summary>
+        public void Convert(uint room, string password)
+        {
+            this.Session.Ignore.Section = room;
+            this.Password = password;
+            this.Scheme();
+        }
+
+        /// <summary>
+        /// Leaves the room the user is in, loads the room of Ignore.Section and, when its door
+        /// lets the user in, sends the model.
+        /// </summary>
+        public void Scheme()
+        {
+            TraceFromDrop user = this.Session.Ignore;
+            RightHandle current = user.SetBytes();
+            if (current != null)
+                current.Entry(this.Session, false, false, false);
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
+            if (room == null || !this.Door(room, true))
+                return;
+            EnumSmtp model = new EnumSmtp(ModelMessage);
+            model.Remove(room.TypeBlt);
+            model.Remove((int)room.Settitlew);
+            this.Session.Remove(model);
+        }
+
+        /// <summary>
+        /// Places the user in the room whose door it passed.
+        /// </summary>
+        public void Async()
+        {
+            TraceFromDrop user = this.Session.Ignore;
+            if (user.Section == 0 || user.Msg == user.Section)
+                return;
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
+            if (room == null || !this.Door(room, false))
+                return;
+            uint item = this.Item;
+            this.Item = 0;
+            this.Password = null;
+            user.Url = false;
+            user.Theme = false;
+            room.Place(this.Session, item);
+        }
+
+        /// <summary>
+        /// Whether the user may come in: never while banned (a ban lasts First.Image minutes);
+        /// the owner, users with rights and users let in at the doorbell (Url) always; into a
+        /// doorbell room (state 1) others ring, when ring is set; into a password room (state 2)
+        /// who gives its password.
+        /// </summary>
+        private bool Door(RightHandle room, bool ring)
+        {
+            TraceFromDrop user = this.Session.Ignore;
+            double since;
+            if (room.Component.TryGetValue(user.Captureblt, out since))
+            {
+                if (FlagsIntroducedNavigator.Category() - since < FlagsIntroducedNavigator.Owner.Set.Image * 60)
+                {
+                    EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
+                    banned.Remove(Banned);
+                    this.Session.Remove(banned);
+                    return false;
+                }
+                room.Component.Remove(user.Captureblt);
+            }
+            if (room.Hash(this.Session, false) || user.Url)
+                return true;
+            int state = System.Convert.ToInt32(room.Read);
+            if (state == 1)
+            {
+                if (ring)
+                    this.Ring(room);
+                return false;
+            }
+            if (state == 2 && this.Password != room.Cancellation)
+            {
+                EnumSmtp error = new EnumSmtp(RightHandle.ErrorMessage);
+                error.Remove(WrongPassword);
+                this.Session.Remove(error);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Rings the doorbell: the users with rights in the room hear who rings, and the user
+        /// waits (Theme) for ArgsFormat's answer; with no one to answer it is refused.
+        /// </summary>
+        private void Ring(RightHandle room)
+        {
+            EnumSmtp ring = new EnumSmtp(DoorbellMessage);
+            ring.Remove(this.Session.Ignore.NameValue);
+            bool heard = false;
+            foreach (DataSafe unit in room.Units())
+            {
+                ViewMethod other = unit.Font();
+                if (other != null && room.Hash(other, false))
+                {
+                    other.Remove(ring);
+                    heard = true;
+                }
+            }
+            this.Session.Ignore.Theme = heard;
+            this.Session.Remove(new EnumSmtp(heard ? DoorbellMessage : RefusedMessage));
+        }
+    }
+}
