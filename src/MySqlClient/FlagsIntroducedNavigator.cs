@@ -3,6 +3,7 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.MySqlClient.Properties;
     using MySql.Data.Types;
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.IO;
     using System.Text;
@@ -27,7 +28,34 @@ namespace MySql.Data.MySqlClient
         {
             Header = new SettingsFile(SettingsFile.Locate());
             System = new BinaryStateChanging(Header.Connection());
-            throw new NotImplementedException();
+            Owner = new MagelistdrawparamsConverterControl();
+            Owner.Varflag = new ParametersPlayGrip(int.Parse(Header.Deleteallitems["game.connections"]));
+            Owner.Post = new ResourceTrademark();
+            Owner.Request = new MySql.Data.Types.Convert();
+            Owner.Int = new MySql.Data.Types.Version();
+            Owner.NetFlag = new DropCellCode();
+            Owner.Tip = new NmlistviewType();
+            Owner.List = new ManagerErrorNmlvfinditem();
+            Owner.Net = new ComponentsArgsEvent();
+            Owner.Oper = new CompilerData();
+            Owner.Object = new ExcludeOperationDirectory();
+            Owner.ValueMatch = new ComboPreference();
+            Owner.Set = new First();
+            using (LinkEqual link = new LinkEqual(System))
+            {
+                Owner.SizeCached(link);
+                Owner.Request.Validate(link);
+                Owner.Set.Contrast(link);
+                NmlistviewType.GetColumn(link);
+                Owner.List.Navigate(link);
+            }
+            Owner.Set.Contains();
+            Owner.Int.GetExpressions();
+            Owner.Sent = new Key();
+            Owner.Descr = new TrackEntryMask();
+            Owner.Descr.Count.Start();
+            Listener = new TextData(Header.Deleteallitems["game.host"], int.Parse(Header.Deleteallitems["game.port"]), new ExceptionAssembly());
+            Listener.Begin();
         }
 
         /// <summary>
@@ -67,7 +95,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public static void Dispose(string message)
         {
-            throw new NotImplementedException();
+            BarElement.Changed(message);
         }
 
         /// <summary>
@@ -75,7 +103,30 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public static void Point(string message, bool exit)
         {
-            throw new NotImplementedException();
+            if (Listener != null)
+                Listener.Channel();
+            if (Owner != null)
+            {
+                if (Owner.Varflag != null)
+                {
+                    foreach (ViewMethod session in Owner.Varflag.Cmdid)
+                    {
+                        if (session != null)
+                            session.Value.Close();
+                    }
+                }
+                if (Owner.Set != null)
+                {
+                    foreach (RightHandle room in new ArrayList(Owner.Set.Dtm.Values))
+                        Owner.Set.TypeGet(room);
+                }
+                if (Owner.Sent != null)
+                    Owner.Sent.Color = true;
+                Owner.Get();
+            }
+            Console.WriteLine(message);
+            if (exit)
+                Environment.Exit(0);
         }
     }
 }

@@ -33,11 +33,10 @@ namespace MySql.Data.Types
         public void Remove(Properties.ViewMethod time)
         {
             var date = FlagsIntroducedNavigator.Category();
-            // Top is reset only when the Parent bonus is enabled. With Parent at 0 the interval
-            // keeps running from the old Top.
+            // Top is reset on every payment, so the next one waits a whole interval.
+            time.Ignore.Top = date;
             if (Properties.CancellationType.Parent > 0)
             {
-                time.Ignore.Top = date;
                 time.Ignore.Title += Properties.CancellationType.Parent;
                 time.Ignore.Doc(true, Properties.CancellationType.Parent);
             }

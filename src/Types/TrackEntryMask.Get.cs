@@ -2,13 +2,33 @@ namespace MySql.Data.Types
 {
     using MySql.Data.MySqlClient;
     using MySql.Data.MySqlClient.Properties;
-    using MySql.Data.Types;
+    using System.Threading;
 
     public partial class TrackEntryMask
     {
+        /// <summary>
+        /// Once a second, pays every logged-in user whose reward is due, until Lib is cleared.
+        /// </summary>
         public void Get()
         {
-            throw new global::System.NotImplementedException();
+            while (this.Lib)
+            {
+                ParametersPlayGrip sessions = FlagsIntroducedNavigator.Owner.Varflag;
+                for (int i = 0; sessions != null && i < sessions.Cmdid.Length; i++)
+                {
+                    ViewMethod session = sessions.Cmdid[i];
+                    try
+                    {
+                        if (session != null && session.Ignore != null && this.Save(session))
+                            this.Remove(session);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        BarElement.Changed(ex.ToString());
+                    }
+                }
+                Thread.Sleep(1000);
+            }
         }
     }
 }
