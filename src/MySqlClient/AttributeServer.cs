@@ -9,8 +9,8 @@ namespace MySql.Data.MySqlClient
 
     /// <summary>
     /// The stored data of a room: Provider id, Data name, Processor description, Abbreviated
-    /// type (LongData.Web: public), Protection owner name, Descr category, Bottom state (0 open,
-    /// 1 doorbell, 2 password), Bmp users in it, Count most users, Cms model name, Command
+    /// type (LongData.Web: public), Protection owner name, Descr category, Bottom state ("open",
+    /// "locked": a doorbell, "password"), Bmp users in it, Count most users, Cms model name, Command
     /// password, Case score, Itemchanged tags, Spi pets allowed, Replace pets may eat, Line
     /// walk through others, Cell walls hidden, Flg wall and Treeviewstate floor thickness,
     /// Parsed icon, Grid, Mime wallpaper, Locale floor, Property landscape, Signature,
@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient
             message.Remove((int)this.Provider);
             message.Remove(this.Data);
             message.Remove(this.Protection);
-            message.Remove(global::System.Convert.ToInt32(this.Bottom));
+            message.Remove((string)this.Bottom);
             message.Remove(this.Bmp);
             message.Remove(this.Count);
             message.Remove(this.Processor);
@@ -70,34 +70,40 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Fills the data from a row of the rooms table; the model is found from its name.
+        /// Fills the data from a row of the rooms table; the model is found from its name. The
+        /// icon column holds "background|foreground|position,item|position,item...".
         /// </summary>
         public void Identifier(DataRow row)
         {
             this.Provider = (uint)row["id"];
-            this.Data = (string)row["caption"];
+            this.Abbreviated = (string)row["type"];
+            this.Data = (string)row["name"];
             this.Processor = (string)row["description"];
-            this.Abbreviated = (string)row["roomtype"];
             this.Protection = (string)row["owner"];
+            this.Bottom = (string)row["state"];
+            this.Command = (string)row["password"];
+            this.Cms = (string)row["model"];
             this.Descr = (int)row["category"];
-            this.Bottom = (int)row["state"];
+            this.Case = (int)row["score"];
             this.Bmp = (int)row["users_now"];
             this.Count = (int)row["users_max"];
-            this.Cms = (string)row["model_name"];
-            this.Command = (string)row["password"];
-            this.Case = (int)row["score"];
             this.Itemchanged = new List<string>(((string)row["tags"]).Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries));
-            this.Spi = (int)row["allow_pets"] == 1;
-            this.Replace = (int)row["allow_pets_eat"] == 1;
-            this.Line = (int)row["allow_walkthrough"] == 1;
-            this.Cell = (int)row["allow_hidewall"] == 1;
-            this.Flg = (int)row["wallthick"];
-            this.Treeviewstate = (int)row["floorthick"];
-            this.Grid = (string)row["public_ccts"];
+            string[] icon = ((string)row["icon"]).Split('|');
+            Dictionary<int, int> items = new Dictionary<int, int>();
+            for (int i = 2; i < icon.Length; i++)
+            {
+                string[] item = icon[i].Split(',');
+                items[int.Parse(item[0])] = int.Parse(item[1]);
+            }
+            this.Parsed = new SafeCreate(icon.Length > 1 ? int.Parse(icon[0]) : 1, icon.Length > 1 ? int.Parse(icon[1]) : 1, items);
             this.Mime = (string)row["wallpaper"];
             this.Locale = (string)row["floor"];
             this.Property = (string)row["landscape"];
-            this.Parsed = new SafeCreate((int)row["icon_bg"], (int)row["icon_fg"], new Dictionary<int, int>());
+            this.Spi = row["allow_pets"].ToString() == ToolTray.Isolation;
+            this.Replace = row["allow_pets_eat"].ToString() == ToolTray.Isolation;
+            this.Line = row["allow_walkthrough"].ToString() == ToolTray.Isolation;
+            this.Cell = row["hide_walls"].ToString() == ToolTray.Isolation;
+            this.Grid = ArgsEnumerator.Builder;
             this.Failure = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Get(this.Cms, this.Provider);
         }
     }

@@ -18,6 +18,9 @@ namespace MySql.Data.MySqlClient
         public const uint CannotEnterMessage = 224;   // a reason: 4 banned
         public const int Banned = 4;
         public const int WrongPassword = -100002;     // sent as an error (RightHandle.ErrorMessage)
+        // The states of rooms.state besides 'open'.
+        public const string Locked = "locked";        // a doorbell room
+        public const string PasswordState = "password";
 
         public ViewMethod Session;
         /// <summary>
@@ -85,8 +88,8 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Whether the user may come in: never while banned (a ban lasts First.Image minutes);
         /// the owner, users with rights and users let in at the doorbell (Url) always; into a
-        /// doorbell room (state 1) others ring, when ring is set; into a password room (state 2)
-        /// who gives its password.
+        /// locked room others ring, when ring is set; into a password room who gives its
+        /// password.
         /// </summary>
         private bool Door(RightHandle room, bool ring)
         {
@@ -105,14 +108,13 @@ namespace MySql.Data.MySqlClient
             }
             if (room.Hash(this.Session, false) || user.Url)
                 return true;
-            int state = System.Convert.ToInt32(room.Read);
-            if (state == 1)
+            if ((string)room.Read == Locked)
             {
                 if (ring)
                     this.Ring(room);
                 return false;
             }
-            if (state == 2 && this.Password != room.Cancellation)
+            if ((string)room.Read == PasswordState && this.Password != room.Cancellation)
             {
                 EnumSmtp error = new EnumSmtp(RightHandle.ErrorMessage);
                 error.Remove(WrongPassword);

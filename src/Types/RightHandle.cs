@@ -119,8 +119,8 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Loads the rights and the items, builds the map, places the room's bots and starts the
-        /// cycle.
+        /// Loads the rights, the items and the mood light (its presets and the one in use),
+        /// builds the map, places the room's bots and starts the cycle.
         /// </summary>
         public void Load()
         {
@@ -129,13 +129,22 @@ namespace MySql.Data.Types
                 link.Shadow.Header.AddWithValue("@room", this.Settitlew);
                 foreach (DataRow row in link.Except("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
                     this.Cmssectionid.Add((uint)row[0]);
-                foreach (DataRow row in link.Except("SELECT id, base_item, extra_data, x, y, z, rot, wall_pos FROM items WHERE room_id = @room").Rows)
+                foreach (DataRow row in link.Except("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
                     if (FlagsIntroducedNavigator.Owner.Request.Length((uint)row[1]) == null)
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.Invalid ? this.Assembly : this.Value).Add(item);
+                }
+                DataTable presets = link.Except("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
+                if (presets.Rows.Count > 0)
+                {
+                    this.Normal = new RoomLight();
+                    this.Normal.Error = new List<SupportNtlmHandler>();
+                    this.Normal.Xml = (int)presets.Rows[0][3];
+                    foreach (DataRow row in presets.Rows)
+                        this.Normal.Error.Add(new SupportNtlmHandler((string)row[0], (int)row[1], row[2].ToString() == ToolTray.Isolation));
                 }
             }
             this.Fields();
@@ -413,45 +422,46 @@ namespace MySql.Data.Types
         /// The first step of a shortest free way from the unit to its goal (Assembly, Handle), or
         /// null when there is none. Each tile's neighbours come from the path-finding cell
         /// SettingsStream (diagonals too); a neighbour is free when the map lets a unit stand on
-        /// it, it is at most one height step away and no other unit stands there. Ties go to the
-        /// tile nearer the goal (Net.Tool).
+        /// it, it is at most one height step from the tile before (any step leads off a tile
+        /// the map closes, such as the door) and, unless the room lets units walk through each
+        /// other (Evt), no other unit stands there or steps there. Ties go to the tile nearer the
+        /// goal (Net.Tool).
         /// </summary>
         private StateParametersList Path(DataSafe unit)
         {
             EmptyPermissionData map = this.Map;
+            HashSet<long> taken = new HashSet<long>();
+            if (!this.Evt)
+                foreach (DataSafe other in this.Units())
+                    if (other != unit)
+                        taken.Add(other.Log ? Tile(other.Icon, other.Current) : Tile(other.Resource, other.Show));
             Net goal = new Net(unit.Assembly, unit.Handle, unit.Assembly, unit.Handle, map.Descending(unit.Assembly, unit.Handle), false);
             Dictionary<long, long> from = new Dictionary<long, long>();
             Dictionary<long, int> steps = new Dictionary<long, int>();
             List<Net> open = new List<Net>();
-            long start = ((long)unit.Resource << 32) | (uint)unit.Show;
+            long start = Tile(unit.Resource, unit.Show);
             steps[start] = 0;
             open.Add(new Net(unit.Resource, unit.Show, goal.Read, goal.ReadShift, map.Descending(unit.Resource, unit.Show), false));
             while (open.Count > 0)
             {
                 int best = 0;
                 for (int i = 1; i < open.Count; i++)
-                {
-                    long a = ((long)open[i].Read << 32) | (uint)open[i].ReadShift, b = ((long)open[best].Read << 32) | (uint)open[best].ReadShift;
-                    if (steps[a] + open[i].Tool < steps[b] + open[best].Tool)
+                    if (steps[Tile(open[i].Read, open[i].ReadShift)] + open[i].Tool < steps[Tile(open[best].Read, open[best].ReadShift)] + open[best].Tool)
                         best = i;
-                }
                 Net node = open[best];
                 open.RemoveAt(best);
-                long key = ((long)node.Read << 32) | (uint)node.ReadShift;
+                long key = Tile(node.Read, node.ReadShift);
                 if (node.Updisabled)
                 {
-                    while (from.ContainsKey(key) && from[key] != start)
+                    while (from[key] != start)
                         key = from[key];
-                    return key == start ? null : new StateParametersList((int)(key >> 32), (int)(uint)key);
+                    return new StateParametersList((int)(key >> 32), (int)key);
                 }
                 SettingsStream cell = new SettingsStream(node.Read, node.ReadShift, goal, map, false, true);
                 foreach (Net next in cell.Attr)
                 {
-                    long to = ((long)next.Read << 32) | (uint)next.ReadShift;
-                    if (!next.Iteration || next.Option == byte.MaxValue || global::System.Math.Abs(next.Option - cell.Null.Option) > 1)
-                        continue;
-                    DataSafe other = this.Mime(next.Read, next.ReadShift);
-                    if (other != null && other != unit)
+                    long to = Tile(next.Read, next.ReadShift);
+                    if (!next.Iteration || next.Option == byte.MaxValue || taken.Contains(to) || (cell.Null.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Null.Option) > 1))
                         continue;
                     if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
                         continue;
@@ -461,6 +471,11 @@ namespace MySql.Data.Types
                 }
             }
             return null;
+        }
+
+        private static long Tile(int x, int y)
+        {
+            return ((long)x << 32) | (uint)y;
         }
 
         /// <summary>
@@ -496,7 +511,7 @@ namespace MySql.Data.Types
                     link.Shadow.Header.AddWithValue("@z", item.Script);
                     link.Shadow.Header.AddWithValue("@rot", item.Request);
                     link.Shadow.Header.AddWithValue("@wall", item.Row);
-                    link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rot = @rot, wall_pos = @wall WHERE id = @id");
+                    link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rotation = @rot, wall_position = @wall WHERE id = @id");
                 }
             }
         }
