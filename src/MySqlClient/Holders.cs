@@ -98,7 +98,7 @@ namespace MySql.Data.MySqlClient
     }
     public static class ClosingCache
     {
-        public static string MethodKey = "UPDATE users SET last_ip = '";
+        public static string MethodKey = "UPDATE users SET online = '1', last_ip = '";
     }
     public static class CodeServer
     {
