@@ -250,6 +250,11 @@ CREATE TABLE navigator_publics (
     PRIMARY KEY (id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- The room models: a heightmap row ends with a carriage return; a digit is a tile's height, x
+-- a tile that does not exist.
+INSERT INTO room_models (id, door_x, door_y, door_z, door_direction, heightmap, public_items) VALUES
+('model_a', 0, 3, 0, 2, 'xxxxxx\rx00000\rx00000\r000000\rx00000\rx00000\r', '');
+
 -- ------------------------------------------------------------------ furniture and items
 
 CREATE TABLE furniture (

@@ -12,10 +12,10 @@ namespace MySql.Data.MySqlClient
     {
         // Messages of the way in that the first commit holds no id for (41 let in and 131
         // refused are the doorbell answers ArgsFormat sends).
-        public const uint ModelMessage = 69;          // the model name and the room id: the door is passed
-        public const uint DoorbellMessage = 91;       // to users with rights: the name of who rings; to who rings: nothing
-        public const uint RefusedMessage = 131;       // no one with rights is there to answer the doorbell
-        public const uint CannotEnterMessage = 224;   // a reason: 4 banned
+        public const int ModelMessage = 69;          // the model name and the room id: the door is passed
+        public const int DoorbellMessage = 91;       // to users with rights: the name of who rings; to who rings: nothing
+        public const int RefusedMessage = 131;       // no one with rights is there to answer the doorbell
+        public const int CannotEnterMessage = 224;   // a reason: 4 banned
         public const int Banned = 4;
         public const int WrongPassword = -100002;     // sent as an error (RightHandle.ErrorMessage)
         // The states of rooms.state besides 'open'.
@@ -143,7 +143,7 @@ namespace MySql.Data.MySqlClient
                 }
             }
             this.Session.Ignore.Theme = heard;
-            this.Session.Remove(new EnumSmtp(heard ? DoorbellMessage : RefusedMessage));
+            this.Session.Remove(new EnumSmtp((uint)(heard ? DoorbellMessage : RefusedMessage)));
         }
     }
 }

@@ -16,18 +16,18 @@ namespace MySql.Data.Types
     public class RightHandle
     {
         // Messages the room sends that the first commit holds no id for.
-        public const uint LeftMessage = 18;           // to a user who leaves (and, in First.TypeGet, to all on unload)
-        public const uint UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
-        public const uint UserLeftMessage = 29;       // the unit index of a unit that left
-        public const uint HeightmapMessage = 31;      // the model's heightmap text
-        public const uint FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Scroll writes it
-        public const uint StatusMessage = 34;         // count, then each unit's status as DataSafe.Anchor writes it
-        public const uint ErrorMessage = 33;          // an error code (as InvalidCng sends it); 4008: kicked
-        public const uint RightsMessage = 42;         // to the owner and users with rights on entry (43 takes them away)
-        public const uint WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Scroll writes it
-        public const uint OwnerMessage = 47;          // to the owner on entry
-        public const uint TradeClosedMessage = 110;   // to both sides of a trade that ends: the user id who ended it
-        public const uint IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Expand sends false)
+        public const int LeftMessage = 18;           // to a user who leaves (and, in First.TypeGet, to all on unload)
+        public const int UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
+        public const int UserLeftMessage = 29;       // the unit index of a unit that left
+        public const int HeightmapMessage = 31;      // the model's heightmap text
+        public const int FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Scroll writes it
+        public const int StatusMessage = 34;         // count, then each unit's status as DataSafe.Anchor writes it
+        public const int ErrorMessage = 33;          // an error code (as InvalidCng sends it); 4008: kicked
+        public const int RightsMessage = 42;         // to the owner and users with rights on entry (43 takes them away)
+        public const int WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Scroll writes it
+        public const int OwnerMessage = 47;          // to the owner on entry
+        public const int TradeClosedMessage = 110;   // to both sides of a trade that ends: the user id who ended it
+        public const int IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Expand sends false)
         public const int Kicked = 4008;
         public const int Tick = 500;                  // milliseconds between two cycles
         public const int IdleTicks = 600;             // cycles without action before a unit is idle
@@ -282,9 +282,9 @@ namespace MySql.Data.Types
                     this.Run(() => bot.Snan.From(unit));
         }
 
-        private EnumSmtp Items(uint id, ArrayList items)
+        private EnumSmtp Items(int id, ArrayList items)
         {
-            EnumSmtp message = new EnumSmtp(id);
+            EnumSmtp message = new EnumSmtp((uint)id);
             lock (items.SyncRoot)
             {
                 message.Remove(items.Count);
