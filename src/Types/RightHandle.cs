@@ -282,15 +282,16 @@ namespace MySql.Data.Types
                     this.Run(() => bot.Snan.From(unit));
         }
 
+        /// <summary>
+        /// The count of the items, then each item as it writes itself.
+        /// </summary>
         private EnumSmtp Items(int id, ArrayList items)
         {
+            object[] all = items.ToArray();
             EnumSmtp message = new EnumSmtp((uint)id);
-            lock (items.SyncRoot)
-            {
-                message.Remove(items.Count);
-                foreach (CertDefinitionCached item in items)
-                    item.Scroll(message);
-            }
+            message.Remove(all.Length);
+            foreach (CertDefinitionCached item in all)
+                item.Scroll(message);
             return message;
         }
 
