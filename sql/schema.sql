@@ -15,7 +15,7 @@ SET NAMES utf8mb4;
 CREATE TABLE users (
     id INT UNSIGNED NOT NULL AUTO_INCREMENT,
     username VARCHAR(50) NOT NULL,
-    ticket VARCHAR(128) NOT NULL DEFAULT '',
+    ticket VARCHAR(128) NULL DEFAULT NULL,
     `rank` INT UNSIGNED NOT NULL DEFAULT 1,
     credits INT NOT NULL DEFAULT 0,
     activity_points INT NOT NULL DEFAULT 0,
@@ -62,6 +62,14 @@ CREATE TABLE rank_rights (
     right_name VARCHAR(50) NOT NULL,
     PRIMARY KEY (rank_id, right_name)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT INTO ranks (id, name, flood_mute_seconds) VALUES
+    (1, 'User', 30), (2, 'Club member', 30), (3, 'Helper', 15), (4, 'Senior helper', 15),
+    (5, 'Moderator', 5), (6, 'Administrator', 5), (7, 'Owner', 5);
+INSERT INTO rank_rights (rank_id, right_name) VALUES
+    (5, 'mod_tool'), (5, 'mod_info'), (5, 'unkickable'), (5, 'unbannable'),
+    (6, 'mod_tool'), (6, 'mod_info'), (6, 'unkickable'), (6, 'unbannable'),
+    (7, 'mod_tool'), (7, 'mod_info'), (7, 'unkickable'), (7, 'unbannable');
 
 -- A user with rows here has exactly these rights, whatever the rank.
 CREATE TABLE user_rights (
@@ -526,6 +534,13 @@ INSERT INTO settings (id, max_rooms_per_user, welcome_message, reward_interval, 
     server_name, check_ticket_ip, place_with_rights)
 VALUES (1, 25, 'Welcome!<br>Have fun and be kind.', 15, 5, 5, '1', '1', '1', '1',
     'Room Server', '0', '1');
+
+-- The chat filter: each word is replaced wherever it stands, whatever its case.
+CREATE TABLE wordfilter (
+    word VARCHAR(100) NOT NULL,
+    replacement VARCHAR(100) NOT NULL DEFAULT '***',
+    PRIMARY KEY (word)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Written when the server stops.
 CREATE TABLE server_status (

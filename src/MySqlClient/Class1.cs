@@ -11,9 +11,31 @@ namespace MySql.Data.MySqlClient
         {
         }
 
+        /// <summary>
+        /// The ticket login: a known ticket that no ban matches makes the session's user.
+        /// </summary>
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
         {
-            throw new global::System.NotImplementedException();
+            if (session.Ignore != null)
+                return;
+            int length = IconDocumentButton.Get(message.Finalize(2));
+            string ticket = FlagsIntroducedNavigator.Nccalcsize.GetString(message.Finalize(length));
+            MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
+            if (!data.Disposed)
+                return;
+            session.Ignore = new MySql.Data.Types.TraceFromDrop(data, session);
+            try
+            {
+                FlagsIntroducedNavigator.Owner.List.Equals(session);
+            }
+            catch (MySql.Data.Types.EnumeratorCompositing ban)
+            {
+                session.Ignore = null;
+                session.Binary(ban.Message, 0);
+                return;
+            }
+            FlagsIntroducedNavigator.Owner.Varflag.Login(session);
+            session.Ignore.Preference.Display(true);
         }
     }
 }

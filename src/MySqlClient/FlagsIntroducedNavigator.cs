@@ -44,13 +44,14 @@ namespace MySql.Data.MySqlClient
             using (LinkEqual link = new LinkEqual(System))
             {
                 Owner.SizeCached(link);
+                Owner.Post.Load(link);
+                ActiveNamesItem.Load(link);
                 Owner.Request.Validate(link);
                 Owner.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
                 Owner.List.Navigate(link);
             }
             Owner.Set.Contains();
-            Owner.Int.GetExpressions();
             Owner.Sent = new Key();
             Owner.Descr = new TrackEntryMask();
             Owner.Descr.Count.Start();

@@ -26,9 +26,22 @@ namespace MySql.Data.MySqlClient
             throw new global::System.NotImplementedException();
         }
 
+        /// <summary>
+        /// Reloads the items the user holds outside rooms; with send, the client gets the new list.
+        /// </summary>
         public void Base(LinkEqual link, bool send)
         {
-            throw new global::System.NotImplementedException();
+            link.Shadow.Header.Clear();
+            link.Shadow.Header.AddWithValue("@user_id", this.Suffix);
+            System.Data.DataTable items = link.Except("SELECT id, furniture_id, extra_data FROM items WHERE user_id = @user_id AND room_id = 0 ORDER BY id");
+            lock (this.Arg)
+            {
+                this.Arg.Clear();
+                foreach (System.Data.DataRow row in items.Rows)
+                    this.Arg.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
+            }
+            if (send)
+                FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Suffix).Remove(this.Year());
         }
     }
 }

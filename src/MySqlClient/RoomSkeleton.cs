@@ -166,14 +166,35 @@ namespace MySql.Data.MySqlClient.Properties
 
     public static class ActiveNamesItem
     {
-        public static string Inherited(string text)
+        public static System.Collections.Generic.Dictionary<string, string> Words = new System.Collections.Generic.Dictionary<string, string>();
+
+        /// <summary>
+        /// Loads the word filter: each word and what it is replaced with.
+        /// </summary>
+        public static void Load(LinkEqual link)
         {
-            throw new global::System.NotImplementedException();
+            Words.Clear();
+            foreach (System.Data.DataRow row in link.Except("SELECT word, replacement FROM wordfilter").Rows)
+                Words[(string) row[0]] = (string) row[1];
         }
 
+        /// <summary>
+        /// The text with every filtered word replaced, whatever its case.
+        /// </summary>
+        public static string Inherited(string text)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, string> word in Words)
+                text = System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(word.Key), word.Value.Replace("$", "$$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return text;
+        }
+
+        /// <summary>
+        /// Whether a word is a link: it starts with one of the markers chat looks for.
+        /// </summary>
         public static bool Object(string word)
         {
-            throw new global::System.NotImplementedException();
+            string lower = word.ToLower();
+            return lower.StartsWith(EnumerableArray.ItemCmdid) || lower.StartsWith(FrameCommonAssembly.WindowValue) || lower.StartsWith(HandlerControl.FileCalg);
         }
 
         public static bool Packets(ViewMethod session, string text)

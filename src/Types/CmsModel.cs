@@ -1,21 +1,21 @@
 namespace MySql.Data.Types
 {
-    using MySql.Data.MySqlClient;
-    using MySql.Data.MySqlClient.Properties;
-    using MySql.Data.Types;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Data;
-
+    /// <summary>
+    /// A ban: its kind (an address or a user name), the banned text, the reason and when it ends.
+    /// </summary>
     public class CmsModel
     {
-        public string Name;
-        public string Plaintext;
-        public double Progress;
         public VerticalScreen Transition;
+        public string Plaintext;
+        public string Name;
+        public double Progress;
 
-        public CmsModel(VerticalScreen a0, string a1, string a2, double a3)
+        public CmsModel(VerticalScreen transition, string plaintext, string name, double progress)
         {
+            this.Transition = transition;
+            this.Plaintext = plaintext;
+            this.Name = name;
+            this.Progress = progress;
         }
     }
 }

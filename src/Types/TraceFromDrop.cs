@@ -6,7 +6,7 @@ using System.Data;
 
 namespace MySql.Data.Types
 {
-	public class TraceFromDrop
+	public partial class TraceFromDrop
 	{
 		public bool State;
 

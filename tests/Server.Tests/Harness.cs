@@ -77,8 +77,10 @@ public static class Harness
     /// <summary>Adds a user with a ticket of its own; returns its id.</summary>
     public static uint AddUser(string name, string ticket, int credits = 100, int rank = 1)
     {
-        Sql("INSERT INTO users (username, auth_ticket, credits, `rank`, look, gender, motto) VALUES (@p0, @p1, @p2, @p3, 'hd-180-1', 'M', '')", name, ticket, credits, rank);
-        return System.Convert.ToUInt32(Scalar("SELECT id FROM users WHERE username = @p0", name));
+        Sql("INSERT INTO users (username, ticket, credits, `rank`, look, gender, motto) VALUES (@p0, @p1, @p2, @p3, 'hd-180-1', 'M', '')", name, ticket, credits, rank);
+        uint id = System.Convert.ToUInt32(Scalar("SELECT id FROM users WHERE username = @p0", name));
+        Sql("INSERT INTO user_info (user_id) VALUES (@p0)", id);
+        return id;
     }
 
     /// <summary>The id under which the handler of type T is registered.</summary>
@@ -89,11 +91,16 @@ public static class Harness
     {
         string name = Unique("user");
         id = AddUser(name, name + "-ticket", credits, rank);
+        return Login(id, name + "-ticket");
+    }
+
+    /// <summary>Connects and logs in with the ticket of user id.</summary>
+    public static Client Login(uint id, string ticket)
+    {
         Client client = new Client();
-        client.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");
-        uint user = id;
-        client.Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(user) != null);
-        client.Session = FlagsIntroducedNavigator.Owner.Varflag.Gdip(user);
+        client.Send<MySql.Data.MySqlClient.Assembly>(ticket);
+        client.Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(id) != null);
+        client.Session = FlagsIntroducedNavigator.Owner.Varflag.Gdip(id);
         return client;
     }
 }

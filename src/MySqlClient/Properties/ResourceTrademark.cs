@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace MySql.Data.MySqlClient.Properties
 {
-    public class ResourceTrademark
+    public partial class ResourceTrademark
     {
         /// <summary>
         /// False when the key is missing, so no KeyNotFoundException is thrown on unknown ids.

@@ -84,6 +84,11 @@ namespace MySql.Data.MySqlClient.Properties
                 if (user.Preference != null)
                     user.Preference.Display(true);
                 user.Displayed(true);
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                {
+                    link.Shadow.Header.AddWithValue("@id", user.Captureblt);
+                    link.Get("UPDATE users SET online = '0' WHERE id = @id");
+                }
             }
             catch (global::System.Exception ex)
             {

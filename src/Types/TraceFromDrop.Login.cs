@@ -1,0 +1,77 @@
+namespace MySql.Data.Types
+{
+    using MySql.Data.MySqlClient;
+    using MySql.Data.MySqlClient.Properties;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data;
+
+    public partial class TraceFromDrop
+    {
+        /// <summary>
+        /// The user of a session, built from the rows the ticket login loaded.
+        /// </summary>
+        public TraceFromDrop(Sink data, ViewMethod session)
+        {
+            DataRow row = data.Accept;
+            this.Rows = data;
+            this.Multi = session;
+            this.Captureblt = (uint) row[TerminatorSafe.Upgrade];
+            this.NameValue = (string) row[IndexedBehaviorMember.OverflowData];
+            this.Today = (uint) row["rank"];
+            this.Online = (int) row["credits"];
+            this.Title = (int) row["activity_points"];
+            this.Rdm = (string) row["look"];
+            this.Value = (string) row["gender"];
+            this.Process = (string) row["motto"];
+            this.Format = row["muted"].ToString() == ToolTray.Isolation;
+            this.Upload = row["vip"].ToString() == ToolTray.Isolation;
+            this.Cor = (int) row["volume"];
+            this.Box = (int) row["respect"];
+            this.DescrDomain = (int) row["respect_given"];
+            this.Store = (int) row["daily_respect_points"];
+            this.Version = (int) row["daily_pet_respect_points"];
+            this.Dfcs = (int) row["achievement_score"];
+            this.Handle = (uint) row["quest_id"];
+            this.Failed = (int) row["quest_progress"];
+            this.Top = FlagsIntroducedNavigator.Category();
+            this.Unregister = Ids(data.Protect);
+            this.Supported = Ids(data.Cms);
+            this.NameChar = Ids(data.Olemisc);
+            this.Rgbinit = new List<uint>();
+            this.Descr = new Dictionary<uint, int>();
+            foreach (DataRow achievement in data.Service.Rows)
+                this.Descr[(uint) achievement[0]] = (int) achievement[1];
+            this.Field = new List<string>();
+            foreach (DataRow tag in data.Microsoft.Rows)
+                this.Field.Add((string) tag[0]);
+            this.Body = new List<AttributeServer>();
+            foreach (DataRow room in data.Default.Rows)
+                this.Body.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint) room[TerminatorSafe.Upgrade], room));
+            this.Size = new AccessAssembly(this.Captureblt, data);
+            this.Button = new EventNativeEcho(this.Captureblt, data);
+            this.Text = new SingleConverterBypass { Completed = session, Overlapped = this.Captureblt, Title = new List<FromGetEvent>() };
+            this.Preference = new PolicyServicesMapping(this.Captureblt) { Allow = row["hide_online"].ToString() == ToolTray.Isolation };
+            foreach (DataRow friend in data.Source.Rows)
+            {
+                RefreshWrapper entry = new RefreshWrapper((uint) friend[0], (string) friend[1], (string) friend[2], (string) friend[3], (string) friend[4]);
+                this.Preference.Unbound[entry.Item] = entry;
+            }
+            this.Provider = new LibraryDiffieSession { Suffix = this.Captureblt, Down = session, Timer = new Hashtable(), Authenticating = new Hashtable(), Arg = new List<EffectsQuoter>(), Server = new List<uint>() };
+            foreach (DataRow pet in data.Mem.Rows)
+            {
+                DocinfoStackArray entry = FlagsIntroducedNavigator.Owner.Int.Expression(pet);
+                this.Provider.Timer[entry.Type] = entry;
+            }
+            this.Provider.Get();
+        }
+
+        private static List<uint> Ids(DataTable table)
+        {
+            List<uint> ids = new List<uint>();
+            foreach (DataRow row in table.Rows)
+                ids.Add((uint) row[0]);
+            return ids;
+        }
+    }
+}
