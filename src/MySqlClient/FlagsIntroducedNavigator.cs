@@ -50,6 +50,9 @@ namespace MySql.Data.MySqlClient
                 Owner.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
                 Owner.List.Navigate(link);
+                Owner.ValueMatch.Load(link);
+                Owner.Net.Load(link);
+                Owner.Oper.Load(link);
             }
             Owner.Set.Contains();
             Owner.Sent = new Key();

@@ -243,12 +243,6 @@ namespace MySql.Data.Types
         }
     }
 
-    public enum VarflagsFlags
-    {
-        Changed,
-        Sizenesw,
-    }
-
     public class Tab
     {
     }

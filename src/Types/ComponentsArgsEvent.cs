@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient.Properties;
 using Attribute=MySql.Data.MySqlClient.AttributeCapResource;
 namespace MySql.Data.Types
 {
-	public class ComponentsArgsEvent
+	public partial class ComponentsArgsEvent
 	{
 		public Dictionary<uint,Attribute> Stream=new Dictionary<uint,Attribute>();
 		public Dictionary<uint,AccessItem> Reorder=new Dictionary<uint,AccessItem>();

@@ -6,23 +6,120 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Collections;
     using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
 
+    /// <summary>
+    /// The navigator. Index builds a room list: a category (0 and up), -2 the loaded rooms with
+    /// most users first, -3 the user's own rooms, -4 the user's favourites, -5 the public rooms
+    /// (navigator_publics, loaded at start); Size finds rooms by name or owner.
+    /// </summary>
     public class ComboPreference
     {
+        /// <summary>A room list: its number (-1 for a search), the count, each room's data with its tags.</summary>
+        public const int ListMessage = 451;
+        /// <summary>The public rooms: the count, then each entry's id, parent, caption, image, category flag, room, users and most users.</summary>
+        public const int PublicMessage = 450;
+        public List<MemberMethodsData> Publics = new List<MemberMethodsData>();
 
-        public object Group(ViewMethod a0, int a1)
+        public void Load(LinkEqual link)
         {
-            throw new global::System.NotImplementedException();
+            List<MemberMethodsData> publics = new List<MemberMethodsData>();
+            foreach (DataRow row in link.Except("SELECT id, parent_id, caption, image, room_id, is_category, order_num FROM navigator_publics ORDER BY order_num, id").Rows)
+                publics.Add(new MemberMethodsData((int) row[0], (int) row[1], (string) row[2], (string) row[3], new Tab(), (uint) row[4], (int) row[5], (int) row[6]));
+            this.Publics = publics;
         }
 
-        public EnumSmtp Index(ViewMethod a0, int a1)
+        /// <summary>
+        /// The list of that number; the popular list comes from the cache Key refreshes, while it
+        /// holds one.
+        /// </summary>
+        public object Group(ViewMethod session, int category)
         {
-            throw new global::System.NotImplementedException();
+            object cached = category == -2 ? FlagsIntroducedNavigator.Owner.Sent.a[-2] : null;
+            return cached ?? this.Index(session, category);
         }
 
-        public EnumSmtp Size(string a0)
+        public EnumSmtp Index(ViewMethod session, int category)
         {
-            throw new global::System.NotImplementedException();
+            First set = FlagsIntroducedNavigator.Owner.Set;
+            List<AttributeServer> rooms = new List<AttributeServer>();
+            if (category == -5)
+                return this.Public();
+            if (category == -2)
+            {
+                foreach (KeyValuePair<RightHandle, int> room in set.Internal().OrderByDescending(room => room.Value))
+                    rooms.Add(room.Key.Publisher);
+            }
+            else if (category == -3)
+            {
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                    session.Ignore.Set(link);
+                rooms.AddRange(session.Ignore.Body);
+            }
+            else if (category == -4)
+            {
+                foreach (uint id in session.Ignore.Unregister.ToArray())
+                    rooms.Add(set.Base(id));
+            }
+            else
+                rooms = this.Rooms("SELECT * FROM rooms WHERE category = @value ORDER BY score DESC, id LIMIT 50", category);
+            return this.Write(category, rooms);
+        }
+
+        public EnumSmtp Size(string text)
+        {
+            return this.Write(-1, this.Rooms("SELECT * FROM rooms WHERE name LIKE CONCAT('%', @value, '%') OR owner = @value ORDER BY users_now DESC, id LIMIT 50", text));
+        }
+
+        private List<AttributeServer> Rooms(string sql, object value)
+        {
+            List<AttributeServer> rooms = new List<AttributeServer>();
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@value", value);
+                foreach (DataRow row in link.Except(sql).Rows)
+                    rooms.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint) row[TerminatorSafe.Upgrade], row));
+            }
+            return rooms;
+        }
+
+        /// <summary>
+        /// A loaded room's data gets its users now before it is written.
+        /// </summary>
+        private EnumSmtp Write(int category, List<AttributeServer> rooms)
+        {
+            rooms.RemoveAll(room => room == null);
+            EnumSmtp message = new EnumSmtp(ListMessage);
+            message.Remove(category);
+            message.Remove(rooms.Count);
+            foreach (AttributeServer room in rooms)
+            {
+                RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room.Provider);
+                if (loaded != null)
+                    room.Bmp = loaded.Queue;
+                room.Content(message, true);
+            }
+            return message;
+        }
+
+        private EnumSmtp Public()
+        {
+            EnumSmtp message = new EnumSmtp(PublicMessage);
+            message.Remove(this.Publics.Count);
+            foreach (MemberMethodsData entry in this.Publics)
+            {
+                AttributeServer room = entry.Year() ?? new AttributeServer();
+                RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(entry.Range);
+                message.Remove(entry.Caption);
+                message.Remove(entry.Event);
+                message.Remove(entry.Cache);
+                message.Remove(entry.Part);
+                message.Remove(entry.Write);
+                message.Remove((int) entry.Range);
+                message.Remove(loaded != null ? loaded.Queue : room.Bmp);
+                message.Remove(room.Count);
+            }
+            return message;
         }
     }
 }

@@ -6,43 +6,132 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Collections;
     using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
 
+    /// <summary>
+    /// The moderation tools and the calls for help (Tickets, by id; the open and picked ones are
+    /// loaded at start).
+    /// </summary>
     public class CompilerData
     {
+        /// <summary>A user for the moderator: id, name, minutes since registering, minutes since the last login, online, cautions, calls for help.</summary>
+        public const int UserMessage = 533;
+        /// <summary>A loaded room for the moderator: its data with tags (as the navigator writes it), then whether its owner is in it.</summary>
+        public const int RoomMessage = 538;
+        public Dictionary<uint, PartsIdentity> Tickets = new Dictionary<uint, PartsIdentity>();
 
-        public EnumSmtp Add(uint a0)
+        public void Load(LinkEqual link)
         {
-            throw new global::System.NotImplementedException();
+            Dictionary<uint, PartsIdentity> tickets = new Dictionary<uint, PartsIdentity>();
+            foreach (DataRow row in link.Except("SELECT * FROM moderation_tickets WHERE status <> 'closed'").Rows)
+            {
+                PartsIdentity ticket = new PartsIdentity((uint) row["id"], (int) row["score"], (int) row["category"], (uint) row["sender_id"], (uint) row["reported_id"], (string) row["message"], (uint) row["room_id"], (string) row["room_name"], (double) row["timestamp"], (uint) row["moderator_id"]);
+                if ((string) row["status"] == "picked")
+                    ticket.Concede((uint) row["moderator_id"], false);
+                tickets[ticket.Signature] = ticket;
+            }
+            this.Tickets = tickets;
         }
 
-        public PartsIdentity Completed(uint a0)
+        /// <summary>
+        /// The call for help of that id, as the moderators see it; null when there is none.
+        /// </summary>
+        public EnumSmtp Add(uint id)
         {
-            throw new global::System.NotImplementedException();
+            PartsIdentity ticket = this.Completed(id);
+            return ticket != null ? ticket.Margin() : null;
         }
 
-        public void Focus(ViewMethod a0, uint a1, string a2, bool a3)
+        public PartsIdentity Completed(uint id)
         {
-            throw new global::System.NotImplementedException();
+            PartsIdentity ticket;
+            return this.Tickets.TryGetValue(id, out ticket) ? ticket : null;
         }
 
-        public EnumSmtp Internal(uint a0)
+        /// <summary>
+        /// Sends the text to the user as an alert, and with caution also counts a caution; the
+        /// moderator is told when the user is not online.
+        /// </summary>
+        public void Focus(ViewMethod session, uint userId, string text, bool caution)
         {
-            throw new global::System.NotImplementedException();
+            ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(userId);
+            if (target == null)
+            {
+                session.Binary("That user is not online.", 0);
+                return;
+            }
+            target.Binary(text, 0);
+            if (!caution)
+                return;
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Get("UPDATE users SET cautions = cautions + 1 WHERE id = @id");
+            }
         }
 
-        public void Line(uint a0)
+        /// <summary>
+        /// The room's data and whether its owner is in it; the room is loaded.
+        /// </summary>
+        public EnumSmtp Internal(uint roomId)
         {
-            throw new global::System.NotImplementedException();
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(roomId);
+            ViewMethod owner = FlagsIntroducedNavigator.Owner.Varflag.Theme(room.Tls);
+            EnumSmtp message = new EnumSmtp(RoomMessage);
+            room.Publisher.Bmp = room.Queue;
+            room.Publisher.Content(message, true);
+            message.Leave(owner != null && owner.Ignore.Msg == roomId);
+            return message;
         }
 
-        public bool Publisher(uint a0)
+        /// <summary>
+        /// Closes the user's open calls for help.
+        /// </summary>
+        public void Line(uint userId)
         {
-            throw new global::System.NotImplementedException();
+            foreach (PartsIdentity ticket in this.Tickets.Values)
+            {
+                if (ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed)
+                    ticket.Panel = VarflagsFlags.Closed;
+            }
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Get("UPDATE moderation_tickets SET status = 'closed' WHERE sender_id = @id AND status = 'open'");
+            }
         }
 
-        public EnumSmtp Rewrite(uint a0)
+        /// <summary>
+        /// Whether the user has an open call for help.
+        /// </summary>
+        public bool Publisher(uint userId)
         {
-            throw new global::System.NotImplementedException();
+            return this.Tickets.Values.Any(ticket => ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed);
+        }
+
+        /// <summary>
+        /// The user for the moderator; null when there is no such user.
+        /// </summary>
+        public EnumSmtp Rewrite(uint userId)
+        {
+            DataRow row;
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@id", userId);
+                row = link.GetMetadata("SELECT u.username, u.online, u.cautions, i.registered_at, i.login_time FROM users u JOIN user_info i ON i.user_id = u.id WHERE u.id = @id");
+            }
+            if (row == null)
+                return null;
+            double now = FlagsIntroducedNavigator.Category();
+            EnumSmtp message = new EnumSmtp(UserMessage);
+            message.Remove((int) userId);
+            message.Remove((string) row[0]);
+            message.Remove((int) ((now - (double) row[3]) / 60));
+            message.Remove((int) ((now - (double) row[4]) / 60));
+            message.Leave(row[1].ToString() == ToolTray.Isolation);
+            message.Remove((int) row[2]);
+            message.Remove(this.Tickets.Values.Count(ticket => ticket.Form == userId));
+            return message;
         }
     }
 }

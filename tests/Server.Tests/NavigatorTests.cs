@@ -1,0 +1,137 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>
+/// The navigator lists, the search, the favourites and the room event, over TCP.
+/// </summary>
+public class NavigatorTests
+{
+    static int category = 1000;
+
+    public static uint Room(string owner, int category = 0, string name = null)
+    {
+        name = name ?? Harness.Unique("room");
+        Harness.Sql("INSERT INTO rooms (name, owner, category) VALUES (@p0, @p1, @p2)", name, owner, category);
+        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
+    }
+
+    public static Client Enter(Client user, uint room)
+    {
+        user.Send<ConverterRef>((int)room);
+        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
+        user.Send<RequestOffset>();
+        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
+        return user;
+    }
+
+    /// <summary>The room ids of a list message of that number.</summary>
+    static List<int> List(Client user, int number)
+    {
+        NumberEventHost list = user.Receive(ComboPreference.ListMessage);
+        Assert.Equal(number, list.Binding());
+        var ids = new List<int>();
+        for (int count = list.Binding(); count > 0; count--)
+        {
+            ids.Add(list.Binding());
+            for (int i = 0; i < 3; i++)
+                Client.Text(list);
+            list.Binding();
+            list.Binding();
+            Client.Text(list);
+            list.Binding();
+            list.Binding();
+            for (int tags = list.Binding(); tags > 0; tags--)
+                Client.Text(list);
+        }
+        return ids;
+    }
+
+    [Fact]
+    public void ACategoryListHoldsTheRoomsOfThatCategoryOnly()
+    {
+        using Client user = Harness.User(out _);
+        int mine = ++category, other = ++category;
+        uint a = Room("someone", mine), b = Room("someone", mine), c = Room("someone", other);
+
+        user.Send<AddressProvPool>(mine.ToString());
+        List<int> ids = List(user, mine);
+        Assert.Equal(new[] { (int)a, (int)b }, ids);
+    }
+
+    [Fact]
+    public void ASearchFindsARoomByPartOfItsName()
+    {
+        using Client user = Harness.User(out _);
+        string name = Harness.Unique("Sunny beach ");
+        uint room = Room("someone", 0, name);
+
+        user.Send<CopyBuffer>(0, name.Substring(6));
+        Assert.Equal(new[] { (int)room }, List(user, -1));
+    }
+
+    [Fact]
+    public void TheOwnRoomsListHasARoomMadeAfterTheLogin()
+    {
+        using Client user = Harness.User(out _);
+        uint room = Room(user.Session.Ignore.NameValue);
+
+        user.Send<PolicyArgs>();
+        Assert.Equal(new[] { (int)room }, List(user, -3));
+    }
+
+    [Fact]
+    public void FavouritesAreAddedAndRemovedAndLastOverANewLogin()
+    {
+        string name = Harness.Unique("fan");
+        uint id = Harness.AddUser(name, name);
+        uint room = Room("someone"), publicRoom = Room("someone");
+        Harness.Sql("UPDATE rooms SET type = 'public' WHERE id = @p0", publicRoom);
+        using (Client user = Harness.Login(id, name))
+        {
+            user.Send<InvalidCng>((int)room);
+            NumberEventHost added = user.Receive(459);
+            Assert.Equal((int)room, added.Binding());
+            Assert.Equal(1, added.Binding());
+            user.Send<InvalidCng>((int)publicRoom);
+            Assert.Equal(-9001, user.Receive(33).Binding());
+        }
+        using (Client user = Harness.Login(id, name))
+        {
+            user.Send<StringRegistrationContext>();
+            Assert.Equal(new[] { (int)room }, List(user, -4));
+            user.Send<HookUltimate>((int)room);
+            NumberEventHost removed = user.Receive(459);
+            Assert.Equal((int)room, removed.Binding());
+            Assert.Equal(0, removed.Binding());
+        }
+        using (Client user = Harness.Login(id, name))
+            Assert.Empty(user.Session.Ignore.Unregister);
+    }
+
+    [Fact]
+    public void TheOwnerEditsTheRoomEventAndTheRoomSeesIt()
+    {
+        using Client owner = Harness.User(out _);
+        uint room = Room(owner.Session.Ignore.NameValue);
+        Enter(owner, room);
+        using Client visitor = Enter(Harness.User(out _), room);
+        FlagsIntroducedNavigator.Owner.Set.Init(room).Milliseconds = new HandleReadPerf(room, "Party", "", 1, new List<string>());
+
+        visitor.Send<TypeAlgorithm>(2, "Quiz", "Questions", 1, "fun");
+        Assert.Null(owner.Receive(370, 500));
+        owner.Send<TypeAlgorithm>(2, "Quiz", "Questions", 1, "fun");
+        NumberEventHost seen = visitor.Receive(370);
+        Assert.Equal(owner.Session.Ignore.Captureblt.ToString(), Client.Text(seen));
+        Assert.Equal(owner.Session.Ignore.NameValue, Client.Text(seen));
+        Assert.Equal(room.ToString(), Client.Text(seen));
+        Assert.Equal(2, seen.Binding());
+        Assert.Equal("Quiz", Client.Text(seen));
+        Assert.Equal("Questions", Client.Text(seen));
+        Client.Text(seen);
+        Assert.Equal(1, seen.Binding());
+        Assert.Equal("fun", Client.Text(seen));
+    }
+}
