@@ -231,7 +231,8 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// A user who passed the door joins: places the user at the door (or on the item a
-        /// teleporter sends it to), sends the heightmap, the items, the units and their status,
+        /// teleporter sends it to), records the visit (TraceFromDrop.Message ends it), sends the
+        /// heightmap, the items, the units and their status,
         /// and the rights it has; the others see the new unit.
         /// </summary>
         public void Place(ViewMethod session, uint item)
@@ -252,6 +253,13 @@ namespace MySql.Data.Types
             }
             user.Msg = this.Settitlew;
             this.Queue = this.Styles();
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
+                link.Shadow.Header.AddWithValue("@room", this.Settitlew);
+                link.Shadow.Header.AddWithValue("@time", FlagsIntroducedNavigator.Category());
+                link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
+            }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
             heightmap.Remove(this.Resources.Target);
             session.Remove(heightmap);

@@ -70,6 +70,7 @@ public class RoomTests
         visitor.Send<TypeDomain>();
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
         Assert.NotNull(owner.Receive(RightHandle.UserLeftMessage));
+        owner.Until(() => (double)Harness.Scalar("SELECT left_at FROM room_visits WHERE user_id = @p0 AND room_id = @p1", visitorId, room) > 0);
         owner.Send<TypeDomain>();
         owner.Until(() => Loaded(room) == null);
     }
