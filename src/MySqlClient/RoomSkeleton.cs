@@ -195,11 +195,16 @@ namespace MySql.Data.MySqlClient.Properties
         }
     }
 
+    /// <summary>
+    /// The check of a new look: the gender is M or F and the figure is a list of parts joined by
+    /// dots, each a two-letter set followed by its numbers ("hd-180-1.ch-210-66").
+    /// </summary>
     public static class AttributeEnumerable
     {
-        public static bool Get(string a, string b)
+        public static bool Get(string figure, string gender)
         {
-            throw new global::System.NotImplementedException();
+            return (gender == "M" || gender == "F") && figure.Length <= 255
+                && System.Text.RegularExpressions.Regex.IsMatch(figure, "^[a-z]{2}(-[0-9]+)+(\\.[a-z]{2}(-[0-9]+)+)*$");
         }
     }
 }
