@@ -50,7 +50,9 @@ namespace MySql.Data.MySqlClient
                 Owner.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
                 Owner.List.Navigate(link);
+                Owner.Int.Load(link);
             }
+            Owner.Int.GetExpressions();
             Owner.Set.Contains();
             Owner.Sent = new Key();
             Owner.Descr = new TrackEntryMask();

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            throw new global::System.NotImplementedException();
+            session.Remove(FlagsIntroducedNavigator.Owner.Int.Versioned[session.Ignore.Today]);
         }
     }
 }

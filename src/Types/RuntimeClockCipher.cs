@@ -7,19 +7,54 @@ namespace MySql.Data.Types
     using System.Collections.Generic;
     using System.Data;
 
+    /// <summary>
+    /// A catalogue offer: Channel is its id, Token the id of its page; buying it gives Amount
+    /// items of the furniture definition Definition for Credits credits and Points activity points.
+    /// </summary>
     public class RuntimeClockCipher
     {
         public uint Channel;
         public int Token;
+        public uint Definition;
+        public string Name;
+        public int Credits;
+        public int Points;
+        public int Amount;
 
+        public RuntimeClockCipher(uint id, int page, uint definition, string name, int credits, int points, int amount)
+        {
+            this.Channel = id;
+            this.Token = page;
+            this.Definition = definition;
+            this.Name = name;
+            this.Credits = credits;
+            this.Points = points;
+            this.Amount = amount;
+        }
+
+        /// <summary>
+        /// Writes the offer into a page (127): id, name, credits, activity points, then its one
+        /// product: the definition's type and sprite id, empty extra data, the amount and -1 for
+        /// no expiry.
+        /// </summary>
         public void Changed(EnumSmtp a0)
         {
-            throw new global::System.NotImplementedException();
+            ManifestNamesSignature definition = this.Defined();
+            a0.Remove(this.Channel);
+            a0.Remove(this.Name);
+            a0.Remove(this.Credits);
+            a0.Remove(this.Points);
+            a0.Remove(1);
+            a0.Remove(definition.Strip.ToString().ToLower());
+            a0.Remove(definition.Length);
+            a0.Remove(ArgsEnumerator.Builder);
+            a0.Remove(this.Amount);
+            a0.Remove(-1);
         }
 
         public ManifestNamesSignature Defined()
         {
-            throw new global::System.NotImplementedException();
+            return FlagsIntroducedNavigator.Owner.Request.Length(this.Definition);
         }
     }
 }

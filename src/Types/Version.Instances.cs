@@ -3,12 +3,93 @@ namespace MySql.Data.Types
     using MySql.Data.MySqlClient;
     using MySql.Data.MySqlClient.Properties;
     using MySql.Data.Types;
+    using System.Data;
 
     public partial class Version
     {
+        /// <summary>
+        /// Buys offer item of page for the session's user, or for the user named receiver when
+        /// gift is set. The page must be enabled and within the buyer's rank. Without enough
+        /// credits or activity points nothing changes and the client is told its balance again,
+        /// unsaved. An offer named "pet" and a type number sells one pet of that type, with extra
+        /// as name, race and color on three lines; any other offer puts its amount of items, with
+        /// extra as their data, in the inventory. An owner online gets the new pet list (600), or
+        /// its inventory reloaded and 101, which tells the client to ask for it again.
+        /// </summary>
         public void Instances(ViewMethod session, int page, uint item, string extra, bool gift, string receiver, string message)
         {
-            throw new global::System.NotImplementedException();
+            TraceFromDrop user = session.Ignore;
+            ReferenceInformation bounds = this.Property(page);
+            if (bounds == null || !bounds.Record || bounds.Headers > user.Today)
+                return;
+            RuntimeClockCipher offer = bounds.State(item);
+            if (offer == null)
+                return;
+            if (user.Online < offer.Credits || user.Title < offer.Points)
+            {
+                user.Displayed(false);
+                if (offer.Points > 0)
+                    user.Doc(false, 0);
+                return;
+            }
+            int type = 0;
+            string[] pet = extra.Split('\n');
+            bool isPet = offer.Name.StartsWith("pet") && int.TryParse(offer.Name.Substring(3), out type);
+            if (isPet && (pet.Length < 3 || !this.Revert(pet[0])))
+                return;
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                uint owner = user.Captureblt;
+                if (gift)
+                {
+                    link.Shadow.Header.AddWithValue("@name", receiver);
+                    DataRow row = link.GetMetadata("SELECT id FROM users WHERE username = @name");
+                    if (row == null)
+                        return;
+                    owner = (uint) row[0];
+                }
+                if (offer.Credits > 0)
+                {
+                    user.Online -= offer.Credits;
+                    user.Displayed(true);
+                }
+                if (offer.Points > 0)
+                {
+                    user.Title -= offer.Points;
+                    user.Doc(true, -offer.Points);
+                    link.Shadow.Header.AddWithValue("@points", user.Title);
+                    link.Shadow.Header.AddWithValue("@buyer", user.Captureblt);
+                    link.Get("UPDATE users SET activity_points = @points WHERE id = @buyer");
+                }
+                link.Shadow.Header.AddWithValue("@user_id", owner);
+                link.Shadow.Header.AddWithValue("@created_at", FlagsIntroducedNavigator.Category());
+                link.Shadow.Header.AddWithValue("@furniture_id", offer.Definition);
+                link.Shadow.Header.AddWithValue("@extra_data", extra);
+                ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(owner);
+                if (isPet)
+                {
+                    link.Shadow.Header.AddWithValue("@pet_name", pet[0]);
+                    link.Shadow.Header.AddWithValue("@pet_type", (uint) type);
+                    link.Shadow.Header.AddWithValue("@pet_race", pet[1]);
+                    link.Shadow.Header.AddWithValue("@pet_color", pet[2]);
+                    link.Get("INSERT INTO user_pets (user_id, name, type, race, color, created_at) VALUES (@user_id, @pet_name, @pet_type, @pet_race, @pet_color, @created_at)");
+                    link.Shadow.Header.AddWithValue(Export.Lmem, (uint) link.Shadow.Command.LastInsertedId);
+                    DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
+                    if (target != null)
+                    {
+                        target.Ignore.Provider.Timer[created.Type] = created;
+                        target.Remove(target.Ignore.Provider.NameTransparency());
+                    }
+                    return;
+                }
+                for (int i = 0; i < offer.Amount; i++)
+                    link.Get("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
+                if (target != null)
+                {
+                    target.Ignore.Provider.Get();
+                    target.Remove(new EnumSmtp(101u));
+                }
+            }
         }
     }
 }

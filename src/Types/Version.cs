@@ -74,21 +74,21 @@ namespace MySql.Data.Types
       t1.Utf8Length(-1);
       t1.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
       t1.Block.Add(2);
-      // The count goes out ahead of the entries and uses the same rank filter. Say ranks 1 and 3
-      // hold the top-level entries: at source 2 only the rank-1 entry is counted. The count must
-      // match what Get actually writes.
+      // The count goes out ahead of the entries and uses the same rank filter as the loop below,
+      // which skips entries above source among the top-level entries and their children alike (as
+      // GetChanging counts the children), so each count matches what Get writes.
       t1.Utf8Length(GetChanging(source, -1));
       t1.Leave(true);
       foreach (ReferenceInformation t2 in Max.Values)
       {
-        if (t2.Color != -1) continue;
+        if (t2.Color != -1 || t2.Headers > source) continue;
 
         t2.Get(source, t1);
 
         // This scans every entry once per top-level entry, so the cost is quadratic in Max.Count.
         foreach (ReferenceInformation t3 in Max.Values)
         {
-          if (t3.Color == t2.Duplicate) t3.Get(source, t1);
+          if (t3.Color == t2.Duplicate && t3.Headers <= source) t3.Get(source, t1);
         }
       }
       return t1;

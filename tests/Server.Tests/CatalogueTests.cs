@@ -1,0 +1,252 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+public class CatalogueTests
+{
+    /// <summary>Adds a page (parent -1 = top level); returns its id.</summary>
+    static int Page(int parent, int rank, string layout = "default_3x3")
+    {
+        string caption = Harness.Unique("page");
+        Harness.Sql("INSERT INTO catalog_pages (parent_id, caption, min_rank, layout, page_text1, page_text2, page_text_details, page_text_teaser) VALUES (@p0, @p1, @p2, @p3, '', '', '', '')", parent, caption, rank, layout);
+        return System.Convert.ToInt32(Harness.Scalar("SELECT id FROM catalog_pages WHERE caption = @p0", caption));
+    }
+
+    /// <summary>Adds a furniture definition and an offer of it on page; returns the offer id.</summary>
+    static uint Offer(int page, int credits, int amount = 1, string name = null, string giftable = "1")
+    {
+        string item = Harness.Unique("furni");
+        Harness.Sql("INSERT INTO furniture (item_name, public_name, allow_gift) VALUES (@p0, @p0, @p1)", item, giftable);
+        uint furniture = System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM furniture WHERE item_name = @p0", item));
+        Harness.Sql("INSERT INTO catalog_items (page_id, furniture_id, name, cost_credits, amount) VALUES (@p0, @p1, @p2, @p3, @p4)", page, furniture, name ?? item, credits, amount);
+        return System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM catalog_items"));
+    }
+
+    /// <summary>Loads the definitions and the catalogue again, as the start does.</summary>
+    static void Reload()
+    {
+        using (var link = new LinkEqual(FlagsIntroducedNavigator.System))
+        {
+            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+            FlagsIntroducedNavigator.Owner.Int.Load(link);
+        }
+        FlagsIntroducedNavigator.Owner.Int.GetExpressions();
+    }
+
+    /// <summary>Skips a text field: the definition's type may be byte 0 until definitions carry it.</summary>
+    static void Field(NumberEventHost message)
+    {
+        while (message.Finalize(1).Single() != 2) { }
+    }
+
+    static long Items(uint user) => System.Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM items WHERE user_id = @p0 AND room_id = 0", user));
+
+    /// <summary>Reads one index entry and the children its count announces; returns every id read.</summary>
+    static IEnumerable<int> Entry(NumberEventHost index, bool child)
+    {
+        index.Binding();
+        index.Binding();
+        int id = index.Binding();
+        Client.Text(index);
+        int children = index.Binding();
+        index.Binding();
+        var ids = new List<int> { id };
+        if (!child)
+            for (int i = 0; i < children; i++)
+                ids.AddRange(Entry(index, true));
+        return ids;
+    }
+
+    [Fact]
+    public void TheIndexOfALowRankListsOnlyItsPagesAndItsCountsMatch()
+    {
+        int low = Page(-1, 1), high = Page(-1, 5), lowChild = Page(low, 1), highChild = Page(low, 5);
+        Reload();
+        using (var client = Harness.User(out uint id, 100, 1))
+        {
+            client.Send<QuickButton>();
+            var index = client.Receive(126);
+            Assert.Equal(1, index.Binding());
+            index.Binding();
+            index.Binding();
+            Assert.Equal(-1, index.Binding());
+            Client.Text(index);
+            int count = index.Binding();
+            index.Binding();
+            var ids = new List<int>();
+            for (int i = 0; i < count; i++)
+                ids.AddRange(Entry(index, false));
+            Assert.Equal(index.Body.Length, index.Position);
+            Assert.Contains(low, ids);
+            Assert.Contains(lowChild, ids);
+            Assert.DoesNotContain(high, ids);
+            Assert.DoesNotContain(highChild, ids);
+        }
+    }
+
+    [Fact]
+    public void APageListsItsOffersAndAPageAboveTheRankIsNotSent()
+    {
+        int page = Page(-1, 1), hidden = Page(-1, 5);
+        uint first = Offer(page, 25, 2), second = Offer(page, 40);
+        Reload();
+        using (var client = Harness.User(out uint id, 100, 1))
+        {
+            client.Send<EventMembershipRow>(hidden);
+            client.Send<EventMembershipRow>(page);
+            var reply = client.Receive(127);
+            Assert.Equal(page, reply.Binding());
+            Assert.Equal("default_3x3", Client.Text(reply));
+            reply.Binding();
+            Client.Text(reply); Client.Text(reply); Client.Text(reply);
+            reply.Binding();
+            Client.Text(reply); Client.Text(reply); Client.Text(reply);
+            var offers = new Dictionary<int, int[]>();
+            for (int n = reply.Binding(); n > 0; n--)
+            {
+                int offer = reply.Binding();
+                Client.Text(reply);
+                int credits = reply.Binding(), points = reply.Binding();
+                reply.Binding();
+                Field(reply);
+                reply.Binding();
+                Client.Text(reply);
+                offers[offer] = new[] { credits, points, reply.Binding(), reply.Binding() };
+            }
+            Assert.Equal(reply.Body.Length, reply.Position);
+            Assert.Equal(new[] { 25, 0, 2, -1 }, offers[(int)first]);
+            Assert.Equal(new[] { 40, 0, 1, -1 }, offers[(int)second]);
+            Assert.Null(client.Receive(127, 500));
+        }
+    }
+
+    [Fact]
+    public void BuyingTakesThePriceAndPutsTheItemsInTheInventory()
+    {
+        int page = Page(-1, 1);
+        uint offer = Offer(page, 30, 2);
+        Reload();
+        using (var client = Harness.User(out uint id, 100, 1))
+        {
+            client.Send<SystemEntry>(page, (int)offer, "");
+            Assert.Equal("70.0", Client.Text(client.Receive(6)));
+            Assert.NotNull(client.Receive(101));
+            Assert.Equal(70, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
+            Assert.Equal(2, Items(id));
+            Assert.Equal(2, client.Session.Ignore.Provider.Arg.Count);
+        }
+    }
+
+    [Fact]
+    public void WithoutEnoughCreditsNothingChanges()
+    {
+        int page = Page(-1, 1);
+        uint offer = Offer(page, 30);
+        Reload();
+        using (var client = Harness.User(out uint id, 20, 1))
+        {
+            client.Send<SystemEntry>(page, (int)offer, "");
+            Assert.Equal("20.0", Client.Text(client.Receive(6)));
+            Assert.Null(client.Receive(101, 500));
+            Assert.Equal(20, client.Session.Ignore.Online);
+            Assert.Equal(20, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
+            Assert.Equal(0, Items(id));
+        }
+    }
+
+    [Fact]
+    public void AGiftReachesTheReceiversInventory()
+    {
+        int page = Page(-1, 1);
+        uint offer = Offer(page, 10);
+        Reload();
+        using (var buyer = Harness.User(out uint buyerId, 100, 1))
+        using (var receiver = Harness.User(out uint receiverId, 0, 1))
+        {
+            buyer.Send<Setting>(page, (int)offer, "", receiver.Session.Ignore.NameValue, "for you");
+            Assert.NotNull(receiver.Receive(101));
+            Assert.Equal(1, Items(receiverId));
+            Assert.Single(receiver.Session.Ignore.Provider.Arg);
+            Assert.Equal(0, Items(buyerId));
+            Assert.Equal(90, buyer.Session.Ignore.Online);
+        }
+    }
+
+    [Fact]
+    public void BuyingAPetCreatesItWithItsNameRaceAndColor()
+    {
+        int page = Page(-1, 1, "pets");
+        uint offer = Offer(page, 10, 1, "pet3");
+        Reload();
+        using (var client = Harness.User(out uint id, 100, 1))
+        {
+            client.Send<SystemEntry>(page, (int)offer, "bad name\n1\nFFAA00");
+            client.Send<SystemEntry>(page, (int)offer, "Rex\n1\nFFAA00");
+            client.Until(() => client.Session.Ignore.Provider.Timer.Count == 1);
+            var pet = Harness.Table("SELECT name, type, race, color FROM user_pets WHERE user_id = @p0", id).Single();
+            Assert.Equal(new object[] { "Rex", 3u, "1", "FFAA00" }, pet);
+            Assert.Equal("Rex", client.Session.Ignore.Provider.Timer.Values.Cast<DocinfoStackArray>().Single().Point);
+            Assert.Equal(90, client.Session.Ignore.Online);
+        }
+    }
+
+    [Fact]
+    public void APetNameWithASpaceOrOver16CharactersIsRefused()
+    {
+        using (var client = Harness.User(out uint id))
+        {
+            foreach (var (name, answer) in new[] { ("Rex", 0), ("Big Rex", 2), ("Abcdefghijklmnopq", 2) })
+            {
+                client.Send<OperatorInternal>(name);
+                Assert.Equal(answer, client.Receive(36).Binding());
+            }
+        }
+    }
+
+    [Fact]
+    public void AnOfferAnswersWhetherItCanBeGiven()
+    {
+        uint offer = Offer(Page(-1, 1), 5);
+        Reload();
+        using (var client = Harness.User(out uint id))
+        {
+            client.Send<FormatflagsEventCode>((int)offer);
+            var reply = client.Receive(622);
+            Assert.Equal((int)offer, reply.Binding());
+            // The flag is the definition's allow_gift as the furniture loader reads it.
+            Assert.Equal(FlagsIntroducedNavigator.Owner.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.Binding());
+        }
+    }
+
+    [Fact]
+    public void TheRecyclerTableListsThePrizesOfEachLevel()
+    {
+        Offer(Page(-1, 1), 1);
+        uint furniture = System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM furniture"));
+        Harness.Sql("INSERT INTO recycler_rewards (furniture_id, amount, level) VALUES (@p0, 7, 2)", furniture);
+        Reload();
+        using (var client = Harness.User(out uint id))
+        {
+            client.Send<RefChangedHelper>();
+            var reply = client.Receive(506);
+            Assert.Equal(5, reply.Binding());
+            var levels = new Dictionary<int, List<int>>();
+            for (int i = 0; i < 5; i++)
+            {
+                int level = reply.Binding();
+                reply.Binding();
+                levels[level] = new List<int>();
+                for (int n = reply.Binding(); n > 0; n--)
+                {
+                    Field(reply);
+                    levels[level].Add(reply.Binding());
+                }
+            }
+            Assert.Equal(new[] { 5, 4, 3, 2, 1 }, levels.Keys);
+            Assert.Contains(7, levels[2]);
+        }
+    }
+}
