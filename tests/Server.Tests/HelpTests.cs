@@ -34,7 +34,7 @@ public class HelpTests
         int topics = -1;
         for (int count = list.Binding(); count > 0; count--)
         {
-            int id = list.Binding();
+            list.Binding();
             string text = Client.Text(list);
             int n = list.Binding();
             if (text == caption)

@@ -54,7 +54,8 @@ public class NavigatorTests
     {
         using Client user = Harness.User(out _);
         int mine = ++category, other = ++category;
-        uint a = Room("someone", mine), b = Room("someone", mine), c = Room("someone", other);
+        uint a = Room("someone", mine), b = Room("someone", mine);
+        Room("someone", other);
 
         user.Send<AddressProvPool>(mine.ToString());
         List<int> ids = List(user, mine);
