@@ -4,16 +4,15 @@ namespace MySql.Data.MySqlClient
 {
 	public class InfoField : IStorageBufferBuffered
 	{
-		/// <summary>
-		/// Has no Get body of its own in this class.
-		/// </summary>
 		public InfoField()
 		{
 		}
 
 		public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
 		{
-			throw new global::System.NotImplementedException();
+			// The messenger: the friends (12), then the friend requests (314).
+			session.Remove(session.Ignore.Preference.Equals());
+			session.Remove(session.Ignore.Preference.Loaded());
 		}
 	}
 }

@@ -235,14 +235,6 @@ namespace MySql.Data.Types
         Get,
     }
 
-    public class ForEnvironment
-    {
-        public void Get(EnumSmtp message)
-        {
-            throw new global::System.NotImplementedException();
-        }
-    }
-
     public enum VarflagsFlags
     {
         Changed,

@@ -3,12 +3,35 @@ namespace MySql.Data.Types
     using MySql.Data.MySqlClient;
     using MySql.Data.MySqlClient.Properties;
     using MySql.Data.Types;
+    using System.Collections;
+    using System.Collections.Generic;
 
     public partial class PolicyServicesMapping
     {
+        /// <summary>
+        /// The friend-list update (13, as Create writes it): no categories, then the friends marked
+        /// as changed (Calg), each as an update (0) and the friend's entry; the marks are cleared.
+        /// </summary>
         public EnumSmtp Area()
         {
-            throw new global::System.NotImplementedException();
+            List<RefreshWrapper> changed = new List<RefreshWrapper>();
+            foreach (RefreshWrapper friend in (Unbound.Clone() as Hashtable).Values)
+            {
+                if (friend.Calg)
+                {
+                    changed.Add(friend);
+                }
+            }
+            EnumSmtp update = new EnumSmtp(13u);
+            update.Remove(EncodeInt(0));
+            update.Remove(EncodeInt(changed.Count));
+            foreach (RefreshWrapper friend in changed)
+            {
+                update.Remove(EncodeInt(0));
+                friend.Signature(update, true);
+                friend.Calg = false;
+            }
+            return update;
         }
     }
 }

@@ -57,6 +57,8 @@ namespace MySql.Data.Types
                 RefreshWrapper entry = new RefreshWrapper((uint) friend[0], (string) friend[1], (string) friend[2], (string) friend[3], (string) friend[4]);
                 this.Preference.Unbound[entry.Item] = entry;
             }
+            foreach (DataRow request in data.Nullable.Rows)
+                this.Preference.Timeout[(uint) request[0]] = new ForEnvironment((uint) request[0], (string) request[1], (string) request[2]);
             this.Provider = new LibraryDiffieSession { Suffix = this.Captureblt, Down = session, Timer = new Hashtable(), Authenticating = new Hashtable(), Arg = new List<EffectsQuoter>(), Server = new List<uint>() };
             foreach (DataRow pet in data.Mem.Rows)
             {

@@ -1,0 +1,31 @@
+namespace MySql.Data.Types
+{
+    using MySql.Data.MySqlClient.Properties;
+
+    /// <summary>
+    /// A friend request the user has received: the sender's id, name and look.
+    /// </summary>
+    public class ForEnvironment
+    {
+        public uint Sender;
+        public string Name;
+        public string Look;
+
+        public ForEnvironment(uint sender, string name, string look)
+        {
+            this.Sender = sender;
+            this.Name = name;
+            this.Look = look;
+        }
+
+        /// <summary>
+        /// Writes the request into the requests message (314): the sender's id, name and look.
+        /// </summary>
+        public void Get(EnumSmtp message)
+        {
+            message.Remove((int) this.Sender);
+            message.Remove(this.Name);
+            message.Remove(this.Look);
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using Xunit;
+
+/// <summary>
+/// The messenger over TCP: users with friendships and requests stored before they log in.
+/// </summary>
+public class FriendTests
+{
+    static uint Add(out string name)
+    {
+        name = Harness.Unique("friend");
+        return Harness.AddUser(name, name + "-ticket");
+    }
+
+    static Client Login(uint id, string name) => Harness.Login(id, name + "-ticket");
+
+    /// <summary>Reads one friend entry as an update (13) writes it: the id, name, motto, online, in a room.</summary>
+    static (int id, string name, int online, int room) Update(NumberEventHost message)
+    {
+        Assert.Equal(0, message.Binding());
+        int id = message.Binding();
+        string name = Client.Text(message);
+        Client.Text(message);
+        return (id, name, message.Binding(), message.Binding());
+    }
+
+    /// <summary>Reads the head of an update (13): no categories, then the count of changed friends.</summary>
+    static int Changed(NumberEventHost message)
+    {
+        Assert.Equal(0, message.Binding());
+        return message.Binding();
+    }
+
+    [Fact]
+    public void FriendsSeeEachOtherInTheListAndTheRequests()
+    {
+        uint a = Add(out string aName), b = Add(out string bName), c = Add(out string cName);
+        Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", a, b);
+        Harness.Sql("INSERT INTO messenger_requests VALUES (@p0, @p1)", c, a);
+        using Client ca = Login(a, aName), cb = Login(b, bName);
+
+        ca.Send<InfoField>();
+        NumberEventHost list = ca.Receive(12);
+        for (int i = 0; i < 5; i++)
+            list.Binding();
+        Assert.Equal(1, list.Binding());
+        Assert.Equal((int)b, list.Binding());
+        Assert.Equal(bName, Client.Text(list));
+        Assert.Equal(1, list.Binding());
+        Assert.Equal(1, list.Binding());
+        NumberEventHost requests = ca.Receive(314);
+        Assert.Equal(1, requests.Binding());
+        Assert.Equal(1, requests.Binding());
+        Assert.Equal((int)c, requests.Binding());
+        Assert.Equal(cName, Client.Text(requests));
+
+        cb.Send<InfoField>();
+        list = cb.Receive(12);
+        for (int i = 0; i < 5; i++)
+            list.Binding();
+        Assert.Equal(1, list.Binding());
+        Assert.Equal((int)a, list.Binding());
+        Assert.Equal(0, cb.Receive(314).Binding());
+    }
+
+    [Fact]
+    public void FriendsSeeLoginRoomExitAndLogout()
+    {
+        uint a = Add(out string aName), b = Add(out string bName);
+        Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", a, b);
+        using Client ca = Login(a, aName);
+        Client cb = Login(b, bName);
+
+        NumberEventHost update = ca.Receive(13);
+        Assert.Equal(1, Changed(update));
+        Assert.Equal(((int)b, bName, 1, 0), Update(update));
+
+        string room = Harness.Unique("room");
+        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", room, bName);
+        cb.Send<ConverterRef>(System.Convert.ToInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", room)));
+        cb.Send<RequestOffset>();
+        Assert.NotNull(cb.Receive(RightHandle.HeightmapMessage));
+        cb.Send<TypeDomain>();
+        ca.Until(() => ((RefreshWrapper)ca.Session.Ignore.Preference.Unbound[b]).Calg);
+        ca.Send<ErrorCompletedXml>();
+        update = ca.Receive(13);
+        Assert.Equal(1, Changed(update));
+        Assert.Equal((int)b, Update(update).id);
+        ca.Send<ErrorCompletedXml>();
+        update = ca.Receive(13);
+        Assert.Equal(0, Changed(update));
+
+        cb.Dispose();
+        update = ca.Receive(13);
+        Assert.Equal(1, Changed(update));
+        Assert.Equal(((int)b, bName, 0, 0), Update(update));
+    }
+
+    [Fact]
+    public void APrivateMessageReachesAFriendAndOthersGetTheError()
+    {
+        uint a = Add(out string aName), b = Add(out string bName), c = Add(out string cName);
+        Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", b, a);
+        using Client ca = Login(a, aName), cc = Login(c, cName);
+        Client cb = Login(b, bName);
+
+        ca.Send<ModeMapped>((int)b, "hello");
+        NumberEventHost message = cb.Receive(134);
+        Assert.Equal((int)a, message.Binding());
+        Assert.Equal("hello", Client.Text(message));
+
+        ca.Send<ModeMapped>((int)c, "hello");
+        NumberEventHost error = ca.Receive(261);
+        Assert.Equal(6, error.Binding());
+        Assert.Equal((int)c, error.Binding());
+        Assert.Null(cc.Receive(134, 500));
+
+        ca.Session.Ignore.Format = true;
+        ca.Send<ModeMapped>((int)b, "hello");
+        Assert.Equal(4, ca.Receive(261).Binding());
+        Assert.Null(cb.Receive(134, 500));
+        ca.Session.Ignore.Format = false;
+
+        cb.Dispose();
+        ca.Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(b) == null);
+        ca.Send<ModeMapped>((int)b, "hello");
+        Assert.Equal(5, ca.Receive(261).Binding());
+    }
+
+    [Fact]
+    public void RemovingAFriendTakesItFromBothListsAndTheDatabase()
+    {
+        uint a = Add(out string aName), b = Add(out string bName);
+        Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", b, a);
+        using Client ca = Login(a, aName), cb = Login(b, bName);
+        Assert.NotNull(ca.Receive(13));
+
+        ca.Send<StructPermissionNputunion>(1, (int)b);
+        foreach ((Client client, uint gone) in new[] { (ca, b), (cb, a) })
+        {
+            NumberEventHost update = client.Receive(13);
+            Assert.Equal(new[] { 0, 1, -1, (int)gone }, new[] { update.Binding(), update.Binding(), update.Binding(), update.Binding() });
+            Assert.False(client.Session.Ignore.Preference.Unbound.ContainsKey(gone));
+        }
+        Assert.Equal(0L, Harness.Scalar("SELECT COUNT(*) FROM messenger_friendships WHERE @p0 IN (user_one_id, user_two_id)", a));
+    }
+}
