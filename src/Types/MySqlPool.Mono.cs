@@ -137,9 +137,30 @@ namespace MySql.Data.MySqlClient
 
     public class StackMouseProtection : IStorageBufferBuffered
     {
+        /// <summary>
+        /// Offers a tradeable item of the user's inventory, by id, in the user's trade while it is
+        /// open: both accepts are cleared and both sides get the offers (108).
+        /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            throw new global::System.NotImplementedException();
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(session.Ignore.Msg);
+            if (room == null || room.Unmanaged == LongData.Web)
+                return;
+            TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
+            if (trade == null || trade.Calendar != 1)
+                return;
+            GenericView side = trade.Locked(session.Ignore.Captureblt);
+            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.All((uint) message.Binding());
+            if (side == null || item == null || !item.Source.None)
+                return;
+            lock (side.Can)
+            {
+                if (side.Can.Contains(item))
+                    return;
+                side.Can.Add(item);
+            }
+            trade.Type();
+            trade.Full();
         }
     }
 

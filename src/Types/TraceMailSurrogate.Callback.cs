@@ -6,9 +6,40 @@ namespace MySql.Data.Types
 
     public partial class TraceMailSurrogate
     {
+        /// <summary>
+        /// Completes the trade: each side's offered items go to the other side (those still in its
+        /// inventory), both inventories are reloaded and sent, and the trade ends.
+        /// </summary>
         public void Callback()
         {
-            throw new global::System.NotImplementedException();
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                foreach (GenericView side in this.Data)
+                {
+                    foreach (EffectsQuoter item in side.Can.ToArray())
+                    {
+                        link.Shadow.Header.Clear();
+                        link.Shadow.Header.AddWithValue("@id", item.Zero);
+                        link.Shadow.Header.AddWithValue("@from", side.Spacing);
+                        link.Shadow.Header.AddWithValue("@to", side.Spacing == this.More ? this.Cell : this.More);
+                        link.Get("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
+                    }
+                }
+            }
+            foreach (GenericView side in this.Data)
+            {
+                ViewMethod session = FlagsIntroducedNavigator.Owner.Varflag.Gdip(side.Spacing);
+                if (session != null)
+                {
+                    session.Ignore.Provider.Get();
+                    session.Remove(session.Ignore.Provider.Year());
+                }
+            }
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(this.Account);
+            if (room != null)
+            {
+                room.GetInvoke(this.More);
+            }
         }
     }
 }

@@ -5,9 +5,22 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class TipDrawitemstruct : IStorageBufferBuffered
   {
+    /// <summary>
+    /// Opens a trade with the user whose unit index the message gives, in the user's room (not a
+    /// public one), when neither side trades yet.
+    /// </summary>
     public void Get(ViewMethod session, NumberEventHost message)
     {
-      throw new global::System.NotImplementedException();
+      RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(session.Ignore.Msg);
+      if (room == null || room.Unmanaged == LongData.Web)
+        return;
+      DataSafe target = room.Serialize(message.Binding());
+      uint user = session.Ignore.Captureblt;
+      if (target == null || target.IndexNet != null || target.Invoke != null || target.Changing == user)
+        return;
+      if (room.GetPath(user) != null || room.GetPath(target.Changing) != null)
+        return;
+      room.Geticontitlelogfont.Add(new TraceMailSurrogate(user, target.Changing, room.Settitlew));
     }
   }
 }

@@ -1,0 +1,119 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using Xunit;
+
+/// <summary>
+/// Trading over TCP: two users, each with an inventory item, enter a room through the room
+/// engine and trade.
+/// </summary>
+public class TradeTests
+{
+    /// <summary>A user with one inventory item (tradeable or not), logged in.</summary>
+    static Client User(out uint id, out uint item, string tradeable = "1")
+    {
+        string name = Harness.Unique("trader");
+        id = Harness.AddUser(name, name + "-ticket");
+        Harness.Sql("INSERT INTO furniture (sprite_id, item_name, allow_trade) VALUES (1, @p0, @p1)", name, tradeable);
+        Harness.Sql("INSERT INTO items (user_id, furniture_id, extra_data) SELECT @p0, id, @p1 FROM furniture WHERE item_name = @p1", id, name);
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        item = System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name));
+        return Harness.Login(id, name + "-ticket");
+    }
+
+    static RightHandle Room(Client owner, params Client[] users)
+    {
+        string name = Harness.Unique("room");
+        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", name, owner.Session.Ignore.NameValue);
+        uint room = System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
+        foreach (Client user in users)
+        {
+            user.Send<ConverterRef>((int)room);
+            Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
+            user.Send<RequestOffset>();
+            Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
+        }
+        return FlagsIntroducedNavigator.Owner.Set.Init(room);
+    }
+
+    /// <summary>a opens a trade with b, both offer their item.</summary>
+    static TraceMailSurrogate Open(RightHandle room, Client a, uint aId, uint aItem, Client b, uint bId, uint bItem)
+    {
+        a.Send<TipDrawitemstruct>(room.Active(bId).Non);
+        NumberEventHost opened = b.Receive(104);
+        Assert.Equal(new[] { (int)aId, 1, (int)bId, 1 }, new[] { opened.Binding(), opened.Binding(), opened.Binding(), opened.Binding() });
+        Assert.NotNull(a.Receive(104));
+        a.Send<StackMouseProtection>((int)aItem);
+        Assert.NotNull(a.Receive(108));
+        b.Send<StackMouseProtection>((int)bItem);
+        NumberEventHost offers = a.Receive(108);
+        Assert.Equal(new[] { (int)aId, 1, (int)aItem }, new[] { offers.Binding(), offers.Binding(), offers.Binding() });
+        return room.GetPath(aId);
+    }
+
+    static uint Owner(uint item) => System.Convert.ToUInt32(Harness.Scalar("SELECT user_id FROM items WHERE id = @p0", item));
+
+    [Fact]
+    public void ATradeAcceptedAndConfirmedByBothSwapsTheItems()
+    {
+        using Client a = User(out uint aId, out uint aItem), b = User(out uint bId, out uint bItem);
+        RightHandle room = Room(a, a, b);
+        TraceMailSurrogate trade = Open(room, a, aId, aItem, b, bId, bItem);
+
+        a.Send<EventNameAdapter>();
+        NumberEventHost accepted = b.Receive(109);
+        Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.Binding(), accepted.Binding() });
+        b.Send<EventNameAdapter>();
+        Assert.NotNull(a.Receive(111));
+        Assert.Equal(2, trade.Calendar);
+        a.Send<FinderFile>();
+        b.Send<FinderFile>();
+
+        NumberEventHost inventory = a.Receive(140);
+        Client.Text(inventory);
+        Assert.Equal(new[] { 1, 1 }, new[] { inventory.Binding(), inventory.Binding() });
+        Assert.Equal(new[] { 1, (int)bItem }, new[] { inventory.Binding(), inventory.Binding() });
+        Assert.NotNull(b.Receive(RightHandle.TradeClosedMessage));
+        Assert.Equal((bId, aId), (Owner(aItem), Owner(bItem)));
+        Assert.NotNull(b.Session.Ignore.Provider.All(aItem));
+        Assert.Null(a.Session.Ignore.Provider.All(aItem));
+        Assert.Null(room.GetPath(aId));
+    }
+
+    [Fact]
+    public void AWithdrawnAcceptStopsTheCompletionAndTheTradeCanBeClosed()
+    {
+        using Client a = User(out uint aId, out uint aItem), b = User(out uint bId, out uint bItem);
+        RightHandle room = Room(b, a, b);
+        TraceMailSurrogate trade = Open(room, a, aId, aItem, b, bId, bItem);
+
+        a.Send<EventNameAdapter>();
+        Assert.NotNull(b.Receive(109));
+        a.Send<SizeByte>();
+        NumberEventHost withdrawn = b.Receive(109);
+        Assert.Equal(new[] { (int)aId, 0 }, new[] { withdrawn.Binding(), withdrawn.Binding() });
+        b.Send<EventNameAdapter>();
+        b.Until(() => trade.Locked(bId).Include);
+        a.Send<FinderFile>();
+        b.Send<FinderFile>();
+        Assert.Null(a.Receive(111, 500));
+        Assert.Equal(1, trade.Calendar);
+        Assert.Equal((aId, bId), (Owner(aItem), Owner(bItem)));
+
+        b.Send<ManagerMethod>();
+        Assert.Equal((int)bId, a.Receive(RightHandle.TradeClosedMessage).Binding());
+        Assert.Null(room.GetPath(aId));
+    }
+
+    [Fact]
+    public void AnUntradeableItemIsNotOffered()
+    {
+        using Client a = User(out uint aId, out uint aItem, "0"), b = User(out uint bId, out uint bItem);
+        RightHandle room = Room(a, a, b);
+        a.Send<TipDrawitemstruct>(room.Active(bId).Non);
+        Assert.NotNull(a.Receive(104));
+        a.Send<StackMouseProtection>((int)aItem);
+        Assert.Null(b.Receive(108, 500));
+    }
+}
