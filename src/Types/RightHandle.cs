@@ -252,6 +252,8 @@ namespace MySql.Data.Types
                 unit.Idl = unit.Horizontal = this.Resources.Destroy;
             }
             user.Msg = this.Settitlew;
+            if (user.Preference != null)
+                user.Preference.Display(false);
             this.Queue = this.Styles();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
