@@ -149,13 +149,6 @@ namespace MySql.Data.MySqlClient.Properties
     {
     }
 
-    public class MibInfo
-    {
-        public MibInfo(uint id, string a1, int a2, string a3, int a4, double a5, bool a6, int a7)
-        {
-        }
-    }
-
     public static class ActiveNamesItem
     {
         public static System.Collections.Generic.Dictionary<string, string> Words = new System.Collections.Generic.Dictionary<string, string>();

@@ -6,14 +6,79 @@ namespace MySql.Data.MySqlClient.Properties
 
     public partial class NmlistviewType
     {
+        /// <summary>
+        /// Raises the user's achievement to a level: an unknown achievement, a level above its
+        /// last or one the user already has changes nothing. The level pays its activity points
+        /// and score, and its badge takes the place (and slot) of the previous level's badge.
+        /// Sends 437 (id, level, badge, points, score) and the activity points (438).
+        /// </summary>
         public void Get(ViewMethod session, uint achievement, int level)
         {
-            throw new global::System.NotImplementedException();
+            MibInfo info;
+            TraceFromDrop user = session.Ignore;
+            if (!Source.TryGetValue(achievement, out info) || level > info.Levels)
+                return;
+            int current;
+            user.Descr.TryGetValue(achievement, out current);
+            if (current >= level)
+                return;
+            int points = info.PointsOf(level);
+            string badge = info.BadgeOf(level);
+            user.Descr[achievement] = level;
+            user.Dfcs += info.Score;
+            user.Title += points;
+            int slot = 0;
+            if (current > 0 && info.BadgeOf(current) != badge && user.Size.Get(info.BadgeOf(current)) != null)
+            {
+                slot = user.Size.Get(info.BadgeOf(current)).Class;
+                user.Size.Thread(info.BadgeOf(current));
+            }
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
+                link.Shadow.Header.AddWithValue("@achievement", achievement);
+                link.Shadow.Header.AddWithValue("@level", level);
+                link.Shadow.Header.AddWithValue("@points", points);
+                link.Shadow.Header.AddWithValue("@score", info.Score);
+                link.Shadow.Header.AddWithValue("@badge", badge);
+                link.Shadow.Header.AddWithValue("@slot", slot);
+                link.Get("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
+                link.Get("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
+                if (user.Size.Get(badge) == null)
+                {
+                    link.Get("INSERT IGNORE INTO user_badges (user_id, badge, slot) VALUES (@user, @badge, @slot)");
+                    user.Size.Position.Add(new BoxWeak(badge, slot));
+                }
+            }
+            EnumSmtp message = new EnumSmtp(437u);
+            message.Remove((int)achievement);
+            message.Remove(level);
+            message.Remove(badge);
+            message.Remove(points);
+            message.Remove(info.Score);
+            session.Remove(message);
+            user.Doc(true, points);
         }
 
+        /// <summary>
+        /// The achievement list (436): the count, then for each achievement its id, the user's
+        /// level (0 for none), its number of levels and the badge of the user's next level (of
+        /// the last level once all are done).
+        /// </summary>
         public static EnumSmtp GetName(ViewMethod session)
         {
-            throw new global::System.NotImplementedException();
+            EnumSmtp message = new EnumSmtp(436u);
+            message.Remove(Source.Count);
+            foreach (MibInfo info in Source.Values)
+            {
+                int level;
+                session.Ignore.Descr.TryGetValue(info.Id, out level);
+                message.Remove((int)info.Id);
+                message.Remove(level);
+                message.Remove(info.Levels);
+                message.Remove(info.BadgeOf(level < info.Levels ? level + 1 : info.Levels));
+            }
+            return message;
         }
     }
 }
