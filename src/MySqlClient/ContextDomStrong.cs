@@ -22,14 +22,14 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            // The packet goes to the target, not the sender, carrying whether the room is Web and
-            // its id.
+            // The packet goes to the sender, who follows, carrying whether the room is Web and its
+            // id.
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
             packet.Leave(con.Unmanaged == MySql.Data.Types.LongData.Web);
             AppendEncodedInt(packet, (int)con.Settitlew);
-            target.Remove(packet);
+            value.Remove(packet);
 
-            // The sender is moved only when the room is not Web; otherwise the target's client
+            // The sender is moved only when the room is not Web; otherwise the sender's client
             // just receives the notice.
             if (con.Unmanaged != MySql.Data.Types.LongData.Web)
             {

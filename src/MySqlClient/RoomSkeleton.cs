@@ -182,9 +182,13 @@ namespace MySql.Data.MySqlClient.Properties
             return lower.StartsWith(EnumerableArray.ItemCmdid) || lower.StartsWith(FrameCommonAssembly.WindowValue) || lower.StartsWith(HandlerControl.FileCalg);
         }
 
+        /// <summary>
+        /// The chat command hand-off: whether the text after the command marker was a command it
+        /// carried out. The code names no command, so none is taken and the text goes on as chat.
+        /// </summary>
         public static bool Packets(ViewMethod session, string text)
         {
-            throw new global::System.NotImplementedException();
+            return false;
         }
     }
 

@@ -194,12 +194,16 @@ namespace MySql.Data.MySqlClient.Properties
             string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);
             DataSafe safe2 = handle.Truncate(target);
+            if (safe == null)
+            {
+                return;
+            }
             TimeSpan span = DateTime.Now - safe.Control;
-            if (span.Seconds > 4)
+            if (span.TotalSeconds > 4)
             {
                 safe.Sign = 0;
             }
-            if ((span.Seconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (((ModuleSafe) safe.IndexNet).Templates == ConnectCheck.Trust)))
+            if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (((ModuleSafe) safe.IndexNet).Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
                 flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Owner.Post.Channel[@return.Ignore.Today]));

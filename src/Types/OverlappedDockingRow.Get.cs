@@ -5,9 +5,12 @@ namespace MySql.Data.Types
 
     public partial class OverlappedDockingRow
     {
+        /// <summary>
+        /// Sends the user's avatar effects (460).
+        /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            throw new global::System.NotImplementedException();
+            session.Remove(session.Ignore.Text.Handle());
         }
     }
 }

@@ -830,9 +830,22 @@ namespace MySql.Data.Types
             throw new global::System.NotImplementedException();
         }
 
-        public bool Name(DataSafe a0, string a1)
+        /// <summary>
+        /// Whether a "says" trigger of the room hears the text: each such floor item whose keyword
+        /// (Entries) the text holds, in any case, fires for the speaker (Brush). When one does, the
+        /// text goes back to the speaker alone.
+        /// </summary>
+        public bool Name(DataSafe unit, string text)
         {
-            throw new global::System.NotImplementedException();
+            bool heard = false;
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+            {
+                if (item.SetDraw().Event.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
+                    continue;
+                this.Brush(unit, item, text);
+                heard = true;
+            }
+            return heard;
         }
 
         public void OutputConsole(int a0, CertDefinitionCached a1, bool a2)

@@ -177,17 +177,15 @@ namespace MySql.Data.MySqlClient.Properties
             uint MessageDef = 24;
             if (Desc) MessageDef = 26;
 
-            // TimeSpan.Seconds is only the seconds component, so a gap of 1 minute 2 seconds reads
-            // as 2. Note also that a gap of exactly 4 seconds matches neither test and leaves Sign
-            // unchanged.
+            // A gap of exactly 4 seconds matches neither test and leaves Sign unchanged.
             TimeSpan DiffTime = DateTime.Now - this.Control;
-            if (DiffTime.Seconds > 4)
+            if (DiffTime.TotalSeconds > 4)
                 this.Sign = 0;
 
             // This flood check applies only to occupants where IndexNet is null, and only after
             // more than 5 messages in a short run. The reply carries the Channel entry indexed by
             // the sender's Today.
-            if (DiffTime.Seconds < 4 && this.Sign > 5 && this.IndexNet == null)
+            if (DiffTime.TotalSeconds < 4 && this.Sign > 5 && this.IndexNet == null)
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
                 uint Level2 = custom.Ignore.Today;

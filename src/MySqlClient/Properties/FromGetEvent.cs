@@ -7,6 +7,10 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Collections.Generic;
     using System.Data;
 
+    /// <summary>
+    /// An avatar effect the user owns (a row of user_effects): its id (Success), how long it lasts
+    /// once activated in seconds (Context), whether it is activated (Reentrant) and when (Month).
+    /// </summary>
     public class FromGetEvent
     {
         public int Context;
@@ -14,14 +18,22 @@ namespace MySql.Data.MySqlClient.Properties
         public bool Reentrant;
         public int Success;
 
+        /// <summary>
+        /// The seconds left: the whole duration until it is activated.
+        /// </summary>
         public int Ondblclick()
         {
-            throw new global::System.NotImplementedException();
+            if (!this.Reentrant)
+                return this.Context;
+            return (int) (this.Month + this.Context - FlagsIntroducedNavigator.Category());
         }
 
+        /// <summary>
+        /// Whether the effect has run out: it was activated and its time is over.
+        /// </summary>
         public bool Set()
         {
-            throw new global::System.NotImplementedException();
+            return this.Reentrant && this.Ondblclick() <= 0;
         }
     }
 }

@@ -1,0 +1,102 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using Xunit;
+
+/// <summary>
+/// Chat in a room over TCP: shout (26), whisper (25), flood control (27) and ignoring a user.
+/// </summary>
+public class ChatTests
+{
+    internal static uint Room(Client owner)
+    {
+        string name = Harness.Unique("room");
+        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", name, owner.Session.Ignore.NameValue);
+        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
+    }
+
+    internal static Client Enter(Client user, uint room)
+    {
+        user.Send<ConverterRef>((int)room);
+        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
+        user.Send<RequestOffset>();
+        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
+        return user;
+    }
+
+    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Owner.Set.Init(room).Active(user).Non;
+
+    static void Heard(Client listener, int unit, string text, int header = 26)
+    {
+        NumberEventHost chat = listener.Receive(header);
+        Assert.Equal(unit, chat.Binding());
+        Assert.Equal(text, Client.Text(chat));
+    }
+
+    [Fact]
+    public void AShoutReachesEveryoneInTheRoomAndIsLogged()
+    {
+        using Client speaker = Harness.User(out uint speakerId);
+        uint room = Room(speaker);
+        Enter(speaker, room);
+        using Client listener = Enter(Harness.User(out _), room);
+
+        speaker.Send<ExceptionEvent>("hello there :)");
+        Heard(speaker, Unit(room, speakerId), "hello there :)");
+        NumberEventHost chat = listener.Receive(26);
+        chat.Binding();
+        Client.Text(chat);
+        Assert.Equal(1, chat.Binding());
+        speaker.Until(() => (string)Harness.Scalar("SELECT message FROM chatlogs WHERE user_id = @p0", speakerId) == "hello there :)");
+    }
+
+    [Fact]
+    public void AWhisperReachesOnlyItsTarget()
+    {
+        using Client speaker = Harness.User(out uint speakerId);
+        uint room = Room(speaker);
+        Enter(speaker, room);
+        using Client target = Enter(Harness.User(out _), room);
+        using Client other = Enter(Harness.User(out _), room);
+
+        speaker.Send<SourceBrowser>(target.Session.Ignore.NameValue + " psst");
+        Heard(speaker, Unit(room, speakerId), "psst", 25);
+        Heard(target, Unit(room, speakerId), "psst", 25);
+        Assert.Null(other.Receive(25, 500));
+        speaker.Until(() => (string)Harness.Scalar("SELECT message FROM chatlogs WHERE user_id = @p0", speakerId) == "<Whisper to " + target.Session.Ignore.NameValue + ">: psst");
+    }
+
+    [Fact]
+    public void AfterSixMessagesInARunTheNextGetsTheFloodAnswerAndIsNotBroadcast()
+    {
+        using Client speaker = Harness.User(out uint speakerId);
+        uint room = Room(speaker);
+        Enter(speaker, room);
+        using Client listener = Enter(Harness.User(out _), room);
+
+        for (int i = 1; i <= 7; i++)
+            speaker.Send<ExceptionEvent>("line " + i);
+        for (int i = 1; i <= 6; i++)
+            Heard(listener, Unit(room, speakerId), "line " + i);
+        Assert.Equal(30, speaker.Receive(27).Binding());
+        Assert.Null(listener.Receive(26, 500));
+    }
+
+    [Fact]
+    public void AnIgnoredUsersShoutDoesNotReachTheIgnorer()
+    {
+        using Client speaker = Harness.User(out uint speakerId);
+        uint room = Room(speaker);
+        Enter(speaker, room);
+        using Client ignorer = Enter(Harness.User(out uint ignorerId), room);
+        using Client other = Enter(Harness.User(out _), room);
+
+        ignorer.Send<Entry>(0, speaker.Session.Ignore.NameValue);
+        Assert.Equal(1, ignorer.Receive(419).Binding());
+        Assert.Equal(speakerId, Harness.Scalar("SELECT ignored_id FROM user_ignores WHERE user_id = @p0", ignorerId));
+
+        speaker.Send<ExceptionEvent>("can you hear me");
+        Heard(other, Unit(room, speakerId), "can you hear me");
+        Assert.Null(ignorer.Receive(26, 500));
+    }
+}
