@@ -87,13 +87,13 @@ namespace MySql.Data.MySqlClient
 		{
 			this.Get(ranges);
 			// The level is read before the experience is added, so the test is against the
-			// threshold of the level being left.
+			// threshold of the level being left, and the level reached is the next one.
 			if (this.TypeGet() != null && this.Signalled + assembly >= this.BoundaryForm[this.Well() - 1])
 			{
 				this.Boundary = 100;
 				EnumSmtp Queue = new EnumSmtp(24);
 				Queue.Remove(EncodeWireInt(this.None));
-				string ranges2 = string.Concat(ContextAssemblyActivator.UrlMask, this.Well(), ComEnumerator.ValueColumn);
+				string ranges2 = string.Concat(ContextAssemblyActivator.UrlMask, this.Well() + 1, ComEnumerator.ValueColumn);
 				Queue.Invoke(ranges2, FlagsIntroducedNavigator.Nccalcsize);
 				Queue.Block.Add((byte)2);
 				Queue.Remove(EncodeWireInt(0));

@@ -21,9 +21,14 @@ namespace MySql.Data.MySqlClient
             throw new global::System.NotImplementedException();
         }
 
+        /// <summary>
+        /// A pet taken out of its room goes back to the pet inventory; the client gets the list.
+        /// </summary>
         public void GetSet(DocinfoStackArray pet)
         {
-            throw new global::System.NotImplementedException();
+            pet.Headers = 0;
+            this.Timer[pet.Type] = pet;
+            this.Down.Remove(this.NameTransparency());
         }
 
         /// <summary>

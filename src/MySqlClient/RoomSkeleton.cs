@@ -87,6 +87,10 @@ namespace MySql.Data.MySqlClient
         Serialization,
     }
 
+    /// <summary>
+    /// A pet's save state: Frerr saved, Lpfn changed (its row is updated), Metadata new (its row
+    /// is inserted).
+    /// </summary>
     public enum TypeFamiliesHandler
     {
         Frerr,
@@ -104,9 +108,12 @@ namespace MySql.Data.MySqlClient
 
     public static class NameAdapterEntry
     {
+        /// <summary>
+        /// A number as the text of its wire encoding.
+        /// </summary>
         public static string Init(int value)
         {
-            throw new global::System.NotImplementedException();
+            return FlagsIntroducedNavigator.Nccalcsize.GetString(WireInt.Encode(value));
         }
     }
 

@@ -119,8 +119,9 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Loads the rights, the items and the mood light (its presets and the one in use),
-        /// builds the map, places the room's bots and starts the cycle.
+        /// Loads the rights, the items, the pets (units with bot data of the pet kind, Idle) and
+        /// the mood light (its presets and the one in use), builds the map, places the room's bots
+        /// and starts the cycle.
         /// </summary>
         public void Load()
         {
@@ -136,6 +137,17 @@ namespace MySql.Data.Types
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.Invalid ? this.Assembly : this.Value).Add(item);
+                }
+                foreach (DataRow row in link.Except("SELECT * FROM user_pets WHERE room_id = @room").Rows)
+                {
+                    DocinfoStackArray pet = FlagsIntroducedNavigator.Owner.Int.Expression(row);
+                    DataSafe unit = this.Add(0u);
+                    unit.Invoke = pet;
+                    unit.IndexNet = new ModuleSafe { Closed = pet.Type, Pressed = this.Settitlew, File = pet.Point, Max = "", Web = pet.Count(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
+                    unit.Snan = new ElementDictionary();
+                    unit.Snan.Get((int)pet.Type, unit.Non, this.Settitlew);
+                    unit.Create(pet.Critical, pet.Rva, pet.Column);
+                    pet.None = unit.Non;
                 }
                 DataTable presets = link.Except("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
                 if (presets.Rows.Count > 0)

@@ -23,4 +23,49 @@ public class PetTests
         Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
         return user;
     }
+
+    [Fact]
+    public void APetInARoomIsAUnitShowsItsLevelGainsOneByRespectAndGoesBackToTheInventory()
+    {
+        using Client owner = Harness.User(out uint ownerId);
+        uint room = Room(owner);
+        string name = Harness.Unique("p");
+        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 95, 1, 1)", ownerId, room, name);
+        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+
+        Enter(owner, room);
+        NumberEventHost units = owner.Receive(RightHandle.UsersMessage);
+        Assert.Equal(2, units.Binding());
+        Assert.Equal(pet, units.Binding());
+        Assert.Equal(name, Client.Text(units));
+        Client.Text(units);
+        Assert.Equal("3 2 ABCDEF", Client.Text(units));
+        int index = units.Binding();
+
+        owner.Send<Soap>(pet);
+        NumberEventHost info = owner.Receive(601);
+        Assert.Equal(pet, info.Binding());
+        Assert.Equal(name, Client.Text(info));
+        Assert.Equal(1, info.Binding());
+
+        owner.Send<ElementDefinition>(pet);
+        NumberEventHost said = owner.Receive(24);
+        Assert.Equal(index, said.Binding());
+        Assert.Equal("*reached level 2*", Client.Text(said));
+        Assert.NotNull(owner.Receive(606));
+        owner.Send<Soap>(pet);
+        info = owner.Receive(601);
+        info.Binding();
+        Client.Text(info);
+        Assert.Equal(2, info.Binding());
+
+        owner.Send<AttributeRowsRecipient>(pet);
+        Assert.Equal(index, owner.Receive(RightHandle.UserLeftMessage).Binding());
+        owner.Send<BoxHandlerList>();
+        NumberEventHost inventory = owner.Receive(600);
+        Assert.Equal(1, inventory.Binding());
+        Assert.Equal(pet, inventory.Binding());
+        Assert.Null(FlagsIntroducedNavigator.Owner.Set.Init(room).Lock((uint)pet));
+        Assert.Equal("0 105 1", string.Join(" ", Harness.Table("SELECT room_id, experience, respect FROM user_pets WHERE id = @p0", pet)[0]));
+    }
 }
