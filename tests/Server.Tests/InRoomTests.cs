@@ -140,6 +140,28 @@ public class InRoomTests
     }
 
     [Fact]
+    public void PetRespectSpendsADailyPetPointUntilNoneIsLeft()
+    {
+        using Client user = Harness.User(out uint userId);
+        uint room = Room(user);
+        string name = Harness.Unique("p");
+        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 1, 1)", userId, room, name);
+        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        Harness.Sql("UPDATE users SET daily_pet_respect_points = 1 WHERE id = @p0", userId);
+        user.Session.Ignore.Version = 1;
+        Enter(user, room);
+
+        user.Send<ElementDefinition>(pet);
+        NumberEventHost respect = user.Receive(606);
+        Assert.Equal(1, respect.Binding());
+        respect.Binding();
+        Assert.Equal(pet, respect.Binding());
+        user.Until(() => (int)Harness.Scalar("SELECT daily_pet_respect_points FROM users WHERE id = @p0", userId) == 0);
+        user.Send<ElementDefinition>(pet);
+        Assert.Null(user.Receive(606, 500));
+    }
+
+    [Fact]
     public void TheOwnerGetsTheDimmerPresets()
     {
         using Client owner = Harness.User(out _);
