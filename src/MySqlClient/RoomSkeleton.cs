@@ -87,6 +87,10 @@ namespace MySql.Data.MySqlClient
         Serialization,
     }
 
+    /// <summary>
+    /// A pet's save state: Frerr saved, Lpfn changed (its row is updated), Metadata new (its row
+    /// is inserted).
+    /// </summary>
     public enum TypeFamiliesHandler
     {
         Frerr,
@@ -104,9 +108,12 @@ namespace MySql.Data.MySqlClient
 
     public static class NameAdapterEntry
     {
+        /// <summary>
+        /// A number as the text of its wire encoding.
+        /// </summary>
         public static string Init(int value)
         {
-            throw new global::System.NotImplementedException();
+            return FlagsIntroducedNavigator.Nccalcsize.GetString(WireInt.Encode(value));
         }
     }
 
@@ -149,13 +156,6 @@ namespace MySql.Data.MySqlClient.Properties
     {
     }
 
-    public class MibInfo
-    {
-        public MibInfo(uint id, string a1, int a2, string a3, int a4, double a5, bool a6, int a7)
-        {
-        }
-    }
-
     public static class ActiveNamesItem
     {
         public static System.Collections.Generic.Dictionary<string, string> Words = new System.Collections.Generic.Dictionary<string, string>();
@@ -189,9 +189,13 @@ namespace MySql.Data.MySqlClient.Properties
             return lower.StartsWith(EnumerableArray.ItemCmdid) || lower.StartsWith(FrameCommonAssembly.WindowValue) || lower.StartsWith(HandlerControl.FileCalg);
         }
 
+        /// <summary>
+        /// The chat command hand-off: whether the text after the command marker was a command it
+        /// carried out. The code names no command, so none is taken and the text goes on as chat.
+        /// </summary>
         public static bool Packets(ViewMethod session, string text)
         {
-            throw new global::System.NotImplementedException();
+            return false;
         }
     }
 
