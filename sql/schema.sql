@@ -403,13 +403,15 @@ CREATE TABLE bot_speech (
     KEY bot_id (bot_id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- response_type: say, shout or whisper.
+-- keywords: separated by ';', any one found in a chat line calls the reply.
+-- response_type: say, shout or whisper. serve_id: the item handed to the speaker (0: none).
 CREATE TABLE bot_responses (
     id INT UNSIGNED NOT NULL AUTO_INCREMENT,
     bot_id INT UNSIGNED NOT NULL,
     keywords VARCHAR(255) NOT NULL DEFAULT '',
     response VARCHAR(255) NOT NULL DEFAULT '',
     response_type VARCHAR(10) NOT NULL DEFAULT 'say',
+    serve_id INT NOT NULL DEFAULT 0,
     PRIMARY KEY (id),
     KEY bot_id (bot_id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -6,14 +6,126 @@ namespace MySql.Data.MySqlClient
 
     public partial class DropCellCode
     {
-        public void Onresize(uint quest, ViewMethod session)
+        /// <summary>
+        /// The quest categories in the order of the quest list.
+        /// </summary>
+        private static string[] Categories()
         {
-            throw new global::System.NotImplementedException();
+            return new string[] { HandlerEntry.NetDisableorientation, ProviderEntryContext.Query, ParallelType.High, DispositionData.IndexNet };
         }
 
+        /// <summary>
+        /// The user's count of completed quests in a category (Checkmark, ControlCheck, Type,
+        /// Double in the order of Categories).
+        /// </summary>
+        private static int Done(TraceFromDrop user, string category)
+        {
+            if (category == HandlerEntry.NetDisableorientation)
+                return user.Checkmark;
+            if (category == ProviderEntryContext.Query)
+                return user.ControlCheck;
+            if (category == ParallelType.High)
+                return user.Type;
+            return category == DispositionData.IndexNet ? user.Double : 0;
+        }
+
+        /// <summary>
+        /// Loads the quests.
+        /// </summary>
+        public void Load(LinkEqual link)
+        {
+            System.Collections.Generic.List<AccessibleKey> quests = new System.Collections.Generic.List<AccessibleKey>();
+            foreach (System.Data.DataRow row in link.Except("SELECT id, category, data, goal, series_number, reward FROM quests ORDER BY category, series_number").Rows)
+                quests.Add(new AccessibleKey((uint)row[0], (string)row[1], (string)row[2], (int)row[3], (int)row[4], (int)row[5]));
+            this.Data = quests;
+        }
+
+        /// <summary>
+        /// Sets the user's per-category counts from the completed quests (NameChar), and Default,
+        /// the quest whose category the next quest follows: the current one, else the last done.
+        /// </summary>
+        public void Counts(TraceFromDrop user)
+        {
+            user.Checkmark = user.ControlCheck = user.Type = user.Double = 0;
+            foreach (uint id in user.NameChar)
+            {
+                AccessibleKey quest = this.Channel(id);
+                string category = quest == null ? null : quest.Pickup.ToLower();
+                if (category == HandlerEntry.NetDisableorientation)
+                    user.Checkmark++;
+                else if (category == ProviderEntryContext.Query)
+                    user.ControlCheck++;
+                else if (category == ParallelType.High)
+                    user.Type++;
+                else if (category == DispositionData.IndexNet)
+                    user.Double++;
+            }
+            user.Default = user.Handle != 0 ? user.Handle : (user.NameChar.Count > 0 ? user.NameChar[user.NameChar.Count - 1] : 0);
+        }
+
+        /// <summary>
+        /// For the user's current quest (after Position counted a step): when the progress reaches
+        /// the goal the quest is done: it joins the completed ones, pays its reward in activity
+        /// points and the user has no current quest; 801 (the quest) is sent. Any other quest
+        /// becomes the current one, from no progress. Either way the quest list (800) follows.
+        /// </summary>
+        public void Onresize(uint quest, ViewMethod session)
+        {
+            AccessibleKey entry = this.Channel(quest);
+            TraceFromDrop user = session.Ignore;
+            if (entry == null)
+                return;
+            if (user.Handle == quest && user.Failed < entry.Platform)
+            {
+                session.Remove(this.Compare(session));
+                return;
+            }
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
+                link.Shadow.Header.AddWithValue("@quest", quest);
+                link.Shadow.Header.AddWithValue("@reward", entry.Editing);
+                if (user.Handle == quest)
+                {
+                    link.Get("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
+                    link.Get("UPDATE users SET quest_id = 0, quest_progress = 0, activity_points = activity_points + @reward WHERE id = @user");
+                    if (!user.NameChar.Contains(quest))
+                        user.NameChar.Add(quest);
+                    user.Handle = 0;
+                    user.Failed = 0;
+                    this.Counts(user);
+                    user.Default = quest;
+                    user.Title += entry.Editing;
+                    EnumSmtp done = new EnumSmtp(801u);
+                    entry.Buffers(done, session, true);
+                    session.Remove(done);
+                    user.Doc(true, entry.Editing);
+                }
+                else
+                {
+                    link.Get("UPDATE users SET quest_id = @quest, quest_progress = 0 WHERE id = @user");
+                    user.Handle = quest;
+                    user.Failed = 0;
+                    user.Default = quest;
+                }
+            }
+            session.Remove(this.Compare(session));
+        }
+
+        /// <summary>
+        /// One entry per category: the user's next quest in it, or its last once all are done.
+        /// </summary>
         public void Column(ViewMethod session, EnumSmtp message)
         {
-            throw new global::System.NotImplementedException();
+            foreach (string category in Categories())
+            {
+                int done = Done(session.Ignore, category);
+                AccessibleKey quest = this.Channel(this.GetTry(done, category));
+                if (quest == null)
+                    quest = this.Channel(this.GetTry(done - 1, category));
+                if (quest != null)
+                    quest.Buffers(message, session, false);
+            }
         }
     }
 }

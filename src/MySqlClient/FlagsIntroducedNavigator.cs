@@ -50,6 +50,8 @@ namespace MySql.Data.MySqlClient
                 Owner.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
                 Owner.List.Navigate(link);
+                Owner.NetFlag.Load(link);
+                Owner.Object.Load(link);
             }
             Owner.Set.Contains();
             Owner.Sent = new Key();

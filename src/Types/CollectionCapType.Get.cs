@@ -5,9 +5,12 @@ namespace MySql.Data.Types
 
     public partial class CollectionCapType
     {
+        /// <summary>
+        /// Sends the quest list (800).
+        /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            throw new global::System.NotImplementedException();
+            session.Remove(FlagsIntroducedNavigator.Owner.NetFlag.Compare(session));
         }
     }
 }

@@ -168,7 +168,8 @@ namespace MySql.Data.Types
                     unit.IndexNet = bot;
                     unit.Snan = new ElementDictionary();
                     unit.Snan.Get((int)bot.Closed, unit.Non, this.Settitlew);
-                    unit.Create(this.Resources.Cache, this.Resources.Current, this.Resources.Redo);
+                    unit.Create(bot.X, bot.Y, bot.Z);
+                    unit.Idl = unit.Horizontal = bot.Rotation;
                     this.Run(unit.Snan.Add);
                 }
             }

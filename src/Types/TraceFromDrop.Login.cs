@@ -38,6 +38,7 @@ namespace MySql.Data.Types
             this.Unregister = Ids(data.Protect);
             this.Supported = Ids(data.Cms);
             this.NameChar = Ids(data.Olemisc);
+            FlagsIntroducedNavigator.Owner.NetFlag.Counts(this);
             this.Rgbinit = new List<uint>();
             this.Descr = new Dictionary<uint, int>();
             foreach (DataRow achievement in data.Service.Rows)

@@ -25,7 +25,7 @@ public class AchievementTests
         PetTests.Enter(giver, room);
         PetTests.Enter(target, room);
 
-        giver.Send<InternalAttribute>(FlagsIntroducedNavigator.Owner.Set.Init(room).Active(targetId).Non);
+        giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost raised = target.Receive(437);
         Assert.Equal(14, raised.Binding());
         Assert.Equal(2, raised.Binding());

@@ -5,7 +5,7 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties
 {
-    public class ExcludeOperationDirectory
+    public partial class ExcludeOperationDirectory
     {
         /// <summary>
         /// Returns a new list of every entry whose Pressed equals context. It is empty, never null,

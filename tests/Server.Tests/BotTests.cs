@@ -1,0 +1,45 @@
+using MySql.Data.MySqlClient;
+using MySql.Data.MySqlClient.Properties;
+using MySql.Data.Types;
+using Xunit;
+
+/// <summary>
+/// A bot of the registry in a room: the room places it, its AI answers chat (as the chat
+/// pipeline, DataSafe.Add, hands a said line to it: Spin) and serves what its reply says.
+/// </summary>
+public class BotTests
+{
+    [Fact]
+    public void ABotAnswersALineItKnowsAndServesItsItemButNotALineItDoesNot()
+    {
+        using Client user = Harness.User(out uint userId);
+        uint room = PetTests.Room(user);
+        string name = Harness.Unique("bot");
+        Harness.Sql("INSERT INTO bots (room_id, name, motto, look, x, y) VALUES (@p0, @p1, 'serving', 'hd-1', 1, 2)", room, name);
+        object bot = Harness.Scalar("SELECT id FROM bots WHERE name = @p0", name);
+        Harness.Sql("INSERT INTO bot_responses (bot_id, keywords, response, response_type, serve_id) VALUES (@p0, 'coffee;tea', 'Here you are', 'whisper', 7)", bot);
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            FlagsIntroducedNavigator.Owner.Object.Load(link);
+
+        PetTests.Enter(user, room);
+        NumberEventHost units = user.Receive(RightHandle.UsersMessage);
+        Assert.Equal(2, units.Binding());
+        Assert.Equal(System.Convert.ToInt32(bot), units.Binding());
+        Assert.Equal(name, Client.Text(units));
+        Assert.Equal("serving hd-1", Client.Text(units) + " " + Client.Text(units));
+        int index = units.Binding();
+        Assert.Equal((1, 2), (units.Binding(), units.Binding()));
+        RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room);
+        DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
+
+        waiter.Snan.Spin(speaker, "what a day");
+        Assert.Null(user.Receive(25, 500));
+        waiter.Snan.Spin(speaker, "A TEA please");
+        NumberEventHost whisper = user.Receive(25);
+        Assert.Equal(waiter.Non, whisper.Binding());
+        Assert.Equal("Here you are", Client.Text(whisper));
+        NumberEventHost served = user.Receive(482);
+        Assert.Equal(speaker.Non, served.Binding());
+        Assert.Equal(7, served.Binding());
+    }
+}
