@@ -50,9 +50,14 @@ namespace MySql.Data.MySqlClient
                 Owner.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
                 Owner.List.Navigate(link);
+                Owner.Int.Load(link);
+                Owner.ValueMatch.Load(link);
+                Owner.Net.Load(link);
+                Owner.Oper.Load(link);
                 Owner.NetFlag.Load(link);
                 Owner.Object.Load(link);
             }
+            Owner.Int.GetExpressions();
             Owner.Set.Contains();
             Owner.Sent = new Key();
             Owner.Descr = new TrackEntryMask();
