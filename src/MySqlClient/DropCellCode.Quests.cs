@@ -113,7 +113,8 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// One entry per category: the user's next quest in it, or its last once all are done.
+        /// One entry per category: the user's next quest in it, or its last once all are done (a
+        /// category without quests writes none).
         /// </summary>
         public void Column(ViewMethod session, EnumSmtp message)
         {
