@@ -54,6 +54,8 @@ namespace MySql.Data.MySqlClient
                 Owner.ValueMatch.Load(link);
                 Owner.Net.Load(link);
                 Owner.Oper.Load(link);
+                Owner.NetFlag.Load(link);
+                Owner.Object.Load(link);
             }
             Owner.Int.GetExpressions();
             Owner.Set.Contains();
