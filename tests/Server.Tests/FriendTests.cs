@@ -83,7 +83,7 @@ public class FriendTests
         cb.Send<RequestOffset>();
         Assert.NotNull(cb.Receive(RightHandle.HeightmapMessage));
         cb.Send<TypeDomain>();
-        ca.Until(() => ((RefreshWrapper)ca.Session.Ignore.Preference.Unbound[b]).Calg);
+        ca.Until(() => cb.Session.Ignore.Msg == 0 && ((RefreshWrapper)ca.Session.Ignore.Preference.Unbound[b]).Calg);
         ca.Send<ErrorCompletedXml>();
         update = ca.Receive(13);
         Assert.Equal(1, Changed(update));

@@ -66,8 +66,9 @@ public class TradeTests
         Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.Binding(), accepted.Binding() });
         b.Send<EventNameAdapter>();
         Assert.NotNull(a.Receive(111));
-        Assert.Equal(2, trade.Calendar);
+        a.Until(() => trade.Calendar == 2 && !trade.Locked(aId).Include && !trade.Locked(bId).Include);
         a.Send<FinderFile>();
+        a.Until(() => trade.Locked(aId).Include);
         b.Send<FinderFile>();
 
         NumberEventHost inventory = a.Receive(140);
