@@ -6,24 +6,75 @@ namespace MySql.Data.MySqlClient
 
     public partial class LibraryDiffieSession
     {
+        // Messages of the inventory that the first commit holds no id for (Name sends 101 when
+        // the inventory changed and the client should ask for it again).
+        public const int RemovedMessage = 99;        // the id of an item that left the inventory
+        public const int ChangedMessage = 101;
+
+        /// <summary>
+        /// An item comes into the inventory: a new row for it with insert, else its row (an item
+        /// picked up from a room) becomes this user's, out of any room, with that state.
+        /// </summary>
         public void Init(uint id, uint definition, string extra, bool insert)
         {
-            throw new global::System.NotImplementedException();
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@id", id);
+                link.Shadow.Header.AddWithValue("@user", this.Suffix);
+                link.Shadow.Header.AddWithValue("@definition", definition);
+                link.Shadow.Header.AddWithValue("@extra", extra);
+                link.Get(insert
+                    ? "INSERT INTO items (id, user_id, room_id, furniture_id, extra_data) VALUES (@id, @user, 0, @definition, @extra)"
+                    : "UPDATE items SET user_id = @user, room_id = 0, extra_data = @extra WHERE id = @id");
+            }
+            lock (this.Arg)
+                this.Arg.Add(new EffectsQuoter(id, definition, extra));
         }
 
+        /// <summary>
+        /// The inventory changed; with send, the client hears it (101) and asks for the list again.
+        /// </summary>
         public void Key(bool send)
         {
-            throw new global::System.NotImplementedException();
+            if (send)
+                this.Down.Remove(new EnumSmtp(ChangedMessage));
         }
 
-        public void Checked(uint id, uint owner, bool delete)
+        /// <summary>
+        /// An item leaves the inventory; with notify (1) the client is told its id (99), with
+        /// delete its row goes too.
+        /// </summary>
+        public void Checked(uint id, uint notify, bool delete)
         {
-            throw new global::System.NotImplementedException();
+            lock (this.Arg)
+                this.Arg.RemoveAll(item => item.Zero == id);
+            if (delete)
+            {
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                {
+                    link.Shadow.Header.AddWithValue("@id", id);
+                    link.Shadow.Header.AddWithValue("@user", this.Suffix);
+                    link.Get("DELETE FROM items WHERE id = @id AND user_id = @user");
+                }
+            }
+            if (notify == 1)
+            {
+                EnumSmtp removed = new EnumSmtp(RemovedMessage);
+                removed.Remove((int) id);
+                this.Down.Remove(removed);
+            }
         }
 
+        /// <summary>
+        /// A pet picked up from a room comes into the pet inventory (its row was saved out of the
+        /// room by the caller); the client gets the new list (600).
+        /// </summary>
         public void GetSet(DocinfoStackArray pet)
         {
-            throw new global::System.NotImplementedException();
+            pet.Headers = 0;
+            lock (this.Timer.SyncRoot)
+                this.Timer[pet.Type] = pet;
+            this.Down.Remove(this.NameTransparency());
         }
 
         /// <summary>

@@ -257,10 +257,36 @@ namespace MySql.Data.Types
     {
     }
 
+    /// <summary>
+    /// The wired trigger "score reached": with rights, its settings dialog (650, a trigger's, laid
+    /// out as Action's) with one number, Entries (the score).
+    /// </summary>
     public class Type : MySql.Data.MySqlClient.ArrayInternalElement
     {
-        public override void Compare(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { throw new global::System.NotImplementedException(); }
-        public override void Base(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { throw new global::System.NotImplementedException(); }
-        public override void Cmd(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool rights) { throw new global::System.NotImplementedException(); }
+        protected virtual uint Dialog
+        {
+            get { return 650u; }
+        }
+
+        public override void Compare(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
+        public override void Base(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
+        public override void Cmd(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool rights)
+        {
+            if (!rights || session == null)
+                return;
+            EnumSmtp dialog = new EnumSmtp(this.Dialog);
+            dialog.Remove(0);
+            dialog.Remove(5);
+            dialog.Remove(0);
+            dialog.Remove(item.SetDraw().Length);
+            dialog.Remove((int)item.Log);
+            dialog.Remove(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
+            dialog.Remove(1);
+            dialog.Remove(item.Entries.Length > 0 ? System.Convert.ToInt32(item.Entries) : 0);
+            dialog.Remove(0);
+            dialog.Remove(0);
+            dialog.Remove(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
+            session.Remove(dialog);
+        }
     }
 }

@@ -85,8 +85,10 @@ namespace MySql.Data.Types
         succeeded = receiver.Help(file, commandTimeout, true, null);
       }
 
-      if(succeeded)
-        ((TraceFromDrop)file.Ignore).Provider.Checked(value, 1, false);
+      if(!succeeded)
+        return;
+
+      ((TraceFromDrop)file.Ignore).Provider.Checked(value, 1, false);
 
       linkState = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System);
       try

@@ -397,8 +397,8 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// A walking unit takes the step it was shown on (Log, Icon, Current, Normal), then is
-        /// shown on its next step ("mv x,y,z"), facing it; at its goal, or with no free way to
-        /// it, it stops.
+        /// shown on its next step ("mv x,y,z"), facing it, up from any seat; at its goal, or with
+        /// no free way to it, it stops (and sits on a seat there).
         /// </summary>
         private void Walk(DataSafe unit)
         {
@@ -408,6 +408,7 @@ namespace MySql.Data.Types
                 unit.Log = false;
                 unit.Exception.Remove(ValueAttribute.Member);
                 unit.Bounds = true;
+                this.Arrive(unit);
             }
             if (!unit.Binding)
                 return;
@@ -415,10 +416,13 @@ namespace MySql.Data.Types
             if (step == null)
             {
                 unit.String(true);
+                this.Seat(unit);
                 return;
             }
             double height = this.Next(step.Mscorlib, step.State, this.Try(step.Mscorlib, step.State));
             unit.Idl = unit.Horizontal = StoreDraw.Find(unit.Resource, unit.Show, step.Mscorlib, step.State);
+            unit.Exception.Remove(BufferBrowserSource.Store);
+            unit.Exception.Remove(AttributeField.SizeData);
             unit.Exception[ValueAttribute.Member] = step.Mscorlib + "," + step.State + "," + height.ToString().Replace(',', '.');
             unit.Icon = step.Mscorlib;
             unit.Current = step.State;
@@ -433,8 +437,9 @@ namespace MySql.Data.Types
         /// SettingsStream (diagonals too); a neighbour is free when the map lets a unit stand on
         /// it, it is at most one height step from the tile before (any step leads off a tile
         /// the map closes, such as the door) and, unless the room lets units walk through each
-        /// other (Evt), no other unit stands there or steps there. Ties go to the tile nearer the
-        /// goal (Net.Tool).
+        /// other (Evt), no other unit stands there or steps there; an item that draws a unit onto
+        /// its closed tile (Thresh: a gate, a teleporter) opens that goal to it at any height.
+        /// Ties go to the tile nearer the goal (Net.Tool).
         /// </summary>
         private StateParametersList Path(DataSafe unit)
         {
@@ -470,7 +475,8 @@ namespace MySql.Data.Types
                 foreach (Net next in cell.Attr)
                 {
                     long to = Tile(next.Read, next.ReadShift);
-                    if (!next.Iteration || next.Option == byte.MaxValue || taken.Contains(to) || (cell.Null.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Null.Option) > 1))
+                    bool drawn = unit.Thresh && next.Updisabled;
+                    if (!next.Iteration || (!drawn && next.Option == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Null.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Null.Option) > 1))
                         continue;
                     if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
                         continue;
@@ -527,8 +533,8 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Builds the walking map from the model and the floor items: a tile's height is the top
-        /// of its stack; a tile without floor in the model, or under an item no one walks on,
-        /// takes 255. Count sends a click on a tile to that tile.
+        /// of its stack; a tile without floor in the model, or under an item no one walks or sits
+        /// on, takes 255. Count sends a click on a tile to that tile.
         /// </summary>
         public void Fields()
         {
@@ -549,7 +555,7 @@ namespace MySql.Data.Types
                 {
                     if (tile.Mscorlib < 0 || tile.State < 0 || tile.Mscorlib >= model.Green || tile.State >= model.Size || map.Grid[tile.Mscorlib, tile.State] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
+                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Walk || item.SetDraw().Sit ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
                 }
             }
             this.Count = count;
@@ -805,29 +811,142 @@ namespace MySql.Data.Types
             trade.First(closed);
         }
 
-        public void Brush(object a0, CertDefinitionCached a1, string a2)
+        // Furniture messages the first commit holds no id for (85, an item's new state or wall
+        // place, and 88, a floor item's new state, are CertDefinitionCached.Down's).
+        public const int FloorItemAddedMessage = 93;    // the item as CertDefinitionCached.Scroll writes it
+        public const int FloorItemMovedMessage = 95;    // the same
+        public const int FloorItemRemovedMessage = 94;  // the item id as text
+        public const int WallItemAddedMessage = 83;     // the item as CertDefinitionCached.Scroll writes it
+        public const int WallItemRemovedMessage = 84;   // the item id as text
+
+        /// <summary>
+        /// A wired trigger fires (kind tells what fired it; unit is who, or null): the trigger and
+        /// the actions stacked on its tile light up (state 1) for all to see, and their Next turns
+        /// them off again a cycle later.
+        /// </summary>
+        public void Brush(object unit, CertDefinitionCached trigger, string kind)
         {
-            throw new global::System.NotImplementedException();
+            foreach (CertDefinitionCached item in this.Try(trigger.Rdw, trigger.Packets))
+            {
+                if (item != trigger && !item.SetDraw().Event.ToLower().StartsWith("action_"))
+                    continue;
+                item.Cor = ToolTray.Isolation;
+                item.Down(false, true);
+                item.Metadata = 2;
+                item.Node = true;
+            }
         }
 
-        public bool Eras(ViewMethod a0, CertDefinitionCached a1, int a2, int a3, int a4, bool a5, bool a6)
+        /// <summary>
+        /// Puts a floor item on (x, y) turned to rotation: new with place (it joins the room and
+        /// its interaction's Compare runs), else moved. Every tile it covers must have floor and
+        /// not be the door, and what stands there must take a stack; it then stands on the highest
+        /// of them. All in the room see it, it is queued for saving and the map is rebuilt. The
+        /// last flag is set when the item moves itself (the mover); this room gives it no use.
+        /// </summary>
+        public bool Eras(ViewMethod session, CertDefinitionCached item, int x, int y, int rotation, bool place, bool unused)
         {
-            throw new global::System.NotImplementedException();
+            if (!item.Part)
+                return false;
+            double height = 0;
+            foreach (TypeListenerSection tile in this.Authenticate(item.SetDraw().Encrypted, item.SetDraw().Label, x, y, rotation).Values)
+            {
+                if (!this.Pipe(tile.Mscorlib, tile.State, true, false, true, false, true))
+                    return false;
+                List<CertDefinitionCached> under = this.Try(tile.Mscorlib, tile.State);
+                under.Remove(item);
+                foreach (CertDefinitionCached other in under)
+                    if (!other.SetDraw().Stack)
+                        return false;
+                height = global::System.Math.Max(height, this.Next(tile.Mscorlib, tile.State, under));
+            }
+            item.Request = rotation;
+            item.Query(x, y, height);
+            if (place)
+            {
+                this.Value.Add(item);
+                item.SetEqual().Compare(session, item);
+            }
+            EnumSmtp message = new EnumSmtp((uint)(place ? FloorItemAddedMessage : FloorItemMovedMessage));
+            item.Scroll(message);
+            this.Disconnect(message, null);
+            item.Down(true, false);
+            this.Fields();
+            return true;
         }
 
-        public void Height(ViewMethod a0, uint a1, bool a2)
+        /// <summary>
+        /// Takes an item out of the room: its interaction's Base runs, all in the room see it go
+        /// and no pending save puts it back; with delete its row goes too (else whoever takes it
+        /// saves it, as LibraryDiffieSession.Init does).
+        /// </summary>
+        public void Height(ViewMethod session, uint id, bool delete)
         {
-            throw new global::System.NotImplementedException();
+            CertDefinitionCached item = this.GetUpdate(id);
+            if (item == null)
+                return;
+            item.SetEqual().Base(session, item);
+            bool floor = this.Value.Contains(item);
+            (floor ? this.Value : this.Assembly).Remove(item);
+            lock (this.Response.SyncRoot)
+                this.Response.Remove(id);
+            lock (this.Supported)
+                this.Supported.Remove(id);
+            EnumSmtp removed = new EnumSmtp((uint)(floor ? FloorItemRemovedMessage : WallItemRemovedMessage));
+            removed.Remove(id.ToString());
+            this.Disconnect(removed, null);
+            if (delete)
+            {
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                {
+                    link.Shadow.Header.AddWithValue("@id", id);
+                    link.Get("DELETE FROM items WHERE id = @id");
+                }
+            }
+            if (floor)
+                this.Fields();
         }
 
-        public bool Help(ViewMethod a0, CertDefinitionCached a1, bool a2, string a3)
+        /// <summary>
+        /// Puts a wall item on the wall: new with place, at the place it holds (it joins the room
+        /// and its interaction's Compare runs); else moved to position, when Participant takes
+        /// it. All in the room see it and it is queued for saving.
+        /// </summary>
+        public bool Help(ViewMethod session, CertDefinitionCached item, bool place, string position)
         {
-            throw new global::System.NotImplementedException();
+            if (!item.Invalid)
+                return false;
+            if (!place)
+            {
+                if ((position = this.Participant(position)) == null)
+                    return false;
+                item.Row = position;
+                item.Down(true, true);
+                return true;
+            }
+            this.Assembly.Add(item);
+            item.SetEqual().Compare(session, item);
+            EnumSmtp message = new EnumSmtp(WallItemAddedMessage);
+            item.Scroll(message);
+            this.Disconnect(message, null);
+            item.Down(true, false);
+            return true;
         }
 
-        public int Letter(string a0)
+        /// <summary>
+        /// How many more items of that interaction the room takes: one of each kind asked about
+        /// (the mood light, "dimmer").
+        /// </summary>
+        public int Letter(string kind)
         {
-            throw new global::System.NotImplementedException();
+            int count = 0;
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+                if (item.SetDraw().Event.ToLower() == kind)
+                    count++;
+            foreach (CertDefinitionCached item in this.Assembly.ToArray())
+                if (item.SetDraw().Event.ToLower() == kind)
+                    count++;
+            return 1 - count;
         }
 
         public bool Name(DataSafe a0, string a1)
@@ -835,19 +954,74 @@ namespace MySql.Data.Types
             throw new global::System.NotImplementedException();
         }
 
-        public void OutputConsole(int a0, CertDefinitionCached a1, bool a2)
+        /// <summary>
+        /// The room's game changes state (0: it ended, as a countdown reaches 0; 1: it started, as
+        /// a countdown starts): the triggers of that change fire. The flag is true at every call;
+        /// this room gives it no use.
+        /// </summary>
+        public void OutputConsole(int state, CertDefinitionCached timer, bool unused)
         {
-            throw new global::System.NotImplementedException();
+            string kind = state == 0 ? MySql.Data.MySqlClient.Properties.Exception.Publickeyblobex : Funcdesc.Input;
+            foreach (CertDefinitionCached item in this.Value.ToArray())
+                if (item.SetDraw().Event.ToLower() == kind)
+                    this.Brush(null, item, kind);
         }
 
-        public string Participant(string a0)
+        /// <summary>
+        /// A wall place as the client writes it, ":w=x,y l=x,y l" (or r, the side), written again
+        /// from its numbers; null when it is not one.
+        /// </summary>
+        public string Participant(string position)
         {
-            throw new global::System.NotImplementedException();
+            string[] parts = (position ?? ArgsEnumerator.Builder).Trim().Split(' ');
+            if (parts.Length != 3 || !parts[0].StartsWith(RestrictionClipboard.Culture + "w=") || !parts[1].StartsWith("l=") || (parts[2] != "l" && parts[2] != "r"))
+                return null;
+            string[] wall = parts[0].Substring(3).Split(','), local = parts[1].Substring(2).Split(',');
+            int wallX, wallY, localX, localY;
+            if (wall.Length != 2 || local.Length != 2 || !int.TryParse(wall[0], out wallX) || !int.TryParse(wall[1], out wallY) || !int.TryParse(local[0], out localX) || !int.TryParse(local[1], out localY))
+                return null;
+            return RestrictionClipboard.Culture + "w=" + wallX + "," + wallY + " l=" + localX + "," + localY + " " + parts[2];
         }
 
-        public void TlsKey(double a0)
+        /// <summary>
+        /// The time left of the room's game countdown, every half second. Nothing in this room
+        /// reads it.
+        /// </summary>
+        public void TlsKey(double left)
         {
-            throw new global::System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// A unit stepped on a tile: an effect tile there ("action_give_effect") counts it down
+        /// from 10 (its Next gives the effect at 10 and takes it away at 0).
+        /// </summary>
+        private void Arrive(DataSafe unit)
+        {
+            foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
+            {
+                if (item.SetDraw().Event.ToLower() != InformationProviderKey.Processor || item.Set.ContainsKey(unit))
+                    continue;
+                item.Set[unit] = 10;
+                item.Node = true;
+            }
+        }
+
+        /// <summary>
+        /// A unit stopped: on a seat or a bed (the top item's Domain, "sit" or "lay") it sits or
+        /// lies there, at the item's height, turned as the item is.
+        /// </summary>
+        private void Seat(DataSafe unit)
+        {
+            CertDefinitionCached top = null;
+            foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
+                if (top == null || item.Script > top.Script)
+                    top = item;
+            if (top == null || (top.Domain != BufferBrowserSource.Store && top.Domain != AttributeField.SizeData))
+                return;
+            unit.Exception[top.Domain] = top.SetDraw().Height.ToString().Replace(',', '.');
+            unit.Print = top.Script;
+            unit.Idl = unit.Horizontal = top.Request;
+            unit.Bounds = true;
         }
     }
 }

@@ -59,7 +59,7 @@ namespace MySql.Data.MySqlClient.Properties
         message.Remove(EncodeWireInt(1));
         message.Remove(EncodeWireInt((int) invoke.Log));
         message.Block.Add((byte) 2);
-        message.Invoke(height.ToString(), FlagsIntroducedNavigator.Nccalcsize);
+        message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Nccalcsize);
         message.Block.Add((byte) 2);
         message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Nccalcsize);
         room.Disconnect(message, null);

@@ -1,0 +1,23 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+
+    /// <summary>
+    /// Any other item: with rights, each use moves it to its next state as a gate does
+    /// (ComparerEvidenceGrid, over its definition's count of states), and schedules its Next,
+    /// so an item whose Next moves it on (the mover) goes.
+    /// </summary>
+    public class AccessibleWrapperCng : ComparerEvidenceGrid
+    {
+        public AccessibleWrapperCng(int name) : base(name)
+        {
+        }
+
+        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        {
+            base.Cmd(session, item, request, rights);
+            if (rights)
+                item.Node = true;
+        }
+    }
+}

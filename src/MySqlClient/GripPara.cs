@@ -1,0 +1,22 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+
+    /// <summary>
+    /// The wired trigger "periodic": its settings dialog holds one number (Entries, the seconds
+    /// between two firings); placed, it starts its cycle, whose Next fires it again each period
+    /// while Entries holds one.
+    /// </summary>
+    public class GripPara : MySql.Data.Types.Type
+    {
+        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        {
+            item.Node = true;
+        }
+
+        public override void Base(ViewMethod session, CertDefinitionCached item)
+        {
+            item.Node = false;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+
+    /// <summary>
+    /// A one-way gate: a user in front of it (Flow) who uses it steps onto its closed tile
+    /// (Thresh) and walks no other way meanwhile (Cmsg); once the user stands on it, its Next
+    /// opens it (1), sends the user through to the tile behind (Pattern) and closes it again.
+    /// A user further away first walks to its front.
+    /// </summary>
+    public class MinmaxinfoGridContainer : ArrayInternalElement
+    {
+        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        {
+            item.Cor = HandlerOperatorLookup.Brush;
+            item.Enum = 0;
+        }
+
+        public override void Base(ViewMethod session, CertDefinitionCached item)
+        {
+            this.Compare(session, item);
+        }
+
+        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        {
+            RightHandle room = item.Delimiter();
+            DataSafe user;
+            if (session == null || (user = room.Active(session.Ignore.Captureblt)) == null)
+                return;
+            StateParametersList front = item.Flow();
+            if (user.Resource != front.Mscorlib || user.Show != front.State)
+            {
+                if (user.Cmsg)
+                    user.Bytes(front.Mscorlib, front.State);
+                return;
+            }
+            if (room.Mime(item.Rdw, item.Packets) != null)
+                return;
+            item.Enum = user.Changing;
+            user.Thresh = true;
+            user.Cmsg = false;
+            user.Bytes(item.Rdw, item.Packets);
+            // The step onto the gate is shown in one cycle and taken in the next; Next looks
+            // in the third.
+            item.Metadata = 3;
+            item.Node = true;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+
+    /// <summary>
+    /// A countdown (its state: the seconds left). With rights, 1 starts it (the room's game
+    /// starts) or stops it; 2, while it stands, adds 30 seconds, up to 10 minutes, then starts
+    /// over at 30. Its Next counts a second every two cycles and ends the game at 0.
+    /// </summary>
+    public class SystemManagerShowing : ArrayInternalElement
+    {
+        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        {
+            item.Context = false;
+        }
+
+        public override void Base(ViewMethod session, CertDefinitionCached item)
+        {
+            item.Context = false;
+        }
+
+        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        {
+            if (!rights)
+                return;
+            int seconds;
+            int.TryParse(item.Cor, out seconds);
+            if (request == 2 && !item.Context)
+            {
+                item.Cor = (seconds >= 600 ? 30 : seconds + 30).ToString();
+                item.Down(true, true);
+            }
+            else if (request == 1 && item.Context)
+            {
+                item.Context = false;
+                item.Down(true, true);
+            }
+            else if (request == 1 && seconds > 0)
+            {
+                // The first cycle is a half second (Entries 1), the next counts the second.
+                item.Entries = ToolTray.Isolation;
+                item.Context = true;
+                item.Node = true;
+                item.Delimiter().OutputConsole(1, item, true);
+            }
+        }
+    }
+}
