@@ -22,8 +22,8 @@ public class AchievementTests
         using Client target = Harness.Login(targetId, name + "-ticket");
         using Client giver = Harness.User(out _);
         uint room = PetTests.Room(giver);
-        PetTests.Enter(giver, room);
-        PetTests.Enter(target, room);
+        Harness.Enter(giver, room);
+        Harness.Enter(target, room);
 
         giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost raised = target.Receive(437);

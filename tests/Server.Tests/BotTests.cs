@@ -21,7 +21,7 @@ public class BotTests
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             FlagsIntroducedNavigator.Owner.Object.Load(link);
 
-        PetTests.Enter(user, room);
+        Harness.Enter(user, room);
         NumberEventHost units = user.Receive(RightHandle.UsersMessage);
         Assert.Equal(2, units.Binding());
         Assert.Equal(System.Convert.ToInt32(bot), units.Binding());

@@ -8,21 +8,8 @@ using Xunit;
 /// </summary>
 public class ChatTests
 {
-    internal static uint Room(Client owner)
-    {
-        string name = Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", name, owner.Session.Ignore.NameValue);
-        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
-    }
+    internal static uint Room(Client owner) => Harness.Room(owner.Session.Ignore.NameValue);
 
-    internal static Client Enter(Client user, uint room)
-    {
-        user.Send<ConverterRef>((int)room);
-        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-        user.Send<RequestOffset>();
-        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        return user;
-    }
 
     internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Owner.Set.Init(room).Active(user).Non;
 
@@ -38,8 +25,8 @@ public class ChatTests
     {
         using Client speaker = Harness.User(out uint speakerId);
         uint room = Room(speaker);
-        Enter(speaker, room);
-        using Client listener = Enter(Harness.User(out _), room);
+        Harness.Enter(speaker, room);
+        using Client listener = Harness.Enter(Harness.User(out _), room);
 
         speaker.Send<ExceptionEvent>("hello there :)");
         Heard(speaker, Unit(room, speakerId), "hello there :)");
@@ -55,9 +42,9 @@ public class ChatTests
     {
         using Client speaker = Harness.User(out uint speakerId);
         uint room = Room(speaker);
-        Enter(speaker, room);
-        using Client target = Enter(Harness.User(out _), room);
-        using Client other = Enter(Harness.User(out _), room);
+        Harness.Enter(speaker, room);
+        using Client target = Harness.Enter(Harness.User(out _), room);
+        using Client other = Harness.Enter(Harness.User(out _), room);
 
         speaker.Send<SourceBrowser>(target.Session.Ignore.NameValue + " psst");
         Heard(speaker, Unit(room, speakerId), "psst", 25);
@@ -71,8 +58,8 @@ public class ChatTests
     {
         using Client speaker = Harness.User(out uint speakerId);
         uint room = Room(speaker);
-        Enter(speaker, room);
-        using Client listener = Enter(Harness.User(out _), room);
+        Harness.Enter(speaker, room);
+        using Client listener = Harness.Enter(Harness.User(out _), room);
 
         for (int i = 1; i <= 7; i++)
             speaker.Send<ExceptionEvent>("line " + i);
@@ -87,9 +74,9 @@ public class ChatTests
     {
         using Client speaker = Harness.User(out uint speakerId);
         uint room = Room(speaker);
-        Enter(speaker, room);
-        using Client ignorer = Enter(Harness.User(out uint ignorerId), room);
-        using Client other = Enter(Harness.User(out _), room);
+        Harness.Enter(speaker, room);
+        using Client ignorer = Harness.Enter(Harness.User(out uint ignorerId), room);
+        using Client other = Harness.Enter(Harness.User(out _), room);
 
         ignorer.Send<Entry>(0, speaker.Session.Ignore.NameValue);
         Assert.Equal(1, ignorer.Receive(419).Binding());

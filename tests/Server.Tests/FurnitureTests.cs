@@ -32,21 +32,8 @@ public class FurnitureTests
         return Harness.AddUser(name, name + "-ticket");
     }
 
-    static uint Room(string owner)
-    {
-        string name = Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", name, owner);
-        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
-    }
+    static uint Room(string owner) => Harness.Room(owner);
 
-    static Client Enter(Client user, uint room)
-    {
-        user.Send<ConverterRef>((int)room);
-        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-        user.Send<RequestOffset>();
-        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        return user;
-    }
 
     static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Owner.Set.Init(room);
 
@@ -92,8 +79,8 @@ public class FurnitureTests
         uint item = Item(id, definition);
         using Client owner = Harness.Login(id, name + "-ticket");
         uint room = Room(name);
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         owner.Send<InternalViewAccess>(item + " 2 4 2");
         NumberEventHost seen = visitor.Receive(RightHandle.FloorItemAddedMessage);
@@ -123,7 +110,7 @@ public class FurnitureTests
         uint item = Item(id, definition);
         using Client owner = Harness.Login(id, name + "-ticket");
         uint room = Room(name);
-        Enter(owner, room);
+        Harness.Enter(owner, room);
 
         owner.Send<InternalViewAccess>(item + " 0 0 0");
         owner.Send<InternalViewAccess>(item + " 0 3 0");
@@ -140,7 +127,7 @@ public class FurnitureTests
         uint item = Item(id, definition);
         using Client owner = Harness.Login(id, name + "-ticket");
         uint room = Room(name);
-        Enter(owner, room);
+        Harness.Enter(owner, room);
 
         owner.Send<InternalViewAccess>(item + " :w=1,2 bad");
         Assert.Equal(11, owner.Receive(516).Binding());
@@ -167,8 +154,8 @@ public class FurnitureTests
         uint room = Room(name);
         uint item = Item(id, Definition("default"), room, 2, 2);
         using Client owner = Harness.Login(id, name + "-ticket");
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         visitor.Send<CodeNetwork>(0, (int)item);
         Assert.Null(visitor.Receive(RightHandle.FloorItemRemovedMessage, 500));
@@ -187,8 +174,8 @@ public class FurnitureTests
         uint room = Room(name);
         uint dice = Item(id, Definition("dice"), room, 1, 3);
         using Client owner = Harness.Login(id, name + "-ticket");
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         owner.Send<NormalTime>((int)dice, 0);
         NumberEventHost rolling = visitor.Receive(88);
@@ -206,7 +193,7 @@ public class FurnitureTests
         uint room = Room(name);
         uint gate = Item(id, Definition("onewaygate"), room, 2, 3, 6);
         using Client user = Harness.Login(id, name + "-ticket");
-        Enter(user, room);
+        Harness.Enter(user, room);
         WalkTo(user, room, id, 1, 3);
 
         user.Send<NormalTime>((int)gate, 0);
@@ -225,7 +212,7 @@ public class FurnitureTests
         uint away = Item(id, definition, room, 2, 5, 6), arrival = Item(id, definition, other, 3, 3, 2);
         Harness.Sql("INSERT INTO teleport_links (item_id, linked_id) VALUES (@p0, @p1), (@p1, @p0), (@p2, @p3), (@p3, @p2)", here, there, away, arrival);
         using Client user = Harness.Login(id, name + "-ticket");
-        Enter(user, room);
+        Harness.Enter(user, room);
         WalkTo(user, room, id, 1, 2);
 
         user.Send<NormalTime>((int)here, 0);
@@ -248,8 +235,8 @@ public class FurnitureTests
         uint room = Room(name);
         uint gate = Item(id, Definition("gate", modes: 3), room, 3, 3);
         using Client owner = Harness.Login(id, name + "-ticket");
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         visitor.Send<NormalTime>((int)gate, 0);
         Assert.Null(visitor.Receive(88, 500));
@@ -270,8 +257,8 @@ public class FurnitureTests
         uint note = Item(id, Definition("stickynote", "i"), room);
         Harness.Sql("UPDATE items SET extra_data = 'FFFF33 hello', wall_position = ':w=2,2 l=1,1 r' WHERE id = @p0", note);
         using Client owner = Harness.Login(id, name + "-ticket");
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         visitor.Send<HttpExpressionFlag>((int)note);
         NumberEventHost read = visitor.Receive(48);
@@ -291,7 +278,7 @@ public class FurnitureTests
         uint room = Room(name);
         uint coin = Item(id, Definition("default", name: "coin_25"), room, 2, 2);
         using Client owner = Harness.Login(id, name + "-ticket");
-        Enter(owner, room);
+        Harness.Enter(owner, room);
 
         owner.Send<BoxHello>((int)coin);
         Assert.Equal("125.0", Client.Text(owner.Receive(6)));
@@ -325,7 +312,7 @@ public class FurnitureTests
         uint room = Room(name);
         uint chair = Item(id, Definition("chair", sit: "1"), room, 2, 3, 4);
         using Client user = Harness.Login(id, name + "-ticket");
-        Enter(user, room);
+        Harness.Enter(user, room);
 
         WalkTo(user, room, id, 2, 3);
         DataSafe unit = Loaded(room).Active(id);

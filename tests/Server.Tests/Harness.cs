@@ -83,6 +83,24 @@ public static class Harness
         return id;
     }
 
+    /// <summary>A new room of owner (a user name); returns its id.</summary>
+    public static uint Room(string owner, string state = "open", int category = 0, string name = null)
+    {
+        name = name ?? Unique("room");
+        Sql("INSERT INTO rooms (name, owner, state, category) VALUES (@p0, @p1, @p2, @p3)", name, owner, state, category);
+        return System.Convert.ToUInt32(Scalar("SELECT id FROM rooms WHERE name = @p0", name));
+    }
+
+    /// <summary>The user enters the room as a client does: the model, then the room itself.</summary>
+    public static Client Enter(Client user, uint room)
+    {
+        user.Send<ConverterRef>((int)room);
+        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
+        user.Send<RequestOffset>();
+        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
+        return user;
+    }
+
     /// <summary>The id under which the handler of type T is registered.</summary>
     public static int Id<T>() => ExceptionAssembly.Handlers.First(h => h.Value is T).Key;
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 using static ChatTests;
+using static Harness;
 
 /// <summary>
 /// A user in a room over TCP: typing, effects, hand items, badges, respect, the dimmer, following

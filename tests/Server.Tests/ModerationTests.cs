@@ -13,8 +13,8 @@ public class ModerationTests
     {
         using Client moderator = Harness.User(out _, rank: 5);
         using Client user = Harness.User(out uint userId);
-        uint room = NavigatorTests.Room(user.Session.Ignore.NameValue);
-        NavigatorTests.Enter(user, room);
+        uint room = Harness.Room(user.Session.Ignore.NameValue);
+        Harness.Enter(user, room);
 
         foreach (Client asker in new[] { user, moderator })
         {
@@ -39,9 +39,9 @@ public class ModerationTests
     {
         using Client moderator = Harness.User(out _, rank: 5);
         using Client user = Harness.User(out uint userId);
-        uint room = NavigatorTests.Room("someone");
-        NavigatorTests.Enter(moderator, room);
-        NavigatorTests.Enter(user, room);
+        uint room = Harness.Room("someone");
+        Harness.Enter(moderator, room);
+        Harness.Enter(user, room);
 
         moderator.Send<Resource>(0, 3, "Be nice");
         Assert.Equal("Be nice", Client.Text(user.Receive(139)));

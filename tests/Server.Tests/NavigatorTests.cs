@@ -11,21 +11,8 @@ public class NavigatorTests
 {
     static int category = 1000;
 
-    public static uint Room(string owner, int category = 0, string name = null)
-    {
-        name = name ?? Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner, category) VALUES (@p0, @p1, @p2)", name, owner, category);
-        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
-    }
+    static uint Room(string owner, int category = 0, string name = null) => Harness.Room(owner, "open", category, name);
 
-    public static Client Enter(Client user, uint room)
-    {
-        user.Send<ConverterRef>((int)room);
-        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-        user.Send<RequestOffset>();
-        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        return user;
-    }
 
     /// <summary>The room ids of a list message of that number.</summary>
     static List<int> List(Client user, int number)
@@ -117,8 +104,8 @@ public class NavigatorTests
     {
         using Client owner = Harness.User(out _);
         uint room = Room(owner.Session.Ignore.NameValue);
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
         FlagsIntroducedNavigator.Owner.Set.Init(room).Milliseconds = new HandleReadPerf(room, "Party", "", 1, new List<string>());
 
         visitor.Send<TypeAlgorithm>(2, "Quiz", "Questions", 1, "fun");

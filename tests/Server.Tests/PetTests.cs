@@ -8,21 +8,8 @@ using Xunit;
 /// </summary>
 public class PetTests
 {
-    internal static uint Room(Client owner)
-    {
-        string name = Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner, state) VALUES (@p0, @p1, 'open')", name, owner.Session.Ignore.NameValue);
-        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
-    }
+    internal static uint Room(Client owner) => Harness.Room(owner.Session.Ignore.NameValue);
 
-    internal static Client Enter(Client user, uint room)
-    {
-        user.Send<ConverterRef>((int)room);
-        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-        user.Send<RequestOffset>();
-        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        return user;
-    }
 
     [Fact]
     public void APetInARoomIsAUnitShowsItsLevelGainsOneByRespectAndGoesBackToTheInventory()
@@ -33,7 +20,7 @@ public class PetTests
         Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 95, 1, 1)", ownerId, room, name);
         int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
 
-        Enter(owner, room);
+        Harness.Enter(owner, room);
         NumberEventHost units = owner.Receive(RightHandle.UsersMessage);
         Assert.Equal(2, units.Binding());
         Assert.Equal(pet, units.Binding());

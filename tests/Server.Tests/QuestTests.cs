@@ -22,8 +22,8 @@ public class QuestTests
         using Client giver = Harness.Login(giverId, name + "-ticket");
         using Client target = Harness.User(out uint targetId);
         uint room = PetTests.Room(giver);
-        PetTests.Enter(giver, room);
-        PetTests.Enter(target, room);
+        Harness.Enter(giver, room);
+        Harness.Enter(target, room);
 
         giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost done = giver.Receive(801);

@@ -11,21 +11,8 @@ using Xunit;
 /// </summary>
 public class RoomTests
 {
-    static uint Room(Client owner, string state = "open")
-    {
-        string name = Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner, state) VALUES (@p0, @p1, @p2)", name, owner.Session.Ignore.NameValue, state);
-        return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
-    }
+    static uint Room(Client owner, string state = "open") => Harness.Room(owner.Session.Ignore.NameValue, state);
 
-    static Client Enter(Client user, uint room)
-    {
-        user.Send<ConverterRef>((int)room);
-        Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-        user.Send<RequestOffset>();
-        Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        return user;
-    }
 
     /// <summary>A floor item of a new definition (one tile, that height, walkable or not).</summary>
     static uint Item(uint user, uint room, int x, int y, string height, string walkable)
@@ -62,7 +49,7 @@ public class RoomTests
         Assert.Equal((int)ownerId, users.Binding());
         Assert.NotNull(owner.Receive(RightHandle.OwnerMessage));
 
-        using Client visitor = Enter(Harness.User(out uint visitorId), room);
+        using Client visitor = Harness.Enter(Harness.User(out uint visitorId), room);
         NumberEventHost seen = owner.Receive(RightHandle.UsersMessage);
         Assert.Equal(1, seen.Binding());
         Assert.Equal((int)visitorId, seen.Binding());
@@ -81,8 +68,8 @@ public class RoomTests
         using Client walker = Harness.User(out uint walkerId);
         uint room = Room(walker);
         Item(walkerId, room, 2, 3, "1", "0");
-        Enter(walker, room);
-        using Client watcher = Enter(Harness.User(out _), room);
+        Harness.Enter(walker, room);
+        using Client watcher = Harness.Enter(Harness.User(out _), room);
         int unit = Loaded(room).Active(walkerId).Non;
 
         walker.Send<SysChangedData>(4, 3);
@@ -117,8 +104,8 @@ public class RoomTests
     {
         using Client owner = Harness.User(out uint ownerId);
         uint room = Room(owner);
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out uint visitorId), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out uint visitorId), room);
 
         visitor.Send<LongEvent>((int)ownerId);
         visitor.Send<DuplicateRcw>((int)ownerId);
@@ -128,7 +115,7 @@ public class RoomTests
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
         Assert.Equal(RightHandle.Kicked, visitor.Receive(RightHandle.ErrorMessage).Binding());
         Assert.NotNull(owner.Receive(RightHandle.UserLeftMessage));
-        Enter(visitor, room);
+        Harness.Enter(visitor, room);
 
         owner.Send<DuplicateRcw>((int)visitorId);
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
@@ -145,8 +132,8 @@ public class RoomTests
         using Client helper = Harness.User(out uint helperId);
         uint room = Room(owner);
         Harness.Sql("INSERT INTO room_rights (room_id, user_id) VALUES (@p0, @p1)", room, helperId);
-        Enter(owner, room);
-        Enter(helper, room);
+        Harness.Enter(owner, room);
+        Harness.Enter(helper, room);
         Assert.NotNull(helper.Receive(RightHandle.RightsMessage));
 
         owner.Send<ArgsEvtInformation>(1, (int)helperId);
@@ -177,7 +164,7 @@ public class RoomTests
         using Client early = Harness.User(out _);
         early.Send<ConverterRef>((int)room);
         Assert.NotNull(early.Receive(RoomEntry.RefusedMessage));
-        Enter(owner, room);
+        Harness.Enter(owner, room);
 
         using Client guest = Harness.User(out _);
         guest.Send<ConverterRef>((int)room);
@@ -185,7 +172,7 @@ public class RoomTests
         Assert.Equal(guest.Session.Ignore.NameValue, Client.Text(owner.Receive(RoomEntry.DoorbellMessage)));
         Answer(owner, guest.Session.Ignore.NameValue, true);
         Assert.NotNull(guest.Receive(41));
-        Enter(guest, room);
+        Harness.Enter(guest, room);
 
         using Client other = Harness.User(out _);
         other.Send<ConverterRef>((int)room);
@@ -201,8 +188,8 @@ public class RoomTests
     {
         using Client owner = Harness.User(out _);
         uint room = Room(owner);
-        Enter(owner, room);
-        using Client visitor = Enter(Harness.User(out _), room);
+        Harness.Enter(owner, room);
+        using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         visitor.Send<SectionService>(1);
         Assert.Equal(1, visitor.Receive(345).Binding());
@@ -229,7 +216,7 @@ public class RoomTests
         using Client user = Harness.User(out uint userId);
         uint from = Room(user), to = Room(user);
         uint item = Item(userId, to, 4, 4, "0", "1");
-        Enter(user, from);
+        Harness.Enter(user, from);
 
         for (int i = 0; i < 2; i++)
             FlagsIntroducedNavigator.Owner.Set.Version.Add(new StyleDataEvent(user.Session.Filename, user.Session.Ignore, to, item));

@@ -24,16 +24,9 @@ public class TradeTests
 
     static RightHandle Room(Client owner, params Client[] users)
     {
-        string name = Harness.Unique("room");
-        Harness.Sql("INSERT INTO rooms (name, owner) VALUES (@p0, @p1)", name, owner.Session.Ignore.NameValue);
-        uint room = System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM rooms WHERE name = @p0", name));
+        uint room = Harness.Room(owner.Session.Ignore.NameValue);
         foreach (Client user in users)
-        {
-            user.Send<ConverterRef>((int)room);
-            Assert.NotNull(user.Receive(RoomEntry.ModelMessage));
-            user.Send<RequestOffset>();
-            Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        }
+            Harness.Enter(user, room);
         return FlagsIntroducedNavigator.Owner.Set.Init(room);
     }
 
