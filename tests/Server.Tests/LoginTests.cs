@@ -6,7 +6,7 @@ using Xunit;
 public class LoginTests
 {
     [Fact]
-    public void ALoggedInUserGetsItsClubStatusAndItsVolumeIsSaved()
+    public void ALoggedInUserGetsItsClubStatusChangesItsMottoAndItsVolumeIsSaved()
     {
         string name = Harness.Unique("club");
         uint id = Harness.AddUser(name, name + "-ticket");
@@ -17,11 +17,47 @@ public class LoginTests
             var reply = client.Receive(7);
             Assert.Equal("club", Client.Text(reply));
             Assert.Equal(40, reply.Binding());
+            client.Send<MySql.Data.MySqlClient.Properties.Attribute>("a new motto");
+            var motto = client.Receive(484);
+            Assert.Equal(-1, motto.Binding());
+            Assert.Equal("a new motto", Client.Text(motto));
+            Assert.Equal("a new motto", Harness.Scalar("SELECT motto FROM users WHERE id = @p0", id));
             client.Send<Disp>(55);
             client.Until(() => System.Convert.ToInt32(Harness.Scalar("SELECT volume FROM users WHERE id = @p0", id)) == 55);
             Assert.Equal("1", Harness.Scalar("SELECT online FROM users WHERE id = @p0", id));
         }
         new Client().Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(id) == null && (string)Harness.Scalar("SELECT online FROM users WHERE id = @p0", id) == "0");
+    }
+
+    [Fact]
+    public void AClubMemberSeesItsIdentityItsWardrobeAndChangesItsLookToAValidOneOnly()
+    {
+        string name = Harness.Unique("look");
+        uint id = Harness.AddUser(name, name + "-ticket");
+        Harness.Sql("INSERT INTO user_subscriptions (user_id, subscription, expires_at) VALUES (@p0, 'club', @p1)", id, (int)FlagsIntroducedNavigator.Category() + 86400);
+        Harness.Sql("INSERT INTO wardrobe (user_id, slot_id, look, gender) VALUES (@p0, 2, 'hd-190-1', 'F')", id);
+        using (var client = Harness.Login(id, name + "-ticket"))
+        {
+            client.Send<Sizing>();
+            var identity = client.Receive(950);
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { identity.Binding(), identity.Binding(), identity.Binding() });
+            Assert.Equal(new[] { id.ToString(), name, "m" }, new[] { Client.Text(identity), Client.Text(identity), Client.Text(identity) });
+            client.Send<ChainString>();
+            var wardrobe = client.Receive(267);
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { wardrobe.Binding(), wardrobe.Binding(), wardrobe.Binding() });
+            Assert.Equal("hd-190-1", Client.Text(wardrobe));
+            client.Send<ErrorInternalHandler>("f", "hd-180-1.ch-210-66");
+            Assert.Equal("hd-180-1.ch-210-66", Client.Text(AfterUnit(client.Receive(266))));
+            client.Send<ErrorInternalHandler>("x", "not a look");
+            Assert.Null(client.Receive(266, 500));
+            Assert.Equal(new object[] { "hd-180-1.ch-210-66", "F" }, Harness.Table("SELECT look, gender FROM users WHERE id = @p0", id)[0]);
+        }
+    }
+
+    static MySql.Data.MySqlClient.Properties.NumberEventHost AfterUnit(MySql.Data.MySqlClient.Properties.NumberEventHost message)
+    {
+        Assert.Equal(-1, message.Binding());
+        return message;
     }
 
     [Fact]
@@ -31,7 +67,9 @@ public class LoginTests
         {
             client.Send<MySql.Data.MySqlClient.Assembly>("no-such-ticket");
             client.Send<UriDrawPanel>("club");
+            client.Send<MySql.Data.MySqlClient.Properties.Attribute>("a new motto");
             Assert.Null(client.Receive(7, 1000));
+            Assert.Null(client.Receive(484, 500));
         }
     }
 
