@@ -68,6 +68,7 @@ public class StopTests
                 Assert.True(tcp.Connected);
             System.Diagnostics.Process.Start("kill", "-INT " + System.IO.File.ReadAllText(pidFile).Trim()).WaitForExit();
             Assert.True(process.WaitForExit(20000));
+            process.WaitForExit();
             lock (output)
                 Assert.Contains(MySql.Data.MySqlClient.CellVersionManifest.Reports, output.ToString());
         }
