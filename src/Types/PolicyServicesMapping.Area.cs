@@ -23,11 +23,11 @@ namespace MySql.Data.Types
                 }
             }
             EnumSmtp update = new EnumSmtp(13u);
-            update.Remove(EncodeInt(0));
-            update.Remove(EncodeInt(changed.Count));
+            update.Remove(0);
+            update.Remove(changed.Count);
             foreach (RefreshWrapper friend in changed)
             {
-                update.Remove(EncodeInt(0));
+                update.Remove(0);
                 friend.Signature(update, true);
                 friend.Calg = false;
             }

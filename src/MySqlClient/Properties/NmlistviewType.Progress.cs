@@ -28,10 +28,12 @@ namespace MySql.Data.MySqlClient.Properties
             user.Dfcs += info.Score;
             user.Title += points;
             int slot = 0;
-            if (current > 0 && info.BadgeOf(current) != badge && user.Size.Get(info.BadgeOf(current)) != null)
+            string old = info.BadgeOf(current);
+            BoxWeak worn = current > 0 && old != badge ? user.Size.Get(old) : null;
+            if (worn != null)
             {
-                slot = user.Size.Get(info.BadgeOf(current)).Class;
-                user.Size.Thread(info.BadgeOf(current));
+                slot = worn.Class;
+                user.Size.Thread(old);
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
