@@ -14,14 +14,13 @@ public class AchievementTests
         Harness.Sql("INSERT INTO achievements (id, type, levels, badge, reward_points, reward_multiplier, dynamic_badge, score) VALUES (14, 'respect', 10, 'ACH_Respect', 10, 2, '1', 5) ON DUPLICATE KEY UPDATE levels = 10, badge = 'ACH_Respect', reward_points = 10, reward_multiplier = 2, dynamic_badge = '1', score = 5");
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             NmlistviewType.GetColumn(link);
-        string name = Harness.Unique("target");
-        uint targetId = Harness.AddUser(name, name + "-ticket");
+        uint targetId = Harness.Account(out string name);
         Harness.Sql("UPDATE users SET respect = 5 WHERE id = @p0", targetId);
         Harness.Sql("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@p0, 14, 1)", targetId);
         Harness.Sql("INSERT INTO user_badges (user_id, badge, slot) VALUES (@p0, 'ACH_Respect1', 2)", targetId);
         using Client target = Harness.Login(targetId, name + "-ticket");
         using Client giver = Harness.User(out _);
-        uint room = PetTests.Room(giver);
+        uint room = Harness.Room(giver);
         Harness.Enter(giver, room);
         Harness.Enter(target, room);
 

@@ -13,7 +13,7 @@ public class BotTests
     public void ABotAnswersALineItKnowsAndServesItsItemButNotALineItDoesNot()
     {
         using Client user = Harness.User(out uint userId);
-        uint room = PetTests.Room(user);
+        uint room = Harness.Room(user);
         string name = Harness.Unique("bot");
         Harness.Sql("INSERT INTO bots (room_id, name, motto, look, x, y) VALUES (@p0, @p1, 'serving', 'hd-1', 1, 2)", room, name);
         object bot = Harness.Scalar("SELECT id FROM bots WHERE name = @p0", name);

@@ -28,11 +28,9 @@ public class CatalogueTests
     /// <summary>Loads the definitions and the catalogue again, as the start does.</summary>
     static void Reload()
     {
+        Harness.Definitions();
         using (var link = new LinkEqual(FlagsIntroducedNavigator.System))
-        {
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
             FlagsIntroducedNavigator.Owner.Int.Load(link);
-        }
         FlagsIntroducedNavigator.Owner.Int.GetExpressions();
     }
 

@@ -2,15 +2,13 @@ using MySql.Data.MySqlClient;
 using MySql.Data.MySqlClient.Properties;
 using MySql.Data.Types;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Chat in a room over TCP: shout (26), whisper (25), flood control (27) and ignoring a user.
 /// </summary>
 public class ChatTests
 {
-    internal static uint Room(Client owner) => Harness.Room(owner.Session.Ignore.NameValue);
-
-
     internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Owner.Set.Init(room).Active(user).Non;
 
     static void Heard(Client listener, int unit, string text, int header = 26)

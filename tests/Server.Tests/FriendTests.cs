@@ -8,12 +8,6 @@ using Xunit;
 /// </summary>
 public class FriendTests
 {
-    static uint Add(out string name)
-    {
-        name = Harness.Unique("friend");
-        return Harness.AddUser(name, name + "-ticket");
-    }
-
     static Client Login(uint id, string name) => Harness.Login(id, name + "-ticket");
 
     /// <summary>Reads one friend entry as an update (13) writes it: the id, name, motto, online, in a room.</summary>
@@ -36,7 +30,7 @@ public class FriendTests
     [Fact]
     public void FriendsSeeEachOtherInTheListAndTheRequests()
     {
-        uint a = Add(out string aName), b = Add(out string bName), c = Add(out string cName);
+        uint a = Harness.Account(out string aName), b = Harness.Account(out string bName), c = Harness.Account(out string cName);
         Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", a, b);
         Harness.Sql("INSERT INTO messenger_requests VALUES (@p0, @p1)", c, a);
         using Client ca = Login(a, aName), cb = Login(b, bName);
@@ -68,7 +62,7 @@ public class FriendTests
     [Fact]
     public void FriendsSeeLoginRoomExitAndLogout()
     {
-        uint a = Add(out string aName), b = Add(out string bName);
+        uint a = Harness.Account(out string aName), b = Harness.Account(out string bName);
         Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", a, b);
         using Client ca = Login(a, aName);
         Client cb = Login(b, bName);
@@ -101,7 +95,7 @@ public class FriendTests
     [Fact]
     public void APrivateMessageReachesAFriendAndOthersGetTheError()
     {
-        uint a = Add(out string aName), b = Add(out string bName), c = Add(out string cName);
+        uint a = Harness.Account(out string aName), b = Harness.Account(out string bName), c = Harness.Account(out string cName);
         Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", b, a);
         using Client ca = Login(a, aName), cc = Login(c, cName);
         Client cb = Login(b, bName);
@@ -132,7 +126,7 @@ public class FriendTests
     [Fact]
     public void RemovingAFriendTakesItFromBothListsAndTheDatabase()
     {
-        uint a = Add(out string aName), b = Add(out string bName);
+        uint a = Harness.Account(out string aName), b = Harness.Account(out string bName);
         Harness.Sql("INSERT INTO messenger_friendships VALUES (@p0, @p1)", b, a);
         using Client ca = Login(a, aName), cb = Login(b, bName);
         Assert.NotNull(ca.Receive(13));

@@ -2,6 +2,7 @@ using MySql.Data.MySqlClient;
 using MySql.Data.MySqlClient.Properties;
 using MySql.Data.Types;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Furniture over TCP: users with items of their own, in rooms of model_a (door at 0,3; tiles
@@ -14,8 +15,7 @@ public class FurnitureTests
     {
         Harness.Sql("INSERT INTO furniture (sprite_id, item_name, type, interaction_type, interaction_modes_count, is_walkable, can_sit, stack_height, vending_ids) VALUES (7, @p0, @p1, @p2, @p3, @p4, @p5, 1, '5')",
             name ?? Harness.Unique("furni"), type, interaction, modes, walkable, sit);
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        Definitions();
         return System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM furniture"));
     }
 
@@ -24,18 +24,6 @@ public class FurnitureTests
         Harness.Sql("INSERT INTO items (user_id, room_id, furniture_id, extra_data, x, y, rotation) VALUES (@p0, @p1, @p2, '0', @p3, @p4, @p5)", user, room, definition, x, y, rotation);
         return System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM items"));
     }
-
-    /// <summary>A user not logged in yet (to give it items first); Login(id, name + "-ticket").</summary>
-    static uint Account(out string name)
-    {
-        name = Harness.Unique("user");
-        return Harness.AddUser(name, name + "-ticket");
-    }
-
-    static uint Room(string owner) => Harness.Room(owner);
-
-
-    static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Owner.Set.Init(room);
 
     static void WalkTo(Client user, uint room, uint id, int x, int y)
     {

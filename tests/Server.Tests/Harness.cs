@@ -83,6 +83,23 @@ public static class Harness
         return id;
     }
 
+    /// <summary>A user not logged in yet (to give it things first); Login(id, name + "-ticket").</summary>
+    public static uint Account(out string name)
+    {
+        name = Unique("user");
+        return AddUser(name, name + "-ticket");
+    }
+
+    /// <summary>Loads the furniture definitions again, as the start does.</summary>
+    public static void Definitions()
+    {
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+    }
+
+    /// <summary>The loaded room of that id, or null.</summary>
+    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Owner.Set.Init(room);
+
     /// <summary>A new room of owner (a user name); returns its id.</summary>
     public static uint Room(string owner, string state = "open", int category = 0, string name = null)
     {
@@ -90,6 +107,9 @@ public static class Harness
         Sql("INSERT INTO rooms (name, owner, state, category) VALUES (@p0, @p1, @p2, @p3)", name, owner, state, category);
         return System.Convert.ToUInt32(Scalar("SELECT id FROM rooms WHERE name = @p0", name));
     }
+
+    /// <summary>A new room of the logged-in user; returns its id.</summary>
+    public static uint Room(Client owner, string state = "open") => Room(owner.Session.Ignore.NameValue, state);
 
     /// <summary>The user enters the room as a client does: the model, then the room itself.</summary>
     public static Client Enter(Client user, uint room)

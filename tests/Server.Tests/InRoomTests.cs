@@ -31,8 +31,7 @@ public class InRoomTests
     [Fact]
     public void AnOwnedEffectIsActivatedAndShownToTheRoomOneNotOwnedIsRefused()
     {
-        string name = Harness.Unique("effects");
-        uint id = Harness.AddUser(name, name + "-ticket");
+        uint id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO user_effects (user_id, effect_id, duration) VALUES (@p0, 5, 600)", id);
         using Client user = Harness.Login(id, name + "-ticket");
         uint room = Room(user);
@@ -67,8 +66,7 @@ public class InRoomTests
         string name = Harness.Unique("tile");
         Harness.Sql("INSERT INTO furniture (sprite_id, item_name, interaction_type) VALUES (1, @p0, 'action_give_effect')", name);
         Harness.Sql("INSERT INTO items (user_id, room_id, furniture_id, extra_data, x, y) SELECT @p0, @p1, id, @p2, 5, 5 FROM furniture WHERE item_name = @p2", userId, room, name);
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        Definitions();
         Enter(user, room);
         RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room);
         CertDefinitionCached tile = loaded.GetUpdate(System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name)));
@@ -103,8 +101,7 @@ public class InRoomTests
     [Fact]
     public void TheBadgesOfAUserInTheRoomReachWhoAsks()
     {
-        string name = Harness.Unique("badges");
-        uint id = Harness.AddUser(name, name + "-ticket");
+        uint id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO user_badges (user_id, badge, slot) VALUES (@p0, 'WORN', 2), (@p0, 'KEPT', 0)", id);
         using Client owner = Harness.Login(id, name + "-ticket");
         uint room = Room(owner);

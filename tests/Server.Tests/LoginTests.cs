@@ -8,8 +8,7 @@ public class LoginTests
     [Fact]
     public void ALoggedInUserGetsItsClubStatusChangesItsMottoAndItsVolumeIsSaved()
     {
-        string name = Harness.Unique("club");
-        uint id = Harness.AddUser(name, name + "-ticket");
+        uint id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO user_subscriptions (user_id, subscription, started_at, expires_at) VALUES (@p0, 'club', 0, @p1)", id, (int)FlagsIntroducedNavigator.Category() + 40 * 86400);
         using (var client = Harness.Login(id, name + "-ticket"))
         {
@@ -32,8 +31,7 @@ public class LoginTests
     [Fact]
     public void AClubMemberSeesItsIdentityItsWardrobeAndChangesItsLookToAValidOneOnly()
     {
-        string name = Harness.Unique("look");
-        uint id = Harness.AddUser(name, name + "-ticket");
+        uint id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO user_subscriptions (user_id, subscription, expires_at) VALUES (@p0, 'club', @p1)", id, (int)FlagsIntroducedNavigator.Category() + 86400);
         Harness.Sql("INSERT INTO wardrobe (user_id, slot_id, look, gender) VALUES (@p0, 2, 'hd-190-1', 'F')", id);
         using (var client = Harness.Login(id, name + "-ticket"))
@@ -76,8 +74,7 @@ public class LoginTests
     [Fact]
     public void ABannedUserIsRefused()
     {
-        string name = Harness.Unique("banned");
-        uint id = Harness.AddUser(name, name + "-ticket");
+        uint id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO bans (ban_type, value, reason, expire) VALUES ('user', @p0, 'no', @p1)", name, FlagsIntroducedNavigator.Category() + 3600);
         FlagsIntroducedNavigator.Owner.List.Navigate(new LinkEqual(FlagsIntroducedNavigator.System));
         using (var client = new Client())

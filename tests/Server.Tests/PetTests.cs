@@ -2,15 +2,13 @@ using MySql.Data.MySqlClient;
 using MySql.Data.MySqlClient.Properties;
 using MySql.Data.Types;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Pets over TCP, in rooms of their own.
 /// </summary>
 public class PetTests
 {
-    internal static uint Room(Client owner) => Harness.Room(owner.Session.Ignore.NameValue);
-
-
     [Fact]
     public void APetInARoomIsAUnitShowsItsLevelGainsOneByRespectAndGoesBackToTheInventory()
     {

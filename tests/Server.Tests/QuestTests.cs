@@ -16,12 +16,11 @@ public class QuestTests
         uint next = System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM quests WHERE category = 'social' AND series_number = 2"));
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             FlagsIntroducedNavigator.Owner.NetFlag.Load(link);
-        string name = Harness.Unique("quester");
-        uint giverId = Harness.AddUser(name, name + "-ticket");
+        uint giverId = Harness.Account(out string name);
         Harness.Sql("UPDATE users SET quest_id = 5 WHERE id = @p0", giverId);
         using Client giver = Harness.Login(giverId, name + "-ticket");
         using Client target = Harness.User(out uint targetId);
-        uint room = PetTests.Room(giver);
+        uint room = Harness.Room(giver);
         Harness.Enter(giver, room);
         Harness.Enter(target, room);
 

@@ -5,15 +5,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// The room engine over TCP: rooms of model_a (door at 0,3), users and items of their own.
 /// </summary>
 public class RoomTests
 {
-    static uint Room(Client owner, string state = "open") => Harness.Room(owner.Session.Ignore.NameValue, state);
-
-
     /// <summary>A floor item of a new definition (one tile, that height, walkable or not).</summary>
     static uint Item(uint user, uint room, int x, int y, string height, string walkable)
     {
@@ -21,12 +19,9 @@ public class RoomTests
         Harness.Sql("INSERT INTO furniture (sprite_id, item_name, type, stack_height, is_walkable) VALUES (1, @p0, 's', @p1, @p2)", name, double.Parse(height), walkable);
         object definition = Harness.Scalar("SELECT id FROM furniture WHERE item_name = @p0", name);
         Harness.Sql("INSERT INTO items (user_id, room_id, furniture_id, extra_data, x, y) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", user, room, definition, name, x, y);
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        Definitions();
         return System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name));
     }
-
-    static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Owner.Set.Init(room);
 
     [Fact]
     public void EnteringGivesTheRoomAndTheOthersSeeTheNewUser()

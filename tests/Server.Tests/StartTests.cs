@@ -23,7 +23,7 @@ public class StartTests
             CancellationType.Start = 1;
             CancellationType.Parent = 0;
             CancellationType.Stats = 7;
-            using (var client = User(out uint id, credits: 100))
+            using (var client = Harness.User(out uint id, credits: 100))
             {
                 client.Session.Ignore.Top = FlagsIntroducedNavigator.Category() - 61;
                 Assert.NotNull(client.Receive(6));
@@ -39,8 +39,6 @@ public class StartTests
             CancellationType.Stats = stats;
         }
     }
-
-    static Client User(out uint id, int credits) => Harness.User(out id, credits);
 }
 
 public class StopTests

@@ -12,22 +12,20 @@ public class TradeTests
     /// <summary>A user with one inventory item (tradeable or not), logged in.</summary>
     static Client User(out uint id, out uint item, string tradeable = "1")
     {
-        string name = Harness.Unique("trader");
-        id = Harness.AddUser(name, name + "-ticket");
+        id = Harness.Account(out string name);
         Harness.Sql("INSERT INTO furniture (sprite_id, item_name, allow_trade) VALUES (1, @p0, @p1)", name, tradeable);
         Harness.Sql("INSERT INTO items (user_id, furniture_id, extra_data) SELECT @p0, id, @p1 FROM furniture WHERE item_name = @p1", id, name);
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        Harness.Definitions();
         item = System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name));
         return Harness.Login(id, name + "-ticket");
     }
 
     static RightHandle Room(Client owner, params Client[] users)
     {
-        uint room = Harness.Room(owner.Session.Ignore.NameValue);
+        uint room = Harness.Room(owner);
         foreach (Client user in users)
             Harness.Enter(user, room);
-        return FlagsIntroducedNavigator.Owner.Set.Init(room);
+        return Harness.Loaded(room);
     }
 
     /// <summary>a opens a trade with b, both offer their item.</summary>
