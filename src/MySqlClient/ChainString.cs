@@ -14,7 +14,10 @@ namespace MySql.Data.MySqlClient
       // carrying only false.
       enumSmtp.Leave(((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal));
       if (!((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal))
+      {
+        calling.Remove(enumSmtp);
         return;
+      }
       using (LinkEqual linkEqual = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
       {
         string name = SetDes.Typeflag;

@@ -12,7 +12,8 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// The ticket login: a known ticket that no ban matches makes the session's user.
+        /// The ticket login: a known ticket that no ban matches makes the session's user; only then
+        /// is the login recorded.
         /// </summary>
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
         {
@@ -34,6 +35,7 @@ namespace MySql.Data.MySqlClient
                 session.Binary(ban.Message, 0);
                 return;
             }
+            data.Login(session.Value.Point);
             FlagsIntroducedNavigator.Owner.Varflag.Login(session);
             session.Ignore.Preference.Display(true);
         }

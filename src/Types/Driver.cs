@@ -39,6 +39,12 @@ namespace MySql.Data.Types
             {
                 time.Ignore.Title += Properties.CancellationType.Parent;
                 time.Ignore.Doc(true, Properties.CancellationType.Parent);
+                using (Properties.LinkEqual link = new Properties.LinkEqual(FlagsIntroducedNavigator.System))
+                {
+                    link.Shadow.Header.AddWithValue("@points", time.Ignore.Title);
+                    link.Shadow.Header.AddWithValue("@id", time.Ignore.Captureblt);
+                    link.Get("UPDATE users SET activity_points = @points WHERE id = @id");
+                }
             }
             if (Properties.CancellationType.Stats > 0)
             {

@@ -72,9 +72,10 @@ public class LoginTests
     }
 
     [Fact]
-    public void ABannedUserIsRefused()
+    public void ABannedUserIsRefusedAndItsRowsStayAsTheyWere()
     {
         uint id = Harness.Account(out string name);
+        Harness.Sql("UPDATE users u JOIN user_info i ON i.user_id = u.id SET u.last_ip = 'before', i.login_time = 5 WHERE u.id = @p0", id);
         Harness.Sql("INSERT INTO bans (ban_type, value, reason, expire) VALUES ('user', @p0, 'no', @p1)", name, FlagsIntroducedNavigator.Category() + 3600);
         FlagsIntroducedNavigator.Owner.List.Navigate(new LinkEqual(FlagsIntroducedNavigator.System));
         using (var client = new Client())
@@ -82,6 +83,33 @@ public class LoginTests
             client.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");
             Assert.Equal("no", Client.Text(client.Receive(139)));
             Assert.Null(FlagsIntroducedNavigator.Owner.Varflag.Gdip(id));
+        }
+        Assert.Equal(new object[] { "0", "before", 5.0 }, Harness.Table("SELECT online, last_ip, login_time FROM users JOIN user_info ON user_id = id WHERE id = @p0", id)[0]);
+    }
+
+    [Fact]
+    public void ASecondLoginClosesTheFirstSessionAndKeepsTheUserOnlineWithItsOwnRecords()
+    {
+        uint id = Harness.Account(out string name);
+        using (var first = Harness.Login(id, name + "-ticket"))
+        using (var second = new Client())
+        {
+            Harness.Sql("UPDATE users SET credits = 200 WHERE id = @p0", id);
+            second.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");
+            second.Send<UriDrawPanel>("club");
+            Assert.NotNull(second.Receive(7));
+            Assert.NotSame(first.Session, FlagsIntroducedNavigator.Owner.Varflag.Gdip(id));
+            Assert.Equal(new object[] { "1", 200 }, Harness.Table("SELECT online, credits FROM users WHERE id = @p0", id)[0]);
+        }
+    }
+
+    [Fact]
+    public void AUserWithoutClubGetsAWardrobeReplyCarryingOnlyFalse()
+    {
+        using (var client = Harness.User(out uint id))
+        {
+            client.Send<ChainString>();
+            Assert.Equal(new byte[] { 72 }, client.Receive(267).Body);
         }
     }
 }

@@ -15,13 +15,13 @@ public class StartTests
     }
 
     [Fact]
-    public void TheTimedRewardPaysOncePerInterval()
+    public void TheTimedRewardPaysAndStoresCreditsAndPointsOncePerInterval()
     {
         int start = CancellationType.Start, parent = CancellationType.Parent, stats = CancellationType.Stats;
         try
         {
             CancellationType.Start = 1;
-            CancellationType.Parent = 0;
+            CancellationType.Parent = 3;
             CancellationType.Stats = 7;
             using (var client = Harness.User(out uint id, credits: 100))
             {
@@ -29,7 +29,7 @@ public class StartTests
                 Assert.NotNull(client.Receive(6));
                 Thread.Sleep(2500);
                 Assert.Equal(107, client.Session.Ignore.Online);
-                Assert.Equal(107, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
+                Assert.Equal(new object[] { 107, 3 }, Harness.Table("SELECT credits, activity_points FROM users WHERE id = @p0", id)[0]);
             }
         }
         finally

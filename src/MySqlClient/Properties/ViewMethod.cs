@@ -59,8 +59,8 @@ namespace MySql.Data.MySqlClient.Properties
         }
 
         /// <summary>
-        /// Ends the session once the socket is closed: the user leaves its room, its friends are
-        /// told and the user is saved.
+        /// Ends the session once the socket is closed: the user leaves its room; unless the user
+        /// has logged in again, its friends are told and the user is saved.
         /// </summary>
         public void Stop()
         {
@@ -81,6 +81,9 @@ namespace MySql.Data.MySqlClient.Properties
                 RightHandle room = user.SetBytes();
                 if (room != null)
                     room.Entry(this, false, false, false);
+                // A session closed by a later login of its user leaves the records to that login.
+                if (owner.Varflag.Gdip(user.Captureblt) != null)
+                    return;
                 if (user.Preference != null)
                     user.Preference.Display(true);
                 user.Displayed(true);
