@@ -87,8 +87,9 @@ namespace MySql.Data.MySqlClient
 		{
 			this.Get(ranges);
 			// The level is read before the experience is added, so the test is against the
-			// threshold of the level being left, and the level reached is the next one.
-			if (this.TypeGet() != null && this.Signalled + assembly >= this.BoundaryForm[this.Well() - 1])
+			// threshold of the level being left, and the level reached is the next one. The top
+			// level has no threshold and is never left.
+			if (this.TypeGet() != null && this.Well() <= this.BoundaryForm.Length && this.Signalled + assembly >= this.BoundaryForm[this.Well() - 1])
 			{
 				this.Boundary = 100;
 				EnumSmtp Queue = new EnumSmtp(24);
@@ -155,7 +156,8 @@ namespace MySql.Data.MySqlClient
 			Require.Remove(EncodeWireInt(this.Well()));
 			Require.Remove(EncodeWireInt(20));
 			Require.Remove(EncodeWireInt(this.Signalled));
-			Require.Remove(EncodeWireInt(this.BoundaryForm[this.Well() - 1]));
+			// At the top level the goal shown is the last threshold, the one reached.
+			Require.Remove(EncodeWireInt(this.BoundaryForm[Math.Min(this.Well(), this.BoundaryForm.Length) - 1]));
 			Require.Remove(EncodeWireInt(this.Boundary));
 			Require.Remove(EncodeWireInt(100));
 			Require.Remove(EncodeWireInt(this.Font));

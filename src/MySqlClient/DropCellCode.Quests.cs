@@ -114,7 +114,7 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// One entry per category: the user's next quest in it, or its last once all are done (a
-        /// category without quests writes none).
+        /// category without quests writes a blank entry).
         /// </summary>
         public void Column(ViewMethod session, EnumSmtp message)
         {
@@ -126,6 +126,8 @@ namespace MySql.Data.MySqlClient
                     quest = this.Channel(this.GetTry(done - 1, category));
                 if (quest != null)
                     quest.Buffers(message, session, false);
+                else
+                    AccessibleKey.Blank(message, category);
             }
         }
     }

@@ -70,17 +70,34 @@ namespace MySql.Data.Types
 			}
 			else
 			{
-				key.Remove(EncodeNumber(0));
-				key.Remove(EncodeNumber(0));
-				key.Remove(EncodeNumber(0));
-				WriteString(key, ArgsEnumerator.Builder);
-				WriteString(key, ArgsEnumerator.Builder);
-				key.Remove(EncodeNumber(0));
-				WriteString(key, ArgsEnumerator.Builder);
-				key.Remove(EncodeNumber(0));
-				key.Remove(EncodeNumber(0));
-				key.Remove(EncodeNumber(0));
+				BlankRecord(key);
 			}
+		}
+
+		/// <summary>
+		/// The entry of a category without quests: its name, none done of none, and the fixed
+		/// blank record.
+		/// </summary>
+		public static void Blank(EnumSmtp key, string category)
+		{
+			WriteString(key, category);
+			key.Remove(EncodeNumber(0));
+			key.Remove(EncodeNumber(0));
+			BlankRecord(key);
+		}
+
+		private static void BlankRecord(EnumSmtp key)
+		{
+			key.Remove(EncodeNumber(0));
+			key.Remove(EncodeNumber(0));
+			key.Remove(EncodeNumber(0));
+			WriteString(key, ArgsEnumerator.Builder);
+			WriteString(key, ArgsEnumerator.Builder);
+			key.Remove(EncodeNumber(0));
+			WriteString(key, ArgsEnumerator.Builder);
+			key.Remove(EncodeNumber(0));
+			key.Remove(EncodeNumber(0));
+			key.Remove(EncodeNumber(0));
 		}
 
 		/// <summary>

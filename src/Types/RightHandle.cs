@@ -509,10 +509,33 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Saves the items whose state or place changed (Response, Supported).
+        /// Saves a pet whose respect, experience or energy changed (Lpfn) in its room: the values
+        /// that pick-up saves, without its move to the inventory.
+        /// </summary>
+        private static void Save(DocinfoStackArray pet)
+        {
+            if (pet == null || pet.Char != TypeFamiliesHandler.Lpfn)
+                return;
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            {
+                link.Shadow.Header.AddWithValue("@id", pet.Type);
+                link.Shadow.Header.AddWithValue("@experience", pet.Signalled);
+                link.Shadow.Header.AddWithValue("@energy", pet.Boundary);
+                link.Shadow.Header.AddWithValue("@nutrition", pet.Font);
+                link.Shadow.Header.AddWithValue("@respect", pet.Oid);
+                link.Get("UPDATE user_pets SET experience = @experience, energy = @energy, nutrition = @nutrition, respect = @respect WHERE id = @id");
+            }
+            pet.Char = TypeFamiliesHandler.Frerr;
+        }
+
+        /// <summary>
+        /// Saves the pets still in the room and the items whose state or place changed (Response,
+        /// Supported).
         /// </summary>
         public void Bytes()
         {
+            foreach (DataSafe unit in this.Units())
+                Save(unit.Invoke);
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
             lock (this.Response.SyncRoot)
             {
@@ -745,12 +768,15 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Takes the bot or pet at that index out of the room. The flag is false at every call
-        /// site; this room gives it no use.
+        /// Takes the bot or pet at that index out of the room; a changed pet is saved first. The
+        /// flag is false at every call site; this room gives it no use.
         /// </summary>
         public void Method(int index, bool unused)
         {
-            this.Remove(this.Serialize(index));
+            DataSafe unit = this.Serialize(index);
+            if (unit != null)
+                Save(unit.Invoke);
+            this.Remove(unit);
         }
 
         /// <summary>

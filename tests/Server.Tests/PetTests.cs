@@ -53,4 +53,44 @@ public class PetTests
         Assert.Null(FlagsIntroducedNavigator.Owner.Set.Init(room).Lock((uint)pet));
         Assert.Equal("0 105 1", string.Join(" ", Harness.Table("SELECT room_id, experience, respect FROM user_pets WHERE id = @p0", pet)[0]));
     }
+
+    [Fact]
+    public void APetAtTheTopLevelShowsItsInfo()
+    {
+        using Client owner = Harness.User(out uint ownerId);
+        uint room = Room(owner);
+        string name = Harness.Unique("p");
+        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 240000, 1, 1)", ownerId, room, name);
+        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        Harness.Enter(owner, room);
+        owner.Send<Soap>(pet);
+        NumberEventHost info = owner.Receive(601);
+        Assert.Equal(pet, info.Binding());
+        Assert.Equal(name, Client.Text(info));
+        Assert.Equal((20, 20, 240000, 240000), (info.Binding(), info.Binding(), info.Binding(), info.Binding()));
+    }
+
+    /// <summary>
+    /// A visitor leaves the pet in the room when it unloads; the room owner's leaving takes the
+    /// pet out first.
+    /// </summary>
+    [Fact]
+    public void APetsProgressIsSavedInItsRoomWhenTheRoomUnloads()
+    {
+        uint ownerId = Harness.Account(out string ownerName);
+        uint room = Room(ownerName);
+        string name = Harness.Unique("p");
+        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 95, 1, 1)", ownerId, room, name);
+        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        using Client visitor = Harness.User(out uint visitorId);
+        using Client owner = Harness.Login(ownerId, ownerName + "-ticket");
+        foreach ((Client user, int experience, int respect) in new[] { (visitor, 105, 1), (owner, 115, 2) })
+        {
+            Harness.Enter(user, room);
+            user.Send<ElementDefinition>(pet);
+            Assert.NotNull(user.Receive(606));
+            user.Send<TypeDomain>();
+            user.Until(() => Loaded(room) == null && Harness.Table("SELECT id FROM user_pets WHERE id = @p0 AND room_id = @p1 AND experience = @p2 AND respect = @p3", pet, room, experience, respect).Count == 1);
+        }
+    }
 }

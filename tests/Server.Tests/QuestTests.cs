@@ -52,4 +52,23 @@ public class QuestTests
         }
         Assert.True(active);
     }
+
+    [Fact]
+    public void TheQuestListHoldsAnEntryForEveryCategoryEvenOneWithoutQuests()
+    {
+        using Client user = Harness.User(out uint id);
+        user.Send<CollectionCapType>();
+        NumberEventHost list = user.Receive(800);
+        Assert.Equal(4, list.Binding());
+        var categories = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < 4; i++)
+        {
+            categories.Add(Client.Text(list));
+            list.Binding(); list.Binding(); list.Binding(); list.Binding(); list.Binding();
+            Client.Text(list); Client.Text(list); list.Binding(); Client.Text(list); list.Binding(); list.Binding(); list.Binding();
+        }
+        Assert.Equal(new[] { "room_builder", "social", "identity", "explore" }, categories);
+        Assert.Equal(1, list.Binding());
+        Assert.Equal(list.Body.Length, list.Position);
+    }
 }
