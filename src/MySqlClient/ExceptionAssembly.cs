@@ -43,6 +43,7 @@ namespace MySql.Data.MySqlClient
             { 30, new TypeAlgorithm() },
             { 31, new DllResultObject() },
             { 32, new ContextDomStrong() },
+            { 33, new RoomEventCreate() },
             // In the room: chat and the users.
             { 40, new ExceptionEvent() },
             { 41, new SourceBrowser() },
@@ -50,6 +51,7 @@ namespace MySql.Data.MySqlClient
             { 43, new EventOperator() },
             { 44, new InternalAttribute() },
             { 45, new Entry() },
+            { 46, new RoomTalk() },
             // Furniture.
             { 50, new ProblemActionUsage() },
             { 51, new InternalViewAccess() },
@@ -79,6 +81,8 @@ namespace MySql.Data.MySqlClient
             { 81, new ErrorCompletedXml() },
             { 82, new ModeMapped() },
             { 83, new StructPermissionNputunion() },
+            { 84, new FriendRequestAccept() },
+            { 85, new FriendRequestDecline() },
             // Trading.
             { 90, new TipDrawitemstruct() },
             { 91, new StackMouseProtection() },

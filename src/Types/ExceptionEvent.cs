@@ -9,6 +9,11 @@ namespace MySql.Data.Types
 {
     public class ExceptionEvent : IStorageBufferBuffered
     {
+        /// <summary>
+        /// Whether the line is shouted (26); talk (RoomTalk) says it (24).
+        /// </summary>
+        protected virtual bool Shout => true;
+
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(callback.Ignore.Msg);
@@ -19,9 +24,17 @@ namespace MySql.Data.Types
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Get. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Add(callback, FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), true);
+                    target.Add(callback, FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// Talk: the line is read as the shout reads it and said to the room (24), where bots hear it.
+    /// </summary>
+    public class RoomTalk : ExceptionEvent
+    {
+        protected override bool Shout => false;
     }
 }

@@ -4,13 +4,13 @@ using MySql.Data.Types;
 using Xunit;
 
 /// <summary>
-/// A bot of the registry in a room: the room places it, its AI answers chat (as the chat
-/// pipeline, DataSafe.Add, hands a said line to it: Spin) and serves what its reply says.
+/// A bot of the registry in a room: the room places it, its AI answers a line said to the room
+/// (talk, which hands it on to Spin) and serves what its reply says.
 /// </summary>
 public class BotTests
 {
     [Fact]
-    public void ABotAnswersALineItKnowsAndServesItsItemButNotALineItDoesNot()
+    public void AUserTalksAndABotAnswersALineItKnowsAndServesItsItemButNotALineItDoesNot()
     {
         using Client user = Harness.User(out uint userId);
         uint room = Harness.Room(user);
@@ -32,9 +32,12 @@ public class BotTests
         RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room);
         DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
 
-        waiter.Snan.Spin(speaker, "what a day");
+        user.Send<RoomTalk>("what a day");
+        NumberEventHost said = user.Receive(24);
+        Assert.Equal(speaker.Non, said.Binding());
+        Assert.Equal("what a day", Client.Text(said));
         Assert.Null(user.Receive(25, 500));
-        waiter.Snan.Spin(speaker, "A TEA please");
+        user.Send<RoomTalk>("A TEA please");
         NumberEventHost whisper = user.Receive(25);
         Assert.Equal(waiter.Non, whisper.Binding());
         Assert.Equal("Here you are", Client.Text(whisper));

@@ -124,6 +124,26 @@ public class FriendTests
     }
 
     [Fact]
+    public void AcceptingARequestMakesBothUsersFriendsAndDecliningOneDeletesIt()
+    {
+        uint a = Harness.Account(out string aName), b = Harness.Account(out string bName), c = Harness.Account(out string cName);
+        Harness.Sql("INSERT INTO messenger_requests VALUES (@p0, @p2), (@p1, @p2)", a, c, b);
+        using Client ca = Login(a, aName), cb = Login(b, bName);
+
+        cb.Send<FriendRequestAccept>(1, (int)a);
+        foreach ((Client client, uint friend, string name) in new[] { (cb, a, aName), (ca, b, bName) })
+        {
+            NumberEventHost update = client.Receive(13);
+            Assert.Equal(1, Changed(update));
+            Assert.Equal(((int)friend, name, 1, 0), Update(update));
+        }
+        cb.Send<FriendRequestDecline>(1, (int)c);
+        cb.Until(() => cb.Session.Ignore.Preference.Timeout.Count == 0);
+        Assert.Empty(Harness.Table("SELECT sender_id FROM messenger_requests WHERE receiver_id = @p0", b));
+        Assert.Single(Harness.Table("SELECT user_one_id FROM messenger_friendships WHERE user_one_id = @p0 AND user_two_id = @p1", b, a));
+    }
+
+    [Fact]
     public void RemovingAFriendTakesItFromBothListsAndTheDatabase()
     {
         uint a = Harness.Account(out string aName), b = Harness.Account(out string bName);

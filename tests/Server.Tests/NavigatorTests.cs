@@ -100,13 +100,23 @@ public class NavigatorTests
     }
 
     [Fact]
-    public void TheOwnerEditsTheRoomEventAndTheRoomSeesIt()
+    public void TheOwnerCreatesTheRoomEventThenEditsItAndTheRoomSeesIt()
     {
         using Client owner = Harness.User(out _);
         uint room = Room(owner.Session.Ignore.NameValue);
         Harness.Enter(owner, room);
         using Client visitor = Harness.Enter(Harness.User(out _), room);
-        FlagsIntroducedNavigator.Owner.Set.Init(room).Milliseconds = new HandleReadPerf(room, "Party", "", 1, new List<string>());
+
+        visitor.Send<RoomEventCreate>(1, "Party", "", 0);
+        Assert.Null(owner.Receive(370, 500));
+        owner.Send<RoomEventCreate>(1, "Party", "", 0);
+        NumberEventHost created = visitor.Receive(370);
+        Assert.Equal(new[] { owner.Session.Ignore.Captureblt.ToString(), owner.Session.Ignore.NameValue, room.ToString() }, new[] { Client.Text(created), Client.Text(created), Client.Text(created) });
+        Assert.Equal(1, created.Binding());
+        Assert.Equal("Party", Client.Text(created));
+        Assert.NotNull(owner.Receive(370));
+        owner.Send<RoomEventCreate>(3, "Again", "", 0);
+        Assert.Null(visitor.Receive(370, 500));
 
         visitor.Send<TypeAlgorithm>(2, "Quiz", "Questions", 1, "fun");
         Assert.Null(owner.Receive(370, 500));

@@ -297,6 +297,21 @@ namespace MySql.Data.Types {
         public TypeAlgorithm() {
         }
     }
+
+    /// <summary>
+    /// Creates the event of the user's room when the user owns it and it has none; the edit
+    /// (TypeAlgorithm), which reads the same message, fills it in and sends it (370).
+    /// </summary>
+    public class RoomEventCreate : IStorageBufferBuffered {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(asm.Ignore.Msg);
+            if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
+                return;
+            }
+            dll.Milliseconds = new MySql.Data.MySqlClient.Properties.HandleReadPerf(dll.Settitlew, string.Empty, string.Empty, 0, new List<string>());
+            new TypeAlgorithm().Get(asm, chunk);
+        }
+    }
 }
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {

@@ -1,0 +1,47 @@
+namespace MySql.Data.MySqlClient
+{
+    using MySql.Data.MySqlClient.Properties;
+    using MySql.Data.Types;
+
+    /// <summary>
+    /// Accepts friend requests: a count, then the requesters' ids. Each request the user holds
+    /// becomes a friendship, stored as the friend list reads it; the request is deleted and both
+    /// users' lists get the new friend (13) when they are online.
+    /// </summary>
+    public class FriendRequestAccept : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod session, NumberEventHost message)
+        {
+            PolicyServicesMapping list = session.Ignore.Preference;
+            for (int count = message.Binding(); count > 0; count--)
+            {
+                uint id = (uint) message.Binding();
+                if (!(list.Timeout[id] is ForEnvironment))
+                    continue;
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                {
+                    link.Shadow.Header.AddWithValue("@user", list.Not);
+                    link.Shadow.Header.AddWithValue("@friend", id);
+                    link.Get("INSERT INTO messenger_friendships (user_one_id, user_two_id) VALUES (@user, @friend)");
+                }
+                list.Method(id);
+                list.Get(id);
+                ViewMethod requester = FlagsIntroducedNavigator.Owner.Varflag.Gdip(id);
+                if (requester != null && requester.Ignore.Preference != null)
+                    requester.Ignore.Preference.Get(list.Not);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Declines friend requests: a count, then the requesters' ids; each request is deleted.
+    /// </summary>
+    public class FriendRequestDecline : IStorageBufferBuffered
+    {
+        public void Get(ViewMethod session, NumberEventHost message)
+        {
+            for (int count = message.Binding(); count > 0; count--)
+                session.Ignore.Preference.Method((uint) message.Binding());
+        }
+    }
+}
