@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient
             if (current != null)
                 current.Entry(this.Session, false, false, false);
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
-            if (room == null || !this.Door(room, true))
+            if (room == null || !this.Let(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
             model.Remove(room.TypeBlt);
@@ -75,7 +75,7 @@ namespace MySql.Data.MySqlClient
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
-            if (room == null || !this.Door(room, false))
+            if (room == null || !this.Let(room, false))
                 return;
             uint item = this.Item;
             this.Item = 0;
@@ -83,6 +83,19 @@ namespace MySql.Data.MySqlClient
             user.Url = false;
             user.Theme = false;
             room.Place(this.Session, item);
+        }
+
+        /// <summary>
+        /// Door; a room that the refusal leaves empty unloads, as it does when its last user
+        /// leaves.
+        /// </summary>
+        private bool Let(RightHandle room, bool ring)
+        {
+            if (this.Door(room, ring))
+                return true;
+            if (room.Styles() == 0)
+                FlagsIntroducedNavigator.Owner.Set.TypeGet(room);
+            return false;
         }
 
         /// <summary>

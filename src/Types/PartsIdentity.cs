@@ -42,10 +42,11 @@ namespace MySql.Data.Types
 
 		public void Concede(uint msg,bool striping)
 		{
-			// The state and handler are set in memory first, whether or not the database write
-			// follows.
+			// The state, handler and handler's name are set in memory first, whether or not the
+			// database write follows.
 			this.Panel = VarflagsFlags.Sizenesw;
 			this.Complete = msg;
+			this.Result = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Code(msg);
 			if (striping)
 			{
 				using(LinkEqual bidlistPolicy = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))

@@ -571,8 +571,9 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Builds the walking map from the model and the floor items: a tile's height is the top
-        /// of its stack; a tile without floor in the model, or under an item no one walks or sits
-        /// on, takes 255. Count sends a click on a tile to that tile.
+        /// of its stack, or under a seat or bed the height it stands at, where a unit steps onto
+        /// it; a tile without floor in the model, or under an item no one walks or sits on, takes
+        /// 255. Count sends a click on a tile to that tile.
         /// </summary>
         public void Fields()
         {
@@ -593,7 +594,7 @@ namespace MySql.Data.Types
                 {
                     if (tile.Mscorlib < 0 || tile.State < 0 || tile.Mscorlib >= model.Green || tile.State >= model.Size || map.Grid[tile.Mscorlib, tile.State] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Walk || item.SetDraw().Sit ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
+                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Sit ? (byte)global::System.Math.Round(item.Script) : item.SetDraw().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
                 }
             }
             this.Count = count;

@@ -10,11 +10,11 @@ using static Harness;
 /// </summary>
 public class FurnitureTests
 {
-    /// <summary>A new definition (sprite 7, height 1); the definitions are loaded again.</summary>
-    static uint Definition(string interaction, string type = "s", int modes = 1, string name = null, string walkable = "0", string sit = "0")
+    /// <summary>A new definition (sprite 7, height 1 unless given); the definitions are loaded again.</summary>
+    static uint Definition(string interaction, string type = "s", int modes = 1, string name = null, string walkable = "0", string sit = "0", double height = 1)
     {
-        Harness.Sql("INSERT INTO furniture (sprite_id, item_name, type, interaction_type, interaction_modes_count, is_walkable, can_sit, stack_height, vending_ids) VALUES (7, @p0, @p1, @p2, @p3, @p4, @p5, 1, '5')",
-            name ?? Harness.Unique("furni"), type, interaction, modes, walkable, sit);
+        Harness.Sql("INSERT INTO furniture (sprite_id, item_name, type, interaction_type, interaction_modes_count, is_walkable, can_sit, stack_height, vending_ids) VALUES (7, @p0, @p1, @p2, @p3, @p4, @p5, @p6, '5')",
+            name ?? Harness.Unique("furni"), type, interaction, modes, walkable, sit, height);
         Definitions();
         return System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM furniture"));
     }
@@ -294,11 +294,12 @@ public class FurnitureTests
     }
 
     [Fact]
-    public void AUserWhoStopsOnASeatSitsOnIt()
+    public void AUserWhoStopsOnASeatSitsOnItAndOnABedHigherThanAStepLiesOnIt()
     {
         uint id = Account(out string name);
         uint room = Room(name);
         uint chair = Item(id, Definition("chair", sit: "1"), room, 2, 3, 4);
+        uint bed = Item(id, Definition("bed", sit: "1", height: 2), room, 4, 3, 2);
         using Client user = Harness.Login(id, name + "-ticket");
         Harness.Enter(user, room);
 
@@ -308,5 +309,7 @@ public class FurnitureTests
         Assert.Equal(4, unit.Idl);
         WalkTo(user, room, id, 3, 3);
         Assert.False(unit.Exception.ContainsKey("sit"));
+        WalkTo(user, room, id, 4, 3);
+        Assert.Equal("2", unit.Exception["lay"]);
     }
 }

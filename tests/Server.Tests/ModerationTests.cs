@@ -66,7 +66,7 @@ public class ModerationTests
     }
 
     [Fact]
-    public void APickedCallForHelpIsMarkedPickedAndCannotBePickedAgain()
+    public void APickedCallForHelpIsMarkedPickedWithItsModeratorAndCannotBePickedAgain()
     {
         using Client moderator = Harness.User(out uint moderatorId, rank: 5);
         using Client other = Harness.User(out _, rank: 5);
@@ -79,6 +79,13 @@ public class ModerationTests
         NumberEventHost picked = other.Receive(530);
         Assert.Equal(ticket, picked.Binding());
         Assert.Equal(2, picked.Binding());
+        for (int i = 0; i < 5; i++)
+            picked.Binding();
+        Client.Text(picked);
+        picked.Binding();
+        Client.Text(picked);
+        Assert.Equal((int)moderatorId, picked.Binding());
+        Assert.Equal(moderator.Session.Ignore.NameValue, Client.Text(picked));
         Assert.Equal(new object[] { "picked", moderatorId }, Harness.Table("SELECT status, moderator_id FROM moderation_tickets WHERE id = @p0", ticket)[0]);
         Assert.NotNull(moderator.Receive(530));
         other.Send<BlockTraceReader>(0, ticket);

@@ -152,13 +152,18 @@ public class RoomTests
     }
 
     [Fact]
-    public void TheDoorbellLetsInOrRefuses()
+    public void TheDoorbellLetsInOrRefusesAndARoomEmptyAfterARefusalUnloads()
     {
         using Client owner = Harness.User(out _);
         uint room = Room(owner, RoomEntry.Locked);
         using Client early = Harness.User(out _);
         early.Send<ConverterRef>((int)room);
         Assert.NotNull(early.Receive(RoomEntry.RefusedMessage));
+        early.Until(() => Loaded(room) == null);
+        early.Send<RequestOffset>();
+        early.Send<UriDrawPanel>("club");
+        Assert.NotNull(early.Receive(7));
+        Assert.Null(Loaded(room));
         Harness.Enter(owner, room);
 
         using Client guest = Harness.User(out _);
