@@ -111,6 +111,14 @@ public static class Harness
     /// <summary>A new room of the logged-in user; returns its id.</summary>
     public static uint Room(Client owner, string state = "open") => Room(owner.Session.Ignore.NameValue, state);
 
+    /// <summary>A new pet of the owner in the room (type 3, race 2, colour ABCDEF, at 1,1); returns its id.</summary>
+    public static int Pet(uint owner, uint room, out string name, int experience = 0)
+    {
+        name = Unique("p");
+        Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', @p3, 1, 1)", owner, room, name, experience);
+        return System.Convert.ToInt32(Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+    }
+
     /// <summary>The user enters the room as a client does: the model, then the room itself.</summary>
     public static Client Enter(Client user, uint room)
     {

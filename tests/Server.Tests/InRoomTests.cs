@@ -142,9 +142,7 @@ public class InRoomTests
     {
         using Client user = Harness.User(out uint userId);
         uint room = Room(user);
-        string name = Harness.Unique("p");
-        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 1, 1)", userId, room, name);
-        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        int pet = Harness.Pet(userId, room, out _);
         Harness.Sql("UPDATE users SET daily_pet_respect_points = 1 WHERE id = @p0", userId);
         user.Session.Ignore.Version = 1;
         Enter(user, room);

@@ -14,9 +14,7 @@ public class PetTests
     {
         using Client owner = Harness.User(out uint ownerId);
         uint room = Room(owner);
-        string name = Harness.Unique("p");
-        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 95, 1, 1)", ownerId, room, name);
-        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        int pet = Harness.Pet(ownerId, room, out string name, 95);
 
         Harness.Enter(owner, room);
         NumberEventHost units = owner.Receive(RightHandle.UsersMessage);
@@ -59,9 +57,7 @@ public class PetTests
     {
         using Client owner = Harness.User(out uint ownerId);
         uint room = Room(owner);
-        string name = Harness.Unique("p");
-        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 240000, 1, 1)", ownerId, room, name);
-        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
+        int pet = Harness.Pet(ownerId, room, out string name, 240000);
         Harness.Enter(owner, room);
         owner.Send<Soap>(pet);
         NumberEventHost info = owner.Receive(601);
@@ -79,10 +75,8 @@ public class PetTests
     {
         uint ownerId = Harness.Account(out string ownerName);
         uint room = Room(ownerName);
-        string name = Harness.Unique("p");
-        Harness.Sql("INSERT INTO user_pets (user_id, room_id, name, type, race, color, experience, x, y) VALUES (@p0, @p1, @p2, 3, '2', 'ABCDEF', 95, 1, 1)", ownerId, room, name);
-        int pet = System.Convert.ToInt32(Harness.Scalar("SELECT id FROM user_pets WHERE name = @p0", name));
-        using Client visitor = Harness.User(out uint visitorId);
+        int pet = Harness.Pet(ownerId, room, out _, 95);
+        using Client visitor = Harness.User(out _);
         using Client owner = Harness.Login(ownerId, ownerName + "-ticket");
         foreach ((Client user, int experience, int respect) in new[] { (visitor, 105, 1), (owner, 115, 2) })
         {
