@@ -62,8 +62,8 @@ namespace MySql.Data.MySqlClient
 			Set = new Dictionary<DataSafe, int>();
 			Column = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Request.Length(offset);
 			Iis = expr;
-			// A missing definition is only reported here; construction continues after the report.
-			if (SetDraw() == null) BarElement.Changed(KeyFunc.Registration + offset);
+			// A missing definition is reported, and the item is built no further.
+			if (SetDraw() == null) { BarElement.Changed(KeyFunc.Registration + offset); return; }
 			string interaction = SetDraw().Event.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 			{
@@ -573,7 +573,7 @@ namespace MySql.Data.MySqlClient
 					AppendText(value, Cor.Split(' ')[0]);
 				else
 					AppendText(value, Cor);
-				value.Leave(SetDraw().Event != IndexAsync.Queued);
+				value.Leave(SetDraw().Event.ToLower() != IndexAsync.Queued);
 			}
 		}
 		/// <summary>

@@ -99,8 +99,9 @@ namespace MySql.Data.MySqlClient
                 row = i.GetMetadata(AttributeList.Max + column + StreamClass.End);
             }
             // The casts assume the row columns hold exactly int, int and double; a different
-            // column type throws InvalidCastException. A missing row reaches the indexer as null
-            // and throws.
+            // column type throws InvalidCastException. A missing row yields null, as an unknown key does.
+            if (row == null)
+                return null;
             return new LogPermissionWindows(FontSpilled.Securechannel, (int)row[ControlWell.Format], (int)row[ControlSocket.Handled], (double)row[FieldItem.Timeout], 2, (string)row[ExceptionViewCategory.Service], ArgsEnumerator.Builder, false);
         }
 
@@ -250,7 +251,7 @@ namespace MySql.Data.MySqlClient
                     item.Oid = null;
                     if (item.Cmssectionid != null)
                         item.Cmssectionid.Clear();
-                    item.Oid = null;
+                    item.Cmssectionid = null;
                     if (item.Component != null)
                         item.Component.Clear();
                     item.Component = null;

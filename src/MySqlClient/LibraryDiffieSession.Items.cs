@@ -89,7 +89,9 @@ namespace MySql.Data.MySqlClient
             {
                 this.Arg.Clear();
                 foreach (System.Data.DataRow row in items.Rows)
-                    this.Arg.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
+                    // An item whose definition is unknown is left out of the inventory, as out of a room.
+                    if (FlagsIntroducedNavigator.Owner.Request.Length((uint) row[1]) != null)
+                        this.Arg.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
             }
             if (send)
                 FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Suffix).Remove(this.Year());

@@ -106,7 +106,7 @@ namespace MySql.Data.Types
                     {
                         // This also handles rows with a column of an unexpected type. Such a row
                         // is skipped and the load continues.
-                        message = CodeDereferenced.Fill + (uint)row[Properties.TerminatorSafe.Upgrade] + Properties.VerticalFilter.Overflow;
+                        message = CodeDereferenced.Fill + row[Properties.TerminatorSafe.Upgrade] + Properties.VerticalFilter.Overflow;
                         if (!BarElement.Blue) Console.WriteLine(message);
                     }
                 }

@@ -123,12 +123,12 @@ namespace MySql.Data.Types
           if ( ( view = this.Data[ index ] ) != null )
           {
             message.Remove( EncodeWireInt( ( int ) view.Spacing ) );
-            message.Remove( EncodeWireInt( view.Can.Count ) );
             // The items lock is taken while the outer Data lock is still held; keep this
-            // Data-then-items order wherever both are taken.
+            // Data-then-items order wherever both are taken. The count is read under it too.
             InheritanceDownTask itemsLock = AcquireLock( view.Can );
             try
             {
+              message.Remove( EncodeWireInt( view.Can.Count ) );
               foreach ( EffectsQuoter item in view.Can )
               {
                 message.Remove( EncodeWireInt( ( int ) item.Zero ) );

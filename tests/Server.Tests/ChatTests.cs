@@ -65,6 +65,42 @@ public class ChatTests
             Heard(listener, Unit(room, speakerId), "line " + i);
         Assert.Equal(30, speaker.Receive(27).Binding());
         Assert.Null(listener.Receive(26, 500));
+
+        // A line over a minute after the last is no flood, shouted or whispered.
+        DataSafe unit = Loaded(room).Active(speakerId);
+        unit.Control = System.DateTime.Now.AddSeconds(-62);
+        speaker.Send<ExceptionEvent>("a minute later");
+        Heard(listener, Unit(room, speakerId), "a minute later");
+        unit.Sign = 6;
+        unit.Control = System.DateTime.Now.AddSeconds(-62);
+        speaker.Send<SourceBrowser>(listener.Session.Ignore.NameValue + " psst");
+        Heard(listener, Unit(room, speakerId), "psst", 25);
+    }
+
+    [Fact]
+    public void TheLinksOfAShoutFollowItsText()
+    {
+        using Client speaker = Harness.User(out uint speakerId);
+        uint room = Room(speaker);
+        Harness.Enter(speaker, room);
+        using Client listener = Harness.Enter(Harness.User(out _), room);
+
+        speaker.Send<ExceptionEvent>("see http://example.org now");
+        NumberEventHost chat = listener.Receive(26);
+        chat.Binding();
+        Client.Text(chat);
+        chat.Binding();
+        Assert.Equal(1, chat.Binding());
+        Assert.Equal("example.org", Client.Text(chat));
+        Assert.Equal("http://example.org", Client.Text(chat));
+
+        speaker.Send<ExceptionEvent>("nohttp://link");
+        chat = listener.Receive(26);
+        chat.Binding();
+        Client.Text(chat);
+        chat.Binding();
+        chat.Binding();
+        Assert.Equal(chat.Body.Length, chat.Position);
     }
 
     [Fact]

@@ -38,6 +38,7 @@ public class FurnitureTests
         uint id = Account(out string name);
         uint first = Item(id, definition), second = Item(id, definition);
         Item(id, definition, 99);
+        Item(id, 999999);
         Item(Account(out _), definition);
         using Client user = Harness.Login(id, name + "-ticket");
 

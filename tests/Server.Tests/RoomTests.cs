@@ -121,6 +121,20 @@ public class RoomTests
     }
 
     [Fact]
+    public void AMoveOffTheMapEndsTheWalk()
+    {
+        using Client walker = Harness.User(out uint walkerId);
+        uint room = Room(walker);
+        Harness.Enter(walker, room);
+
+        walker.Send<SysChangedData>(5, 3);
+        walker.Until(() => Loaded(room).Active(walkerId).Binding);
+        walker.Send<SysChangedData>(-1, 3);
+        walker.Until(() => !Loaded(room).Active(walkerId).Binding);
+        Assert.NotEqual(5, Loaded(room).Active(walkerId).Resource);
+    }
+
+    [Fact]
     public void TheOwnerRemovesRights()
     {
         using Client owner = Harness.User(out _);

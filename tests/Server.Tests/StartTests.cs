@@ -30,6 +30,12 @@ public class StartTests
                 Thread.Sleep(2500);
                 Assert.Equal(107, client.Session.Ignore.Online);
                 Assert.Equal(new object[] { 107, 3 }, Harness.Table("SELECT credits, activity_points FROM users WHERE id = @p0", id)[0]);
+
+                // Without points the interval starts again all the same.
+                CancellationType.Parent = 0;
+                client.Session.Ignore.Top = FlagsIntroducedNavigator.Category() - 61;
+                Thread.Sleep(2500);
+                Assert.Equal(114, client.Session.Ignore.Online);
             }
         }
         finally

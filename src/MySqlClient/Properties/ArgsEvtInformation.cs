@@ -32,10 +32,11 @@ namespace MySql.Data.MySqlClient.Properties {
                 packet.Remove(EncodeInt((int)itemId));
                 state.Remove(packet);
             }
-            // With a count of zero, the statement runs with an empty clause.
-            using (LinkEqual link = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
-                link.Get(AssemblyInvalidCompressed.Line + query.ToString());
-            }
+            // With a count of zero, there is nothing to delete and no statement runs.
+            if (count > 0)
+                using (LinkEqual link = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                    link.Get(AssemblyInvalidCompressed.Line + query.ToString());
+                }
         }
         private static byte[] EncodeInt(int value) {
             byte[] buffer = new byte[6];

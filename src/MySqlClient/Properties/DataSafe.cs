@@ -243,7 +243,7 @@ namespace MySql.Data.MySqlClient.Properties
                     string[] Urls = Links.Split(',');
                     AppendText(Chat, buffer);
 
-                    if (Urls.Length > 0)
+                    if (LinkCount > 0)
                     {
                         Chat.Leave(false);
                         AppendNumber(Chat, LinkCount);
@@ -251,7 +251,7 @@ namespace MySql.Data.MySqlClient.Properties
                         for (int u = 0; u < Urls.Length; u++)
                         {
                             string Link = Urls[u];
-                            AppendText(Chat, MailAttribute.Attr.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
+                            AppendText(Chat, Link.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
                             AppendText(Chat, Link);
                             Chat.Leave(false);
                         }
@@ -510,9 +510,8 @@ namespace MySql.Data.MySqlClient.Properties
 				Threshold=	binder;
 
 				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
-				// them, the raw coordinates are used. Negative coordinates pass this test and
-				// would index Count out of range.
-				if(template < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Green
+				// them, the raw coordinates are used.
+				if(template >= 0 && binder >= 0 && template < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Green
 					&& binder < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Size)
 				{
 					Assembly	=	((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Count[template,binder].Mscorlib;

@@ -276,10 +276,6 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public static string StartChanged = ";(";
     }
-    public static class MailAttribute
-    {
-        public static string Attr = "https://link";
-    }
     public static class Management
     {
         public static string Graphics = "log_commands";
