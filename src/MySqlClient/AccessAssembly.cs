@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient
     public AccessAssembly(uint generic, Sink options)
     {
       this.Disable = generic;
-      DataTable dataTable = (DataTable) options.Monitoring;
+      DataTable dataTable = options.Monitoring;
       if (dataTable == null)
         return;
       foreach (DataRow dataRow in dataTable.Rows)
@@ -29,7 +29,7 @@ namespace MySql.Data.MySqlClient
         if (bits.ToLower() == boxWeak.Visual.ToLower())
           return boxWeak;
       }
-      return (BoxWeak) null;
+      return null;
     }
     
     /// <summary>
@@ -48,14 +48,14 @@ namespace MySql.Data.MySqlClient
       // Unknown names are ignored before any database work.
       if (this.Get(str) == null)
         return;
-      using (LinkEqual linkEqual = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
+      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
       {
         string name = DisconnectLoad.Anti;
-        object value = (object) str;
-        ((ProviderIsolatedApp) linkEqual.Shadow).Header.Add(new MySqlParameter(name, value));
+        object value = str;
+        linkEqual.Shadow.Header.Add(new MySqlParameter(name, value));
         // The database row is deleted before the list entry, so the list shrinks only after the
         // query call returns.
-        linkEqual.Get(string.Concat((object) BufferAttribute.Unpin, (object) this.Disable, (object) DataParameter.Link));
+        linkEqual.Get(string.Concat(BufferAttribute.Unpin, this.Disable, DataParameter.Link));
       }
       this.Position.Remove(this.Get(str));
     }

@@ -42,8 +42,8 @@ namespace MySql.Data.MySqlClient
       declarationLast.Month = FlagsIntroducedNavigator.Category();
 
       EnumSmtp message = new EnumSmtp(462u);
-      message.Remove(EncodeInt((int)declarationLast.Success));
-      message.Remove(EncodeInt((int)declarationLast.Context));
+      message.Remove(EncodeInt(declarationLast.Success));
+      message.Remove(EncodeInt(declarationLast.Context));
       // The reply goes to singleConverter.Completed rather than back through value.
       singleConverter.Completed.Remove(message);
     }

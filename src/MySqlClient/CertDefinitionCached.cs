@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
 			Top = ArgsEnumerator.Builder;
 			Enc = ArgsEnumerator.Builder;
 			Set = new Dictionary<DataSafe, int>();
-			Column = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Request.Length(offset);
+			Column = FlagsIntroducedNavigator.Owner.Request.Length(offset);
 			Iis = expr;
 			// A missing definition is reported, and the item is built no further.
 			if (SetDraw() == null) { BarElement.Changed(KeyFunc.Registration + offset); return; }
@@ -200,7 +200,7 @@ namespace MySql.Data.MySqlClient
 									// only when IndexNet is null.
 									if (linkedRoom == Handshake)
 									{
-										CertDefinitionCached target = (CertDefinitionCached)Delimiter().GetUpdate(link);
+										CertDefinitionCached target = Delimiter().GetUpdate(link);
 										if (target != null)
 										{
 											user.Create(target.Rdw, target.Packets, target.Script);
@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoom, link));
+										FlagsIntroducedNavigator.Owner.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoom, link));
 									}
 								}
 							}
@@ -620,7 +620,7 @@ namespace MySql.Data.MySqlClient
 		public ManifestNamesSignature SetDraw()
 		{
 			if (Column == null)
-				Column = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Request.Length(Width);
+				Column = FlagsIntroducedNavigator.Owner.Request.Length(Width);
 			return Column;
 		}
 		/// <summary>
@@ -629,7 +629,7 @@ namespace MySql.Data.MySqlClient
 		public RightHandle Delimiter()
 		{
 			if (Iis == null)
-				Iis = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(Handshake);
+				Iis = FlagsIntroducedNavigator.Owner.Set.Init(Handshake);
 			return Iis;
 		}
 		/// <summary>

@@ -12,18 +12,18 @@ namespace MySql.Data.MySqlClient
       EnumSmtp enumSmtp = new EnumSmtp(267U);
       // The rights flag is written first, so a caller without the right still gets a reply
       // carrying only false.
-      enumSmtp.Leave(((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal));
-      if (!((TraceFromDrop) calling.Ignore).Button.Connection(ItemPropertySorted.PublisherNormal))
+      enumSmtp.Leave(calling.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal));
+      if (!calling.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal))
       {
         calling.Remove(enumSmtp);
         return;
       }
-      using (LinkEqual linkEqual = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
+      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
       {
         string name = SetDes.Typeflag;
-        object value = (object) calling.Ignore.Captureblt;
-        ((ProviderIsolatedApp) linkEqual.Shadow).Header.Add(new MySqlParameter(name, value));
-        DataTable dataTable = (DataTable) linkEqual.Except(NewsHelper.DataArg);
+        object value = calling.Ignore.Captureblt;
+        linkEqual.Shadow.Header.Add(new MySqlParameter(name, value));
+        DataTable dataTable = linkEqual.Except(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.
         if (dataTable != null)
@@ -35,9 +35,9 @@ namespace MySql.Data.MySqlClient
             // number followed by two strings, each ending in byte 2.
             enumSmtp.Remove(ChainString.EncodeInt((int) (uint) current[WrongErrorFlag.FormatEdit]));
             enumSmtp.Invoke((string) current[ResultSoap.Count], FlagsIntroducedNavigator.Nccalcsize);
-            enumSmtp.Block.Add((byte) 2);
+            enumSmtp.Block.Add(2);
             enumSmtp.Invoke((string) current[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Nccalcsize);
-            enumSmtp.Block.Add((byte) 2);
+            enumSmtp.Block.Add(2);
           }
         }
         else
@@ -65,7 +65,7 @@ namespace MySql.Data.MySqlClient
         ++length;
         buffer[position++] = (byte) (64 + (rest & 63));
       }
-      buffer[0] = (byte) ((int) buffer[0] | length << 3 | negative);
+      buffer[0] = (byte) (buffer[0] | length << 3 | negative);
       byte[] result = new byte[length];
       Array.Copy(buffer, result, length);
       return result;

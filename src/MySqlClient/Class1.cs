@@ -60,7 +60,7 @@ namespace MySql.Data.Types
         {
             RightHandle handle;
             MySql.Data.MySqlClient.Properties.DataSafe user;
-            if ((!From(input, true) && !clsid) || (handle = (RightHandle)Completed.Ignore.SetBytes()) == null || (user = handle.Active(Completed.Ignore.Captureblt)) == null)
+            if ((!From(input, true) && !clsid) || (handle = Completed.Ignore.SetBytes()) == null || (user = handle.Active(Completed.Ignore.Captureblt)) == null)
             {
                 return;
             }
@@ -321,7 +321,7 @@ namespace MySql.Data.Types
         /// </summary>
         public MySql.Data.MySqlClient.Properties.DataSafe Synchronized()
         {
-            RightHandle rightHandle = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(Text);
+            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(Text);
             if (rightHandle != null)
             {
                 return rightHandle.Active(Spacing);
@@ -361,7 +361,7 @@ namespace MySql.Data.MySqlClient
             instance.Timer.Clear();
             // Message 101 carries no payload.
             MySql.Data.MySqlClient.Properties.EnumSmtp array = new MySql.Data.MySqlClient.Properties.EnumSmtp(101u);
-            ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Gdip(instance.Suffix).Remove(array);
+            FlagsIntroducedNavigator.Owner.Varflag.Gdip(instance.Suffix).Remove(array);
         }
 
         /// <summary>

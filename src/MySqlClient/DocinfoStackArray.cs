@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient
 				Queue.Remove(EncodeWireInt(this.None));
 				string ranges2 = string.Concat(ContextAssemblyActivator.UrlMask, this.Well() + 1, ComEnumerator.ValueColumn);
 				Queue.Invoke(ranges2, FlagsIntroducedNavigator.Nccalcsize);
-				Queue.Block.Add((byte)2);
+				Queue.Block.Add(2);
 				Queue.Remove(EncodeWireInt(0));
 				this.TypeGet().Disconnect(Queue, null);
 			}
@@ -141,10 +141,10 @@ namespace MySql.Data.MySqlClient
 		{
 			editor.Remove(EncodeWireInt((int)this.Type));
 			editor.Invoke(this.Point, FlagsIntroducedNavigator.Nccalcsize);
-			editor.Block.Add((byte)2);
+			editor.Block.Add(2);
 			string range = NameAdapterEntry.Init((int)this.Num) + NameAdapterEntry.Init(System.Convert.ToInt32(this.Locale)) + this.Subdev;
 			editor.Invoke(range, FlagsIntroducedNavigator.Nccalcsize);
-			editor.Block.Add((byte)2);
+			editor.Block.Add(2);
 		}
 
 		public EnumSmtp Known()
@@ -152,7 +152,7 @@ namespace MySql.Data.MySqlClient
 			EnumSmtp Require = new EnumSmtp(0x259);
 			Require.Remove(EncodeWireInt((int)this.Type));
 			Require.Invoke(this.Point, FlagsIntroducedNavigator.Nccalcsize);
-			Require.Block.Add((byte)2);
+			Require.Block.Add(2);
 			Require.Remove(EncodeWireInt(this.Well()));
 			Require.Remove(EncodeWireInt(20));
 			Require.Remove(EncodeWireInt(this.Signalled));
@@ -163,15 +163,15 @@ namespace MySql.Data.MySqlClient
 			Require.Remove(EncodeWireInt(this.Font));
 			Require.Remove(EncodeWireInt(150));
 			Require.Invoke(this.Count(), FlagsIntroducedNavigator.Nccalcsize);
-			Require.Block.Add((byte)2);
+			Require.Block.Add(2);
 			Require.Remove(EncodeWireInt(this.Oid));
 			Require.Remove(EncodeWireInt((int)this.TypeDefault));
 			// Whole days since File, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
 			Require.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.Category() - this.File) / (24 * 60 * 60))));
-			string str = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Code(this.TypeDefault);
+			string str = FlagsIntroducedNavigator.Owner.Varflag.Code(this.TypeDefault);
 			Require.Invoke(str, FlagsIntroducedNavigator.Nccalcsize);
-			Require.Block.Add((byte)2);
+			Require.Block.Add(2);
 			return Require;
 		}
 
@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 		[System.Runtime.CompilerServices.SpecialName]
 		public RightHandle TypeGet()
 		{
-			if (this.Headers != 0) return ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Headers);
+			if (this.Headers != 0) return FlagsIntroducedNavigator.Owner.Set.Init(this.Headers);
 			return null;
 		}
 

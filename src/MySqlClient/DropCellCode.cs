@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
             {
                 query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, text.Ignore.Captureblt, DataParameter.Link));
             }
-            Properties.MagelistdrawparamsConverterControl stack = (Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner;
+            Properties.MagelistdrawparamsConverterControl stack = FlagsIntroducedNavigator.Owner;
             stack.NetFlag.Onresize(@return, text);
         }
 

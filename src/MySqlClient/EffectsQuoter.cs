@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient
 		private static void AppendString(EnumSmtp message, string value)
 		{
 			message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
-			message.Block.Add((byte)2);
+			message.Block.Add(2);
 		}
 
 		/// <summary>

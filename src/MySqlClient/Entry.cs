@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(ViewMethod request, NumberEventHost reader)
     {
-      RightHandle handle = (RightHandle)request.Ignore.SetBytes();
+      RightHandle handle = request.Ignore.SetBytes();
       if (handle == null)
         return;
 
@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient
       int length = IconDocumentButton.Get(reader.Finalize(2));
       string value = encoding.GetString(reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
-      DataSafe item = (DataSafe)handle.Truncate(value);
+      DataSafe item = handle.Truncate(value);
       if (item == null)
         return;
       if (item.Font().Ignore.Today > 2u)
@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
         return;
       request.Ignore.Supported.Add(itemId);
 
-      using (LinkEqual query = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
         query.Get(string.Concat(new object[]
         {
           CryptoConsole.CounterName,

@@ -19,18 +19,18 @@ namespace MySql.Data.MySqlClient
       RightHandle receiver;
       GenericView buffer;
 
-      if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init((issuers).Ignore.Msg)) == null)
+      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init((issuers).Ignore.Msg)) == null)
         return;
 
       if(receiver.Unmanaged == LongData.Web)
         return;
 
-      if((trace = (TraceMailSurrogate)receiver.GetPath(issuers.Ignore.Captureblt)) == null)
+      if((trace = receiver.GetPath(issuers.Ignore.Captureblt)) == null)
         return;
 
       handle = issuers.Ignore.Captureblt;
 
-      if((buffer = (GenericView)trace.Locked(handle)) == null || trace.Calendar != 1)
+      if((buffer = trace.Locked(handle)) == null || trace.Calendar != 1)
         return;
 
       buffer.Include = true;

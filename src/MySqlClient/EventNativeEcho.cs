@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient
     {
       this.Suspend = types;
       this.Control = new Dictionary<string, Data>();
-      DataTable dataTable = (DataTable) ((Sink) count).Key;
+      DataTable dataTable = count.Key;
       if (dataTable == null)
         return;
       // Dictionary.Add throws on a duplicate key, so a repeated row aborts construction.
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
     public Data Add(string access)
     {
       if (!this.Control.ContainsKey(access))
-        return (Data) null;
+        return null;
       return this.Control[access];
     }
     

@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient
                 category.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
                 // Failure is looked up from Cms and the key, so it is set after both Cms and
                 // Provider.
-                category.Failure = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Get(category.Cms, name);
+                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, name);
                 return category;
             }
             // Calls Base again. An entry loaded from the database was stored in Neg by the first
@@ -192,7 +192,7 @@ namespace MySql.Data.MySqlClient
                 category.Locale = item.Cert;
                 category.Property = item.Infinite;
                 category.Signature = item.Code;
-                category.Failure = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Get(category.Cms, category.Provider);
+                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, category.Provider);
                 return item.Publisher;
             }
             else
@@ -327,7 +327,7 @@ namespace MySql.Data.MySqlClient
                 category.Locale = item.Cert;
                 category.Property = item.Infinite;
                 category.Signature = item.Code;
-                category.Failure = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Get(category.Cms, category.Provider);
+                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, category.Provider);
                 // The item.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 category = item.Publisher;

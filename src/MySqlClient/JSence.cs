@@ -131,7 +131,7 @@ namespace MySql.Data.MySqlClient
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, (int) item.Meta);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, item.Meta);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(enumSmtp, item.Path);
       operation.Remove(enumSmtp);
     }
@@ -157,7 +157,7 @@ namespace MySql.Data.MySqlClient
       uint id = (uint) attributes.Binding();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
-      MySql.Data.Types.RuntimeClockCipher item = (MySql.Data.Types.RuntimeClockCipher) FlagsIntroducedNavigator.Owner.Int.Copy(id);
+      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Owner.Int.Copy(id);
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);

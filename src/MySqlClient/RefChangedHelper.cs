@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient
           string name = ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Asn).Strip.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
           message.Invoke(name, FlagsIntroducedNavigator.Nccalcsize);
-          message.Block.Add((byte)2);
+          message.Block.Add(2);
           message.Remove(EncodeInt((int)item.Label));
         }
       }

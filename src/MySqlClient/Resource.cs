@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
 
         valueBoolean = !(index).Equals(3);
 
-        if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
+        if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;
@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient
 
           if(valueBoolean)
           {
-            linkState = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System);
+            linkState = new LinkEqual(FlagsIntroducedNavigator.System);
             try
             {
               linkState.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);

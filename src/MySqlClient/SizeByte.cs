@@ -6,14 +6,14 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod clsid, MySql.Data.MySqlClient.Properties.NumberEventHost apc)
         {
-            MySql.Data.Types.RightHandle host = (MySql.Data.Types.RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(clsid.Ignore.Msg);
+            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Owner.Set.Init(clsid.Ignore.Msg);
             // Rooms of type Web take no part in this activity.
             if (host == null || host.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate handler = (MySql.Data.Types.TraceMailSurrogate)host.GetPath(clsid.Ignore.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate handler = host.GetPath(clsid.Ignore.Captureblt);
             if (handler == null)
             {
                 return;
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient
 
             // The user's Captureblt value picks both the handler and the entry within it.
             uint state = clsid.Ignore.Captureblt;
-            MySql.Data.Types.GenericView entry = (MySql.Data.Types.GenericView)handler.Locked(state);
+            MySql.Data.Types.GenericView entry = handler.Locked(state);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.
             if (entry == null || handler.Calendar != 1 || handler.Current())

@@ -6,26 +6,26 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod num, NumberEventHost unit) {
             uint id = (uint)unit.Binding();
-            RightHandle x = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(num.Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Owner.Set.Init(num.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (x == null || x.Unmanaged == LongData.Web)
                 return;
-            DataSafe cache = (DataSafe)x.Lock(id);
+            DataSafe cache = x.Lock(id);
             // A cached entry with data is answered from memory, and the database is skipped.
             if (cache != null && cache.Invoke != null) {
                 num.Remove(cache.Invoke.Known());
                 return;
             }
             DataRow dataRow = null;
-            using (LinkEqual qInfo = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+            using (LinkEqual qInfo = new LinkEqual(FlagsIntroducedNavigator.System)) {
                 qInfo.Shadow.Header.Add(new MySqlParameter(Export.Lmem, id));
                 dataRow = qInfo.GetMetadata(ComrectArgsEvent.RequestMask);
             }
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            num.Remove(((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Int.Expression(dataRow).Known());
+            num.Remove(FlagsIntroducedNavigator.Owner.Int.Expression(dataRow).Known());
         }
     }
 }
