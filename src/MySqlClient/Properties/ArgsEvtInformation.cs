@@ -5,7 +5,7 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient.Properties {
     public class ArgsEvtInformation : IStorageBufferBuffered {
         public void Get(ViewMethod state, NumberEventHost serialization) {
-            RightHandle room = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(state.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(state.Ignore.Msg);
             // The user must pass the room's check before anything is removed.
             if (room == null || !room.Hash(state, true))
                 return;
@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 uint itemId = (uint)serialization.Binding();
                 room.Cmssectionid.Remove(itemId);
                 query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
-                DataSafe item = (DataSafe)room.Active(itemId);
+                DataSafe item = room.Active(itemId);
                 // Only items whose field is null are updated and marked here.
                 if (item != null && item.IndexNet == null) {
                     item.Font().Remove(new EnumSmtp(43u));
@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient.Properties {
             }
             // With a count of zero, there is nothing to delete and no statement runs.
             if (count > 0)
-                using (LinkEqual link = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System)) {
                     link.Get(AssemblyInvalidCompressed.Line + query.ToString());
                 }
         }

@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner)
+      if ((rh = FlagsIntroducedNavigator.Owner
         .Set.Init(cmd.Ignore.Msg)) == null)
       {
         return;
@@ -25,17 +25,17 @@ namespace MySql.Data.MySqlClient.Properties
       }
 
       uint id = (uint)reader.Binding();
-      DataSafe item = (DataSafe)rh.Lock(id);
+      DataSafe item = rh.Lock(id);
       if (item == null || item.Invoke == null || item.Invoke.TypeDefault != cmd.Ignore.Captureblt)
       {
         return;
       }
 
-      using (LinkEqual query = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
       {
         if (item.Invoke.Char == TypeFamiliesHandler.Metadata)
         {
-          MySqlParameterCollection parameters = ((ProviderIsolatedApp)query.Shadow).Header;
+          MySqlParameterCollection parameters = query.Shadow.Header;
           parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Type), item.Invoke.Point));
           parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Type), item.Invoke.Subdev));
           parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Type), item.Invoke.Locale));
@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         item.Invoke.Char = TypeFamiliesHandler.Frerr;
       }
 
-      ((TraceFromDrop)cmd.Ignore).Provider.GetSet(item.Invoke);
+      cmd.Ignore.Provider.GetSet(item.Invoke);
       rh.Method(item.Non, false);
       item.Mixeddisabled = 0u;
     }

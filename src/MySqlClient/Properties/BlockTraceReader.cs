@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
             val.Binding();
             uint caType = (uint)val.Binding();
             CompilerData comp = FlagsIntroducedNavigator.Owner.Oper;
-            PartsIdentity cf = (PartsIdentity)comp.Completed(caType);
+            PartsIdentity cf = comp.Completed(caType);
             // The message is sent only if the entry exists and its Panel equals
             // VarflagsFlags.Changed.
             if (cf == null || cf.Panel != VarflagsFlags.Changed)
@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient.Properties
             // Cmdid may hold null slots, which are skipped.
             for (int count = 0; count < flags.Cmdid.Length; count++)
             {
-                ViewMethod de = (ViewMethod)flags.Cmdid[count];
+                ViewMethod de = flags.Cmdid[count];
                 if (de == null)
                 {
                     continue;

@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod bounds, NumberEventHost flow)
         {
-            if (((MySql.Data.Types.TraceFromDrop)bounds.Ignore).Provider != null)
+            if (bounds.Ignore.Provider != null)
             {
-                bounds.Remove(((MySql.Data.Types.TraceFromDrop)bounds.Ignore).Provider.NameTransparency());
+                bounds.Remove(bounds.Ignore.Provider.NameTransparency());
             }
         }
     }

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties {
             packet.Remove(EncodeInt(member.SetDraw().Length));
             packet.Remove(EncodeInt((int)member.Log));
             packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Nccalcsize);
             // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
             // throws on non-numeric text.
@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient.Properties {
             else
                 packet.Remove(EncodeInt(1));
             packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             unmanaged.Remove(packet);
         }
         private static byte[] EncodeInt(int value) {

@@ -7,20 +7,20 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod memid, NumberEventHost assembly) {
             MagelistdrawparamsConverterControl owner;
             MySql.Data.Types.RightHandle room;
-            if ((room = (MySql.Data.Types.RightHandle)(owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(memid.Ignore.Msg)) == null) {
+            if ((room = (owner = FlagsIntroducedNavigator.Owner).Set.Init(memid.Ignore.Msg)) == null) {
                 return;
             }
             if (memid.Ignore.Store <= 0) {
                 return;
             }
-            DataSafe target = (DataSafe)room.Active((uint)assembly.Binding());
+            DataSafe target = room.Active((uint)assembly.Binding());
             if (target == null || target.Font().Ignore.Captureblt == memid.Ignore.Captureblt || target.IndexNet != null) {
                 return;
             }
             memid.Ignore.Store--;
             memid.Ignore.DescrDomain++;
             target.Font().Ignore.Box++;
-            using (LinkEqual dbClient = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+            using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.System)) {
                 dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
@@ -62,7 +62,7 @@ namespace MySql.Data.MySqlClient.Properties {
             }
             room.Disconnect(message, null);
             if (memid.Ignore.DescrDomain == 100) {
-                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Tip.Get(memid, 8u, 1);
+                (owner = FlagsIntroducedNavigator.Owner).Tip.Get(memid, 8u, 1);
             }
             int level = 0;
             switch (target.Font().Ignore.Box) {
@@ -78,10 +78,10 @@ namespace MySql.Data.MySqlClient.Properties {
                 case 1116: level = 10; break;
             }
             if (level > 0) {
-                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Tip.Get(target.Font(), 14u, level);
+                (owner = FlagsIntroducedNavigator.Owner).Tip.Get(target.Font(), 14u, level);
             }
             if (memid.Ignore.Handle == 5u) {
-                (owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(5u, memid);
+                (owner = FlagsIntroducedNavigator.Owner).NetFlag.Position(5u, memid);
             }
         }
 
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = (MySql.Data.Types.RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(@event.Ignore.Msg);
+            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Owner.Set.Init(@event.Ignore.Msg);
             if (result == null || !result.Hash(@event, true) || result.Normal == null) {
                 return;
             }
@@ -170,7 +170,7 @@ namespace MySql.Data.MySqlClient {
                     writer.Remove(encoded);
                 }
                 writer.Invoke(sup.Image, FlagsIntroducedNavigator.Nccalcsize);
-                writer.Block.Add((byte)2);
+                writer.Block.Add(2);
                 {
                     int value = sup.Negotiation;
                     byte[] buffer = new byte[6];
@@ -200,8 +200,8 @@ namespace MySql.Data.MySqlClient.Properties {
     public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod parameter, NumberEventHost name) {
             uint id = (uint)name.Binding();
-            MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner;
-            AttributeServer node = (AttributeServer)owner.Set.Base(id);
+            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+            AttributeServer node = owner.Set.Base(id);
             EnumSmtp writer;
             if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Abbreviated == MySql.Data.Types.LongData.Web)) {
                 writer = new EnumSmtp(459u);
@@ -225,7 +225,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 writer.Leave(true);
                 parameter.Remove(writer);
                 parameter.Ignore.Unregister.Add(id);
-                using (LinkEqual realNode = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System)) {
+                using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.System)) {
                     realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.Ignore.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
                 }
                 return;
@@ -257,7 +257,7 @@ namespace MySql.Data.MySqlClient.Properties {
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod type, NumberEventHost msg) {
             MySql.Data.Types.StoreSeparatorCyclical meth = type.Value;
-            ComboPreference opers = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).ValueMatch;
+            ComboPreference opers = FlagsIntroducedNavigator.Owner.ValueMatch;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
             int length = IconDocumentButton.Get(msg.Finalize(2));
@@ -272,7 +272,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(asm.Ignore.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
                 return;
             }
@@ -316,8 +316,8 @@ namespace MySql.Data.Types {
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod value, NumberEventHost @class) {
-            if (((ViewMethod)value).Ignore.Preference != null) {
-                value.Remove(((ViewMethod)value).Ignore.Preference.Area());
+            if (value.Ignore.Preference != null) {
+                value.Remove(value.Ignore.Preference.Area());
             }
         }
 
@@ -335,7 +335,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = (RightHandle)((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(offset.Ignore.Msg);
+            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(offset.Ignore.Msg);
             if (register != null && !(register.Unmanaged == LongData.Web)) {
                 register.GetInvoke(offset.Ignore.Captureblt);
             }

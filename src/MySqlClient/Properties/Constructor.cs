@@ -7,10 +7,10 @@ namespace MySql.Data.MySqlClient.Properties
             MySql.Data.Types.RightHandle rdr;
 
             // Nothing is done unless the user's room and the requested item in it are both found.
-            if ((rdr = (MySql.Data.Types.RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(angle.Ignore.Msg)) != null)
+            if ((rdr = FlagsIntroducedNavigator.Owner.Set.Init(angle.Ignore.Msg)) != null)
             {
                 CertDefinitionCached node;
-                if ((node = (CertDefinitionCached)rdr.GetUpdate((uint)used.Binding())) != null)
+                if ((node = rdr.GetUpdate((uint)used.Binding())) != null)
                 {
                     bool exportDefaultCollations = false;
                     MySql.Data.Types.RightHandle rdr2 = rdr;

@@ -9,8 +9,8 @@ namespace MySql.Data.MySqlClient.Properties
             // Stores the value read from the message, then calls Scheme on the user's Filename
             // member.
             ViewMethod MysqlCredential = credential;
-            ((ViewMethod)MysqlCredential).Ignore.Section = (uint)((NumberEventHost)desc).Binding();
-            ((ViewMethod)MysqlCredential).Filename.Scheme();
+            MysqlCredential.Ignore.Section = (uint)desc.Binding();
+            MysqlCredential.Filename.Scheme();
         }
     }
 }

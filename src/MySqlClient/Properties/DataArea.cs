@@ -29,7 +29,7 @@ namespace MySql.Data.MySqlClient.Properties
         ++length;
         buffer[position++] = (byte) (64 + (rest & 63));
       }
-      buffer[0] = (byte) ((int) buffer[0] | length << 3 | negative);
+      buffer[0] = (byte) (buffer[0] | length << 3 | negative);
       byte[] result = new byte[length];
       Array.Copy(buffer, result, length);
       return result;

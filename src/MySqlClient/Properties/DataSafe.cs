@@ -140,7 +140,7 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(writer, Non);
                 writer.Leave(false);
 
-                ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(writer, null);
+                FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Disconnect(writer, null);
 			}
 		}
 
@@ -154,7 +154,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When custom is present and its Today is below 5, the message is dropped whenever the
             // room's Select flag is set.
-            if ((custom != null) && (custom.Ignore.Today < 5) && ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Select)
+            if ((custom != null) && (custom.Ignore.Today < 5) && FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Select)
                 return;
 
             // Expand runs before any sending, so a pending Level broadcast goes out ahead of the
@@ -189,7 +189,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
                 uint Level2 = custom.Ignore.Today;
-                AppendNumber(Flood, ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Post.Channel[Level2]);
+                AppendNumber(Flood, FlagsIntroducedNavigator.Owner.Post.Channel[Level2]);
                 Font().Remove(Flood);
                 return;
             }
@@ -202,7 +202,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
-            if (((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Name(this, buffer))
+            if (FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Name(this, buffer))
             {
                 if (this.IndexNet == null)
                     custom.Ignore.Int(buffer);
@@ -280,11 +280,11 @@ namespace MySql.Data.MySqlClient.Properties
 
                 if (this.IndexNet != null)
                 {
-                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(Chat, null);
+                    FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Disconnect(Chat, null);
                 }
                 else
                 {
-                    MySql.Data.Types.RightHandle Room = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled);
                     List<uint> Ignored = custom.Ignore.Supported;
                     uint Sender = custom.Ignore.Captureblt;
                     List<uint> Skip = new List<uint>();
@@ -298,7 +298,7 @@ namespace MySql.Data.MySqlClient.Properties
                     {
                         for (int i = 0; i < Room.LengthButton.Length; i++)
                         {
-                            DataSafe Other = (DataSafe)Room.LengthButton[i];
+                            DataSafe Other = Room.LengthButton[i];
                             if (Other == null || Other.IndexNet != null)
                                 continue;
 
@@ -318,12 +318,12 @@ namespace MySql.Data.MySqlClient.Properties
             // Desc selects Before and !Desc selects Spin.
             if (this.IndexNet == null)
             {
-                MySql.Data.Types.RightHandle Set = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled);
 
                 // Set.LengthButton is used here without the null check applied at line 250.
                 for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
                 {
-                    DataSafe Other = (DataSafe)Set.LengthButton[i4];
+                    DataSafe Other = Set.LengthButton[i4];
 
                     if (Other == null)
                         continue;
@@ -338,7 +338,7 @@ namespace MySql.Data.MySqlClient.Properties
                 }
 
                 if (custom.Ignore.Handle == 3)
-                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(3u, custom);
+                    FlagsIntroducedNavigator.Owner.NetFlag.Position(3u, custom);
             }
 
             // Logging happens only when CancellationType.Http is set and only for occupants where
@@ -346,15 +346,15 @@ namespace MySql.Data.MySqlClient.Properties
             if (!CancellationType.Http || this.IndexNet != null)
                 return;
 
-            using (LinkEqual Database = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System))
+            using (LinkEqual Database = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                ((ProviderIsolatedApp)Database.Shadow).Header.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
+                Database.Shadow.Header.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
 
                 string Query = string.Concat(new object[] {
                     MibPortableHandles.Allow,
                     custom.Ignore.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
-                    ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Settitlew,
+                    FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Settitlew,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -472,7 +472,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (this.IndexNet != null)
                 return null;
-            return ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Gdip(Changing);
+            return FlagsIntroducedNavigator.Owner.Varflag.Gdip(Changing);
         }
 
 		/// <summary>
@@ -497,7 +497,7 @@ namespace MySql.Data.MySqlClient.Properties
 
 		public void Bytes(int template, int binder)
 		{
-            MySql.Data.Types.RightHandle var = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled);
+            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled);
 			
 			// Movement starts only when Mime returns null for the target cell.
 			if(var.Mime(template,binder)==null)
@@ -511,11 +511,11 @@ namespace MySql.Data.MySqlClient.Properties
 
 				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(template >= 0 && binder >= 0 && template < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Green
-					&& binder < ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Resources.Size)
+				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Resources.Green
+					&& binder < FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Resources.Size)
 				{
-					Assembly	=	((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Count[template,binder].Mscorlib;
-					Handle	=	((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Count[template,binder].State;
+					Assembly	=	FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Count[template,binder].Mscorlib;
+					Handle	=	FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Count[template,binder].State;
 				}
 				else
 				{
@@ -550,7 +550,7 @@ namespace MySql.Data.MySqlClient.Properties
             AppendNumber(binder, Non);
             AppendNumber(binder, arg);
 
-            ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(this.Mixeddisabled).Disconnect(binder, null);
+            FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Disconnect(binder, null);
 		}
 
         #region

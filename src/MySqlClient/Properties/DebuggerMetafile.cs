@@ -14,8 +14,8 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle receiver;
       DataSafe buffer2;
 
-      if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init((@public).Ignore.Msg)) == null ||
-         (buffer2 = (DataSafe)receiver.Active((@public).Ignore.Captureblt)) == null)
+      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init((@public).Ignore.Msg)) == null ||
+         (buffer2 = receiver.Active((@public).Ignore.Captureblt)) == null)
         return;
 
       EnumSmtp smtp = new EnumSmtp(361);

@@ -13,14 +13,14 @@ namespace MySql.Data.MySqlClient.Properties
 
       if (cmds.Unmanaged == LongData.Web) return;
       uint cid = (uint)ev.Binding();
-      DataSafe t = (DataSafe)cmds.Lock(cid);
+      DataSafe t = cmds.Lock(cid);
       // A missing object or one without an attached entry ends the request silently.
       if (t == null || t.Invoke == null)
         return;
       // Only allowed while the session's remaining count is positive; each use spends one.
       if (@case.Ignore.Version > 0)
       {
-        DocinfoStackArray entry = (DocinfoStackArray)t.Invoke;
+        DocinfoStackArray entry = t.Invoke;
 
         entry.Oid++;
         if (entry.Char != TypeFamiliesHandler.Metadata)

@@ -66,14 +66,14 @@ namespace MySql.Data.MySqlClient.Properties
 
 			// Only users with Msg of at least 1 have their room looked up; with no room or no
 			// unit, the final Tip.Get call is skipped.
-			if (((TraceFromDrop)code.Ignore).Msg >= 1u)
+			if (code.Ignore.Msg >= 1u)
 			{
-				RightHandle room = (RightHandle)code.Ignore.SetBytes();
+				RightHandle room = code.Ignore.SetBytes();
 				if (room == null)
 				{
 					return;
 				}
-				DataSafe unit = (DataSafe)room.Active(code.Ignore.Captureblt);
+				DataSafe unit = room.Active(code.Ignore.Captureblt);
 				if (unit == null)
 				{
 					return;

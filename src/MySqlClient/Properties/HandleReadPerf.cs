@@ -24,18 +24,18 @@ namespace MySql.Data.MySqlClient.Properties {
         public EnumSmtp Set(ViewMethod index) { // 370
             EnumSmtp packet = new EnumSmtp(370);
             packet.Invoke(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Invoke(index.Ignore.NameValue, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Invoke(Channel.ToString(), FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Remove(EncodeInt(Length));
             packet.Invoke(Add, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Invoke(Manager, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             packet.Invoke(Default, FlagsIntroducedNavigator.Nccalcsize);
-            packet.Block.Add((byte)2);
+            packet.Block.Add(2);
             // The count goes before the entries so the reader knows how many delimited strings
             // follow.
             packet.Remove(EncodeInt(Custom.Count));
@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient.Properties {
             try {
                 foreach (string key in Custom) {
                     packet.Invoke(key, FlagsIntroducedNavigator.Nccalcsize);
-                    packet.Block.Add((byte)2);
+                    packet.Block.Add(2);
                 }
             } finally {
                 packetLocker.Dispose();

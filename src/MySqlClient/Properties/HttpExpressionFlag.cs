@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle frames = FlagsIntroducedNavigator.Owner.Set.Init(length.Ignore.Msg);
       if (frames == null)
         return;
-      CertDefinitionCached item = (CertDefinitionCached)frames.GetUpdate((uint)response.Binding());
+      CertDefinitionCached item = frames.GetUpdate((uint)response.Binding());
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.

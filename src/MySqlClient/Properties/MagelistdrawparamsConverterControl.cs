@@ -97,7 +97,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
             // Every column read below must exist in this row; a missing column or a DBNull cell
             // throws on the casts.
-            DataRow row = (DataRow) instance.GetMetadata(HandlerArgsUnion.KeySubset);
+            DataRow row = instance.GetMetadata(HandlerArgsUnion.KeySubset);
             CancellationType.Trimming = (int) row[GeneratorException.InfoStrong];
             // Image has every StyleUser occurrence replaced with PropertyType.
             CancellationType.Image = ((string) row[MultipleSigned.Initialized]).Replace(EntryBlobHandler.StyleUser, SplitErrorEntry.PropertyType);

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle manager = FlagsIntroducedNavigator.Owner.Set.Init(cmd.Ignore.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
-      CertDefinitionCached eh = (CertDefinitionCached)manager.GetUpdate((uint)param.Binding());
+      CertDefinitionCached eh = manager.GetUpdate((uint)param.Binding());
       if (eh == null) return;
 
       bool gdiPlus = false;

@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient.Properties
 
     public override void Cmd(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
     {
-      RightHandle room = (RightHandle) invoke.Delimiter();
+      RightHandle room = invoke.Delimiter();
       // Nothing happens unless the acting session resolves to a user in this room.
       if (!(room.Active(value.Ignore.Captureblt) is DataSafe user))
         return;
@@ -58,9 +58,9 @@ namespace MySql.Data.MySqlClient.Properties
         message.Remove(EncodeWireInt(targetY));
         message.Remove(EncodeWireInt(1));
         message.Remove(EncodeWireInt((int) invoke.Log));
-        message.Block.Add((byte) 2);
+        message.Block.Add(2);
         message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Nccalcsize);
-        message.Block.Add((byte) 2);
+        message.Block.Add(2);
         message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Nccalcsize);
         room.Disconnect(message, null);
         // The room is told about the move after the broadcast, using the same target and height

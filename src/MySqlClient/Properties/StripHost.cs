@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
                 Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
                 int length = IconDocumentButton.Get(source.Finalize(2));
                 string text = encoding.GetString(source.Finalize(length)).Replace(Convert.ToChar(1), ' ');
-                ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Oper.Focus(target, itemId, text, false);
+                FlagsIntroducedNavigator.Owner.Oper.Focus(target, itemId, text, false);
             }
         }
     }
