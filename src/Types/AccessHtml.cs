@@ -10,9 +10,9 @@ namespace MySql.Data.Types
         public void Get(ViewMethod token, NumberEventHost time)
         {
             // Only users passing Layout are answered, with the entry for the read id.
-            if (((ViewMethod) token).Ignore.Layout(CompressedAssemblyButton.Minute))
+            if (token.Ignore.Layout(CompressedAssemblyButton.Minute))
             {
-                uint p = (uint) ((NumberEventHost) time).Binding();
+                uint p = (uint) time.Binding();
                 token.Remove(FlagsIntroducedNavigator.Owner.Oper.Rewrite(p));
             }
         }

@@ -15,8 +15,8 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(((index).Ignore.Msg))) == null || 
-          !((RightHandle)receiver).Hash(view = (index), false))
+      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(((index).Ignore.Msg))) == null || 
+          !receiver.Hash(view = (index), false))
         return;
 
       NumberEventHost indexBuffer2 = (indexBuffer);
@@ -29,7 +29,7 @@ namespace MySql.Data.Types
 
       sizeBytes = indexBuffer.Finalize(1);
       
-      ViewMethod client = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Varflag.Theme(str);
+      ViewMethod client = FlagsIntroducedNavigator.Owner.Varflag.Theme(str);
 
       if(client == null || !(view = client).Ignore.Theme || view.Ignore.Section != (index).Ignore.Msg)
         return;

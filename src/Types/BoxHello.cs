@@ -12,9 +12,9 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = (RightHandle) (((MagelistdrawparamsConverterControl) (FlagsIntroducedNavigator.Owner)).Set.Init(cmd.Ignore.Msg))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Owner).Set.Init(cmd.Ignore.Msg))) == null) return;
       CertDefinitionCached record;
-      if (!rh.Hash(cmd, true) || (record = (CertDefinitionCached)rh.GetUpdate(((uint)reader.Binding()))) == null) return;
+      if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.Binding()))) == null) return;
       if (record.SetDraw().Center.StartsWith(SwitchEntry.Entry) || record.SetDraw().Center.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;
@@ -22,7 +22,7 @@ namespace MySql.Data.Types
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {
-          ((TraceFromDrop)cmd.Ignore).Online += i;
+          cmd.Ignore.Online += i;
           cmd.Ignore.Displayed(true);
         }
         rh.Height(null, record.Log, true);

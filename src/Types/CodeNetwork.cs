@@ -7,21 +7,21 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.Binding();
-            RightHandle x = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init((array).Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Owner.Set.Init((array).Ignore.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
-                    CertDefinitionCached cache = (CertDefinitionCached)x.GetUpdate((uint)subcategory.Binding());
+                    CertDefinitionCached cache = x.GetUpdate((uint)subcategory.Binding());
                     if (cache != null) {
                         string action = (cache.SetDraw().Event).ToLower();
                         // ToLower never returns null, so only the comparison decides the branch.
                         if (action == null || action != ItemEntry.Process) {
                             x.Height(array, cache.Log, false);
-                            TraceFromDrop ignore = (TraceFromDrop)array.Ignore;
+                            TraceFromDrop ignore = array.Ignore;
                             ignore.Provider.Init(cache.Log, cache.Width, cache.Cor, false);
                             ignore.Provider.Key(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.Ignore.Handle == 10u)
-                                ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(10u, array);
+                                FlagsIntroducedNavigator.Owner.NetFlag.Position(10u, array);
                         }
                     }
                 }

@@ -29,7 +29,7 @@ namespace MySql.Data.Types
 				foreach (var item in Reorder.Values)
 				{
 					if (item.Default!=options.Change) continue;
-					message.Remove(EncodeInt((int)item.Meta));
+					message.Remove(EncodeInt(item.Meta));
 					message.Invoke(item.Value,FlagsIntroducedNavigator.Nccalcsize);
 					message.Block.Add(2);
 				}

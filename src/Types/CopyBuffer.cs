@@ -14,7 +14,7 @@ namespace MySql.Data.Types
     {
       reader.Binding();
       int length = IconDocumentButton.Get(reader.Finalize(2));
-      cmd.Remove(((MagelistdrawparamsConverterControl)(FlagsIntroducedNavigator.Owner)).
+      cmd.Remove((FlagsIntroducedNavigator.Owner).
         ValueMatch.Size(FlagsIntroducedNavigator.Nccalcsize.GetString(
         reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ')));
     }

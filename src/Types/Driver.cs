@@ -68,7 +68,7 @@ namespace MySql.Data.Types
             // lookups find nothing.
             Capture = new Dictionary<uint, Properties.ManifestNamesSignature>();
             var href = null as DataTable;
-            href = pdw.Except(Properties.InternalHandle.Track) as DataTable;
+            href = pdw.Except(Properties.InternalHandle.Track);
             if (href != null)
             {
                 foreach (DataRow row in href.Rows)

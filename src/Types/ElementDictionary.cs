@@ -73,7 +73,7 @@ namespace MySql.Data.Types
             MySql.Data.MySqlClient.CertificateQuota w;
             // Attributes returns null when the spoken text matches no stored trigger, and then
             // nothing is sent; responses itself is used here even if it is null.
-            if ((w = (MySql.Data.MySqlClient.CertificateQuota)responses.Attributes(value)) != null)
+            if ((w = responses.Attributes(value)) != null)
             {
                 MySql.Data.MySqlClient.CertificateQuota viewMethod = w;
                 string tag = w.Tag.ToLower();
@@ -133,7 +133,7 @@ namespace MySql.Data.Types
 
         private RightHandle Room()
         {
-            return ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Set.Init(this.Hook);
+            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(this.Hook);
         }
 
         #endregion

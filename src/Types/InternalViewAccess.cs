@@ -24,7 +24,7 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = (RightHandle)((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Set.Init(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
         return;
 
       if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)
@@ -39,10 +39,10 @@ namespace MySql.Data.Types
       if(!uint.TryParse(idString[0], out value))
         return;
 
-      if((statement = ((TraceFromDrop)file.Ignore).Provider.All(value)) == null)
+      if((statement = file.Ignore.Provider.All(value)) == null)
         return;
 
-      string envpText = ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).Request.Length(statement.Column).Event.ToLower();
+      string envpText = FlagsIntroducedNavigator.Owner.Request.Length(statement.Column).Event.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {
@@ -88,9 +88,9 @@ namespace MySql.Data.Types
       if(!succeeded)
         return;
 
-      ((TraceFromDrop)file.Ignore).Provider.Checked(value, 1, false);
+      file.Ignore.Provider.Checked(value, 1, false);
 
-      linkState = new LinkEqual((BinaryStateChanging)FlagsIntroducedNavigator.System);
+      linkState = new LinkEqual(FlagsIntroducedNavigator.System);
       try
       {
         linkState.Get(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Zero + DataParameter.Link);
@@ -104,7 +104,7 @@ namespace MySql.Data.Types
       if(file.Ignore.Handle != 14)
         return;
 
-      ((MagelistdrawparamsConverterControl)FlagsIntroducedNavigator.Owner).NetFlag.Position(14, file);
+      FlagsIntroducedNavigator.Owner.NetFlag.Position(14, file);
     }
 
     private static byte[] EncodeInt(int value)

@@ -10,10 +10,10 @@ namespace MySql.Data.Types
                 reader.Binding();
                 uint itemId = (uint)reader.Binding();
 
-                MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = (MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner;
+                MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner;
                 if (owner.Set.Init(itemId) != null)
                 {
-                    bytes.Remove(((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner).Oper.Internal(itemId));
+                    bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Oper.Internal(itemId));
                 }
             }
         }

@@ -71,7 +71,7 @@ namespace MySql.Data.MySqlClient.Properties
         public override void Cmd(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
-            if ((com != null) && ((safe = (DataSafe) @out.Delimiter().Active(com.Ignore.Captureblt)) == null))
+            if ((com != null) && ((safe = @out.Delimiter().Active(com.Ignore.Captureblt)) == null))
             {
                 return;
             }
@@ -168,12 +168,12 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(lpsz.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(lpsz.Ignore.Msg);
             if ((handle == null) || !handle.Hash(lpsz, false))
             {
                 return;
             }
-            CertDefinitionCached target = (CertDefinitionCached) handle.GetUpdate((uint) value.Binding());
+            CertDefinitionCached target = handle.GetUpdate((uint) value.Binding());
             if (target != null)
             {
                 NumberEventHost host = value;
@@ -195,7 +195,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(@return.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(@return.Ignore.Msg);
             if ((handle == null) || (@return == null))
             {
                 return;
@@ -210,7 +210,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
             int length = IconDocumentButton.Get(contrast.Finalize(2));
-            string message = (string) FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string message = FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);
@@ -224,7 +224,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 safe.Sign = 0;
             }
-            if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (((ModuleSafe) safe.IndexNet).Templates == ConnectCheck.Trust)))
+            if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
                 flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Owner.Post.Channel[@return.Ignore.Today]));
@@ -252,7 +252,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
             safe2.Font().Remove(smtp);
-            using (LinkEqual link = new LinkEqual((BinaryStateChanging) FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
                 link.Shadow.Header.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Get(string.Concat(new object[]
@@ -282,13 +282,13 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = (RightHandle) FlagsIntroducedNavigator.Owner.Set.Init(home.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(home.Ignore.Msg);
             if ((handle == null) || !handle.Hash(home, true))
             {
                 return;
             }
             uint num = (uint) sinks.Binding();
-            DataSafe safe = (DataSafe) handle.Active(num);
+            DataSafe safe = handle.Active(num);
             if ((safe != null) && (safe.IndexNet == null) && !safe.Font().Ignore.Layout(FaultEvent.TableDescr))
             {
                 handle.Component.Add(num, FlagsIntroducedNavigator.Category());

@@ -19,7 +19,7 @@ namespace MySql.Data.Types
 
       public void Method( uint culture )
       {
-         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
          {
             connection.Shadow.Header.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
             connection.Shadow.Header.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
@@ -38,7 +38,7 @@ namespace MySql.Data.Types
 
       public void Get( uint grid )
       {
-         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
          {
             DataRow    train = connection.GetMetadata( ConsistencyHandling.Been + grid + StreamClass.End );
 
@@ -51,7 +51,7 @@ namespace MySql.Data.Types
             // Hashtable.Add throws if this id is already a key.
             Unbound.Add( sorter.Item, sorter );
             PolicyServicesMapping file = this;
-            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( file.Area() );
+            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( file.Area() );
          }
       }
 
@@ -66,7 +66,7 @@ namespace MySql.Data.Types
          current.Remove( EncodeInt( (int)ppb ) );
          {
             PolicyServicesMapping file = this;
-            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( current );
+            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( current );
          }
       }
 
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
          season.Remove( EncodeInt( (int)month ) );
          {
             PolicyServicesMapping file = this;
-            ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( file.Not ).Remove( season );
+            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( season );
          }
       }
 
@@ -124,11 +124,11 @@ namespace MySql.Data.Types
             try
             {
                ViewMethod Item;
-               if( ( Item = ( ViewMethod )( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( remote.Item ) ) != null
-               &&  ( TraceFromDrop )Item.Ignore                                                                                                              != null
-               &&  ( ( TraceFromDrop )Item.Ignore ).Preference                                                                                               != null )
+               if( ( Item = FlagsIntroducedNavigator.Owner.Varflag.Gdip( remote.Item ) ) != null
+               &&  Item.Ignore                                                                                                              != null
+               &&  Item.Ignore.Preference                                                                                               != null )
                {
-                  PolicyServicesMapping sub = ( PolicyServicesMapping )( ( TraceFromDrop )Item.Ignore ).Preference;
+                  PolicyServicesMapping sub = Item.Ignore.Preference;
                   foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
                   {
                      // This marks this user as updated in that friend's list; the friend is sent
@@ -141,7 +141,7 @@ namespace MySql.Data.Types
                   }
                   if( evt )
                   {
-                     ( ( MagelistdrawparamsConverterControl )FlagsIntroducedNavigator.Owner ).Varflag.Gdip( sub.Not ).Remove( sub.Area() );
+                     FlagsIntroducedNavigator.Owner.Varflag.Gdip( sub.Not ).Remove( sub.Area() );
                   }
                }
             }
@@ -153,7 +153,7 @@ namespace MySql.Data.Types
 
       public bool GetOndataavailable( uint fontfamily, uint flag )
       {
-         using( LinkEqual connection = new LinkEqual( (BinaryStateChanging) FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
          {
             // The pair may be stored in either order, so both orders are looked up; a match in
             // either one returns true.

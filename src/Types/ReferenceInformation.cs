@@ -65,7 +65,7 @@ namespace MySql.Data.Types
 
     public RuntimeClockCipher State(uint @throw)
     {
-      object obj = (object) this.Date;
+      object obj = this.Date;
       InheritanceDownTask lockRelease = new InheritanceDownTask(obj);
       // A zero timeout means the call never waits. If another thread holds the list, it throws
       // AnchorCryptoFind instead.
@@ -79,7 +79,7 @@ namespace MySql.Data.Types
             return runtimeClockCipher;
         }
         // Returns null when no entry has the requested Channel.
-        return (RuntimeClockCipher) null;
+        return null;
       }
       finally
       {
@@ -97,8 +97,8 @@ namespace MySql.Data.Types
       inherit.Remove(EncodeWireInt(this.Nonboundary));
       inherit.Remove(EncodeWireInt(this.Duplicate));
       inherit.Invoke(this.Microsoft, FlagsIntroducedNavigator.Nccalcsize);
-      inherit.Block.Add((byte) 2);
-      int changing = ((MagelistdrawparamsConverterControl) FlagsIntroducedNavigator.Owner).Int.GetChanging(buffer, this.Duplicate);
+      inherit.Block.Add(2);
+      int changing = FlagsIntroducedNavigator.Owner.Int.GetChanging(buffer, this.Duplicate);
       inherit.Remove(EncodeWireInt(changing));
       inherit.Leave(this.Check);
     }

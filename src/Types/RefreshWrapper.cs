@@ -112,26 +112,26 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Get()
         {
-            MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl) FlagsIntroducedNavigator.Owner;
-            ViewMethod point = (ViewMethod) owner.Varflag.Gdip(this.Item);
+            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+            ViewMethod point = owner.Varflag.Gdip(this.Item);
             ViewMethod item = point;
             // Returns false when the item, its Ignore value, or the Preference is missing.
-            if ((point == null) || ((item.Ignore == null) || ((TraceFromDrop) item.Ignore).Preference == null))
+            if ((point == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
             {
                 return false;
             }
-            return !((TraceFromDrop) item.Ignore).Preference.Allow;
+            return !item.Ignore.Preference.Allow;
         }
 
         [SpecialName]
         public bool Resolve()
         {
-            MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl) FlagsIntroducedNavigator.Owner;
-            ViewMethod point = (ViewMethod) owner.Varflag.Gdip(this.Item);
+            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+            ViewMethod point = owner.Varflag.Gdip(this.Item);
             ViewMethod item = point;
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
-            if ((point == null) || (((TraceFromDrop) item.Ignore).Msg < 1))
+            if ((point == null) || (item.Ignore.Msg < 1))
             {
                 return false;
             }

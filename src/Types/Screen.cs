@@ -16,9 +16,9 @@ namespace MySql.Data.Types
       // Takes the second space-separated token and skips its first three characters. This throws
       // if there is no second token or the rest is not an integer.
       int num1 = System.Convert.ToInt32(str.Split(chArray)[1].Substring(3));
-      string key = string.Concat((object) UtilCodeExpression.ScaleProvider, (object) num1);
+      string key = string.Concat(UtilCodeExpression.ScaleProvider, num1);
       e.Invoke(key, FlagsIntroducedNavigator.Nccalcsize);
-      e.Block.Add((byte) 2);
+      e.Block.Add(2);
       // Only values 0 to 14 append a second string. Any other number sends just the key and its
       // terminator.
       switch (num1)

@@ -169,7 +169,7 @@ namespace MySql.Data.Types
 			EnumSmtp reply = new EnumSmtp(6u);
 			string item = string.Concat(this.Online, ConversionSer.Hotkey);
 			reply.Invoke(item, FlagsIntroducedNavigator.Nccalcsize);
-			reply.Block.Add((byte)2);
+			reply.Block.Add(2);
 			this.Multi.Remove(reply);
 			if (save)
 			{
@@ -219,7 +219,7 @@ namespace MySql.Data.Types
 			EnumSmtp reply = new EnumSmtp(25u);
 			reply.Remove(WireNumber.Encode(dataSafe.Non));
 			reply.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
-			reply.Block.Add((byte)2);
+			reply.Block.Add(2);
 			reply.Leave(false);
 			FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Captureblt).Remove(reply);
 		}

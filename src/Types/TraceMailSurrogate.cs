@@ -172,7 +172,7 @@ namespace MySql.Data.Types
     {
       for ( int index = 0; index < this.Data.Length; index++ )
       {
-        if ( this.Data[ index ] != null && ( this.Data[ index ] as GenericView ).Include == false )
+        if ( this.Data[ index ] != null && this.Data[ index ].Include == false )
           return false;
       }
       return true;
