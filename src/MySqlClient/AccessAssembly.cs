@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient
       {
         string name = DisconnectLoad.Anti;
         object value = str;
-        linkEqual.Shadow.Header.Add(new MySqlParameter(name, value));
+        linkEqual.Command.Parameters.Add(new MySqlParameter(name, value));
         // The database row is deleted before the list entry, so the list shrinks only after the
         // query call returns.
         linkEqual.Get(string.Concat(BufferAttribute.Unpin, this.Disable, DataParameter.Link));

@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient
       {
         string name = SetDes.Typeflag;
         object value = calling.Ignore.Captureblt;
-        linkEqual.Shadow.Header.Add(new MySqlParameter(name, value));
+        linkEqual.Command.Parameters.Add(new MySqlParameter(name, value));
         DataTable dataTable = linkEqual.Except(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.

@@ -82,9 +82,9 @@ namespace MySql.Data.MySqlClient
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
-                link.Shadow.Header.AddWithValue("@quest", quest);
-                link.Shadow.Header.AddWithValue("@reward", entry.Editing);
+                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@quest", quest);
+                link.Command.Parameters.AddWithValue("@reward", entry.Editing);
                 if (user.Handle == quest)
                 {
                     link.Get("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");

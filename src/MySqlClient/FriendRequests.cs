@@ -20,8 +20,8 @@ namespace MySql.Data.MySqlClient
                     continue;
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
                 {
-                    link.Shadow.Header.AddWithValue("@user", list.Not);
-                    link.Shadow.Header.AddWithValue("@friend", id);
+                    link.Command.Parameters.AddWithValue("@user", list.Not);
+                    link.Command.Parameters.AddWithValue("@friend", id);
                     link.Get("INSERT INTO messenger_friendships (user_one_id, user_two_id) VALUES (@user, @friend)");
                 }
                 list.Method(id);

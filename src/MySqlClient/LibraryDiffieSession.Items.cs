@@ -19,10 +19,10 @@ namespace MySql.Data.MySqlClient
         {
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", id);
-                link.Shadow.Header.AddWithValue("@user", this.Suffix);
-                link.Shadow.Header.AddWithValue("@definition", definition);
-                link.Shadow.Header.AddWithValue("@extra", extra);
+                link.Command.Parameters.AddWithValue("@id", id);
+                link.Command.Parameters.AddWithValue("@user", this.Suffix);
+                link.Command.Parameters.AddWithValue("@definition", definition);
+                link.Command.Parameters.AddWithValue("@extra", extra);
                 link.Get(insert
                     ? "INSERT INTO items (id, user_id, room_id, furniture_id, extra_data) VALUES (@id, @user, 0, @definition, @extra)"
                     : "UPDATE items SET user_id = @user, room_id = 0, extra_data = @extra WHERE id = @id");
@@ -52,8 +52,8 @@ namespace MySql.Data.MySqlClient
             {
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
                 {
-                    link.Shadow.Header.AddWithValue("@id", id);
-                    link.Shadow.Header.AddWithValue("@user", this.Suffix);
+                    link.Command.Parameters.AddWithValue("@id", id);
+                    link.Command.Parameters.AddWithValue("@user", this.Suffix);
                     link.Get("DELETE FROM items WHERE id = @id AND user_id = @user");
                 }
             }
@@ -82,8 +82,8 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Base(LinkEqual link, bool send)
         {
-            link.Shadow.Header.Clear();
-            link.Shadow.Header.AddWithValue("@user_id", this.Suffix);
+            link.Command.Parameters.Clear();
+            link.Command.Parameters.AddWithValue("@user_id", this.Suffix);
             System.Data.DataTable items = link.Except("SELECT id, furniture_id, extra_data FROM items WHERE user_id = @user_id AND room_id = 0 ORDER BY id");
             lock (this.Arg)
             {

@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient {
             }
             DataRow dataRow = null;
             using (LinkEqual qInfo = new LinkEqual(FlagsIntroducedNavigator.System)) {
-                qInfo.Shadow.Header.Add(new MySqlParameter(Export.Lmem, id));
+                qInfo.Command.Parameters.Add(new MySqlParameter(Export.Lmem, id));
                 dataRow = qInfo.GetMetadata(ComrectArgsEvent.RequestMask);
             }
             // An id with no matching row sends nothing back.

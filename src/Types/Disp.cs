@@ -25,8 +25,8 @@ namespace MySql.Data.Types
             value.Ignore.Cor = volume;
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                connection.Shadow.Header.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.Ignore.Captureblt));
-                connection.Shadow.Header.Add(new MySqlParameter(EntryInfoPipe.Protocol, volume));
+                connection.Command.Parameters.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.Ignore.Captureblt));
+                connection.Command.Parameters.Add(new MySqlParameter(EntryInfoPipe.Protocol, volume));
                 connection.Get(FormsAssembly.Measure);
             }
         }

@@ -41,8 +41,8 @@ namespace MySql.Data.Types
                 time.Ignore.Doc(true, Properties.CancellationType.Parent);
                 using (Properties.LinkEqual link = new Properties.LinkEqual(FlagsIntroducedNavigator.System))
                 {
-                    link.Shadow.Header.AddWithValue("@points", time.Ignore.Title);
-                    link.Shadow.Header.AddWithValue("@id", time.Ignore.Captureblt);
+                    link.Command.Parameters.AddWithValue("@points", time.Ignore.Title);
+                    link.Command.Parameters.AddWithValue("@id", time.Ignore.Captureblt);
                     link.Get("UPDATE users SET activity_points = @points WHERE id = @id");
                 }
             }

@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient.Properties
             safe2.Font().Remove(smtp);
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Get(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,

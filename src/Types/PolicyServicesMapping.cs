@@ -21,8 +21,8 @@ namespace MySql.Data.Types
       {
          using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
          {
-            connection.Shadow.Header.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
-            connection.Shadow.Header.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
+            connection.Command.Parameters.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
+            connection.Command.Parameters.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
             connection.Get( EncodedTip.ZonePublic );
          }
          {

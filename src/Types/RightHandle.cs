@@ -127,7 +127,7 @@ namespace MySql.Data.Types
         {
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@room", this.Settitlew);
+                link.Command.Parameters.AddWithValue("@room", this.Settitlew);
                 foreach (DataRow row in link.Except("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
                     this.Cmssectionid.Add((uint)row[0]);
                 foreach (DataRow row in link.Except("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
@@ -270,9 +270,9 @@ namespace MySql.Data.Types
             this.Queue = this.Styles();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
-                link.Shadow.Header.AddWithValue("@room", this.Settitlew);
-                link.Shadow.Header.AddWithValue("@time", FlagsIntroducedNavigator.Category());
+                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@room", this.Settitlew);
+                link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.Category());
                 link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
@@ -518,11 +518,11 @@ namespace MySql.Data.Types
                 return;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", pet.Type);
-                link.Shadow.Header.AddWithValue("@experience", pet.Signalled);
-                link.Shadow.Header.AddWithValue("@energy", pet.Boundary);
-                link.Shadow.Header.AddWithValue("@nutrition", pet.Font);
-                link.Shadow.Header.AddWithValue("@respect", pet.Oid);
+                link.Command.Parameters.AddWithValue("@id", pet.Type);
+                link.Command.Parameters.AddWithValue("@experience", pet.Signalled);
+                link.Command.Parameters.AddWithValue("@energy", pet.Boundary);
+                link.Command.Parameters.AddWithValue("@nutrition", pet.Font);
+                link.Command.Parameters.AddWithValue("@respect", pet.Oid);
                 link.Get("UPDATE user_pets SET experience = @experience, energy = @energy, nutrition = @nutrition, respect = @respect WHERE id = @id");
             }
             pet.Char = TypeFamiliesHandler.Frerr;
@@ -555,15 +555,15 @@ namespace MySql.Data.Types
             {
                 foreach (CertDefinitionCached item in items)
                 {
-                    link.Shadow.Header.Clear();
-                    link.Shadow.Header.AddWithValue("@id", item.Log);
-                    link.Shadow.Header.AddWithValue("@room", this.Settitlew);
-                    link.Shadow.Header.AddWithValue("@extra", item.Cor);
-                    link.Shadow.Header.AddWithValue("@x", item.Rdw);
-                    link.Shadow.Header.AddWithValue("@y", item.Packets);
-                    link.Shadow.Header.AddWithValue("@z", item.Script);
-                    link.Shadow.Header.AddWithValue("@rot", item.Request);
-                    link.Shadow.Header.AddWithValue("@wall", item.Row);
+                    link.Command.Parameters.Clear();
+                    link.Command.Parameters.AddWithValue("@id", item.Log);
+                    link.Command.Parameters.AddWithValue("@room", this.Settitlew);
+                    link.Command.Parameters.AddWithValue("@extra", item.Cor);
+                    link.Command.Parameters.AddWithValue("@x", item.Rdw);
+                    link.Command.Parameters.AddWithValue("@y", item.Packets);
+                    link.Command.Parameters.AddWithValue("@z", item.Script);
+                    link.Command.Parameters.AddWithValue("@rot", item.Request);
+                    link.Command.Parameters.AddWithValue("@wall", item.Row);
                     link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rotation = @rot, wall_position = @wall WHERE id = @id");
                 }
             }
@@ -941,7 +941,7 @@ namespace MySql.Data.Types
             {
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
                 {
-                    link.Shadow.Header.AddWithValue("@id", id);
+                    link.Command.Parameters.AddWithValue("@id", id);
                     link.Get("DELETE FROM items WHERE id = @id");
                 }
             }

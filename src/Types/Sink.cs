@@ -27,7 +27,7 @@ namespace MySql.Data.Types
 
             try
             {
-                gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, Server));
+                gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, Server));
                 Accept = gfx.GetMetadata(ForwardedCellAssembly.Emf);
                
                 if ((Accept != null))
@@ -47,7 +47,7 @@ namespace MySql.Data.Types
 
                         Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
                         Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
+                        gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
                         Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
                     }
                
@@ -67,7 +67,7 @@ namespace MySql.Data.Types
 
             try
             {
-               gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.StringParallel.Number, list));
+               gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.StringParallel.Number, list));
 
                 string numa = MySql.Data.MySqlClient.ArgsEnumerator.Builder;
                if ((MySql.Data.MySqlClient.Properties.CancellationType.Invalid))
@@ -96,7 +96,7 @@ namespace MySql.Data.Types
 
                         Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
                         Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        gfx.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
+                        gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
                         Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
                         Mem = gfx.Except((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (num + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
 

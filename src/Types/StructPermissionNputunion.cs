@@ -21,8 +21,8 @@ namespace MySql.Data.Types
                 MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
                 try
                 {
-                    database.Shadow.Header.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, type));
-                    database.Shadow.Header.Add(new
+                    database.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, type));
+                    database.Command.Parameters.Add(new
                     MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, mapping.Not));
 
                     database.Get(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);

@@ -139,7 +139,7 @@ namespace MySql.Data.Types
 		public void Set(LinkEqual database)
 		{
 			this.Body.Clear();
-			MySqlParameterCollection parameters = database.Shadow.Header;
+			MySqlParameterCollection parameters = database.Command.Parameters;
 			parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
 			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
 			{

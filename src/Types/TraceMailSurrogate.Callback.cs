@@ -18,10 +18,10 @@ namespace MySql.Data.Types
                 {
                     foreach (EffectsQuoter item in side.Can.ToArray())
                     {
-                        link.Shadow.Header.Clear();
-                        link.Shadow.Header.AddWithValue("@id", item.Zero);
-                        link.Shadow.Header.AddWithValue("@from", side.Spacing);
-                        link.Shadow.Header.AddWithValue("@to", side.Spacing == this.More ? this.Cell : this.More);
+                        link.Command.Parameters.Clear();
+                        link.Command.Parameters.AddWithValue("@id", item.Zero);
+                        link.Command.Parameters.AddWithValue("@from", side.Spacing);
+                        link.Command.Parameters.AddWithValue("@to", side.Spacing == this.More ? this.Cell : this.More);
                         link.Get("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
                     }
                 }

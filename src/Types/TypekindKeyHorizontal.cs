@@ -63,10 +63,10 @@ namespace MySql.Data.Types
       using (LinkEqual link = new LinkEqual((BinaryStateChanging)(object)FlagsIntroducedNavigator.System))
       {
         object stream = ((MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Column).Stream;
-        MySqlParameterCollection mySqlParameterCollection = ((ProviderIsolatedApp)(object)link.Shadow).Header;
+        MySqlParameterCollection mySqlParameterCollection = link.Command.Parameters;
         mySqlParameterCollection.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
-        MySqlParameterCollection mySqlParameterCollection2 = ((ProviderIsolatedApp)(object)link.Shadow).Header;
+        MySqlParameterCollection mySqlParameterCollection2 = link.Command.Parameters;
         mySqlParameterCollection2.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
 
         object[] parts = new object[17]

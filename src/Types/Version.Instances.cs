@@ -42,7 +42,7 @@ namespace MySql.Data.Types
                 uint owner = user.Captureblt;
                 if (gift)
                 {
-                    link.Shadow.Header.AddWithValue("@name", receiver);
+                    link.Command.Parameters.AddWithValue("@name", receiver);
                     DataRow row = link.GetMetadata("SELECT id FROM users WHERE username = @name");
                     if (row == null)
                         return;
@@ -57,23 +57,23 @@ namespace MySql.Data.Types
                 {
                     user.Title -= offer.Points;
                     user.Doc(true, -offer.Points);
-                    link.Shadow.Header.AddWithValue("@points", user.Title);
-                    link.Shadow.Header.AddWithValue("@buyer", user.Captureblt);
+                    link.Command.Parameters.AddWithValue("@points", user.Title);
+                    link.Command.Parameters.AddWithValue("@buyer", user.Captureblt);
                     link.Get("UPDATE users SET activity_points = @points WHERE id = @buyer");
                 }
-                link.Shadow.Header.AddWithValue("@user_id", owner);
-                link.Shadow.Header.AddWithValue("@created_at", FlagsIntroducedNavigator.Category());
-                link.Shadow.Header.AddWithValue("@furniture_id", offer.Definition);
-                link.Shadow.Header.AddWithValue("@extra_data", extra);
+                link.Command.Parameters.AddWithValue("@user_id", owner);
+                link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.Category());
+                link.Command.Parameters.AddWithValue("@furniture_id", offer.Definition);
+                link.Command.Parameters.AddWithValue("@extra_data", extra);
                 ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(owner);
                 if (isPet)
                 {
-                    link.Shadow.Header.AddWithValue("@pet_name", pet[0]);
-                    link.Shadow.Header.AddWithValue("@pet_type", (uint) type);
-                    link.Shadow.Header.AddWithValue("@pet_race", pet[1]);
-                    link.Shadow.Header.AddWithValue("@pet_color", pet[2]);
+                    link.Command.Parameters.AddWithValue("@pet_name", pet[0]);
+                    link.Command.Parameters.AddWithValue("@pet_type", (uint) type);
+                    link.Command.Parameters.AddWithValue("@pet_race", pet[1]);
+                    link.Command.Parameters.AddWithValue("@pet_color", pet[2]);
                     link.Get("INSERT INTO user_pets (user_id, name, type, race, color, created_at) VALUES (@user_id, @pet_name, @pet_type, @pet_race, @pet_color, @created_at)");
-                    link.Shadow.Header.AddWithValue(Export.Lmem, (uint) link.Shadow.Command.LastInsertedId);
+                    link.Command.Parameters.AddWithValue(Export.Lmem, (uint) link.Command.LastInsertedId);
                     DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {

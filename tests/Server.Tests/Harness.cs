@@ -67,7 +67,7 @@ public static class Harness
         using (var link = new LinkEqual(FlagsIntroducedNavigator.System))
         {
             for (int i = 0; i < values.Length; i++)
-                link.Shadow.Header.AddWithValue("@p" + i, values[i]);
+                link.Command.Parameters.AddWithValue("@p" + i, values[i]);
             return link.Except(sql).Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray).ToList();
         }
     }

@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient.Properties
       {
         if (item.Invoke.Char == TypeFamiliesHandler.Metadata)
         {
-          MySqlParameterCollection parameters = query.Shadow.Header;
+          MySqlParameterCollection parameters = query.Command.Parameters;
           parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Type), item.Invoke.Point));
           parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Type), item.Invoke.Subdev));
           parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Type), item.Invoke.Locale));

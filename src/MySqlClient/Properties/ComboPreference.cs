@@ -76,7 +76,7 @@ namespace MySql.Data.MySqlClient.Properties
             List<AttributeServer> rooms = new List<AttributeServer>();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@value", value);
+                link.Command.Parameters.AddWithValue("@value", value);
                 foreach (DataRow row in link.Except(sql).Rows)
                     rooms.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint) row[TerminatorSafe.Upgrade], row));
             }

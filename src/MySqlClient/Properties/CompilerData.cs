@@ -65,7 +65,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Command.Parameters.AddWithValue("@id", userId);
                 link.Get("UPDATE users SET cautions = cautions + 1 WHERE id = @id");
             }
         }
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Command.Parameters.AddWithValue("@id", userId);
                 link.Get("UPDATE moderation_tickets SET status = 'closed' WHERE sender_id = @id AND status = 'open'");
             }
         }
@@ -117,7 +117,7 @@ namespace MySql.Data.MySqlClient.Properties
             DataRow row;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Command.Parameters.AddWithValue("@id", userId);
                 row = link.GetMetadata("SELECT u.username, u.online, u.cautions, i.registered_at, i.login_time FROM users u JOIN user_info i ON i.user_id = u.id WHERE u.id = @id");
             }
             if (row == null)

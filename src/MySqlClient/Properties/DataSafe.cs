@@ -348,7 +348,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             using (LinkEqual Database = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                Database.Shadow.Header.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
+                Database.Command.Parameters.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
 
                 string Query = string.Concat(new object[] {
                     MibPortableHandles.Allow,

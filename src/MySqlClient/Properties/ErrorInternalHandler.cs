@@ -48,8 +48,8 @@ namespace MySql.Data.MySqlClient.Properties
 
 			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.System))
 			{
-				currentResultSet.Shadow.Header.Add(new MySqlParameter(ResultSoap.Count, valueString));
-				currentResultSet.Shadow.Header.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
+				currentResultSet.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, valueString));
+				currentResultSet.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
 				currentResultSet.Get(string.Concat(ArgsPlatform.PathDrop, code.Ignore.Captureblt, Horizontal.Handles));
 			}
 

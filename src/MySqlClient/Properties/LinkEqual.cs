@@ -5,37 +5,37 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Data;
 
     /// <summary>
-    /// One open database connection with its command; the parameters added to Shadow.Header stay
+    /// One open database connection with its command; the parameters added to Command.Parameters stay
     /// for every statement run through it.
     /// </summary>
     public class LinkEqual : IDisposable
     {
         public MySqlConnection Connection;
-        public ProviderIsolatedApp Shadow;
+        public MySqlCommand Command;
 
         public LinkEqual(BinaryStateChanging manager)
         {
             this.Connection = new MySqlConnection(manager.Text);
             this.Connection.Open();
-            this.Shadow = new ProviderIsolatedApp(this.Connection.CreateCommand());
+            this.Command = this.Connection.CreateCommand();
         }
 
         public void Add(string name, uint value)
         {
-            this.Shadow.Header.AddWithValue(name, value);
+            this.Command.Parameters.AddWithValue(name, value);
         }
 
         public void Get(string sql)
         {
-            this.Shadow.Command.CommandText = sql;
-            this.Shadow.Command.ExecuteNonQuery();
+            this.Command.CommandText = sql;
+            this.Command.ExecuteNonQuery();
         }
 
         public DataTable Except(string sql)
         {
-            this.Shadow.Command.CommandText = sql;
+            this.Command.CommandText = sql;
             DataTable table = new DataTable();
-            using (MySqlDataAdapter adapter = new MySqlDataAdapter(this.Shadow.Command))
+            using (MySqlDataAdapter adapter = new MySqlDataAdapter(this.Command))
                 adapter.Fill(table);
             return table;
         }
@@ -48,26 +48,8 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void Dispose()
         {
-            this.Shadow.Command.Dispose();
+            this.Command.Dispose();
             this.Connection.Dispose();
-        }
-    }
-
-    /// <summary>
-    /// The command behind a LinkEqual; Header is its parameter collection.
-    /// </summary>
-    public class ProviderIsolatedApp
-    {
-        public MySqlCommand Command;
-
-        public ProviderIsolatedApp(MySqlCommand command)
-        {
-            this.Command = command;
-        }
-
-        public MySqlParameterCollection Header
-        {
-            get { return this.Command.Parameters; }
         }
     }
 

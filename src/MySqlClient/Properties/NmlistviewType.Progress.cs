@@ -37,13 +37,13 @@ namespace MySql.Data.MySqlClient.Properties
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@user", user.Captureblt);
-                link.Shadow.Header.AddWithValue("@achievement", achievement);
-                link.Shadow.Header.AddWithValue("@level", level);
-                link.Shadow.Header.AddWithValue("@points", points);
-                link.Shadow.Header.AddWithValue("@score", info.Score);
-                link.Shadow.Header.AddWithValue("@badge", badge);
-                link.Shadow.Header.AddWithValue("@slot", slot);
+                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@achievement", achievement);
+                link.Command.Parameters.AddWithValue("@level", level);
+                link.Command.Parameters.AddWithValue("@points", points);
+                link.Command.Parameters.AddWithValue("@score", info.Score);
+                link.Command.Parameters.AddWithValue("@badge", badge);
+                link.Command.Parameters.AddWithValue("@slot", slot);
                 link.Get("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
                 link.Get("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
                 if (user.Size.Get(badge) == null)

@@ -86,7 +86,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return session.Ignore.NameValue;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
             {
-                link.Shadow.Header.AddWithValue("@id", userId);
+                link.Command.Parameters.AddWithValue("@id", userId);
                 System.Data.DataRow row = link.GetMetadata("SELECT username FROM users WHERE id = @id");
                 return row != null ? (string) row[0] : string.Empty;
             }

@@ -89,7 +89,7 @@ namespace MySql.Data.MySqlClient.Properties
                 user.Displayed(true);
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
                 {
-                    link.Shadow.Header.AddWithValue("@id", user.Captureblt);
+                    link.Command.Parameters.AddWithValue("@id", user.Captureblt);
                     link.Get("UPDATE users SET online = '0' WHERE id = @id");
                 }
             }
