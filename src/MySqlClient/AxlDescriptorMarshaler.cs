@@ -11,17 +11,17 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost index)
     {
-      TraceFromDrop traceFromDrop = (TraceFromDrop)(object)value.Ignore;
+      TraceFromDrop traceFromDrop = value.Ignore;
       SingleConverterBypass singleConverter = traceFromDrop.Text;
       int priority = index.Binding();
-      FromGetEvent declarationLast = (FromGetEvent)(object)singleConverter.Type(priority, false);
+      FromGetEvent declarationLast = singleConverter.Type(priority, false);
       // Reentrant is set below, so an entry already accepted is ignored and is not logged twice.
       if (declarationLast == null || declarationLast.Set() || declarationLast.Reentrant)
       {
         return;
       }
 
-      using (LinkEqual link = new LinkEqual((BinaryStateChanging)(object)FlagsIntroducedNavigator.System))
+      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
       {
         object[] param = new object[7]
         {

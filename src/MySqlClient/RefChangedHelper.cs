@@ -43,13 +43,13 @@ namespace MySql.Data.MySqlClient
 
         message.Remove(EncodeInt(requirement));
 
-        MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = (MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
-        List<CollectionName> items = (List<CollectionName>)(object)owner.Int.Update(level);
+        MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+        List<CollectionName> items = owner.Int.Update(level);
         message.Remove(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)
         {
-          string name = ((MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Asn).Strip.ToString().ToLower();
+          string name = FlagsIntroducedNavigator.Owner.Request.Length(item.Asn).Strip.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
           message.Invoke(name, FlagsIntroducedNavigator.Nccalcsize);
           message.Block.Add(2);
