@@ -9,7 +9,7 @@ namespace MySql.Data.Types
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
     {
       // Without a Provider the request is dropped silently and no 610 reply is sent.
-      if (((TraceFromDrop)(object)fill.Ignore).Provider == null)
+      if (fill.Ignore.Provider == null)
       {
         return;
       }
@@ -21,23 +21,23 @@ namespace MySql.Data.Types
 
       // An unknown item id, or an item whose entry reports None as false, ends the request with no
       // reply.
-      EffectsQuoter item = (EffectsQuoter)(object)((TraceFromDrop)(object)fill.Ignore).Provider.All(itemId);
+      EffectsQuoter item = fill.Ignore.Provider.All(itemId);
       if (item == null)
       {
         return;
       }
 
-      MagelistdrawparamsConverterControl owner = (MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+      MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
       if (!owner.Request.Length(item.Column).None)
       {
         return;
       }
 
-      DescriptionAccessResource resource = ((Version)(object)owner.Int).Code;
+      DescriptionAccessResource resource = owner.Int.Code;
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
       itemId = item.Zero;
-      item = (EffectsQuoter)(object)((TraceFromDrop)(object)fill.Ignore).Provider.All(itemId);
+      item = fill.Ignore.Provider.All(itemId);
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
@@ -53,16 +53,16 @@ namespace MySql.Data.Types
       // 100 gives 101.
       int total = amount + (int)Math.Ceiling(amount / 100f);
       int multiplier = 1;
-      owner = (MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner;
+      owner = FlagsIntroducedNavigator.Owner;
       // Entries whose Strip is 'i' are recorded with multiplier 2.
       if (owner.Request.Length(item.Column).Strip == 'i')
       {
         multiplier++;
       }
 
-      using (LinkEqual link = new LinkEqual((BinaryStateChanging)(object)FlagsIntroducedNavigator.System))
+      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
       {
-        object stream = ((MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Column).Stream;
+        object stream = FlagsIntroducedNavigator.Owner.Request.Length(item.Column).Stream;
         MySqlParameterCollection mySqlParameterCollection = link.Command.Parameters;
         mySqlParameterCollection.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
@@ -82,7 +82,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          ((MagelistdrawparamsConverterControl)(object)FlagsIntroducedNavigator.Owner).Request.Length(item.Column).Length,
+          FlagsIntroducedNavigator.Owner.Request.Length(item.Column).Length,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,
@@ -93,7 +93,7 @@ namespace MySql.Data.Types
         link.Get(string.Concat(parts));
       }
 
-      ((TraceFromDrop)(object)fill.Ignore).Provider.Checked(itemId, 0u, true);
+      fill.Ignore.Provider.Checked(itemId, 0u, true);
       message = new EnumSmtp(610u);
       message.Leave(true);
       fill.Remove(message);
