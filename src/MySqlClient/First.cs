@@ -223,7 +223,7 @@ namespace MySql.Data.MySqlClient
             if (flags != null)
             {
                 Dtm.Remove(flags.Settitlew);
-                flags.Disconnect(new EnumSmtp(18), null);
+                flags.Disconnect(new EnumSmtp(RightHandle.LeftMessage), null);
                 RightHandle item = flags;
                 if (!item.Argument)
                 {
