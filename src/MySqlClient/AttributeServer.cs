@@ -8,13 +8,10 @@ namespace MySql.Data.MySqlClient
     using System.Data;
 
     /// <summary>
-    /// The stored data of a room: Provider id, Data name, Processor description, Abbreviated
-    /// type (LongData.Web: public), Protection owner name, Descr category, Bottom state ("open",
-    /// "locked": a doorbell, "password"), Bmp users in it, Count most users, Cms model name, Command
-    /// password, Case score, Itemchanged tags, Spi pets allowed, Replace pets may eat, Line
-    /// walk through others, Cell walls hidden, Flg wall and Treeviewstate floor thickness,
-    /// Parsed icon, Grid, Mime wallpaper, Locale floor, Property landscape, Signature,
-    /// Optimize its event, Failure its model.
+    /// The stored data of a room, read from its row of the rooms table (Load) or copied from the
+    /// loaded room: Type LongData.Web is a public room; State is "open", "locked" (a doorbell) or
+    /// "password"; Flg and Treeviewstate are the wall and floor thickness; Event is its event and
+    /// Model its model.
     /// </summary>
     public class AttributeServer
     {

@@ -514,7 +514,7 @@ namespace MySql.Data.MySqlClient
 		}
 		public void Down(bool attr, bool back)
 		{
-			// attr queues the item in Response for a later save, unless it is already in Response
+			// save queues the item in Response for a later save, unless it is already in Response
 			// or Supported, so it is never added twice.
 			if (attr)
 			{
@@ -522,7 +522,7 @@ namespace MySql.Data.MySqlClient
 				if (handler.Response.Contains(Log) == false && handler.Supported.ContainsKey(Log) == false)
 					handler.Response.Add(Log, this);
 			}
-			// back broadcasts the item to the room. Items with Part send message 88 with only id
+			// broadcast sends the item to the room. Items with Part send message 88 with only id
 			// and state; all others send 85 with the full Scroll data.
 			if (back == true)
 			{

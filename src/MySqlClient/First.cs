@@ -106,7 +106,7 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Always returns an entry. When Base finds nothing, a default entry keyed by name is built
+        /// Always returns an entry. When Base finds nothing, a default entry keyed by roomId is built
         /// and returned but not stored, so the next call builds a new one.
         /// </summary>
         public AttributeServer Union(uint name)
@@ -140,8 +140,8 @@ namespace MySql.Data.MySqlClient
                 category.Signature = 0;
                 category.Startindent = false;
                 category.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
-                // Failure is looked up from Cms and the key, so it is set after both Cms and
-                // Provider.
+                // Model is looked up from ModelName and the key, so it is set after both ModelName
+                // and Id.
                 category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, name);
                 return category;
             }
@@ -163,7 +163,7 @@ namespace MySql.Data.MySqlClient
             if (Dtm.ContainsKey(index))
             {
                 RightHandle item = Init(index);
-                // category and item.Publisher are the same object, so the assignments below write
+                // data and room.Publisher are the same object, so the assignments below write
                 // through to the live entry's Publisher.
                 category = item.Publisher;
                 category.Provider = item.Settitlew;
@@ -284,7 +284,7 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// Same copy as Base, but the row comes from the caller. Every path except a cache hit
-        /// stores its result in Neg, and a cache hit returns the stored entry even if target
+        /// stores its result in Neg, and a cache hit returns the stored entry even if row
         /// differs.
         /// </summary>
         public AttributeServer Remove(uint hdc, DataRow target)
@@ -328,7 +328,7 @@ namespace MySql.Data.MySqlClient
                 category.Property = item.Infinite;
                 category.Signature = item.Code;
                 category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, category.Provider);
-                // The item.Publisher reference is assigned again; it is the same object that was
+                // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 category = item.Publisher;
                 Neg.Add(hdc, category);
@@ -355,8 +355,8 @@ namespace MySql.Data.MySqlClient
         public Dictionary<RightHandle, int> Internal()
         {
             Dictionary<RightHandle, int> coordinator = new Dictionary<RightHandle, int>();
-            // The local variable hides the field Dtm; the enumeration runs over whatever Changed()
-            // returns, and that object is disposed when the block ends.
+            // The enumeration runs over the copy that Snapshot() returns, and that copy is
+            // disposed when the block ends.
             using (var Dtm = this.Dtm.Changed())
             {
                 foreach (RightHandle i in Dtm.Values)

@@ -10,8 +10,8 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class RoomEntry
     {
-        // Messages of the way in that the first commit holds no id for (41 let in and 131
-        // refused are the doorbell answers ArgsFormat sends).
+        // Messages of the way in (41 let in and 131 refused are the doorbell answers ArgsFormat
+        // sends).
         public const int ModelMessage = 69;          // the model name and the room id: the door is passed
         public const int DoorbellMessage = 91;       // to users with rights: the name of who rings; to who rings: nothing
         public const int RefusedMessage = 131;       // no one with rights is there to answer the doorbell

@@ -5,8 +5,8 @@ namespace MySql.Data.MySqlClient
 	public class StoreDraw 
 	{
 		/// <summary>
-		/// Compares value with index first, then file with hdc, giving 0 to 7. With equal first
-		/// values only a lower file gives 4; equal or higher gives 0.
+		/// The rotation, 0 to 7, that faces from (x, y) to (targetX, targetY): x is compared with
+		/// targetX first, then y with targetY. With equal x only a lower y gives 4; else 0.
 		/// </summary>
 		public static int Find(int value, int @file, int index, int hdc)
 		{
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient
 				if (@file <  hdc) return 4;
 				return 0;
 			}
-			// Reached only when value is above index.
+			// Reached only when x is above targetX.
 			if (@file <  hdc) return 5;
 			if (@file == hdc) return 6;
 			return 7;
