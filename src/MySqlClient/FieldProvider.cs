@@ -27,12 +27,9 @@ namespace MySql.Data.MySqlClient
         return;
       value.Cor = StatdataCompilation.Itemfrompoint;
       value.Down(false, true);
-      CertDefinitionCached certDefinitionCached1 = value;
-      int num = 3;
-      CertDefinitionCached certDefinitionCached2 = certDefinitionCached1;
       // Metadata is set to 3 and Node to true only on the switch into Itemfrompoint.
-      certDefinitionCached2.Metadata = num;
-      certDefinitionCached2.Node = true;
+      value.Metadata = 3;
+      value.Node = true;
     }
   }
 }

@@ -16,16 +16,15 @@ namespace MySql.Data.MySqlClient
       int strSize1;
       StringBuilder builder;
       LinkEqual linkState;
-      NumberEventHost issuery;
       RightHandle receiver;
 
       if(flags.Ignore.Layout(CompressedAssemblyButton.Minute))
       {
-        (issuery = (@case)).Binding();
-        index = issuery.Binding();
+        @case.Binding();
+        index = @case.Binding();
 
-        strSize1 = IconDocumentButton.Get(issuery.Finalize(2));
-        str = FlagsIntroducedNavigator.Nccalcsize.GetString(issuery.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+        strSize1 = IconDocumentButton.Get(@case.Finalize(2));
+        str = FlagsIntroducedNavigator.Nccalcsize.GetString(@case.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean valueBoolean;
 
