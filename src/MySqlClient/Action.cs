@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient
 
         public override void Cmd(Properties.ViewMethod name, CertDefinitionCached nameType, int count, bool green)
         {
-            // When green is false, nothing is built or sent.
+            // When hasRights is false, nothing is built or sent.
             if (green)
             {
                 Properties.EnumSmtp storage = new Properties.EnumSmtp(650);

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
         #region IStorageBufferBuffered Members
 
         /// <summary>
-        /// The reply is whatever Provider.Year() returns, and nothing is read from evt.
+        /// The reply is whatever Provider.Year() returns, and nothing is read from request.
         /// </summary>
         public void Get(ViewMethod buffer, NumberEventHost evt)
         {

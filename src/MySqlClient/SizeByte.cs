@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            // The user's Captureblt value picks both the handler and the entry within it.
+            // The user's Captureblt value picks both the trade and the side within it.
             uint state = clsid.Ignore.Captureblt;
             MySql.Data.Types.GenericView entry = handler.Locked(state);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(109u);
             AppendEncodedInt(packet, (int)state);
             packet.Leave(false);
-            // Sent through the handler rather than to one user, so everyone it covers sees the
+            // Sent through the trade rather than to one user, so everyone it covers sees the
             // change.
             handler.First(packet);
         }
