@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient {
             if (x == null || x.Unmanaged == LongData.Web)
                 return;
             DataSafe cache = x.Lock(id);
-            // A cached entry with data is answered from memory, and the database is skipped.
+            // A pet whose unit is in the room is answered from memory, and the database is skipped.
             if (cache != null && cache.Invoke != null) {
                 num.Remove(cache.Invoke.Known());
                 return;
