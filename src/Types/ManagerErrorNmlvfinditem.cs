@@ -21,13 +21,12 @@ namespace MySql.Data.Types
             if (table == null) return;
             foreach (DataRow row in table.Rows)
             {
-                DataRow l = row;
                 VerticalScreen transition = VerticalScreen.Right;
                 // Rows default to Right; only a CellOut value equal to VersionTabs marks a Get
                 // entry.
                 if ((string)row[SourceCsp.CellOut] == HeaderQueryStream.VersionTabs) transition = VerticalScreen.Get;
 
-                Value.Add(new CmsModel(transition, (string)l[BaseSatelliteProvider.HorizCbegin], (string)l[FitRight.WebNative], (double)l[ControlCalendar.ChunkDmpaper]));
+                Value.Add(new CmsModel(transition, (string)row[BaseSatelliteProvider.HorizCbegin], (string)row[FitRight.WebNative], (double)row[ControlCalendar.ChunkDmpaper]));
             }
         }
 

@@ -56,7 +56,7 @@ namespace MySql.Data.Types
             }
            finally
             {
-                if (gfx != null) ((IDisposable)gfx).Dispose();
+                if (gfx != null) gfx.Dispose();
             }
         }
 
@@ -107,7 +107,7 @@ namespace MySql.Data.Types
             }
             finally
             {
-                if (gfx != null) ((IDisposable)gfx).Dispose();
+                if (gfx != null) gfx.Dispose();
             }
         }
 

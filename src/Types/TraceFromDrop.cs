@@ -139,8 +139,7 @@ namespace MySql.Data.Types
 		public void Set(LinkEqual database)
 		{
 			this.Body.Clear();
-			MySqlParameterCollection parameters = database.Command.Parameters;
-			parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
+			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
 			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
 			{
 				this.Body.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
