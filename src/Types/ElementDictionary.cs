@@ -57,7 +57,7 @@ namespace MySql.Data.Types
 
         public override void Read(MySql.Data.MySqlClient.Properties.ViewMethod security)
         {
-            // Tls and NameValue are compared case-insensitively.
+            // Owner and UserName are compared case-insensitively.
             if (this.Room().Tls.ToLower() == security.Ignore.NameValue.ToLower())
             {
                 this.Room().Method(this.Room().Serialize(this.Verb).Non, false);
@@ -66,13 +66,13 @@ namespace MySql.Data.Types
 
         public override void Spin(MySql.Data.MySqlClient.Properties.DataSafe hebrew, string value)
         {
-            // Trigger phrases are ignored when the speaker's distance, as given by Display, is
+            // Trigger phrases are ignored when the speaker's distance, as given by GetDistance, is
             // above 8.
             if (this.Room().Display(this.Room().Serialize(this.Verb).Resource, this.Room().Serialize(this.Verb).Show, hebrew.Resource, hebrew.Show) > 8) return;
             ModuleSafe responses = this.Room().Serialize(this.Verb) != null ? this.Room().Serialize(this.Verb).IndexNet : null;
             MySql.Data.MySqlClient.CertificateQuota w;
-            // Attributes returns null when the spoken text matches no stored trigger, and then
-            // nothing is sent; responses itself is used here even if it is null.
+            // FindResponse returns null when the spoken text matches no stored trigger, and then
+            // nothing is sent; bot itself is used here even if it is null.
             if ((w = responses.Attributes(value)) != null)
             {
                 MySql.Data.MySqlClient.CertificateQuota viewMethod = w;

@@ -31,7 +31,7 @@ namespace MySql.Data.Types
 
                 try
                 {
-                    // The new table is filled before it replaces a, so anyone reading a gets
+                    // The new table is filled before it replaces Cache, so anyone reading Cache gets
                     // either the old complete table or the new one.
                     var Atlas = new Hashtable();
                     Atlas.Add(-2, FlagsIntroducedNavigator.Owner.ValueMatch.Index(null, -2).Size());

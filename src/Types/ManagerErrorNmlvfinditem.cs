@@ -34,13 +34,13 @@ namespace MySql.Data.Types
         {
             foreach (CmsModel r in Value)
             {
-                // Entries whose Progress is at or below the current Category() value are skipped;
+                // Entries whose ExpireTime is at or below the current Category() value are skipped;
                 // only those still ahead of it can raise.
                 if (FlagsIntroducedNavigator.Category() >= r.Progress) continue;
 
-                // A row matches when it is a Right entry whose text equals item.Value.Point
-                // exactly, or, when item.Ignore is set, a Get entry whose text equals
-                // Ignore.NameValue ignoring case.
+                // A row matches when it is a Right entry whose text equals session.Value.Point
+                // exactly, or, when session.Ignore is set, a Get entry whose text equals
+                // Ignore.UserName ignoring case.
                 if ((r.Transition != VerticalScreen.Right || item.Value.Point != r.Plaintext) &&
                     (item.Ignore == null || (r.Transition != VerticalScreen.Get || item.Ignore.NameValue.ToLower() != r.Plaintext.ToLower())))
                     continue;

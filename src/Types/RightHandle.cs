@@ -10,12 +10,12 @@ namespace MySql.Data.Types
     /// <summary>
     /// A loaded room: its data (copied from AttributeServer), its model and tile map, its units
     /// (LengthButton: users, bots and pets, each at the index it holds as Non), its items (Value
-    /// the floor items, Assembly the wall items), its trades (Geticontitlelogfont), rights
+    /// the floor items, WallItems the wall items), its trades (Geticontitlelogfont), rights
     /// (Cmssectionid: user ids), bans (Component: user id, ban time) and its cycle (Unknown).
     /// </summary>
     public class RightHandle
     {
-        // Messages the room sends that the first commit holds no id for.
+        // The ids of the messages the room sends.
         public const int LeftMessage = 18;           // to a user who leaves (and, in First.TypeGet, to all on unload)
         public const int UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
         public const int UserLeftMessage = 29;       // the unit index of a unit that left
@@ -793,7 +793,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Whether the session's user owns the room (the owner's name is Tls), or, unless owner is
+        /// Whether the session's user owns the room (the owner's name is Tls), or, unless ownerOnly is
         /// set, has rights in it.
         /// </summary>
         public bool Hash(ViewMethod session, bool owner)
@@ -853,7 +853,7 @@ namespace MySql.Data.Types
             trade.First(closed);
         }
 
-        // Furniture messages the first commit holds no id for (85, an item's new state or wall
+        // The ids of the furniture messages the room sends (85, an item's new state or wall
         // place, and 88, a floor item's new state, are CertDefinitionCached.Down's).
         public const int FloorItemAddedMessage = 93;    // the item as CertDefinitionCached.Scroll writes it
         public const int FloorItemMovedMessage = 95;    // the same

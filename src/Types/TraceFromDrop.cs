@@ -189,7 +189,7 @@ namespace MySql.Data.Types
 		}
 
 		/// <summary>
-		/// A per-user list in Memid, if present, decides alone. Otherwise the Today rank is checked
+		/// A per-user list in Memid, if present, decides alone. Otherwise the Rank is checked
 		/// through List, and State grants everything as a fallback.
 		/// </summary>
 		public bool Layout(string right)
