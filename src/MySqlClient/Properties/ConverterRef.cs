@@ -8,9 +8,8 @@ namespace MySql.Data.MySqlClient.Properties
         {
             // Stores the value read from the message, then calls Scheme on the user's Filename
             // member.
-            ViewMethod MysqlCredential = credential;
-            MysqlCredential.Ignore.Section = (uint)desc.Binding();
-            MysqlCredential.Filename.Scheme();
+            credential.Ignore.Section = (uint)desc.Binding();
+            credential.Filename.Scheme();
         }
     }
 }

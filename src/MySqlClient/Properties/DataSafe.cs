@@ -119,8 +119,7 @@ namespace MySql.Data.MySqlClient.Properties
         private static void AppendText(EnumSmtp packet, string text)
         {
             packet.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
-            byte type = 2;
-            packet.Block.Add(type);
+            packet.Block.Add(2);
         }
 
 		/// <summary>
@@ -136,7 +135,7 @@ namespace MySql.Data.MySqlClient.Properties
 			{
 				Level=false;
 
-                EnumSmtp writer = new EnumSmtp(0x1ee);
+                EnumSmtp writer = new EnumSmtp(RightHandle.IdleMessage);
                 AppendNumber(writer, Non);
                 writer.Leave(false);
 
