@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod credential, NumberEventHost desc)
         {
-            // Stores the value read from the message, then calls Scheme on the user's Filename
+            // Stores the value read from the request, then calls Prepare on the session's RoomEntry
             // member.
             credential.Ignore.Section = (uint)desc.Binding();
             credential.Filename.Scheme();

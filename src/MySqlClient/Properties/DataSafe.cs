@@ -144,15 +144,15 @@ namespace MySql.Data.MySqlClient.Properties
 		}
 
         /// <summary>
-        /// Handles one chat line from this occupant. Desc chooses between message type 26 and type
-        /// 24. Variable keeps the raw text for the database log before the buffer is filtered.
+        /// Handles one chat line from this occupant. shout chooses between message type 26 and type
+        /// 24. rawText keeps the raw text for the database log before the text is filtered.
         /// </summary>
         public void Add(ViewMethod custom, string buffer, bool Desc)
         {
             string Variable = buffer;
 
-            // When custom is present and its Today is below 5, the message is dropped whenever the
-            // room's Select flag is set.
+            // When session is present and its Rank is below 5, the message is dropped whenever the
+            // room's IsMuted flag is set.
             if ((custom != null) && (custom.Ignore.Today < 5) && FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled).Select)
                 return;
 
@@ -182,8 +182,8 @@ namespace MySql.Data.MySqlClient.Properties
                 this.Sign = 0;
 
             // This flood check applies only to occupants where IndexNet is null, and only after
-            // more than 5 messages in a short run. The reply carries the Channel entry indexed by
-            // the sender's Today.
+            // more than 5 messages in a short run. The reply carries the FloodMuteSeconds entry
+            // indexed by the sender's Rank.
             if (DiffTime.TotalSeconds < 4 && this.Sign > 5 && this.IndexNet == null)
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
@@ -212,7 +212,7 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(Chat, Non);
 
                 // Only text containing one of these markers is split on spaces. Each word that
-                // Object accepts is collected as a link and replaced in the text by a numbered
+                // IsLink accepts is collected as a link and replaced in the text by a numbered
                 // placeholder.
                 if (buffer.Contains(EnumerableArray.ItemCmdid) || buffer.Contains(FrameCommonAssembly.WindowValue) || buffer.Contains(HandlerControl.FileCalg))
                 {
@@ -237,8 +237,8 @@ namespace MySql.Data.MySqlClient.Properties
                     }
 
                     buffer = Text;
-                    // Links is joined with Flags.Output but split on ','. If the two separators
-                    // differ, Urls.Length will not match LinkCount.
+                    // links is joined with Flags.Output but split on ','. If the two separators
+                    // differ, urls.Length will not match linkCount.
                     string[] Urls = Links.Split(',');
                     AppendText(Chat, buffer);
 
@@ -290,7 +290,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                     // When the sender has no ignore list, the message is sent to the whole room.
                     // Otherwise every occupant whose own ignore list contains this sender is
-                    // collected into Skip and excluded from the send.
+                    // collected into skip and excluded from the send.
                     if (Ignored == null)
                         Room.Disconnect(Chat, Skip);
                     else if (Room.LengthButton != null)
@@ -302,7 +302,7 @@ namespace MySql.Data.MySqlClient.Properties
                                 continue;
 
                             ViewMethod Client = Other.Font();
-                            // The sender's own client is never placed in Skip, even if it ignores
+                            // The sender's own client is never placed in skip, even if it ignores
                             // itself.
                             if (Client != null && Client.Ignore.Captureblt != Sender && Client.Ignore.Supported.Contains(Sender))
                                 Skip.Add(Client.Ignore.Captureblt);
@@ -314,12 +314,12 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             // Every occupant with a non-null IndexNet receives the filtered text through its Snan.
-            // Desc selects Before and !Desc selects Spin.
+            // shout selects OnShout and !shout selects OnSay.
             if (this.IndexNet == null)
             {
                 MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Owner.Set.Init(this.Mixeddisabled);
 
-                // Set.LengthButton is used here without the null check applied at line 250.
+                // room.Units is used here without the null check applied above.
                 for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
                 {
                     DataSafe Other = Set.LengthButton[i4];
@@ -375,9 +375,9 @@ namespace MySql.Data.MySqlClient.Properties
 		}
 
 		/// <summary>
-		/// Appends this occupant's details to lcid. Nothing is written when lcid is null or Key is
+		/// Appends this occupant's details to message. Nothing is written when message is null or Key is
 		/// set. The branch where IndexNet is set writes a shorter layout that ends in 3, or in 2
-		/// followed by 0, depending on Templates.
+		/// followed by 0, depending on Kind.
 		/// </summary>
 		public void Object(EnumSmtp lcid)
 		{
@@ -408,7 +408,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            // When the client or its Ignore is missing, lcid is left unchanged, so the caller
+            // When the session or its User is missing, message is left unchanged, so the caller
             // receives no entry for this occupant.
             if (Font() == null || Font().Ignore == null)
                 return;
@@ -475,7 +475,7 @@ namespace MySql.Data.MySqlClient.Properties
         }
 
 		/// <summary>
-		/// Resets the movement and status fields. Bounds is set only when file is true and is never
+		/// Resets the movement and status fields. Bounds is set only when update is true and is never
 		/// cleared here.
 		/// </summary>
 		public void String(bool file)
@@ -533,7 +533,7 @@ namespace MySql.Data.MySqlClient.Properties
 
 		/// <summary>
 		/// Values above 1000 map to 5000, values from 1 to 1000 map to 240, and zero or negative
-		/// values map to 0. The original arg is broadcast as message 482.
+		/// values map to 0. The original itemId is broadcast as message 482.
 		/// </summary>
 		public void Signature(int arg)
 		{

@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient.Properties
         public abstract void Before(DataSafe @params, string value);
 
         /// <summary>
-        /// The parameters are stored in order: protection to Site, options to Verb, start to Hook.
+        /// The parameters are stored in order: botId to Site, unitId to Verb, roomId to Hook.
         /// </summary>
         public void Get(int protection, int options, uint start)
         {

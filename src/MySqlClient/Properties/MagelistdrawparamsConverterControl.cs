@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 this.Size(minimum);
             }
-            // CmdidChar is cleared through the local before the Varflag field itself is nulled
+            // SessionsByUserId is cleared through the local before the Varflag field itself is nulled
             // below, so the order matters.
             if (this.Varflag != null)
             {

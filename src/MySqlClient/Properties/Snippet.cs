@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod height, NumberEventHost value)
         {
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(height.Ignore.Msg);
-            // Only acts when Hash(height, true) is true, and only on an item whose type name,
+            // Only acts when HasRights(session, true) is true, and only on an item whose type name,
             // lowercased, equals ItemEntry.Process.
             if (room != null && room.Hash(height, true) == true)
             {
