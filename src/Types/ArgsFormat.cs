@@ -19,13 +19,11 @@ namespace MySql.Data.Types
           !receiver.Hash(view = (index), false))
         return;
 
-      NumberEventHost indexBuffer2 = (indexBuffer);
-
       string str;
       int strSize1;
       byte[] sizeBytes;
-      strSize1 = IconDocumentButton.Get(indexBuffer2.Finalize(2));
-      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer2.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+      strSize1 = IconDocumentButton.Get(indexBuffer.Finalize(2));
+      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
       sizeBytes = indexBuffer.Finalize(1);
       

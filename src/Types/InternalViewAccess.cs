@@ -14,6 +14,7 @@ namespace MySql.Data.Types
     {
       int index;
       int length;
+      int y;
       int temp;
       string str;
       string[] idString;
@@ -57,13 +58,13 @@ namespace MySql.Data.Types
       {
         if(idString.Length < 4 ||
            !int.TryParse(idString[1], out index) ||
-           !int.TryParse(idString[2], out length) ||
+           !int.TryParse(idString[2], out y) ||
            !int.TryParse(idString[3], out temp))
           return;
 
         commandTimeout = new CertDefinitionCached(statement.Zero, receiver.Settitlew, statement.Column, statement.Host, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
 
-        succeeded = receiver.Eras(file, commandTimeout, index, length, temp, true, false);
+        succeeded = receiver.Eras(file, commandTimeout, index, y, temp, true, false);
       }
       else
       {

@@ -6,12 +6,10 @@ namespace MySql.Data.Types
         {
             if (bytes.Ignore.Layout(EventThread.Read))
             {
-                MySql.Data.MySqlClient.Properties.NumberEventHost reader = daylight;
-                reader.Binding();
-                uint itemId = (uint)reader.Binding();
+                daylight.Binding();
+                uint itemId = (uint)daylight.Binding();
 
-                MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner;
-                if (owner.Set.Init(itemId) != null)
+                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(itemId) != null)
                 {
                     bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Oper.Internal(itemId));
                 }

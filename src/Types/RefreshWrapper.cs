@@ -112,11 +112,9 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Get()
         {
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
-            ViewMethod point = owner.Varflag.Gdip(this.Item);
-            ViewMethod item = point;
+            ViewMethod item = FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Item);
             // Returns false when the item, its Ignore value, or the Preference is missing.
-            if ((point == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
+            if ((item == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
             {
                 return false;
             }
@@ -126,12 +124,10 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Resolve()
         {
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
-            ViewMethod point = owner.Varflag.Gdip(this.Item);
-            ViewMethod item = point;
+            ViewMethod item = FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Item);
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
-            if ((point == null) || (item.Ignore.Msg < 1))
+            if ((item == null) || (item.Ignore.Msg < 1))
             {
                 return false;
             }

@@ -11,10 +11,9 @@ namespace MySql.Data.Types
       // Nothing is sent unless the session passes this rights check.
       if (!name.Ignore.Layout(CompressedAssemblyButton.Minute))
         return;
-      NumberEventHost numberEventHost = provider;
-      uint dword = (uint) numberEventHost.Binding();
+      uint dword = (uint) provider.Binding();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Owner.Oper.Focus(name, dword, FlagsIntroducedNavigator.Nccalcsize.GetString(numberEventHost.Finalize(IconDocumentButton.Get(numberEventHost.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Owner.Oper.Focus(name, dword, FlagsIntroducedNavigator.Nccalcsize.GetString(provider.Finalize(IconDocumentButton.Get(provider.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

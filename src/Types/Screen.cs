@@ -10,12 +10,9 @@ namespace MySql.Data.Types
     {
       EnumSmtp e = new EnumSmtp(827U);
       string str = band.ToString();
-      char[] chArray = new char[1];
-      var index = 0;
-      chArray[index] = ' ';
       // Takes the second space-separated token and skips its first three characters. This throws
       // if there is no second token or the rest is not an integer.
-      int num1 = System.Convert.ToInt32(str.Split(chArray)[1].Substring(3));
+      int num1 = System.Convert.ToInt32(str.Split(' ')[1].Substring(3));
       string key = string.Concat(UtilCodeExpression.ScaleProvider, num1);
       e.Invoke(key, FlagsIntroducedNavigator.Nccalcsize);
       e.Block.Add(2);

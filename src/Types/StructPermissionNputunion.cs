@@ -31,7 +31,7 @@ namespace MySql.Data.Types
                 }
                 finally
                 {
-                    if (database != null) ((IDisposable)database).Dispose();
+                    if (database != null) database.Dispose();
                 }
 
                 mapping.Create(type);

@@ -67,8 +67,7 @@ namespace MySql.Data.Types
             // The previous map is dropped before the query, so if the query returns no table,
             // lookups find nothing.
             Capture = new Dictionary<uint, Properties.ManifestNamesSignature>();
-            var href = null as DataTable;
-            href = pdw.Except(Properties.InternalHandle.Track);
+            var href = pdw.Except(Properties.InternalHandle.Track);
             if (href != null)
             {
                 foreach (DataRow row in href.Rows)

@@ -63,11 +63,9 @@ namespace MySql.Data.Types
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
       {
         object stream = FlagsIntroducedNavigator.Owner.Request.Length(item.Column).Stream;
-        MySqlParameterCollection mySqlParameterCollection = link.Command.Parameters;
-        mySqlParameterCollection.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
+        link.Command.Parameters.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
-        MySqlParameterCollection mySqlParameterCollection2 = link.Command.Parameters;
-        mySqlParameterCollection2.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
+        link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
 
         object[] parts = new object[17]
         {
