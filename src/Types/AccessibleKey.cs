@@ -50,7 +50,7 @@ namespace MySql.Data.Types
 			key.Remove(EncodeNumber(FlagsIntroducedNavigator.Owner.NetFlag.Get(Pickup)));
 
 			// Full details are written when the flag count differs from Connections, Column is not
-			// in NameChar, or signature is set. Otherwise a fixed blank record keeps the field
+			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
 			if (FlagsIntroducedNavigator.Owner.NetFlag.Get(Pickup) != Connections || !@default.Ignore.NameChar.Contains(Column) || signature)
 			{

@@ -46,7 +46,7 @@ namespace MySql.Data.Types
 					}
 					break;
 				}
-				// Any other pen value leaves the state as it is, but it is still written back.
+				// Any other request value leaves the state as it is, but it is still written back.
 				height.Cor = state.ToString();
 				height.Down(true, true);
 			}

@@ -13,7 +13,7 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(handle.Ignore.Msg);
             if (room != null)
             {
-                // The caller must pass Hash(handle, false). The target must fail Hash(..., true)
+                // The caller must pass Hash(session, false). The target must fail Hash(..., true)
                 // and lack the Threshold flag, or the kick is refused.
                 if (room.Hash(handle, false) == true)
                 {

@@ -9,7 +9,7 @@ namespace MySql.Data.Types
     using System.Security.Cryptography.X509Certificates;
 
     /// <summary>
-    /// One item entry written into a client message; Calg always starts false.
+    /// One friend entry written into a client message; Calg always starts false.
     /// </summary>
     public class RefreshWrapper
     {
@@ -31,7 +31,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Writes Item as a variable-length number, then the item's strings and flags; challenge
+        /// Writes Item as a variable-length number, then the friend's strings and flags; asUpdate
         /// picks which of two field orders is used.
         /// </summary>
         public void Signature(EnumSmtp source, bool challenge)
@@ -113,7 +113,7 @@ namespace MySql.Data.Types
         public bool Get()
         {
             ViewMethod item = FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Item);
-            // Returns false when the item, its Ignore value, or the Preference is missing.
+            // Returns false when the session, its Ignore value, or the Preference is missing.
             if ((item == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
             {
                 return false;

@@ -13,7 +13,7 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(index.Ignore.Msg);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
-            // Hash(index, true) holds, blocks the vote.
+            // Hash(session, true) holds, blocks the vote.
             if (room != null && index.Ignore.Rgbinit.Contains(room.Settitlew) == false)
             {
                 canVote = room.Hash(index, true) == false;

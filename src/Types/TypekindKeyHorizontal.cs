@@ -54,7 +54,7 @@ namespace MySql.Data.Types
       int total = amount + (int)Math.Ceiling(amount / 100f);
       int multiplier = 1;
       owner = FlagsIntroducedNavigator.Owner;
-      // Entries whose Strip is 'i' are recorded with multiplier 2.
+      // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
       if (owner.Request.Length(item.Column).Strip == 'i')
       {
         multiplier++;
