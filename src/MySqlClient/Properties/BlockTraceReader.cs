@@ -16,10 +16,9 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            NumberEventHost val = value;
             // The first integer is read and discarded, which keeps the read position aligned.
-            val.Binding();
-            uint caType = (uint)val.Binding();
+            value.Binding();
+            uint caType = (uint)value.Binding();
             CompilerData comp = FlagsIntroducedNavigator.Owner.Oper;
             PartsIdentity cf = comp.Completed(caType);
             // The message is sent only if the entry exists and its Panel equals

@@ -13,10 +13,8 @@ namespace MySql.Data.MySqlClient.Properties
                 if ((node = rdr.GetUpdate((uint)used.Binding())) != null)
                 {
                     bool exportDefaultCollations = false;
-                    MySql.Data.Types.RightHandle rdr2 = rdr;
-                    var angle2 = angle;
                     // The result of Hash for this user is passed on as the last argument to Cmd.
-                    if (rdr2.Hash(angle2, false))
+                    if (rdr.Hash(angle, false))
                         exportDefaultCollations = true;
                     node.SetEqual().Cmd(angle, node, -1, exportDefaultCollations);
                 }

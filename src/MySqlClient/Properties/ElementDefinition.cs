@@ -31,12 +31,9 @@ namespace MySql.Data.MySqlClient.Properties
 
         EnumSmtp existingColors = new EnumSmtp(606);
         existingColors.Remove(entry.Oid);
-        cid = entry.TypeDefault;
-        existingColors.Remove(cid);
-        cid = entry.Type;
-        existingColors.Remove(cid);
-        string s = entry.Point;
-        existingColors.Remove(s);
+        existingColors.Remove(entry.TypeDefault);
+        existingColors.Remove(entry.Type);
+        existingColors.Remove(entry.Point);
         // The field order, including the flags, forms the wire layout and must not change.
         existingColors.Leave(false);
         existingColors.Remove(10);

@@ -18,9 +18,8 @@ namespace MySql.Data.MySqlClient.Properties
         item.Cor = HandlerOperatorLookup.Brush;
         // Item state is switched before the reply is built, so the reply carries the new value.
         item.Down(false, true);
-        CertDefinitionCached tmp = item;
-        tmp.Metadata = 10;
-        tmp.Node = true;
+        item.Metadata = 10;
+        item.Node = true;
       }
     }
   }

@@ -18,41 +18,27 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Get(ViewMethod chain, NumberEventHost binary)
         {
-            NumberEventHost num = binary;
-            int id = num.Binding();
+            int id = binary.Binding();
 
             string database;
             uint tableId;
             System.Text.Encoding encoding1;
             int num2;
-            NumberEventHost host1;
-            tableId = (uint)num.Binding();
-            NumberEventHost host = num;
+            tableId = (uint)binary.Binding();
             encoding1 = FlagsIntroducedNavigator.Nccalcsize;
-            host1 = host;
-            System.Text.Encoding encoding0 = encoding1;
-            NumberEventHost host0 = host1;
             // The first string is used raw, while the next two also pass through Changed.
-            num2 = IconDocumentButton.Get(host0.Finalize(2));
-            database = encoding0.GetString(host0.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
+            num2 = IconDocumentButton.Get(binary.Finalize(2));
+            database = encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
             string temporary;
-            NumberEventHost host2 = num;
             encoding1 = FlagsIntroducedNavigator.Nccalcsize;
-            host1 = host2;
-            System.Text.Encoding encoding2 = encoding1;
-            NumberEventHost host3 = host1;
-            num2 = IconDocumentButton.Get(host3.Finalize(2));
+            num2 = IconDocumentButton.Get(binary.Finalize(2));
             
-            temporary = FlagsIntroducedNavigator.Changed(encoding2.GetString(host3.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            temporary = FlagsIntroducedNavigator.Changed(encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string temporary1;
-            NumberEventHost host4 = num;
             encoding1 = FlagsIntroducedNavigator.Nccalcsize;
-            host1 = host4;
-            System.Text.Encoding encoding3 = encoding1;
-            NumberEventHost host5 = host1;
-            num2 = IconDocumentButton.Get(host5.Finalize(2));
+            num2 = IconDocumentButton.Get(binary.Finalize(2));
             
-            temporary1 = FlagsIntroducedNavigator.Changed(encoding3.GetString(host5.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            temporary1 = FlagsIntroducedNavigator.Changed(encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             // The true flag and the argument order must match Instances' parameters.
             FlagsIntroducedNavigator.Owner.Int.Instances(chain, id, tableId, database, true, temporary, temporary1);
         }

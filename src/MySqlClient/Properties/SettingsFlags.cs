@@ -22,13 +22,10 @@ namespace MySql.Data.MySqlClient.Properties
 
         // The field order here is the wire layout, so any reordering breaks what the client reads.
         existingColors.Remove(item.SetDraw().Length);
-        uint temp = item.Log;
-        existingColors.Remove(temp);
+        existingColors.Remove(item.Log);
 
-        string s = item.Entries;
-        existingColors.Remove(s);
-        s = DataCommprop.HttpRight;
-        existingColors.Remove(s);
+        existingColors.Remove(item.Entries);
+        existingColors.Remove(DataCommprop.HttpRight);
 
         command.Remove(existingColors);
       }
