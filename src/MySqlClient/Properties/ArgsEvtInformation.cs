@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 room.Cmssectionid.Remove(itemId);
                 query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
                 DataSafe item = room.Active(itemId);
-                // Only items whose field is null are updated and marked here.
+                // Only units whose field is null are updated and marked here.
                 if (item != null && item.IndexNet == null) {
                     item.Font().Remove(new EnumSmtp(43u));
                     item.Interface(NativeDataEnumerator.SetFired);

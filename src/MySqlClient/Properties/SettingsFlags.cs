@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient.Properties
 
     public override void Cmd(ViewMethod command, CertDefinitionCached item, int index, bool newValue) {
       if (newValue) {
-        // Sent only when newValue is true; a false value leaves the caller's reply untouched.
+        // Sent only when hasRights is true; a false value leaves the caller's reply untouched.
         EnumSmtp existingColors = new EnumSmtp(650);
 
         existingColors.Remove(0);
