@@ -50,9 +50,7 @@ namespace MySql.Data.MySqlClient
         return;
       using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
       {
-        string name = DisconnectLoad.Anti;
-        object value = str;
-        linkEqual.Command.Parameters.Add(new MySqlParameter(name, value));
+        linkEqual.Command.Parameters.Add(new MySqlParameter(DisconnectLoad.Anti, str));
         // The database row is deleted before the list entry, so the list shrinks only after the
         // query call returns.
         linkEqual.Get(string.Concat(BufferAttribute.Unpin, this.Disable, DataParameter.Link));

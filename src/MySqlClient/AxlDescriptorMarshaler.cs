@@ -11,8 +11,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost index)
     {
-      TraceFromDrop traceFromDrop = value.Ignore;
-      SingleConverterBypass singleConverter = traceFromDrop.Text;
+      SingleConverterBypass singleConverter = value.Ignore.Text;
       int priority = index.Binding();
       FromGetEvent declarationLast = singleConverter.Type(priority, false);
       // Reentrant is set below, so an entry already accepted is ignored and is not logged twice.

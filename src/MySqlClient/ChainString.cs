@@ -20,9 +20,7 @@ namespace MySql.Data.MySqlClient
       }
       using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
       {
-        string name = SetDes.Typeflag;
-        object value = calling.Ignore.Captureblt;
-        linkEqual.Command.Parameters.Add(new MySqlParameter(name, value));
+        linkEqual.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, calling.Ignore.Captureblt));
         DataTable dataTable = linkEqual.Except(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.

@@ -354,14 +354,12 @@ namespace MySql.Data.MySqlClient
             {
                 linkEqual.Get(MySql.Data.Types.EntryInfo.BrushSection + Suffix + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
             }
-            LibraryDiffieSession instance = this;
-            instance.Authenticating.Clear();
-            instance.Server.Clear();
-            instance.Arg.Clear();
-            instance.Timer.Clear();
+            Authenticating.Clear();
+            Server.Clear();
+            Arg.Clear();
+            Timer.Clear();
             // Message 101 carries no payload.
-            MySql.Data.MySqlClient.Properties.EnumSmtp array = new MySql.Data.MySqlClient.Properties.EnumSmtp(101u);
-            FlagsIntroducedNavigator.Owner.Varflag.Gdip(instance.Suffix).Remove(array);
+            FlagsIntroducedNavigator.Owner.Varflag.Gdip(Suffix).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
         }
 
         /// <summary>

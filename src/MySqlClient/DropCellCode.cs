@@ -15,8 +15,7 @@ namespace MySql.Data.MySqlClient
             {
                 query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, text.Ignore.Captureblt, DataParameter.Link));
             }
-            Properties.MagelistdrawparamsConverterControl stack = FlagsIntroducedNavigator.Owner;
-            stack.NetFlag.Onresize(@return, text);
+            FlagsIntroducedNavigator.Owner.NetFlag.Onresize(@return, text);
         }
 
         public int Get(string bitmap)

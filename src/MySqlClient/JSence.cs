@@ -174,12 +174,11 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod continuation, NumberEventHost context)
     {
-      NumberEventHost num = context;
       Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
-      int length = IconDocumentButton.Get(num.Finalize(2));
+      int length = IconDocumentButton.Get(context.Finalize(2));
       // The length prefix is two bytes. Character 1 is turned into a space before Changed filters
       // the text.
-      string motto = FlagsIntroducedNavigator.Changed(encoding.GetString(num.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+      string motto = FlagsIntroducedNavigator.Changed(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
       // it.
       if (motto.Length > 50 || motto != ActiveNamesItem.Inherited(motto))

@@ -43,8 +43,7 @@ namespace MySql.Data.MySqlClient
 
         message.Remove(EncodeInt(requirement));
 
-        MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
-        List<CollectionName> items = owner.Int.Update(level);
+        List<CollectionName> items = FlagsIntroducedNavigator.Owner.Int.Update(level);
         message.Remove(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)
