@@ -33,7 +33,7 @@ namespace MySql.Data.MySqlClient
     }
     
     /// <summary>
-    /// This zeroes every entry's Class, so GetPaint returns 0 until entries are set again.
+    /// This zeroes every entry's Slot, so GetPaint returns 0 until entries are set again.
     /// </summary>
     public void Add()
     {
@@ -64,7 +64,7 @@ namespace MySql.Data.MySqlClient
       int num = 0;
       foreach (BoxWeak boxWeak in this.Position)
       {
-        // Only positive Class values are counted; zero and negative are skipped.
+        // Only positive Slot values are counted; zero and negative are skipped.
         if (boxWeak.Class > 0)
           ++num;
       }

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient
       SingleConverterBypass singleConverter = value.Ignore.Text;
       int priority = index.Binding();
       FromGetEvent declarationLast = singleConverter.Type(priority, false);
-      // Reentrant is set below, so an entry already accepted is ignored and is not logged twice.
+      // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.
       if (declarationLast == null || declarationLast.Set() || declarationLast.Reentrant)
       {
         return;
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
       EnumSmtp message = new EnumSmtp(462u);
       message.Remove(EncodeInt(declarationLast.Success));
       message.Remove(EncodeInt(declarationLast.Context));
-      // The reply goes to singleConverter.Completed rather than back through value.
+      // The reply goes to effects.Session rather than back through session.
       singleConverter.Completed.Remove(message);
     }
 

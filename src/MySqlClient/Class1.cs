@@ -53,7 +53,7 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Switches the active effect and tells the room. It does nothing when the effect is not
-        /// usable (unless clsid forces it), when the room or user cannot be resolved, or when the
+        /// usable (unless force is set), when the room or user cannot be resolved, or when the
         /// user's orientation is not the permitted one and the id is outside -1, 37, 30 and 28.
         /// </summary>
         public void Get(int input, bool clsid)
@@ -75,7 +75,7 @@ namespace MySql.Data.Types
             // Royale is set only after every check passes, so a rejected request leaves the
             // current effect unchanged.
             Royale = input;
-            // The message holds two encoded ints: the user's Non value, then the effect id.
+            // The message holds two encoded ints: the unit's Id, then the effect id.
             MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(485u);
 
             int value = user.Non;
@@ -126,7 +126,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Reports whether effect id inner is available. Ids -1, 28 and 29 always count as
+        /// Reports whether effect id effectId is available. Ids -1, 28 and 29 always count as
         /// available, and they return before any lock is attempted.
         /// </summary>
         public bool From(int inner, bool name)
@@ -149,10 +149,10 @@ namespace MySql.Data.Types
             {
                 foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
                 {
-                    // When name is true, only entries with Reentrant set are considered.
+                    // When activatedOnly is true, only entries with IsActivated set are considered.
                     if (!name || current.Reentrant)
                     {
-                        // An entry matches only when Set() is false and its Success equals the id.
+                        // An entry matches only when IsExpired() is false and its EffectId equals the id.
                         if (!current.Set() && current.Success == inner)
                         {
                             return true;
@@ -169,8 +169,8 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Returns the first entry whose Success equals sender, or null if there is none. The name
-        /// filter works as in From, but Set() is not checked here.
+        /// Returns the first entry whose EffectId equals effectId, or null if there is none. The
+        /// activatedOnly filter works as in From, but IsExpired() is not checked here.
         /// </summary>
         public MySql.Data.MySqlClient.Properties.FromGetEvent Type(int sender, bool name)
         {
@@ -203,8 +203,8 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Builds message 460: the entry count, then for each entry its Success, its Context, a
-        /// flag that is the inverse of Reentrant, and the Ondblclick() value.
+        /// Builds message 460: the entry count, then for each entry its EffectId, its Duration, a
+        /// flag that is the inverse of IsActivated, and the GetSecondsLeft() value.
         /// </summary>
         public MySql.Data.MySqlClient.Properties.EnumSmtp Handle()
         {
@@ -344,7 +344,7 @@ namespace MySql.Data.MySqlClient
         public uint Suffix;
 
         /// <summary>
-        /// Unloads the room's cached state. A database statement keyed by Suffix runs first, then
+        /// Empties the inventory. A database statement keyed by Suffix runs first, then
         /// all four in-memory collections are emptied, and finally message 101 is sent through the
         /// entry for Suffix.
         /// </summary>
@@ -363,7 +363,7 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Linear search of Arg by Zero under a zero-wait lock. Returns null when nothing matches.
+        /// Linear search of Arg by Id under a zero-wait lock. Returns null when nothing matches.
         /// </summary>
         public MySql.Data.MySqlClient.EffectsQuoter All(uint name)
         {
@@ -534,20 +534,20 @@ namespace MySql.Data.MySqlClient.Properties
         public Net Null;
 
         /// <summary>
-        /// Builds the cell at (audio, info) and its eight neighbours. Even slots 0, 2, 4 and 6 hold
+        /// Builds the cell at (x, y) and its eight neighbours. Even slots 0, 2, 4 and 6 hold
         /// the orthogonal cells. Odd slots 1, 3, 5 and 7 hold the diagonal cells, and are filled
-        /// only when value is true.
+        /// only when diagonals is true.
         /// </summary>
         public SettingsStream(int audio, int info, Net type, MySql.Data.Types.EmptyPermissionData arg, bool assem, bool value)
         {
             Authentication = audio;
             Frame = info;
             Permissions = type;
-            // Every cell copies Read and ReadShift from type and takes its height from
-            // arg.Descending at its own coordinates.
+            // Every cell copies X and Y from goal and takes its height from
+            // map.GetHeight at its own coordinates.
             Null = new Net(audio, info, type.Read, type.ReadShift, arg.Descending(audio, info), assem);
             Attr = new Net[8];
-            // When value is false, the diagonal slots keep their default, so callers reading Attr
+            // When diagonals is false, the diagonal slots keep their default, so callers reading Attr
             // must allow for that.
             if (value)
             {

@@ -120,7 +120,7 @@ namespace MySql.Data.MySqlClient
 		}
 
 		/// <summary>
-		/// The result is clamped to 0..100, so a negative inset restores energy up to the cap.
+		/// The result is clamped to 0..100, so a negative amount restores energy up to the cap.
 		/// </summary>
 		public void Get(int inset)
 		{

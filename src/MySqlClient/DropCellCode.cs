@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
         {
             foreach (var item in Data)
             {
-                // Connections is compared one-based against the zero-based flags argument.
+                // Connections is compared one-based against the zero-based index argument.
                 if (item.Pickup == field && item.Connections == (flags + 1))
                 {
                     return item.Column;
@@ -50,7 +50,7 @@ namespace MySql.Data.MySqlClient
         public Properties.EnumSmtp Compare(Properties.ViewMethod riid)
         {
             Properties.EnumSmtp item = new Properties.EnumSmtp(800);
-            // The order of these writes is the message layout: the value 4, the Column output,
+            // The order of these writes is the message layout: the value 4, the SerializeCategories output,
             // then 1.
             item.Remove(WireEncoding.EncodeInt(4));
 

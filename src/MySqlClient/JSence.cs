@@ -106,7 +106,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod value, NumberEventHost response)
     {
-      // Replies only when the session's user passes the Layout check for EventThread.Read;
+      // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
       if (value.Ignore.Layout(MySql.Data.Types.EventThread.Read))
         value.Remove(FlagsIntroducedNavigator.Owner.Oper.Add((uint) response.Binding()));
@@ -176,7 +176,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
       int length = IconDocumentButton.Get(context.Finalize(2));
-      // The length prefix is two bytes. Character 1 is turned into a space before Changed filters
+      // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
       string motto = FlagsIntroducedNavigator.Changed(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
@@ -203,7 +203,7 @@ namespace MySql.Data.MySqlClient.Properties
       WireEncoding.AppendString(key, continuation.Ignore.Process);
       continuation.Remove(key);
 
-      // The room broadcast happens only when Msg is at least 1, and only if both the room and the
+      // The room broadcast happens only when RoomId is at least 1, and only if both the room and the
       // user's place in it are found.
       if (continuation.Ignore.Msg >= 1U)
       {

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
 
     public partial class LibraryDiffieSession
     {
-        // Messages of the inventory that the first commit holds no id for (Name sends 101 when
+        // Ids of the inventory's messages (Name sends 101 when
         // the inventory changed and the client should ask for it again).
         public const int RemovedMessage = 99;        // the id of an item that left the inventory
         public const int ChangedMessage = 101;
