@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
       // Unknown names are ignored before any database work.
       if (this.Get(str) == null)
         return;
-      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         linkEqual.Command.Parameters.Add(new MySqlParameter(DisconnectLoad.Anti, str));
         // The database row is deleted before the list entry, so the list shrinks only after the

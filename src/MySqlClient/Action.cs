@@ -35,15 +35,15 @@ namespace MySql.Data.MySqlClient
                 storage.Remove(WireEncoding.EncodeInt((int)nameType.Log));
 
                 color = ArgsEnumerator.Builder;
-                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
                 storage.Block.Add(2);
                 color = RelationshipArgs.Era;
-                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
                 // An empty Lvm is replaced by a fallback string, so the field is never sent empty.
                 color = nameType.Lvm.Length > 0 ? nameType.Lvm : Properties.InvocationKeyType.Per;
-                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
                 color = ContextReference.OnlySuff;
-                storage.Invoke(color, FlagsIntroducedNavigator.Nccalcsize);
+                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
                 storage.Block.Add(2);
                 name.Remove(storage);
             }

@@ -20,12 +20,12 @@ namespace MySql.Data.MySqlClient
         return;
       }
 
-      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         object[] param = new object[7]
         {
           SectionAsyncBuilder.Event,
-          FlagsIntroducedNavigator.Category(),
+          FlagsIntroducedNavigator.UnixTime(),
           AsyncList.TokenMsg,
           singleConverter.Overlapped,
           TargetedHandlerStreaming.Acc,
@@ -38,7 +38,7 @@ namespace MySql.Data.MySqlClient
       // The flag and timestamp are set only after the database write returns. An exception there
       // leaves the entry unmarked.
       declarationLast.Reentrant = true;
-      declarationLast.Month = FlagsIntroducedNavigator.Category();
+      declarationLast.Month = FlagsIntroducedNavigator.UnixTime();
 
       EnumSmtp message = new EnumSmtp(462u);
       message.Remove(EncodeInt(declarationLast.Success));

@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
 			Top = ArgsEnumerator.Builder;
 			Enc = ArgsEnumerator.Builder;
 			Set = new Dictionary<DataSafe, int>();
-			Column = FlagsIntroducedNavigator.Owner.Request.Length(offset);
+			Column = FlagsIntroducedNavigator.Game.Request.Length(offset);
 			Iis = expr;
 			// A missing definition is reported, and the item is built no further.
 			if (SetDraw() == null) { BarElement.Changed(KeyFunc.Registration + offset); return; }
@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										FlagsIntroducedNavigator.Owner.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoom, link));
+										FlagsIntroducedNavigator.Game.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoom, link));
 									}
 								}
 							}
@@ -311,24 +311,24 @@ namespace MySql.Data.MySqlClient
 			}
 			else if (interaction == SoapGridMore.AlignmentJit)
 			{
-				Cor = FlagsIntroducedNavigator.Perform(0, 7).ToString();
+				Cor = FlagsIntroducedNavigator.RandomNumber(0, 7).ToString();
 				Down(true, true);
 			}
 			else if (interaction == TypeHeader.DescrYes)
 			{
-				Cor = FlagsIntroducedNavigator.Perform(1, 6).ToString();
+				Cor = FlagsIntroducedNavigator.RandomNumber(1, 6).ToString();
 				Down(true, true);
 			}
 			else if (interaction == Notify.CmsAddress)
 			{
-				Cor = FlagsIntroducedNavigator.Perform(1, 10).ToString();
+				Cor = FlagsIntroducedNavigator.RandomNumber(1, 10).ToString();
 				Down(true, true);
 			}
 			else if (interaction == MibFile.StructName)
 			{
 				if (Cor == HandlerOperatorLookup.Brush)
 				{
-					Cor = FlagsIntroducedNavigator.Perform(1, 4).ToString();
+					Cor = FlagsIntroducedNavigator.RandomNumber(1, 4).ToString();
 					Metadata = 20;
 					Node = true;
 				}
@@ -355,7 +355,7 @@ namespace MySql.Data.MySqlClient
 				{
 					user.Thresh = false;
 					user.Cmsg = true;
-					user.Signature(SetDraw().Exists[FlagsIntroducedNavigator.Perform(0, SetDraw().Exists.Count - 1)]);
+					user.Signature(SetDraw().Exists[FlagsIntroducedNavigator.RandomNumber(0, SetDraw().Exists.Count - 1)]);
 				}
 				Enum = 0;
 				Cor = HandlerOperatorLookup.Brush;
@@ -611,7 +611,7 @@ namespace MySql.Data.MySqlClient
 		/// </summary>
 		private static void AppendText(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
 		}
 		/// <summary>
@@ -620,7 +620,7 @@ namespace MySql.Data.MySqlClient
 		public ManifestNamesSignature SetDraw()
 		{
 			if (Column == null)
-				Column = FlagsIntroducedNavigator.Owner.Request.Length(Width);
+				Column = FlagsIntroducedNavigator.Game.Request.Length(Width);
 			return Column;
 		}
 		/// <summary>
@@ -629,7 +629,7 @@ namespace MySql.Data.MySqlClient
 		public RightHandle Delimiter()
 		{
 			if (Iis == null)
-				Iis = FlagsIntroducedNavigator.Owner.Set.Init(Handshake);
+				Iis = FlagsIntroducedNavigator.Game.Set.Init(Handshake);
 			return Iis;
 		}
 		/// <summary>

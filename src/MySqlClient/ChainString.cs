@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
         calling.Remove(enumSmtp);
         return;
       }
-      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         linkEqual.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, calling.Ignore.Captureblt));
         DataTable dataTable = linkEqual.Except(NewsHelper.DataArg);
@@ -32,9 +32,9 @@ namespace MySql.Data.MySqlClient
             // The column must be boxed as uint, or the unboxing cast throws. Each row is the
             // number followed by two strings, each ending in byte 2.
             enumSmtp.Remove(ChainString.EncodeInt((int) (uint) current[WrongErrorFlag.FormatEdit]));
-            enumSmtp.Invoke((string) current[ResultSoap.Count], FlagsIntroducedNavigator.Nccalcsize);
+            enumSmtp.Invoke((string) current[ResultSoap.Count], FlagsIntroducedNavigator.Encoding);
             enumSmtp.Block.Add(2);
-            enumSmtp.Invoke((string) current[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Nccalcsize);
+            enumSmtp.Invoke((string) current[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Encoding);
             enumSmtp.Block.Add(2);
           }
         }

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost uri)
         {
             uint targetId = (uint)uri.Binding();
-            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(targetId);
+            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
             if (target == null || target.Ignore == null || target.Ignore.Msg < 1u)
@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Owner.Set.Init(target.Ignore.Msg);
+            MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Game.Set.Init(target.Ignore.Msg);
             // Stops when the target's room is the one the sender is already in.
             if (con == null || ReferenceEquals(con, value.Ignore.SetBytes()))
             {

@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient.Properties
 
         public static void AppendString(EnumSmtp message, string value)
         {
-            message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+            message.Invoke(value, FlagsIntroducedNavigator.Encoding);
             // Byte 2 closes the string on the wire, so the string should not contain byte 2
             // itself.
             message.Block.Add(2);
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
       if (value.Ignore.Layout(MySql.Data.Types.EventThread.Read))
-        value.Remove(FlagsIntroducedNavigator.Owner.Oper.Add((uint) response.Binding()));
+        value.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) response.Binding()));
     }
   }
 }
@@ -123,7 +123,7 @@ namespace MySql.Data.MySqlClient
       MySql.Data.MySqlClient.Properties.NumberEventHost image)
     {
       uint id = (uint) image.Binding();
-      MySql.Data.Types.ComponentsArgsEvent net = FlagsIntroducedNavigator.Owner.Net;
+      MySql.Data.Types.ComponentsArgsEvent net = FlagsIntroducedNavigator.Game.Net;
       MySql.Data.Types.AccessItem item = null;
       // An unknown id sends no reply rather than throwing.
       if (net.Reorder.ContainsKey(id))
@@ -157,7 +157,7 @@ namespace MySql.Data.MySqlClient
       uint id = (uint) attributes.Binding();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
-      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Owner.Int.Copy(id);
+      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Int.Copy(id);
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
@@ -174,11 +174,11 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod continuation, NumberEventHost context)
     {
-      Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+      Encoding encoding = FlagsIntroducedNavigator.Encoding;
       int length = IconDocumentButton.Get(context.Finalize(2));
       // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
-      string motto = FlagsIntroducedNavigator.Changed(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+      string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
       // it.
       if (motto.Length > 50 || motto != ActiveNamesItem.Inherited(motto))
@@ -187,7 +187,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (motto == continuation.Ignore.Process)
         return;
       continuation.Ignore.Process = motto;
-      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         // The motto goes in as a parameter; only the user id is concatenated into the statement
         // text.
@@ -196,7 +196,7 @@ namespace MySql.Data.MySqlClient.Properties
       }
 
       if (continuation.Ignore.Handle == 17U)
-        FlagsIntroducedNavigator.Owner.NetFlag.Position(17U, continuation);
+        FlagsIntroducedNavigator.Game.NetFlag.Position(17U, continuation);
       // The -1 in this message stands for the user's own entry.
       EnumSmtp key = new EnumSmtp(484U);
       WireEncoding.AppendInt(key, -1);
@@ -225,7 +225,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       // This call is skipped whenever an earlier return fires, including when the room or the room
       // user is missing.
-      FlagsIntroducedNavigator.Owner.Tip.Get(continuation, 5U, 1);
+      FlagsIntroducedNavigator.Game.Tip.Get(continuation, 5U, 1);
     }
   }
 }

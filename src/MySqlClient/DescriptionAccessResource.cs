@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         public List<TaskPrompting> Certsignature = new List<TaskPrompting>();
         public bool Initialize(EffectsQuoter browse)
         {
-            if (FlagsIntroducedNavigator.Owner.Request.Length(browse.Column).None)
+            if (FlagsIntroducedNavigator.Game.Request.Length(browse.Column).None)
             {
-                return FlagsIntroducedNavigator.Owner.Request.Length(browse.Column).Mask;
+                return FlagsIntroducedNavigator.Game.Request.Length(browse.Column).Mask;
             }
             else
             {
@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient
         {
             // Keeps only the text before the first comma of the shifted value. The 172800 offset
             // matches the one used in Color.
-            return (FlagsIntroducedNavigator.Category() - 172800).ToString().Split(',')[0];
+            return (FlagsIntroducedNavigator.UnixTime() - 172800).ToString().Split(',')[0];
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
         public EnumSmtp Color(uint instance)
         {
             int iBuffer = 0;
-            using (LinkEqual monoLinkEquals = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual monoLinkEquals = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataTable dt = monoLinkEquals.Except(MySql.Data.Types.MatrixFrame.Proc + instance + StreamClass.End);
                 string str = monoLinkEquals.GetMetadata(EventObject.WebMessage + instance + StreamClass.End)[0].ToString();
@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient
                     {
                         // Whole minutes left until the row's stored time, after shifting it by
                         // 172800. For example, 120 seconds left gives 2 and 59 seconds gives 0.
-                        int _nTime = (int)Math.Floor((((double)dataRow[GridModifier.GridWidth]) + 172800 - FlagsIntroducedNavigator.Category()) / 60);
+                        int _nTime = (int)Math.Floor((((double)dataRow[GridModifier.GridWidth]) + 172800 - FlagsIntroducedNavigator.UnixTime()) / 60);
                         iBuffer = int.Parse(dataRow[AttributeHandler.NetApplication].ToString());
                         // Entries whose time has run out are always sent with status 3 and 0
                         // minutes, whatever the stored status is.
@@ -68,7 +68,7 @@ namespace MySql.Data.MySqlClient
                         WriteNumber(result, iBuffer);
                         WriteNumber(result, int.Parse(dataRow[MySql.Data.Types.ContextBlockOperator.Objects].ToString()));
                         WriteNumber(result, (int)dataRow[ExceptionGrip.Boolean]);
-                        result.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+                        result.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                         // A raw byte written directly rather than through WriteNumber.
                         result.Block.Add(2);
                         WriteNumber(result, (int)dataRow[SecurityDynamic.Intranet]);

@@ -95,7 +95,7 @@ namespace MySql.Data.MySqlClient
 				EnumSmtp Queue = new EnumSmtp(24);
 				Queue.Remove(EncodeWireInt(this.None));
 				string ranges2 = string.Concat(ContextAssemblyActivator.UrlMask, this.Well() + 1, ComEnumerator.ValueColumn);
-				Queue.Invoke(ranges2, FlagsIntroducedNavigator.Nccalcsize);
+				Queue.Invoke(ranges2, FlagsIntroducedNavigator.Encoding);
 				Queue.Block.Add(2);
 				Queue.Remove(EncodeWireInt(0));
 				this.TypeGet().Disconnect(Queue, null);
@@ -140,10 +140,10 @@ namespace MySql.Data.MySqlClient
 		public void GetPadding(EnumSmtp editor)
 		{
 			editor.Remove(EncodeWireInt((int)this.Type));
-			editor.Invoke(this.Point, FlagsIntroducedNavigator.Nccalcsize);
+			editor.Invoke(this.Point, FlagsIntroducedNavigator.Encoding);
 			editor.Block.Add(2);
 			string range = NameAdapterEntry.Init((int)this.Num) + NameAdapterEntry.Init(System.Convert.ToInt32(this.Locale)) + this.Subdev;
-			editor.Invoke(range, FlagsIntroducedNavigator.Nccalcsize);
+			editor.Invoke(range, FlagsIntroducedNavigator.Encoding);
 			editor.Block.Add(2);
 		}
 
@@ -151,7 +151,7 @@ namespace MySql.Data.MySqlClient
 		{
 			EnumSmtp Require = new EnumSmtp(0x259);
 			Require.Remove(EncodeWireInt((int)this.Type));
-			Require.Invoke(this.Point, FlagsIntroducedNavigator.Nccalcsize);
+			Require.Invoke(this.Point, FlagsIntroducedNavigator.Encoding);
 			Require.Block.Add(2);
 			Require.Remove(EncodeWireInt(this.Well()));
 			Require.Remove(EncodeWireInt(20));
@@ -162,15 +162,15 @@ namespace MySql.Data.MySqlClient
 			Require.Remove(EncodeWireInt(100));
 			Require.Remove(EncodeWireInt(this.Font));
 			Require.Remove(EncodeWireInt(150));
-			Require.Invoke(this.Count(), FlagsIntroducedNavigator.Nccalcsize);
+			Require.Invoke(this.Count(), FlagsIntroducedNavigator.Encoding);
 			Require.Block.Add(2);
 			Require.Remove(EncodeWireInt(this.Oid));
 			Require.Remove(EncodeWireInt((int)this.TypeDefault));
 			// Whole days since File, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
-			Require.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.Category() - this.File) / (24 * 60 * 60))));
-			string str = FlagsIntroducedNavigator.Owner.Varflag.Code(this.TypeDefault);
-			Require.Invoke(str, FlagsIntroducedNavigator.Nccalcsize);
+			Require.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.File) / (24 * 60 * 60))));
+			string str = FlagsIntroducedNavigator.Game.Varflag.Code(this.TypeDefault);
+			Require.Invoke(str, FlagsIntroducedNavigator.Encoding);
 			Require.Block.Add(2);
 			return Require;
 		}
@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 		[System.Runtime.CompilerServices.SpecialName]
 		public RightHandle TypeGet()
 		{
-			if (this.Headers != 0) return FlagsIntroducedNavigator.Owner.Set.Init(this.Headers);
+			if (this.Headers != 0) return FlagsIntroducedNavigator.Game.Set.Init(this.Headers);
 			return null;
 		}
 

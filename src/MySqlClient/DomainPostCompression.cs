@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
 				// a different field type.
 				if (async.Top.Length > 0)
 				{
-					enumSmtp.Invoke(async.Top, FlagsIntroducedNavigator.Nccalcsize);
+					enumSmtp.Invoke(async.Top, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
@@ -35,16 +35,16 @@ namespace MySql.Data.MySqlClient
 				enumSmtp.Remove(EncodeInt(async.SetDraw().Length));
 				enumSmtp.Remove(EncodeInt((int)async.Log));
 				AppendString(enumSmtp, ArgsEnumerator.Builder);
-				enumSmtp.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Nccalcsize);
+				enumSmtp.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
 				if (async.Lvm.Length == 0)
 				{
-					enumSmtp.Invoke(HandlerReason.Regular, FlagsIntroducedNavigator.Nccalcsize);
+					enumSmtp.Invoke(HandlerReason.Regular, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
-					enumSmtp.Invoke(async.Lvm, FlagsIntroducedNavigator.Nccalcsize);
+					enumSmtp.Invoke(async.Lvm, FlagsIntroducedNavigator.Encoding);
 				}
-				enumSmtp.Invoke(CodeServer.Cms, FlagsIntroducedNavigator.Nccalcsize);
+				enumSmtp.Invoke(CodeServer.Cms, FlagsIntroducedNavigator.Encoding);
 				if (async.Enc.Length == 0)
 				{
 					enumSmtp.Remove(EncodeInt(0));
@@ -65,7 +65,7 @@ namespace MySql.Data.MySqlClient
 		/// </summary>
 		private static void AppendString(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
 		}
 

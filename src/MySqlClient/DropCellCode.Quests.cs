@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient
                 session.Remove(this.Compare(session));
                 return;
             }
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
                 link.Command.Parameters.AddWithValue("@quest", quest);

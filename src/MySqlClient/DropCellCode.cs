@@ -11,11 +11,11 @@ namespace MySql.Data.MySqlClient
         public void Position(uint @return, Properties.ViewMethod text)
         {
             text.Ignore.Failed++;
-            using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, text.Ignore.Captureblt, DataParameter.Link));
             }
-            FlagsIntroducedNavigator.Owner.NetFlag.Onresize(@return, text);
+            FlagsIntroducedNavigator.Game.NetFlag.Onresize(@return, text);
         }
 
         public int Get(string bitmap)

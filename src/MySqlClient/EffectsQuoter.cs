@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient
 			Zero = convention;
 			Column = startat;
 			Host = request;
-			Source = FlagsIntroducedNavigator.Owner.Request.Length(Column);
+			Source = FlagsIntroducedNavigator.Game.Request.Length(Column);
 		}
 
 		public void Finally(EnumSmtp key, bool rgb)
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 			key.Leave(Source.Same);
 			key.Leave(Source.None);
 			key.Leave(Source.Tbs);
-			key.Leave(FlagsIntroducedNavigator.Owner.Int.Code.Initialize(this));
+			key.Leave(FlagsIntroducedNavigator.Game.Int.Code.Initialize(this));
 			key.Remove(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
 			if (Source.Strip == 's')
@@ -55,7 +55,7 @@ namespace MySql.Data.MySqlClient
 
 		private static void AppendString(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
 		}
 

@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient
         return;
 
       reader.Binding();
-      Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+      Encoding encoding = FlagsIntroducedNavigator.Encoding;
       int length = IconDocumentButton.Get(reader.Finalize(2));
       string value = encoding.GetString(reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
         return;
       request.Ignore.Supported.Add(itemId);
 
-      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
         query.Get(string.Concat(new object[]
         {
           CryptoConsole.CounterName,

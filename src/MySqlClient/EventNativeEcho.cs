@@ -33,7 +33,7 @@ namespace MySql.Data.MySqlClient
     {
       // True only when the entry exists and its value is strictly greater than Category(); an
       // equal value fails.
-      return this.Control.ContainsKey(height) && ((Data) this.Control[height]).System > FlagsIntroducedNavigator.Category();
+      return this.Control.ContainsKey(height) && ((Data) this.Control[height]).System > FlagsIntroducedNavigator.UnixTime();
     }
   }
 }

@@ -129,7 +129,7 @@ namespace MySql.Data.MySqlClient
         {
             StoreSeparatorCyclical connection = new StoreSeparatorCyclical(socket);
             ViewMethod session = new ViewMethod(++this.Count, connection);
-            if (!FlagsIntroducedNavigator.Owner.Varflag.Add(session))
+            if (!FlagsIntroducedNavigator.Game.Varflag.Add(session))
             {
                 socket.Close();
                 return;

@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
             if (!BarElement.Blue)
                 Console.WriteLine(info);
             Shortcut = new List<AttributeServer>();
-            using (var i = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 for (int level = 0; level < 12; level++)
                 {
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient
             }
 
             DataRow row;
-            using (var i = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 row = i.GetMetadata(AttributeList.Max + column + StreamClass.End);
             }
@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient
                 category.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
                 // Model is looked up from ModelName and the key, so it is set after both ModelName
                 // and Id.
-                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, name);
+                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, name);
                 return category;
             }
             // Calls Base again. An entry loaded from the database was stored in Neg by the first
@@ -192,14 +192,14 @@ namespace MySql.Data.MySqlClient
                 category.Locale = item.Cert;
                 category.Property = item.Infinite;
                 category.Signature = item.Code;
-                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, category.Provider);
+                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, category.Provider);
                 return item.Publisher;
             }
             else
             {
                 // The connection is disposed before the row is used; the DataRow stays readable
                 // because it is a detached copy of the result.
-                using (var i = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     target = i.GetMetadata(DocumentBinaryEditor.User + index + DataParameter.Link);
                 }
@@ -273,7 +273,7 @@ namespace MySql.Data.MySqlClient
                 // This only skips the finalizer. The entry stays reachable through any other
                 // references that still hold it.
                 GC.SuppressFinalize(item);
-                if (FlagsIntroducedNavigator.Header.Deleteallitems[EnumeratorArgs.Check] == ToolTray.Isolation)
+                if (FlagsIntroducedNavigator.Settings.Values[EnumeratorArgs.Check] == ToolTray.Isolation)
                 {
                     string message = FlagsTab.Key + flags.Settitlew + ExtenderEvent.Typeof;
                     if (!BarElement.Blue)
@@ -327,7 +327,7 @@ namespace MySql.Data.MySqlClient
                 category.Locale = item.Cert;
                 category.Property = item.Infinite;
                 category.Signature = item.Code;
-                category.Failure = FlagsIntroducedNavigator.Owner.Set.Get(category.Cms, category.Provider);
+                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, category.Provider);
                 // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 category = item.Publisher;

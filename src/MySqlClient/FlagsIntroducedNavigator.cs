@@ -9,67 +9,67 @@ namespace MySql.Data.MySqlClient
     using System.Text;
 
     /// <summary>
-    /// The environment: the settings, the database, the game object and the listener. Ptr
-    /// starts the server; Point stops it.
+    /// The environment: the settings, the database, the game object and the listener. Start
+    /// starts the server; Stop stops it.
     /// </summary>
     public class FlagsIntroducedNavigator
     {
-        public static SettingsFile Header;
-        public static BinaryStateChanging System;
-        public static MagelistdrawparamsConverterControl Owner;
+        public static SettingsFile Settings;
+        public static BinaryStateChanging Database;
+        public static MagelistdrawparamsConverterControl Game;
         public static TextData Listener;
-        public static Encoding Nccalcsize = Encoding.Default;
+        public static Encoding Encoding = Encoding.Default;
         private static Random random = new Random();
 
         /// <summary>
         /// Starts the server: settings, database, the managers and their data, then the listener.
         /// </summary>
-        public void Ptr()
+        public void Start()
         {
-            Header = new SettingsFile(SettingsFile.Locate());
-            System = new BinaryStateChanging(Header.Connection());
-            Owner = new MagelistdrawparamsConverterControl();
-            Owner.Varflag = new ParametersPlayGrip(int.Parse(Header.Deleteallitems["game.connections"]));
-            Owner.Post = new ResourceTrademark();
-            Owner.Request = new MySql.Data.Types.Convert();
-            Owner.Int = new MySql.Data.Types.Version();
-            Owner.NetFlag = new DropCellCode();
-            Owner.Tip = new NmlistviewType();
-            Owner.List = new ManagerErrorNmlvfinditem();
-            Owner.Net = new ComponentsArgsEvent();
-            Owner.Oper = new CompilerData();
-            Owner.Object = new ExcludeOperationDirectory();
-            Owner.ValueMatch = new ComboPreference();
-            Owner.Set = new First();
-            using (LinkEqual link = new LinkEqual(System))
+            Settings = new SettingsFile(SettingsFile.Locate());
+            Database = new BinaryStateChanging(Settings.ConnectionString());
+            Game = new MagelistdrawparamsConverterControl();
+            Game.Varflag = new ParametersPlayGrip(int.Parse(Settings.Values["game.connections"]));
+            Game.Post = new ResourceTrademark();
+            Game.Request = new MySql.Data.Types.Convert();
+            Game.Int = new MySql.Data.Types.Version();
+            Game.NetFlag = new DropCellCode();
+            Game.Tip = new NmlistviewType();
+            Game.List = new ManagerErrorNmlvfinditem();
+            Game.Net = new ComponentsArgsEvent();
+            Game.Oper = new CompilerData();
+            Game.Object = new ExcludeOperationDirectory();
+            Game.ValueMatch = new ComboPreference();
+            Game.Set = new First();
+            using (LinkEqual link = new LinkEqual(Database))
             {
-                Owner.SizeCached(link);
-                Owner.Post.Load(link);
+                Game.SizeCached(link);
+                Game.Post.Load(link);
                 ActiveNamesItem.Load(link);
-                Owner.Request.Validate(link);
-                Owner.Set.Contrast(link);
+                Game.Request.Validate(link);
+                Game.Set.Contrast(link);
                 NmlistviewType.GetColumn(link);
-                Owner.List.Navigate(link);
-                Owner.Int.Load(link);
-                Owner.ValueMatch.Load(link);
-                Owner.Net.Load(link);
-                Owner.Oper.Load(link);
-                Owner.NetFlag.Load(link);
-                Owner.Object.Load(link);
+                Game.List.Navigate(link);
+                Game.Int.Load(link);
+                Game.ValueMatch.Load(link);
+                Game.Net.Load(link);
+                Game.Oper.Load(link);
+                Game.NetFlag.Load(link);
+                Game.Object.Load(link);
             }
-            Owner.Int.GetExpressions();
-            Owner.Set.Contains();
-            Owner.Sent = new Key();
-            Owner.Descr = new TrackEntryMask();
-            Owner.Descr.Count.Start();
-            Listener = new TextData(Header.Deleteallitems["game.host"], int.Parse(Header.Deleteallitems["game.port"]), new ExceptionAssembly());
+            Game.Int.GetExpressions();
+            Game.Set.Contains();
+            Game.Sent = new Key();
+            Game.Descr = new TrackEntryMask();
+            Game.Descr.Count.Start();
+            Listener = new TextData(Settings.Values["game.host"], int.Parse(Settings.Values["game.port"]), new ExceptionAssembly());
             Listener.Begin();
         }
 
         /// <summary>
         /// The current Unix time in seconds.
         /// </summary>
-        public static double Category()
+        public static double UnixTime()
         {
             return (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
         }
@@ -77,7 +77,7 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// A random int from min to max, both included.
         /// </summary>
-        public static int Perform(int min, int max)
+        public static int RandomNumber(int min, int max)
         {
             lock (random)
                 return random.Next(min, max + 1);
@@ -87,7 +87,7 @@ namespace MySql.Data.MySqlClient
         /// Filters text a client sent: the control characters that frame messages are dropped;
         /// line breaks stay when breaks is set, and every other character when all is set.
         /// </summary>
-        public static string Changed(string text, bool breaks, bool all)
+        public static string FilterText(string text, bool breaks, bool all)
         {
             StringBuilder builder = new StringBuilder(text.Length);
             foreach (char c in text)
@@ -101,7 +101,7 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Writes a fatal error to the error log.
         /// </summary>
-        public static void Dispose(string message)
+        public static void LogError(string message)
         {
             BarElement.Changed(message);
         }
@@ -109,28 +109,28 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Stops the server.
         /// </summary>
-        public static void Point(string message, bool exit)
+        public static void Stop(string message, bool exit)
         {
             if (Listener != null)
                 Listener.Channel();
-            if (Owner != null)
+            if (Game != null)
             {
-                if (Owner.Varflag != null)
+                if (Game.Varflag != null)
                 {
-                    foreach (ViewMethod session in Owner.Varflag.Cmdid)
+                    foreach (ViewMethod session in Game.Varflag.Cmdid)
                     {
                         if (session != null)
                             session.Value.Close();
                     }
                 }
-                if (Owner.Set != null)
+                if (Game.Set != null)
                 {
-                    foreach (RightHandle room in new ArrayList(Owner.Set.Dtm.Values))
-                        Owner.Set.TypeGet(room);
+                    foreach (RightHandle room in new ArrayList(Game.Set.Dtm.Values))
+                        Game.Set.TypeGet(room);
                 }
-                if (Owner.Sent != null)
-                    Owner.Sent.Color = true;
-                Owner.Get();
+                if (Game.Sent != null)
+                    Game.Sent.Color = true;
+                Game.Get();
             }
             Console.WriteLine(message);
             if (exit)

@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
                 uint id = (uint) message.Binding();
                 if (!(list.Timeout[id] is ForEnvironment))
                     continue;
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@user", list.Not);
                     link.Command.Parameters.AddWithValue("@friend", id);
@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
                 }
                 list.Method(id);
                 list.Get(id);
-                ViewMethod requester = FlagsIntroducedNavigator.Owner.Varflag.Gdip(id);
+                ViewMethod requester = FlagsIntroducedNavigator.Game.Varflag.Gdip(id);
                 if (requester != null && requester.Ignore.Preference != null)
                     requester.Ignore.Preference.Get(list.Not);
             }

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Init(uint id, uint definition, string extra, bool insert)
         {
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", id);
                 link.Command.Parameters.AddWithValue("@user", this.Suffix);
@@ -50,7 +50,7 @@ namespace MySql.Data.MySqlClient
                 this.Arg.RemoveAll(item => item.Zero == id);
             if (delete)
             {
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@id", id);
                     link.Command.Parameters.AddWithValue("@user", this.Suffix);
@@ -90,11 +90,11 @@ namespace MySql.Data.MySqlClient
                 this.Arg.Clear();
                 foreach (System.Data.DataRow row in items.Rows)
                     // An item whose definition is unknown is left out of the inventory, as out of a room.
-                    if (FlagsIntroducedNavigator.Owner.Request.Length((uint) row[1]) != null)
+                    if (FlagsIntroducedNavigator.Game.Request.Length((uint) row[1]) != null)
                         this.Arg.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
             }
             if (send)
-                FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Suffix).Remove(this.Year());
+                FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Suffix).Remove(this.Year());
         }
     }
 }

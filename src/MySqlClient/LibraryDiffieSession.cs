@@ -20,14 +20,14 @@ namespace MySql.Data.MySqlClient
             if (session.Ignore != null)
                 return;
             int length = IconDocumentButton.Get(message.Finalize(2));
-            string ticket = FlagsIntroducedNavigator.Nccalcsize.GetString(message.Finalize(length));
+            string ticket = FlagsIntroducedNavigator.Encoding.GetString(message.Finalize(length));
             MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
             if (!data.Disposed)
                 return;
             session.Ignore = new MySql.Data.Types.TraceFromDrop(data, session);
             try
             {
-                FlagsIntroducedNavigator.Owner.List.Equals(session);
+                FlagsIntroducedNavigator.Game.List.Equals(session);
             }
             catch (MySql.Data.Types.EnumeratorCompositing ban)
             {
@@ -36,7 +36,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
             data.Login(session.Value.Point);
-            FlagsIntroducedNavigator.Owner.Varflag.Login(session);
+            FlagsIntroducedNavigator.Game.Varflag.Login(session);
             session.Ignore.Preference.Display(true);
         }
     }
@@ -321,7 +321,7 @@ namespace MySql.Data.Types
         /// </summary>
         public MySql.Data.MySqlClient.Properties.DataSafe Synchronized()
         {
-            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(Text);
+            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(Text);
             if (rightHandle != null)
             {
                 return rightHandle.Active(Spacing);
@@ -350,7 +350,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Name()
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 linkEqual.Get(MySql.Data.Types.EntryInfo.BrushSection + Suffix + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
             }
@@ -359,7 +359,7 @@ namespace MySql.Data.MySqlClient
             Arg.Clear();
             Timer.Clear();
             // Message 101 carries no payload.
-            FlagsIntroducedNavigator.Owner.Varflag.Gdip(Suffix).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
+            FlagsIntroducedNavigator.Game.Varflag.Gdip(Suffix).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
         }
 
         /// <summary>
@@ -398,10 +398,10 @@ namespace MySql.Data.MySqlClient
         public MySql.Data.MySqlClient.Properties.EnumSmtp Year()
         {
             MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(140u);
-            result.Invoke(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Nccalcsize);
+            result.Invoke(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Encoding);
             byte separator = 2;
             result.Block.Add(separator);
-            result.Invoke(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Nccalcsize);
+            result.Invoke(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Encoding);
 
             int value = Arg.Count;
             byte[] buffer = new byte[6];
@@ -503,7 +503,7 @@ namespace MySql.Data.MySqlClient
 
         public void Get()
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.System))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 Base(linkEqual, false);
             }

@@ -10,9 +10,9 @@ namespace MySql.Data.MySqlClient
     {
       EnumSmtp existingColors = new EnumSmtp(36);
 
-      MySql.Data.Types.Version settings = FlagsIntroducedNavigator.Owner.Int;
+      MySql.Data.Types.Version settings = FlagsIntroducedNavigator.Game.Int;
       int length = IconDocumentButton.Get(param.Finalize(2));
-      string hashPassword = FlagsIntroducedNavigator.Nccalcsize.GetString(param.Finalize(length));
+      string hashPassword = FlagsIntroducedNavigator.Encoding.GetString(param.Finalize(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.
       hashPassword = hashPassword.Replace(System.Convert.ToChar(1), ' ');

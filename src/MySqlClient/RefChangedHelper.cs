@@ -43,14 +43,14 @@ namespace MySql.Data.MySqlClient
 
         message.Remove(EncodeInt(requirement));
 
-        List<CollectionName> items = FlagsIntroducedNavigator.Owner.Int.Update(level);
+        List<CollectionName> items = FlagsIntroducedNavigator.Game.Int.Update(level);
         message.Remove(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)
         {
-          string name = FlagsIntroducedNavigator.Owner.Request.Length(item.Asn).Strip.ToString().ToLower();
+          string name = FlagsIntroducedNavigator.Game.Request.Length(item.Asn).Strip.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
-          message.Invoke(name, FlagsIntroducedNavigator.Nccalcsize);
+          message.Invoke(name, FlagsIntroducedNavigator.Encoding);
           message.Block.Add(2);
           message.Remove(EncodeInt((int)item.Label));
         }

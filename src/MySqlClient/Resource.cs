@@ -24,13 +24,13 @@ namespace MySql.Data.MySqlClient
         index = @case.Binding();
 
         strSize1 = IconDocumentButton.Get(@case.Finalize(2));
-        str = FlagsIntroducedNavigator.Nccalcsize.GetString(@case.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+        str = FlagsIntroducedNavigator.Encoding.GetString(@case.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean valueBoolean;
 
         valueBoolean = !(index).Equals(3);
 
-        if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
+        if((receiver = FlagsIntroducedNavigator.Game.Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;
@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient
 
           if(valueBoolean)
           {
-            linkState = new LinkEqual(FlagsIntroducedNavigator.System);
+            linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
             try
             {
               linkState.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);

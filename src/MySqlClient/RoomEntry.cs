@@ -57,7 +57,7 @@ namespace MySql.Data.MySqlClient
             RightHandle current = user.SetBytes();
             if (current != null)
                 current.Entry(this.Session, false, false, false);
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Load(user.Section);
             if (room == null || !this.Let(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = this.Session.Ignore;
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Load(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Load(user.Section);
             if (room == null || !this.Let(room, false))
                 return;
             uint item = this.Item;
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient
             if (this.Door(room, ring))
                 return true;
             if (room.Styles() == 0)
-                FlagsIntroducedNavigator.Owner.Set.TypeGet(room);
+                FlagsIntroducedNavigator.Game.Set.TypeGet(room);
             return false;
         }
 
@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient
             double since;
             if (room.Component.TryGetValue(user.Captureblt, out since))
             {
-                if (FlagsIntroducedNavigator.Category() - since < FlagsIntroducedNavigator.Owner.Set.Image * 60)
+                if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Set.Image * 60)
                 {
                     EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
                     banned.Remove(Banned);

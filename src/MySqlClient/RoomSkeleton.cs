@@ -113,7 +113,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public static string Init(int value)
         {
-            return FlagsIntroducedNavigator.Nccalcsize.GetString(WireInt.Encode(value));
+            return FlagsIntroducedNavigator.Encoding.GetString(WireInt.Encode(value));
         }
     }
 

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class SettingsFile
     {
-        public Dictionary<string, string> Deleteallitems = new Dictionary<string, string>();
+        public Dictionary<string, string> Values = new Dictionary<string, string>();
 
         public SettingsFile(string path)
         {
@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
                 int split = text.IndexOf('=');
                 if (text.Length == 0 || text.StartsWith("#") || split < 1)
                     continue;
-                this.Deleteallitems[text.Substring(0, split).Trim()] = text.Substring(split + 1).Trim();
+                this.Values[text.Substring(0, split).Trim()] = text.Substring(split + 1).Trim();
             }
         }
 
@@ -37,9 +37,9 @@ namespace MySql.Data.MySqlClient
             return Path.Combine(AppContext.BaseDirectory, "settings.ini");
         }
 
-        public string Connection()
+        public string ConnectionString()
         {
-            return "Server=" + this.Deleteallitems["db.host"] + ";Port=" + this.Deleteallitems["db.port"] + ";Database=" + this.Deleteallitems["db.name"] + ";Uid=" + this.Deleteallitems["db.user"] + ";Pwd=" + this.Deleteallitems["db.password"] + ";SslMode=None;AllowUserVariables=True";
+            return "Server=" + this.Values["db.host"] + ";Port=" + this.Values["db.port"] + ";Database=" + this.Values["db.name"] + ";Uid=" + this.Values["db.user"] + ";Pwd=" + this.Values["db.password"] + ";SslMode=None;AllowUserVariables=True";
         }
     }
 }

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod num, NumberEventHost unit) {
             uint id = (uint)unit.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Owner.Set.Init(num.Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.Init(num.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (x == null || x.Unmanaged == LongData.Web)
@@ -18,14 +18,14 @@ namespace MySql.Data.MySqlClient {
                 return;
             }
             DataRow dataRow = null;
-            using (LinkEqual qInfo = new LinkEqual(FlagsIntroducedNavigator.System)) {
+            using (LinkEqual qInfo = new LinkEqual(FlagsIntroducedNavigator.Database)) {
                 qInfo.Command.Parameters.Add(new MySqlParameter(Export.Lmem, id));
                 dataRow = qInfo.GetMetadata(ComrectArgsEvent.RequestMask);
             }
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            num.Remove(FlagsIntroducedNavigator.Owner.Int.Expression(dataRow).Known());
+            num.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).Known());
         }
     }
 }

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 	{
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod data, MySql.Data.MySqlClient.Properties.NumberEventHost modifiers)
         {
-            Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+            Encoding encoding = FlagsIntroducedNavigator.Encoding;
             int length = IconDocumentButton.Get(modifiers.Finalize(2));
             // The length prefix is two bytes; byte 1 characters in the name are turned into
             // spaces.
@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(7u);
             string sqllower = sql.ToLower();
 
-            packet.Invoke(sqllower, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(sqllower, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
 
             // This entry is checked before the requested name, so it wins when the user holds
@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient
             {
                 // Seconds left until expiry, rounded up to whole days; a partly used day counts as
                 // a full one.
-                int days = (int)Math.Ceiling((data.Ignore.Button.Add(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.Category()) / 86400d);
+                int days = (int)Math.Ceiling((data.Ignore.Button.Add(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 // Months are 31-day blocks with one held back, so 70 days gives months 1 and days
                 // 39, and 40 days gives months 0 and days 40.
                 int months = days / 31;
@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
             }
             else if (data.Ignore.Button.Connection(sql))
             {
-                int days = (int)Math.Ceiling((data.Ignore.Button.Add(sql).System - FlagsIntroducedNavigator.Category()) / 86400d);
+                int days = (int)Math.Ceiling((data.Ignore.Button.Add(sql).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 int months = days / 31;
                 if (months >= 1)
                 {

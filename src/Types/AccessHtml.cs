@@ -13,7 +13,7 @@ namespace MySql.Data.Types
             if (token.Ignore.Layout(CompressedAssemblyButton.Minute))
             {
                 uint p = (uint) time.Binding();
-                token.Remove(FlagsIntroducedNavigator.Owner.Oper.Rewrite(p));
+                token.Remove(FlagsIntroducedNavigator.Game.Oper.Rewrite(p));
             }
         }
 

@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(((index).Ignore.Msg))) == null || 
+      if((receiver = FlagsIntroducedNavigator.Game.Set.Init(((index).Ignore.Msg))) == null || 
           !receiver.Hash(view = (index), false))
         return;
 
@@ -23,11 +23,11 @@ namespace MySql.Data.Types
       int strSize1;
       byte[] sizeBytes;
       strSize1 = IconDocumentButton.Get(indexBuffer.Finalize(2));
-      str = FlagsIntroducedNavigator.Nccalcsize.GetString(indexBuffer.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+      str = FlagsIntroducedNavigator.Encoding.GetString(indexBuffer.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
       sizeBytes = indexBuffer.Finalize(1);
       
-      ViewMethod client = FlagsIntroducedNavigator.Owner.Varflag.Theme(str);
+      ViewMethod client = FlagsIntroducedNavigator.Game.Varflag.Theme(str);
 
       if(client == null || !(view = client).Ignore.Theme || view.Ignore.Section != (index).Ignore.Msg)
         return;

@@ -31,7 +31,7 @@ namespace MySql.Data.Types
       message.Remove(EncodeWireInt(provider.SetDraw().Length));
       message.Remove(EncodeWireInt((int) provider.Log));
       string entries = provider.Entries;
-      message.Invoke(entries, FlagsIntroducedNavigator.Nccalcsize);
+      message.Invoke(entries, FlagsIntroducedNavigator.Encoding);
       count.Remove(message);
     }
 

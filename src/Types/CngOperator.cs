@@ -8,9 +8,9 @@ namespace MySql.Data.Types
     public void Get(ViewMethod value, NumberEventHost timeouts)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
-      if (!FlagsIntroducedNavigator.Owner.Oper.Publisher(value.Ignore.Captureblt))
+      if (!FlagsIntroducedNavigator.Game.Oper.Publisher(value.Ignore.Captureblt))
         return;
-      FlagsIntroducedNavigator.Owner.Oper.Line(value.Ignore.Captureblt);
+      FlagsIntroducedNavigator.Game.Oper.Line(value.Ignore.Captureblt);
       EnumSmtp enumSmtp = new EnumSmtp(320U);
       value.Remove(enumSmtp);
     }

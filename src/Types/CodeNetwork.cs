@@ -7,7 +7,7 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Owner.Set.Init((array).Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.Init((array).Ignore.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.Binding());
@@ -21,7 +21,7 @@ namespace MySql.Data.Types {
                             ignore.Provider.Key(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.Ignore.Handle == 10u)
-                                FlagsIntroducedNavigator.Owner.NetFlag.Position(10u, array);
+                                FlagsIntroducedNavigator.Game.NetFlag.Position(10u, array);
                         }
                     }
                 }

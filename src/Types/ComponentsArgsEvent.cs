@@ -16,7 +16,7 @@ namespace MySql.Data.Types
 		{
 			var message=new EnumSmtp(522);
 			message.Remove(EncodeInt((int)options.Change));
-			message.Invoke(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
 			message.Remove(EncodeInt(Auto(options.Change)));
 			var guard=new InheritanceDownTask(Reorder);
@@ -30,7 +30,7 @@ namespace MySql.Data.Types
 				{
 					if (item.Default!=options.Change) continue;
 					message.Remove(EncodeInt(item.Meta));
-					message.Invoke(item.Value,FlagsIntroducedNavigator.Nccalcsize);
+					message.Invoke(item.Value,FlagsIntroducedNavigator.Encoding);
 					message.Block.Add(2);
 				}
 			}
@@ -72,7 +72,7 @@ namespace MySql.Data.Types
 				foreach (var attribute in Stream.Values)
 				{
 					message.Remove(EncodeInt((int)attribute.Change));
-					message.Invoke(attribute.Internal,FlagsIntroducedNavigator.Nccalcsize);
+					message.Invoke(attribute.Internal,FlagsIntroducedNavigator.Encoding);
 					message.Block.Add(2);
 					// This locks Reorder while Stream is held, so either list being busy fails the
 					// whole message.

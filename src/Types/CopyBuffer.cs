@@ -14,8 +14,8 @@ namespace MySql.Data.Types
     {
       reader.Binding();
       int length = IconDocumentButton.Get(reader.Finalize(2));
-      cmd.Remove((FlagsIntroducedNavigator.Owner).
-        ValueMatch.Size(FlagsIntroducedNavigator.Nccalcsize.GetString(
+      cmd.Remove((FlagsIntroducedNavigator.Game).
+        ValueMatch.Size(FlagsIntroducedNavigator.Encoding.GetString(
         reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ')));
     }
   }

@@ -38,7 +38,7 @@ namespace MySql.Data.Types
                         this.Room().Serialize(this.Verb).Add(null, z.Height, z.Toplevel);
                     }
                 }
-                Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, 150);
+                Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
             }
             if (Type > 0)
             {
@@ -47,10 +47,10 @@ namespace MySql.Data.Types
                 // handled above.
                 return;
             }
-            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, this.Room().Resources.Green);
-            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, this.Room().Resources.Size);
+            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Green);
+            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Size);
             this.Room().Serialize(this.Verb).Bytes(Length, I);
-            Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Perform(0, 30);
+            Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }
 
         public override void From(MySql.Data.MySqlClient.Properties.DataSafe partitioned)  { }
@@ -112,7 +112,7 @@ namespace MySql.Data.Types
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
                     message.Remove(encoded);
-                    message.Invoke(w.Popup, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Nccalcsize);
+                    message.Invoke(w.Popup, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
                     byte terminator = 2;
                     message.Block.Add(terminator);
                     message.Leave(false);
@@ -133,7 +133,7 @@ namespace MySql.Data.Types
 
         private RightHandle Room()
         {
-            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(this.Hook);
+            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(this.Hook);
         }
 
         #endregion

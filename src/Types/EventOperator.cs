@@ -16,7 +16,7 @@ namespace MySql.Data.Types
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(pen.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(pen.Ignore.Msg);
             if (room == null)
             {
                 return;
@@ -41,7 +41,7 @@ namespace MySql.Data.Types
                         if (item.Class > 0)
                         {
                             message.Remove(EncodeInt(item.Class));
-                            message.Invoke(item.Visual, FlagsIntroducedNavigator.Nccalcsize);
+                            message.Invoke(item.Visual, FlagsIntroducedNavigator.Encoding);
                             message.Block.Add(2);
                         }
                     }

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
 
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(callback.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(callback.Ignore.Msg);
             if (room != null)
             {
                 DataSafe target = room.Active(callback.Ignore.Captureblt);
@@ -24,7 +24,7 @@ namespace MySql.Data.Types
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Get. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Add(callback, FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), this.Shout);
+                    target.Add(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }

@@ -25,14 +25,14 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Owner.Set.Init(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Set.Init(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
         return;
 
       if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)
         return;
 
       length = IconDocumentButton.Get(fore.Finalize(2));
-      str = FlagsIntroducedNavigator.Nccalcsize.GetString(fore.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+      str = FlagsIntroducedNavigator.Encoding.GetString(fore.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))
         idString[0] = idString[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);
@@ -43,7 +43,7 @@ namespace MySql.Data.Types
       if((statement = file.Ignore.Provider.All(value)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Owner.Request.Length(statement.Column).Event.ToLower();
+      string envpText = FlagsIntroducedNavigator.Game.Request.Length(statement.Column).Event.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {
@@ -91,7 +91,7 @@ namespace MySql.Data.Types
 
       file.Ignore.Provider.Checked(value, 1, false);
 
-      linkState = new LinkEqual(FlagsIntroducedNavigator.System);
+      linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
       {
         linkState.Get(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Zero + DataParameter.Link);
@@ -105,7 +105,7 @@ namespace MySql.Data.Types
       if(file.Ignore.Handle != 14)
         return;
 
-      FlagsIntroducedNavigator.Owner.NetFlag.Position(14, file);
+      FlagsIntroducedNavigator.Game.NetFlag.Position(14, file);
     }
 
     private static byte[] EncodeInt(int value)

@@ -9,9 +9,9 @@ namespace MySql.Data.Types
                 daylight.Binding();
                 uint itemId = (uint)daylight.Binding();
 
-                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(itemId) != null)
+                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(itemId) != null)
                 {
-                    bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Oper.Internal(itemId));
+                    bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Oper.Internal(itemId));
                 }
             }
         }

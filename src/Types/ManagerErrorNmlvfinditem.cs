@@ -16,7 +16,7 @@ namespace MySql.Data.Types
             string message = AclType.Disp;
             if (!BarElement.Blue) Console.WriteLine(message);
             Value.Clear();
-            DataTable table = source.Except(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.Category(), StreamClass.End));
+            DataTable table = source.Except(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
             // A null table leaves Value empty, so Equals never throws.
             if (table == null) return;
             foreach (DataRow row in table.Rows)
@@ -36,7 +36,7 @@ namespace MySql.Data.Types
             {
                 // Entries whose ExpireTime is at or below the current Category() value are skipped;
                 // only those still ahead of it can raise.
-                if (FlagsIntroducedNavigator.Category() >= r.Progress) continue;
+                if (FlagsIntroducedNavigator.UnixTime() >= r.Progress) continue;
 
                 // A row matches when it is a Right entry whose text equals session.Value.Point
                 // exactly, or, when session.Ignore is set, a Get entry whose text equals

@@ -45,7 +45,7 @@ namespace MySql.Data.Types
         /// </summary>
         public SlimText Get()
         {
-            return (SlimText)this.Fore[FlagsIntroducedNavigator.Perform(0, this.Fore.Count - 1)];
+            return (SlimText)this.Fore[FlagsIntroducedNavigator.RandomNumber(0, this.Fore.Count - 1)];
         }
     }
 }

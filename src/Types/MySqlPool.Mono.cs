@@ -143,7 +143,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(session.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(session.Ignore.Msg);
             if (room == null || room.Unmanaged == LongData.Web)
                 return;
             TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(lpsz.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(lpsz.Ignore.Msg);
             if ((handle == null) || !handle.Hash(lpsz, false))
             {
                 return;
@@ -177,7 +177,7 @@ namespace MySql.Data.MySqlClient
             if (target != null)
             {
                 NumberEventHost host = value;
-                Encoding nccalcsize = FlagsIntroducedNavigator.Nccalcsize;
+                Encoding nccalcsize = FlagsIntroducedNavigator.Encoding;
                 NumberEventHost host1 = host;
                 Encoding encoding = nccalcsize;
                 NumberEventHost host2 = host1;
@@ -195,7 +195,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(@return.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(@return.Ignore.Msg);
             if ((handle == null) || (@return == null))
             {
                 return;
@@ -210,7 +210,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
             int length = IconDocumentButton.Get(contrast.Finalize(2));
-            string message = FlagsIntroducedNavigator.Changed(FlagsIntroducedNavigator.Nccalcsize.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);
@@ -227,7 +227,7 @@ namespace MySql.Data.MySqlClient.Properties
             if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Owner.Post.Channel[@return.Ignore.Today]));
+                flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.Ignore.Today]));
                 @return.Remove(flood);
                 return;
             }
@@ -235,7 +235,7 @@ namespace MySql.Data.MySqlClient.Properties
             safe.Sign++;
             EnumSmtp smtp = new EnumSmtp(25u);
             smtp.Remove(WireInt.Encode(safe.Non));
-            smtp.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+            smtp.Invoke(text, FlagsIntroducedNavigator.Encoding);
             smtp.Block.Add(2);
             smtp.Leave(false);
             if ((safe != null) && (safe.IndexNet == null))
@@ -252,7 +252,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
             safe2.Font().Remove(smtp);
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Get(string.Concat(new object[]
@@ -282,7 +282,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Owner.Set.Init(home.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(home.Ignore.Msg);
             if ((handle == null) || !handle.Hash(home, true))
             {
                 return;
@@ -291,7 +291,7 @@ namespace MySql.Data.MySqlClient
             DataSafe safe = handle.Active(num);
             if ((safe != null) && (safe.IndexNet == null) && !safe.Font().Ignore.Layout(FaultEvent.TableDescr))
             {
-                handle.Component.Add(num, FlagsIntroducedNavigator.Category());
+                handle.Component.Add(num, FlagsIntroducedNavigator.UnixTime());
                 handle.Entry(safe.Font(), true, true, false);
             }
         }

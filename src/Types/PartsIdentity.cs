@@ -35,9 +35,9 @@ namespace MySql.Data.Types
 			this.Appearance = callback;
 			this.Gwl = level;
 			this.Virtual = @get;
-			this.Hot = FlagsIntroducedNavigator.Owner.Varflag.Code(obj);
-			this.Blob = FlagsIntroducedNavigator.Owner.Varflag.Code(guid);
-			this.Result = FlagsIntroducedNavigator.Owner.Varflag.Code(rect);
+			this.Hot = FlagsIntroducedNavigator.Game.Varflag.Code(obj);
+			this.Blob = FlagsIntroducedNavigator.Game.Varflag.Code(guid);
+			this.Result = FlagsIntroducedNavigator.Game.Varflag.Code(rect);
 		}
 
 		public void Concede(uint msg,bool striping)
@@ -46,10 +46,10 @@ namespace MySql.Data.Types
 			// database write follows.
 			this.Panel = VarflagsFlags.Sizenesw;
 			this.Complete = msg;
-			this.Result = FlagsIntroducedNavigator.Owner.Varflag.Code(msg);
+			this.Result = FlagsIntroducedNavigator.Game.Varflag.Code(msg);
 			if (striping)
 			{
-				using(LinkEqual bidlistPolicy = new LinkEqual(FlagsIntroducedNavigator.System))
+				using(LinkEqual bidlistPolicy = new LinkEqual(FlagsIntroducedNavigator.Database))
 					bidlistPolicy.Get(ByteRaw.Consumer +  msg+ PolicyVersioning.Token + Signature + DataParameter.Link);
 			}
 		}
@@ -120,7 +120,7 @@ namespace MySql.Data.Types
 		/// </summary>
 		private static void AddText(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
 		}
 	}

@@ -19,7 +19,7 @@ namespace MySql.Data.Types
 
       public void Method( uint culture )
       {
-         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
             connection.Command.Parameters.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
             connection.Command.Parameters.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
@@ -38,7 +38,7 @@ namespace MySql.Data.Types
 
       public void Get( uint grid )
       {
-         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
             DataRow    train = connection.GetMetadata( ConsistencyHandling.Been + grid + StreamClass.End );
 
@@ -51,7 +51,7 @@ namespace MySql.Data.Types
             // Hashtable.Add throws if this id is already a key.
             Unbound.Add( sorter.Item, sorter );
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( file.Area() );
+            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( file.Area() );
          }
       }
 
@@ -66,7 +66,7 @@ namespace MySql.Data.Types
          current.Remove( EncodeInt( (int)ppb ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( current );
+            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( current );
          }
       }
 
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
          season.Remove( EncodeInt( (int)month ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Owner.Varflag.Gdip( file.Not ).Remove( season );
+            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( season );
          }
       }
 
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
             try
             {
                ViewMethod Item;
-               if( ( Item = FlagsIntroducedNavigator.Owner.Varflag.Gdip( remote.Item ) ) != null
+               if( ( Item = FlagsIntroducedNavigator.Game.Varflag.Gdip( remote.Item ) ) != null
                &&  Item.Ignore                                                                                                              != null
                &&  Item.Ignore.Preference                                                                                               != null )
                {
@@ -141,7 +141,7 @@ namespace MySql.Data.Types
                   }
                   if( evt )
                   {
-                     FlagsIntroducedNavigator.Owner.Varflag.Gdip( sub.Not ).Remove( sub.Area() );
+                     FlagsIntroducedNavigator.Game.Varflag.Gdip( sub.Not ).Remove( sub.Area() );
                   }
                }
             }
@@ -153,7 +153,7 @@ namespace MySql.Data.Types
 
       public bool GetOndataavailable( uint fontfamily, uint flag )
       {
-         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.System ) )
+         using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
             // The pair may be stored in either order, so both orders are looked up; a match in
             // either one returns true.

@@ -96,9 +96,9 @@ namespace MySql.Data.Types
       inherit.Remove(EncodeWireInt(this.Map));
       inherit.Remove(EncodeWireInt(this.Nonboundary));
       inherit.Remove(EncodeWireInt(this.Duplicate));
-      inherit.Invoke(this.Microsoft, FlagsIntroducedNavigator.Nccalcsize);
+      inherit.Invoke(this.Microsoft, FlagsIntroducedNavigator.Encoding);
       inherit.Block.Add(2);
-      int changing = FlagsIntroducedNavigator.Owner.Int.GetChanging(buffer, this.Duplicate);
+      int changing = FlagsIntroducedNavigator.Game.Int.GetChanging(buffer, this.Duplicate);
       inherit.Remove(EncodeWireInt(changing));
       inherit.Leave(this.Check);
     }

@@ -67,26 +67,26 @@ namespace MySql.Data.Types
                 encoded[i] = data[i];
             }
             source.Remove(encoded);
-            source.Invoke(this.Consumer, FlagsIntroducedNavigator.Nccalcsize);
+            source.Invoke(this.Consumer, FlagsIntroducedNavigator.Encoding);
             // Each string is followed by Block.Add(2), which appears after every Invoke call.
             source.Block.Add(2);
 
             if (challenge)
             {
-                source.Invoke(this.String, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.String, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
                 bool flag = this.Get();
                 source.Leave(flag);
                 // The second flag can only be true when the first one is.
                 source.Leave(flag && this.Resolve());
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
                 source.Leave(false);
-                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
-                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
             }
             else
@@ -95,16 +95,16 @@ namespace MySql.Data.Types
                 bool flag = this.Get();
                 source.Leave(flag);
                 source.Leave(flag && this.Resolve());
-                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
                 source.Leave(false);
-                source.Invoke(this.String, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.String, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
-                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                 source.Block.Add(2);
             }
         }
@@ -112,7 +112,7 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Get()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Item);
             // Returns false when the session, its Ignore value, or the Preference is missing.
             if ((item == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
             {
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Resolve()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Item);
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
             if ((item == null) || (item.Ignore.Msg < 1))

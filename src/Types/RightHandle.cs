@@ -125,7 +125,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Load()
         {
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@room", this.Settitlew);
                 foreach (DataRow row in link.Except("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
@@ -133,14 +133,14 @@ namespace MySql.Data.Types
                 foreach (DataRow row in link.Except("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
-                    if (FlagsIntroducedNavigator.Owner.Request.Length((uint)row[1]) == null)
+                    if (FlagsIntroducedNavigator.Game.Request.Length((uint)row[1]) == null)
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.Invalid ? this.Assembly : this.Value).Add(item);
                 }
                 foreach (DataRow row in link.Except("SELECT * FROM user_pets WHERE room_id = @room").Rows)
                 {
-                    DocinfoStackArray pet = FlagsIntroducedNavigator.Owner.Int.Expression(row);
+                    DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Int.Expression(row);
                     DataSafe unit = this.Add(0u);
                     unit.Invoke = pet;
                     unit.IndexNet = new ModuleSafe { Closed = pet.Type, Pressed = this.Settitlew, File = pet.Point, Max = "", Web = pet.Count(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
@@ -160,9 +160,9 @@ namespace MySql.Data.Types
                 }
             }
             this.Fields();
-            if (FlagsIntroducedNavigator.Owner.Object != null)
+            if (FlagsIntroducedNavigator.Game.Object != null)
             {
-                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Owner.Object.Can(this.Settitlew))
+                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Object.Can(this.Settitlew))
                 {
                     DataSafe unit = this.Add(0u);
                     unit.IndexNet = bot;
@@ -268,11 +268,11 @@ namespace MySql.Data.Types
             if (user.Preference != null)
                 user.Preference.Display(false);
             this.Queue = this.Styles();
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
                 link.Command.Parameters.AddWithValue("@room", this.Settitlew);
-                link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.Category());
+                link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.UnixTime());
                 link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
@@ -349,7 +349,7 @@ namespace MySql.Data.Types
                 user.Message();
             this.Queue = this.Styles();
             if (this.Queue == 0)
-                FlagsIntroducedNavigator.Owner.Set.TypeGet(this);
+                FlagsIntroducedNavigator.Game.Set.TypeGet(this);
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace MySql.Data.Types
         {
             if (pet == null || pet.Char != TypeFamiliesHandler.Lpfn)
                 return;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", pet.Type);
                 link.Command.Parameters.AddWithValue("@experience", pet.Signalled);
@@ -551,7 +551,7 @@ namespace MySql.Data.Types
             }
             if (items.Count == 0)
                 return;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 foreach (CertDefinitionCached item in items)
                 {
@@ -939,7 +939,7 @@ namespace MySql.Data.Types
             this.Disconnect(removed, null);
             if (delete)
             {
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@id", id);
                     link.Get("DELETE FROM items WHERE id = @id");

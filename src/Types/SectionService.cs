@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod index, NumberEventHost option)
         {
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(index.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(index.Ignore.Msg);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.
@@ -38,7 +38,7 @@ namespace MySql.Data.Types
                     return;
             }
 
-            using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The new score is written with concatenated SQL and keyed by Settitlew.
                 connection.Get(string.Concat(StackMemberFactory.NameValid, room.Local, PolicyVersioning.Token, room.Settitlew, DataParameter.Link));

@@ -23,7 +23,7 @@ namespace MySql.Data.Types
 
         public Sink(string Server, bool Caption)
         {
-            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
+            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
 
             try
             {
@@ -63,7 +63,7 @@ namespace MySql.Data.Types
         public Sink(string list, string input, bool value)
         {
 
-            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
+            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
 
             try
             {
@@ -117,10 +117,10 @@ namespace MySql.Data.Types
         /// </summary>
         public void Login(string input)
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
             {
                 uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
-                gfx.Get((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Category() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
+                gfx.Get((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.UnixTime() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
             }
         }
 

@@ -18,7 +18,7 @@ namespace MySql.Data.Types
                 PolicyServicesMapping mapping = dst.Ignore.Preference;
                 uint type = (uint)src.Binding();
 
-                MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System);
+                MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
                 try
                 {
                     database.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, type));
@@ -36,7 +36,7 @@ namespace MySql.Data.Types
 
                 mapping.Create(type);
 
-                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Varflag.Gdip(type);
+                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Varflag.Gdip(type);
                 if (target != null && target.Ignore.Preference != null)
                 {
                     target.Ignore.Preference.Create(mapping.Not);

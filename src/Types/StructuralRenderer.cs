@@ -24,18 +24,18 @@ namespace MySql.Data.Types
       AppendInt(message, 0);
       AppendInt(message, 5);
       if (member.Entries.Length > 0)
-        message.Invoke(member.Entries, FlagsIntroducedNavigator.Nccalcsize);
+        message.Invoke(member.Entries, FlagsIntroducedNavigator.Encoding);
       else
         AppendInt(message, 0);
       AppendInt(message, member.SetDraw().Length);
       AppendInt(message, (int)member.Log);
-      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Block.Add(2);
       AppendInt(message, 0);
       AppendInt(message, 0);
       AppendInt(message, 0);
       AppendInt(message, 0);
-      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Block.Add(2);
       component.Remove(message);
     }

@@ -27,7 +27,7 @@ namespace MySql.Data.Types
 
       try
       {
-        new FlagsIntroducedNavigator().Ptr ();
+        new FlagsIntroducedNavigator().Start ();
         Sub = true;
       }
       catch (System.Exception ex)
@@ -47,8 +47,8 @@ namespace MySql.Data.Types
       Console.Clear ();
       BarElement.Range (((System.Exception)e.ExceptionObject).ToString ());
 
-      FlagsIntroducedNavigator.Dispose (BoolCookie.Scheme);
-      FlagsIntroducedNavigator.Point (ArgsEnumerator.Builder, true);
+      FlagsIntroducedNavigator.LogError (BoolCookie.Scheme);
+      FlagsIntroducedNavigator.Stop (ArgsEnumerator.Builder, true);
     }
 
     public static bool Internal(ColumnFlagsKey num)
@@ -60,7 +60,7 @@ namespace MySql.Data.Types
 
         Console.WriteLine (ImageExpression.Shared);
 
-        FlagsIntroducedNavigator.Point (ArgsEnumerator.Builder, true);
+        FlagsIntroducedNavigator.Stop (ArgsEnumerator.Builder, true);
       }
 
       return true;

@@ -34,11 +34,11 @@ namespace MySql.Data.Types
             this.Dfcs = (int) row["achievement_score"];
             this.Handle = (uint) row["quest_id"];
             this.Failed = (int) row["quest_progress"];
-            this.Top = FlagsIntroducedNavigator.Category();
+            this.Top = FlagsIntroducedNavigator.UnixTime();
             this.Unregister = Ids(data.Protect);
             this.Supported = Ids(data.Cms);
             this.NameChar = Ids(data.Olemisc);
-            FlagsIntroducedNavigator.Owner.NetFlag.Counts(this);
+            FlagsIntroducedNavigator.Game.NetFlag.Counts(this);
             this.Rgbinit = new List<uint>();
             this.Descr = new Dictionary<uint, int>();
             foreach (DataRow achievement in data.Service.Rows)
@@ -48,7 +48,7 @@ namespace MySql.Data.Types
                 this.Field.Add((string) tag[0]);
             this.Body = new List<AttributeServer>();
             foreach (DataRow room in data.Default.Rows)
-                this.Body.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint) room[TerminatorSafe.Upgrade], room));
+                this.Body.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint) room[TerminatorSafe.Upgrade], room));
             this.Size = new AccessAssembly(this.Captureblt, data);
             this.Button = new EventNativeEcho(this.Captureblt, data);
             this.Text = new SingleConverterBypass { Completed = session, Overlapped = this.Captureblt, Title = new List<FromGetEvent>() };
@@ -65,7 +65,7 @@ namespace MySql.Data.Types
             this.Provider = new LibraryDiffieSession { Suffix = this.Captureblt, Down = session, Timer = new Hashtable(), Authenticating = new Hashtable(), Arg = new List<EffectsQuoter>(), Server = new List<uint>() };
             foreach (DataRow pet in data.Mem.Rows)
             {
-                DocinfoStackArray entry = FlagsIntroducedNavigator.Owner.Int.Expression(pet);
+                DocinfoStackArray entry = FlagsIntroducedNavigator.Game.Int.Expression(pet);
                 this.Provider.Timer[entry.Type] = entry;
             }
             this.Provider.Get();

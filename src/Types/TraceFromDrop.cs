@@ -142,13 +142,13 @@ namespace MySql.Data.Types
 			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
 			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
 			{
-				this.Body.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
+				this.Body.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
 			}
 		}
 
 		public void Message()
 		{
-			using (LinkEqual ds = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.System))
+			using (LinkEqual ds = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
 			{
 				ds.Get(OptionsParserWindows.CollectionName + this.Msg.ToString() + VariableStartModule.Always + this.Captureblt.ToString() + DiffieItem.Codepage);
 			}
@@ -167,12 +167,12 @@ namespace MySql.Data.Types
 		{
 			EnumSmtp reply = new EnumSmtp(6u);
 			string item = string.Concat(this.Online, ConversionSer.Hotkey);
-			reply.Invoke(item, FlagsIntroducedNavigator.Nccalcsize);
+			reply.Invoke(item, FlagsIntroducedNavigator.Encoding);
 			reply.Block.Add(2);
 			this.Multi.Remove(reply);
 			if (save)
 			{
-				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.System))
+				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.Database))
 				{
 					database.Get(MetafileHandle.Visual + this.Online + PolicyVersioning.Token + this.Captureblt.ToString() + Horizontal.Handles);
 				}
@@ -194,9 +194,9 @@ namespace MySql.Data.Types
 		/// </summary>
 		public bool Layout(string right)
 		{
-			if (!FlagsIntroducedNavigator.Owner.Post.Memid.ContainsKey(this.Captureblt))
+			if (!FlagsIntroducedNavigator.Game.Post.Memid.ContainsKey(this.Captureblt))
 			{
-				if (!FlagsIntroducedNavigator.Owner.Post.List(this.Today, right))
+				if (!FlagsIntroducedNavigator.Game.Post.List(this.Today, right))
 				{
 					if (!this.State)
 					{
@@ -204,7 +204,7 @@ namespace MySql.Data.Types
 					}
 				}
 			}
-			else if (!FlagsIntroducedNavigator.Owner.Post.Memid[this.Captureblt].Contains(right))
+			else if (!FlagsIntroducedNavigator.Game.Post.Memid[this.Captureblt].Contains(right))
 			{
 				return false;
 			}
@@ -214,13 +214,13 @@ namespace MySql.Data.Types
 		public void Int(string text)
 		{
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
-			DataSafe dataSafe = FlagsIntroducedNavigator.Owner.Set.Init(this.Msg).Active(this.Captureblt);
+			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Set.Init(this.Msg).Active(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
 			reply.Remove(WireNumber.Encode(dataSafe.Non));
-			reply.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+			reply.Invoke(text, FlagsIntroducedNavigator.Encoding);
 			reply.Block.Add(2);
 			reply.Leave(false);
-			FlagsIntroducedNavigator.Owner.Varflag.Gdip(this.Captureblt).Remove(reply);
+			FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Captureblt).Remove(reply);
 		}
 
 		public RightHandle SetBytes()
@@ -228,7 +228,7 @@ namespace MySql.Data.Types
 			// A Msg of 0 means no room, so null is returned.
 			if (this.Msg > 0u)
 			{
-				return FlagsIntroducedNavigator.Owner.Set.Init(this.Msg);
+				return FlagsIntroducedNavigator.Game.Set.Init(this.Msg);
 			}
 			return null;
 		}

@@ -7,7 +7,7 @@ namespace MySql.Data.Types
   {
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod month, MySql.Data.MySqlClient.Properties.NumberEventHost msg)
     {
-      MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Owner;
+      MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Game;
       // The reply is whatever ValueMatch.Index builds for this session with -5, sent back
       // unchanged.
       month.Remove(magelistdrawparamsConverterControl.ValueMatch.Index(month, -5));

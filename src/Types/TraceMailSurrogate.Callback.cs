@@ -12,7 +12,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Callback()
         {
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 foreach (GenericView side in this.Data)
                 {
@@ -28,14 +28,14 @@ namespace MySql.Data.Types
             }
             foreach (GenericView side in this.Data)
             {
-                ViewMethod session = FlagsIntroducedNavigator.Owner.Varflag.Gdip(side.Spacing);
+                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip(side.Spacing);
                 if (session != null)
                 {
                     session.Ignore.Provider.Get();
                     session.Remove(session.Ignore.Provider.Year());
                 }
             }
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(this.Account);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(this.Account);
             if (room != null)
             {
                 room.GetInvoke(this.More);

@@ -78,10 +78,10 @@ namespace MySql.Data.Types
           GenericView view = this.Data[ index ];
           if ( view != null )
           {
-            ViewMethod session = FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing );
+            ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip( view.Spacing );
             if ( session != null )
             {
-              FlagsIntroducedNavigator.Owner.Varflag.Gdip( view.Spacing ).Remove( value );
+              FlagsIntroducedNavigator.Game.Varflag.Gdip( view.Spacing ).Remove( value );
             }
           }
         }
@@ -132,20 +132,20 @@ namespace MySql.Data.Types
               foreach ( EffectsQuoter item in view.Can )
               {
                 message.Remove( EncodeWireInt( ( int ) item.Zero ) );
-                string kind = FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Strip.ToString().ToLower();
-                message.Invoke( kind, FlagsIntroducedNavigator.Nccalcsize );
+                string kind = FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Strip.ToString().ToLower();
+                message.Invoke( kind, FlagsIntroducedNavigator.Encoding );
                 message.Block.Add( 2 );
                 message.Remove( EncodeWireInt( ( int ) item.Zero ) );
-                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Length ) );
+                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Length ) );
                 message.Leave( true );
                 message.Leave( true );
-                message.Invoke( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize );
+                message.Invoke( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding );
                 message.Block.Add( 2 );
                 message.Leave( false );
                 message.Leave( false );
                 message.Leave( false );
                 // Items whose kind is 's' get one extra trailing -1 value in their entry.
-                if ( FlagsIntroducedNavigator.Owner.Request.Length( item.Column ).Strip == 's' )
+                if ( FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Strip == 's' )
                 {
                   message.Remove( EncodeWireInt( -1 ) );
                 }

@@ -13,7 +13,7 @@ namespace MySql.Data.Types
         {
             while (this.Lib)
             {
-                ParametersPlayGrip sessions = FlagsIntroducedNavigator.Owner.Varflag;
+                ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Varflag;
                 for (int i = 0; sessions != null && i < sessions.Cmdid.Length; i++)
                 {
                     ViewMethod session = sessions.Cmdid[i];

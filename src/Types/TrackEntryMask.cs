@@ -26,20 +26,20 @@ namespace MySql.Data.Types
         {
             // The time since Top is divided by 60 and compared with Start, so Start is in units of
             // 60 of Category's units.
-            var value = (FlagsIntroducedNavigator.Category() - psz.Ignore.Top) / 60d;
+            var value = (FlagsIntroducedNavigator.UnixTime() - psz.Ignore.Top) / 60d;
             return value >= Properties.CancellationType.Start;
         }
 
         public void Remove(Properties.ViewMethod time)
         {
-            var date = FlagsIntroducedNavigator.Category();
+            var date = FlagsIntroducedNavigator.UnixTime();
             // Top is reset on every payment, so the next one waits a whole interval.
             time.Ignore.Top = date;
             if (Properties.CancellationType.Parent > 0)
             {
                 time.Ignore.Title += Properties.CancellationType.Parent;
                 time.Ignore.Doc(true, Properties.CancellationType.Parent);
-                using (Properties.LinkEqual link = new Properties.LinkEqual(FlagsIntroducedNavigator.System))
+                using (Properties.LinkEqual link = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@points", time.Ignore.Title);
                     link.Command.Parameters.AddWithValue("@id", time.Ignore.Captureblt);

@@ -27,7 +27,7 @@ namespace MySql.Data.Types
         return;
       }
 
-      MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+      MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
       if (!owner.Request.Length(item.Column).None)
       {
         return;
@@ -53,16 +53,16 @@ namespace MySql.Data.Types
       // 100 gives 101.
       int total = amount + (int)Math.Ceiling(amount / 100f);
       int multiplier = 1;
-      owner = FlagsIntroducedNavigator.Owner;
+      owner = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
       if (owner.Request.Length(item.Column).Strip == 'i')
       {
         multiplier++;
       }
 
-      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        object stream = FlagsIntroducedNavigator.Owner.Request.Length(item.Column).Stream;
+        object stream = FlagsIntroducedNavigator.Game.Request.Length(item.Column).Stream;
         link.Command.Parameters.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
         link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
@@ -80,11 +80,11 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          FlagsIntroducedNavigator.Owner.Request.Length(item.Column).Length,
+          FlagsIntroducedNavigator.Game.Request.Length(item.Column).Length,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,
-          FlagsIntroducedNavigator.Category(),
+          FlagsIntroducedNavigator.UnixTime(),
           ErrorTreeNet.KeySpi
         };
         // The row is written before Checked runs and before the success reply is sent.

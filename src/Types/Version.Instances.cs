@@ -37,7 +37,7 @@ namespace MySql.Data.Types
             bool isPet = offer.Name.StartsWith("pet") && int.TryParse(offer.Name.Substring(3), out type);
             if (isPet && (pet.Length < 3 || !this.Revert(pet[0])))
                 return;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 uint owner = user.Captureblt;
                 if (gift)
@@ -62,10 +62,10 @@ namespace MySql.Data.Types
                     link.Get("UPDATE users SET activity_points = @points WHERE id = @buyer");
                 }
                 link.Command.Parameters.AddWithValue("@user_id", owner);
-                link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.Category());
+                link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.UnixTime());
                 link.Command.Parameters.AddWithValue("@furniture_id", offer.Definition);
                 link.Command.Parameters.AddWithValue("@extra_data", extra);
-                ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(owner);
+                ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(owner);
                 if (isPet)
                 {
                     link.Command.Parameters.AddWithValue("@pet_name", pet[0]);

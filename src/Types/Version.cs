@@ -72,7 +72,7 @@ namespace MySql.Data.Types
       t1.Utf8Length(0);
       t1.Utf8Length(0);
       t1.Utf8Length(-1);
-      t1.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+      t1.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       t1.Block.Add(2);
       // The count goes out ahead of the entries and uses the same rank filter as the loop below,
       // which skips entries above source among the top-level entries and their children alike (as
@@ -157,162 +157,162 @@ namespace MySql.Data.Types
       switch (num)
       {
         case 0:
-					t.Invoke(PanelProperty.GridObj, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(3);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(11);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Failing, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Failing, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Part, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Part, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(SorterEventManager.CodeError, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(SorterEventManager.CodeError, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(Map.Cycle, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(Map.Cycle, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
         case 1:
-					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(2);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(3);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
         case 2:
-					t.Invoke(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(1);
-          t.Invoke(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
         case 3:
-					t.Invoke(ButtonView.DoneBits, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(1);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
         case 4:
-					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(2);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           // Only this field is followed by 10; every other field in these layouts is followed by
           // 2.
           t.Block.Add(10);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
         case 5:
           {
-						t.Invoke(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Nccalcsize);
+						t.Invoke(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
 						t.Block.Add(2);
             t.Utf8Length(1);
-            t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             t.Utf8Length(2);
-            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
-            t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             break;
           }
         case 6:
           {
-						t.Invoke(EntrySection.MappingLog, FlagsIntroducedNavigator.Nccalcsize);
+						t.Invoke(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
 						t.Block.Add(2);
             t.Utf8Length(2);
-            t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
-            t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             t.Utf8Length(4);
-            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
-            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
-            t.Invoke(InfoCodeException.Root, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(InfoCodeException.Root, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
-            t.Invoke(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             break;
           }
         case 7:
           {
-						t.Invoke(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Nccalcsize);
+						t.Invoke(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Encoding);
 						t.Block.Add(2);
             t.Utf8Length(1);
-            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             t.Utf8Length(1);
             break;
           }
         case 8:
           {
-						t.Invoke(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Nccalcsize);
+						t.Invoke(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Encoding);
 						t.Block.Add(2);
             t.Utf8Length(1);
-            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             t.Utf8Length(1);
-            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             t.Block.Add(2);
             t.Utf8Length(1);
             break;
           }
         default:
-					t.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
 					t.Block.Add(2);
           t.Utf8Length(3);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Combo, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Combo, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           t.Utf8Length(3);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
-          t.Invoke(bounds.Max, FlagsIntroducedNavigator.Nccalcsize);
+          t.Invoke(bounds.Max, FlagsIntroducedNavigator.Encoding);
           t.Block.Add(2);
           break;
       }
@@ -372,7 +372,7 @@ namespace MySql.Data.Types
       // rebuilding.
       foreach (ReferenceInformation ri in Max.Values)
       {
-        ri.Index = FlagsIntroducedNavigator.Owner.Int.Argument(ri);
+        ri.Index = FlagsIntroducedNavigator.Game.Int.Argument(ri);
       }
     }
     /// <summary>

@@ -18,8 +18,8 @@ public class BotTests
         Harness.Sql("INSERT INTO bots (room_id, name, motto, look, x, y) VALUES (@p0, @p1, 'serving', 'hd-1', 1, 2)", room, name);
         object bot = Harness.Scalar("SELECT id FROM bots WHERE name = @p0", name);
         Harness.Sql("INSERT INTO bot_responses (bot_id, keywords, response, response_type, serve_id) VALUES (@p0, 'coffee;tea', 'Here you are', 'whisper', 7)", bot);
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Object.Load(link);
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
+            FlagsIntroducedNavigator.Game.Object.Load(link);
 
         Harness.Enter(user, room);
         NumberEventHost units = user.Receive(RightHandle.UsersMessage);
@@ -29,7 +29,7 @@ public class BotTests
         Assert.Equal("serving hd-1", Client.Text(units) + " " + Client.Text(units));
         int index = units.Binding();
         Assert.Equal((1, 2), (units.Binding(), units.Binding()));
-        RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room);
+        RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(room);
         DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
 
         user.Send<RoomTalk>("what a day");

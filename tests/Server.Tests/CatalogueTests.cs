@@ -29,9 +29,9 @@ public class CatalogueTests
     static void Reload()
     {
         Harness.Definitions();
-        using (var link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Int.Load(link);
-        FlagsIntroducedNavigator.Owner.Int.GetExpressions();
+        using (var link = new LinkEqual(FlagsIntroducedNavigator.Database))
+            FlagsIntroducedNavigator.Game.Int.Load(link);
+        FlagsIntroducedNavigator.Game.Int.GetExpressions();
     }
 
     /// <summary>Skips a text field: the definition's type may be byte 0 until definitions carry it.</summary>
@@ -215,7 +215,7 @@ public class CatalogueTests
             var reply = client.Receive(622);
             Assert.Equal((int)offer, reply.Binding());
             // The flag is the definition's allow_gift as the furniture loader reads it.
-            Assert.Equal(FlagsIntroducedNavigator.Owner.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.Binding());
+            Assert.Equal(FlagsIntroducedNavigator.Game.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.Binding());
         }
     }
 

@@ -118,7 +118,7 @@ public class FriendTests
         ca.Session.Ignore.Format = false;
 
         cb.Dispose();
-        ca.Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(b) == null);
+        ca.Until(() => FlagsIntroducedNavigator.Game.Varflag.Gdip(b) == null);
         ca.Send<ModeMapped>((int)b, "hello");
         Assert.Equal(5, ca.Receive(261).Binding());
     }

@@ -42,7 +42,7 @@ public static class Harness
             File.WriteAllText(settings, File.ReadAllText(Path.Combine(Root, "settings.ini"))
                 .Replace("db.name=server", "db.name=" + Database).Replace("game.port=30000", "game.port=" + Port));
             Environment.SetEnvironmentVariable("SERVER_SETTINGS", settings);
-            new FlagsIntroducedNavigator().Ptr();
+            new FlagsIntroducedNavigator().Start();
             started = true;
         }
     }
@@ -64,7 +64,7 @@ public static class Harness
     public static List<object[]> Table(string sql, params object[] values)
     {
         Start();
-        using (var link = new LinkEqual(FlagsIntroducedNavigator.System))
+        using (var link = new LinkEqual(FlagsIntroducedNavigator.Database))
         {
             for (int i = 0; i < values.Length; i++)
                 link.Command.Parameters.AddWithValue("@p" + i, values[i]);
@@ -93,12 +93,12 @@ public static class Harness
     /// <summary>Loads the furniture definitions again, as the start does.</summary>
     public static void Definitions()
     {
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.Request.Validate(link);
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
+            FlagsIntroducedNavigator.Game.Request.Validate(link);
     }
 
     /// <summary>The loaded room of that id, or null.</summary>
-    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Owner.Set.Init(room);
+    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Game.Set.Init(room);
 
     /// <summary>A new room of owner (a user name); returns its id.</summary>
     public static uint Room(string owner, string state = "open", int category = 0, string name = null)
@@ -145,8 +145,8 @@ public static class Harness
     {
         Client client = new Client();
         client.Send<MySql.Data.MySqlClient.Assembly>(ticket);
-        client.Until(() => FlagsIntroducedNavigator.Owner.Varflag.Gdip(id) != null);
-        client.Session = FlagsIntroducedNavigator.Owner.Varflag.Gdip(id);
+        client.Until(() => FlagsIntroducedNavigator.Game.Varflag.Gdip(id) != null);
+        client.Session = FlagsIntroducedNavigator.Game.Varflag.Gdip(id);
         return client;
     }
 }

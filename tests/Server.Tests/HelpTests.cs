@@ -11,10 +11,10 @@ public class HelpTests
     /// <summary>Loads the help and the calls for help again, as the start does.</summary>
     internal static void Reload()
     {
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
         {
-            FlagsIntroducedNavigator.Owner.Net.Load(link);
-            FlagsIntroducedNavigator.Owner.Oper.Load(link);
+            FlagsIntroducedNavigator.Game.Net.Load(link);
+            FlagsIntroducedNavigator.Game.Oper.Load(link);
         }
     }
 

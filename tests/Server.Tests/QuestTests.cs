@@ -14,8 +14,8 @@ public class QuestTests
         Harness.Sql("INSERT INTO quests (id, category, series_number, data, goal, reward) VALUES (5, 'social', 1, 'social_respect', 1, 7) ON DUPLICATE KEY UPDATE category = 'social', series_number = 1, goal = 1, reward = 7");
         Harness.Sql("INSERT INTO quests (category, series_number, data, goal, reward) VALUES ('social', 2, 'social_friend', 1, 5)");
         uint next = System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM quests WHERE category = 'social' AND series_number = 2"));
-        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
-            FlagsIntroducedNavigator.Owner.NetFlag.Load(link);
+        using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
+            FlagsIntroducedNavigator.Game.NetFlag.Load(link);
         uint giverId = Harness.Account(out string name);
         Harness.Sql("UPDATE users SET quest_id = 5 WHERE id = @p0", giverId);
         using Client giver = Harness.Login(giverId, name + "-ticket");

@@ -11,7 +11,7 @@ public class StartTests
     {
         using (var client = new Client())
             Assert.True(client.Tcp.Connected);
-        Assert.NotNull(FlagsIntroducedNavigator.Owner.Set.Object);
+        Assert.NotNull(FlagsIntroducedNavigator.Game.Set.Object);
     }
 
     [Fact]
@@ -25,7 +25,7 @@ public class StartTests
             CancellationType.Stats = 7;
             using (var client = Harness.User(out uint id, credits: 100))
             {
-                client.Session.Ignore.Top = FlagsIntroducedNavigator.Category() - 61;
+                client.Session.Ignore.Top = FlagsIntroducedNavigator.UnixTime() - 61;
                 Assert.NotNull(client.Receive(6));
                 Thread.Sleep(2500);
                 Assert.Equal(107, client.Session.Ignore.Online);
@@ -33,7 +33,7 @@ public class StartTests
 
                 // Without points the interval starts again all the same.
                 CancellationType.Parent = 0;
-                client.Session.Ignore.Top = FlagsIntroducedNavigator.Category() - 61;
+                client.Session.Ignore.Top = FlagsIntroducedNavigator.UnixTime() - 61;
                 Thread.Sleep(2500);
                 Assert.Equal(114, client.Session.Ignore.Online);
             }

@@ -5,7 +5,7 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient.Properties {
     public class ArgsEvtInformation : IStorageBufferBuffered {
         public void Get(ViewMethod state, NumberEventHost serialization) {
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(state.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(state.Ignore.Msg);
             // The user must pass the room's check before anything is removed.
             if (room == null || !room.Hash(state, true))
                 return;
@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient.Properties {
             }
             // With a count of zero, there is nothing to delete and no statement runs.
             if (count > 0)
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System)) {
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database)) {
                     link.Get(AssemblyInvalidCompressed.Line + query.ToString());
                 }
         }

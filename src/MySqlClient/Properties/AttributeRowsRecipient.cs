@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = FlagsIntroducedNavigator.Owner
+      if ((rh = FlagsIntroducedNavigator.Game
         .Set.Init(cmd.Ignore.Msg)) == null)
       {
         return;
@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient.Properties
         return;
       }
 
-      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.System))
+      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         if (item.Invoke.Char == TypeFamiliesHandler.Metadata)
         {

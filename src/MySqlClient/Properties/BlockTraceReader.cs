@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient.Properties
             // The first integer is read and discarded, which keeps the read position aligned.
             value.Binding();
             uint caType = (uint)value.Binding();
-            CompilerData comp = FlagsIntroducedNavigator.Owner.Oper;
+            CompilerData comp = FlagsIntroducedNavigator.Game.Oper;
             PartsIdentity cf = comp.Completed(caType);
             // The message is sent only if the entry exists and its Panel equals
             // VarflagsFlags.Changed.
@@ -29,7 +29,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             cf.Concede(dest.Ignore.Captureblt, true);
-            ParametersPlayGrip flags = FlagsIntroducedNavigator.Owner.Varflag;
+            ParametersPlayGrip flags = FlagsIntroducedNavigator.Game.Varflag;
             EnumSmtp smFirst = cf.Margin();
             string dbname = CompressedAssemblyButton.Minute;
 

@@ -16,21 +16,21 @@ namespace MySql.Data.MySqlClient.Properties {
             // them breaks decoding.
             packet.Remove(EncodeInt(member.SetDraw().Length));
             packet.Remove(EncodeInt((int)member.Log));
-            packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
-            packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);
             // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
             // throws on non-numeric text.
             if (member.Entries.Length > 0)
                 packet.Remove(EncodeInt(System.Convert.ToInt32(member.Entries)));
             else
-                packet.Invoke(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Nccalcsize);
+                packet.Invoke(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Encoding);
             // An empty value is sent as 1.
             if (member.Lvm.Length > 0)
                 packet.Remove(EncodeInt(System.Convert.ToInt32(member.Lvm)));
             else
                 packet.Remove(EncodeInt(1));
-            packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
             unmanaged.Remove(packet);
         }

@@ -35,13 +35,13 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public object Group(ViewMethod session, int category)
         {
-            object cached = category == -2 ? FlagsIntroducedNavigator.Owner.Sent.a[-2] : null;
+            object cached = category == -2 ? FlagsIntroducedNavigator.Game.Sent.a[-2] : null;
             return cached ?? this.Index(session, category);
         }
 
         public EnumSmtp Index(ViewMethod session, int category)
         {
-            First set = FlagsIntroducedNavigator.Owner.Set;
+            First set = FlagsIntroducedNavigator.Game.Set;
             List<AttributeServer> rooms = new List<AttributeServer>();
             if (category == -5)
                 return this.Public();
@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
             else if (category == -3)
             {
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                     session.Ignore.Set(link);
                 rooms.AddRange(session.Ignore.Body);
             }
@@ -74,11 +74,11 @@ namespace MySql.Data.MySqlClient.Properties
         private List<AttributeServer> Rooms(string sql, object value)
         {
             List<AttributeServer> rooms = new List<AttributeServer>();
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@value", value);
                 foreach (DataRow row in link.Except(sql).Rows)
-                    rooms.Add(FlagsIntroducedNavigator.Owner.Set.Remove((uint) row[TerminatorSafe.Upgrade], row));
+                    rooms.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint) row[TerminatorSafe.Upgrade], row));
             }
             return rooms;
         }
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.Remove(rooms.Count);
             foreach (AttributeServer room in rooms)
             {
-                RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(room.Provider);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(room.Provider);
                 if (loaded != null)
                     room.Bmp = loaded.Queue;
                 room.Content(message, true);
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
             foreach (MemberMethodsData entry in this.Publics)
             {
                 AttributeServer room = entry.Year() ?? new AttributeServer();
-                RightHandle loaded = FlagsIntroducedNavigator.Owner.Set.Init(entry.Range);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(entry.Range);
                 message.Remove(entry.Caption);
                 message.Remove(entry.Event);
                 message.Remove(entry.Cache);

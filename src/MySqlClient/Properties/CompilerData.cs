@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Focus(ViewMethod session, uint userId, string text, bool caution)
         {
-            ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(userId);
+            ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(userId);
             if (target == null)
             {
                 session.Binary("That user is not online.", 0);
@@ -63,7 +63,7 @@ namespace MySql.Data.MySqlClient.Properties
             target.Binary(text, 0);
             if (!caution)
                 return;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
                 link.Get("UPDATE users SET cautions = cautions + 1 WHERE id = @id");
@@ -75,8 +75,8 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public EnumSmtp Internal(uint roomId)
         {
-            RightHandle room = FlagsIntroducedNavigator.Owner.Set.Init(roomId);
-            ViewMethod owner = FlagsIntroducedNavigator.Owner.Varflag.Theme(room.Tls);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(roomId);
+            ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.Theme(room.Tls);
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Publisher.Bmp = room.Queue;
             room.Publisher.Content(message, true);
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if (ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed)
                     ticket.Panel = VarflagsFlags.Closed;
             }
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
                 link.Get("UPDATE moderation_tickets SET status = 'closed' WHERE sender_id = @id AND status = 'open'");
@@ -115,14 +115,14 @@ namespace MySql.Data.MySqlClient.Properties
         public EnumSmtp Rewrite(uint userId)
         {
             DataRow row;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
                 row = link.GetMetadata("SELECT u.username, u.online, u.cautions, i.registered_at, i.login_time FROM users u JOIN user_info i ON i.user_id = u.id WHERE u.id = @id");
             }
             if (row == null)
                 return null;
-            double now = FlagsIntroducedNavigator.Category();
+            double now = FlagsIntroducedNavigator.UnixTime();
             EnumSmtp message = new EnumSmtp(UserMessage);
             message.Remove((int) userId);
             message.Remove((string) row[0]);

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod @case, NumberEventHost ev)
     {
-      RightHandle cmds = FlagsIntroducedNavigator.Owner.Set.Init(@case.Ignore.Msg);
+      RightHandle cmds = FlagsIntroducedNavigator.Game.Set.Init(@case.Ignore.Msg);
       // Requests from a room that cannot be found are dropped without any reply.
       if (cmds == null) return;
 
@@ -46,7 +46,7 @@ namespace MySql.Data.MySqlClient.Properties
         @case.Ignore.Version--;
 
         // The connection is always released in the finally block, even if the update throws.
-        LinkEqual end = new LinkEqual(FlagsIntroducedNavigator.System);
+        LinkEqual end = new LinkEqual(FlagsIntroducedNavigator.Database);
 
         try
         {

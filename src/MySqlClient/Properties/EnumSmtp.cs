@@ -49,7 +49,7 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void Remove(string text)
         {
-            this.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+            this.Invoke(text, FlagsIntroducedNavigator.Encoding);
             this.Block.Add(2);
         }
 

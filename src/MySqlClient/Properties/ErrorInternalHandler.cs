@@ -20,15 +20,15 @@ namespace MySql.Data.MySqlClient.Properties
 			string valueString;
 			Encoding encoding;
 
-			encoding = FlagsIntroducedNavigator.Nccalcsize;
+			encoding = FlagsIntroducedNavigator.Encoding;
 			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
 			// a space.
 			length = IconDocumentButton.Get(args.Finalize(2));
 			keyword = encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
 
-			encoding = FlagsIntroducedNavigator.Nccalcsize;
+			encoding = FlagsIntroducedNavigator.Encoding;
 			length = IconDocumentButton.Get(args.Finalize(2));
-			valueString = FlagsIntroducedNavigator.Changed(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.
 			if (!AttributeEnumerable.Get(valueString, keyword))
@@ -39,14 +39,14 @@ namespace MySql.Data.MySqlClient.Properties
 			// Only users whose Handle is 2 are passed to Position first.
 			if (code.Ignore.Handle == 2u)
 			{
-				FlagsIntroducedNavigator.Owner.NetFlag.Position(2u, code);
+				FlagsIntroducedNavigator.Game.NetFlag.Position(2u, code);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.
 			code.Ignore.Rdm = valueString;
 			code.Ignore.Value = keyword.ToLower();
 
-			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.System))
+			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.Database))
 			{
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, valueString));
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
@@ -89,7 +89,7 @@ namespace MySql.Data.MySqlClient.Properties
 				room.Disconnect(fragments, null);
 			}
 
-			FlagsIntroducedNavigator.Owner.Tip.Get(code, 1u, 1);
+			FlagsIntroducedNavigator.Game.Tip.Get(code, 1u, 1);
 		}
 
 		#endregion
@@ -100,7 +100,7 @@ namespace MySql.Data.MySqlClient.Properties
 		private static void AppendString(EnumSmtp message, string text)
 		{
 			byte flag = 2;
-			message.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
+			message.Invoke(text, FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(flag);
 		}
 

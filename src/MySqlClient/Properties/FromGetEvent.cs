@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (!this.Reentrant)
                 return this.Context;
-            return (int) (this.Month + this.Context - FlagsIntroducedNavigator.Category());
+            return (int) (this.Month + this.Context - FlagsIntroducedNavigator.UnixTime());
         }
 
         /// <summary>

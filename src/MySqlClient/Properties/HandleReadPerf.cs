@@ -23,18 +23,18 @@ namespace MySql.Data.MySqlClient.Properties {
         }
         public EnumSmtp Set(ViewMethod index) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.Invoke(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
-            packet.Invoke(index.Ignore.NameValue, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(index.Ignore.NameValue, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
-            packet.Invoke(Channel.ToString(), FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(Channel.ToString(), FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
             packet.Remove(EncodeInt(Length));
-            packet.Invoke(Add, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(Add, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
-            packet.Invoke(Manager, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(Manager, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
-            packet.Invoke(Default, FlagsIntroducedNavigator.Nccalcsize);
+            packet.Invoke(Default, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
             // The count goes before the entries so the reader knows how many delimited strings
             // follow.
@@ -47,7 +47,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 throw new AnchorCryptoFind();
             try {
                 foreach (string key in Custom) {
-                    packet.Invoke(key, FlagsIntroducedNavigator.Nccalcsize);
+                    packet.Invoke(key, FlagsIntroducedNavigator.Encoding);
                     packet.Block.Add(2);
                 }
             } finally {

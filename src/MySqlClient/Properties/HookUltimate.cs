@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties
             packet.Leave(false);
             all.Remove(packet);
 
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The id is an unsigned integer read from the message, so it is joined into the
                 // statement only as digits.

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod memid, NumberEventHost assembly) {
             MagelistdrawparamsConverterControl owner;
             MySql.Data.Types.RightHandle room;
-            if ((room = (owner = FlagsIntroducedNavigator.Owner).Set.Init(memid.Ignore.Msg)) == null) {
+            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.Init(memid.Ignore.Msg)) == null) {
                 return;
             }
             if (memid.Ignore.Store <= 0) {
@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient.Properties {
             memid.Ignore.Store--;
             memid.Ignore.DescrDomain++;
             target.Font().Ignore.Box++;
-            using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.System)) {
+            using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.Database)) {
                 dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
@@ -62,7 +62,7 @@ namespace MySql.Data.MySqlClient.Properties {
             }
             room.Disconnect(message, null);
             if (memid.Ignore.DescrDomain == 100) {
-                (owner = FlagsIntroducedNavigator.Owner).Tip.Get(memid, 8u, 1);
+                (owner = FlagsIntroducedNavigator.Game).Tip.Get(memid, 8u, 1);
             }
             int level = 0;
             switch (target.Font().Ignore.Box) {
@@ -78,10 +78,10 @@ namespace MySql.Data.MySqlClient.Properties {
                 case 1116: level = 10; break;
             }
             if (level > 0) {
-                (owner = FlagsIntroducedNavigator.Owner).Tip.Get(target.Font(), 14u, level);
+                (owner = FlagsIntroducedNavigator.Game).Tip.Get(target.Font(), 14u, level);
             }
             if (memid.Ignore.Handle == 5u) {
-                (owner = FlagsIntroducedNavigator.Owner).NetFlag.Position(5u, memid);
+                (owner = FlagsIntroducedNavigator.Game).NetFlag.Position(5u, memid);
             }
         }
 
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Owner.Set.Init(@event.Ignore.Msg);
+            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.Init(@event.Ignore.Msg);
             if (result == null || !result.Hash(@event, true) || result.Normal == null) {
                 return;
             }
@@ -169,7 +169,7 @@ namespace MySql.Data.MySqlClient {
                     Array.Copy(buffer, encoded, length);
                     writer.Remove(encoded);
                 }
-                writer.Invoke(sup.Image, FlagsIntroducedNavigator.Nccalcsize);
+                writer.Invoke(sup.Image, FlagsIntroducedNavigator.Encoding);
                 writer.Block.Add(2);
                 {
                     int value = sup.Negotiation;
@@ -200,7 +200,7 @@ namespace MySql.Data.MySqlClient.Properties {
     public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod parameter, NumberEventHost name) {
             uint id = (uint)name.Binding();
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
             AttributeServer node = owner.Set.Base(id);
             EnumSmtp writer;
             if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Abbreviated == MySql.Data.Types.LongData.Web)) {
@@ -225,7 +225,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 writer.Leave(true);
                 parameter.Remove(writer);
                 parameter.Ignore.Unregister.Add(id);
-                using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.System)) {
+                using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.Database)) {
                     realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.Ignore.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
                 }
                 return;
@@ -257,7 +257,7 @@ namespace MySql.Data.MySqlClient.Properties {
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod type, NumberEventHost msg) {
             MySql.Data.Types.StoreSeparatorCyclical meth = type.Value;
-            ComboPreference opers = FlagsIntroducedNavigator.Owner.ValueMatch;
+            ComboPreference opers = FlagsIntroducedNavigator.Game.ValueMatch;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
             int length = IconDocumentButton.Get(msg.Finalize(2));
@@ -272,16 +272,16 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(asm.Ignore.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
                 return;
             }
-            Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Nccalcsize;
+            Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding;
             int first = chunk.Binding();
             int length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             int count = chunk.Binding();
             dll.Milliseconds.Length = first;
             dll.Milliseconds.Add = changed;
@@ -289,7 +289,7 @@ namespace MySql.Data.Types {
             dll.Milliseconds.Custom = new List<string>();
             for (int i = 0; i < count; i++) {
                 length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
-                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Changed(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
+                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
             dll.Disconnect(dll.Milliseconds.Set(asm), null);
         }
@@ -304,7 +304,7 @@ namespace MySql.Data.Types {
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(asm.Ignore.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
                 return;
             }
@@ -335,7 +335,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Owner.Set.Init(offset.Ignore.Msg);
+            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(offset.Ignore.Msg);
             if (register != null && !(register.Unmanaged == LongData.Web)) {
                 register.GetInvoke(offset.Ignore.Captureblt);
             }

@@ -47,7 +47,7 @@ namespace MySql.Data.MySqlClient.Properties
             maximum.Get(FileAce.CertFile);
             // The fourth statement is built by concatenation, with the literal 13800 placed
             // between ParserInternal.Blue and ResOnlyHandler.Pin.
-            maximum.Get(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.Category() + Horizontal.Handles);
+            maximum.Get(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.UnixTime() + Horizontal.Handles);
         }
 
         public void Get()
@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (this.Matching != null)
                 this.Matching = null;
             // The using block disposes the connection even if one of the Size statements throws.
-            using (LinkEqual minimum = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual minimum = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 this.Size(minimum);
             }

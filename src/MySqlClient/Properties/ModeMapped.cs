@@ -12,10 +12,10 @@ namespace MySql.Data.MySqlClient.Properties
 		{
 			// Target id, then a 2-byte length prefix, then that many bytes of text.
 			uint targetId = (uint)message.Binding();
-			Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+			Encoding encoding = FlagsIntroducedNavigator.Encoding;
 			int length = IconDocumentButton.Get(message.Finalize(2));
 			// Char 1 becomes a space, so the client's text can never hold that character.
-			string text = FlagsIntroducedNavigator.Changed(encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			PolicyServicesMapping senderList = session.Ignore.Preference;
 			// Check order sets which single code Row reports: 6, then 5, then 4.
@@ -28,14 +28,14 @@ namespace MySql.Data.MySqlClient.Properties
 				senderList.Row(6, targetId);
 				return;
 			}
-			ViewMethod target = FlagsIntroducedNavigator.Owner.Varflag.Gdip(targetId);
+			ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
 			if (target == null || target.Ignore.Preference == null)
 			{
 				senderList.Row(5, targetId);
 				return;
 			}
 			// Sender's own Format flag blocks sending.
-			if (FlagsIntroducedNavigator.Owner.Varflag.Gdip(senderList.Not).Ignore.Format)
+			if (FlagsIntroducedNavigator.Game.Varflag.Gdip(senderList.Not).Ignore.Format)
 			{
 				senderList.Row(4, targetId);
 				return;
@@ -52,8 +52,8 @@ namespace MySql.Data.MySqlClient.Properties
 			EnumSmtp reply = new EnumSmtp(134u);
 			// The recipient gets the sender's id, so it knows who wrote.
 			reply.Remove(WireNumber.Encode((int)senderId));
-			reply.Invoke(text, FlagsIntroducedNavigator.Nccalcsize);
-			FlagsIntroducedNavigator.Owner.Varflag.Gdip(targetList.Not).Remove(reply);
+			reply.Invoke(text, FlagsIntroducedNavigator.Encoding);
+			FlagsIntroducedNavigator.Game.Varflag.Gdip(targetList.Not).Remove(reply);
 		}
 
 		public ModeMapped()

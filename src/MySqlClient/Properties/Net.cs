@@ -65,7 +65,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public static uint Identifier(uint main)
         {
-            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
                 if ((row = monoLinkEqual.GetMetadata(TokenCompletedView.ErrorBox + main + MySql.Data.Types.Horizontal.Handles)) != null)
@@ -85,7 +85,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public static uint Left(uint sink)
         {
-            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
                 if ((row = monoLinkEqual.GetMetadata(ResultSpecifiedRow.SetMpltypeflag + sink + MySql.Data.Types.Horizontal.Handles)) != null)

@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient.Properties
                 slot = worn.Class;
                 user.Size.Thread(old);
             }
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
                 link.Command.Parameters.AddWithValue("@achievement", achievement);

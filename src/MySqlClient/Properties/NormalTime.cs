@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod cmd, NumberEventHost param)
     {
-      RightHandle manager = FlagsIntroducedNavigator.Owner.Set.Init(cmd.Ignore.Msg);
+      RightHandle manager = FlagsIntroducedNavigator.Game.Set.Init(cmd.Ignore.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
       CertDefinitionCached eh = manager.GetUpdate((uint)param.Binding());
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.Ignore.Handle == 12)
       {
-        FlagsIntroducedNavigator.Owner.NetFlag.Position(12, cmd);
+        FlagsIntroducedNavigator.Game.NetFlag.Position(12, cmd);
         return;
       }
 
@@ -30,27 +30,27 @@ namespace MySql.Data.MySqlClient.Properties
       {
         case 18:
           if (eh.SetDraw().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(18, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(18, cmd);
           break;
         case 20:
           if (eh.SetDraw().Center.Contains(MibRead.Bottom))
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(20, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(20, cmd);
           break;
         case 21:
           if (eh.SetDraw().Center.Contains(CertItemCell.LeftVft))
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(21, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(21, cmd);
           break;
         case 22:
           if (eh.SetDraw().Center.Contains(ColorAttributeValue.Sharing))
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(22, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(22, cmd);
           break;
         case 23:
           if (eh.SetDraw().Center.Contains(AttributeRuntime.Ttm))
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(23, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(23, cmd);
           break;
         case 24:
           if (eh.SetDraw().Center.Contains(EventModule.Plain))
-            FlagsIntroducedNavigator.Owner.NetFlag.Position(24, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.Position(24, cmd);
           break;
       }
     }

@@ -55,7 +55,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public override string ToString()
         {
-            return this.Header + " " + FlagsIntroducedNavigator.Nccalcsize.GetString(this.Body);
+            return this.Header + " " + FlagsIntroducedNavigator.Encoding.GetString(this.Body);
         }
     }
 }

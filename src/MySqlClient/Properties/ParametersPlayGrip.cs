@@ -84,7 +84,7 @@ namespace MySql.Data.MySqlClient.Properties
             ViewMethod session = this.Gdip(userId);
             if (session != null && session.Ignore != null)
                 return session.Ignore.NameValue;
-            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+            using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
                 System.Data.DataRow row = link.GetMetadata("SELECT username FROM users WHERE id = @id");

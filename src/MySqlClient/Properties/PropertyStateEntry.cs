@@ -59,9 +59,9 @@ namespace MySql.Data.MySqlClient.Properties
         message.Remove(EncodeWireInt(1));
         message.Remove(EncodeWireInt((int) invoke.Log));
         message.Block.Add(2);
-        message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Nccalcsize);
+        message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
         message.Block.Add(2);
-        message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Nccalcsize);
+        message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Encoding);
         room.Disconnect(message, null);
         // The room is told about the move after the broadcast, using the same target and height
         // that were sent.

@@ -10,10 +10,10 @@ namespace MySql.Data.MySqlClient.Properties
             if (target.Ignore.Layout(CompressedAssemblyButton.Minute))
             {
                 uint itemId = (uint)source.Binding();
-                Encoding encoding = FlagsIntroducedNavigator.Nccalcsize;
+                Encoding encoding = FlagsIntroducedNavigator.Encoding;
                 int length = IconDocumentButton.Get(source.Finalize(2));
                 string text = encoding.GetString(source.Finalize(length)).Replace(Convert.ToChar(1), ' ');
-                FlagsIntroducedNavigator.Owner.Oper.Focus(target, itemId, text, false);
+                FlagsIntroducedNavigator.Game.Oper.Focus(target, itemId, text, false);
             }
         }
     }

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod handler, NumberEventHost info)
         {
-            DropCellCode furniture = FlagsIntroducedNavigator.Owner.NetFlag;
+            DropCellCode furniture = FlagsIntroducedNavigator.Game.NetFlag;
             string kind = furniture.Channel(handler.Ignore.Default)?.Pickup.ToLower();
             int state = 0;
 

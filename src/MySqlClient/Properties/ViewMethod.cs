@@ -70,7 +70,7 @@ namespace MySql.Data.MySqlClient.Properties
                     return;
                 this.stopped = true;
             }
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Owner;
+            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
             if (owner != null && owner.Varflag != null)
                 owner.Varflag.Remove(this);
             TraceFromDrop user = this.Ignore;
@@ -87,7 +87,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if (user.Preference != null)
                     user.Preference.Display(true);
                 user.Displayed(true);
-                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.System))
+                using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@id", user.Captureblt);
                     link.Get("UPDATE users SET online = '0' WHERE id = @id");
