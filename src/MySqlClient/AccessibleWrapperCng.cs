@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient
         {
             base.Cmd(session, item, request, rights);
             if (rights)
-                item.Node = true;
+                item.TickPending = true;
         }
     }
 }

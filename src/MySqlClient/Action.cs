@@ -31,8 +31,8 @@ namespace MySql.Data.MySqlClient
                 storage.Remove(WireEncoding.EncodeInt(0));
                 storage.Remove(WireEncoding.EncodeInt(5));
                 storage.Remove(WireEncoding.EncodeInt(0));
-                storage.Remove(WireEncoding.EncodeInt(nameType.SetDraw().Length));
-                storage.Remove(WireEncoding.EncodeInt((int)nameType.Log));
+                storage.Remove(WireEncoding.EncodeInt(nameType.GetDefinition().Length));
+                storage.Remove(WireEncoding.EncodeInt((int)nameType.Id));
 
                 color = ArgsEnumerator.Builder;
                 storage.Invoke(color, FlagsIntroducedNavigator.Encoding);

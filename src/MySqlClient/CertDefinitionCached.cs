@@ -6,166 +6,166 @@ namespace MySql.Data.MySqlClient
 {
 	public class CertDefinitionCached
 	{
-		public bool Context;
-		public bool Node;
-		public bool Invalid;
-		public bool Part;
+		public bool IsRunning;
+		public bool TickPending;
+		public bool IsWallItem;
+		public bool IsFloorItem;
 		public bool Flags;
-		public bool Check;
-		public RightHandle Iis;
-		public ManifestNamesSignature Column;
-		public Dictionary<int, TypeListenerSection> Event;
-		public Dictionary<DataSafe, int> Set;
-		public double Script;
+		public bool TicksEveryCycle;
+		public RightHandle Room;
+		public ManifestNamesSignature Definition;
+		public Dictionary<int, TypeListenerSection> Tiles;
+		public Dictionary<DataSafe, int> UnitCountdowns;
+		public double Z;
 		public ObjectField Text;
-		public int Rdw;
-		public int Packets;
-		public int Request;
-		public int Metadata;
-		public string Cor;
-		public string Domain;
+		public int X;
+		public int Y;
+		public int Rotation;
+		public int TickCountdown;
+		public string ExtraData;
+		public string StatusKey;
 		public string Entries;
 		public string Lvm;
 		public string Scheduler;
 		public string Top;
 		public string Enc;
-		public string Row;
-		public uint Log;
-		public uint Handshake;
-		public uint Width;
-		public uint Enum;
-		public uint Sig;
-		public CertDefinitionCached(uint size, uint name, uint offset, string value, int buffer, int inherit, double hbmp, int type, string socket, RightHandle expr)
+		public string WallPosition;
+		public uint Id;
+		public uint RoomId;
+		public uint DefinitionId;
+		public uint InteractingUserId;
+		public uint ArrivingUserId;
+		public CertDefinitionCached(uint id, uint roomId, uint definitionId, string extraData, int x, int y, double z, int rotation, string wallPosition, RightHandle room)
 		{
-			Log = size;
-			Handshake = name;
-			Width = offset;
-			Cor = value;
-			Rdw = buffer;
-			Packets = inherit;
-			Script = hbmp;
-			Request = type;
-			Row = socket;
-			Node = false;
-			Metadata = 0;
-			Enum = 0;
-			Sig = 0;
-			Check = false;
-			Context = false;
-			Domain = ClientBorderArgument.PrevInterface;
+			Id = id;
+			RoomId = roomId;
+			DefinitionId = definitionId;
+			ExtraData = extraData;
+			X = x;
+			Y = y;
+			Z = z;
+			Rotation = rotation;
+			WallPosition = wallPosition;
+			TickPending = false;
+			TickCountdown = 0;
+			InteractingUserId = 0;
+			ArrivingUserId = 0;
+			TicksEveryCycle = false;
+			IsRunning = false;
+			StatusKey = ClientBorderArgument.PrevInterface;
 			Text = ObjectField.Net;
 			Entries = ArgsEnumerator.Builder;
 			Lvm = ArgsEnumerator.Builder;
 			Scheduler = ArgsEnumerator.Builder;
 			Top = ArgsEnumerator.Builder;
 			Enc = ArgsEnumerator.Builder;
-			Set = new Dictionary<DataSafe, int>();
-			Column = FlagsIntroducedNavigator.Game.Request.Length(offset);
-			Iis = expr;
+			UnitCountdowns = new Dictionary<DataSafe, int>();
+			Definition = FlagsIntroducedNavigator.Game.Request.Length(definitionId);
+			Room = room;
 			// A missing definition is reported, and the item is built no further.
-			if (SetDraw() == null) { BarElement.Changed(KeyFunc.Registration + offset); return; }
-			string interaction = SetDraw().Event.ToLower();
+			if (GetDefinition() == null) { BarElement.Changed(KeyFunc.Registration + definitionId); return; }
+			string interaction = GetDefinition().Event.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 			{
-				Metadata = 0;
-				Node = true;
+				TickCountdown = 0;
+				TickPending = true;
 			}
 			else if (interaction == AttributeListLayout.SpiGeneral)
 			{
 				Flags = true;
-				expr.Output = true;
+				room.Output = true;
 			}
 			else if (interaction == DeclarationKindsRaw.Buffers)
 			{
-				Check = true;
+				TicksEveryCycle = true;
 			}
 			else if (interaction == InfoProvider.SystemColor)
 			{
-				Domain = BufferBrowserSource.Store;
+				StatusKey = BufferBrowserSource.Store;
 			}
 			else if (interaction == MetadataWriter.TypeOffset)
 			{
-				Domain = AttributeField.SizeData;
+				StatusKey = AttributeField.SizeData;
 			}
 			else if (interaction == ControlArrowExt.TokenError)
 			{
-				Domain = ListInsufficientEvent.Sel;
+				StatusKey = ListInsufficientEvent.Sel;
 			}
 			else if (interaction == SignatureViolation.Eof)
 			{
-				Domain = HandledPromptCreating.Bad;
+				StatusKey = HandledPromptCreating.Bad;
 			}
-			// Part and Invalid come from the same Strip value, so at most one of them is true.
-			// This choice selects the Scroll format.
-			Invalid = SetDraw().Strip == 'i';
-			Part = SetDraw().Strip == 's';
-			Event = Delimiter().Authenticate(SetDraw().Encrypted, SetDraw().Label, Rdw, Packets, type);
+			// IsFloorItem and IsWallItem come from the same Strip value, so at most one of them is true.
+			// This choice selects the Serialize format.
+			IsWallItem = GetDefinition().Strip == 'i';
+			IsFloorItem = GetDefinition().Strip == 's';
+			Tiles = GetRoom().Authenticate(GetDefinition().Encrypted, GetDefinition().Label, X, Y, rotation);
 		}
 		/// <summary>
-		/// Event depends on position and rotation, so it is rebuilt whenever they change.
+		/// Tiles depends on position and rotation, so it is rebuilt whenever they change.
 		/// </summary>
-		public void Query(int riid, int pformatetc, double src)
+		public void SetPosition(int x, int y, double z)
 		{
-			Rdw = riid;
-			Packets = pformatetc;
-			Script = src;
-			Event = Delimiter().Authenticate(SetDraw().Encrypted, SetDraw().Label, Rdw, Packets, Request);
+			X = x;
+			Y = y;
+			Z = z;
+			Tiles = GetRoom().Authenticate(GetDefinition().Encrypted, GetDefinition().Label, X, Y, Rotation);
 		}
-		public void Next()
+		public void Tick()
 		{
-			// Metadata is a tick countdown. While it is still positive the item waits, unless
-			// Check is set, which forces processing on every call.
-			Metadata = Metadata - 1;
-			if (Metadata > 0 && !Check)
+			// TickCountdown is a tick countdown. While it is still positive the item waits, unless
+			// TicksEveryCycle is set, which forces processing on every call.
+			TickCountdown = TickCountdown - 1;
+			if (TickCountdown > 0 && !TicksEveryCycle)
 				return;
-			Node = false;
-			Metadata = 0;
-			string interaction = SetDraw().Event.ToLower();
+			TickPending = false;
+			TickCountdown = 0;
+			string interaction = GetDefinition().Event.ToLower();
 			if (interaction == SortedMemberFork.EnumHandle)
 			{
 				DataSafe user = null;
-				if (Enum > 0)
-					user = Delimiter().Active(Enum);
-				if (user != null && user.Resource == Rdw && user.Show == Packets)
+				if (InteractingUserId > 0)
+					user = GetRoom().Active(InteractingUserId);
+				if (user != null && user.Resource == X && user.Show == Y)
 				{
-					Cor = ToolTray.Isolation;
-					StateParametersList target = Pattern();
+					ExtraData = ToolTray.Isolation;
+					StateParametersList target = GetBackTile();
 					user.Bytes(target.Mscorlib, target.State);
-					Metadata = 0;
-					Node = true;
-					Down(false, true);
+					TickCountdown = 0;
+					TickPending = true;
+					UpdateState(false, true);
 					return;
 				}
-				if (user != null && StateParametersList.Get(new StateParametersList(user.Resource, user.Show), Pattern()))
+				if (user != null && StateParametersList.Get(new StateParametersList(user.Resource, user.Show), GetBackTile()))
 				{
 					user.Thresh = false;
 					user.Cmsg = true;
-					Cor = HandlerOperatorLookup.Brush;
-					Enum = 0;
-					Down(false, true);
-					Delimiter().Fields();
+					ExtraData = HandlerOperatorLookup.Brush;
+					InteractingUserId = 0;
+					UpdateState(false, true);
+					GetRoom().Fields();
 					return;
 				}
-				if (Cor == ToolTray.Isolation)
+				if (ExtraData == ToolTray.Isolation)
 				{
-					Cor = HandlerOperatorLookup.Brush;
-					Down(false, true);
+					ExtraData = HandlerOperatorLookup.Brush;
+					UpdateState(false, true);
 				}
 				if (user == null)
-					Enum = 0;
+					InteractingUserId = 0;
 			}
 			else if (interaction == CollectionPermission.KeyCould)
 			{
 				bool occupied = false;
 				bool linked = false;
-				if (Enum > 0)
+				if (InteractingUserId > 0)
 				{
 					bool skipReset = false;
-					DataSafe user = Delimiter().Active(Enum);
+					DataSafe user = GetRoom().Active(InteractingUserId);
 					if (user != null)
 					{
 						StateParametersList userPosition = new StateParametersList(user.Resource, user.Show);
-						if (StateParametersList.Get(userPosition, new StateParametersList(Rdw, Packets)))
+						if (StateParametersList.Get(userPosition, new StateParametersList(X, Y)))
 						{
 							user.Thresh = false;
 							// Base counts the ticks a user stands on the item before the transfer.
@@ -174,13 +174,13 @@ namespace MySql.Data.MySqlClient
 								user.Base = 1;
 							// Without a link, or with a link whose room resolves to 0, the user is
 							// pushed back out to the front tile instead of being moved.
-							uint link = SymbolEqual.Identifier(Log);
-							if (link == 0 || SymbolEqual.Left(link) == 0)
+							uint linkedItemId = SymbolEqual.Identifier(Id);
+							if (linkedItemId == 0 || SymbolEqual.Left(linkedItemId) == 0)
 							{
 								user.Thresh = false;
 								user.Cmsg = true;
-								Enum = 0;
-								StateParametersList exit = Flow();
+								InteractingUserId = 0;
+								StateParametersList exit = GetFrontTile();
 								user.Bytes(exit.Mscorlib, exit.State);
 							}
 							else
@@ -193,18 +193,18 @@ namespace MySql.Data.MySqlClient
 								}
 								else
 								{
-									link = SymbolEqual.Identifier(Log);
-									uint linkedRoom = SymbolEqual.Left(link);
+									linkedItemId = SymbolEqual.Identifier(Id);
+									uint linkedRoomId = SymbolEqual.Left(linkedItemId);
 									// A link into the same room moves the user directly. A link
 									// into another room queues a room-change request instead, but
 									// only when IndexNet is null.
-									if (linkedRoom == Handshake)
+									if (linkedRoomId == RoomId)
 									{
-										CertDefinitionCached target = Delimiter().GetUpdate(link);
+										CertDefinitionCached target = GetRoom().GetUpdate(linkedItemId);
 										if (target != null)
 										{
-											user.Create(target.Rdw, target.Packets, target.Script);
-											int targetRotation = target.Request;
+											user.Create(target.X, target.Y, target.Z);
+											int targetRotation = target.Rotation;
 											if (!user.Exception.ContainsKey(ExtInfo.Center) && !user.Simpleregion)
 											{
 												// A rotation difference of at most 1 turns only
@@ -240,11 +240,11 @@ namespace MySql.Data.MySqlClient
 												}
 												user.Bounds = true;
 											}
-											target.Cor = IgnoredUnion.Write;
-											target.Down(false, true);
+											target.ExtraData = IgnoredUnion.Write;
+											target.UpdateState(false, true);
 											// The target records the arriving user so that its own
-											// Next can release them onto its front tile.
-											target.Sig = Enum;
+											// Tick can release them onto its front tile.
+											target.ArrivingUserId = InteractingUserId;
 										}
 										else
 										{
@@ -254,12 +254,12 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										FlagsIntroducedNavigator.Game.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoom, link));
+										FlagsIntroducedNavigator.Game.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoomId, linkedItemId));
 									}
 								}
 							}
 						}
-						else if (StateParametersList.Get(userPosition, Flow()))
+						else if (StateParametersList.Get(userPosition, GetFrontTile()))
 						{
 							user.Thresh = true;
 							occupied = true;
@@ -267,99 +267,99 @@ namespace MySql.Data.MySqlClient
 							// For users with Simpleregion set, String(true) is called only when
 							// their recorded destination differs from this tile.
 							if (user.Simpleregion)
-								inside = user.Assembly == Rdw && user.Handle == Packets;
+								inside = user.Assembly == X && user.Handle == Y;
 							if (!inside)
 								user.String(true);
 							user.Cmsg = false;
 							user.Thresh = true;
-							StateParametersList entry = new StateParametersList(Rdw, Packets);
+							StateParametersList entry = new StateParametersList(X, Y);
 							user.Bytes(entry.Mscorlib, entry.State);
 							skipReset = true;
 						}
 					}
 					if (!skipReset)
-						Enum = 0;
+						InteractingUserId = 0;
 				}
-				if (Sig > 0)
+				if (ArrivingUserId > 0)
 				{
-					DataSafe arriving = Delimiter().Active(Sig);
+					DataSafe arriving = GetRoom().Active(ArrivingUserId);
 					if (arriving != null)
 					{
 						occupied = true;
 						arriving.Thresh = false;
 						arriving.Cmsg = true;
-						if (StateParametersList.Get(new StateParametersList(arriving.Resource, arriving.Show), new StateParametersList(Rdw, Packets)))
+						if (StateParametersList.Get(new StateParametersList(arriving.Resource, arriving.Show), new StateParametersList(X, Y)))
 						{
-							StateParametersList exit = Flow();
+							StateParametersList exit = GetFrontTile();
 							arriving.Bytes(exit.Mscorlib, exit.State);
 						}
 					}
-					Sig = 0;
+					ArrivingUserId = 0;
 				}
-				// Occupied takes precedence over linked. Down is sent only when the state actually
+				// Occupied takes precedence over linked. UpdateState is sent only when the state actually
 				// changes, which avoids redundant broadcasts.
 				string state = occupied ? ToolTray.Isolation : linked ? IgnoredUnion.Write : HandlerOperatorLookup.Brush;
-				if (Cor != state)
+				if (ExtraData != state)
 				{
-					Cor = state;
-					Down(false, true);
+					ExtraData = state;
+					UpdateState(false, true);
 				}
 				// Reschedules after one tick so the teleport sequence keeps advancing while users
 				// are involved.
-				Metadata = 1;
-				Node = true;
+				TickCountdown = 1;
+				TickPending = true;
 			}
 			else if (interaction == SoapGridMore.AlignmentJit)
 			{
-				Cor = FlagsIntroducedNavigator.RandomNumber(0, 7).ToString();
-				Down(true, true);
+				ExtraData = FlagsIntroducedNavigator.RandomNumber(0, 7).ToString();
+				UpdateState(true, true);
 			}
 			else if (interaction == TypeHeader.DescrYes)
 			{
-				Cor = FlagsIntroducedNavigator.RandomNumber(1, 6).ToString();
-				Down(true, true);
+				ExtraData = FlagsIntroducedNavigator.RandomNumber(1, 6).ToString();
+				UpdateState(true, true);
 			}
 			else if (interaction == Notify.CmsAddress)
 			{
-				Cor = FlagsIntroducedNavigator.RandomNumber(1, 10).ToString();
-				Down(true, true);
+				ExtraData = FlagsIntroducedNavigator.RandomNumber(1, 10).ToString();
+				UpdateState(true, true);
 			}
 			else if (interaction == MibFile.StructName)
 			{
-				if (Cor == HandlerOperatorLookup.Brush)
+				if (ExtraData == HandlerOperatorLookup.Brush)
 				{
-					Cor = FlagsIntroducedNavigator.RandomNumber(1, 4).ToString();
-					Metadata = 20;
-					Node = true;
+					ExtraData = FlagsIntroducedNavigator.RandomNumber(1, 4).ToString();
+					TickCountdown = 20;
+					TickPending = true;
 				}
-				else if (Cor != StatdataCompilation.Itemfrompoint)
+				else if (ExtraData != StatdataCompilation.Itemfrompoint)
 				{
-					Cor = StatdataCompilation.Itemfrompoint;
+					ExtraData = StatdataCompilation.Itemfrompoint;
 				}
-				Down(false, true);
+				UpdateState(false, true);
 			}
 			else if (interaction == AssemblyMessage.Subset)
 			{
-				if (Cor == ToolTray.Isolation)
+				if (ExtraData == ToolTray.Isolation)
 				{
-					Cor = HandlerOperatorLookup.Brush;
-					Down(false, true);
+					ExtraData = HandlerOperatorLookup.Brush;
+					UpdateState(false, true);
 				}
 			}
 			else if (interaction == EditOifi.Horiz)
 			{
-				if (Cor != ToolTray.Isolation)
+				if (ExtraData != ToolTray.Isolation)
 					return;
-				DataSafe user = Delimiter().Active(Enum);
+				DataSafe user = GetRoom().Active(InteractingUserId);
 				if (user != null)
 				{
 					user.Thresh = false;
 					user.Cmsg = true;
-					user.Signature(SetDraw().Exists[FlagsIntroducedNavigator.RandomNumber(0, SetDraw().Exists.Count - 1)]);
+					user.Signature(GetDefinition().Exists[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().Exists.Count - 1)]);
 				}
-				Enum = 0;
-				Cor = HandlerOperatorLookup.Brush;
-				Down(false, true);
+				InteractingUserId = 0;
+				ExtraData = HandlerOperatorLookup.Brush;
+				UpdateState(false, true);
 			}
 			else if (interaction == DeclarationKindsRaw.Buffers)
 			{
@@ -368,7 +368,7 @@ namespace MySql.Data.MySqlClient
 				if (string.IsNullOrEmpty(Entries) && string.IsNullOrEmpty(Lvm))
 					return;
 				// Only the user standing on the item's own tile is handled.
-				DataSafe user = Delimiter().Mime(new StateParametersList(Rdw, Packets).Mscorlib, new StateParametersList(Rdw, Packets).State);
+				DataSafe user = GetRoom().Mime(new StateParametersList(X, Y).Mscorlib, new StateParametersList(X, Y).State);
 				if (user == null || user.IndexNet != null)
 					return;
 				if (Entries == null || Lvm == null)
@@ -378,7 +378,7 @@ namespace MySql.Data.MySqlClient
 				AppendText(message, user.Font().Ignore.Rdm);
 				AppendText(message, user.Font().Ignore.Value.ToLower());
 				AppendText(message, user.Font().Ignore.Process);
-				Iis.Disconnect(message, null);
+				Room.Disconnect(message, null);
 			}
 			else if (interaction == ReceiveInfoCollection.CommonAuto
 				|| interaction == Spn.KeyTimer
@@ -399,181 +399,181 @@ namespace MySql.Data.MySqlClient
 				|| interaction == EventGacEquality.GroupEvt
 				|| interaction == StdcallEntry.ListenerAssignable)
 			{
-				if (Cor == ToolTray.Isolation)
+				if (ExtraData == ToolTray.Isolation)
 				{
-					Cor = HandlerOperatorLookup.Brush;
-					Down(false, true);
+					ExtraData = HandlerOperatorLookup.Brush;
+					UpdateState(false, true);
 				}
 			}
 			else if (interaction == CounterHeader.Undo)
 			{
-				if (Cor == ToolTray.Isolation)
+				if (ExtraData == ToolTray.Isolation)
 				{
-					Cor = HandlerOperatorLookup.Brush;
-					Down(false, true);
+					ExtraData = HandlerOperatorLookup.Brush;
+					UpdateState(false, true);
 				}
 				if (Entries.Length <= 0)
 					return;
-				Delimiter().Brush(null, this, Binding.Custom);
-				Metadata = System.Convert.ToInt32(System.Convert.ToDouble(Entries) * 2d);
-				Node = true;
+				GetRoom().Brush(null, this, Binding.Custom);
+				TickCountdown = System.Convert.ToInt32(System.Convert.ToDouble(Entries) * 2d);
+				TickPending = true;
 			}
 			else if (interaction == InformationProviderKey.Processor)
 			{
-				if (Set.Count <= 0 || Delimiter().LengthButton == null)
+				if (UnitCountdowns.Count <= 0 || GetRoom().LengthButton == null)
 					return;
 				int pending = 0;
-				foreach (DataSafe user in Delimiter().LengthButton)
+				foreach (DataSafe user in GetRoom().LengthButton)
 				{
 					if (user == null)
 						continue;
-					// Users that have an IndexNet are dropped from Set and receive no further
+					// Users that have an IndexNet are dropped from UnitCountdowns and receive no further
 					// countdown or Get calls.
 					if (user.IndexNet != null)
-						Set.Remove(user);
-					if (Set.ContainsKey(user))
+						UnitCountdowns.Remove(user);
+					if (UnitCountdowns.ContainsKey(user))
 					{
-						if (Set[user] > 0)
+						if (UnitCountdowns[user] > 0)
 						{
 							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
 							// runs when the count reaches 0 and the user is removed.
-							if (Set[user] == 10)
+							if (UnitCountdowns[user] == 10)
 								user.Font().Ignore.Text.Get(4, true);
-							Set[user] = Set[user] - 1;
+							UnitCountdowns[user] = UnitCountdowns[user] - 1;
 							pending = pending + 1;
 						}
 						else
 						{
-							Set.Remove(user);
+							UnitCountdowns.Remove(user);
 							user.Font().Ignore.Text.Get(0, true);
 						}
 					}
 				}
 				// As long as any user is still counting down, the item stays scheduled. Otherwise
-				// Set is emptied.
+				// UnitCountdowns is emptied.
 				if (pending > 0)
 				{
-					Metadata = 0;
-					Node = true;
+					TickCountdown = 0;
+					TickPending = true;
 				}
 				else
-					Set.Clear();
+					UnitCountdowns.Clear();
 			}
 			else if (interaction == PolicyTypeMembership.IndexDuplex)
 			{
-				if (!Context)
+				if (!IsRunning)
 					return;
 				// Entries alternates between two values, so each count step spans two ticks. On
-				// the half-tick, TlsKey receives Cor minus 0.5.
+				// the half-tick, TlsKey receives ExtraData minus 0.5.
 				if (Entries != ToolTray.Isolation)
 				{
-					Cor = System.Convert.ToString(System.Convert.ToInt32(Cor) - 1);
-					// When the count reaches 0 the item stops (Context is false) and OutputConsole
+					ExtraData = System.Convert.ToString(System.Convert.ToInt32(ExtraData) - 1);
+					// When the count reaches 0 the item stops (IsRunning is false) and OutputConsole
 					// is notified once.
-					if (System.Convert.ToInt32(Cor) <= 0)
+					if (System.Convert.ToInt32(ExtraData) <= 0)
 					{
-						Cor = HandlerOperatorLookup.Brush;
-						Context = false;
-						Delimiter().OutputConsole(0, this, true);
+						ExtraData = HandlerOperatorLookup.Brush;
+						IsRunning = false;
+						GetRoom().OutputConsole(0, this, true);
 					}
-					Down(true, true);
-					Delimiter().TlsKey(System.Convert.ToInt32(Cor));
+					UpdateState(true, true);
+					GetRoom().TlsKey(System.Convert.ToInt32(ExtraData));
 					Entries = ToolTray.Isolation;
 				}
 				else
 				{
-					Delimiter().TlsKey(System.Convert.ToInt32(Cor) - 0.5);
+					GetRoom().TlsKey(System.Convert.ToInt32(ExtraData) - 0.5);
 					Entries = HandlerOperatorLookup.Brush;
 				}
-				Metadata = 1;
-				Node = true;
+				TickCountdown = 1;
+				TickPending = true;
 			}
 			else if (interaction == ContentTransaction.Transform)
 			{
 				// States advance through a fixed four-step cycle. Any value outside that cycle,
 				// including the last one, ends processing without rescheduling.
-				if (Cor == null)
+				if (ExtraData == null)
 					return;
 				string next;
-				if (Cor == ElementFlag.ImageMemallocfailure)
+				if (ExtraData == ElementFlag.ImageMemallocfailure)
 					next = SectionLock.Gregorian;
-				else if (Cor == SectionLock.Gregorian)
+				else if (ExtraData == SectionLock.Gregorian)
 					next = CoreArgsSource.InfoDefault;
-				else if (Cor == CoreArgsSource.InfoDefault)
+				else if (ExtraData == CoreArgsSource.InfoDefault)
 					next = MySql.Data.Types.Double.ObjectHeight;
-				else if (Cor == MySql.Data.Types.Double.ObjectHeight)
+				else if (ExtraData == MySql.Data.Types.Double.ObjectHeight)
 					next = SchannelInitEncoder.LogUnderlined;
 				else
 					return;
-				Cor = next;
+				ExtraData = next;
 				// The item is moved one tile down on the second coordinate, with its height given
 				// as 0.
-				Iis.Eras(null, this, Rdw, Packets - 1, 0, false, true);
-				Node = true;
+				Room.Eras(null, this, X, Y - 1, 0, false, true);
+				TickPending = true;
 			}
 		}
-		public void Down(bool attr, bool back)
+		public void UpdateState(bool save, bool broadcast)
 		{
 			// save queues the item in Response for a later save, unless it is already in Response
 			// or Supported, so it is never added twice.
-			if (attr)
+			if (save)
 			{
-				RightHandle handler = Delimiter();
-				if (handler.Response.Contains(Log) == false && handler.Supported.ContainsKey(Log) == false)
-					handler.Response.Add(Log, this);
+				RightHandle room = GetRoom();
+				if (room.Response.Contains(Id) == false && room.Supported.ContainsKey(Id) == false)
+					room.Response.Add(Id, this);
 			}
-			// broadcast sends the item to the room. Items with Part send message 88 with only id
-			// and state; all others send 85 with the full Scroll data.
-			if (back == true)
+			// broadcast sends the item to the room. Items with IsFloorItem send message 88 with only id
+			// and state; all others send 85 with the full Serialize data.
+			if (broadcast == true)
 			{
 				EnumSmtp message = new EnumSmtp();
-				if (Part)
+				if (IsFloorItem)
 				{
 					message.Args = 88;
 					message.Block = new List<byte>();
-					AppendText(message, Log.ToString());
-					AppendText(message, Cor);
+					AppendText(message, Id.ToString());
+					AppendText(message, ExtraData);
 				}
 				else
 				{
 					message.Args = 85;
 					message.Block = new List<byte>();
-					Scroll(message);
+					Serialize(message);
 				}
-				Delimiter().Disconnect(message, null);
+				GetRoom().Disconnect(message, null);
 			}
 		}
 		/// <summary>
-		/// Writes the item fields for Part items or Invalid items only. For any other item nothing
+		/// Writes the item fields for IsFloorItem items or IsWallItem items only. For any other item nothing
 		/// is appended.
 		/// </summary>
-		public void Scroll(EnumSmtp value)
+		public void Serialize(EnumSmtp message)
 		{
-			if (Part)
+			if (IsFloorItem)
 			{
-				AppendNumber(value, (int)Log);
-				AppendNumber(value, SetDraw().Length);
-				AppendNumber(value, Rdw);
-				AppendNumber(value, Packets);
-				AppendNumber(value, Request);
+				AppendNumber(message, (int)Id);
+				AppendNumber(message, GetDefinition().Length);
+				AppendNumber(message, X);
+				AppendNumber(message, Y);
+				AppendNumber(message, Rotation);
 				// The height is written with '.' as the decimal point regardless of culture,
 				// because ToString can produce ',' under some cultures.
-				AppendText(value, Script.ToString().Replace(',', '.'));
-				AppendNumber(value, 0);
-				AppendText(value, Cor);
-				AppendNumber(value, -1);
-				value.Leave(SetDraw().Event.ToLower() != IndexAsync.Queued);
+				AppendText(message, Z.ToString().Replace(',', '.'));
+				AppendNumber(message, 0);
+				AppendText(message, ExtraData);
+				AppendNumber(message, -1);
+				message.Leave(GetDefinition().Event.ToLower() != IndexAsync.Queued);
 			}
-			else if (Invalid)
+			else if (IsWallItem)
 			{
-				AppendText(value, Log.ToString());
-				AppendNumber(value, SetDraw().Length);
-				AppendText(value, Row);
-				if (SetDraw().Event.ToLower() == ItemEntry.Process)
-					AppendText(value, Cor.Split(' ')[0]);
+				AppendText(message, Id.ToString());
+				AppendNumber(message, GetDefinition().Length);
+				AppendText(message, WallPosition);
+				if (GetDefinition().Event.ToLower() == ItemEntry.Process)
+					AppendText(message, ExtraData.Split(' ')[0]);
 				else
-					AppendText(value, Cor);
-				value.Leave(SetDraw().Event.ToLower() != IndexAsync.Queued);
+					AppendText(message, ExtraData);
+				message.Leave(GetDefinition().Event.ToLower() != IndexAsync.Queued);
 			}
 		}
 		/// <summary>
@@ -615,30 +615,30 @@ namespace MySql.Data.MySqlClient
 			message.Block.Add(2);
 		}
 		/// <summary>
-		/// The definition is resolved lazily from Width and cached in Column for later calls.
+		/// The definition is resolved lazily from DefinitionId and cached in Definition for later calls.
 		/// </summary>
-		public ManifestNamesSignature SetDraw()
+		public ManifestNamesSignature GetDefinition()
 		{
-			if (Column == null)
-				Column = FlagsIntroducedNavigator.Game.Request.Length(Width);
-			return Column;
+			if (Definition == null)
+				Definition = FlagsIntroducedNavigator.Game.Request.Length(DefinitionId);
+			return Definition;
 		}
 		/// <summary>
-		/// The room is resolved lazily from Handshake and cached in Iis.
+		/// The room is resolved lazily from RoomId and cached in Room.
 		/// </summary>
-		public RightHandle Delimiter()
+		public RightHandle GetRoom()
 		{
-			if (Iis == null)
-				Iis = FlagsIntroducedNavigator.Game.Set.Init(Handshake);
-			return Iis;
+			if (Room == null)
+				Room = FlagsIntroducedNavigator.Game.Set.Init(RoomId);
+			return Room;
 		}
 		/// <summary>
 		/// Maps the interaction name to its handler object. Names that are not matched fall back to
 		/// AccessibleWrapperCng.
 		/// </summary>
-		public ArrayInternalElement SetEqual()
+		public ArrayInternalElement GetHandler()
 		{
-			string interaction = SetDraw().Event.ToLower();
+			string interaction = GetDefinition().Event.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 				return new CounterIndexerReference();
 			if (interaction == SoapGridMore.AlignmentJit)
@@ -656,7 +656,7 @@ namespace MySql.Data.MySqlClient
 			if (interaction == EditOifi.Horiz)
 				return new LayoutGrid();
 			if (interaction == ArgumentData.Last)
-				return new ComparerEvidenceGrid(SetDraw().Name);
+				return new ComparerEvidenceGrid(GetDefinition().Name);
 			if (interaction == EntryEmf.Scaling)
 				return new InfoObjectHandle();
 			if (interaction == PolicyTypeMembership.IndexDuplex)
@@ -695,39 +695,39 @@ namespace MySql.Data.MySqlClient
 				return new Internal();
 			if (interaction == Band.Tool)
 				return new PropertyStateEntry();
-			return new AccessibleWrapperCng(SetDraw().Name);
+			return new AccessibleWrapperCng(GetDefinition().Name);
 		}
 		/// <summary>
 		/// Returns the tile one step away from the item along its rotation: 0 gives y-1, 2 gives
 		/// x+1, 4 gives y+1, 6 gives x-1. Any other rotation returns the item's own tile. For
 		/// example, rotation 2 at (3,4) gives (4,4).
 		/// </summary>
-		public StateParametersList Flow()
+		public StateParametersList GetFrontTile()
 		{
-			StateParametersList position = new StateParametersList(Rdw, Packets);
-			if (Request == 0)
+			StateParametersList position = new StateParametersList(X, Y);
+			if (Rotation == 0)
 				position.State -= 1;
-			else if (Request == 2)
+			else if (Rotation == 2)
 				position.Mscorlib += 1;
-			else if (Request == 4)
+			else if (Rotation == 4)
 				position.State += 1;
-			else if (Request == 6)
+			else if (Rotation == 6)
 				position.Mscorlib -= 1;
 			return position;
 		}
 		/// <summary>
-		/// Mirror of Flow, one step the opposite way. Rotation 2 at (3,4) gives (2,4).
+		/// Mirror of GetFrontTile, one step the opposite way. Rotation 2 at (3,4) gives (2,4).
 		/// </summary>
-		public StateParametersList Pattern()
+		public StateParametersList GetBackTile()
 		{
-			StateParametersList position = new StateParametersList(Rdw, Packets);
-			if (Request == 0)
+			StateParametersList position = new StateParametersList(X, Y);
+			if (Rotation == 0)
 				position.State += 1;
-			else if (Request == 2)
+			else if (Rotation == 2)
 				position.Mscorlib -= 1;
-			else if (Request == 4)
+			else if (Rotation == 4)
 				position.State -= 1;
-			else if (Request == 6)
+			else if (Rotation == 6)
 				position.Mscorlib += 1;
 			return position;
 		}

@@ -15,9 +15,9 @@ namespace MySql.Data.MySqlClient {
             // With rights, each use moves the item to its next state, from Type back to 0.
             if (!rights) return;
             int state;
-            int.TryParse(item.Cor, out state);
-            item.Cor = (state >= Type ? 0 : state + 1).ToString();
-            item.Down(true, true);
+            int.TryParse(item.ExtraData, out state);
+            item.ExtraData = (state >= Type ? 0 : state + 1).ToString();
+            item.UpdateState(true, true);
         }
     }
 }

@@ -15,9 +15,9 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public override void Compare(ViewMethod session, CertDefinitionCached item)
         {
-            item.Cor = HandlerOperatorLookup.Brush;
-            item.Enum = 0;
-            item.Sig = 0;
+            item.ExtraData = HandlerOperatorLookup.Brush;
+            item.InteractingUserId = 0;
+            item.ArrivingUserId = 0;
         }
 
         public override void Base(ViewMethod session, CertDefinitionCached item)
@@ -28,11 +28,11 @@ namespace MySql.Data.MySqlClient
         public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
             DataSafe user;
-            if (session == null || item.Enum != 0 || (user = item.Delimiter().Active(session.Ignore.Captureblt)) == null)
+            if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().Active(session.Ignore.Captureblt)) == null)
                 return;
-            StateParametersList front = item.Flow();
-            if ((user.Resource == front.Mscorlib && user.Show == front.State) || (user.Resource == item.Rdw && user.Show == item.Packets))
-                item.Enum = user.Changing;
+            StateParametersList front = item.GetFrontTile();
+            if ((user.Resource == front.Mscorlib && user.Show == front.State) || (user.Resource == item.X && user.Show == item.Y))
+                item.InteractingUserId = user.Changing;
             else if (user.Cmsg)
                 user.Bytes(front.Mscorlib, front.State);
         }

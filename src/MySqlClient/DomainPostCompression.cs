@@ -32,8 +32,8 @@ namespace MySql.Data.MySqlClient
 				{
 					enumSmtp.Remove(EncodeInt(0));
 				}
-				enumSmtp.Remove(EncodeInt(async.SetDraw().Length));
-				enumSmtp.Remove(EncodeInt((int)async.Log));
+				enumSmtp.Remove(EncodeInt(async.GetDefinition().Length));
+				enumSmtp.Remove(EncodeInt((int)async.Id));
 				AppendString(enumSmtp, ArgsEnumerator.Builder);
 				enumSmtp.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
 				if (async.Lvm.Length == 0)

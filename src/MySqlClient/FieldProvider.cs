@@ -9,27 +9,27 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public override void Compare(ViewMethod sender, CertDefinitionCached color)
     {
-      color.Cor = HandlerOperatorLookup.Brush;
-      color.Down(true, false);
+      color.ExtraData = HandlerOperatorLookup.Brush;
+      color.UpdateState(true, false);
     }
 
     public override void Base(ViewMethod index, CertDefinitionCached cell)
     {
       // Resets the item to Brush without calling Down.
-      cell.Cor = HandlerOperatorLookup.Brush;
+      cell.ExtraData = HandlerOperatorLookup.Brush;
     }
 
     public override void Cmd(ViewMethod lpsz, CertDefinitionCached value, int certificate, bool arguments)
     {
       // Returns early if the item is already Itemfrompoint, so repeated use does not call Down
       // again or reset Metadata.
-      if (value.Cor == StatdataCompilation.Itemfrompoint)
+      if (value.ExtraData == StatdataCompilation.Itemfrompoint)
         return;
-      value.Cor = StatdataCompilation.Itemfrompoint;
-      value.Down(false, true);
+      value.ExtraData = StatdataCompilation.Itemfrompoint;
+      value.UpdateState(false, true);
       // Metadata is set to 3 and Node to true only on the switch into Itemfrompoint.
-      value.Metadata = 3;
-      value.Node = true;
+      value.TickCountdown = 3;
+      value.TickPending = true;
     }
   }
 }

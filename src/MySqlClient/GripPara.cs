@@ -11,12 +11,12 @@ namespace MySql.Data.MySqlClient
     {
         public override void Compare(ViewMethod session, CertDefinitionCached item)
         {
-            item.Node = true;
+            item.TickPending = true;
         }
 
         public override void Base(ViewMethod session, CertDefinitionCached item)
         {
-            item.Node = false;
+            item.TickPending = false;
         }
     }
 }

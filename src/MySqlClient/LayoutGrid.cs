@@ -12,8 +12,8 @@ namespace MySql.Data.MySqlClient
     {
         public override void Compare(ViewMethod session, CertDefinitionCached item)
         {
-            item.Cor = HandlerOperatorLookup.Brush;
-            item.Enum = 0;
+            item.ExtraData = HandlerOperatorLookup.Brush;
+            item.InteractingUserId = 0;
         }
 
         public override void Base(ViewMethod session, CertDefinitionCached item)
@@ -23,25 +23,25 @@ namespace MySql.Data.MySqlClient
 
         public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
-            RightHandle room = item.Delimiter();
+            RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || item.Cor == ToolTray.Isolation || (user = room.Active(session.Ignore.Captureblt)) == null)
+            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.Active(session.Ignore.Captureblt)) == null)
                 return;
-            if (!room.Log(item.Rdw, item.Packets, user.Resource, user.Show))
+            if (!room.Log(item.X, item.Y, user.Resource, user.Show))
             {
-                StateParametersList front = item.Flow();
+                StateParametersList front = item.GetFrontTile();
                 if (user.Cmsg)
                     user.Bytes(front.Mscorlib, front.State);
                 return;
             }
-            user.Idl = user.Horizontal = StoreDraw.Find(user.Resource, user.Show, item.Rdw, item.Packets);
+            user.Idl = user.Horizontal = StoreDraw.Find(user.Resource, user.Show, item.X, item.Y);
             user.Bounds = true;
             user.Cmsg = false;
-            item.Enum = user.Changing;
-            item.Cor = ToolTray.Isolation;
-            item.Down(false, true);
-            item.Metadata = 2;
-            item.Node = true;
+            item.InteractingUserId = user.Changing;
+            item.ExtraData = ToolTray.Isolation;
+            item.UpdateState(false, true);
+            item.TickCountdown = 2;
+            item.TickPending = true;
         }
     }
 }

@@ -497,7 +497,7 @@ namespace MySql.Data.MySqlClient
         {
             foreach (CertDefinitionCached current in size)
             {
-                Init(current.Log, current.Width, current.Cor, false);
+                Init(current.Id, current.DefinitionId, current.ExtraData, false);
             }
         }
 

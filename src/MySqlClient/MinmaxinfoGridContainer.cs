@@ -13,8 +13,8 @@ namespace MySql.Data.MySqlClient
     {
         public override void Compare(ViewMethod session, CertDefinitionCached item)
         {
-            item.Cor = HandlerOperatorLookup.Brush;
-            item.Enum = 0;
+            item.ExtraData = HandlerOperatorLookup.Brush;
+            item.InteractingUserId = 0;
         }
 
         public override void Base(ViewMethod session, CertDefinitionCached item)
@@ -24,27 +24,27 @@ namespace MySql.Data.MySqlClient
 
         public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
-            RightHandle room = item.Delimiter();
+            RightHandle room = item.GetRoom();
             DataSafe user;
             if (session == null || (user = room.Active(session.Ignore.Captureblt)) == null)
                 return;
-            StateParametersList front = item.Flow();
+            StateParametersList front = item.GetFrontTile();
             if (user.Resource != front.Mscorlib || user.Show != front.State)
             {
                 if (user.Cmsg)
                     user.Bytes(front.Mscorlib, front.State);
                 return;
             }
-            if (room.Mime(item.Rdw, item.Packets) != null)
+            if (room.Mime(item.X, item.Y) != null)
                 return;
-            item.Enum = user.Changing;
+            item.InteractingUserId = user.Changing;
             user.Thresh = true;
             user.Cmsg = false;
-            user.Bytes(item.Rdw, item.Packets);
+            user.Bytes(item.X, item.Y);
             // The step onto the gate is shown in one cycle and taken in the next; Next looks
             // in the third.
-            item.Metadata = 3;
-            item.Node = true;
+            item.TickCountdown = 3;
+            item.TickPending = true;
         }
     }
 }

@@ -273,8 +273,8 @@ namespace MySql.Data.Types
             dialog.Remove(0);
             dialog.Remove(5);
             dialog.Remove(0);
-            dialog.Remove(item.SetDraw().Length);
-            dialog.Remove((int)item.Log);
+            dialog.Remove(item.GetDefinition().Length);
+            dialog.Remove((int)item.Id);
             dialog.Remove(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
             dialog.Remove(1);
             dialog.Remove(item.Entries.Length > 0 ? System.Convert.ToInt32(item.Entries) : 0);

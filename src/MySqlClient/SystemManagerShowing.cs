@@ -12,12 +12,12 @@ namespace MySql.Data.MySqlClient
     {
         public override void Compare(ViewMethod session, CertDefinitionCached item)
         {
-            item.Context = false;
+            item.IsRunning = false;
         }
 
         public override void Base(ViewMethod session, CertDefinitionCached item)
         {
-            item.Context = false;
+            item.IsRunning = false;
         }
 
         public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
@@ -25,24 +25,24 @@ namespace MySql.Data.MySqlClient
             if (!rights)
                 return;
             int seconds;
-            int.TryParse(item.Cor, out seconds);
-            if (request == 2 && !item.Context)
+            int.TryParse(item.ExtraData, out seconds);
+            if (request == 2 && !item.IsRunning)
             {
-                item.Cor = (seconds >= 600 ? 30 : seconds + 30).ToString();
-                item.Down(true, true);
+                item.ExtraData = (seconds >= 600 ? 30 : seconds + 30).ToString();
+                item.UpdateState(true, true);
             }
-            else if (request == 1 && item.Context)
+            else if (request == 1 && item.IsRunning)
             {
-                item.Context = false;
-                item.Down(true, true);
+                item.IsRunning = false;
+                item.UpdateState(true, true);
             }
             else if (request == 1 && seconds > 0)
             {
                 // The first cycle is a half second (Entries 1), the next counts the second.
                 item.Entries = ToolTray.Isolation;
-                item.Context = true;
-                item.Node = true;
-                item.Delimiter().OutputConsole(1, item, true);
+                item.IsRunning = true;
+                item.TickPending = true;
+                item.GetRoom().OutputConsole(1, item, true);
             }
         }
     }

@@ -15,17 +15,17 @@ namespace MySql.Data.Types
       if ((rh = ((FlagsIntroducedNavigator.Game).Set.Init(cmd.Ignore.Msg))) == null) return;
       CertDefinitionCached record;
       if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.Binding()))) == null) return;
-      if (record.SetDraw().Center.StartsWith(SwitchEntry.Entry) || record.SetDraw().Center.StartsWith(ConstantGridArgs.StyleReceive))
+      if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;
-        ival = record.SetDraw().Center.Split('_');
+        ival = record.GetDefinition().Center.Split('_');
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {
           cmd.Ignore.Online += i;
           cmd.Ignore.Displayed(true);
         }
-        rh.Height(null, record.Log, true);
+        rh.Height(null, record.Id, true);
         EnumSmtp remover = new EnumSmtp(219);
         cmd.Remove(remover);
       }

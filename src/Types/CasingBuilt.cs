@@ -28,8 +28,8 @@ namespace MySql.Data.Types
       message.Remove(EncodeWireInt(0));
       message.Remove(EncodeWireInt(0));
       message.Remove(EncodeWireInt(0));
-      message.Remove(EncodeWireInt(provider.SetDraw().Length));
-      message.Remove(EncodeWireInt((int) provider.Log));
+      message.Remove(EncodeWireInt(provider.GetDefinition().Length));
+      message.Remove(EncodeWireInt((int) provider.Id));
       string entries = provider.Entries;
       message.Invoke(entries, FlagsIntroducedNavigator.Encoding);
       count.Remove(message);

@@ -12,12 +12,12 @@ namespace MySql.Data.Types {
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.Binding());
                     if (cache != null) {
-                        string action = (cache.SetDraw().Event).ToLower();
+                        string action = (cache.GetDefinition().Event).ToLower();
                         // ToLower never returns null, so only the comparison decides the branch.
                         if (action == null || action != ItemEntry.Process) {
-                            x.Height(array, cache.Log, false);
+                            x.Height(array, cache.Id, false);
                             TraceFromDrop ignore = array.Ignore;
-                            ignore.Provider.Init(cache.Log, cache.Width, cache.Cor, false);
+                            ignore.Provider.Init(cache.Id, cache.DefinitionId, cache.ExtraData, false);
                             ignore.Provider.Key(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.Ignore.Handle == 10u)

@@ -20,7 +20,7 @@ namespace MySql.Data.Types
 				try
 				{
 					// An empty or non-numeric stored state counts as 0.
-					state = int.Parse(height.Cor);
+					state = int.Parse(height.ExtraData);
 				}
 				catch (Exception)
 				{
@@ -47,8 +47,8 @@ namespace MySql.Data.Types
 					break;
 				}
 				// Any other request value leaves the state as it is, but it is still written back.
-				height.Cor = state.ToString();
-				height.Down(true, true);
+				height.ExtraData = state.ToString();
+				height.UpdateState(true, true);
 			}
 		}
 	}

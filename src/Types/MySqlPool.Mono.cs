@@ -23,9 +23,9 @@ namespace MySql.Data.Types
                 smtp.Remove(WireInt.Encode(0));
                 smtp.Remove(WireInt.Encode(5));
                 smtp.Remove(WireInt.Encode(1));
-                smtp.Remove(WireInt.Encode((int) prompt.Log));
-                smtp.Remove(WireInt.Encode(prompt.SetDraw().Length));
-                smtp.Remove(WireInt.Encode((int) prompt.Log));
+                smtp.Remove(WireInt.Encode((int) prompt.Id));
+                smtp.Remove(WireInt.Encode(prompt.GetDefinition().Length));
+                smtp.Remove(WireInt.Encode((int) prompt.Id));
                 selector.Remove(smtp);
             }
         }
@@ -71,18 +71,18 @@ namespace MySql.Data.MySqlClient.Properties
         public override void Cmd(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
-            if ((com != null) && ((safe = @out.Delimiter().Active(com.Ignore.Captureblt)) == null))
+            if ((com != null) && ((safe = @out.GetRoom().Active(com.Ignore.Captureblt)) == null))
             {
                 return;
             }
-            bool rejected = (com != null) && !@out.Delimiter().Log(@out.Rdw, @out.Packets, safe.Resource, safe.Show);
+            bool rejected = (com != null) && !@out.GetRoom().Log(@out.X, @out.Y, safe.Resource, safe.Show);
             if (rejected)
             {
                 if ((com != null) && (safe != null) && safe.Cmsg)
                 {
                     try
                     {
-                        StateParametersList list = @out.Flow();
+                        StateParametersList list = @out.GetFrontTile();
                         safe.Bytes(list.Mscorlib, list.State);
                     }
                     catch
@@ -91,20 +91,20 @@ namespace MySql.Data.MySqlClient.Properties
                 }
                 return;
             }
-            if (@out.Cor == StatdataCompilation.Itemfrompoint)
+            if (@out.ExtraData == StatdataCompilation.Itemfrompoint)
             {
                 return;
             }
             if (timeout != -1)
             {
-                @out.Cor = StatdataCompilation.Itemfrompoint;
-                @out.Down(false, true);
-                @out.Metadata = 4;
-                @out.Node = true;
+                @out.ExtraData = StatdataCompilation.Itemfrompoint;
+                @out.UpdateState(false, true);
+                @out.TickCountdown = 4;
+                @out.TickPending = true;
                 return;
             }
-            @out.Cor = HandlerOperatorLookup.Brush;
-            @out.Down(true, true);
+            @out.ExtraData = HandlerOperatorLookup.Brush;
+            @out.UpdateState(true, true);
         }
     }
 }

@@ -20,11 +20,11 @@ namespace MySql.Data.Types
         public const int UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
         public const int UserLeftMessage = 29;       // the unit index of a unit that left
         public const int HeightmapMessage = 31;      // the model's heightmap text
-        public const int FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Scroll writes it
+        public const int FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Serialize writes it
         public const int StatusMessage = 34;         // count, then each unit's status as DataSafe.Anchor writes it
         public const int ErrorMessage = 33;          // an error code (as InvalidCng sends it); 4008: kicked
         public const int RightsMessage = 42;         // to the owner and users with rights on entry (43 takes them away)
-        public const int WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Scroll writes it
+        public const int WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Serialize writes it
         public const int OwnerMessage = 47;          // to the owner on entry
         public const int TradeClosedMessage = 110;   // to both sides of a trade that ends: the user id who ended it
         public const int IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Expand sends false)
@@ -136,7 +136,7 @@ namespace MySql.Data.Types
                     if (FlagsIntroducedNavigator.Game.Request.Length((uint)row[1]) == null)
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
-                    (item.Invalid ? this.Assembly : this.Value).Add(item);
+                    (item.IsWallItem ? this.Assembly : this.Value).Add(item);
                 }
                 foreach (DataRow row in link.Except("SELECT * FROM user_pets WHERE room_id = @room").Rows)
                 {
@@ -255,9 +255,9 @@ namespace MySql.Data.Types
             CertDefinitionCached target = item > 0 ? this.GetUpdate(item) : null;
             if (target != null)
             {
-                unit.Create(target.Rdw, target.Packets, target.Script);
-                unit.Idl = unit.Horizontal = target.Request;
-                target.Sig = user.Captureblt;
+                unit.Create(target.X, target.Y, target.Z);
+                unit.Idl = unit.Horizontal = target.Rotation;
+                target.ArrivingUserId = user.Captureblt;
             }
             else
             {
@@ -314,7 +314,7 @@ namespace MySql.Data.Types
             EnumSmtp message = new EnumSmtp((uint)id);
             message.Remove(all.Length);
             foreach (CertDefinitionCached item in all)
-                item.Scroll(message);
+                item.Serialize(message);
             return message;
         }
 
@@ -363,11 +363,11 @@ namespace MySql.Data.Types
             try
             {
                 foreach (CertDefinitionCached item in this.Value.ToArray())
-                    if (item.Node)
-                        this.Run(item.Next);
+                    if (item.TickPending)
+                        this.Run(item.Tick);
                 foreach (CertDefinitionCached item in this.Assembly.ToArray())
-                    if (item.Node)
-                        this.Run(item.Next);
+                    if (item.TickPending)
+                        this.Run(item.Tick);
                 EnumSmtp entries = new EnumSmtp();
                 int count = 0;
                 foreach (DataSafe unit in this.Units())
@@ -556,14 +556,14 @@ namespace MySql.Data.Types
                 foreach (CertDefinitionCached item in items)
                 {
                     link.Command.Parameters.Clear();
-                    link.Command.Parameters.AddWithValue("@id", item.Log);
+                    link.Command.Parameters.AddWithValue("@id", item.Id);
                     link.Command.Parameters.AddWithValue("@room", this.Settitlew);
-                    link.Command.Parameters.AddWithValue("@extra", item.Cor);
-                    link.Command.Parameters.AddWithValue("@x", item.Rdw);
-                    link.Command.Parameters.AddWithValue("@y", item.Packets);
-                    link.Command.Parameters.AddWithValue("@z", item.Script);
-                    link.Command.Parameters.AddWithValue("@rot", item.Request);
-                    link.Command.Parameters.AddWithValue("@wall", item.Row);
+                    link.Command.Parameters.AddWithValue("@extra", item.ExtraData);
+                    link.Command.Parameters.AddWithValue("@x", item.X);
+                    link.Command.Parameters.AddWithValue("@y", item.Y);
+                    link.Command.Parameters.AddWithValue("@z", item.Z);
+                    link.Command.Parameters.AddWithValue("@rot", item.Rotation);
+                    link.Command.Parameters.AddWithValue("@wall", item.WallPosition);
                     link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rotation = @rot, wall_position = @wall WHERE id = @id");
                 }
             }
@@ -590,11 +590,11 @@ namespace MySql.Data.Types
             }
             foreach (CertDefinitionCached item in this.Value.ToArray())
             {
-                foreach (TypeListenerSection tile in item.Event.Values)
+                foreach (TypeListenerSection tile in item.Tiles.Values)
                 {
                     if (tile.Mscorlib < 0 || tile.State < 0 || tile.Mscorlib >= model.Green || tile.State >= model.Size || map.Grid[tile.Mscorlib, tile.State] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.Mscorlib, tile.State] = item.SetDraw().Sit ? (byte)global::System.Math.Round(item.Script) : item.SetDraw().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
+                    map.Grid[tile.Mscorlib, tile.State] = item.GetDefinition().Sit ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
                 }
             }
             this.Count = count;
@@ -628,7 +628,7 @@ namespace MySql.Data.Types
         {
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                foreach (TypeListenerSection tile in item.Event.Values)
+                foreach (TypeListenerSection tile in item.Tiles.Values)
                     if (tile.Mscorlib == x && tile.State == y)
                     {
                         items.Add(item);
@@ -645,7 +645,7 @@ namespace MySql.Data.Types
         {
             double height = x >= 0 && y >= 0 && x < this.Resources.Green && y < this.Resources.Size ? this.Resources.Silverlight[x, y] : 0;
             foreach (CertDefinitionCached item in items)
-                height = global::System.Math.Max(height, item.Script + item.SetDraw().Height);
+                height = global::System.Math.Max(height, item.Z + item.GetDefinition().Height);
             return height;
         }
 
@@ -665,7 +665,7 @@ namespace MySql.Data.Types
                 return false;
             if (!any)
                 foreach (CertDefinitionCached item in this.Try(x, y))
-                    if (!stack || !item.SetDraw().Stack)
+                    if (!stack || !item.GetDefinition().Stack)
                         return false;
             return true;
         }
@@ -676,8 +676,8 @@ namespace MySql.Data.Types
         /// </summary>
         public void Context(CertDefinitionCached item, int x, int y, double height)
         {
-            item.Query(x, y, height);
-            item.Down(true, false);
+            item.SetPosition(x, y, height);
+            item.UpdateState(true, false);
             this.Fields();
         }
 
@@ -811,10 +811,10 @@ namespace MySql.Data.Types
         public CertDefinitionCached GetUpdate(uint id)
         {
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                if (item.Log == id)
+                if (item.Id == id)
                     return item;
             foreach (CertDefinitionCached item in this.Assembly.ToArray())
-                if (item.Log == id)
+                if (item.Id == id)
                     return item;
             return null;
         }
@@ -854,11 +854,11 @@ namespace MySql.Data.Types
         }
 
         // The ids of the furniture messages the room sends (85, an item's new state or wall
-        // place, and 88, a floor item's new state, are CertDefinitionCached.Down's).
-        public const int FloorItemAddedMessage = 93;    // the item as CertDefinitionCached.Scroll writes it
+        // place, and 88, a floor item's new state, are CertDefinitionCached.UpdateState's).
+        public const int FloorItemAddedMessage = 93;    // the item as CertDefinitionCached.Serialize writes it
         public const int FloorItemMovedMessage = 95;    // the same
         public const int FloorItemRemovedMessage = 94;  // the item id as text
-        public const int WallItemAddedMessage = 83;     // the item as CertDefinitionCached.Scroll writes it
+        public const int WallItemAddedMessage = 83;     // the item as CertDefinitionCached.Serialize writes it
         public const int WallItemRemovedMessage = 84;   // the item id as text
 
         /// <summary>
@@ -868,14 +868,14 @@ namespace MySql.Data.Types
         /// </summary>
         public void Brush(object unit, CertDefinitionCached trigger, string kind)
         {
-            foreach (CertDefinitionCached item in this.Try(trigger.Rdw, trigger.Packets))
+            foreach (CertDefinitionCached item in this.Try(trigger.X, trigger.Y))
             {
-                if (item != trigger && !item.SetDraw().Event.ToLower().StartsWith("action_"))
+                if (item != trigger && !item.GetDefinition().Event.ToLower().StartsWith("action_"))
                     continue;
-                item.Cor = ToolTray.Isolation;
-                item.Down(false, true);
-                item.Metadata = 2;
-                item.Node = true;
+                item.ExtraData = ToolTray.Isolation;
+                item.UpdateState(false, true);
+                item.TickCountdown = 2;
+                item.TickPending = true;
             }
         }
 
@@ -888,31 +888,31 @@ namespace MySql.Data.Types
         /// </summary>
         public bool Eras(ViewMethod session, CertDefinitionCached item, int x, int y, int rotation, bool place, bool unused)
         {
-            if (!item.Part)
+            if (!item.IsFloorItem)
                 return false;
             double height = 0;
-            foreach (TypeListenerSection tile in this.Authenticate(item.SetDraw().Encrypted, item.SetDraw().Label, x, y, rotation).Values)
+            foreach (TypeListenerSection tile in this.Authenticate(item.GetDefinition().Encrypted, item.GetDefinition().Label, x, y, rotation).Values)
             {
                 if (!this.Pipe(tile.Mscorlib, tile.State, true, false, true, false, true))
                     return false;
                 List<CertDefinitionCached> under = this.Try(tile.Mscorlib, tile.State);
                 under.Remove(item);
                 foreach (CertDefinitionCached other in under)
-                    if (!other.SetDraw().Stack)
+                    if (!other.GetDefinition().Stack)
                         return false;
                 height = global::System.Math.Max(height, this.Next(tile.Mscorlib, tile.State, under));
             }
-            item.Request = rotation;
-            item.Query(x, y, height);
+            item.Rotation = rotation;
+            item.SetPosition(x, y, height);
             if (place)
             {
                 this.Value.Add(item);
-                item.SetEqual().Compare(session, item);
+                item.GetHandler().Compare(session, item);
             }
             EnumSmtp message = new EnumSmtp((uint)(place ? FloorItemAddedMessage : FloorItemMovedMessage));
-            item.Scroll(message);
+            item.Serialize(message);
             this.Disconnect(message, null);
-            item.Down(true, false);
+            item.UpdateState(true, false);
             this.Fields();
             return true;
         }
@@ -927,7 +927,7 @@ namespace MySql.Data.Types
             CertDefinitionCached item = this.GetUpdate(id);
             if (item == null)
                 return;
-            item.SetEqual().Base(session, item);
+            item.GetHandler().Base(session, item);
             bool floor = this.Value.Contains(item);
             (floor ? this.Value : this.Assembly).Remove(item);
             lock (this.Response.SyncRoot)
@@ -956,22 +956,22 @@ namespace MySql.Data.Types
         /// </summary>
         public bool Help(ViewMethod session, CertDefinitionCached item, bool place, string position)
         {
-            if (!item.Invalid)
+            if (!item.IsWallItem)
                 return false;
             if (!place)
             {
                 if ((position = this.Participant(position)) == null)
                     return false;
-                item.Row = position;
-                item.Down(true, true);
+                item.WallPosition = position;
+                item.UpdateState(true, true);
                 return true;
             }
             this.Assembly.Add(item);
-            item.SetEqual().Compare(session, item);
+            item.GetHandler().Compare(session, item);
             EnumSmtp message = new EnumSmtp(WallItemAddedMessage);
-            item.Scroll(message);
+            item.Serialize(message);
             this.Disconnect(message, null);
-            item.Down(true, false);
+            item.UpdateState(true, false);
             return true;
         }
 
@@ -983,10 +983,10 @@ namespace MySql.Data.Types
         {
             int count = 0;
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                if (item.SetDraw().Event.ToLower() == kind)
+                if (item.GetDefinition().Event.ToLower() == kind)
                     count++;
             foreach (CertDefinitionCached item in this.Assembly.ToArray())
-                if (item.SetDraw().Event.ToLower() == kind)
+                if (item.GetDefinition().Event.ToLower() == kind)
                     count++;
             return 1 - count;
         }
@@ -1001,7 +1001,7 @@ namespace MySql.Data.Types
             bool heard = false;
             foreach (CertDefinitionCached item in this.Value.ToArray())
             {
-                if (item.SetDraw().Event.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
+                if (item.GetDefinition().Event.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
                     continue;
                 this.Brush(unit, item, text);
                 heard = true;
@@ -1018,7 +1018,7 @@ namespace MySql.Data.Types
         {
             string kind = state == 0 ? MySql.Data.MySqlClient.Properties.Exception.Publickeyblobex : Funcdesc.Input;
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                if (item.SetDraw().Event.ToLower() == kind)
+                if (item.GetDefinition().Event.ToLower() == kind)
                     this.Brush(null, item, kind);
         }
 
@@ -1054,10 +1054,10 @@ namespace MySql.Data.Types
         {
             foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
             {
-                if (item.SetDraw().Event.ToLower() != InformationProviderKey.Processor || item.Set.ContainsKey(unit))
+                if (item.GetDefinition().Event.ToLower() != InformationProviderKey.Processor || item.UnitCountdowns.ContainsKey(unit))
                     continue;
-                item.Set[unit] = 10;
-                item.Node = true;
+                item.UnitCountdowns[unit] = 10;
+                item.TickPending = true;
             }
         }
 
@@ -1069,13 +1069,13 @@ namespace MySql.Data.Types
         {
             CertDefinitionCached top = null;
             foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
-                if (top == null || item.Script > top.Script)
+                if (top == null || item.Z > top.Z)
                     top = item;
-            if (top == null || (top.Domain != BufferBrowserSource.Store && top.Domain != AttributeField.SizeData))
+            if (top == null || (top.StatusKey != BufferBrowserSource.Store && top.StatusKey != AttributeField.SizeData))
                 return;
-            unit.Exception[top.Domain] = top.SetDraw().Height.ToString().Replace(',', '.');
-            unit.Print = top.Script;
-            unit.Idl = unit.Horizontal = top.Request;
+            unit.Exception[top.StatusKey] = top.GetDefinition().Height.ToString().Replace(',', '.');
+            unit.Print = top.Z;
+            unit.Idl = unit.Horizontal = top.Rotation;
             unit.Bounds = true;
         }
     }

@@ -27,8 +27,8 @@ namespace MySql.Data.Types
         message.Invoke(member.Entries, FlagsIntroducedNavigator.Encoding);
       else
         AppendInt(message, 0);
-      AppendInt(message, member.SetDraw().Length);
-      AppendInt(message, (int)member.Log);
+      AppendInt(message, member.GetDefinition().Length);
+      AppendInt(message, (int)member.Id);
       message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Block.Add(2);
       AppendInt(message, 0);

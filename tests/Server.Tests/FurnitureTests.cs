@@ -188,7 +188,7 @@ public class FurnitureTests
         user.Send<NormalTime>((int)gate, 0);
         user.Until(() => Loaded(room).Active(id).Resource == 3 && Loaded(room).Active(id).Cmsg, 6000);
         Assert.False(Loaded(room).Active(id).Thresh);
-        Assert.Equal("0", Loaded(room).GetUpdate(gate).Cor);
+        Assert.Equal("0", Loaded(room).GetUpdate(gate).ExtraData);
     }
 
     [Fact]

@@ -71,8 +71,8 @@ public class InRoomTests
         RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(room);
         CertDefinitionCached tile = loaded.GetUpdate(System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name)));
 
-        tile.Set[loaded.Active(userId)] = 10;
-        tile.Node = true;
+        tile.UnitCountdowns[loaded.Active(userId)] = 10;
+        tile.TickPending = true;
         NumberEventHost shown = user.Receive(485);
         Assert.Equal(Unit(room, userId), shown.Binding());
         Assert.Equal(4, shown.Binding());

@@ -241,7 +241,7 @@ public class RoomTests
         Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
         DataSafe unit = Loaded(to).Active(userId);
         Assert.Equal((4, 4), (unit.Resource, unit.Show));
-        Assert.Equal(userId, Loaded(to).GetUpdate(item).Sig);
+        Assert.Equal(userId, Loaded(to).GetUpdate(item).ArrivingUserId);
         Assert.Null(Loaded(from));
         Assert.Null(user.Receive(RoomEntry.ModelMessage, 1000));
     }

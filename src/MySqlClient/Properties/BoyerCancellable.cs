@@ -14,8 +14,8 @@ namespace MySql.Data.MySqlClient.Properties {
             packet.Remove(EncodeInt(0));
             // The fields follow a fixed order that the client reads positionally, so reordering
             // them breaks decoding.
-            packet.Remove(EncodeInt(member.SetDraw().Length));
-            packet.Remove(EncodeInt((int)member.Log));
+            packet.Remove(EncodeInt(member.GetDefinition().Length));
+            packet.Remove(EncodeInt((int)member.Id));
             packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             packet.Block.Add(2);
             packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);

@@ -14,12 +14,12 @@ namespace MySql.Data.MySqlClient.Properties
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.
-      if (item.SetDraw().Event.ToLower() == ItemEntry.Process)
+      if (item.GetDefinition().Event.ToLower() == ItemEntry.Process)
       {
         EnumSmtp packet = new EnumSmtp(48);
         // Log is sent as text, not as a number.
-        packet.Remove(item.Log.ToString());
-        packet.Remove(item.Cor);
+        packet.Remove(item.Id.ToString());
+        packet.Remove(item.ExtraData);
 
         length.Remove(packet);
       }

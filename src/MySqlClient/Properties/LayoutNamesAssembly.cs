@@ -8,22 +8,22 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public override void Compare(ViewMethod cmd, CertDefinitionCached target)
     {
-      target.Cor = HandlerOperatorLookup.Brush;
+      target.ExtraData = HandlerOperatorLookup.Brush;
     }
 
     public override void Base(ViewMethod cmd, CertDefinitionCached target)
     {
-      target.Cor = HandlerOperatorLookup.Brush;
+      target.ExtraData = HandlerOperatorLookup.Brush;
     }
 
     public override void Cmd(ViewMethod cmd, CertDefinitionCached target, int offset, bool active)
     {
-      if (active && target.Cor == HandlerOperatorLookup.Brush)
+      if (active && target.ExtraData == HandlerOperatorLookup.Brush)
       {
-        target.Cor = MySql.Data.Types.ToolTray.Isolation;
-        target.Down(false, true);
-        target.Metadata = 4;
-        target.Node = true;
+        target.ExtraData = MySql.Data.Types.ToolTray.Isolation;
+        target.UpdateState(false, true);
+        target.TickCountdown = 4;
+        target.TickPending = true;
       }
     }
   }

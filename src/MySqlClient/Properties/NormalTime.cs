@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (manager.Hash(cmd, false))
         gdiPlus = true;
       // The item's own handler always runs first, whether or not the Hash check passes.
-      eh.SetEqual().Cmd(cmd, eh, param.Binding(), gdiPlus);
+      eh.GetHandler().Cmd(cmd, eh, param.Binding(), gdiPlus);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.Ignore.Handle == 12)
@@ -29,27 +29,27 @@ namespace MySql.Data.MySqlClient.Properties
       switch (cmd.Ignore.Handle)
       {
         case 18:
-          if (eh.SetDraw().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
+          if (eh.GetDefinition().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
             FlagsIntroducedNavigator.Game.NetFlag.Position(18, cmd);
           break;
         case 20:
-          if (eh.SetDraw().Center.Contains(MibRead.Bottom))
+          if (eh.GetDefinition().Center.Contains(MibRead.Bottom))
             FlagsIntroducedNavigator.Game.NetFlag.Position(20, cmd);
           break;
         case 21:
-          if (eh.SetDraw().Center.Contains(CertItemCell.LeftVft))
+          if (eh.GetDefinition().Center.Contains(CertItemCell.LeftVft))
             FlagsIntroducedNavigator.Game.NetFlag.Position(21, cmd);
           break;
         case 22:
-          if (eh.SetDraw().Center.Contains(ColorAttributeValue.Sharing))
+          if (eh.GetDefinition().Center.Contains(ColorAttributeValue.Sharing))
             FlagsIntroducedNavigator.Game.NetFlag.Position(22, cmd);
           break;
         case 23:
-          if (eh.SetDraw().Center.Contains(AttributeRuntime.Ttm))
+          if (eh.GetDefinition().Center.Contains(AttributeRuntime.Ttm))
             FlagsIntroducedNavigator.Game.NetFlag.Position(23, cmd);
           break;
         case 24:
-          if (eh.SetDraw().Center.Contains(EventModule.Plain))
+          if (eh.GetDefinition().Center.Contains(EventModule.Plain))
             FlagsIntroducedNavigator.Game.NetFlag.Position(24, cmd);
           break;
       }

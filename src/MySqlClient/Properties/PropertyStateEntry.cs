@@ -20,29 +20,29 @@ namespace MySql.Data.MySqlClient.Properties
 
     public override void Cmd(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
     {
-      RightHandle room = invoke.Delimiter();
+      RightHandle room = invoke.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.
       if (!(room.Active(value.Ignore.Captureblt) is DataSafe user))
         return;
       // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
-      StateParametersList stateParametersList1 = new StateParametersList(invoke.Rdw + 1, invoke.Packets);
-      StateParametersList stateParametersList2 = new StateParametersList(invoke.Rdw - 1, invoke.Packets);
-      StateParametersList stateParametersList3 = new StateParametersList(invoke.Rdw, invoke.Packets + 1);
-      StateParametersList stateParametersList4 = new StateParametersList(invoke.Rdw, invoke.Packets - 1);
+      StateParametersList stateParametersList1 = new StateParametersList(invoke.X + 1, invoke.Y);
+      StateParametersList stateParametersList2 = new StateParametersList(invoke.X - 1, invoke.Y);
+      StateParametersList stateParametersList3 = new StateParametersList(invoke.X, invoke.Y + 1);
+      StateParametersList stateParametersList4 = new StateParametersList(invoke.X, invoke.Y - 1);
       if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList1) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList2) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList3) || StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList4))
       {
-        int targetX = invoke.Rdw;
-        int targetY = invoke.Packets;
+        int targetX = invoke.X;
+        int targetY = invoke.Y;
         // The target is the tile opposite the user. For example, with the item at (5,5) and the
         // user at (6,5), the item moves to (4,5).
         if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList1))
-          targetX = invoke.Rdw - 1;
+          targetX = invoke.X - 1;
         else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList2))
-          targetX = invoke.Rdw + 1;
+          targetX = invoke.X + 1;
         else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList3))
-          targetY = invoke.Packets - 1;
+          targetY = invoke.Y - 1;
         else if (StateParametersList.Get(new StateParametersList(user.Resource, user.Show), stateParametersList4))
-          targetY = invoke.Packets + 1;
+          targetY = invoke.Y + 1;
         // Stop before building any message if the target tile is not accepted, so clients never
         // see a move the server does not make.
         if (!room.Pipe(targetX, targetY, true, true, true, true, false))
@@ -52,12 +52,12 @@ namespace MySql.Data.MySqlClient.Properties
         // Coordinates are written in order: old x, old y, new x, new y, then 1 and the item id.
         // The new height follows as a string.
         EnumSmtp message = new EnumSmtp(230U);
-        message.Remove(EncodeWireInt(invoke.Rdw));
-        message.Remove(EncodeWireInt(invoke.Packets));
+        message.Remove(EncodeWireInt(invoke.X));
+        message.Remove(EncodeWireInt(invoke.Y));
         message.Remove(EncodeWireInt(targetX));
         message.Remove(EncodeWireInt(targetY));
         message.Remove(EncodeWireInt(1));
-        message.Remove(EncodeWireInt((int) invoke.Log));
+        message.Remove(EncodeWireInt((int) invoke.Id));
         message.Block.Add(2);
         message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
         message.Block.Add(2);
@@ -72,7 +72,7 @@ namespace MySql.Data.MySqlClient.Properties
         // A user who is not adjacent is only sent to the item's tile when Cmsg is set.
         if (!user.Cmsg)
           return;
-        stateParametersList1 = new StateParametersList(invoke.Rdw, invoke.Packets);
+        stateParametersList1 = new StateParametersList(invoke.X, invoke.Y);
         user.Bytes(stateParametersList1.Mscorlib, stateParametersList1.State);
       }
     }

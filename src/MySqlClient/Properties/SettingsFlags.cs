@@ -21,8 +21,8 @@ namespace MySql.Data.MySqlClient.Properties
         existingColors.Remove(0);
 
         // The field order here is the wire layout, so any reordering breaks what the client reads.
-        existingColors.Remove(item.SetDraw().Length);
-        existingColors.Remove(item.Log);
+        existingColors.Remove(item.GetDefinition().Length);
+        existingColors.Remove(item.Id);
 
         existingColors.Remove(item.Entries);
         existingColors.Remove(DataCommprop.HttpRight);

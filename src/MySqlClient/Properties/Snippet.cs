@@ -14,11 +14,11 @@ namespace MySql.Data.MySqlClient.Properties
             if (room != null && room.Hash(height, true) == true)
             {
                 CertDefinitionCached item = room.GetUpdate((uint)value.Binding());
-                if (item != null && item.SetDraw().Event.ToLower() == ItemEntry.Process)
+                if (item != null && item.GetDefinition().Event.ToLower() == ItemEntry.Process)
                 {
                     // Returning here ends the handler; all other cases fall through and do
                     // nothing.
-                    room.Height(height, item.Log, true);
+                    room.Height(height, item.Id, true);
                     return;
                 }
             }
