@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         {
         }
 
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
-            base.Cmd(session, item, request, rights);
+            base.OnUse(session, item, request, rights);
             if (rights)
                 item.TickPending = true;
         }

@@ -8,17 +8,17 @@ namespace MySql.Data.MySqlClient
 
         #region Overrides
 
-        public override void Compare(Properties.ViewMethod types, CertDefinitionCached time)
+        public override void OnPlace(Properties.ViewMethod types, CertDefinitionCached time)
         {
 
         }
 
-        public override void Base(Properties.ViewMethod context, CertDefinitionCached msg)
+        public override void OnRemove(Properties.ViewMethod context, CertDefinitionCached msg)
         {
 
         }
 
-        public override void Cmd(Properties.ViewMethod name, CertDefinitionCached nameType, int count, bool green)
+        public override void OnUse(Properties.ViewMethod name, CertDefinitionCached nameType, int count, bool green)
         {
             // When hasRights is false, nothing is built or sent.
             if (green)

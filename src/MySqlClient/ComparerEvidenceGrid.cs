@@ -9,9 +9,9 @@ namespace MySql.Data.MySqlClient {
             // or 1 both give 0.
             Type = args - 1; if (Type < 0) Type = 0;
         }
-        public override void Compare(ViewMethod source, CertDefinitionCached cell) { }
-        public override void Base(ViewMethod arguments, CertDefinitionCached start) { }
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights) {
+        public override void OnPlace(ViewMethod source, CertDefinitionCached cell) { }
+        public override void OnRemove(ViewMethod arguments, CertDefinitionCached start) { }
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights) {
             // With rights, each use moves the item to its next state, from Type back to 0.
             if (!rights) return;
             int state;

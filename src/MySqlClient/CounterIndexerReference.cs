@@ -13,19 +13,19 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Placed (or picked up): it stands closed, with no one to take or release.
         /// </summary>
-        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
             item.ExtraData = HandlerOperatorLookup.Brush;
             item.InteractingUserId = 0;
             item.ArrivingUserId = 0;
         }
 
-        public override void Base(ViewMethod session, CertDefinitionCached item)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
-            this.Compare(session, item);
+            this.OnPlace(session, item);
         }
 
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
             DataSafe user;
             if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().Active(session.Ignore.Captureblt)) == null)

@@ -6,15 +6,15 @@ namespace MySql.Data.MySqlClient
 {
 	public class DomainPostCompression : ArrayInternalElement
 	{
-		public override void Compare(ViewMethod value, CertDefinitionCached format)
+		public override void OnPlace(ViewMethod value, CertDefinitionCached format)
 		{
 		}
 
-		public override void Base(ViewMethod binding, CertDefinitionCached native)
+		public override void OnRemove(ViewMethod binding, CertDefinitionCached native)
 		{
 		}
 
-		public override void Cmd(ViewMethod value, CertDefinitionCached async, int sequence, bool source)
+		public override void OnUse(ViewMethod value, CertDefinitionCached async, int sequence, bool source)
 		{
 			// Nothing is sent unless the flag is set and there is a target session.
 			if (source && value != null)

@@ -7,19 +7,19 @@ namespace MySql.Data.MySqlClient
     /// <summary>
     /// Resets the item to Brush and calls Down(true, false).
     /// </summary>
-    public override void Compare(ViewMethod sender, CertDefinitionCached color)
+    public override void OnPlace(ViewMethod sender, CertDefinitionCached color)
     {
       color.ExtraData = HandlerOperatorLookup.Brush;
       color.UpdateState(true, false);
     }
 
-    public override void Base(ViewMethod index, CertDefinitionCached cell)
+    public override void OnRemove(ViewMethod index, CertDefinitionCached cell)
     {
       // Resets the item to Brush without calling Down.
       cell.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void Cmd(ViewMethod lpsz, CertDefinitionCached value, int certificate, bool arguments)
+    public override void OnUse(ViewMethod lpsz, CertDefinitionCached value, int certificate, bool arguments)
     {
       // Returns early if the item is already Itemfrompoint, so repeated use does not call Down
       // again or reset Metadata.

@@ -9,12 +9,12 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class GripPara : MySql.Data.Types.Type
     {
-        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
             item.TickPending = true;
         }
 
-        public override void Base(ViewMethod session, CertDefinitionCached item)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
             item.TickPending = false;
         }

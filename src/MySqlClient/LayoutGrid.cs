@@ -10,18 +10,18 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class LayoutGrid : ArrayInternalElement
     {
-        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
             item.ExtraData = HandlerOperatorLookup.Brush;
             item.InteractingUserId = 0;
         }
 
-        public override void Base(ViewMethod session, CertDefinitionCached item)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
-            this.Compare(session, item);
+            this.OnPlace(session, item);
         }
 
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient
                     user.Bytes(front.Mscorlib, front.State);
                 return;
             }
-            user.Idl = user.Horizontal = StoreDraw.Find(user.Resource, user.Show, item.X, item.Y);
+            user.Idl = user.Horizontal = StoreDraw.GetRotation(user.Resource, user.Show, item.X, item.Y);
             user.Bounds = true;
             user.Cmsg = false;
             item.InteractingUserId = user.Changing;

@@ -11,18 +11,18 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class MinmaxinfoGridContainer : ArrayInternalElement
     {
-        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
             item.ExtraData = HandlerOperatorLookup.Brush;
             item.InteractingUserId = 0;
         }
 
-        public override void Base(ViewMethod session, CertDefinitionCached item)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
-            this.Compare(session, item);
+            this.OnPlace(session, item);
         }
 
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
             RightHandle room = item.GetRoom();
             DataSafe user;

@@ -263,9 +263,9 @@ namespace MySql.Data.Types
             get { return 650u; }
         }
 
-        public override void Compare(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
-        public override void Base(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
-        public override void Cmd(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool rights)
+        public override void OnPlace(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
+        public override void OnRemove(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item) { }
+        public override void OnUse(ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool rights)
         {
             if (!rights || session == null)
                 return;

@@ -8,31 +8,31 @@ namespace MySql.Data.MySqlClient
 		/// The rotation, 0 to 7, that faces from (x, y) to (targetX, targetY): x is compared with
 		/// targetX first, then y with targetY. With equal x only a lower y gives 4; else 0.
 		/// </summary>
-		public static int Find(int value, int @file, int index, int hdc)
+		public static int GetRotation(int x, int y, int targetX, int targetY)
 		{
-			if (value <  index) 
+			if (x <  targetX) 
 			{
-				if (@file <  hdc) return 3;
-				if (@file == hdc) return 2;
+				if (y <  targetY) return 3;
+				if (y == targetY) return 2;
 				return 1;
 			}
-			if (value == index) 
+			if (x == targetX) 
 			{
-				if (@file <  hdc) return 4;
+				if (y <  targetY) return 4;
 				return 0;
 			}
 			// Reached only when x is above targetX.
-			if (@file <  hdc) return 5;
-			if (@file == hdc) return 6;
+			if (y <  targetY) return 5;
+			if (y == targetY) return 6;
 			return 7;
 		}
 	}
 
 	public abstract class ArrayInternalElement
 	{
-		public abstract void Compare(ViewMethod bounds, CertDefinitionCached callback);
-		public abstract void Base(ViewMethod prefix, CertDefinitionCached binder);
-		public abstract void Cmd(ViewMethod obj, CertDefinitionCached context, int cls, bool stream);
+		public abstract void OnPlace(ViewMethod session, CertDefinitionCached item);
+		public abstract void OnRemove(ViewMethod session, CertDefinitionCached item);
+		public abstract void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights);
 
 		public ArrayInternalElement()
 		{

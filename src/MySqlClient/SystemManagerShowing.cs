@@ -10,17 +10,17 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class SystemManagerShowing : ArrayInternalElement
     {
-        public override void Compare(ViewMethod session, CertDefinitionCached item)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
             item.IsRunning = false;
         }
 
-        public override void Base(ViewMethod session, CertDefinitionCached item)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
             item.IsRunning = false;
         }
 
-        public override void Cmd(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
         {
             if (!rights)
                 return;

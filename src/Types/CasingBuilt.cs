@@ -9,15 +9,15 @@ namespace MySql.Data.Types
   /// </summary>
   public class CasingBuilt : ArrayInternalElement
   {
-    public override void Compare(ViewMethod @internal, CertDefinitionCached evt)
+    public override void OnPlace(ViewMethod @internal, CertDefinitionCached evt)
     {
     }
 
-    public override void Base(ViewMethod header, CertDefinitionCached iar)
+    public override void OnRemove(ViewMethod header, CertDefinitionCached iar)
     {
     }
 
-    public override void Cmd(ViewMethod count, CertDefinitionCached provider, int modifiers, bool name)
+    public override void OnUse(ViewMethod count, CertDefinitionCached provider, int modifiers, bool name)
     {
       // Only sends when the flag is set. Otherwise the call does nothing.
       if (!name)

@@ -4,15 +4,15 @@ namespace MySql.Data.Types
 {
 	public class InfoObjectHandle : MySql.Data.MySqlClient.ArrayInternalElement
 	{
-		public override void Compare(MySql.Data.MySqlClient.Properties.ViewMethod desired, MySql.Data.MySqlClient.CertDefinitionCached output)
+		public override void OnPlace(MySql.Data.MySqlClient.Properties.ViewMethod desired, MySql.Data.MySqlClient.CertDefinitionCached output)
 		{
 		}
 
-		public override void Base(MySql.Data.MySqlClient.Properties.ViewMethod credential, MySql.Data.MySqlClient.CertDefinitionCached desired)
+		public override void OnRemove(MySql.Data.MySqlClient.Properties.ViewMethod credential, MySql.Data.MySqlClient.CertDefinitionCached desired)
 		{
 		}
 
-		public override void Cmd(MySql.Data.MySqlClient.Properties.ViewMethod name, MySql.Data.MySqlClient.CertDefinitionCached height, int pen, bool flags)
+		public override void OnUse(MySql.Data.MySqlClient.Properties.ViewMethod name, MySql.Data.MySqlClient.CertDefinitionCached height, int pen, bool flags)
 		{
 			if (flags)
 			{

@@ -7,15 +7,15 @@ namespace MySql.Data.Types
 {
     public class BaseTree : ArrayInternalElement
     {
-        public override void Compare(ViewMethod level, CertDefinitionCached path)
+        public override void OnPlace(ViewMethod level, CertDefinitionCached path)
         {
         }
 
-        public override void Base(ViewMethod dtfi, CertDefinitionCached index)
+        public override void OnRemove(ViewMethod dtfi, CertDefinitionCached index)
         {
         }
 
-        public override void Cmd(ViewMethod selector, CertDefinitionCached prompt, int format, bool filter)
+        public override void OnUse(ViewMethod selector, CertDefinitionCached prompt, int format, bool filter)
         {
             if (filter)
             {
@@ -60,15 +60,15 @@ namespace MySql.Data.MySqlClient.Properties
 
     public class CommpropNative : ArrayInternalElement
     {
-        public override void Compare(ViewMethod itemTrace, CertDefinitionCached len)
+        public override void OnPlace(ViewMethod itemTrace, CertDefinitionCached len)
         {
         }
 
-        public override void Base(ViewMethod wparam, CertDefinitionCached obj)
+        public override void OnRemove(ViewMethod wparam, CertDefinitionCached obj)
         {
         }
 
-        public override void Cmd(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
+        public override void OnUse(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
             if ((com != null) && ((safe = @out.GetRoom().Active(com.Ignore.Captureblt)) == null))

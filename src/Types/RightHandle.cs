@@ -435,7 +435,7 @@ namespace MySql.Data.Types
                 return;
             }
             double height = this.Next(step.Mscorlib, step.State, this.Try(step.Mscorlib, step.State));
-            unit.Idl = unit.Horizontal = StoreDraw.Find(unit.Resource, unit.Show, step.Mscorlib, step.State);
+            unit.Idl = unit.Horizontal = StoreDraw.GetRotation(unit.Resource, unit.Show, step.Mscorlib, step.State);
             unit.Exception.Remove(BufferBrowserSource.Store);
             unit.Exception.Remove(AttributeField.SizeData);
             unit.Exception[ValueAttribute.Member] = step.Mscorlib + "," + step.State + "," + height.ToString().Replace(',', '.');
@@ -907,7 +907,7 @@ namespace MySql.Data.Types
             if (place)
             {
                 this.Value.Add(item);
-                item.GetHandler().Compare(session, item);
+                item.GetHandler().OnPlace(session, item);
             }
             EnumSmtp message = new EnumSmtp((uint)(place ? FloorItemAddedMessage : FloorItemMovedMessage));
             item.Serialize(message);
@@ -927,7 +927,7 @@ namespace MySql.Data.Types
             CertDefinitionCached item = this.GetUpdate(id);
             if (item == null)
                 return;
-            item.GetHandler().Base(session, item);
+            item.GetHandler().OnRemove(session, item);
             bool floor = this.Value.Contains(item);
             (floor ? this.Value : this.Assembly).Remove(item);
             lock (this.Response.SyncRoot)
@@ -967,7 +967,7 @@ namespace MySql.Data.Types
                 return true;
             }
             this.Assembly.Add(item);
-            item.GetHandler().Compare(session, item);
+            item.GetHandler().OnPlace(session, item);
             EnumSmtp message = new EnumSmtp(WallItemAddedMessage);
             item.Serialize(message);
             this.Disconnect(message, null);

@@ -7,15 +7,15 @@ namespace MySql.Data.Types
 {
   public class StructuralRenderer : ArrayInternalElement
   {
-    public override void Compare(ViewMethod size, CertDefinitionCached drop)
+    public override void OnPlace(ViewMethod size, CertDefinitionCached drop)
     {
     }
 
-    public override void Base(ViewMethod left, CertDefinitionCached sign)
+    public override void OnRemove(ViewMethod left, CertDefinitionCached sign)
     {
     }
 
-    public override void Cmd(ViewMethod component, CertDefinitionCached member, int num, bool context)
+    public override void OnUse(ViewMethod component, CertDefinitionCached member, int num, bool context)
     {
       if (!context || component == null)
         return;

@@ -3,9 +3,9 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class BoyerCancellable : ArrayInternalElement {
-        public override void Compare(ViewMethod era, CertDefinitionCached obj) { }
-        public override void Base(ViewMethod value, CertDefinitionCached valueRecords) { }
-        public override void Cmd(ViewMethod unmanaged, CertDefinitionCached member, int value, bool colors) {
+        public override void OnPlace(ViewMethod era, CertDefinitionCached obj) { }
+        public override void OnRemove(ViewMethod value, CertDefinitionCached valueRecords) { }
+        public override void OnUse(ViewMethod unmanaged, CertDefinitionCached member, int value, bool colors) {
             // Nothing is sent unless the flag is set.
             if (!colors) return;
             EnumSmtp packet = new EnumSmtp(651);

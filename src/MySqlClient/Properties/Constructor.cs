@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient.Properties
                     // The result of Hash for this user is passed on as the last argument to Cmd.
                     if (rdr.Hash(angle, false))
                         exportDefaultCollations = true;
-                    node.GetHandler().Cmd(angle, node, -1, exportDefaultCollations);
+                    node.GetHandler().OnUse(angle, node, -1, exportDefaultCollations);
                 }
             }
         }

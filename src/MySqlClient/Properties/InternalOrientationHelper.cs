@@ -2,15 +2,15 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class InternalOrientationHelper : ArrayInternalElement
   {
-    public override void Compare(ViewMethod internalTypeName, CertDefinitionCached description) {
+    public override void OnPlace(ViewMethod internalTypeName, CertDefinitionCached description) {
       description.ExtraData = StatdataCompilation.Itemfrompoint;
     }
 
-    public override void Base(ViewMethod msgPacket, CertDefinitionCached from) {
+    public override void OnRemove(ViewMethod msgPacket, CertDefinitionCached from) {
       from.ExtraData = StatdataCompilation.Itemfrompoint;
     }
 
-    public override void Cmd(ViewMethod command, CertDefinitionCached item, int index, bool newValue)
+    public override void OnUse(ViewMethod command, CertDefinitionCached item, int index, bool newValue)
     {
       // The guard keeps a repeated trigger from re-running the reset and the counter update.
       if (newValue && item.ExtraData != HandlerOperatorLookup.Brush)

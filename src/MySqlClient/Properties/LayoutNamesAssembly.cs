@@ -6,17 +6,17 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class LayoutNamesAssembly : ArrayInternalElement
   {
-    public override void Compare(ViewMethod cmd, CertDefinitionCached target)
+    public override void OnPlace(ViewMethod cmd, CertDefinitionCached target)
     {
       target.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void Base(ViewMethod cmd, CertDefinitionCached target)
+    public override void OnRemove(ViewMethod cmd, CertDefinitionCached target)
     {
       target.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void Cmd(ViewMethod cmd, CertDefinitionCached target, int offset, bool active)
+    public override void OnUse(ViewMethod cmd, CertDefinitionCached target, int offset, bool active)
     {
       if (active && target.ExtraData == HandlerOperatorLookup.Brush)
       {

@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (manager.Hash(cmd, false))
         gdiPlus = true;
       // The item's own handler always runs first, whether or not the Hash check passes.
-      eh.GetHandler().Cmd(cmd, eh, param.Binding(), gdiPlus);
+      eh.GetHandler().OnUse(cmd, eh, param.Binding(), gdiPlus);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.Ignore.Handle == 12)

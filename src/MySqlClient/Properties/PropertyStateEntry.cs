@@ -10,15 +10,15 @@ namespace MySql.Data.MySqlClient.Properties
   /// </summary>
   public class PropertyStateEntry : ArrayInternalElement
   {
-    public override void Compare(ViewMethod @ref, CertDefinitionCached content)
+    public override void OnPlace(ViewMethod @ref, CertDefinitionCached content)
     {
     }
 
-    public override void Base(ViewMethod flags, CertDefinitionCached key)
+    public override void OnRemove(ViewMethod flags, CertDefinitionCached key)
     {
     }
 
-    public override void Cmd(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
+    public override void OnUse(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
     {
       RightHandle room = invoke.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.

@@ -4,13 +4,13 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class SettingsFlags : ArrayInternalElement
   {
-    public override void Compare(ViewMethod attr, CertDefinitionCached ch) {
+    public override void OnPlace(ViewMethod attr, CertDefinitionCached ch) {
     }
 
-    public override void Base(ViewMethod msgPacket, CertDefinitionCached sender) {
+    public override void OnRemove(ViewMethod msgPacket, CertDefinitionCached sender) {
     }
 
-    public override void Cmd(ViewMethod command, CertDefinitionCached item, int index, bool newValue) {
+    public override void OnUse(ViewMethod command, CertDefinitionCached item, int index, bool newValue) {
       if (newValue) {
         // Sent only when hasRights is true; a false value leaves the caller's reply untouched.
         EnumSmtp existingColors = new EnumSmtp(650);
