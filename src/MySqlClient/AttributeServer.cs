@@ -101,7 +101,7 @@ namespace MySql.Data.MySqlClient
             this.Line = row["allow_walkthrough"].ToString() == ToolTray.Isolation;
             this.Cell = row["hide_walls"].ToString() == ToolTray.Isolation;
             this.Grid = ArgsEnumerator.Builder;
-            this.Failure = FlagsIntroducedNavigator.Game.Set.Get(this.Cms, this.Provider);
+            this.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(this.Cms, this.Provider);
         }
     }
 }

@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										FlagsIntroducedNavigator.Game.Set.Version.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoomId, linkedItemId));
+										FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoomId, linkedItemId));
 									}
 								}
 							}
@@ -629,7 +629,7 @@ namespace MySql.Data.MySqlClient
 		public RightHandle GetRoom()
 		{
 			if (Room == null)
-				Room = FlagsIntroducedNavigator.Game.Set.Init(RoomId);
+				Room = FlagsIntroducedNavigator.Game.Set.GetRoom(RoomId);
 			return Room;
 		}
 		/// <summary>

@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Game.Set.Init(target.Ignore.Msg);
+            MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Game.Set.GetRoom(target.Ignore.Msg);
             // Stops when the target's room is the one the sender is already in.
             if (con == null || ReferenceEquals(con, value.Ignore.SetBytes()))
             {

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 		{
 			uint id = (uint)message.Binding();
 			// An unknown id gets no reply.
-			AttributeServer room = FlagsIntroducedNavigator.Game.Set.Base(id);
+			AttributeServer room = FlagsIntroducedNavigator.Game.Set.GetRoomData(id);
 			if (room == null)
 			{
 				return;

@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 		[System.Runtime.CompilerServices.SpecialName]
 		public RightHandle TypeGet()
 		{
-			if (this.Headers != 0) return FlagsIntroducedNavigator.Game.Set.Init(this.Headers);
+			if (this.Headers != 0) return FlagsIntroducedNavigator.Game.Set.GetRoom(this.Headers);
 			return null;
 		}
 

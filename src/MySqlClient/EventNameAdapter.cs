@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
       RightHandle receiver;
       GenericView buffer;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.Init((issuers).Ignore.Msg)) == null)
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((issuers).Ignore.Msg)) == null)
         return;
 
       if(receiver.Unmanaged == LongData.Web)

@@ -7,28 +7,28 @@ namespace MySql.Data.MySqlClient
     public partial class First
     {
         /// <summary>
-        /// The manager's task: carries out the teleports queued in Version, each once for a user
+        /// The manager's task: carries out the teleports queued in Teleports, each once for a user
         /// still in a room other than the one it goes to. Each loaded room runs its own cycle
         /// (RightHandle.Unknown).
         /// </summary>
-        public void Current()
+        public void RunTeleports()
         {
             while (true)
             {
                 StyleDataEvent[] moves;
-                lock (Version)
+                lock (Teleports)
                 {
-                    moves = Version.ToArray();
-                    Version.Clear();
+                    moves = Teleports.ToArray();
+                    Teleports.Clear();
                 }
                 foreach (StyleDataEvent move in moves)
                 {
-                    if (move.User.Msg == 0 || move.User.Msg == move.Room)
+                    if (move.User.Msg == 0 || move.User.Msg == move.RoomId)
                         continue;
                     try
                     {
-                        move.Entry.Item = move.Item;
-                        move.Entry.Convert(move.Room, null);
+                        move.Entry.Item = move.ItemId;
+                        move.Entry.Convert(move.RoomId, null);
                     }
                     catch (global::System.Exception ex)
                     {
@@ -40,30 +40,30 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// The loaded room of that id; a room not loaded yet is loaded from its data into Dtm
-        /// (null when it has no data or no model). Its data leaves Neg, so Base reads the live
+        /// The loaded room of that id; a room not loaded yet is loaded from its data into Rooms
+        /// (null when it has no data or no model). Its data leaves RoomData, so GetRoomData reads the live
         /// room from then on.
         /// </summary>
-        public RightHandle Load(uint id)
+        public RightHandle LoadRoom(uint roomId)
         {
-            lock (None)
+            lock (LoadLock)
             {
-                RightHandle room = Init(id);
+                RightHandle room = GetRoom(roomId);
                 if (room != null)
                     return room;
-                AttributeServer data = Base(id);
+                AttributeServer data = GetRoomData(roomId);
                 if (data == null || data.Failure == null)
                     return null;
-                Neg.Remove(id);
+                RoomData.Remove(roomId);
                 room = new RightHandle(data);
-                Dtm[id] = room;
+                Rooms[roomId] = room;
                 try
                 {
                     room.Load();
                 }
                 catch
                 {
-                    Dtm.Remove(id);
+                    Rooms.Remove(roomId);
                     throw;
                 }
                 return room;

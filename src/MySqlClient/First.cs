@@ -11,64 +11,64 @@ namespace MySql.Data.MySqlClient
 {
     public partial class First
     {
-        public Task Type;
-        public readonly object None = new object();
+        public Task TeleportTask;
+        public readonly object LoadLock = new object();
         public List<uint> Operation = new List<uint>();
-        public readonly int Image = 15;
+        public readonly int BanMinutes = 15;
         public DateTime Noseek;
-        public Dictionary<string, LogPermissionWindows> Object = new Dictionary<string, LogPermissionWindows>();
-        public Hashtable Neg = new Hashtable();
-        public List<AttributeServer> Shortcut;
-        public List<StyleDataEvent> Version = new List<StyleDataEvent>();
+        public Dictionary<string, LogPermissionWindows> Models = new Dictionary<string, LogPermissionWindows>();
+        public Hashtable RoomData = new Hashtable();
+        public List<AttributeServer> RoomList;
+        public List<StyleDataEvent> Teleports = new List<StyleDataEvent>();
         public List<uint> Allowed = new List<uint>();
-        public ReadFile Dtm = new ReadFile();
+        public ReadFile Rooms = new ReadFile();
         
         /// <summary>
-        /// Starts the background task as soon as the cache is built, so Current runs alongside
+        /// Starts the background task as soon as the cache is built, so RunTeleports runs alongside
         /// whatever the caller does next with this instance.
         /// </summary>
         public First()
         {
-            Type = new Task(Current);
-            Type.Start();
+            TeleportTask = new Task(RunTeleports);
+            TeleportTask.Start();
         }
 
         /// <summary>
-        /// Rebuilds Shortcut from scratch by running one query per level, 0 through 11, and merging
+        /// Rebuilds RoomList from scratch by running one query per level, 0 through 11, and merging
         /// every returned row into one list.
         /// </summary>
-        public void Contains()
+        public void LoadRoomList()
         {
             string info = UserValue.Info;
             if (!BarElement.Blue)
                 Console.WriteLine(info);
-            Shortcut = new List<AttributeServer>();
-            using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
+            RoomList = new List<AttributeServer>();
+            using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 for (int level = 0; level < 12; level++)
                 {
                     // The level number is concatenated between two fixed fragments, so each pass
                     // issues a different query text; twelve passes mean twelve round trips on one
                     // connection.
-                    foreach (DataRow row in i.Except(SimpleStandard.String + level + BuiltControlComponent.Locale).Rows)
+                    foreach (DataRow row in db.Except(SimpleStandard.String + level + BuiltControlComponent.Locale).Rows)
                     {
-                        // Remove reuses an entry already held in Neg for the same key, so rows
+                        // GetRoomData reuses an entry already held in RoomData for the same key, so rows
                         // that share a key across levels add the same object more than once.
-                        Shortcut.Add(Remove((uint)row[TerminatorSafe.Upgrade], row));
+                        RoomList.Add(GetRoomData((uint)row[TerminatorSafe.Upgrade], row));
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Linear scan of Shortcut; it throws if Contains has not yet run, because Shortcut is only
+        /// Linear scan of RoomList; it throws if LoadRoomList has not yet run, because RoomList is only
         /// assigned there.
         /// </summary>
-        public bool TypeTip(uint value)
+        public bool IsListed(uint roomId)
         {
-            foreach (var obj in Shortcut)
+            foreach (var data in RoomList)
             {
-                if (obj.Provider == value)
+                if (data.Provider == roomId)
                 {
                     return true;
                 }
@@ -78,25 +78,25 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Only keys other than FontSpilled.Securechannel are served from the Object dictionary,
+        /// Only keys other than FontSpilled.Securechannel are served from the Models dictionary,
         /// and an unknown key yields null. That one key is instead built fresh from the database on
         /// each call and never cached.
         /// </summary>
-        public LogPermissionWindows Get(string pchostinfo, uint column)
+        public LogPermissionWindows GetModel(string name, uint roomId)
         {
-            if (pchostinfo != FontSpilled.Securechannel)
+            if (name != FontSpilled.Securechannel)
             {
-                if (!Object.ContainsKey(pchostinfo))
+                if (!Models.ContainsKey(name))
                 {
                     return null;
                 }
-                return Object[pchostinfo];
+                return Models[name];
             }
 
             DataRow row;
-            using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
+            using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                row = i.GetMetadata(AttributeList.Max + column + StreamClass.End);
+                row = db.GetMetadata(AttributeList.Max + roomId + StreamClass.End);
             }
             // The casts assume the row columns hold exactly int, int and double; a different
             // column type throws InvalidCastException. A missing row yields null, as an unknown key does.
@@ -106,176 +106,176 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Always returns an entry. When Base finds nothing, a default entry keyed by roomId is built
+        /// Always returns an entry. When GetRoomData finds nothing, a default entry keyed by roomId is built
         /// and returned but not stored, so the next call builds a new one.
         /// </summary>
-        public AttributeServer Union(uint name)
+        public AttributeServer GetRoomDataOrDefault(uint roomId)
         {
-            if (Base(name) == null)
+            if (GetRoomData(roomId) == null)
             {
-                AttributeServer category = new AttributeServer();
-                category.Provider = name;
-                category.Data = InfoMember.Message;
-                category.Processor = ItemCounterReference.Back;
-                category.Abbreviated = ContextChannelAlgorithm.Ctlcolor;
-                category.Protection = ItemCounterReference.Back;
-                category.Descr = 0;
-                category.Bmp = 0;
-                category.Count = 0;
-                category.Cms = WriterCategoryDefault.Windows;
-                category.Command = ArgsEnumerator.Builder;
-                category.Case = 0;
-                category.Itemchanged = new List<string>();
-                category.Spi = true;
-                category.Replace = false;
-                category.Line = true;
-                category.Cell = false;
-                category.Flg = 0;
-                category.Treeviewstate = 0;
-                category.Grid = ArgsEnumerator.Builder;
-                category.Mime = ResourceLabel.Pixel;
-                category.Locale = ResourceLabel.Pixel;
-                category.Property = ResourceLabel.Pixel;
-                category.Optimize = null;
-                category.Signature = 0;
-                category.Startindent = false;
-                category.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
+                AttributeServer data = new AttributeServer();
+                data.Provider = roomId;
+                data.Data = InfoMember.Message;
+                data.Processor = ItemCounterReference.Back;
+                data.Abbreviated = ContextChannelAlgorithm.Ctlcolor;
+                data.Protection = ItemCounterReference.Back;
+                data.Descr = 0;
+                data.Bmp = 0;
+                data.Count = 0;
+                data.Cms = WriterCategoryDefault.Windows;
+                data.Command = ArgsEnumerator.Builder;
+                data.Case = 0;
+                data.Itemchanged = new List<string>();
+                data.Spi = true;
+                data.Replace = false;
+                data.Line = true;
+                data.Cell = false;
+                data.Flg = 0;
+                data.Treeviewstate = 0;
+                data.Grid = ArgsEnumerator.Builder;
+                data.Mime = ResourceLabel.Pixel;
+                data.Locale = ResourceLabel.Pixel;
+                data.Property = ResourceLabel.Pixel;
+                data.Optimize = null;
+                data.Signature = 0;
+                data.Startindent = false;
+                data.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
                 // Model is looked up from ModelName and the key, so it is set after both ModelName
                 // and Id.
-                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, name);
-                return category;
+                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, roomId);
+                return data;
             }
-            // Calls Base again. An entry loaded from the database was stored in Neg by the first
-            // call, so this second call returns it from Neg without another query.
-            return Base(name);
+            // Calls GetRoomData again. An entry loaded from the database was stored in RoomData by the first
+            // call, so this second call returns it from RoomData without another query.
+            return GetRoomData(roomId);
         }
 
         /// <summary>
-        /// Lookup order: the Neg cache, then a live entry in Dtm, then the database. Only database
-        /// results are added to Neg here.
+        /// Lookup order: the RoomData cache, then a live entry in Rooms, then the database. Only database
+        /// results are added to RoomData here.
         /// </summary>
-        public AttributeServer Base(uint index)
+        public AttributeServer GetRoomData(uint roomId)
         {
-            DataRow target;
-            AttributeServer category = new AttributeServer();
-            if (Neg.ContainsKey(index))
-                return Neg[index] as AttributeServer;
-            if (Dtm.ContainsKey(index))
+            DataRow row;
+            AttributeServer data = new AttributeServer();
+            if (RoomData.ContainsKey(roomId))
+                return RoomData[roomId] as AttributeServer;
+            if (Rooms.ContainsKey(roomId))
             {
-                RightHandle item = Init(index);
+                RightHandle room = GetRoom(roomId);
                 // data and room.Publisher are the same object, so the assignments below write
                 // through to the live entry's Publisher.
-                category = item.Publisher;
-                category.Provider = item.Settitlew;
-                category.Data = item.Icon;
-                category.Processor = item.Async;
-                category.Abbreviated = item.Unmanaged;
-                category.Protection = item.Tls;
-                category.Descr = item.Target;
-                category.Bottom = item.Read;
-                category.Bmp = item.Queue;
-                category.Count = item.Ldlen;
-                category.Cms = item.TypeBlt;
-                category.Command = item.Cancellation;
-                category.Case = item.Local;
-                category.Itemchanged = item.Dmdisplayflags;
-                category.Spi = item.Eto;
-                category.Replace = item.Drag;
-                category.Line = item.Evt;
-                category.Cell = item.Length;
-                category.Flg = item.Key;
-                category.Treeviewstate = item.Processing;
-                category.Parsed = item.Oid;
-                category.Grid = item.Vertical;
-                category.Optimize = item.Milliseconds;
-                category.Mime = item.Processor;
-                category.Locale = item.Cert;
-                category.Property = item.Infinite;
-                category.Signature = item.Code;
-                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, category.Provider);
-                return item.Publisher;
+                data = room.Publisher;
+                data.Provider = room.Settitlew;
+                data.Data = room.Icon;
+                data.Processor = room.Async;
+                data.Abbreviated = room.Unmanaged;
+                data.Protection = room.Tls;
+                data.Descr = room.Target;
+                data.Bottom = room.Read;
+                data.Bmp = room.Queue;
+                data.Count = room.Ldlen;
+                data.Cms = room.TypeBlt;
+                data.Command = room.Cancellation;
+                data.Case = room.Local;
+                data.Itemchanged = room.Dmdisplayflags;
+                data.Spi = room.Eto;
+                data.Replace = room.Drag;
+                data.Line = room.Evt;
+                data.Cell = room.Length;
+                data.Flg = room.Key;
+                data.Treeviewstate = room.Processing;
+                data.Parsed = room.Oid;
+                data.Grid = room.Vertical;
+                data.Optimize = room.Milliseconds;
+                data.Mime = room.Processor;
+                data.Locale = room.Cert;
+                data.Property = room.Infinite;
+                data.Signature = room.Code;
+                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, data.Provider);
+                return room.Publisher;
             }
             else
             {
                 // The connection is disposed before the row is used; the DataRow stays readable
                 // because it is a detached copy of the result.
-                using (var i = new LinkEqual(FlagsIntroducedNavigator.Database))
+                using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
-                    target = i.GetMetadata(DocumentBinaryEditor.User + index + DataParameter.Link);
+                    row = db.GetMetadata(DocumentBinaryEditor.User + roomId + DataParameter.Link);
                 }
-                if (target != null)
+                if (row != null)
                 {
-                    category.Identifier(target);
-                    AttributeServer realpubinfo = category;
-                    Neg.Add(index, category);
-                    return realpubinfo;
+                    data.Identifier(row);
+                    AttributeServer loaded = data;
+                    RoomData.Add(roomId, data);
+                    return loaded;
                 }
             }
             return null;
         }
 
         /// <summary>
-        /// Tears down one live entry. It is removed from Dtm first so later lookups stop finding it
+        /// Tears down one live entry. It is removed from Rooms first so later lookups stop finding it
         /// during cleanup. The Argument flag ensures the field cleanup runs at most once per entry.
         /// </summary>
-        public void TypeGet(RightHandle flags)
+        public void UnloadRoom(RightHandle room)
         {
-            if (flags != null)
+            if (room != null)
             {
-                Dtm.Remove(flags.Settitlew);
-                flags.Disconnect(new EnumSmtp(RightHandle.LeftMessage), null);
-                RightHandle item = flags;
-                if (!item.Argument)
+                Rooms.Remove(room.Settitlew);
+                room.Disconnect(new EnumSmtp(RightHandle.LeftMessage), null);
+                RightHandle target = room;
+                if (!target.Argument)
                 {
-                    item.Argument = true;
-                    item.Output = false;
-                    if (item.Unknown != null)
+                    target.Argument = true;
+                    target.Output = false;
+                    if (target.Unknown != null)
                     {
-                        item.Trust = true;
+                        target.Trust = true;
                         // Change(-1, -1) stops the timer before Bytes runs and before the timer is
                         // disposed.
-                        item.Unknown.Change(-1, -1);
+                        target.Unknown.Change(-1, -1);
                     }
 
-                    item.Bytes();
-                    if (item.Unknown != null)
-                        item.Unknown.Dispose();
-                    item.Unknown = null;
-                    item.Button = false;
-                    if (item.Dmdisplayflags != null)
-                        item.Dmdisplayflags.Clear();
-                    item.Dmdisplayflags = null;
-                    if (item.LengthButton != null)
-                        Array.Clear(item.LengthButton, 0, item.LengthButton.Length);
-                    item.LengthButton = null;
-                    item.Oid = null;
-                    if (item.Cmssectionid != null)
-                        item.Cmssectionid.Clear();
-                    item.Cmssectionid = null;
-                    if (item.Component != null)
-                        item.Component.Clear();
-                    item.Component = null;
-                    item.Processor = null;
-                    item.Cert = null;
-                    item.Infinite = null;
-                    if (item.Value != null)
-                        item.Value.Clear();
-                    item.Value = null;
-                    if (item.Assembly != null)
-                        item.Assembly.Clear();
-                    item.Assembly = null;
-                    item.Normal = null;
-                    if (item.Geticontitlelogfont != null)
-                        item.Geticontitlelogfont.Clear();
-                    item.Geticontitlelogfont = null;
+                    target.Bytes();
+                    if (target.Unknown != null)
+                        target.Unknown.Dispose();
+                    target.Unknown = null;
+                    target.Button = false;
+                    if (target.Dmdisplayflags != null)
+                        target.Dmdisplayflags.Clear();
+                    target.Dmdisplayflags = null;
+                    if (target.LengthButton != null)
+                        Array.Clear(target.LengthButton, 0, target.LengthButton.Length);
+                    target.LengthButton = null;
+                    target.Oid = null;
+                    if (target.Cmssectionid != null)
+                        target.Cmssectionid.Clear();
+                    target.Cmssectionid = null;
+                    if (target.Component != null)
+                        target.Component.Clear();
+                    target.Component = null;
+                    target.Processor = null;
+                    target.Cert = null;
+                    target.Infinite = null;
+                    if (target.Value != null)
+                        target.Value.Clear();
+                    target.Value = null;
+                    if (target.Assembly != null)
+                        target.Assembly.Clear();
+                    target.Assembly = null;
+                    target.Normal = null;
+                    if (target.Geticontitlelogfont != null)
+                        target.Geticontitlelogfont.Clear();
+                    target.Geticontitlelogfont = null;
                 }
 
                 // This only skips the finalizer. The entry stays reachable through any other
                 // references that still hold it.
-                GC.SuppressFinalize(item);
+                GC.SuppressFinalize(target);
                 if (FlagsIntroducedNavigator.Settings.Values[EnumeratorArgs.Check] == ToolTray.Isolation)
                 {
-                    string message = FlagsTab.Key + flags.Settitlew + ExtenderEvent.Typeof;
+                    string message = FlagsTab.Key + room.Settitlew + ExtenderEvent.Typeof;
                     if (!BarElement.Blue)
                         Console.WriteLine(message);
                 }
@@ -283,68 +283,68 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Same copy as Base, but the row comes from the caller. Every path except a cache hit
-        /// stores its result in Neg, and a cache hit returns the stored entry even if row
+        /// Same copy as GetRoomData, but the row comes from the caller. Every path except a cache hit
+        /// stores its result in RoomData, and a cache hit returns the stored entry even if row
         /// differs.
         /// </summary>
-        public AttributeServer Remove(uint hdc, DataRow target)
+        public AttributeServer GetRoomData(uint roomId, DataRow row)
         {
-            if (!Neg.ContainsKey(hdc))
+            if (!RoomData.ContainsKey(roomId))
             {
-                AttributeServer category = new AttributeServer();
-                if (!Dtm.ContainsKey(hdc))
+                AttributeServer data = new AttributeServer();
+                if (!Rooms.ContainsKey(roomId))
                 {
-                    category.Identifier(target);
-                    Neg.Add(hdc, category);
-                    return category;
+                    data.Identifier(row);
+                    RoomData.Add(roomId, data);
+                    return data;
                 }
 
-                RightHandle item = Init(hdc);
-                category = item.Publisher;
-                category.Provider = item.Settitlew;
-                category.Data = item.Icon;
-                category.Processor = item.Async;
-                category.Abbreviated = item.Unmanaged;
-                category.Protection = item.Tls;
-                category.Descr = item.Target;
-                category.Bottom = item.Read;
-                category.Bmp = item.Queue;
-                category.Count = item.Ldlen;
-                category.Cms = item.TypeBlt;
-                category.Command = item.Cancellation;
-                category.Case = item.Local;
-                category.Itemchanged = item.Dmdisplayflags;
-                category.Spi = item.Eto;
-                category.Replace = item.Drag;
-                category.Line = item.Evt;
-                category.Cell = item.Length;
-                category.Flg = item.Key;
-                category.Treeviewstate = item.Processing;
-                category.Parsed = item.Oid;
-                category.Grid = item.Vertical;
-                category.Optimize = item.Milliseconds;
-                category.Mime = item.Processor;
-                category.Locale = item.Cert;
-                category.Property = item.Infinite;
-                category.Signature = item.Code;
-                category.Failure = FlagsIntroducedNavigator.Game.Set.Get(category.Cms, category.Provider);
+                RightHandle room = GetRoom(roomId);
+                data = room.Publisher;
+                data.Provider = room.Settitlew;
+                data.Data = room.Icon;
+                data.Processor = room.Async;
+                data.Abbreviated = room.Unmanaged;
+                data.Protection = room.Tls;
+                data.Descr = room.Target;
+                data.Bottom = room.Read;
+                data.Bmp = room.Queue;
+                data.Count = room.Ldlen;
+                data.Cms = room.TypeBlt;
+                data.Command = room.Cancellation;
+                data.Case = room.Local;
+                data.Itemchanged = room.Dmdisplayflags;
+                data.Spi = room.Eto;
+                data.Replace = room.Drag;
+                data.Line = room.Evt;
+                data.Cell = room.Length;
+                data.Flg = room.Key;
+                data.Treeviewstate = room.Processing;
+                data.Parsed = room.Oid;
+                data.Grid = room.Vertical;
+                data.Optimize = room.Milliseconds;
+                data.Mime = room.Processor;
+                data.Locale = room.Cert;
+                data.Property = room.Infinite;
+                data.Signature = room.Code;
+                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, data.Provider);
                 // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
-                category = item.Publisher;
-                Neg.Add(hdc, category);
-                return category;
+                data = room.Publisher;
+                RoomData.Add(roomId, data);
+                return data;
             }
 
-            return Neg[hdc] as AttributeServer;
+            return RoomData[roomId] as AttributeServer;
         }
 
         /// <summary>
         /// Returns null for an unknown key, so callers must check before use.
         /// </summary>
-        public RightHandle Init(uint value)
+        public RightHandle GetRoom(uint roomId)
         {
-            if (Dtm.ContainsKey(value))
-                return Dtm[value] as RightHandle;
+            if (Rooms.ContainsKey(roomId))
+                return Rooms[roomId] as RightHandle;
             return null;
         }
 
@@ -352,44 +352,44 @@ namespace MySql.Data.MySqlClient
         /// Lists only live entries with a positive Styles() count. Styles() is called twice per
         /// entry, so a count that changes between the calls can still be stored.
         /// </summary>
-        public Dictionary<RightHandle, int> Internal()
+        public Dictionary<RightHandle, int> GetOccupiedRooms()
         {
-            Dictionary<RightHandle, int> coordinator = new Dictionary<RightHandle, int>();
+            Dictionary<RightHandle, int> result = new Dictionary<RightHandle, int>();
             // The enumeration runs over the copy that Snapshot() returns, and that copy is
             // disposed when the block ends.
-            using (var Dtm = this.Dtm.Changed())
+            using (var copy = this.Rooms.Snapshot())
             {
-                foreach (RightHandle i in Dtm.Values)
+                foreach (RightHandle room in copy.Values)
                 {
-                    if (i != null)
-                        if (i.Styles() > 0)
-                            coordinator.Add(i, i.Styles());
+                    if (room != null)
+                        if (room.Styles() > 0)
+                            result.Add(room, room.Styles());
                 }
             }
 
-            return coordinator;
+            return result;
         }
 
         /// <summary>
-        /// Clears and reloads the whole Object dictionary. Duplicate key values in the result make
+        /// Clears and reloads the whole Models dictionary. Duplicate key values in the result make
         /// Add throw, leaving the dictionary partly filled.
         /// </summary>
-        public void Contrast(LinkEqual @base)
+        public void LoadModels(LinkEqual db)
         {
-            string Run = HelperStoreCallback.Run;
+            string name = HelperStoreCallback.Run;
             if (!BarElement.Blue)
-                Console.WriteLine(Run);
+                Console.WriteLine(name);
             
-            Object.Clear();
+            Models.Clear();
             DataTable dataTable;
-            if ((dataTable = @base.Except(SubcategoriesMetadataCode.Reserved)) != null)
+            if ((dataTable = db.Except(SubcategoriesMetadataCode.Reserved)) != null)
             {
                 foreach (DataRow row in dataTable.Rows)
                 {
-                    Run = (string)row[TerminatorSafe.Upgrade];
+                    name = (string)row[TerminatorSafe.Upgrade];
                     // The last flag is true only when the column's string form equals
                     // ToolTray.Isolation; DBNull converts to an empty string and so gives false.
-                    Object.Add(Run, new LogPermissionWindows(Run, (int)row[WrittenTool.Cancel], (int)row[HandleSerial.Size], (double)row[CheckInfoConverter.SizeSpelling], (int)row[StripMultiOle.Merge], (string)row[CodeSizeType.Stack], (string)row[NodePublisherSecurity.Array], row[PermissionCell.Value].ToString() == ToolTray.Isolation));
+                    Models.Add(name, new LogPermissionWindows(name, (int)row[WrittenTool.Cancel], (int)row[HandleSerial.Size], (double)row[CheckInfoConverter.SizeSpelling], (int)row[StripMultiOle.Merge], (string)row[CodeSizeType.Stack], (string)row[NodePublisherSecurity.Array], row[PermissionCell.Value].ToString() == ToolTray.Isolation));
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace MySql.Data.MySqlClient
                 Game.Post.Load(link);
                 ActiveNamesItem.Load(link);
                 Game.Request.Validate(link);
-                Game.Set.Contrast(link);
+                Game.Set.LoadModels(link);
                 NmlistviewType.GetColumn(link);
                 Game.List.Navigate(link);
                 Game.Int.Load(link);
@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient
                 Game.Object.Load(link);
             }
             Game.Int.GetExpressions();
-            Game.Set.Contains();
+            Game.Set.LoadRoomList();
             Game.Sent = new Key();
             Game.Descr = new TrackEntryMask();
             Game.Descr.Count.Start();
@@ -125,8 +125,8 @@ namespace MySql.Data.MySqlClient
                 }
                 if (Game.Set != null)
                 {
-                    foreach (RightHandle room in new ArrayList(Game.Set.Dtm.Values))
-                        Game.Set.TypeGet(room);
+                    foreach (RightHandle room in new ArrayList(Game.Set.Rooms.Values))
+                        Game.Set.UnloadRoom(room);
                 }
                 if (Game.Sent != null)
                     Game.Sent.Color = true;

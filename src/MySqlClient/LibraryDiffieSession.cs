@@ -321,7 +321,7 @@ namespace MySql.Data.Types
         /// </summary>
         public MySql.Data.MySqlClient.Properties.DataSafe Synchronized()
         {
-            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(Text);
+            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(Text);
             if (rightHandle != null)
             {
                 return rightHandle.Active(Spacing);

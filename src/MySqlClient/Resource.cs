@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
 
         valueBoolean = !(index).Equals(3);
 
-        if((receiver = FlagsIntroducedNavigator.Game.Set.Init(flags.Ignore.Msg)) != null && str.Length > 1)
+        if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(flags.Ignore.Msg)) != null && str.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;

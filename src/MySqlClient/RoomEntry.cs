@@ -57,7 +57,7 @@ namespace MySql.Data.MySqlClient
             RightHandle current = user.SetBytes();
             if (current != null)
                 current.Entry(this.Session, false, false, false);
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Load(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
             if (room == null || !this.Let(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = this.Session.Ignore;
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Load(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
             if (room == null || !this.Let(room, false))
                 return;
             uint item = this.Item;
@@ -94,12 +94,12 @@ namespace MySql.Data.MySqlClient
             if (this.Door(room, ring))
                 return true;
             if (room.Styles() == 0)
-                FlagsIntroducedNavigator.Game.Set.TypeGet(room);
+                FlagsIntroducedNavigator.Game.Set.UnloadRoom(room);
             return false;
         }
 
         /// <summary>
-        /// Whether the user may come in: never while banned (a ban lasts First.Image minutes);
+        /// Whether the user may come in: never while banned (a ban lasts First.BanMinutes minutes);
         /// the owner, users with rights and users let in at the doorbell (Url) always; into a
         /// locked room others ring, when ring is set; into a password room who gives its
         /// password.
@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient
             double since;
             if (room.Component.TryGetValue(user.Captureblt, out since))
             {
-                if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Set.Image * 60)
+                if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Set.BanMinutes * 60)
                 {
                     EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
                     banned.Remove(Banned);

@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// A copy of the loaded rooms to enumerate while rooms come and go.
         /// </summary>
-        public ConvertFileWork Changed()
+        public ConvertFileWork Snapshot()
         {
             lock (this.SyncRoot)
                 return new ConvertFileWork(this);
@@ -34,22 +34,22 @@ namespace MySql.Data.MySqlClient
     }
 
     /// <summary>
-    /// A teleport into another room, queued in First.Version: the user's room entry, the user,
-    /// the room and the item it arrives on. First.Current carries it out.
+    /// A teleport into another room, queued in First.Teleports: the user's room entry, the user,
+    /// the room and the item it arrives on. First.RunTeleports carries it out.
     /// </summary>
     public class StyleDataEvent
     {
         public RoomEntry Entry;
         public TraceFromDrop User;
-        public uint Room;
-        public uint Item;
+        public uint RoomId;
+        public uint ItemId;
 
-        public StyleDataEvent(RoomEntry entry, TraceFromDrop user, uint room, uint item)
+        public StyleDataEvent(RoomEntry entry, TraceFromDrop user, uint roomId, uint itemId)
         {
             this.Entry = entry;
             this.User = user;
-            this.Room = room;
-            this.Item = item;
+            this.RoomId = roomId;
+            this.ItemId = itemId;
         }
     }
 

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod clsid, MySql.Data.MySqlClient.Properties.NumberEventHost apc)
         {
-            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Game.Set.Init(clsid.Ignore.Msg);
+            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Game.Set.GetRoom(clsid.Ignore.Msg);
             // Rooms of type Web take no part in this activity.
             if (host == null || host.Unmanaged == MySql.Data.Types.LongData.Web)
             {

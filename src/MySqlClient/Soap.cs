@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod num, NumberEventHost unit) {
             uint id = (uint)unit.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.Init(num.Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom(num.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (x == null || x.Unmanaged == LongData.Web)

@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.Init(((index).Ignore.Msg))) == null || 
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(((index).Ignore.Msg))) == null || 
           !receiver.Hash(view = (index), false))
         return;
 

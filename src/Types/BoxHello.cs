@@ -12,7 +12,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Set.Init(cmd.Ignore.Msg))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Game).Set.GetRoom(cmd.Ignore.Msg))) == null) return;
       CertDefinitionCached record;
       if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.Binding()))) == null) return;
       if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))

@@ -7,7 +7,7 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.Init((array).Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom((array).Ignore.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.Binding());

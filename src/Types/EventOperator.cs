@@ -16,7 +16,7 @@ namespace MySql.Data.Types
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(pen.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(pen.Ignore.Msg);
             if (room == null)
             {
                 return;

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
 
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(callback.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(callback.Ignore.Msg);
             if (room != null)
             {
                 DataSafe target = room.Active(callback.Ignore.Captureblt);

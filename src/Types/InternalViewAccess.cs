@@ -25,7 +25,7 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.Init(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
         return;
 
       if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)

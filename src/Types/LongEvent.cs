@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod handle, NumberEventHost path)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(handle.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(handle.Ignore.Msg);
             if (room != null)
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)

@@ -9,7 +9,7 @@ namespace MySql.Data.Types
                 daylight.Binding();
                 uint itemId = (uint)daylight.Binding();
 
-                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(itemId) != null)
+                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(itemId) != null)
                 {
                     bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Oper.Internal(itemId));
                 }

@@ -143,7 +143,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(session.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             if (room == null || room.Unmanaged == LongData.Web)
                 return;
             TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(lpsz.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(lpsz.Ignore.Msg);
             if ((handle == null) || !handle.Hash(lpsz, false))
             {
                 return;
@@ -195,7 +195,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(@return.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(@return.Ignore.Msg);
             if ((handle == null) || (@return == null))
             {
                 return;
@@ -282,7 +282,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.Init(home.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(home.Ignore.Msg);
             if ((handle == null) || !handle.Hash(home, true))
             {
                 return;

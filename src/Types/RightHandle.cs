@@ -16,7 +16,7 @@ namespace MySql.Data.Types
     public class RightHandle
     {
         // The ids of the messages the room sends.
-        public const int LeftMessage = 18;           // to a user who leaves (and, in First.TypeGet, to all on unload)
+        public const int LeftMessage = 18;           // to a user who leaves (and, in First.UnloadRoom, to all on unload)
         public const int UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
         public const int UserLeftMessage = 29;       // the unit index of a unit that left
         public const int HeightmapMessage = 31;      // the model's heightmap text
@@ -349,7 +349,7 @@ namespace MySql.Data.Types
                 user.Message();
             this.Queue = this.Styles();
             if (this.Queue == 0)
-                FlagsIntroducedNavigator.Game.Set.TypeGet(this);
+                FlagsIntroducedNavigator.Game.Set.UnloadRoom(this);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace MySql.Data.Types
                 this.Field.Add((string) tag[0]);
             this.Body = new List<AttributeServer>();
             foreach (DataRow room in data.Default.Rows)
-                this.Body.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint) room[TerminatorSafe.Upgrade], room));
+                this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) room[TerminatorSafe.Upgrade], room));
             this.Size = new AccessAssembly(this.Captureblt, data);
             this.Button = new EventNativeEcho(this.Captureblt, data);
             this.Text = new SingleConverterBypass { Completed = session, Overlapped = this.Captureblt, Title = new List<FromGetEvent>() };

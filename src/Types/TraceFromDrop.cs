@@ -142,7 +142,7 @@ namespace MySql.Data.Types
 			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
 			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
 			{
-				this.Body.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
+				this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
 			}
 		}
 
@@ -214,7 +214,7 @@ namespace MySql.Data.Types
 		public void Int(string text)
 		{
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
-			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Set.Init(this.Msg).Active(this.Captureblt);
+			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Msg).Active(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
 			reply.Remove(WireNumber.Encode(dataSafe.Non));
 			reply.Invoke(text, FlagsIntroducedNavigator.Encoding);
@@ -228,7 +228,7 @@ namespace MySql.Data.Types
 			// A Msg of 0 means no room, so null is returned.
 			if (this.Msg > 0u)
 			{
-				return FlagsIntroducedNavigator.Game.Set.Init(this.Msg);
+				return FlagsIntroducedNavigator.Game.Set.GetRoom(this.Msg);
 			}
 			return null;
 		}

@@ -35,7 +35,7 @@ namespace MySql.Data.Types
                     session.Remove(session.Ignore.Provider.Year());
                 }
             }
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(this.Account);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Account);
             if (room != null)
             {
                 room.GetInvoke(this.More);

@@ -29,7 +29,7 @@ public class BotTests
         Assert.Equal("serving hd-1", Client.Text(units) + " " + Client.Text(units));
         int index = units.Binding();
         Assert.Equal((1, 2), (units.Binding(), units.Binding()));
-        RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(room);
+        RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room);
         DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
 
         user.Send<RoomTalk>("what a day");

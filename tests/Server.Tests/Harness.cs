@@ -98,7 +98,7 @@ public static class Harness
     }
 
     /// <summary>The loaded room of that id, or null.</summary>
-    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Game.Set.Init(room);
+    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Game.Set.GetRoom(room);
 
     /// <summary>A new room of owner (a user name); returns its id.</summary>
     public static uint Room(string owner, string state = "open", int category = 0, string name = null)

@@ -48,7 +48,7 @@ public class PetTests
         NumberEventHost inventory = owner.Receive(600);
         Assert.Equal(1, inventory.Binding());
         Assert.Equal(pet, inventory.Binding());
-        Assert.Null(FlagsIntroducedNavigator.Game.Set.Init(room).Lock((uint)pet));
+        Assert.Null(FlagsIntroducedNavigator.Game.Set.GetRoom(room).Lock((uint)pet));
         Assert.Equal("0 105 1", string.Join(" ", Harness.Table("SELECT room_id, experience, respect FROM user_pets WHERE id = @p0", pet)[0]));
     }
 

@@ -233,7 +233,7 @@ public class RoomTests
         Harness.Enter(user, from);
 
         for (int i = 0; i < 2; i++)
-            FlagsIntroducedNavigator.Game.Set.Version.Add(new StyleDataEvent(user.Session.Filename, user.Session.Ignore, to, item));
+            FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Session.Filename, user.Session.Ignore, to, item));
         NumberEventHost model = user.Receive(RoomEntry.ModelMessage);
         Client.Text(model);
         Assert.Equal((int)to, model.Binding());

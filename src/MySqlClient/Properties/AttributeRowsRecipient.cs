@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle rh;
       if ((rh = FlagsIntroducedNavigator.Game
-        .Set.Init(cmd.Ignore.Msg)) == null)
+        .Set.GetRoom(cmd.Ignore.Msg)) == null)
       {
         return;
       }

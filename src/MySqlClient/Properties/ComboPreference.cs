@@ -47,7 +47,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return this.Public();
             if (category == -2)
             {
-                foreach (KeyValuePair<RightHandle, int> room in set.Internal().OrderByDescending(room => room.Value))
+                foreach (KeyValuePair<RightHandle, int> room in set.GetOccupiedRooms().OrderByDescending(room => room.Value))
                     rooms.Add(room.Key.Publisher);
             }
             else if (category == -3)
@@ -59,7 +59,7 @@ namespace MySql.Data.MySqlClient.Properties
             else if (category == -4)
             {
                 foreach (uint id in session.Ignore.Unregister.ToArray())
-                    rooms.Add(set.Base(id));
+                    rooms.Add(set.GetRoomData(id));
             }
             else
                 rooms = this.Rooms("SELECT * FROM rooms WHERE category = @value ORDER BY score DESC, id LIMIT 50", category);
@@ -78,7 +78,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 link.Command.Parameters.AddWithValue("@value", value);
                 foreach (DataRow row in link.Except(sql).Rows)
-                    rooms.Add(FlagsIntroducedNavigator.Game.Set.Remove((uint) row[TerminatorSafe.Upgrade], row));
+                    rooms.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) row[TerminatorSafe.Upgrade], row));
             }
             return rooms;
         }
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.Remove(rooms.Count);
             foreach (AttributeServer room in rooms)
             {
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(room.Provider);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room.Provider);
                 if (loaded != null)
                     room.Bmp = loaded.Queue;
                 room.Content(message, true);
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
             foreach (MemberMethodsData entry in this.Publics)
             {
                 AttributeServer room = entry.Year() ?? new AttributeServer();
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.Init(entry.Range);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(entry.Range);
                 message.Remove(entry.Caption);
                 message.Remove(entry.Event);
                 message.Remove(entry.Cache);

@@ -75,7 +75,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public EnumSmtp Internal(uint roomId)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.Init(roomId);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(roomId);
             ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.Theme(room.Tls);
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Publisher.Bmp = room.Queue;

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle receiver;
       DataSafe buffer2;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.Init((@public).Ignore.Msg)) == null ||
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((@public).Ignore.Msg)) == null ||
          (buffer2 = receiver.Active((@public).Ignore.Captureblt)) == null)
         return;
 

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod length, NumberEventHost response)
     {
-      RightHandle frames = FlagsIntroducedNavigator.Game.Set.Init(length.Ignore.Msg);
+      RightHandle frames = FlagsIntroducedNavigator.Game.Set.GetRoom(length.Ignore.Msg);
       if (frames == null)
         return;
       CertDefinitionCached item = frames.GetUpdate((uint)response.Binding());

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod memid, NumberEventHost assembly) {
             MagelistdrawparamsConverterControl owner;
             MySql.Data.Types.RightHandle room;
-            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.Init(memid.Ignore.Msg)) == null) {
+            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.GetRoom(memid.Ignore.Msg)) == null) {
                 return;
             }
             if (memid.Ignore.Store <= 0) {
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.Init(@event.Ignore.Msg);
+            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.GetRoom(@event.Ignore.Msg);
             if (result == null || !result.Hash(@event, true) || result.Normal == null) {
                 return;
             }
@@ -201,7 +201,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod parameter, NumberEventHost name) {
             uint id = (uint)name.Binding();
             MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-            AttributeServer node = owner.Set.Base(id);
+            AttributeServer node = owner.Set.GetRoomData(id);
             EnumSmtp writer;
             if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Abbreviated == MySql.Data.Types.LongData.Web)) {
                 writer = new EnumSmtp(459u);
@@ -272,7 +272,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.Ignore.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
                 return;
             }
@@ -304,7 +304,7 @@ namespace MySql.Data.Types {
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.Ignore.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
                 return;
             }
@@ -335,7 +335,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.Init(offset.Ignore.Msg);
+            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(offset.Ignore.Msg);
             if (register != null && !(register.Unmanaged == LongData.Web)) {
                 register.GetInvoke(offset.Ignore.Captureblt);
             }

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod cmd, NumberEventHost param)
     {
-      RightHandle manager = FlagsIntroducedNavigator.Game.Set.Init(cmd.Ignore.Msg);
+      RightHandle manager = FlagsIntroducedNavigator.Game.Set.GetRoom(cmd.Ignore.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
       CertDefinitionCached eh = manager.GetUpdate((uint)param.Binding());

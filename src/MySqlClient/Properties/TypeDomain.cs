@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
 			if (session.Ignore.Msg >= 1u)
 			{
-				FlagsIntroducedNavigator.Game.Set.Init(session.Ignore.Msg).Entry(session, true, false, false);
+				FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg).Entry(session, true, false, false);
 			}
 		}
 
