@@ -15,32 +15,32 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class AttributeServer
     {
-        public string Abbreviated;
-        public int Bmp;
-        public object Bottom;
-        public int Case;
-        public bool Cell;
-        public string Cms;
-        public string Command;
-        public int Count;
-        public string Data;
-        public int Descr;
-        public LogPermissionWindows Failure;
+        public string Type;
+        public int UserCount;
+        public object State;
+        public int Score;
+        public bool HideWalls;
+        public string ModelName;
+        public string Password;
+        public int MaxUsers;
+        public string Name;
+        public int Category;
+        public LogPermissionWindows Model;
         public int Flg;
         public string Grid;
-        public List<string> Itemchanged;
-        public bool Line;
-        public string Locale;
-        public string Mime;
-        public HandleReadPerf Optimize;
-        public SafeCreate Parsed;
-        public string Processor;
-        public string Property;
-        public string Protection;
-        public uint Provider;
-        public bool Replace;
+        public List<string> Tags;
+        public bool AllowWalkthrough;
+        public string Floor;
+        public string Wallpaper;
+        public HandleReadPerf Event;
+        public SafeCreate Icon;
+        public string Description;
+        public string Landscape;
+        public string Owner;
+        public uint Id;
+        public bool AllowPetsEat;
         public int Signature;
-        public bool Spi;
+        public bool AllowPets;
         public bool Startindent;
         public int Treeviewstate;
 
@@ -48,21 +48,21 @@ namespace MySql.Data.MySqlClient
         /// Writes the room: id, name, owner, state, users in it, most users, description, score
         /// and category; with tags, also the count of its tags and each tag.
         /// </summary>
-        public void Content(EnumSmtp message, bool tags)
+        public void Serialize(EnumSmtp message, bool tags)
         {
-            message.Remove((int)this.Provider);
-            message.Remove(this.Data);
-            message.Remove(this.Protection);
-            message.Remove((string)this.Bottom);
-            message.Remove(this.Bmp);
-            message.Remove(this.Count);
-            message.Remove(this.Processor);
-            message.Remove(this.Case);
-            message.Remove(this.Descr);
+            message.Remove((int)this.Id);
+            message.Remove(this.Name);
+            message.Remove(this.Owner);
+            message.Remove((string)this.State);
+            message.Remove(this.UserCount);
+            message.Remove(this.MaxUsers);
+            message.Remove(this.Description);
+            message.Remove(this.Score);
+            message.Remove(this.Category);
             if (!tags)
                 return;
-            message.Remove(this.Itemchanged.Count);
-            foreach (string tag in this.Itemchanged)
+            message.Remove(this.Tags.Count);
+            foreach (string tag in this.Tags)
                 message.Remove(tag);
         }
 
@@ -70,21 +70,21 @@ namespace MySql.Data.MySqlClient
         /// Fills the data from a row of the rooms table; the model is found from its name. The
         /// icon column holds "background|foreground|position,item|position,item...".
         /// </summary>
-        public void Identifier(DataRow row)
+        public void Load(DataRow row)
         {
-            this.Provider = (uint)row["id"];
-            this.Abbreviated = (string)row["type"];
-            this.Data = (string)row["name"];
-            this.Processor = (string)row["description"];
-            this.Protection = (string)row["owner"];
-            this.Bottom = (string)row["state"];
-            this.Command = (string)row["password"];
-            this.Cms = (string)row["model"];
-            this.Descr = (int)row["category"];
-            this.Case = (int)row["score"];
-            this.Bmp = (int)row["users_now"];
-            this.Count = (int)row["users_max"];
-            this.Itemchanged = new List<string>(((string)row["tags"]).Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries));
+            this.Id = (uint)row["id"];
+            this.Type = (string)row["type"];
+            this.Name = (string)row["name"];
+            this.Description = (string)row["description"];
+            this.Owner = (string)row["owner"];
+            this.State = (string)row["state"];
+            this.Password = (string)row["password"];
+            this.ModelName = (string)row["model"];
+            this.Category = (int)row["category"];
+            this.Score = (int)row["score"];
+            this.UserCount = (int)row["users_now"];
+            this.MaxUsers = (int)row["users_max"];
+            this.Tags = new List<string>(((string)row["tags"]).Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries));
             string[] icon = ((string)row["icon"]).Split('|');
             Dictionary<int, int> items = new Dictionary<int, int>();
             for (int i = 2; i < icon.Length; i++)
@@ -92,16 +92,16 @@ namespace MySql.Data.MySqlClient
                 string[] item = icon[i].Split(',');
                 items[int.Parse(item[0])] = int.Parse(item[1]);
             }
-            this.Parsed = new SafeCreate(icon.Length > 1 ? int.Parse(icon[0]) : 1, icon.Length > 1 ? int.Parse(icon[1]) : 1, items);
-            this.Mime = (string)row["wallpaper"];
-            this.Locale = (string)row["floor"];
-            this.Property = (string)row["landscape"];
-            this.Spi = row["allow_pets"].ToString() == ToolTray.Isolation;
-            this.Replace = row["allow_pets_eat"].ToString() == ToolTray.Isolation;
-            this.Line = row["allow_walkthrough"].ToString() == ToolTray.Isolation;
-            this.Cell = row["hide_walls"].ToString() == ToolTray.Isolation;
+            this.Icon = new SafeCreate(icon.Length > 1 ? int.Parse(icon[0]) : 1, icon.Length > 1 ? int.Parse(icon[1]) : 1, items);
+            this.Wallpaper = (string)row["wallpaper"];
+            this.Floor = (string)row["floor"];
+            this.Landscape = (string)row["landscape"];
+            this.AllowPets = row["allow_pets"].ToString() == ToolTray.Isolation;
+            this.AllowPetsEat = row["allow_pets_eat"].ToString() == ToolTray.Isolation;
+            this.AllowWalkthrough = row["allow_walkthrough"].ToString() == ToolTray.Isolation;
+            this.HideWalls = row["hide_walls"].ToString() == ToolTray.Isolation;
             this.Grid = ArgsEnumerator.Builder;
-            this.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(this.Cms, this.Provider);
+            this.Model = FlagsIntroducedNavigator.Game.Set.GetModel(this.ModelName, this.Id);
         }
     }
 }

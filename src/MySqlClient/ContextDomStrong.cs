@@ -33,7 +33,7 @@ namespace MySql.Data.MySqlClient
             // just receives the notice.
             if (con.Unmanaged != MySql.Data.Types.LongData.Web)
             {
-                value.Filename.Convert(con.Settitlew, ArgsEnumerator.Builder);
+                value.Filename.Enter(con.Settitlew, ArgsEnumerator.Builder);
             }
         }
 

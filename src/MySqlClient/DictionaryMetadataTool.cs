@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient
 			EnumSmtp reply = new EnumSmtp(454u);
 			// A zero is encoded ahead of the room's own content in every reply.
 			reply.Remove(WireNumber.Encode(0));
-			room.Content(reply, false);
+			room.Serialize(reply, false);
 			session.Remove(reply);
 		}
 

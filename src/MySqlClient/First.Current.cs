@@ -27,8 +27,8 @@ namespace MySql.Data.MySqlClient
                         continue;
                     try
                     {
-                        move.Entry.Item = move.ItemId;
-                        move.Entry.Convert(move.RoomId, null);
+                        move.Entry.ItemId = move.ItemId;
+                        move.Entry.Enter(move.RoomId, null);
                     }
                     catch (global::System.Exception ex)
                     {
@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient
                 if (room != null)
                     return room;
                 AttributeServer data = GetRoomData(roomId);
-                if (data == null || data.Failure == null)
+                if (data == null || data.Model == null)
                     return null;
                 RoomData.Remove(roomId);
                 room = new RightHandle(data);

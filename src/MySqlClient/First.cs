@@ -68,7 +68,7 @@ namespace MySql.Data.MySqlClient
         {
             foreach (var data in RoomList)
             {
-                if (data.Provider == roomId)
+                if (data.Id == roomId)
                 {
                     return true;
                 }
@@ -114,35 +114,35 @@ namespace MySql.Data.MySqlClient
             if (GetRoomData(roomId) == null)
             {
                 AttributeServer data = new AttributeServer();
-                data.Provider = roomId;
-                data.Data = InfoMember.Message;
-                data.Processor = ItemCounterReference.Back;
-                data.Abbreviated = ContextChannelAlgorithm.Ctlcolor;
-                data.Protection = ItemCounterReference.Back;
-                data.Descr = 0;
-                data.Bmp = 0;
-                data.Count = 0;
-                data.Cms = WriterCategoryDefault.Windows;
-                data.Command = ArgsEnumerator.Builder;
-                data.Case = 0;
-                data.Itemchanged = new List<string>();
-                data.Spi = true;
-                data.Replace = false;
-                data.Line = true;
-                data.Cell = false;
+                data.Id = roomId;
+                data.Name = InfoMember.Message;
+                data.Description = ItemCounterReference.Back;
+                data.Type = ContextChannelAlgorithm.Ctlcolor;
+                data.Owner = ItemCounterReference.Back;
+                data.Category = 0;
+                data.UserCount = 0;
+                data.MaxUsers = 0;
+                data.ModelName = WriterCategoryDefault.Windows;
+                data.Password = ArgsEnumerator.Builder;
+                data.Score = 0;
+                data.Tags = new List<string>();
+                data.AllowPets = true;
+                data.AllowPetsEat = false;
+                data.AllowWalkthrough = true;
+                data.HideWalls = false;
                 data.Flg = 0;
                 data.Treeviewstate = 0;
                 data.Grid = ArgsEnumerator.Builder;
-                data.Mime = ResourceLabel.Pixel;
-                data.Locale = ResourceLabel.Pixel;
-                data.Property = ResourceLabel.Pixel;
-                data.Optimize = null;
+                data.Wallpaper = ResourceLabel.Pixel;
+                data.Floor = ResourceLabel.Pixel;
+                data.Landscape = ResourceLabel.Pixel;
+                data.Event = null;
                 data.Signature = 0;
                 data.Startindent = false;
-                data.Parsed = new SafeCreate(1, 1, new Dictionary<int, int>());
+                data.Icon = new SafeCreate(1, 1, new Dictionary<int, int>());
                 // Model is looked up from ModelName and the key, so it is set after both ModelName
                 // and Id.
-                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, roomId);
+                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, roomId);
                 return data;
             }
             // Calls GetRoomData again. An entry loaded from the database was stored in RoomData by the first
@@ -166,33 +166,33 @@ namespace MySql.Data.MySqlClient
                 // data and room.Publisher are the same object, so the assignments below write
                 // through to the live entry's Publisher.
                 data = room.Publisher;
-                data.Provider = room.Settitlew;
-                data.Data = room.Icon;
-                data.Processor = room.Async;
-                data.Abbreviated = room.Unmanaged;
-                data.Protection = room.Tls;
-                data.Descr = room.Target;
-                data.Bottom = room.Read;
-                data.Bmp = room.Queue;
-                data.Count = room.Ldlen;
-                data.Cms = room.TypeBlt;
-                data.Command = room.Cancellation;
-                data.Case = room.Local;
-                data.Itemchanged = room.Dmdisplayflags;
-                data.Spi = room.Eto;
-                data.Replace = room.Drag;
-                data.Line = room.Evt;
-                data.Cell = room.Length;
+                data.Id = room.Settitlew;
+                data.Name = room.Icon;
+                data.Description = room.Async;
+                data.Type = room.Unmanaged;
+                data.Owner = room.Tls;
+                data.Category = room.Target;
+                data.State = room.Read;
+                data.UserCount = room.Queue;
+                data.MaxUsers = room.Ldlen;
+                data.ModelName = room.TypeBlt;
+                data.Password = room.Cancellation;
+                data.Score = room.Local;
+                data.Tags = room.Dmdisplayflags;
+                data.AllowPets = room.Eto;
+                data.AllowPetsEat = room.Drag;
+                data.AllowWalkthrough = room.Evt;
+                data.HideWalls = room.Length;
                 data.Flg = room.Key;
                 data.Treeviewstate = room.Processing;
-                data.Parsed = room.Oid;
+                data.Icon = room.Oid;
                 data.Grid = room.Vertical;
-                data.Optimize = room.Milliseconds;
-                data.Mime = room.Processor;
-                data.Locale = room.Cert;
-                data.Property = room.Infinite;
+                data.Event = room.Milliseconds;
+                data.Wallpaper = room.Processor;
+                data.Floor = room.Cert;
+                data.Landscape = room.Infinite;
                 data.Signature = room.Code;
-                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, data.Provider);
+                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, data.Id);
                 return room.Publisher;
             }
             else
@@ -205,7 +205,7 @@ namespace MySql.Data.MySqlClient
                 }
                 if (row != null)
                 {
-                    data.Identifier(row);
+                    data.Load(row);
                     AttributeServer loaded = data;
                     RoomData.Add(roomId, data);
                     return loaded;
@@ -294,40 +294,40 @@ namespace MySql.Data.MySqlClient
                 AttributeServer data = new AttributeServer();
                 if (!Rooms.ContainsKey(roomId))
                 {
-                    data.Identifier(row);
+                    data.Load(row);
                     RoomData.Add(roomId, data);
                     return data;
                 }
 
                 RightHandle room = GetRoom(roomId);
                 data = room.Publisher;
-                data.Provider = room.Settitlew;
-                data.Data = room.Icon;
-                data.Processor = room.Async;
-                data.Abbreviated = room.Unmanaged;
-                data.Protection = room.Tls;
-                data.Descr = room.Target;
-                data.Bottom = room.Read;
-                data.Bmp = room.Queue;
-                data.Count = room.Ldlen;
-                data.Cms = room.TypeBlt;
-                data.Command = room.Cancellation;
-                data.Case = room.Local;
-                data.Itemchanged = room.Dmdisplayflags;
-                data.Spi = room.Eto;
-                data.Replace = room.Drag;
-                data.Line = room.Evt;
-                data.Cell = room.Length;
+                data.Id = room.Settitlew;
+                data.Name = room.Icon;
+                data.Description = room.Async;
+                data.Type = room.Unmanaged;
+                data.Owner = room.Tls;
+                data.Category = room.Target;
+                data.State = room.Read;
+                data.UserCount = room.Queue;
+                data.MaxUsers = room.Ldlen;
+                data.ModelName = room.TypeBlt;
+                data.Password = room.Cancellation;
+                data.Score = room.Local;
+                data.Tags = room.Dmdisplayflags;
+                data.AllowPets = room.Eto;
+                data.AllowPetsEat = room.Drag;
+                data.AllowWalkthrough = room.Evt;
+                data.HideWalls = room.Length;
                 data.Flg = room.Key;
                 data.Treeviewstate = room.Processing;
-                data.Parsed = room.Oid;
+                data.Icon = room.Oid;
                 data.Grid = room.Vertical;
-                data.Optimize = room.Milliseconds;
-                data.Mime = room.Processor;
-                data.Locale = room.Cert;
-                data.Property = room.Infinite;
+                data.Event = room.Milliseconds;
+                data.Wallpaper = room.Processor;
+                data.Floor = room.Cert;
+                data.Landscape = room.Infinite;
                 data.Signature = room.Code;
-                data.Failure = FlagsIntroducedNavigator.Game.Set.GetModel(data.Cms, data.Provider);
+                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, data.Id);
                 // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 data = room.Publisher;

@@ -3,6 +3,6 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient {
     public class RequestOffset : IStorageBufferBuffered {
-        public void Get(ViewMethod pos, NumberEventHost index) { (pos).Filename.Async(); }
+        public void Get(ViewMethod pos, NumberEventHost index) { (pos).Filename.Join(); }
     }
 }

@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.Types;
 
     /// <summary>
-    /// A session's way into a room (ViewMethod.Filename): Convert goes to a room, Scheme passes
+    /// A session's way into a room (ViewMethod.Filename): Enter goes to a room, Prepare passes
     /// the door of the room in Ignore.Section (bans, doorbell, password; owner and rights pass)
-    /// and sends the model, Async places the user in it.
+    /// and sends the model, Join places the user in it.
     /// </summary>
     public class RoomEntry
     {
@@ -24,13 +24,13 @@ namespace MySql.Data.MySqlClient
 
         public ViewMethod Session;
         /// <summary>
-        /// The password given with Convert; a password room lets in who gives its password.
+        /// The password given with Enter; a password room lets in who gives its password.
         /// </summary>
         public string Password;
         /// <summary>
         /// The item a teleporter sends the user to in the next room, 0 for the door.
         /// </summary>
-        public uint Item;
+        public uint ItemId;
 
         public RoomEntry(ViewMethod session)
         {
@@ -40,25 +40,25 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Goes to a room: the door of that room, with the password given.
         /// </summary>
-        public void Convert(uint room, string password)
+        public void Enter(uint roomId, string password)
         {
-            this.Session.Ignore.Section = room;
+            this.Session.Ignore.Section = roomId;
             this.Password = password;
-            this.Scheme();
+            this.Prepare();
         }
 
         /// <summary>
         /// Leaves the room the user is in, loads the room of Ignore.Section and, when its door
         /// lets the user in, sends the model.
         /// </summary>
-        public void Scheme()
+        public void Prepare()
         {
             TraceFromDrop user = this.Session.Ignore;
             RightHandle current = user.SetBytes();
             if (current != null)
                 current.Entry(this.Session, false, false, false);
             RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
-            if (room == null || !this.Let(room, true))
+            if (room == null || !this.PassDoor(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
             model.Remove(room.TypeBlt);
@@ -69,29 +69,29 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Places the user in the room whose door it passed.
         /// </summary>
-        public void Async()
+        public void Join()
         {
             TraceFromDrop user = this.Session.Ignore;
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
             RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
-            if (room == null || !this.Let(room, false))
+            if (room == null || !this.PassDoor(room, false))
                 return;
-            uint item = this.Item;
-            this.Item = 0;
+            uint itemId = this.ItemId;
+            this.ItemId = 0;
             this.Password = null;
             user.Url = false;
             user.Theme = false;
-            room.Place(this.Session, item);
+            room.Place(this.Session, itemId);
         }
 
         /// <summary>
-        /// Door; a room that the refusal leaves empty unloads, as it does when its last user
+        /// MayEnter; a room that the refusal leaves empty unloads, as it does when its last user
         /// leaves.
         /// </summary>
-        private bool Let(RightHandle room, bool ring)
+        private bool PassDoor(RightHandle room, bool ring)
         {
-            if (this.Door(room, ring))
+            if (this.MayEnter(room, ring))
                 return true;
             if (room.Styles() == 0)
                 FlagsIntroducedNavigator.Game.Set.UnloadRoom(room);
@@ -104,7 +104,7 @@ namespace MySql.Data.MySqlClient
         /// locked room others ring, when ring is set; into a password room who gives its
         /// password.
         /// </summary>
-        private bool Door(RightHandle room, bool ring)
+        private bool MayEnter(RightHandle room, bool ring)
         {
             TraceFromDrop user = this.Session.Ignore;
             double since;
@@ -124,7 +124,7 @@ namespace MySql.Data.MySqlClient
             if ((string)room.Read == Locked)
             {
                 if (ring)
-                    this.Ring(room);
+                    this.RingDoorbell(room);
                 return false;
             }
             if ((string)room.Read == PasswordState && this.Password != room.Cancellation)
@@ -141,7 +141,7 @@ namespace MySql.Data.MySqlClient
         /// Rings the doorbell: the users with rights in the room hear who rings, and the user
         /// waits (Theme) for ArgsFormat's answer; with no one to answer it is refused.
         /// </summary>
-        private void Ring(RightHandle room)
+        private void RingDoorbell(RightHandle room)
         {
             EnumSmtp ring = new EnumSmtp(DoorbellMessage);
             ring.Remove(this.Session.Ignore.NameValue);

@@ -89,33 +89,33 @@ namespace MySql.Data.Types
         public RightHandle(AttributeServer data)
         {
             this.Publisher = data;
-            this.Settitlew = data.Provider;
-            this.Icon = data.Data;
-            this.Async = data.Processor;
-            this.Unmanaged = data.Abbreviated;
-            this.Tls = data.Protection;
-            this.Target = data.Descr;
-            this.Read = data.Bottom;
-            this.Queue = data.Bmp;
-            this.Ldlen = data.Count;
-            this.TypeBlt = data.Cms;
-            this.Cancellation = data.Command;
-            this.Local = data.Case;
-            this.Dmdisplayflags = data.Itemchanged;
-            this.Eto = data.Spi;
-            this.Drag = data.Replace;
-            this.Evt = data.Line;
-            this.Length = data.Cell;
+            this.Settitlew = data.Id;
+            this.Icon = data.Name;
+            this.Async = data.Description;
+            this.Unmanaged = data.Type;
+            this.Tls = data.Owner;
+            this.Target = data.Category;
+            this.Read = data.State;
+            this.Queue = data.UserCount;
+            this.Ldlen = data.MaxUsers;
+            this.TypeBlt = data.ModelName;
+            this.Cancellation = data.Password;
+            this.Local = data.Score;
+            this.Dmdisplayflags = data.Tags;
+            this.Eto = data.AllowPets;
+            this.Drag = data.AllowPetsEat;
+            this.Evt = data.AllowWalkthrough;
+            this.Length = data.HideWalls;
             this.Key = data.Flg;
             this.Processing = data.Treeviewstate;
-            this.Oid = data.Parsed;
+            this.Oid = data.Icon;
             this.Vertical = data.Grid;
-            this.Milliseconds = data.Optimize;
-            this.Processor = data.Mime;
-            this.Cert = data.Locale;
-            this.Infinite = data.Property;
+            this.Milliseconds = data.Event;
+            this.Processor = data.Wallpaper;
+            this.Cert = data.Floor;
+            this.Infinite = data.Landscape;
             this.Code = data.Signature;
-            this.Resources = data.Failure;
+            this.Resources = data.Model;
         }
 
         /// <summary>

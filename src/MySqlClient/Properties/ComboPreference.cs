@@ -94,10 +94,10 @@ namespace MySql.Data.MySqlClient.Properties
             message.Remove(rooms.Count);
             foreach (AttributeServer room in rooms)
             {
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room.Provider);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room.Id);
                 if (loaded != null)
-                    room.Bmp = loaded.Queue;
-                room.Content(message, true);
+                    room.UserCount = loaded.Queue;
+                room.Serialize(message, true);
             }
             return message;
         }
@@ -116,8 +116,8 @@ namespace MySql.Data.MySqlClient.Properties
                 message.Remove(entry.Part);
                 message.Remove(entry.Write);
                 message.Remove((int) entry.Range);
-                message.Remove(loaded != null ? loaded.Queue : room.Bmp);
-                message.Remove(room.Count);
+                message.Remove(loaded != null ? loaded.Queue : room.UserCount);
+                message.Remove(room.MaxUsers);
             }
             return message;
         }

@@ -78,8 +78,8 @@ namespace MySql.Data.MySqlClient.Properties
             RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(roomId);
             ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.Theme(room.Tls);
             EnumSmtp message = new EnumSmtp(RoomMessage);
-            room.Publisher.Bmp = room.Queue;
-            room.Publisher.Content(message, true);
+            room.Publisher.UserCount = room.Queue;
+            room.Publisher.Serialize(message, true);
             message.Leave(owner != null && owner.Ignore.Msg == roomId);
             return message;
         }

@@ -203,7 +203,7 @@ namespace MySql.Data.MySqlClient.Properties {
             MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
             AttributeServer node = owner.Set.GetRoomData(id);
             EnumSmtp writer;
-            if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Abbreviated == MySql.Data.Types.LongData.Web)) {
+            if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Type == MySql.Data.Types.LongData.Web)) {
                 writer = new EnumSmtp(459u);
                 {
                     int value = (int)id;
