@@ -130,13 +130,13 @@ namespace MySql.Data.MySqlClient
 				{
 					ExtraData = ToolTray.Isolation;
 					StateParametersList target = GetBackTile();
-					user.Bytes(target.Mscorlib, target.State);
+					user.Bytes(target.X, target.Y);
 					TickCountdown = 0;
 					TickPending = true;
 					UpdateState(false, true);
 					return;
 				}
-				if (user != null && StateParametersList.Get(new StateParametersList(user.Resource, user.Show), GetBackTile()))
+				if (user != null && StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), GetBackTile()))
 				{
 					user.Thresh = false;
 					user.Cmsg = true;
@@ -165,7 +165,7 @@ namespace MySql.Data.MySqlClient
 					if (user != null)
 					{
 						StateParametersList userPosition = new StateParametersList(user.Resource, user.Show);
-						if (StateParametersList.Get(userPosition, new StateParametersList(X, Y)))
+						if (StateParametersList.SameTile(userPosition, new StateParametersList(X, Y)))
 						{
 							user.Thresh = false;
 							// Base counts the ticks a user stands on the item before the transfer.
@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 								user.Cmsg = true;
 								InteractingUserId = 0;
 								StateParametersList exit = GetFrontTile();
-								user.Bytes(exit.Mscorlib, exit.State);
+								user.Bytes(exit.X, exit.Y);
 							}
 							else
 							{
@@ -259,7 +259,7 @@ namespace MySql.Data.MySqlClient
 								}
 							}
 						}
-						else if (StateParametersList.Get(userPosition, GetFrontTile()))
+						else if (StateParametersList.SameTile(userPosition, GetFrontTile()))
 						{
 							user.Thresh = true;
 							occupied = true;
@@ -273,7 +273,7 @@ namespace MySql.Data.MySqlClient
 							user.Cmsg = false;
 							user.Thresh = true;
 							StateParametersList entry = new StateParametersList(X, Y);
-							user.Bytes(entry.Mscorlib, entry.State);
+							user.Bytes(entry.X, entry.Y);
 							skipReset = true;
 						}
 					}
@@ -288,10 +288,10 @@ namespace MySql.Data.MySqlClient
 						occupied = true;
 						arriving.Thresh = false;
 						arriving.Cmsg = true;
-						if (StateParametersList.Get(new StateParametersList(arriving.Resource, arriving.Show), new StateParametersList(X, Y)))
+						if (StateParametersList.SameTile(new StateParametersList(arriving.Resource, arriving.Show), new StateParametersList(X, Y)))
 						{
 							StateParametersList exit = GetFrontTile();
-							arriving.Bytes(exit.Mscorlib, exit.State);
+							arriving.Bytes(exit.X, exit.Y);
 						}
 					}
 					ArrivingUserId = 0;
@@ -368,7 +368,7 @@ namespace MySql.Data.MySqlClient
 				if (string.IsNullOrEmpty(Entries) && string.IsNullOrEmpty(Lvm))
 					return;
 				// Only the user standing on the item's own tile is handled.
-				DataSafe user = GetRoom().Mime(new StateParametersList(X, Y).Mscorlib, new StateParametersList(X, Y).State);
+				DataSafe user = GetRoom().Mime(new StateParametersList(X, Y).X, new StateParametersList(X, Y).Y);
 				if (user == null || user.IndexNet != null)
 					return;
 				if (Entries == null || Lvm == null)
@@ -706,13 +706,13 @@ namespace MySql.Data.MySqlClient
 		{
 			StateParametersList position = new StateParametersList(X, Y);
 			if (Rotation == 0)
-				position.State -= 1;
+				position.Y -= 1;
 			else if (Rotation == 2)
-				position.Mscorlib += 1;
+				position.X += 1;
 			else if (Rotation == 4)
-				position.State += 1;
+				position.Y += 1;
 			else if (Rotation == 6)
-				position.Mscorlib -= 1;
+				position.X -= 1;
 			return position;
 		}
 		/// <summary>
@@ -722,13 +722,13 @@ namespace MySql.Data.MySqlClient
 		{
 			StateParametersList position = new StateParametersList(X, Y);
 			if (Rotation == 0)
-				position.State += 1;
+				position.Y += 1;
 			else if (Rotation == 2)
-				position.Mscorlib -= 1;
+				position.X -= 1;
 			else if (Rotation == 4)
-				position.State -= 1;
+				position.Y -= 1;
 			else if (Rotation == 6)
-				position.Mscorlib += 1;
+				position.X += 1;
 			return position;
 		}
 	}

@@ -31,10 +31,10 @@ namespace MySql.Data.MySqlClient
             if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().Active(session.Ignore.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
-            if ((user.Resource == front.Mscorlib && user.Show == front.State) || (user.Resource == item.X && user.Show == item.Y))
+            if ((user.Resource == front.X && user.Show == front.Y) || (user.Resource == item.X && user.Show == item.Y))
                 item.InteractingUserId = user.Changing;
             else if (user.Cmsg)
-                user.Bytes(front.Mscorlib, front.State);
+                user.Bytes(front.X, front.Y);
         }
     }
 }

@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient.Properties
       string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
       // it.
-      if (motto.Length > 50 || motto != ActiveNamesItem.Inherited(motto))
+      if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))
         return;
       // An unchanged motto skips the database write and both broadcasts.
       if (motto == continuation.Ignore.Process)

@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient
 			editor.Remove(EncodeWireInt((int)this.Type));
 			editor.Invoke(this.Point, FlagsIntroducedNavigator.Encoding);
 			editor.Block.Add(2);
-			string range = NameAdapterEntry.Init((int)this.Num) + NameAdapterEntry.Init(System.Convert.ToInt32(this.Locale)) + this.Subdev;
+			string range = NameAdapterEntry.Encode((int)this.Num) + NameAdapterEntry.Encode(System.Convert.ToInt32(this.Locale)) + this.Subdev;
 			editor.Invoke(range, FlagsIntroducedNavigator.Encoding);
 			editor.Block.Add(2);
 		}

@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
             {
                 StateParametersList front = item.GetFrontTile();
                 if (user.Cmsg)
-                    user.Bytes(front.Mscorlib, front.State);
+                    user.Bytes(front.X, front.Y);
                 return;
             }
             user.Idl = user.Horizontal = StoreDraw.GetRotation(user.Resource, user.Show, item.X, item.Y);

@@ -545,21 +545,21 @@ namespace MySql.Data.MySqlClient.Properties
             Permissions = type;
             // Every cell copies X and Y from goal and takes its height from
             // map.GetHeight at its own coordinates.
-            Null = new Net(audio, info, type.Read, type.ReadShift, arg.Descending(audio, info), assem);
+            Null = new Net(audio, info, type.Read, type.ReadShift, arg.GetHeight(audio, info), assem);
             Attr = new Net[8];
             // When diagonals is false, the diagonal slots keep their default, so callers reading Attr
             // must allow for that.
             if (value)
             {
-                Attr[1] = new Net(audio - 1, info - 1, type.Read, type.ReadShift, arg.Descending(audio - 1, info - 1), assem);
-                Attr[3] = new Net(audio - 1, info + 1, type.Read, type.ReadShift, arg.Descending(audio - 1, info + 1), assem);
-                Attr[5] = new Net(audio + 1, info + 1, type.Read, type.ReadShift, arg.Descending(audio + 1, info + 1), assem);
-                Attr[7] = new Net(audio + 1, info - 1, type.Read, type.ReadShift, arg.Descending(audio + 1, info - 1), assem);
+                Attr[1] = new Net(audio - 1, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info - 1), assem);
+                Attr[3] = new Net(audio - 1, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info + 1), assem);
+                Attr[5] = new Net(audio + 1, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info + 1), assem);
+                Attr[7] = new Net(audio + 1, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info - 1), assem);
             }
-            Attr[0] = new Net(audio, info - 1, type.Read, type.ReadShift, arg.Descending(audio, info - 1), assem);
-            Attr[2] = new Net(audio - 1, info, type.Read, type.ReadShift, arg.Descending(audio - 1, info), assem);
-            Attr[4] = new Net(audio, info + 1, type.Read, type.ReadShift, arg.Descending(audio, info + 1), assem);
-            Attr[6] = new Net(audio + 1, info, type.Read, type.ReadShift, arg.Descending(audio + 1, info), assem);
+            Attr[0] = new Net(audio, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio, info - 1), assem);
+            Attr[2] = new Net(audio - 1, info, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info), assem);
+            Attr[4] = new Net(audio, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio, info + 1), assem);
+            Attr[6] = new Net(audio + 1, info, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info), assem);
         }
     }
 

@@ -53,25 +53,25 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public partial class LogPermissionWindows
     {
-        public bool Version;
-        public double Redo;
+        public bool ClubOnly;
+        public double DoorZ;
         /// <summary>
         /// The two-dimensional arrays stay null until code assigns them.
         /// </summary>
-        public double[,] Silverlight;
+        public double[,] Heights;
         public MySql.Data.MySqlClient.Properties.TargetedStatusTool[,] Stub;
-        public int Cache;
-        public int Current;
-        public int Destroy;
-        public int[,] Mpwcdecl;
-        public int Green;
-        public int Size;
+        public int DoorX;
+        public int DoorY;
+        public int DoorRotation;
+        public int[,] Floor;
+        public int Width;
+        public int Length;
         /// <summary>
         /// The string fields stay null until code assigns them.
         /// </summary>
-        public string Grid;
-        public string Target;
-        public string Descr;
+        public string Name;
+        public string Heightmap;
+        public string PublicItems;
     }
     /// <summary>
     /// The numbers are None 0, Preferred 1, Required 2, VerifyCA 3 and VerifyFull 4.

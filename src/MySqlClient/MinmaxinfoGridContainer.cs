@@ -29,10 +29,10 @@ namespace MySql.Data.MySqlClient
             if (session == null || (user = room.Active(session.Ignore.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
-            if (user.Resource != front.Mscorlib || user.Show != front.State)
+            if (user.Resource != front.X || user.Show != front.Y)
             {
                 if (user.Cmsg)
-                    user.Bytes(front.Mscorlib, front.State);
+                    user.Bytes(front.X, front.Y);
                 return;
             }
             if (room.Mime(item.X, item.Y) != null)

@@ -111,19 +111,19 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// A number as the text of its wire encoding.
         /// </summary>
-        public static string Init(int value)
+        public static string Encode(int value)
         {
             return FlagsIntroducedNavigator.Encoding.GetString(WireInt.Encode(value));
         }
     }
 
     /// <summary>
-    /// The room's mood light: its presets (Error) and the one in use (Xml).
+    /// The room's mood light: its presets (Presets) and the one in use (CurrentPreset).
     /// </summary>
     public class RoomLight
     {
-        public List<SupportNtlmHandler> Error;
-        public int Xml;
+        public List<SupportNtlmHandler> Presets;
+        public int CurrentPreset;
     }
 }
 
@@ -133,18 +133,18 @@ namespace MySql.Data.MySqlClient.Properties
 
     public class StateParametersList
     {
-        public int Mscorlib;
-        public int State;
+        public int X;
+        public int Y;
 
         public StateParametersList(int x, int y)
         {
-            this.Mscorlib = x;
-            this.State = y;
+            this.X = x;
+            this.Y = y;
         }
 
-        public static bool Get(StateParametersList a, StateParametersList b)
+        public static bool SameTile(StateParametersList a, StateParametersList b)
         {
-            return a.Mscorlib == b.Mscorlib && a.State == b.State;
+            return a.X == b.X && a.Y == b.Y;
         }
     }
 
@@ -173,7 +173,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// The text with every filtered word replaced, whatever its case.
         /// </summary>
-        public static string Inherited(string text)
+        public static string Filter(string text)
         {
             foreach (System.Collections.Generic.KeyValuePair<string, string> word in Words)
                 text = System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(word.Key), word.Value.Replace("$", "$$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
@@ -183,7 +183,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Whether a word is a link: it starts with one of the markers chat looks for.
         /// </summary>
-        public static bool Object(string word)
+        public static bool IsLink(string word)
         {
             string lower = word.ToLower();
             return lower.StartsWith(EnumerableArray.ItemCmdid) || lower.StartsWith(FrameCommonAssembly.WindowValue) || lower.StartsWith(HandlerControl.FileCalg);
@@ -193,7 +193,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// The chat command hand-off: whether the text after the command marker was a command it
         /// carried out. The code names no command, so none is taken and the text goes on as chat.
         /// </summary>
-        public static bool Packets(ViewMethod session, string text)
+        public static bool TryCommand(ViewMethod session, string text)
         {
             return false;
         }
@@ -205,7 +205,7 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public static class AttributeEnumerable
     {
-        public static bool Get(string figure, string gender)
+        public static bool IsValid(string figure, string gender)
         {
             return (gender == "M" || gender == "F") && figure.Length <= 255
                 && System.Text.RegularExpressions.Regex.IsMatch(figure, "^[a-z]{2}(-[0-9]+)+(\\.[a-z]{2}(-[0-9]+)+)*$");
@@ -230,7 +230,7 @@ namespace MySql.Data.Types
             this.Grid = new byte[width, length];
         }
 
-        public byte Descending(int x, int y)
+        public byte GetHeight(int x, int y)
         {
             if (x < 0 || y < 0 || x >= this.Grid.GetLength(0) || y >= this.Grid.GetLength(1))
                 return byte.MaxValue;

@@ -47,8 +47,8 @@ namespace MySql.Data.Types
                 // handled above.
                 return;
             }
-            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Green);
-            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Size);
+            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Width);
+            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Length);
             this.Room().Serialize(this.Verb).Bytes(Length, I);
             Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }

@@ -83,7 +83,7 @@ namespace MySql.Data.MySqlClient.Properties
                     try
                     {
                         StateParametersList list = @out.GetFrontTile();
-                        safe.Bytes(list.Mscorlib, list.State);
+                        safe.Bytes(list.X, list.Y);
                     }
                     catch
                     {
@@ -212,7 +212,7 @@ namespace MySql.Data.MySqlClient.Properties
             int length = IconDocumentButton.Get(contrast.Finalize(2));
             string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
-            string text = ActiveNamesItem.Inherited((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
+            string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);
             DataSafe safe2 = handle.Truncate(target);
             if (safe == null)

@@ -153,10 +153,10 @@ namespace MySql.Data.Types
                 if (presets.Rows.Count > 0)
                 {
                     this.Normal = new RoomLight();
-                    this.Normal.Error = new List<SupportNtlmHandler>();
-                    this.Normal.Xml = (int)presets.Rows[0][3];
+                    this.Normal.Presets = new List<SupportNtlmHandler>();
+                    this.Normal.CurrentPreset = (int)presets.Rows[0][3];
                     foreach (DataRow row in presets.Rows)
-                        this.Normal.Error.Add(new SupportNtlmHandler((string)row[0], (int)row[1], row[2].ToString() == ToolTray.Isolation));
+                        this.Normal.Presets.Add(new SupportNtlmHandler((string)row[0], (int)row[1], row[2].ToString() == ToolTray.Isolation));
                 }
             }
             this.Fields();
@@ -261,8 +261,8 @@ namespace MySql.Data.Types
             }
             else
             {
-                unit.Create(this.Resources.Cache, this.Resources.Current, this.Resources.Redo);
-                unit.Idl = unit.Horizontal = this.Resources.Destroy;
+                unit.Create(this.Resources.DoorX, this.Resources.DoorY, this.Resources.DoorZ);
+                unit.Idl = unit.Horizontal = this.Resources.DoorRotation;
             }
             user.Msg = this.Settitlew;
             if (user.Preference != null)
@@ -276,7 +276,7 @@ namespace MySql.Data.Types
                 link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
-            heightmap.Remove(this.Resources.Target);
+            heightmap.Remove(this.Resources.Heightmap);
             session.Remove(heightmap);
             session.Remove(this.Items(FloorItemsMessage, this.Value));
             session.Remove(this.Items(WallItemsMessage, this.Assembly));
@@ -434,13 +434,13 @@ namespace MySql.Data.Types
                 this.Seat(unit);
                 return;
             }
-            double height = this.Next(step.Mscorlib, step.State, this.Try(step.Mscorlib, step.State));
-            unit.Idl = unit.Horizontal = StoreDraw.GetRotation(unit.Resource, unit.Show, step.Mscorlib, step.State);
+            double height = this.Next(step.X, step.Y, this.Try(step.X, step.Y));
+            unit.Idl = unit.Horizontal = StoreDraw.GetRotation(unit.Resource, unit.Show, step.X, step.Y);
             unit.Exception.Remove(BufferBrowserSource.Store);
             unit.Exception.Remove(AttributeField.SizeData);
-            unit.Exception[ValueAttribute.Member] = step.Mscorlib + "," + step.State + "," + height.ToString().Replace(',', '.');
-            unit.Icon = step.Mscorlib;
-            unit.Current = step.State;
+            unit.Exception[ValueAttribute.Member] = step.X + "," + step.Y + "," + height.ToString().Replace(',', '.');
+            unit.Icon = step.X;
+            unit.Current = step.Y;
             unit.Normal = height;
             unit.Log = true;
             unit.Bounds = true;
@@ -464,13 +464,13 @@ namespace MySql.Data.Types
                 foreach (DataSafe other in this.Units())
                     if (other != unit)
                         taken.Add(other.Log ? Tile(other.Icon, other.Current) : Tile(other.Resource, other.Show));
-            Net goal = new Net(unit.Assembly, unit.Handle, unit.Assembly, unit.Handle, map.Descending(unit.Assembly, unit.Handle), false);
+            Net goal = new Net(unit.Assembly, unit.Handle, unit.Assembly, unit.Handle, map.GetHeight(unit.Assembly, unit.Handle), false);
             Dictionary<long, long> from = new Dictionary<long, long>();
             Dictionary<long, int> steps = new Dictionary<long, int>();
             List<Net> open = new List<Net>();
             long start = Tile(unit.Resource, unit.Show);
             steps[start] = 0;
-            open.Add(new Net(unit.Resource, unit.Show, goal.Read, goal.ReadShift, map.Descending(unit.Resource, unit.Show), false));
+            open.Add(new Net(unit.Resource, unit.Show, goal.Read, goal.ReadShift, map.GetHeight(unit.Resource, unit.Show), false));
             while (open.Count > 0)
             {
                 int best = 0;
@@ -578,23 +578,23 @@ namespace MySql.Data.Types
         public void Fields()
         {
             LogPermissionWindows model = this.Resources;
-            EmptyPermissionData map = new EmptyPermissionData(model.Green, model.Size);
-            StateParametersList[,] count = new StateParametersList[model.Green, model.Size];
-            for (int x = 0; x < model.Green; x++)
+            EmptyPermissionData map = new EmptyPermissionData(model.Width, model.Length);
+            StateParametersList[,] count = new StateParametersList[model.Width, model.Length];
+            for (int x = 0; x < model.Width; x++)
             {
-                for (int y = 0; y < model.Size; y++)
+                for (int y = 0; y < model.Length; y++)
                 {
                     count[x, y] = new StateParametersList(x, y);
-                    map.Grid[x, y] = model.Mpwcdecl[x, y] == 0 ? byte.MaxValue : (byte)model.Silverlight[x, y];
+                    map.Grid[x, y] = model.Floor[x, y] == 0 ? byte.MaxValue : (byte)model.Heights[x, y];
                 }
             }
             foreach (CertDefinitionCached item in this.Value.ToArray())
             {
                 foreach (TypeListenerSection tile in item.Tiles.Values)
                 {
-                    if (tile.Mscorlib < 0 || tile.State < 0 || tile.Mscorlib >= model.Green || tile.State >= model.Size || map.Grid[tile.Mscorlib, tile.State] == byte.MaxValue)
+                    if (tile.X < 0 || tile.Y < 0 || tile.X >= model.Width || tile.Y >= model.Length || map.Grid[tile.X, tile.Y] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.Mscorlib, tile.State] = item.GetDefinition().Sit ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().Walk ? (byte)global::System.Math.Round(this.Next(tile.Mscorlib, tile.State, this.Try(tile.Mscorlib, tile.State))) : byte.MaxValue;
+                    map.Grid[tile.X, tile.Y] = item.GetDefinition().Sit ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().Walk ? (byte)global::System.Math.Round(this.Next(tile.X, tile.Y, this.Try(tile.X, tile.Y))) : byte.MaxValue;
                 }
             }
             this.Count = count;
@@ -629,7 +629,7 @@ namespace MySql.Data.Types
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
             foreach (CertDefinitionCached item in this.Value.ToArray())
                 foreach (TypeListenerSection tile in item.Tiles.Values)
-                    if (tile.Mscorlib == x && tile.State == y)
+                    if (tile.X == x && tile.Y == y)
                     {
                         items.Add(item);
                         break;
@@ -643,7 +643,7 @@ namespace MySql.Data.Types
         /// </summary>
         public double Next(int x, int y, List<CertDefinitionCached> items)
         {
-            double height = x >= 0 && y >= 0 && x < this.Resources.Green && y < this.Resources.Size ? this.Resources.Silverlight[x, y] : 0;
+            double height = x >= 0 && y >= 0 && x < this.Resources.Width && y < this.Resources.Length ? this.Resources.Heights[x, y] : 0;
             foreach (CertDefinitionCached item in items)
                 height = global::System.Math.Max(height, item.Z + item.GetDefinition().Height);
             return height;
@@ -656,12 +656,12 @@ namespace MySql.Data.Types
         /// </summary>
         public bool Pipe(int x, int y, bool exists, bool free, bool door, bool stack, bool any)
         {
-            bool inside = x >= 0 && y >= 0 && x < this.Resources.Green && y < this.Resources.Size;
-            if (exists && (!inside || this.Resources.Mpwcdecl[x, y] == 0))
+            bool inside = x >= 0 && y >= 0 && x < this.Resources.Width && y < this.Resources.Length;
+            if (exists && (!inside || this.Resources.Floor[x, y] == 0))
                 return false;
             if (free && this.Mime(x, y) != null)
                 return false;
-            if (door && x == this.Resources.Cache && y == this.Resources.Current)
+            if (door && x == this.Resources.DoorX && y == this.Resources.DoorY)
                 return false;
             if (!any)
                 foreach (CertDefinitionCached item in this.Try(x, y))
@@ -893,14 +893,14 @@ namespace MySql.Data.Types
             double height = 0;
             foreach (TypeListenerSection tile in this.Authenticate(item.GetDefinition().Encrypted, item.GetDefinition().Label, x, y, rotation).Values)
             {
-                if (!this.Pipe(tile.Mscorlib, tile.State, true, false, true, false, true))
+                if (!this.Pipe(tile.X, tile.Y, true, false, true, false, true))
                     return false;
-                List<CertDefinitionCached> under = this.Try(tile.Mscorlib, tile.State);
+                List<CertDefinitionCached> under = this.Try(tile.X, tile.Y);
                 under.Remove(item);
                 foreach (CertDefinitionCached other in under)
                     if (!other.GetDefinition().Stack)
                         return false;
-                height = global::System.Math.Max(height, this.Next(tile.Mscorlib, tile.State, under));
+                height = global::System.Math.Max(height, this.Next(tile.X, tile.Y, under));
             }
             item.Rotation = rotation;
             item.SetPosition(x, y, height);

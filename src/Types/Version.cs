@@ -31,7 +31,7 @@ namespace MySql.Data.Types
     }
     /// <summary>
     /// Accepts only 1 to 16 characters, all of them letters or digits. The result must also come
-    /// back unchanged from ActiveNamesItem.Inherited.
+    /// back unchanged from ActiveNamesItem.Filter.
     /// </summary>
     public bool Revert(string image)
 		{
@@ -45,7 +45,7 @@ namespace MySql.Data.Types
 			{
 				if (!(Char.IsLetter(vTemp[i]) || Char.IsNumber(vTemp[i]))) return false;
 			}
-			return image == ActiveNamesItem.Inherited(image);
+			return image == ActiveNamesItem.Filter(image);
 		}
     public Dictionary<int, ReferenceInformation> Max;
     public EnumSmtp[] Versioned;

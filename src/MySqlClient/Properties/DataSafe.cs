@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // A leading RestrictionClipboard.Culture marks a command. If Packets handles it,
             // nothing is broadcast or logged.
-            if ((buffer.StartsWith(RestrictionClipboard.Culture)) && (custom != null) && (ActiveNamesItem.Packets(custom, buffer.Substring(1))))
+            if ((buffer.StartsWith(RestrictionClipboard.Culture)) && (custom != null) && (ActiveNamesItem.TryCommand(custom, buffer.Substring(1))))
             {
                 return;
             }
@@ -197,7 +197,7 @@ namespace MySql.Data.MySqlClient.Properties
             Control = DateTime.Now;
             Sign++;
 
-            buffer = ActiveNamesItem.Inherited(buffer);
+            buffer = ActiveNamesItem.Filter(buffer);
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
@@ -224,7 +224,7 @@ namespace MySql.Data.MySqlClient.Properties
                     for (int w = 0; w < Words.Length; w++)
                     {
                         string Word = Words[w];
-                        if (ActiveNamesItem.Object(Word))
+                        if (ActiveNamesItem.IsLink(Word))
                         {
                             if (LinkCount > 0)
                                 Links = string.Concat(Links, Flags.Output);
@@ -510,11 +510,11 @@ namespace MySql.Data.MySqlClient.Properties
 
 				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Green
-					&& binder < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Size)
+				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Width
+					&& binder < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Length)
 				{
-					Assembly	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].Mscorlib;
-					Handle	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].State;
+					Assembly	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].X;
+					Handle	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].Y;
 				}
 				else
 				{

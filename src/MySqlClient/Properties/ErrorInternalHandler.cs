@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient.Properties
 			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.
-			if (!AttributeEnumerable.Get(valueString, keyword))
+			if (!AttributeEnumerable.IsValid(valueString, keyword))
 			{
 				return;
 			}

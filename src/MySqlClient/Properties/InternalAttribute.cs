@@ -98,7 +98,7 @@ namespace MySql.Data.MySqlClient {
             }
             MySql.Data.MySqlClient.Properties.EnumSmtp writer = new MySql.Data.MySqlClient.Properties.EnumSmtp(365u);
             {
-                int value = result.Normal.Error.Count;
+                int value = result.Normal.Presets.Count;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -115,7 +115,7 @@ namespace MySql.Data.MySqlClient {
                 writer.Remove(encoded);
             }
             {
-                int value = result.Normal.Xml;
+                int value = result.Normal.CurrentPreset;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -132,7 +132,7 @@ namespace MySql.Data.MySqlClient {
                 writer.Remove(encoded);
             }
             int index = 0;
-            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler sup in result.Normal.Error) {
+            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler sup in result.Normal.Presets) {
                 index++;
                 {
                     int value = index;

@@ -46,7 +46,7 @@ namespace MySql.Data.MySqlClient.Properties
 			{
 				senderList.Row(3, targetId);
 			}
-			text = ActiveNamesItem.Inherited(text);
+			text = ActiveNamesItem.Filter(text);
 			PolicyServicesMapping targetList = target.Ignore.Preference;
 			uint senderId = senderList.Not;
 			EnumSmtp reply = new EnumSmtp(134u);
