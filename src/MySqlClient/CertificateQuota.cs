@@ -8,14 +8,14 @@ namespace MySql.Data.MySqlClient
     using System.Data;
 
     /// <summary>
-    /// A bot's reply: the lowercase keywords that call it, the text (Popup), how it is spoken
-    /// (Tag: say, shout or whisper) and the item it hands the speaker (Handled, 0 for none).
+    /// A bot's reply: the lowercase keywords that call it, the text (Response), how it is spoken
+    /// (ResponseType: say, shout or whisper) and the item it hands the speaker (ServeId, 0 for none).
     /// </summary>
     public class CertificateQuota
     {
-        public int Handled;
-        public string Popup;
-        public string Tag;
+        public int ServeId;
+        public string Response;
+        public string ResponseType;
         public List<string> Keywords = new List<string>();
     }
 }

@@ -175,7 +175,7 @@ namespace MySql.Data.MySqlClient.Properties
     public void Get(ViewMethod continuation, NumberEventHost context)
     {
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Get(context.Finalize(2));
+      int length = IconDocumentButton.Decode(context.Finalize(2));
       // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
       string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient
 
       reader.Binding();
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Get(reader.Finalize(2));
+      int length = IconDocumentButton.Decode(reader.Finalize(2));
       string value = encoding.GetString(reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       DataSafe item = handle.Truncate(value);

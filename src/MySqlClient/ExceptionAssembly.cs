@@ -120,7 +120,7 @@ namespace MySql.Data.MySqlClient
             { 127, new Security() },
         };
 
-        public uint Count;
+        public uint LastSessionId;
 
         /// <summary>
         /// Makes a session of an accepted socket, or closes it when every slot is taken.
@@ -128,7 +128,7 @@ namespace MySql.Data.MySqlClient
         public void Create(Socket socket)
         {
             StoreSeparatorCyclical connection = new StoreSeparatorCyclical(socket);
-            ViewMethod session = new ViewMethod(++this.Count, connection);
+            ViewMethod session = new ViewMethod(++this.LastSessionId, connection);
             if (!FlagsIntroducedNavigator.Game.Varflag.Add(session))
             {
                 socket.Close();

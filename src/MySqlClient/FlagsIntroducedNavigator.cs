@@ -112,7 +112,7 @@ namespace MySql.Data.MySqlClient
         public static void Stop(string message, bool exit)
         {
             if (Listener != null)
-                Listener.Channel();
+                Listener.Stop();
             if (Game != null)
             {
                 if (Game.Varflag != null)

@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient
         /// Reads big-endian base-64 digits, each stored as the byte minus 64. For example {65, 66}
         /// gives 1*64+2 = 66, and an empty array gives 0.
         /// </summary>
-        public static int Get(byte[] value)
+        public static int Decode(byte[] value)
         {
             int result = 0;
             int power = 0;

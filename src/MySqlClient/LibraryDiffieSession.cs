@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
         {
             if (session.Ignore != null)
                 return;
-            int length = IconDocumentButton.Get(message.Finalize(2));
+            int length = IconDocumentButton.Decode(message.Finalize(2));
             string ticket = FlagsIntroducedNavigator.Encoding.GetString(message.Finalize(length));
             MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
             if (!data.Disposed)

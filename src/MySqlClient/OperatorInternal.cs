@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
       EnumSmtp existingColors = new EnumSmtp(36);
 
       MySql.Data.Types.Version settings = FlagsIntroducedNavigator.Game.Int;
-      int length = IconDocumentButton.Get(param.Finalize(2));
+      int length = IconDocumentButton.Decode(param.Finalize(2));
       string hashPassword = FlagsIntroducedNavigator.Encoding.GetString(param.Finalize(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient
         @case.Binding();
         index = @case.Binding();
 
-        strSize1 = IconDocumentButton.Get(@case.Finalize(2));
+        strSize1 = IconDocumentButton.Decode(@case.Finalize(2));
         str = FlagsIntroducedNavigator.Encoding.GetString(@case.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean valueBoolean;

@@ -11,29 +11,29 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Begin()
         {
-            this.Enumerable = true;
-            this.Http.BeginAccept(this.Only, this.Http);
+            this.IsListening = true;
+            this.Socket.BeginAccept(this.AcceptCallback, this.Socket);
         }
 
         /// <summary>
         /// Hands each accepted socket to the connection manager, then waits for the next.
         /// </summary>
-        public void Looping(IAsyncResult result)
+        public void OnAccept(IAsyncResult result)
         {
-            if (!this.Enumerable)
+            if (!this.IsListening)
                 return;
             try
             {
-                Socket socket = this.Http.EndAccept(result);
-                this.Header.Create(socket);
+                Socket socket = this.Socket.EndAccept(result);
+                this.ConnectionManager.Create(socket);
             }
             catch (Exception ex)
             {
-                if (!this.Enumerable)
+                if (!this.IsListening)
                     return;
                 BarElement.Changed(ex.ToString());
             }
-            this.Http.BeginAccept(this.Only, this.Http);
+            this.Socket.BeginAccept(this.AcceptCallback, this.Socket);
         }
     }
 }

@@ -14,39 +14,39 @@ namespace MySql.Data.MySqlClient
 {
   public partial class TextData
   {
-    public Socket Http;
-    public bool Enumerable;
-    public AsyncCallback Only;
-    public int Size;
-    public ExceptionAssembly Header;
+    public Socket Socket;
+    public bool IsListening;
+    public AsyncCallback AcceptCallback;
+    public int ProcessId;
+    public ExceptionAssembly ConnectionManager;
 
-    public TextData(string name, int width, ExceptionAssembly execute)
+    public TextData(string host, int port, ExceptionAssembly connectionManager)
     {
-      Size = Process.GetCurrentProcess().Id;
+      ProcessId = Process.GetCurrentProcess().Id;
 
-      Http = new Socket(AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, ProtocolType.Tcp);
+      Socket = new Socket(AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, ProtocolType.Tcp);
 
-      Http.Bind(new IPEndPoint(IPAddress.Any, width));
-      Http.Listen(1000);
-      Only = new AsyncCallback(Looping);
+      Socket.Bind(new IPEndPoint(IPAddress.Any, port));
+      Socket.Listen(1000);
+      AcceptCallback = new AsyncCallback(OnAccept);
 
-      Header = execute;
+      ConnectionManager = connectionManager;
 
       MessageField.Compatible = new string[20000];
 
       if(!BarElement.Blue)
-        Console.WriteLine ((FieldPoint.Control) + (width));
+        Console.WriteLine ((FieldPoint.Control) + (port));
     }
 
-    public void Channel()
+    public void Stop()
     {
-      if(Enumerable)
-        Enumerable = false;
+      if(IsListening)
+        IsListening = false;
       else
         return;
 
       try {
-        Http.Close();
+        Socket.Close();
       }
       catch {
       }

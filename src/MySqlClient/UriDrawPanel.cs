@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod data, MySql.Data.MySqlClient.Properties.NumberEventHost modifiers)
         {
             Encoding encoding = FlagsIntroducedNavigator.Encoding;
-            int length = IconDocumentButton.Get(modifiers.Finalize(2));
+            int length = IconDocumentButton.Decode(modifiers.Finalize(2));
             // The length prefix is two bytes; byte 1 characters in the name are turned into
             // spaces.
             string sql = encoding.GetString(modifiers.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');

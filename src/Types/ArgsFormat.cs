@@ -22,7 +22,7 @@ namespace MySql.Data.Types
       string str;
       int strSize1;
       byte[] sizeBytes;
-      strSize1 = IconDocumentButton.Get(indexBuffer.Finalize(2));
+      strSize1 = IconDocumentButton.Decode(indexBuffer.Finalize(2));
       str = FlagsIntroducedNavigator.Encoding.GetString(indexBuffer.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
       sizeBytes = indexBuffer.Finalize(1);

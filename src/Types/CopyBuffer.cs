@@ -13,7 +13,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       reader.Binding();
-      int length = IconDocumentButton.Get(reader.Finalize(2));
+      int length = IconDocumentButton.Decode(reader.Finalize(2));
       cmd.Remove((FlagsIntroducedNavigator.Game).
         ValueMatch.Size(FlagsIntroducedNavigator.Encoding.GetString(
         reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ')));

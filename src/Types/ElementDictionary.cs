@@ -76,14 +76,14 @@ namespace MySql.Data.Types
             if ((w = responses.Attributes(value)) != null)
             {
                 MySql.Data.MySqlClient.CertificateQuota viewMethod = w;
-                string tag = w.Tag.ToLower();
+                string tag = w.ResponseType.ToLower();
                 if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
                 {
-                    this.Room().Serialize(this.Verb).Add(null, w.Popup, false);
+                    this.Room().Serialize(this.Verb).Add(null, w.Response, false);
                 }
                 else if (tag == ValueManager.Table)
                 {
-                    this.Room().Serialize(this.Verb).Add(null, w.Popup, true);
+                    this.Room().Serialize(this.Verb).Add(null, w.Response, true);
                 }
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
@@ -112,7 +112,7 @@ namespace MySql.Data.Types
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
                     message.Remove(encoded);
-                    message.Invoke(w.Popup, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
+                    message.Invoke(w.Response, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
                     byte terminator = 2;
                     message.Block.Add(terminator);
                     message.Leave(false);
@@ -120,7 +120,7 @@ namespace MySql.Data.Types
                 }
                 // Handled is applied to the speaker for any matched trigger, whichever tag branch
                 // ran.
-                if (viewMethod.Handled >= 1) hebrew.Signature(w.Handled);
+                if (viewMethod.ServeId >= 1) hebrew.Signature(w.ServeId);
             }
         }
 

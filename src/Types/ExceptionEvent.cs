@@ -22,9 +22,9 @@ namespace MySql.Data.Types
                 DataSafe target = room.Active(callback.Ignore.Captureblt);
                 if (target != null)
                 {
-                    // The text is prefixed by a length read with IconDocumentButton.Get. Any
+                    // The text is prefixed by a length read with IconDocumentButton.Decode. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Add(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.Finalize(IconDocumentButton.Get(offset.Finalize(2)))).Replace((char)1, ' '), false, false), this.Shout);
+                    target.Add(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.Finalize(IconDocumentButton.Decode(offset.Finalize(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }

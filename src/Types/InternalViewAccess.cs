@@ -31,7 +31,7 @@ namespace MySql.Data.Types
       if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)
         return;
 
-      length = IconDocumentButton.Get(fore.Finalize(2));
+      length = IconDocumentButton.Decode(fore.Finalize(2));
       str = FlagsIntroducedNavigator.Encoding.GetString(fore.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))

@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
                 NumberEventHost host1 = host;
                 Encoding encoding = nccalcsize;
                 NumberEventHost host2 = host1;
-                int num2 = IconDocumentButton.Get(host2.Finalize(2));
+                int num2 = IconDocumentButton.Decode(host2.Finalize(2));
                 string str = encoding.GetString(host2.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
                 handle.Help(lpsz, target, false, str);
             }
@@ -209,7 +209,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 return;
             }
-            int length = IconDocumentButton.Get(contrast.Finalize(2));
+            int length = IconDocumentButton.Decode(contrast.Finalize(2));
             string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);

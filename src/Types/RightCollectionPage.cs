@@ -13,7 +13,7 @@ namespace MySql.Data.Types
         return;
       uint dword = (uint) provider.Binding();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Game.Oper.Focus(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.Finalize(IconDocumentButton.Get(provider.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Game.Oper.Focus(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.Finalize(IconDocumentButton.Decode(provider.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

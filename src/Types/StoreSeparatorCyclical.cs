@@ -65,7 +65,7 @@ namespace MySql.Data.Types
             // digits are the header id.
             while (this.pending.Count >= 5)
             {
-                int length = IconDocumentButton.Get(this.pending.GetRange(0, 3).ToArray());
+                int length = IconDocumentButton.Decode(this.pending.GetRange(0, 3).ToArray());
                 if (length < 2)
                 {
                     this.Close();
@@ -73,7 +73,7 @@ namespace MySql.Data.Types
                 }
                 if (this.pending.Count < 3 + length)
                     break;
-                int header = IconDocumentButton.Get(this.pending.GetRange(3, 2).ToArray());
+                int header = IconDocumentButton.Decode(this.pending.GetRange(3, 2).ToArray());
                 byte[] body = this.pending.GetRange(5, length - 2).ToArray();
                 this.pending.RemoveRange(0, 3 + length);
                 this.Session.Handle(new NumberEventHost(header, body));

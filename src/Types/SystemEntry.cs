@@ -13,7 +13,7 @@ namespace MySql.Data.Types
 			int first = message.Binding();
 			uint second = (uint)message.Binding();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
-			int length = IconDocumentButton.Get(message.Finalize(2));
+			int length = IconDocumentButton.Decode(message.Finalize(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
 			string text = encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');

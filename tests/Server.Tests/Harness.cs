@@ -202,7 +202,7 @@ public class Client : IDisposable
             {
                 byte[] message = inbox.GetRange(0, stop).ToArray();
                 inbox.RemoveRange(0, stop + 1);
-                if (IconDocumentButton.Get(message.Take(2).ToArray()) == header)
+                if (IconDocumentButton.Decode(message.Take(2).ToArray()) == header)
                     return new NumberEventHost(header, message.Skip(2).ToArray());
             }
             int left = (int)(end - DateTime.Now).TotalMilliseconds;

@@ -23,11 +23,11 @@ namespace MySql.Data.MySqlClient.Properties
 			encoding = FlagsIntroducedNavigator.Encoding;
 			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
 			// a space.
-			length = IconDocumentButton.Get(args.Finalize(2));
+			length = IconDocumentButton.Decode(args.Finalize(2));
 			keyword = encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
 
 			encoding = FlagsIntroducedNavigator.Encoding;
-			length = IconDocumentButton.Get(args.Finalize(2));
+			length = IconDocumentButton.Decode(args.Finalize(2));
 			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 if (!bots.ContainsKey((uint)row[0]))
                     continue;
-                CertificateQuota reply = new CertificateQuota { Popup = (string)row[2], Tag = (string)row[3], Handled = (int)row[4] };
+                CertificateQuota reply = new CertificateQuota { Response = (string)row[2], ResponseType = (string)row[3], ServeId = (int)row[4] };
                 foreach (string keyword in ((string)row[1]).ToLower().Split(';'))
                     if (keyword.Trim().Length > 0)
                         reply.Keywords.Add(keyword.Trim());

@@ -260,7 +260,7 @@ namespace MySql.Data.MySqlClient.Properties {
             ComboPreference opers = FlagsIntroducedNavigator.Game.ValueMatch;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
-            int length = IconDocumentButton.Get(msg.Finalize(2));
+            int length = IconDocumentButton.Decode(msg.Finalize(2));
             int.TryParse(encoding.GetString(msg.Finalize(length)).Replace(Convert.ToChar(1), ' '), out num);
             meth.Selected(opers.Group(type, num));
         }
@@ -278,9 +278,9 @@ namespace MySql.Data.Types {
             }
             Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding;
             int first = chunk.Binding();
-            int length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+            int length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
             string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+            length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
             string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             int count = chunk.Binding();
             dll.Milliseconds.Length = first;
@@ -288,7 +288,7 @@ namespace MySql.Data.Types {
             dll.Milliseconds.Manager = value;
             dll.Milliseconds.Custom = new List<string>();
             for (int i = 0; i < count; i++) {
-                length = MySql.Data.MySqlClient.IconDocumentButton.Get(chunk.Finalize(2));
+                length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
                 dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
             dll.Disconnect(dll.Milliseconds.Set(asm), null);

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// Target id, then a 2-byte length prefix, then that many bytes of text.
 			uint targetId = (uint)message.Binding();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
-			int length = IconDocumentButton.Get(message.Finalize(2));
+			int length = IconDocumentButton.Decode(message.Finalize(2));
 			// Char 1 becomes a space, so the client's text can never hold that character.
 			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 

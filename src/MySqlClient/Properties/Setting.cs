@@ -27,16 +27,16 @@ namespace MySql.Data.MySqlClient.Properties
             tableId = (uint)binary.Binding();
             encoding1 = FlagsIntroducedNavigator.Encoding;
             // The first string is used raw, while the next two also pass through Changed.
-            num2 = IconDocumentButton.Get(binary.Finalize(2));
+            num2 = IconDocumentButton.Decode(binary.Finalize(2));
             database = encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
             string temporary;
             encoding1 = FlagsIntroducedNavigator.Encoding;
-            num2 = IconDocumentButton.Get(binary.Finalize(2));
+            num2 = IconDocumentButton.Decode(binary.Finalize(2));
             
             temporary = FlagsIntroducedNavigator.FilterText(encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string temporary1;
             encoding1 = FlagsIntroducedNavigator.Encoding;
-            num2 = IconDocumentButton.Get(binary.Finalize(2));
+            num2 = IconDocumentButton.Decode(binary.Finalize(2));
             
             temporary1 = FlagsIntroducedNavigator.FilterText(encoding1.GetString(binary.Finalize(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             // The true flag and the argument order must match Instances' parameters.

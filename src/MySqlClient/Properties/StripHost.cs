@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 uint itemId = (uint)source.Binding();
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;
-                int length = IconDocumentButton.Get(source.Finalize(2));
+                int length = IconDocumentButton.Decode(source.Finalize(2));
                 string text = encoding.GetString(source.Finalize(length)).Replace(Convert.ToChar(1), ' ');
                 FlagsIntroducedNavigator.Game.Oper.Focus(target, itemId, text, false);
             }
