@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         public List<TaskPrompting> Certsignature = new List<TaskPrompting>();
         public bool Initialize(EffectsQuoter browse)
         {
-            if (FlagsIntroducedNavigator.Game.Request.Length(browse.Column).None)
+            if (FlagsIntroducedNavigator.Game.Request.Length(browse.DefinitionId).None)
             {
-                return FlagsIntroducedNavigator.Game.Request.Length(browse.Column).Mask;
+                return FlagsIntroducedNavigator.Game.Request.Length(browse.DefinitionId).Mask;
             }
             else
             {

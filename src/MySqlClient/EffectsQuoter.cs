@@ -6,50 +6,50 @@ namespace MySql.Data.MySqlClient
 {
 	public class EffectsQuoter
 	{
-		public ManifestNamesSignature Source;
-		public string Host;
-		public uint Zero;
-		public uint Column;
+		public ManifestNamesSignature Definition;
+		public string ExtraData;
+		public uint Id;
+		public uint DefinitionId;
 
-		public EffectsQuoter(uint convention, uint startat, string request)
+		public EffectsQuoter(uint id, uint definitionId, string extraData)
 		{
-			Zero = convention;
-			Column = startat;
-			Host = request;
-			Source = FlagsIntroducedNavigator.Game.Request.Length(Column);
+			Id = id;
+			DefinitionId = definitionId;
+			ExtraData = extraData;
+			Definition = FlagsIntroducedNavigator.Game.Request.Length(DefinitionId);
 		}
 
-		public void Finally(EnumSmtp key, bool rgb)
+		public void Serialize(EnumSmtp message, bool rgb)
 		{
-			key.Remove(EncodeInt((int)Zero));
-			if (Source == null) BarElement.Changed(string.Concat(FileAsync.Len, Column));
-			string value = Source.Strip.ToString().ToUpper();
-			AppendString(key, value);
-			key.Remove(EncodeInt((int)Zero));
-			key.Remove(EncodeInt(Source.Length));
+			message.Remove(EncodeInt((int)Id));
+			if (Definition == null) BarElement.Changed(string.Concat(FileAsync.Len, DefinitionId));
+			string value = Definition.Strip.ToString().ToUpper();
+			AppendString(message, value);
+			message.Remove(EncodeInt((int)Id));
+			message.Remove(EncodeInt(Definition.Length));
 			int kind;
 			// The checks run in this order, so a center containing more than one marker takes the
 			// first match.
-			if (Source.Center.Contains(GeneratorMetadataComparer.Stop))
+			if (Definition.Center.Contains(GeneratorMetadataComparer.Stop))
 				kind = 3;
-			else if (Source.Center.Contains(Handler.Crypt))
+			else if (Definition.Center.Contains(Handler.Crypt))
 				kind = 2;
-			else if (Source.Center.Contains(DataCollectionPara.Spi))
+			else if (Definition.Center.Contains(DataCollectionPara.Spi))
 				kind = 4;
 			else
 				kind = 0;
-			key.Remove(EncodeInt(kind));
-			AppendString(key, Host);
-			key.Leave(Source.Same);
-			key.Leave(Source.None);
-			key.Leave(Source.Tbs);
-			key.Leave(FlagsIntroducedNavigator.Game.Int.Code.Initialize(this));
-			key.Remove(EncodeInt(-1));
+			message.Remove(EncodeInt(kind));
+			AppendString(message, ExtraData);
+			message.Leave(Definition.Same);
+			message.Leave(Definition.None);
+			message.Leave(Definition.Tbs);
+			message.Leave(FlagsIntroducedNavigator.Game.Int.Code.Initialize(this));
+			message.Remove(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
-			if (Source.Strip == 's')
+			if (Definition.Strip == 's')
 			{
-				AppendString(key, ArgsEnumerator.Builder);
-				key.Remove(EncodeInt(-1));
+				AppendString(message, ArgsEnumerator.Builder);
+				message.Remove(EncodeInt(-1));
 			}
 		}
 

@@ -336,38 +336,38 @@ namespace MySql.Data.MySqlClient
 {
     public partial class LibraryDiffieSession
     {
-        public MySql.Data.MySqlClient.Properties.ViewMethod Down;
-        public Hashtable Timer;
+        public MySql.Data.MySqlClient.Properties.ViewMethod Session;
+        public Hashtable Pets;
         public Hashtable Authenticating;
-        public List<MySql.Data.MySqlClient.EffectsQuoter> Arg;
+        public List<MySql.Data.MySqlClient.EffectsQuoter> Items;
         public List<uint> Server;
-        public uint Suffix;
+        public uint UserId;
 
         /// <summary>
-        /// Empties the inventory. A database statement keyed by Suffix runs first, then
+        /// Empties the inventory. A database statement keyed by UserId runs first, then
         /// all four in-memory collections are emptied, and finally message 101 is sent through the
-        /// entry for Suffix.
+        /// entry for UserId.
         /// </summary>
-        public void Name()
+        public void Clear()
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                linkEqual.Get(MySql.Data.Types.EntryInfo.BrushSection + Suffix + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
+                db.Get(MySql.Data.Types.EntryInfo.BrushSection + UserId + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
             }
             Authenticating.Clear();
             Server.Clear();
-            Arg.Clear();
-            Timer.Clear();
+            Items.Clear();
+            Pets.Clear();
             // Message 101 carries no payload.
-            FlagsIntroducedNavigator.Game.Varflag.Gdip(Suffix).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
+            FlagsIntroducedNavigator.Game.Varflag.Gdip(UserId).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
         }
 
         /// <summary>
-        /// Linear search of Arg by Id under a zero-wait lock. Returns null when nothing matches.
+        /// Linear search of Items by Id under a zero-wait lock. Returns null when nothing matches.
         /// </summary>
-        public MySql.Data.MySqlClient.EffectsQuoter All(uint name)
+        public MySql.Data.MySqlClient.EffectsQuoter GetItem(uint id)
         {
-            object syncRoot = Arg;
+            object syncRoot = Items;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
             if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
             {
@@ -376,11 +376,11 @@ namespace MySql.Data.MySqlClient
 
             try
             {
-                foreach (MySql.Data.MySqlClient.EffectsQuoter effectsQuoter in Arg)
+                foreach (MySql.Data.MySqlClient.EffectsQuoter item in Items)
                 {
-                    if (effectsQuoter.Zero == name)
+                    if (item.Id == id)
                     {
-                        return effectsQuoter;
+                        return item;
                     }
                 }
                 return null;
@@ -393,9 +393,9 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// Builds message 140. After the two header strings, each separated by the byte 2,
-        /// Arg.Count is written before the items and again after them.
+        /// Items.Count is written before the items and again after them.
         /// </summary>
-        public MySql.Data.MySqlClient.Properties.EnumSmtp Year()
+        public MySql.Data.MySqlClient.Properties.EnumSmtp SerializeItems()
         {
             MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(140u);
             result.Invoke(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Encoding);
@@ -403,7 +403,7 @@ namespace MySql.Data.MySqlClient
             result.Block.Add(separator);
             result.Invoke(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Encoding);
 
-            int value = Arg.Count;
+            int value = Items.Count;
             byte[] buffer = new byte[6];
             int length = 1;
             int sign = value < 0 ? 4 : 0;
@@ -421,7 +421,7 @@ namespace MySql.Data.MySqlClient
 
             // Every item writes itself into result while the list is locked, so the list cannot
             // change in the middle of writing.
-            object syncRoot = Arg;
+            object syncRoot = Items;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
             if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
             {
@@ -430,9 +430,9 @@ namespace MySql.Data.MySqlClient
 
             try
             {
-                foreach (MySql.Data.MySqlClient.EffectsQuoter effectsQuoter in Arg)
+                foreach (MySql.Data.MySqlClient.EffectsQuoter item in Items)
                 {
-                    effectsQuoter.Finally(result, true);
+                    item.Serialize(result, true);
                 }
             }
             finally
@@ -441,7 +441,7 @@ namespace MySql.Data.MySqlClient
             }
 
             // The trailing count is read after the lock is released.
-            value = Arg.Count;
+            value = Items.Count;
             buffer = new byte[6];
             length = 1;
             sign = value < 0 ? 4 : 0;
@@ -460,14 +460,14 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Builds message 600: the Timer count, then each value writes itself. The Hashtable is
+        /// Builds message 600: the Pets count, then each value writes itself. The Hashtable is
         /// enumerated without a lock, so the order of items is not fixed.
         /// </summary>
-        public MySql.Data.MySqlClient.Properties.EnumSmtp NameTransparency()
+        public MySql.Data.MySqlClient.Properties.EnumSmtp SerializePets()
         {
             MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(600u);
 
-            int value = Timer.Count;
+            int value = Pets.Count;
             byte[] buffer = new byte[6];
             int length = 1;
             int sign = value < 0 ? 4 : 0;
@@ -483,29 +483,29 @@ namespace MySql.Data.MySqlClient
             Array.Copy(buffer, encoded, length);
             result.Remove(encoded);
 
-            foreach (DocinfoStackArray item in Timer.Values)
+            foreach (DocinfoStackArray pet in Pets.Values)
             {
-                item.GetPadding(result);
+                pet.GetPadding(result);
             }
             return result;
         }
 
         /// <summary>
-        /// Applies each entry through Init with the final argument set to false.
+        /// Applies each entry through AddItem with the final argument set to false.
         /// </summary>
-        public void Set(List<CertDefinitionCached> size)
+        public void AddRoomItems(List<CertDefinitionCached> items)
         {
-            foreach (CertDefinitionCached current in size)
+            foreach (CertDefinitionCached item in items)
             {
-                Init(current.Id, current.DefinitionId, current.ExtraData, false);
+                AddItem(item.Id, item.DefinitionId, item.ExtraData, false);
             }
         }
 
-        public void Get()
+        public void Load()
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual linkEqual = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                Base(linkEqual, false);
+                LoadItems(db, false);
             }
         }
     }

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod buffer, NumberEventHost evt)
         {
-            buffer.Remove(buffer.Ignore.Provider.Year());
+            buffer.Remove(buffer.Ignore.Provider.SerializeItems());
         }
 
         #endregion

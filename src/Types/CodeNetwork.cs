@@ -17,8 +17,8 @@ namespace MySql.Data.Types {
                         if (action == null || action != ItemEntry.Process) {
                             x.Height(array, cache.Id, false);
                             TraceFromDrop ignore = array.Ignore;
-                            ignore.Provider.Init(cache.Id, cache.DefinitionId, cache.ExtraData, false);
-                            ignore.Provider.Key(true);
+                            ignore.Provider.AddItem(cache.Id, cache.DefinitionId, cache.ExtraData, false);
+                            ignore.Provider.NotifyChanged(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.Ignore.Handle == 10u)
                                 FlagsIntroducedNavigator.Game.NetFlag.Position(10u, array);

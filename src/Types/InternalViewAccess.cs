@@ -40,10 +40,10 @@ namespace MySql.Data.Types
       if(!uint.TryParse(idString[0], out value))
         return;
 
-      if((statement = file.Ignore.Provider.All(value)) == null)
+      if((statement = file.Ignore.Provider.GetItem(value)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Game.Request.Length(statement.Column).Event.ToLower();
+      string envpText = FlagsIntroducedNavigator.Game.Request.Length(statement.DefinitionId).Event.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {
@@ -62,7 +62,7 @@ namespace MySql.Data.Types
            !int.TryParse(idString[3], out temp))
           return;
 
-        commandTimeout = new CertDefinitionCached(statement.Zero, receiver.Settitlew, statement.Column, statement.Host, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
+        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Settitlew, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
 
         succeeded = receiver.Eras(file, commandTimeout, index, y, temp, true, false);
       }
@@ -81,7 +81,7 @@ namespace MySql.Data.Types
           return;
         }
 
-        commandTimeout = new CertDefinitionCached(statement.Zero, receiver.Settitlew, statement.Column, statement.Host, 0, 0, 0.0, 0, str, receiver);
+        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Settitlew, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, str, receiver);
 
         succeeded = receiver.Help(file, commandTimeout, true, null);
       }
@@ -89,12 +89,12 @@ namespace MySql.Data.Types
       if(!succeeded)
         return;
 
-      file.Ignore.Provider.Checked(value, 1, false);
+      file.Ignore.Provider.RemoveItem(value, 1, false);
 
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
       {
-        linkState.Get(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Zero + DataParameter.Link);
+        linkState.Get(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Id + DataParameter.Link);
       }
       finally
       {

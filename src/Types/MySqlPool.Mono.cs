@@ -150,8 +150,8 @@ namespace MySql.Data.MySqlClient
             if (trade == null || trade.Calendar != 1)
                 return;
             GenericView side = trade.Locked(session.Ignore.Captureblt);
-            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.All((uint) message.Binding());
-            if (side == null || item == null || !item.Source.None)
+            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.GetItem((uint) message.Binding());
+            if (side == null || item == null || !item.Definition.None)
                 return;
             lock (side.Can)
             {

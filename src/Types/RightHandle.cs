@@ -920,7 +920,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Takes an item out of the room: its interaction's Base runs, all in the room see it go
         /// and no pending save puts it back; with delete its row goes too (else whoever takes it
-        /// saves it, as LibraryDiffieSession.Init does).
+        /// saves it, as LibraryDiffieSession.AddItem does).
         /// </summary>
         public void Height(ViewMethod session, uint id, bool delete)
         {

@@ -62,13 +62,13 @@ namespace MySql.Data.Types
             }
             foreach (DataRow request in data.Nullable.Rows)
                 this.Preference.Timeout[(uint) request[0]] = new ForEnvironment((uint) request[0], (string) request[1], (string) request[2]);
-            this.Provider = new LibraryDiffieSession { Suffix = this.Captureblt, Down = session, Timer = new Hashtable(), Authenticating = new Hashtable(), Arg = new List<EffectsQuoter>(), Server = new List<uint>() };
+            this.Provider = new LibraryDiffieSession { UserId = this.Captureblt, Session = session, Pets = new Hashtable(), Authenticating = new Hashtable(), Items = new List<EffectsQuoter>(), Server = new List<uint>() };
             foreach (DataRow pet in data.Mem.Rows)
             {
                 DocinfoStackArray entry = FlagsIntroducedNavigator.Game.Int.Expression(pet);
-                this.Provider.Timer[entry.Type] = entry;
+                this.Provider.Pets[entry.Type] = entry;
             }
-            this.Provider.Get();
+            this.Provider.Load();
         }
 
         private static List<uint> Ids(DataTable table)

@@ -19,7 +19,7 @@ namespace MySql.Data.Types
                     foreach (EffectsQuoter item in side.Can.ToArray())
                     {
                         link.Command.Parameters.Clear();
-                        link.Command.Parameters.AddWithValue("@id", item.Zero);
+                        link.Command.Parameters.AddWithValue("@id", item.Id);
                         link.Command.Parameters.AddWithValue("@from", side.Spacing);
                         link.Command.Parameters.AddWithValue("@to", side.Spacing == this.More ? this.Cell : this.More);
                         link.Get("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
@@ -31,8 +31,8 @@ namespace MySql.Data.Types
                 ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip(side.Spacing);
                 if (session != null)
                 {
-                    session.Ignore.Provider.Get();
-                    session.Remove(session.Ignore.Provider.Year());
+                    session.Ignore.Provider.Load();
+                    session.Remove(session.Ignore.Provider.SerializeItems());
                 }
             }
             RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Account);

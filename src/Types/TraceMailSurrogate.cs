@@ -131,12 +131,12 @@ namespace MySql.Data.Types
               message.Remove( EncodeWireInt( view.Can.Count ) );
               foreach ( EffectsQuoter item in view.Can )
               {
-                message.Remove( EncodeWireInt( ( int ) item.Zero ) );
-                string kind = FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Strip.ToString().ToLower();
+                message.Remove( EncodeWireInt( ( int ) item.Id ) );
+                string kind = FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Strip.ToString().ToLower();
                 message.Invoke( kind, FlagsIntroducedNavigator.Encoding );
                 message.Block.Add( 2 );
-                message.Remove( EncodeWireInt( ( int ) item.Zero ) );
-                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Length ) );
+                message.Remove( EncodeWireInt( ( int ) item.Id ) );
+                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Length ) );
                 message.Leave( true );
                 message.Leave( true );
                 message.Invoke( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding );
@@ -145,7 +145,7 @@ namespace MySql.Data.Types
                 message.Leave( false );
                 message.Leave( false );
                 // Items whose kind is 's' get one extra trailing -1 value in their entry.
-                if ( FlagsIntroducedNavigator.Game.Request.Length( item.Column ).Strip == 's' )
+                if ( FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Strip == 's' )
                 {
                   message.Remove( EncodeWireInt( -1 ) );
                 }

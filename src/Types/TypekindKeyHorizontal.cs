@@ -21,14 +21,14 @@ namespace MySql.Data.Types
 
       // An unknown item id, or an item whose entry reports None as false, ends the request with no
       // reply.
-      EffectsQuoter item = fill.Ignore.Provider.All(itemId);
+      EffectsQuoter item = fill.Ignore.Provider.GetItem(itemId);
       if (item == null)
       {
         return;
       }
 
       MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-      if (!owner.Request.Length(item.Column).None)
+      if (!owner.Request.Length(item.DefinitionId).None)
       {
         return;
       }
@@ -36,8 +36,8 @@ namespace MySql.Data.Types
       DescriptionAccessResource resource = owner.Int.Code;
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
-      itemId = item.Zero;
-      item = fill.Ignore.Provider.All(itemId);
+      itemId = item.Id;
+      item = fill.Ignore.Provider.GetItem(itemId);
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
@@ -55,24 +55,24 @@ namespace MySql.Data.Types
       int multiplier = 1;
       owner = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
-      if (owner.Request.Length(item.Column).Strip == 'i')
+      if (owner.Request.Length(item.DefinitionId).Strip == 'i')
       {
         multiplier++;
       }
 
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        object stream = FlagsIntroducedNavigator.Game.Request.Length(item.Column).Stream;
+        object stream = FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Stream;
         link.Command.Parameters.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
-        link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.Host));
+        link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.ExtraData));
 
         object[] parts = new object[17]
         {
           DebuggerPartMessage.InfoRet,
           itemId,
           AttributeServerWritten.TypeAssign,
-          item.Column,
+          item.DefinitionId,
           AttributeServerWritten.TypeAssign,
           fill.Ignore.Captureblt,
           AttributeServerWritten.TypeAssign,
@@ -80,7 +80,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          FlagsIntroducedNavigator.Game.Request.Length(item.Column).Length,
+          FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Length,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,
@@ -91,7 +91,7 @@ namespace MySql.Data.Types
         link.Get(string.Concat(parts));
       }
 
-      fill.Ignore.Provider.Checked(itemId, 0u, true);
+      fill.Ignore.Provider.RemoveItem(itemId, 0u, true);
       message = new EnumSmtp(610u);
       message.Leave(true);
       fill.Remove(message);

@@ -77,8 +77,8 @@ namespace MySql.Data.Types
                     DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {
-                        target.Ignore.Provider.Timer[created.Type] = created;
-                        target.Remove(target.Ignore.Provider.NameTransparency());
+                        target.Ignore.Provider.Pets[created.Type] = created;
+                        target.Remove(target.Ignore.Provider.SerializePets());
                     }
                     return;
                 }
@@ -86,7 +86,7 @@ namespace MySql.Data.Types
                     link.Get("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
                 if (target != null)
                 {
-                    target.Ignore.Provider.Get();
+                    target.Ignore.Provider.Load();
                     target.Remove(new EnumSmtp(101u));
                 }
             }

@@ -134,7 +134,7 @@ public class CatalogueTests
             Assert.NotNull(client.Receive(101));
             Assert.Equal(70, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
             Assert.Equal(2, Items(id));
-            Assert.Equal(2, client.Session.Ignore.Provider.Arg.Count);
+            Assert.Equal(2, client.Session.Ignore.Provider.Items.Count);
         }
     }
 
@@ -167,7 +167,7 @@ public class CatalogueTests
             buyer.Send<Setting>(page, (int)offer, "", receiver.Session.Ignore.NameValue, "for you");
             Assert.NotNull(receiver.Receive(101));
             Assert.Equal(1, Items(receiverId));
-            Assert.Single(receiver.Session.Ignore.Provider.Arg);
+            Assert.Single(receiver.Session.Ignore.Provider.Items);
             Assert.Equal(0, Items(buyerId));
             Assert.Equal(90, buyer.Session.Ignore.Online);
         }
@@ -183,10 +183,10 @@ public class CatalogueTests
         {
             client.Send<SystemEntry>(page, (int)offer, "bad name\n1\nFFAA00");
             client.Send<SystemEntry>(page, (int)offer, "Rex\n1\nFFAA00");
-            client.Until(() => client.Session.Ignore.Provider.Timer.Count == 1);
+            client.Until(() => client.Session.Ignore.Provider.Pets.Count == 1);
             var pet = Harness.Table("SELECT name, type, race, color FROM user_pets WHERE user_id = @p0", id).Single();
             Assert.Equal(new object[] { "Rex", 3u, "1", "FFAA00" }, pet);
-            Assert.Equal("Rex", client.Session.Ignore.Provider.Timer.Values.Cast<DocinfoStackArray>().Single().Point);
+            Assert.Equal("Rex", client.Session.Ignore.Provider.Pets.Values.Cast<DocinfoStackArray>().Single().Point);
             Assert.Equal(90, client.Session.Ignore.Online);
         }
     }

@@ -68,8 +68,8 @@ public class TradeTests
         Assert.Equal(new[] { 1, (int)bItem }, new[] { inventory.Binding(), inventory.Binding() });
         Assert.NotNull(b.Receive(RightHandle.TradeClosedMessage));
         Assert.Equal((bId, aId), (Owner(aItem), Owner(bItem)));
-        Assert.NotNull(b.Session.Ignore.Provider.All(aItem));
-        Assert.Null(a.Session.Ignore.Provider.All(aItem));
+        Assert.NotNull(b.Session.Ignore.Provider.GetItem(aItem));
+        Assert.Null(a.Session.Ignore.Provider.GetItem(aItem));
         Assert.Null(room.GetPath(aId));
     }
 

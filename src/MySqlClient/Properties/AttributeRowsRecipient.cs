@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         item.Invoke.Char = TypeFamiliesHandler.Frerr;
       }
 
-      cmd.Ignore.Provider.GetSet(item.Invoke);
+      cmd.Ignore.Provider.AddPet(item.Invoke);
       rh.Method(item.Non, false);
       item.Mixeddisabled = 0u;
     }

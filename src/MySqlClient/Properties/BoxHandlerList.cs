@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (bounds.Ignore.Provider != null)
             {
-                bounds.Remove(bounds.Ignore.Provider.NameTransparency());
+                bounds.Remove(bounds.Ignore.Provider.SerializePets());
             }
         }
     }
