@@ -9,42 +9,42 @@ namespace MySql.Data.MySqlClient
     /// <summary>
     /// Accepts one pending entry. It logs the entry, marks it, and notifies the entry's owner.
     /// </summary>
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost index)
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      SingleConverterBypass singleConverter = value.Ignore.Text;
-      int priority = index.Binding();
-      FromGetEvent declarationLast = singleConverter.Type(priority, false);
+      SingleConverterBypass effects = session.Ignore.Text;
+      int effectId = request.Binding();
+      FromGetEvent effect = effects.GetEffect(effectId, false);
       // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.
-      if (declarationLast == null || declarationLast.Set() || declarationLast.Reentrant)
+      if (effect == null || effect.Set() || effect.Reentrant)
       {
         return;
       }
 
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        object[] param = new object[7]
+        object[] parts = new object[7]
         {
           SectionAsyncBuilder.Event,
           FlagsIntroducedNavigator.UnixTime(),
           AsyncList.TokenMsg,
-          singleConverter.Overlapped,
+          effects.UserId,
           TargetedHandlerStreaming.Acc,
-          priority,
+          effectId,
           DataParameter.Link
         };
-        link.Get(string.Concat(param));
+        link.Get(string.Concat(parts));
       }
 
       // The flag and timestamp are set only after the database write returns. An exception there
       // leaves the entry unmarked.
-      declarationLast.Reentrant = true;
-      declarationLast.Month = FlagsIntroducedNavigator.UnixTime();
+      effect.Reentrant = true;
+      effect.Month = FlagsIntroducedNavigator.UnixTime();
 
       EnumSmtp message = new EnumSmtp(462u);
-      message.Remove(EncodeInt(declarationLast.Success));
-      message.Remove(EncodeInt(declarationLast.Context));
+      message.Remove(EncodeInt(effect.Success));
+      message.Remove(EncodeInt(effect.Context));
       // The reply goes to effects.Session rather than back through session.
-      singleConverter.Completed.Remove(message);
+      effects.Session.Remove(message);
     }
 
     /// <summary>

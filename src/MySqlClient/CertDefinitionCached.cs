@@ -438,14 +438,14 @@ namespace MySql.Data.MySqlClient
 							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
 							// runs when the count reaches 0 and the user is removed.
 							if (UnitCountdowns[user] == 10)
-								user.Font().Ignore.Text.Get(4, true);
+								user.Font().Ignore.Text.Enable(4, true);
 							UnitCountdowns[user] = UnitCountdowns[user] - 1;
 							pending = pending + 1;
 						}
 						else
 						{
 							UnitCountdowns.Remove(user);
-							user.Font().Ignore.Text.Get(0, true);
+							user.Font().Ignore.Text.Enable(0, true);
 						}
 					}
 				}

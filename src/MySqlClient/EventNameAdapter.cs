@@ -33,7 +33,7 @@ namespace MySql.Data.MySqlClient
       if((buffer = trace.Locked(handle)) == null || trace.Calendar != 1)
         return;
 
-      buffer.Include = true;
+      buffer.Accepted = true;
 
       EnumSmtp smtp = new EnumSmtp(109);
       smtp.Remove(EncodeInt((int)handle));

@@ -46,39 +46,39 @@ namespace MySql.Data.Types
 {
     public class SingleConverterBypass
     {
-        public MySql.Data.MySqlClient.Properties.ViewMethod Completed;
-        public int Royale;
-        public List<MySql.Data.MySqlClient.Properties.FromGetEvent> Title;
-        public uint Overlapped;
+        public MySql.Data.MySqlClient.Properties.ViewMethod Session;
+        public int CurrentEffectId;
+        public List<MySql.Data.MySqlClient.Properties.FromGetEvent> Effects;
+        public uint UserId;
 
         /// <summary>
         /// Switches the active effect and tells the room. It does nothing when the effect is not
         /// usable (unless force is set), when the room or user cannot be resolved, or when the
         /// user's orientation is not the permitted one and the id is outside -1, 37, 30 and 28.
         /// </summary>
-        public void Get(int input, bool clsid)
+        public void Enable(int effectId, bool force)
         {
-            RightHandle handle;
-            MySql.Data.MySqlClient.Properties.DataSafe user;
-            if ((!From(input, true) && !clsid) || (handle = Completed.Ignore.SetBytes()) == null || (user = handle.Active(Completed.Ignore.Captureblt)) == null)
+            RightHandle room;
+            MySql.Data.MySqlClient.Properties.DataSafe unit;
+            if ((!IsAvailable(effectId, true) && !force) || (room = Session.Ignore.SetBytes()) == null || (unit = room.Active(Session.Ignore.Captureblt)) == null)
             {
                 return;
             }
 
             // Only a user whose Orientation is Serialization may pick arbitrary ids. Other users
             // are limited to this short fixed list.
-            if (user.Orientation != MySql.Data.MySqlClient.SponsorHuffmanGlyph.Serialization && input != -1 && input != 37 && input != 30 && input != 28)
+            if (unit.Orientation != MySql.Data.MySqlClient.SponsorHuffmanGlyph.Serialization && effectId != -1 && effectId != 37 && effectId != 30 && effectId != 28)
             {
                 return;
             }
 
-            // Royale is set only after every check passes, so a rejected request leaves the
+            // CurrentEffectId is set only after every check passes, so a rejected request leaves the
             // current effect unchanged.
-            Royale = input;
+            CurrentEffectId = effectId;
             // The message holds two encoded ints: the unit's Id, then the effect id.
             MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(485u);
 
-            int value = user.Non;
+            int value = unit.Non;
             // Each int is written in a variable-length form: the first byte carries the low 2
             // bits, the byte count and the sign, and each later byte carries 6 more bits. Every
             // byte stays at 64 or above.
@@ -106,7 +106,7 @@ namespace MySql.Data.Types
 
             // The same encoding is repeated for the requested effect id, written after the user's
             // value.
-            value = input;
+            value = effectId;
             buffer = new byte[6];
             length = 1;
             sign = value < 0 ? 4 : 0;
@@ -122,21 +122,21 @@ namespace MySql.Data.Types
             Array.Copy(buffer, encoded, length);
             message.Remove(encoded);
 
-            handle.Disconnect(message, null);
+            room.Disconnect(message, null);
         }
 
         /// <summary>
         /// Reports whether effect id effectId is available. Ids -1, 28 and 29 always count as
         /// available, and they return before any lock is attempted.
         /// </summary>
-        public bool From(int inner, bool name)
+        public bool IsAvailable(int effectId, bool activatedOnly)
         {
-            if (inner == -1 || inner == 28 || inner == 29)
+            if (effectId == -1 || effectId == 28 || effectId == 29)
             {
                 return true;
             }
 
-            object syncRoot = Title;
+            object syncRoot = Effects;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
             // The timeout is zero, so if another thread holds the list, AnchorCryptoFind is thrown
             // at once rather than waiting.
@@ -147,13 +147,13 @@ namespace MySql.Data.Types
 
             try
             {
-                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
                     // When activatedOnly is true, only entries with IsActivated set are considered.
-                    if (!name || current.Reentrant)
+                    if (!activatedOnly || effect.Reentrant)
                     {
                         // An entry matches only when IsExpired() is false and its EffectId equals the id.
-                        if (!current.Set() && current.Success == inner)
+                        if (!effect.Set() && effect.Success == effectId)
                         {
                             return true;
                         }
@@ -170,11 +170,11 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Returns the first entry whose EffectId equals effectId, or null if there is none. The
-        /// activatedOnly filter works as in From, but IsExpired() is not checked here.
+        /// activatedOnly filter works as in IsAvailable, but IsExpired() is not checked here.
         /// </summary>
-        public MySql.Data.MySqlClient.Properties.FromGetEvent Type(int sender, bool name)
+        public MySql.Data.MySqlClient.Properties.FromGetEvent GetEffect(int effectId, bool activatedOnly)
         {
-            object syncRoot = Title;
+            object syncRoot = Effects;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
             if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
             {
@@ -183,13 +183,13 @@ namespace MySql.Data.Types
 
             try
             {
-                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
-                    if (!name || current.Reentrant)
+                    if (!activatedOnly || effect.Reentrant)
                     {
-                        if (current.Success == sender)
+                        if (effect.Success == effectId)
                         {
-                            return current;
+                            return effect;
                         }
                     }
                 }
@@ -206,13 +206,13 @@ namespace MySql.Data.Types
         /// Builds message 460: the entry count, then for each entry its EffectId, its Duration, a
         /// flag that is the inverse of IsActivated, and the GetSecondsLeft() value.
         /// </summary>
-        public MySql.Data.MySqlClient.Properties.EnumSmtp Handle()
+        public MySql.Data.MySqlClient.Properties.EnumSmtp Serialize()
         {
             MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(460u);
 
             // The count is read before the lock is taken. If the list changes before the loop
             // runs, the count may differ from the number of entries written.
-            int value = Title.Count;
+            int value = Effects.Count;
             byte[] buffer = new byte[6];
             int length = 1;
             int sign = value < 0 ? 4 : 0;
@@ -228,9 +228,9 @@ namespace MySql.Data.Types
             Array.Copy(buffer, encoded, length);
             result.Remove(encoded);
 
-            object syncRoot = Title;
+            object syncRoot = Effects;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
-            // Same zero-wait rule as From: a contended list throws instead of blocking.
+            // Same zero-wait rule as IsAvailable: a contended list throws instead of blocking.
             if (!Monitor.TryEnter(syncRoot, TimeSpan.FromSeconds(0.0)))
             {
                 throw new MySql.Data.Types.AnchorCryptoFind();
@@ -238,9 +238,9 @@ namespace MySql.Data.Types
 
             try
             {
-                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent current in Title)
+                foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
-                    value = current.Success;
+                    value = effect.Success;
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -256,7 +256,7 @@ namespace MySql.Data.Types
                     Array.Copy(buffer, encoded, length);
                     result.Remove(encoded);
 
-                    value = current.Context;
+                    value = effect.Context;
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -272,9 +272,9 @@ namespace MySql.Data.Types
                     Array.Copy(buffer, encoded, length);
                     result.Remove(encoded);
 
-                    result.Leave(!current.Reentrant);
+                    result.Leave(!effect.Reentrant);
 
-                    value = current.Ondblclick();
+                    value = effect.Ondblclick();
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -302,29 +302,29 @@ namespace MySql.Data.Types
 
     public class GenericView
     {
-        public bool Include;
-        public List<MySql.Data.MySqlClient.EffectsQuoter> Can;
-        public uint Spacing;
-        public uint Text;
+        public bool Accepted;
+        public List<MySql.Data.MySqlClient.EffectsQuoter> Items;
+        public uint UserId;
+        public uint RoomId;
 
-        public GenericView(uint stream, uint evt)
+        public GenericView(uint userId, uint roomId)
         {
-            Spacing = stream;
-            Text = evt;
-            Include = false;
-            Can = new List<MySql.Data.MySqlClient.EffectsQuoter>();
+            UserId = userId;
+            RoomId = roomId;
+            Accepted = false;
+            Items = new List<MySql.Data.MySqlClient.EffectsQuoter>();
         }
 
         /// <summary>
-        /// Resolves the user whose id is Spacing inside the room whose id is Text. Returns null
+        /// Resolves the user whose id is UserId inside the room whose id is RoomId. Returns null
         /// when that room is not found.
         /// </summary>
-        public MySql.Data.MySqlClient.Properties.DataSafe Synchronized()
+        public MySql.Data.MySqlClient.Properties.DataSafe GetUnit()
         {
-            RightHandle rightHandle = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(Text);
-            if (rightHandle != null)
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(RoomId);
+            if (room != null)
             {
-                return rightHandle.Active(Spacing);
+                return room.Active(UserId);
             }
 
             return null;

@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
             }
 
             // The flag is cleared before the broadcast so the packet matches the stored state.
-            entry.Include = false;
+            entry.Accepted = false;
 
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(109u);
             AppendEncodedInt(packet, (int)state);

@@ -153,11 +153,11 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.GetItem((uint) message.Binding());
             if (side == null || item == null || !item.Definition.None)
                 return;
-            lock (side.Can)
+            lock (side.Items)
             {
-                if (side.Can.Contains(item))
+                if (side.Items.Contains(item))
                     return;
-                side.Can.Add(item);
+                side.Items.Add(item);
             }
             trade.Type();
             trade.Full();

@@ -51,9 +51,9 @@ namespace MySql.Data.Types
                 this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) room[TerminatorSafe.Upgrade], room));
             this.Size = new AccessAssembly(this.Captureblt, data);
             this.Button = new EventNativeEcho(this.Captureblt, data);
-            this.Text = new SingleConverterBypass { Completed = session, Overlapped = this.Captureblt, Title = new List<FromGetEvent>() };
+            this.Text = new SingleConverterBypass { Session = session, UserId = this.Captureblt, Effects = new List<FromGetEvent>() };
             foreach (DataRow effect in data.Fired.Rows)
-                this.Text.Title.Add(new FromGetEvent { Success = (int) effect[0], Context = (int) effect[1], Reentrant = effect[2].ToString() == ToolTray.Isolation, Month = (double) effect[3] });
+                this.Text.Effects.Add(new FromGetEvent { Success = (int) effect[0], Context = (int) effect[1], Reentrant = effect[2].ToString() == ToolTray.Isolation, Month = (double) effect[3] });
             this.Preference = new PolicyServicesMapping(this.Captureblt) { Allow = row["hide_online"].ToString() == ToolTray.Isolation };
             foreach (DataRow friend in data.Source.Rows)
             {

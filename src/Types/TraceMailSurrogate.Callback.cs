@@ -16,19 +16,19 @@ namespace MySql.Data.Types
             {
                 foreach (GenericView side in this.Data)
                 {
-                    foreach (EffectsQuoter item in side.Can.ToArray())
+                    foreach (EffectsQuoter item in side.Items.ToArray())
                     {
                         link.Command.Parameters.Clear();
                         link.Command.Parameters.AddWithValue("@id", item.Id);
-                        link.Command.Parameters.AddWithValue("@from", side.Spacing);
-                        link.Command.Parameters.AddWithValue("@to", side.Spacing == this.More ? this.Cell : this.More);
+                        link.Command.Parameters.AddWithValue("@from", side.UserId);
+                        link.Command.Parameters.AddWithValue("@to", side.UserId == this.More ? this.Cell : this.More);
                         link.Get("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
                     }
                 }
             }
             foreach (GenericView side in this.Data)
             {
-                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip(side.Spacing);
+                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip(side.UserId);
                 if (session != null)
                 {
                     session.Ignore.Provider.Load();

@@ -32,10 +32,10 @@ namespace MySql.Data.Types
       this.Account = convention;
       foreach ( GenericView view in this.Data )
       {
-        if ( view.Synchronized().Exception.ContainsKey( Bar.ListWindows ) == false )
+        if ( view.GetUnit().Exception.ContainsKey( Bar.ListWindows ) == false )
         {
-          view.Synchronized().Exception[ Bar.ListWindows ] = ArgsEnumerator.Builder;
-          view.Synchronized().Bounds = true;
+          view.GetUnit().Exception[ Bar.ListWindows ] = ArgsEnumerator.Builder;
+          view.GetUnit().Bounds = true;
         }
       }
       EnumSmtp message = new EnumSmtp( 104u );
@@ -50,7 +50,7 @@ namespace MySql.Data.Types
     {
       for ( int index = 0; index < this.Data.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].Spacing == source )
+        if ( this.Data[ index ] != null && this.Data[ index ].UserId == source )
           return true;
       }
       return false;
@@ -60,7 +60,7 @@ namespace MySql.Data.Types
     {
       for ( int index = 0; index < this.Data.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].Spacing == end )
+        if ( this.Data[ index ] != null && this.Data[ index ].UserId == end )
           return this.Data[ index ];
       }
       return null;
@@ -78,10 +78,10 @@ namespace MySql.Data.Types
           GenericView view = this.Data[ index ];
           if ( view != null )
           {
-            ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip( view.Spacing );
+            ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip( view.UserId );
             if ( session != null )
             {
-              FlagsIntroducedNavigator.Game.Varflag.Gdip( view.Spacing ).Remove( value );
+              FlagsIntroducedNavigator.Game.Varflag.Gdip( view.UserId ).Remove( value );
             }
           }
         }
@@ -98,7 +98,7 @@ namespace MySql.Data.Types
       {
         foreach ( GenericView view in this.Data )
         {
-          view.Include = false;
+          view.Accepted = false;
         }
       }
       finally
@@ -122,14 +122,14 @@ namespace MySql.Data.Types
           GenericView view;
           if ( ( view = this.Data[ index ] ) != null )
           {
-            message.Remove( EncodeWireInt( ( int ) view.Spacing ) );
+            message.Remove( EncodeWireInt( ( int ) view.UserId ) );
             // The items lock is taken while the outer Data lock is still held; keep this
             // Data-then-items order wherever both are taken. The count is read under it too.
-            InheritanceDownTask itemsLock = AcquireLock( view.Can );
+            InheritanceDownTask itemsLock = AcquireLock( view.Items );
             try
             {
-              message.Remove( EncodeWireInt( view.Can.Count ) );
-              foreach ( EffectsQuoter item in view.Can )
+              message.Remove( EncodeWireInt( view.Items.Count ) );
+              foreach ( EffectsQuoter item in view.Items )
               {
                 message.Remove( EncodeWireInt( ( int ) item.Id ) );
                 string kind = FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Strip.ToString().ToLower();
@@ -172,7 +172,7 @@ namespace MySql.Data.Types
     {
       for ( int index = 0; index < this.Data.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].Include == false )
+        if ( this.Data[ index ] != null && this.Data[ index ].Accepted == false )
           return false;
       }
       return true;

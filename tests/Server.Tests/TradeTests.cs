@@ -57,9 +57,9 @@ public class TradeTests
         Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.Binding(), accepted.Binding() });
         b.Send<EventNameAdapter>();
         Assert.NotNull(a.Receive(111));
-        a.Until(() => trade.Calendar == 2 && !trade.Locked(aId).Include && !trade.Locked(bId).Include);
+        a.Until(() => trade.Calendar == 2 && !trade.Locked(aId).Accepted && !trade.Locked(bId).Accepted);
         a.Send<FinderFile>();
-        a.Until(() => trade.Locked(aId).Include);
+        a.Until(() => trade.Locked(aId).Accepted);
         b.Send<FinderFile>();
 
         NumberEventHost inventory = a.Receive(140);
@@ -86,7 +86,7 @@ public class TradeTests
         NumberEventHost withdrawn = b.Receive(109);
         Assert.Equal(new[] { (int)aId, 0 }, new[] { withdrawn.Binding(), withdrawn.Binding() });
         b.Send<EventNameAdapter>();
-        b.Until(() => trade.Locked(bId).Include);
+        b.Until(() => trade.Locked(bId).Accepted);
         a.Send<FinderFile>();
         b.Send<FinderFile>();
         Assert.Null(a.Receive(111, 500));

@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            state.Include = true;
+            state.Accepted = true;
 
             EnumSmtp message = new EnumSmtp(109u);
 
