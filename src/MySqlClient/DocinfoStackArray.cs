@@ -9,46 +9,46 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient 
 {
 	public class DocinfoStackArray {
-		public int[] BoundaryForm = new int[] {100, 200, 400, 600, 1000, 1300, 1800, 2400, 3200, 4300, 7200, 8500, 10100, 13300, 17500, 23000, 51900, 120000, 240000};
-		public int Signalled;
-		public int Boundary;
-		public int Font;
-		public uint Type;
-		public uint TypeDefault;
-		public int Critical;
-		public uint Headers;
-		public int Rva;
-		public int Oid;
-		public double File;
-		public double Column;
-		public uint Num;
-		public string Point;
-		public string Locale;
-		public string Subdev;
+		public int[] ExperienceLevels = new int[] {100, 200, 400, 600, 1000, 1300, 1800, 2400, 3200, 4300, 7200, 8500, 10100, 13300, 17500, 23000, 51900, 120000, 240000};
+		public int Experience;
+		public int Energy;
+		public int Nutrition;
+		public uint Id;
+		public uint OwnerId;
+		public int X;
+		public uint RoomId;
+		public int Y;
+		public int Respect;
+		public double CreatedTime;
+		public double Z;
+		public uint Kind;
+		public string Name;
+		public string Race;
+		public string Color;
 		public bool Per;
-		public TypeFamiliesHandler Char;
-		public int None;
+		public TypeFamiliesHandler SaveState;
+		public int UnitId;
 
-		public DocinfoStackArray(uint span, uint nameUrl, uint value, string remaining, uint comparer, string moniker, string hdc,
-			int blob, int msg, int cell, int typeSpecified, double @enum, int stack, int uri, double valueInitialized)
+		public DocinfoStackArray(uint id, uint ownerId, uint roomId, string name, uint kind, string race, string color,
+			int experience, int energy, int nutrition, int respect, double createdTime, int x, int y, double z)
 		{
-			this.Type = span;
-			this.TypeDefault = nameUrl;
-			this.Headers = value;
-			this.Point = remaining;
-			this.Num = comparer;
-			this.Locale = moniker;
-			this.Subdev = hdc;
-			this.Signalled = blob;
-			this.Boundary = msg;
-			this.Font = cell;
-			this.Oid = typeSpecified;
-			this.File = @enum;
-			this.Critical = stack;
-			this.Rva = uri;
-			this.Column = valueInitialized;
+			this.Id = id;
+			this.OwnerId = ownerId;
+			this.RoomId = roomId;
+			this.Name = name;
+			this.Kind = kind;
+			this.Race = race;
+			this.Color = color;
+			this.Experience = experience;
+			this.Energy = energy;
+			this.Nutrition = nutrition;
+			this.Respect = respect;
+			this.CreatedTime = createdTime;
+			this.X = x;
+			this.Y = y;
+			this.Z = z;
 			this.Per = false;
-			this.Char = TypeFamiliesHandler.Frerr;
+			this.SaveState = TypeFamiliesHandler.Frerr;
 		}
 
 		/// <summary>
@@ -83,38 +83,38 @@ namespace MySql.Data.MySqlClient
 		/// Energy is spent before the experience is added, so a level-up resets energy to 100 after
 		/// the drain, not before it.
 		/// </summary>
-		public void Request(int assembly, int ranges)
+		public void AddExperience(int experience, int energy)
 		{
-			this.Get(ranges);
+			this.SpendEnergy(energy);
 			// The level is read before the experience is added, so the test is against the
 			// threshold of the level being left, and the level reached is the next one. The top
 			// level has no threshold and is never left.
-			if (this.TypeGet() != null && this.Well() <= this.BoundaryForm.Length && this.Signalled + assembly >= this.BoundaryForm[this.Well() - 1])
+			if (this.GetRoom() != null && this.GetLevel() <= this.ExperienceLevels.Length && this.Experience + experience >= this.ExperienceLevels[this.GetLevel() - 1])
 			{
-				this.Boundary = 100;
-				EnumSmtp Queue = new EnumSmtp(24);
-				Queue.Remove(EncodeWireInt(this.None));
-				string ranges2 = string.Concat(ContextAssemblyActivator.UrlMask, this.Well() + 1, ComEnumerator.ValueColumn);
-				Queue.Invoke(ranges2, FlagsIntroducedNavigator.Encoding);
-				Queue.Block.Add(2);
-				Queue.Remove(EncodeWireInt(0));
-				this.TypeGet().Disconnect(Queue, null);
+				this.Energy = 100;
+				EnumSmtp levelMessage = new EnumSmtp(24);
+				levelMessage.Remove(EncodeWireInt(this.UnitId));
+				string text = string.Concat(ContextAssemblyActivator.UrlMask, this.GetLevel() + 1, ComEnumerator.ValueColumn);
+				levelMessage.Invoke(text, FlagsIntroducedNavigator.Encoding);
+				levelMessage.Block.Add(2);
+				levelMessage.Remove(EncodeWireInt(0));
+				this.GetRoom().Disconnect(levelMessage, null);
 			}
 
-			this.Signalled = this.Signalled + assembly;
+			this.Experience = this.Experience + experience;
 			// Experience messages are sent only below 51900 points. Level-up messages are not
 			// limited this way.
-			if (this.Signalled < 51900)
+			if (this.Experience < 51900)
 			{
-				if (this.Char != TypeFamiliesHandler.Metadata) this.Char = TypeFamiliesHandler.Lpfn;
-				// No message is built when Headers is 0, because TypeGet then returns null.
-				if (this.TypeGet() != null)
+				if (this.SaveState != TypeFamiliesHandler.Metadata) this.SaveState = TypeFamiliesHandler.Lpfn;
+				// No message is built when RoomId is 0, because GetRoom then returns null.
+				if (this.GetRoom() != null)
 				{
-					EnumSmtp Queue_2 = new EnumSmtp(609);
-					Queue_2.Remove(EncodeWireInt((int)this.Type));
-					Queue_2.Remove(EncodeWireInt(this.None));
-					Queue_2.Remove(EncodeWireInt(assembly));
-					this.TypeGet().Disconnect(Queue_2, null);
+					EnumSmtp experienceMessage = new EnumSmtp(609);
+					experienceMessage.Remove(EncodeWireInt((int)this.Id));
+					experienceMessage.Remove(EncodeWireInt(this.UnitId));
+					experienceMessage.Remove(EncodeWireInt(experience));
+					this.GetRoom().Disconnect(experienceMessage, null);
 				}
 			}
 		}
@@ -122,87 +122,87 @@ namespace MySql.Data.MySqlClient
 		/// <summary>
 		/// The result is clamped to 0..100, so a negative amount restores energy up to the cap.
 		/// </summary>
-		public void Get(int inset)
+		public void SpendEnergy(int amount)
 		{
-			this.Boundary = this.Boundary - inset;
-			if (this.Boundary > 100)
+			this.Energy = this.Energy - amount;
+			if (this.Energy > 100)
 			{
-				this.Boundary = 100;
+				this.Energy = 100;
 			}
-			else if (this.Boundary < 0)
+			else if (this.Energy < 0)
 			{
-				this.Boundary = 0;
+				this.Energy = 0;
 			}
 
-			if (this.Char != TypeFamiliesHandler.Metadata) this.Char = TypeFamiliesHandler.Lpfn;
+			if (this.SaveState != TypeFamiliesHandler.Metadata) this.SaveState = TypeFamiliesHandler.Lpfn;
 		}
 
-		public void GetPadding(EnumSmtp editor)
+		public void SerializeForInventory(EnumSmtp message)
 		{
-			editor.Remove(EncodeWireInt((int)this.Type));
-			editor.Invoke(this.Point, FlagsIntroducedNavigator.Encoding);
-			editor.Block.Add(2);
-			string range = NameAdapterEntry.Encode((int)this.Num) + NameAdapterEntry.Encode(System.Convert.ToInt32(this.Locale)) + this.Subdev;
-			editor.Invoke(range, FlagsIntroducedNavigator.Encoding);
-			editor.Block.Add(2);
+			message.Remove(EncodeWireInt((int)this.Id));
+			message.Invoke(this.Name, FlagsIntroducedNavigator.Encoding);
+			message.Block.Add(2);
+			string look = NameAdapterEntry.Encode((int)this.Kind) + NameAdapterEntry.Encode(System.Convert.ToInt32(this.Race)) + this.Color;
+			message.Invoke(look, FlagsIntroducedNavigator.Encoding);
+			message.Block.Add(2);
 		}
 
-		public EnumSmtp Known()
+		public EnumSmtp SerializeInfo()
 		{
-			EnumSmtp Require = new EnumSmtp(0x259);
-			Require.Remove(EncodeWireInt((int)this.Type));
-			Require.Invoke(this.Point, FlagsIntroducedNavigator.Encoding);
-			Require.Block.Add(2);
-			Require.Remove(EncodeWireInt(this.Well()));
-			Require.Remove(EncodeWireInt(20));
-			Require.Remove(EncodeWireInt(this.Signalled));
+			EnumSmtp message = new EnumSmtp(0x259);
+			message.Remove(EncodeWireInt((int)this.Id));
+			message.Invoke(this.Name, FlagsIntroducedNavigator.Encoding);
+			message.Block.Add(2);
+			message.Remove(EncodeWireInt(this.GetLevel()));
+			message.Remove(EncodeWireInt(20));
+			message.Remove(EncodeWireInt(this.Experience));
 			// At the top level the goal shown is the last threshold, the one reached.
-			Require.Remove(EncodeWireInt(this.BoundaryForm[Math.Min(this.Well(), this.BoundaryForm.Length) - 1]));
-			Require.Remove(EncodeWireInt(this.Boundary));
-			Require.Remove(EncodeWireInt(100));
-			Require.Remove(EncodeWireInt(this.Font));
-			Require.Remove(EncodeWireInt(150));
-			Require.Invoke(this.Count(), FlagsIntroducedNavigator.Encoding);
-			Require.Block.Add(2);
-			Require.Remove(EncodeWireInt(this.Oid));
-			Require.Remove(EncodeWireInt((int)this.TypeDefault));
-			// Whole days since File, counted in seconds. For example, a gap of 172800 seconds
+			message.Remove(EncodeWireInt(this.ExperienceLevels[Math.Min(this.GetLevel(), this.ExperienceLevels.Length) - 1]));
+			message.Remove(EncodeWireInt(this.Energy));
+			message.Remove(EncodeWireInt(100));
+			message.Remove(EncodeWireInt(this.Nutrition));
+			message.Remove(EncodeWireInt(150));
+			message.Invoke(this.GetLook(), FlagsIntroducedNavigator.Encoding);
+			message.Block.Add(2);
+			message.Remove(EncodeWireInt(this.Respect));
+			message.Remove(EncodeWireInt((int)this.OwnerId));
+			// Whole days since CreatedTime, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
-			Require.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.File) / (24 * 60 * 60))));
-			string str = FlagsIntroducedNavigator.Game.Varflag.Code(this.TypeDefault);
-			Require.Invoke(str, FlagsIntroducedNavigator.Encoding);
-			Require.Block.Add(2);
-			return Require;
+			message.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.CreatedTime) / (24 * 60 * 60))));
+			string ownerName = FlagsIntroducedNavigator.Game.Varflag.Code(this.OwnerId);
+			message.Invoke(ownerName, FlagsIntroducedNavigator.Encoding);
+			message.Block.Add(2);
+			return message;
 		}
 
 		/// <summary>
-		/// Returns null whenever Headers is 0.
+		/// Returns null whenever RoomId is 0.
 		/// </summary>
 		[System.Runtime.CompilerServices.SpecialName]
-		public RightHandle TypeGet()
+		public RightHandle GetRoom()
 		{
-			if (this.Headers != 0) return FlagsIntroducedNavigator.Game.Set.GetRoom(this.Headers);
+			if (this.RoomId != 0) return FlagsIntroducedNavigator.Game.Set.GetRoom(this.RoomId);
 			return null;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public int Well()
+		public int GetLevel()
 		{
-			for (int index = 0; index < BoundaryForm.Length; index++)
+			for (int index = 0; index < ExperienceLevels.Length; index++)
 			{
-				if (this.Signalled < BoundaryForm[index])
+				if (this.Experience < ExperienceLevels[index])
 				{
 					return index + 1;
 				}
 			}
 
-			return BoundaryForm.Length + 1;
+			return ExperienceLevels.Length + 1;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public string Count()
+		public string GetLook()
 		{
-			return string.Concat(new object[] { this.Num, ContainerFramework.Msocbvcr, Locale, ContainerFramework.Msocbvcr, Subdev });
+			return string.Concat(new object[] { this.Kind, ContainerFramework.Msocbvcr, Race, ContainerFramework.Msocbvcr, Color });
 		}
 
 	}

@@ -71,9 +71,9 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void AddPet(DocinfoStackArray pet)
         {
-            pet.Headers = 0;
+            pet.RoomId = 0;
             lock (this.Pets.SyncRoot)
-                this.Pets[pet.Type] = pet;
+                this.Pets[pet.Id] = pet;
             this.Session.Remove(this.SerializePets());
         }
 

@@ -485,7 +485,7 @@ namespace MySql.Data.MySqlClient
 
             foreach (DocinfoStackArray pet in Pets.Values)
             {
-                pet.GetPadding(result);
+                pet.SerializeForInventory(result);
             }
             return result;
         }

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient {
             DataSafe cache = x.Lock(id);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
             if (cache != null && cache.Invoke != null) {
-                num.Remove(cache.Invoke.Known());
+                num.Remove(cache.Invoke.SerializeInfo());
                 return;
             }
             DataRow dataRow = null;
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient {
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            num.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).Known());
+            num.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
         }
     }
 }

@@ -143,11 +143,11 @@ namespace MySql.Data.Types
                     DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Int.Expression(row);
                     DataSafe unit = this.Add(0u);
                     unit.Invoke = pet;
-                    unit.IndexNet = new ModuleSafe { Closed = pet.Type, Pressed = this.Settitlew, File = pet.Point, Max = "", Web = pet.Count(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
+                    unit.IndexNet = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
                     unit.Snan = new ElementDictionary();
-                    unit.Snan.Get((int)pet.Type, unit.Non, this.Settitlew);
-                    unit.Create(pet.Critical, pet.Rva, pet.Column);
-                    pet.None = unit.Non;
+                    unit.Snan.Get((int)pet.Id, unit.Non, this.Settitlew);
+                    unit.Create(pet.X, pet.Y, pet.Z);
+                    pet.UnitId = unit.Non;
                 }
                 DataTable presets = link.Except("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
                 if (presets.Rows.Count > 0)
@@ -514,18 +514,18 @@ namespace MySql.Data.Types
         /// </summary>
         private static void Save(DocinfoStackArray pet)
         {
-            if (pet == null || pet.Char != TypeFamiliesHandler.Lpfn)
+            if (pet == null || pet.SaveState != TypeFamiliesHandler.Lpfn)
                 return;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.AddWithValue("@id", pet.Type);
-                link.Command.Parameters.AddWithValue("@experience", pet.Signalled);
-                link.Command.Parameters.AddWithValue("@energy", pet.Boundary);
-                link.Command.Parameters.AddWithValue("@nutrition", pet.Font);
-                link.Command.Parameters.AddWithValue("@respect", pet.Oid);
+                link.Command.Parameters.AddWithValue("@id", pet.Id);
+                link.Command.Parameters.AddWithValue("@experience", pet.Experience);
+                link.Command.Parameters.AddWithValue("@energy", pet.Energy);
+                link.Command.Parameters.AddWithValue("@nutrition", pet.Nutrition);
+                link.Command.Parameters.AddWithValue("@respect", pet.Respect);
                 link.Get("UPDATE user_pets SET experience = @experience, energy = @energy, nutrition = @nutrition, respect = @respect WHERE id = @id");
             }
-            pet.Char = TypeFamiliesHandler.Frerr;
+            pet.SaveState = TypeFamiliesHandler.Frerr;
         }
 
         /// <summary>
@@ -740,7 +740,7 @@ namespace MySql.Data.Types
         public DataSafe Lock(uint pet)
         {
             foreach (DataSafe unit in this.Units())
-                if (unit.Invoke != null && unit.Invoke.Type == pet)
+                if (unit.Invoke != null && unit.Invoke.Id == pet)
                     return unit;
             return null;
         }

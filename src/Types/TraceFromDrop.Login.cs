@@ -66,7 +66,7 @@ namespace MySql.Data.Types
             foreach (DataRow pet in data.Mem.Rows)
             {
                 DocinfoStackArray entry = FlagsIntroducedNavigator.Game.Int.Expression(pet);
-                this.Provider.Pets[entry.Type] = entry;
+                this.Provider.Pets[entry.Id] = entry;
             }
             this.Provider.Load();
         }

@@ -77,7 +77,7 @@ namespace MySql.Data.Types
                     DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {
-                        target.Ignore.Provider.Pets[created.Type] = created;
+                        target.Ignore.Provider.Pets[created.Id] = created;
                         target.Remove(target.Ignore.Provider.SerializePets());
                     }
                     return;

@@ -186,7 +186,7 @@ public class CatalogueTests
             client.Until(() => client.Session.Ignore.Provider.Pets.Count == 1);
             var pet = Harness.Table("SELECT name, type, race, color FROM user_pets WHERE user_id = @p0", id).Single();
             Assert.Equal(new object[] { "Rex", 3u, "1", "FFAA00" }, pet);
-            Assert.Equal("Rex", client.Session.Ignore.Provider.Pets.Values.Cast<DocinfoStackArray>().Single().Point);
+            Assert.Equal("Rex", client.Session.Ignore.Provider.Pets.Values.Cast<DocinfoStackArray>().Single().Name);
             Assert.Equal(90, client.Session.Ignore.Online);
         }
     }

@@ -26,35 +26,35 @@ namespace MySql.Data.MySqlClient.Properties
 
       uint id = (uint)reader.Binding();
       DataSafe item = rh.Lock(id);
-      if (item == null || item.Invoke == null || item.Invoke.TypeDefault != cmd.Ignore.Captureblt)
+      if (item == null || item.Invoke == null || item.Invoke.OwnerId != cmd.Ignore.Captureblt)
       {
         return;
       }
 
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        if (item.Invoke.Char == TypeFamiliesHandler.Metadata)
+        if (item.Invoke.SaveState == TypeFamiliesHandler.Metadata)
         {
           MySqlParameterCollection parameters = query.Command.Parameters;
-          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Type), item.Invoke.Point));
-          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Type), item.Invoke.Subdev));
-          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Type), item.Invoke.Locale));
+          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Id), item.Invoke.Name));
+          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Id), item.Invoke.Color));
+          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Id), item.Invoke.Race));
           query.Get(string.Concat(new object[]
           {
-            StateCreation.Invert, item.Invoke.Type,
-            DataInterfaceBase.Demand, item.Invoke.TypeDefault,
-            DataSession.Renderer, item.Invoke.Type,
-            RasCache.Question, item.Invoke.Type,
-            ItemConverter.Mui, item.Invoke.Type,
-            ArgsAsync.Currency, item.Invoke.Num,
-            DataInterfaceBase.Demand, item.Invoke.Signalled,
-            DataInterfaceBase.Demand, item.Invoke.Boundary,
-            DataInterfaceBase.Demand, item.Invoke.Font,
-            DataInterfaceBase.Demand, item.Invoke.Oid,
-            DataInterfaceBase.Demand, item.Invoke.File,
-            DataInterfaceBase.Demand, item.Invoke.Critical,
-            DataInterfaceBase.Demand, item.Invoke.Rva,
-            DataInterfaceBase.Demand, item.Invoke.Column,
+            StateCreation.Invert, item.Invoke.Id,
+            DataInterfaceBase.Demand, item.Invoke.OwnerId,
+            DataSession.Renderer, item.Invoke.Id,
+            RasCache.Question, item.Invoke.Id,
+            ItemConverter.Mui, item.Invoke.Id,
+            ArgsAsync.Currency, item.Invoke.Kind,
+            DataInterfaceBase.Demand, item.Invoke.Experience,
+            DataInterfaceBase.Demand, item.Invoke.Energy,
+            DataInterfaceBase.Demand, item.Invoke.Nutrition,
+            DataInterfaceBase.Demand, item.Invoke.Respect,
+            DataInterfaceBase.Demand, item.Invoke.CreatedTime,
+            DataInterfaceBase.Demand, item.Invoke.X,
+            DataInterfaceBase.Demand, item.Invoke.Y,
+            DataInterfaceBase.Demand, item.Invoke.Z,
             AttributeCachedSecurity.Initially
           }));
         }
@@ -62,15 +62,15 @@ namespace MySql.Data.MySqlClient.Properties
         {
           query.Get(string.Concat(new object[]
           {
-            CollectionPrintFont.Unicast, item.Invoke.Signalled,
-            EventArgsConnect.Nothing, item.Invoke.Boundary,
-            StatusEnum.TokenUnsupported, item.Invoke.Font,
-            ModalDraw.FlagKey, item.Invoke.Oid,
-            PolicyVersioning.Token, item.Invoke.Type,
+            CollectionPrintFont.Unicast, item.Invoke.Experience,
+            EventArgsConnect.Nothing, item.Invoke.Energy,
+            StatusEnum.TokenUnsupported, item.Invoke.Nutrition,
+            ModalDraw.FlagKey, item.Invoke.Respect,
+            PolicyVersioning.Token, item.Invoke.Id,
             VersionObjectGrid.MapHdn
           }));
         }
-        item.Invoke.Char = TypeFamiliesHandler.Frerr;
+        item.Invoke.SaveState = TypeFamiliesHandler.Frerr;
       }
 
       cmd.Ignore.Provider.AddPet(item.Invoke);

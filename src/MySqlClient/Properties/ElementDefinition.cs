@@ -22,18 +22,18 @@ namespace MySql.Data.MySqlClient.Properties
       {
         DocinfoStackArray entry = t.Invoke;
 
-        entry.Oid++;
-        if (entry.Char != TypeFamiliesHandler.Metadata)
-          entry.Char = TypeFamiliesHandler.Lpfn;
+        entry.Respect++;
+        if (entry.SaveState != TypeFamiliesHandler.Metadata)
+          entry.SaveState = TypeFamiliesHandler.Lpfn;
         // Applied only while the Signalled value is 51900 or below.
-        if (entry.Signalled <= 51900)
-          entry.Request(10, 0);
+        if (entry.Experience <= 51900)
+          entry.AddExperience(10, 0);
 
         EnumSmtp existingColors = new EnumSmtp(606);
-        existingColors.Remove(entry.Oid);
-        existingColors.Remove(entry.TypeDefault);
-        existingColors.Remove(entry.Type);
-        existingColors.Remove(entry.Point);
+        existingColors.Remove(entry.Respect);
+        existingColors.Remove(entry.OwnerId);
+        existingColors.Remove(entry.Id);
+        existingColors.Remove(entry.Name);
         // The field order, including the flags, forms the wire layout and must not change.
         existingColors.Leave(false);
         existingColors.Remove(10);
@@ -42,7 +42,7 @@ namespace MySql.Data.MySqlClient.Properties
         existingColors.Leave(true);
         existingColors.Remove(ArgumentRegexStable.ObjItem);
 
-        entry.TypeGet().Disconnect(existingColors, null);
+        entry.GetRoom().Disconnect(existingColors, null);
         @case.Ignore.Version--;
 
         // The connection is always released in the finally block, even if the update throws.
