@@ -196,7 +196,7 @@ namespace MySql.Data.MySqlClient.Properties
       }
 
       if (continuation.Ignore.Handle == 17U)
-        FlagsIntroducedNavigator.Game.NetFlag.Position(17U, continuation);
+        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(17U, continuation);
       // The -1 in this message stands for the user's own entry.
       EnumSmtp key = new EnumSmtp(484U);
       WireEncoding.AppendInt(key, -1);

@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
             System.Collections.Generic.List<AccessibleKey> quests = new System.Collections.Generic.List<AccessibleKey>();
             foreach (System.Data.DataRow row in link.Except("SELECT id, category, data, goal, series_number, reward FROM quests ORDER BY category, series_number").Rows)
                 quests.Add(new AccessibleKey((uint)row[0], (string)row[1], (string)row[2], (int)row[3], (int)row[4], (int)row[5]));
-            this.Data = quests;
+            this.Quests = quests;
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace MySql.Data.MySqlClient
             user.Checkmark = user.ControlCheck = user.Type = user.Double = 0;
             foreach (uint id in user.NameChar)
             {
-                AccessibleKey quest = this.Channel(id);
+                AccessibleKey quest = this.GetQuest(id);
                 string category = quest == null ? null : quest.Pickup.ToLower();
                 if (category == HandlerEntry.NetDisableorientation)
                     user.Checkmark++;
@@ -64,66 +64,66 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// For the user's current quest (after Position counted a step): when the progress reaches
+        /// For the user's current quest (after AddProgress counted a step): when the progress reaches
         /// the goal the quest is done: it joins the completed ones, pays its reward in activity
         /// points and the user has no current quest; 801 (the quest) is sent. Any other quest
         /// becomes the current one, from no progress. Either way the quest list (800) follows.
         /// </summary>
-        public void Onresize(uint quest, ViewMethod session)
+        public void Advance(uint questId, ViewMethod session)
         {
-            AccessibleKey entry = this.Channel(quest);
+            AccessibleKey quest = this.GetQuest(questId);
             TraceFromDrop user = session.Ignore;
-            if (entry == null)
+            if (quest == null)
                 return;
-            if (user.Handle == quest && user.Failed < entry.Platform)
+            if (user.Handle == questId && user.Failed < quest.Platform)
             {
-                session.Remove(this.Compare(session));
+                session.Remove(this.SerializeQuestList(session));
                 return;
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
-                link.Command.Parameters.AddWithValue("@quest", quest);
-                link.Command.Parameters.AddWithValue("@reward", entry.Editing);
-                if (user.Handle == quest)
+                link.Command.Parameters.AddWithValue("@quest", questId);
+                link.Command.Parameters.AddWithValue("@reward", quest.Editing);
+                if (user.Handle == questId)
                 {
                     link.Get("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
                     link.Get("UPDATE users SET quest_id = 0, quest_progress = 0, activity_points = activity_points + @reward WHERE id = @user");
-                    if (!user.NameChar.Contains(quest))
-                        user.NameChar.Add(quest);
+                    if (!user.NameChar.Contains(questId))
+                        user.NameChar.Add(questId);
                     user.Handle = 0;
                     user.Failed = 0;
                     this.Counts(user);
-                    user.Default = quest;
-                    user.Title += entry.Editing;
+                    user.Default = questId;
+                    user.Title += quest.Editing;
                     EnumSmtp done = new EnumSmtp(801u);
-                    entry.Buffers(done, session, true);
+                    quest.Buffers(done, session, true);
                     session.Remove(done);
-                    user.Doc(true, entry.Editing);
+                    user.Doc(true, quest.Editing);
                 }
                 else
                 {
                     link.Get("UPDATE users SET quest_id = @quest, quest_progress = 0 WHERE id = @user");
-                    user.Handle = quest;
+                    user.Handle = questId;
                     user.Failed = 0;
-                    user.Default = quest;
+                    user.Default = questId;
                 }
             }
-            session.Remove(this.Compare(session));
+            session.Remove(this.SerializeQuestList(session));
         }
 
         /// <summary>
         /// One entry per category: the user's next quest in it, or its last once all are done (a
         /// category without quests writes a blank entry).
         /// </summary>
-        public void Column(ViewMethod session, EnumSmtp message)
+        public void SerializeCategories(ViewMethod session, EnumSmtp message)
         {
             foreach (string category in Categories())
             {
                 int done = Done(session.Ignore, category);
-                AccessibleKey quest = this.Channel(this.GetTry(done, category));
+                AccessibleKey quest = this.GetQuest(this.GetQuestId(done, category));
                 if (quest == null)
-                    quest = this.Channel(this.GetTry(done - 1, category));
+                    quest = this.GetQuest(this.GetQuestId(done - 1, category));
                 if (quest != null)
                     quest.Buffers(message, session, false);
                 else

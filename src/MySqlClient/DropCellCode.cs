@@ -6,69 +6,69 @@ namespace MySql.Data.MySqlClient
 {
     public partial class DropCellCode
     {
-        public List<AccessibleKey> Data = new List<AccessibleKey>();
+        public List<AccessibleKey> Quests = new List<AccessibleKey>();
 
-        public void Position(uint @return, Properties.ViewMethod text)
+        public void AddProgress(uint questId, Properties.ViewMethod session)
         {
-            text.Ignore.Failed++;
+            session.Ignore.Failed++;
             using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, text.Ignore.Captureblt, DataParameter.Link));
+                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, session.Ignore.Captureblt, DataParameter.Link));
             }
-            FlagsIntroducedNavigator.Game.NetFlag.Onresize(@return, text);
+            FlagsIntroducedNavigator.Game.NetFlag.Advance(questId, session);
         }
 
-        public int Get(string bitmap)
+        public int CountInCategory(string category)
         {
             // Counts every entry whose Pickup matches, so duplicates are each counted. An empty
             // list gives 0.
-            int ret = 0;
-            foreach (var stack in Data)
+            int count = 0;
+            foreach (var quest in Quests)
             {
-                if (stack.Pickup == bitmap)
+                if (quest.Pickup == category)
                 {
-                    ret++;
+                    count++;
                 }
             }
-            return ret;
+            return count;
         }
 
-        public uint GetTry(int flags, string field)
+        public uint GetQuestId(int index, string category)
         {
-            foreach (var item in Data)
+            foreach (var quest in Quests)
             {
                 // Connections is compared one-based against the zero-based index argument.
-                if (item.Pickup == field && item.Connections == (flags + 1))
+                if (quest.Pickup == category && quest.Connections == (index + 1))
                 {
-                    return item.Column;
+                    return quest.Column;
                 }
             }
             // 0 means no match, which cannot be told apart from a real Column of 0.
             return 0;
         }
 
-        public Properties.EnumSmtp Compare(Properties.ViewMethod riid)
+        public Properties.EnumSmtp SerializeQuestList(Properties.ViewMethod session)
         {
-            Properties.EnumSmtp item = new Properties.EnumSmtp(800);
+            Properties.EnumSmtp message = new Properties.EnumSmtp(800);
             // The order of these writes is the message layout: the value 4, the SerializeCategories output,
             // then 1.
-            item.Remove(WireEncoding.EncodeInt(4));
+            message.Remove(WireEncoding.EncodeInt(4));
 
-            Column(riid, item);
+            SerializeCategories(session, message);
 
-            item.Remove(WireEncoding.EncodeInt(1));
+            message.Remove(WireEncoding.EncodeInt(1));
 
-            return item;
+            return message;
         }
 
-        public AccessibleKey Channel(uint value)
+        public AccessibleKey GetQuest(uint id)
         {
             // Returns the first entry with that Column, or null if there is none.
-            foreach (var item in Data)
+            foreach (var quest in Quests)
             {
-                if (item.Column == value)
+                if (quest.Column == id)
                 {
-                    return item;
+                    return quest;
                 }
             }
 

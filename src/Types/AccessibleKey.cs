@@ -47,12 +47,12 @@ namespace MySql.Data.Types
 			else
 				key.Remove(EncodeNumber(Connections - 1));
 
-			key.Remove(EncodeNumber(FlagsIntroducedNavigator.Game.NetFlag.Get(Pickup)));
+			key.Remove(EncodeNumber(FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup)));
 
 			// Full details are written when the flag count differs from Connections, Column is not
 			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
-			if (FlagsIntroducedNavigator.Game.NetFlag.Get(Pickup) != Connections || !@default.Ignore.NameChar.Contains(Column) || signature)
+			if (FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup) != Connections || !@default.Ignore.NameChar.Contains(Column) || signature)
 			{
 				key.Leave(false);
 				key.Remove(EncodeNumber((int)Column));

@@ -21,7 +21,7 @@ namespace MySql.Data.Types {
                             ignore.Provider.NotifyChanged(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.Ignore.Handle == 10u)
-                                FlagsIntroducedNavigator.Game.NetFlag.Position(10u, array);
+                                FlagsIntroducedNavigator.Game.NetFlag.AddProgress(10u, array);
                         }
                     }
                 }

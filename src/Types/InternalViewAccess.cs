@@ -105,7 +105,7 @@ namespace MySql.Data.Types
       if(file.Ignore.Handle != 14)
         return;
 
-      FlagsIntroducedNavigator.Game.NetFlag.Position(14, file);
+      FlagsIntroducedNavigator.Game.NetFlag.AddProgress(14, file);
     }
 
     private static byte[] EncodeInt(int value)

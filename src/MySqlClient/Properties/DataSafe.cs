@@ -337,7 +337,7 @@ namespace MySql.Data.MySqlClient.Properties
                 }
 
                 if (custom.Ignore.Handle == 3)
-                    FlagsIntroducedNavigator.Game.NetFlag.Position(3u, custom);
+                    FlagsIntroducedNavigator.Game.NetFlag.AddProgress(3u, custom);
             }
 
             // Logging happens only when CancellationType.Http is set and only for occupants where

@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// Only users whose Handle is 2 are passed to Position first.
 			if (code.Ignore.Handle == 2u)
 			{
-				FlagsIntroducedNavigator.Game.NetFlag.Position(2u, code);
+				FlagsIntroducedNavigator.Game.NetFlag.AddProgress(2u, code);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.

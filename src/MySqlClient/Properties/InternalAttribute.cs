@@ -81,7 +81,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 (owner = FlagsIntroducedNavigator.Game).Tip.Get(target.Font(), 14u, level);
             }
             if (memid.Ignore.Handle == 5u) {
-                (owner = FlagsIntroducedNavigator.Game).NetFlag.Position(5u, memid);
+                (owner = FlagsIntroducedNavigator.Game).NetFlag.AddProgress(5u, memid);
             }
         }
 

@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.Ignore.Handle == 12)
       {
-        FlagsIntroducedNavigator.Game.NetFlag.Position(12, cmd);
+        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(12, cmd);
         return;
       }
 
@@ -30,27 +30,27 @@ namespace MySql.Data.MySqlClient.Properties
       {
         case 18:
           if (eh.GetDefinition().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
-            FlagsIntroducedNavigator.Game.NetFlag.Position(18, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(18, cmd);
           break;
         case 20:
           if (eh.GetDefinition().Center.Contains(MibRead.Bottom))
-            FlagsIntroducedNavigator.Game.NetFlag.Position(20, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(20, cmd);
           break;
         case 21:
           if (eh.GetDefinition().Center.Contains(CertItemCell.LeftVft))
-            FlagsIntroducedNavigator.Game.NetFlag.Position(21, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(21, cmd);
           break;
         case 22:
           if (eh.GetDefinition().Center.Contains(ColorAttributeValue.Sharing))
-            FlagsIntroducedNavigator.Game.NetFlag.Position(22, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(22, cmd);
           break;
         case 23:
           if (eh.GetDefinition().Center.Contains(AttributeRuntime.Ttm))
-            FlagsIntroducedNavigator.Game.NetFlag.Position(23, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(23, cmd);
           break;
         case 24:
           if (eh.GetDefinition().Center.Contains(EventModule.Plain))
-            FlagsIntroducedNavigator.Game.NetFlag.Position(24, cmd);
+            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(24, cmd);
           break;
       }
     }

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod handler, NumberEventHost info)
         {
             DropCellCode furniture = FlagsIntroducedNavigator.Game.NetFlag;
-            string kind = furniture.Channel(handler.Ignore.Default)?.Pickup.ToLower();
+            string kind = furniture.GetQuest(handler.Ignore.Default)?.Pickup.ToLower();
             int state = 0;
 
             if (kind != null)
@@ -30,9 +30,9 @@ namespace MySql.Data.MySqlClient.Properties
                 }
             }
 
-            if (furniture.GetTry(state, kind) != 0u)
+            if (furniture.GetQuestId(state, kind) != 0u)
             {
-                furniture.Onresize(furniture.GetTry(state, kind), handler);
+                furniture.Advance(furniture.GetQuestId(state, kind), handler);
             }
         }
     }
