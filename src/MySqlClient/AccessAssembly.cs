@@ -8,67 +8,67 @@ namespace MySql.Data.MySqlClient
   
   public class AccessAssembly
   {
-    public uint Disable;
-    public List<BoxWeak> Position = new List<BoxWeak>();
+    public uint UserId;
+    public List<BoxWeak> Badges = new List<BoxWeak>();
     
-    public AccessAssembly(uint generic, Sink options)
+    public AccessAssembly(uint userId, Sink data)
     {
-      this.Disable = generic;
-      DataTable dataTable = options.Monitoring;
+      this.UserId = userId;
+      DataTable dataTable = data.Monitoring;
       if (dataTable == null)
         return;
       foreach (DataRow dataRow in dataTable.Rows)
-        this.Position.Add(new BoxWeak((string) dataRow[HashBarEdges.PatternAnd], (int) dataRow[StartViewDescription.TextElement]));
+        this.Badges.Add(new BoxWeak((string) dataRow[HashBarEdges.PatternAnd], (int) dataRow[StartViewDescription.TextElement]));
     }
     
-    public BoxWeak Get(string bits)
+    public BoxWeak GetBadge(string code)
     {
-      foreach (BoxWeak boxWeak in this.Position)
+      foreach (BoxWeak badge in this.Badges)
       {
         // The match ignores case. A null argument throws, and the first match wins.
-        if (bits.ToLower() == boxWeak.Visual.ToLower())
-          return boxWeak;
+        if (code.ToLower() == badge.Code.ToLower())
+          return badge;
       }
       return null;
     }
     
     /// <summary>
-    /// This zeroes every entry's Slot, so GetPaint returns 0 until entries are set again.
+    /// This zeroes every entry's Slot, so CountWorn returns 0 until entries are set again.
     /// </summary>
-    public void Add()
+    public void ClearSlots()
     {
-      foreach (BoxWeak boxWeak in this.Position)
+      foreach (BoxWeak badge in this.Badges)
       {
-        boxWeak.Class = 0;
+        badge.Slot = 0;
       }
     }
     
-    public void Thread(string str)
+    public void RemoveBadge(string code)
     {
       // Unknown names are ignored before any database work.
-      if (this.Get(str) == null)
+      if (this.GetBadge(code) == null)
         return;
-      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
+      using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        linkEqual.Command.Parameters.Add(new MySqlParameter(DisconnectLoad.Anti, str));
+        db.Command.Parameters.Add(new MySqlParameter(DisconnectLoad.Anti, code));
         // The database row is deleted before the list entry, so the list shrinks only after the
         // query call returns.
-        linkEqual.Get(string.Concat(BufferAttribute.Unpin, this.Disable, DataParameter.Link));
+        db.Get(string.Concat(BufferAttribute.Unpin, this.UserId, DataParameter.Link));
       }
-      this.Position.Remove(this.Get(str));
+      this.Badges.Remove(this.GetBadge(code));
     }
     
     [SpecialName]
-    public int GetPaint()
+    public int CountWorn()
     {
-      int num = 0;
-      foreach (BoxWeak boxWeak in this.Position)
+      int count = 0;
+      foreach (BoxWeak badge in this.Badges)
       {
         // Only positive Slot values are counted; zero and negative are skipped.
-        if (boxWeak.Class > 0)
-          ++num;
+        if (badge.Slot > 0)
+          ++count;
       }
-      return num;
+      return count;
     }
   }
 }

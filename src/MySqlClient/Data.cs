@@ -234,20 +234,20 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public struct InheritanceDownTask : IDisposable
   {
-    public readonly object Today;
+    public readonly object SyncRoot;
 
-    public InheritanceDownTask(object year)
+    public InheritanceDownTask(object syncRoot)
     {
-      this.Today = year;
+      this.SyncRoot = syncRoot;
     }
 
     /// <summary>
-    /// This releases a lock the caller must already have taken on Today; disposing it without
+    /// This releases a lock the caller must already have taken on SyncRoot; disposing it without
     /// holding that lock throws SynchronizationLockException.
     /// </summary>
     public void Dispose()
     {
-      Monitor.Exit(this.Today);
+      Monitor.Exit(this.SyncRoot);
     }
   }
 }

@@ -11,11 +11,11 @@ namespace MySql.Data.MySqlClient
     {
         public List<uint> Encoded = new List<uint>();
         public List<TaskPrompting> Certsignature = new List<TaskPrompting>();
-        public bool Initialize(EffectsQuoter browse)
+        public bool CanSell(EffectsQuoter item)
         {
-            if (FlagsIntroducedNavigator.Game.Request.Length(browse.DefinitionId).None)
+            if (FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).None)
             {
-                return FlagsIntroducedNavigator.Game.Request.Length(browse.DefinitionId).Mask;
+                return FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Mask;
             }
             else
             {
@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         public string Get()
         {
             // Keeps only the text before the first comma of the shifted value. The 172800 offset
-            // matches the one used in Color.
+            // matches the one used in SerializeOffers.
             return (FlagsIntroducedNavigator.UnixTime() - 172800).ToString().Split(',')[0];
         }
 
@@ -34,46 +34,46 @@ namespace MySql.Data.MySqlClient
         /// Builds message 616: a leading number, the row count (0 when the table is null), then a
         /// fixed sequence of fields for each row. Readers depend on this exact order.
         /// </summary>
-        public EnumSmtp Color(uint instance)
+        public EnumSmtp SerializeOffers(uint id)
         {
-            int iBuffer = 0;
-            using (LinkEqual monoLinkEquals = new LinkEqual(FlagsIntroducedNavigator.Database))
+            int value = 0;
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                DataTable dt = monoLinkEquals.Except(MySql.Data.Types.MatrixFrame.Proc + instance + StreamClass.End);
-                string str = monoLinkEquals.GetMetadata(EventObject.WebMessage + instance + StreamClass.End)[0].ToString();
-                if (str.Length > 0)
-                    iBuffer = int.Parse(str);
+                DataTable table = db.Except(MySql.Data.Types.MatrixFrame.Proc + id + StreamClass.End);
+                string text = db.GetMetadata(EventObject.WebMessage + id + StreamClass.End)[0].ToString();
+                if (text.Length > 0)
+                    value = int.Parse(text);
 
                 EnumSmtp result = new EnumSmtp(616);
-                WriteNumber(result, iBuffer);
+                WriteNumber(result, value);
 
-                if (dt != null)
+                if (table != null)
                 {
-                    WriteNumber(result, dt.Rows.Count);
-                    foreach (DataRow dataRow in dt.Rows)
+                    WriteNumber(result, table.Rows.Count);
+                    foreach (DataRow row in table.Rows)
                     {
                         // Whole minutes left until the row's stored time, after shifting it by
                         // 172800. For example, 120 seconds left gives 2 and 59 seconds gives 0.
-                        int _nTime = (int)Math.Floor((((double)dataRow[GridModifier.GridWidth]) + 172800 - FlagsIntroducedNavigator.UnixTime()) / 60);
-                        iBuffer = int.Parse(dataRow[AttributeHandler.NetApplication].ToString());
+                        int minutesLeft = (int)Math.Floor((((double)row[GridModifier.GridWidth]) + 172800 - FlagsIntroducedNavigator.UnixTime()) / 60);
+                        value = int.Parse(row[AttributeHandler.NetApplication].ToString());
                         // Entries whose time has run out are always sent with status 3 and 0
                         // minutes, whatever the stored status is.
-                        if (_nTime <= 0)
+                        if (minutesLeft <= 0)
                         {
-                            iBuffer = 3;
-                            _nTime = 0;
+                            value = 3;
+                            minutesLeft = 0;
                         }
-                        uint messageID = (uint)dataRow[MySql.Data.Types.HtmlConverter.Fail];
-                        WriteNumber(result, (int)messageID);
-                        WriteNumber(result, iBuffer);
-                        WriteNumber(result, int.Parse(dataRow[MySql.Data.Types.ContextBlockOperator.Objects].ToString()));
-                        WriteNumber(result, (int)dataRow[ExceptionGrip.Boolean]);
+                        uint offerId = (uint)row[MySql.Data.Types.HtmlConverter.Fail];
+                        WriteNumber(result, (int)offerId);
+                        WriteNumber(result, value);
+                        WriteNumber(result, int.Parse(row[MySql.Data.Types.ContextBlockOperator.Objects].ToString()));
+                        WriteNumber(result, (int)row[ExceptionGrip.Boolean]);
                         result.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                         // A raw byte written directly rather than through WriteNumber.
                         result.Block.Add(2);
-                        WriteNumber(result, (int)dataRow[SecurityDynamic.Intranet]);
-                        WriteNumber(result, _nTime);
-                        WriteNumber(result, (int)dataRow[ExceptionGrip.Boolean]);
+                        WriteNumber(result, (int)row[SecurityDynamic.Intranet]);
+                        WriteNumber(result, minutesLeft);
+                        WriteNumber(result, (int)row[ExceptionGrip.Boolean]);
                     }
                 }
                 else
@@ -89,7 +89,7 @@ namespace MySql.Data.MySqlClient
         /// the sign in bit 2 and the byte count in bits 3 to 5. Each following byte carries 6 more
         /// bits. For example, 100 encodes as 80, 89.
         /// </summary>
-        private static void WriteNumber(EnumSmtp packet, int value)
+        private static void WriteNumber(EnumSmtp message, int value)
         {
             byte[] bytes = new byte[6];
             int count = 1;
@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient
             {
                 buffer[i] = bytes[i];
             }
-            packet.Remove(buffer);
+            message.Remove(buffer);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 			message.Leave(Definition.Same);
 			message.Leave(Definition.None);
 			message.Leave(Definition.Tbs);
-			message.Leave(FlagsIntroducedNavigator.Game.Int.Code.Initialize(this));
+			message.Leave(FlagsIntroducedNavigator.Game.Int.Code.CanSell(this));
 			message.Remove(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
 			if (Definition.Strip == 's')

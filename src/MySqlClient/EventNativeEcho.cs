@@ -8,13 +8,13 @@ namespace MySql.Data.MySqlClient
   public class EventNativeEcho
   {
     public Dictionary<string, Data> Control;
-    public uint Suspend;
+    public uint UserId;
     
-    public EventNativeEcho(uint types, Sink count)
+    public EventNativeEcho(uint userId, Sink data)
     {
-      this.Suspend = types;
+      this.UserId = userId;
       this.Control = new Dictionary<string, Data>();
-      DataTable dataTable = count.Key;
+      DataTable dataTable = data.Key;
       if (dataTable == null)
         return;
       // Dictionary.Add throws on a duplicate key, so a repeated row aborts construction.
@@ -22,11 +22,11 @@ namespace MySql.Data.MySqlClient
         this.Control.Add((string) dataRow[GuidSafeKey.ControlBox], new Data((string) dataRow[GuidSafeKey.ControlBox], (int) dataRow[StringObjectFilename.StoreGive], (int) dataRow[WindowsAttribute.Ncxbuttondown]));
     }
     
-    public Data Add(string access)
+    public Data GetSubscription(string name)
     {
-      if (!this.Control.ContainsKey(access))
+      if (!this.Control.ContainsKey(name))
         return null;
-      return this.Control[access];
+      return this.Control[name];
     }
     
     public bool Connection(string height)

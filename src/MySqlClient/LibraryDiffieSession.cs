@@ -515,51 +515,51 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class BoxWeak
     {
-        public int Class;
-        public string Visual;
+        public int Slot;
+        public string Code;
 
-        public BoxWeak(string assembly, int type)
+        public BoxWeak(string code, int slot)
         {
-            Visual = assembly;
-            Class = type;
+            Code = code;
+            Slot = slot;
         }
     }
 
     public struct SettingsStream
     {
-        public int Authentication;
-        public int Frame;
-        public Net[] Attr;
-        public Net Permissions;
-        public Net Null;
+        public int X;
+        public int Y;
+        public Net[] Neighbors;
+        public Net Goal;
+        public Net Center;
 
         /// <summary>
         /// Builds the cell at (x, y) and its eight neighbours. Even slots 0, 2, 4 and 6 hold
         /// the orthogonal cells. Odd slots 1, 3, 5 and 7 hold the diagonal cells, and are filled
         /// only when diagonals is true.
         /// </summary>
-        public SettingsStream(int audio, int info, Net type, MySql.Data.Types.EmptyPermissionData arg, bool assem, bool value)
+        public SettingsStream(int x, int y, Net goal, MySql.Data.Types.EmptyPermissionData map, bool isRunning, bool diagonals)
         {
-            Authentication = audio;
-            Frame = info;
-            Permissions = type;
+            X = x;
+            Y = y;
+            Goal = goal;
             // Every cell copies X and Y from goal and takes its height from
             // map.GetHeight at its own coordinates.
-            Null = new Net(audio, info, type.Read, type.ReadShift, arg.GetHeight(audio, info), assem);
-            Attr = new Net[8];
-            // When diagonals is false, the diagonal slots keep their default, so callers reading Attr
+            Center = new Net(x, y, goal.Read, goal.ReadShift, map.GetHeight(x, y), isRunning);
+            Neighbors = new Net[8];
+            // When diagonals is false, the diagonal slots keep their default, so callers reading Neighbors
             // must allow for that.
-            if (value)
+            if (diagonals)
             {
-                Attr[1] = new Net(audio - 1, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info - 1), assem);
-                Attr[3] = new Net(audio - 1, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info + 1), assem);
-                Attr[5] = new Net(audio + 1, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info + 1), assem);
-                Attr[7] = new Net(audio + 1, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info - 1), assem);
+                Neighbors[1] = new Net(x - 1, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y - 1), isRunning);
+                Neighbors[3] = new Net(x - 1, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y + 1), isRunning);
+                Neighbors[5] = new Net(x + 1, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y + 1), isRunning);
+                Neighbors[7] = new Net(x + 1, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y - 1), isRunning);
             }
-            Attr[0] = new Net(audio, info - 1, type.Read, type.ReadShift, arg.GetHeight(audio, info - 1), assem);
-            Attr[2] = new Net(audio - 1, info, type.Read, type.ReadShift, arg.GetHeight(audio - 1, info), assem);
-            Attr[4] = new Net(audio, info + 1, type.Read, type.ReadShift, arg.GetHeight(audio, info + 1), assem);
-            Attr[6] = new Net(audio + 1, info, type.Read, type.ReadShift, arg.GetHeight(audio + 1, info), assem);
+            Neighbors[0] = new Net(x, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x, y - 1), isRunning);
+            Neighbors[2] = new Net(x - 1, y, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y), isRunning);
+            Neighbors[4] = new Net(x, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x, y + 1), isRunning);
+            Neighbors[6] = new Net(x + 1, y, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y), isRunning);
         }
     }
 
@@ -584,13 +584,13 @@ namespace MySql.Data.MySqlClient
 {
     public class AttributeCapResource
     {
-        public string Internal;
-        public uint Change;
+        public string Name;
+        public uint Id;
 
-        public AttributeCapResource(uint name, string text)
+        public AttributeCapResource(uint id, string text)
         {
-            Change = name;
-            Internal = text;
+            Id = id;
+            Name = text;
         }
     }
 }

@@ -7,17 +7,17 @@ namespace MySql.Data.MySqlClient
 		/// <summary>
 		/// Flag passed to the constructor, kept alongside the text and id.
 		/// </summary>
-		public bool Toplevel;
+		public bool IsShout;
 
-		public string Height;
+		public string Text;
 
-		public uint Named;
+		public uint Id;
 
-		public SlimText(string value, bool flag, uint id)
+		public SlimText(string text, bool shout, uint id)
 		{
-			this.Named = id;
-			this.Height = value;
-			this.Toplevel = flag;
+			this.Id = id;
+			this.Text = text;
+			this.IsShout = shout;
 		}
 	}
 }

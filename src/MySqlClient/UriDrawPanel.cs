@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient
             {
                 // Seconds left until expiry, rounded up to whole days; a partly used day counts as
                 // a full one.
-                int days = (int)Math.Ceiling((data.Ignore.Button.Add(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((data.Ignore.Button.GetSubscription(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 // Months are 31-day blocks with one held back, so 70 days gives months 1 and days
                 // 39, and 40 days gives months 0 and days 40.
                 int months = days / 31;
@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
             }
             else if (data.Ignore.Button.Connection(sql))
             {
-                int days = (int)Math.Ceiling((data.Ignore.Button.Add(sql).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((data.Ignore.Button.GetSubscription(sql).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 int months = days / 31;
                 if (months >= 1)
                 {

@@ -15,10 +15,10 @@ namespace MySql.Data.Types
 		public EnumSmtp Value(Attribute options)
 		{
 			var message=new EnumSmtp(522);
-			message.Remove(EncodeInt((int)options.Change));
+			message.Remove(EncodeInt((int)options.Id));
 			message.Invoke(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Encoding);
 			message.Block.Add(2);
-			message.Remove(EncodeInt(Auto(options.Change)));
+			message.Remove(EncodeInt(Auto(options.Id)));
 			var guard=new InheritanceDownTask(Reorder);
 			// A zero timeout means a busy list raises AnchorCryptoFind at once instead of
 			// blocking.
@@ -28,7 +28,7 @@ namespace MySql.Data.Types
 			{
 				foreach (var item in Reorder.Values)
 				{
-					if (item.Default!=options.Change) continue;
+					if (item.Default!=options.Id) continue;
 					message.Remove(EncodeInt(item.Meta));
 					message.Invoke(item.Value,FlagsIntroducedNavigator.Encoding);
 					message.Block.Add(2);
@@ -71,12 +71,12 @@ namespace MySql.Data.Types
 			{
 				foreach (var attribute in Stream.Values)
 				{
-					message.Remove(EncodeInt((int)attribute.Change));
-					message.Invoke(attribute.Internal,FlagsIntroducedNavigator.Encoding);
+					message.Remove(EncodeInt((int)attribute.Id));
+					message.Invoke(attribute.Name,FlagsIntroducedNavigator.Encoding);
 					message.Block.Add(2);
 					// This locks Reorder while Stream is held, so either list being busy fails the
 					// whole message.
-					message.Remove(EncodeInt(Auto(attribute.Change)));
+					message.Remove(EncodeInt(Auto(attribute.Id)));
 				}
 			}
 			finally

@@ -35,7 +35,7 @@ namespace MySql.Data.Types
                     if (lines.Fore.Count > 0)
                     {
                         MySql.Data.MySqlClient.SlimText z = lines.Get();
-                        this.Room().Serialize(this.Verb).Add(null, z.Height, z.Toplevel);
+                        this.Room().Serialize(this.Verb).Add(null, z.Text, z.IsShout);
                     }
                 }
                 Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);

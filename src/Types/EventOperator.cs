@@ -29,8 +29,8 @@ namespace MySql.Data.Types
             {
                 EnumSmtp message = new EnumSmtp(228);
                 message.Remove(EncodeInt((int)target.Font().Ignore.Captureblt));
-                message.Remove(EncodeInt(target.Font().Ignore.Size.GetPaint()));
-                List<BoxWeak> items = target.Font().Ignore.Size.Position;
+                message.Remove(EncodeInt(target.Font().Ignore.Size.CountWorn()));
+                List<BoxWeak> items = target.Font().Ignore.Size.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
                 lock (items)
@@ -38,10 +38,10 @@ namespace MySql.Data.Types
                     foreach (BoxWeak item in items)
                     {
                         // Entries with a Class of zero or less are left out of the message.
-                        if (item.Class > 0)
+                        if (item.Slot > 0)
                         {
-                            message.Remove(EncodeInt(item.Class));
-                            message.Invoke(item.Visual, FlagsIntroducedNavigator.Encoding);
+                            message.Remove(EncodeInt(item.Slot));
+                            message.Invoke(item.Code, FlagsIntroducedNavigator.Encoding);
                             message.Block.Add(2);
                         }
                     }

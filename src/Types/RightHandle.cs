@@ -487,11 +487,11 @@ namespace MySql.Data.Types
                     return new StateParametersList((int)(key >> 32), (int)key);
                 }
                 SettingsStream cell = new SettingsStream(node.Read, node.ReadShift, goal, map, false, true);
-                foreach (Net next in cell.Attr)
+                foreach (Net next in cell.Neighbors)
                 {
                     long to = Tile(next.Read, next.ReadShift);
                     bool drawn = unit.Thresh && next.Updisabled;
-                    if (!next.Iteration || (!drawn && next.Option == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Null.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Null.Option) > 1))
+                    if (!next.Iteration || (!drawn && next.Option == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Center.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Center.Option) > 1))
                         continue;
                     if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
                         continue;

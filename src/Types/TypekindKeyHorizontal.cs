@@ -41,7 +41,7 @@ namespace MySql.Data.Types
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
-      if (item == null || amount <= 0 || amount > 10000 || !resource.Initialize(item))
+      if (item == null || amount <= 0 || amount > 10000 || !resource.CanSell(item))
       {
         message = new EnumSmtp(610u);
         message.Leave(false);

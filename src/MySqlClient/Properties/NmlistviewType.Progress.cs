@@ -29,11 +29,11 @@ namespace MySql.Data.MySqlClient.Properties
             user.Title += points;
             int slot = 0;
             string old = info.BadgeOf(current);
-            BoxWeak worn = current > 0 && old != badge ? user.Size.Get(old) : null;
+            BoxWeak worn = current > 0 && old != badge ? user.Size.GetBadge(old) : null;
             if (worn != null)
             {
-                slot = worn.Class;
-                user.Size.Thread(old);
+                slot = worn.Slot;
+                user.Size.RemoveBadge(old);
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
@@ -46,10 +46,10 @@ namespace MySql.Data.MySqlClient.Properties
                 link.Command.Parameters.AddWithValue("@slot", slot);
                 link.Get("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
                 link.Get("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
-                if (user.Size.Get(badge) == null)
+                if (user.Size.GetBadge(badge) == null)
                 {
                     link.Get("INSERT IGNORE INTO user_badges (user_id, badge, slot) VALUES (@user, @badge, @slot)");
-                    user.Size.Position.Add(new BoxWeak(badge, slot));
+                    user.Size.Badges.Add(new BoxWeak(badge, slot));
                 }
             }
             EnumSmtp message = new EnumSmtp(437u);
