@@ -7,43 +7,43 @@ namespace MySql.Data.MySqlClient
   
   public class ChainString : IStorageBufferBuffered
   {
-    public void Get(ViewMethod calling, NumberEventHost type)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      EnumSmtp enumSmtp = new EnumSmtp(267U);
+      EnumSmtp message = new EnumSmtp(267U);
       // The rights flag is written first, so a caller without the right still gets a reply
       // carrying only false.
-      enumSmtp.Leave(calling.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal));
-      if (!calling.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal))
+      message.Leave(session.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal));
+      if (!session.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal))
       {
-        calling.Remove(enumSmtp);
+        session.Remove(message);
         return;
       }
-      using (LinkEqual linkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
+      using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        linkEqual.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, calling.Ignore.Captureblt));
-        DataTable dataTable = linkEqual.Except(NewsHelper.DataArg);
+        db.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, session.Ignore.Captureblt));
+        DataTable table = db.Except(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.
-        if (dataTable != null)
+        if (table != null)
         {
-          enumSmtp.Remove(ChainString.EncodeInt(dataTable.Rows.Count));
-          foreach (DataRow current in dataTable.Rows)
+          message.Remove(ChainString.EncodeInt(table.Rows.Count));
+          foreach (DataRow row in table.Rows)
           {
             // The column must be boxed as uint, or the unboxing cast throws. Each row is the
             // number followed by two strings, each ending in byte 2.
-            enumSmtp.Remove(ChainString.EncodeInt((int) (uint) current[WrongErrorFlag.FormatEdit]));
-            enumSmtp.Invoke((string) current[ResultSoap.Count], FlagsIntroducedNavigator.Encoding);
-            enumSmtp.Block.Add(2);
-            enumSmtp.Invoke((string) current[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Encoding);
-            enumSmtp.Block.Add(2);
+            message.Remove(ChainString.EncodeInt((int) (uint) row[WrongErrorFlag.FormatEdit]));
+            message.Invoke((string) row[ResultSoap.Count], FlagsIntroducedNavigator.Encoding);
+            message.Block.Add(2);
+            message.Invoke((string) row[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Encoding);
+            message.Block.Add(2);
           }
         }
         else
         {
-          enumSmtp.Remove(ChainString.EncodeInt(0));
+          message.Remove(ChainString.EncodeInt(0));
         }
       }
-      calling.Remove(enumSmtp);
+      session.Remove(message);
     }
     
     /// <summary>

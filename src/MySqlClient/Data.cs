@@ -70,21 +70,21 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Sizing : IStorageBufferBuffered
     {
-        public void Get(ViewMethod @namespace, NumberEventHost name)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            EnumSmtp enumSmtp = new EnumSmtp(950U);
-            WireEncoding.AppendInt(enumSmtp, 1);
-            WireEncoding.AppendInt(enumSmtp, 1);
-            WireEncoding.AppendInt(enumSmtp, 2);
-            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.Captureblt.ToString());
-            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.NameValue);
-            WireEncoding.AppendString(enumSmtp, @namespace.Ignore.Value.ToLower());
-            WireEncoding.AppendString(enumSmtp, RedirectionAsync.ManagerAllocbuf);
-            WireEncoding.AppendInt(enumSmtp, 0);
-            WireEncoding.AppendInt(enumSmtp, 1);
-            WireEncoding.AppendString(enumSmtp, ArgsEnumerator.Builder);
-            WireEncoding.AppendString(enumSmtp, ArgsEnumerator.Builder);
-            @namespace.Remove(enumSmtp);
+            EnumSmtp message = new EnumSmtp(950U);
+            WireEncoding.AppendInt(message, 1);
+            WireEncoding.AppendInt(message, 1);
+            WireEncoding.AppendInt(message, 2);
+            WireEncoding.AppendString(message, session.Ignore.Captureblt.ToString());
+            WireEncoding.AppendString(message, session.Ignore.NameValue);
+            WireEncoding.AppendString(message, session.Ignore.Value.ToLower());
+            WireEncoding.AppendString(message, RedirectionAsync.ManagerAllocbuf);
+            WireEncoding.AppendInt(message, 0);
+            WireEncoding.AppendInt(message, 1);
+            WireEncoding.AppendString(message, ArgsEnumerator.Builder);
+            WireEncoding.AppendString(message, ArgsEnumerator.Builder);
+            session.Remove(message);
         }
     }
 }
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Sends whatever message NmlistviewType.GetName builds for this session.
         /// </summary>
-        public void Get(ViewMethod type, NumberEventHost num) => type.Remove(NmlistviewType.GetName(type));
+        public void Get(ViewMethod session, NumberEventHost request) => session.Remove(NmlistviewType.GetName(session));
     }
 }
 
@@ -104,12 +104,12 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class FileCacheEntry : IStorageBufferBuffered
   {
-    public void Get(ViewMethod value, NumberEventHost response)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
-      if (value.Ignore.Layout(MySql.Data.Types.EventThread.Read))
-        value.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) response.Binding()));
+      if (session.Ignore.Layout(MySql.Data.Types.EventThread.Read))
+        session.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.Binding()));
     }
   }
 }
@@ -119,21 +119,21 @@ namespace MySql.Data.MySqlClient
   public class ElementIdentity : IStorageBufferBuffered
   {
     public void Get(
-      MySql.Data.MySqlClient.Properties.ViewMethod operation,
-      MySql.Data.MySqlClient.Properties.NumberEventHost image)
+      MySql.Data.MySqlClient.Properties.ViewMethod session,
+      MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      uint id = (uint) image.Binding();
-      MySql.Data.Types.ComponentsArgsEvent net = FlagsIntroducedNavigator.Game.Net;
+      uint id = (uint) request.Binding();
+      MySql.Data.Types.ComponentsArgsEvent help = FlagsIntroducedNavigator.Game.Net;
       MySql.Data.Types.AccessItem item = null;
       // An unknown id sends no reply rather than throwing.
-      if (net.Reorder.ContainsKey(id))
-        item = net.Reorder[id];
+      if (help.Reorder.ContainsKey(id))
+        item = help.Reorder[id];
       if (item == null)
         return;
-      MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, item.Meta);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(enumSmtp, item.Path);
-      operation.Remove(enumSmtp);
+      MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, item.Meta);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(message, item.Path);
+      session.Remove(message);
     }
   }
 }
@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Wndclass : IStorageBufferBuffered
     {
-        public void Get(ViewMethod key, NumberEventHost @event)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
         }
     }
@@ -152,18 +152,18 @@ namespace MySql.Data.MySqlClient
 {
   public class FormatflagsEventCode : IStorageBufferBuffered
   {
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod hash, MySql.Data.MySqlClient.Properties.NumberEventHost attributes)
+    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      uint id = (uint) attributes.Binding();
+      uint id = (uint) request.Binding();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
       MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Int.Copy(id);
       if (item == null)
         return;
-      MySql.Data.MySqlClient.Properties.EnumSmtp enumSmtp = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(enumSmtp, (int) item.Channel);
-      enumSmtp.Leave(item.Defined().AssemblyRascs);
-      hash.Remove(enumSmtp);
+      MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Channel);
+      message.Leave(item.Defined().AssemblyRascs);
+      session.Remove(message);
     }
   }
 }
@@ -172,60 +172,60 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class Attribute : IStorageBufferBuffered
   {
-    public void Get(ViewMethod continuation, NumberEventHost context)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Decode(context.Finalize(2));
+      int length = IconDocumentButton.Decode(request.Finalize(2));
       // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
-      string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(context.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+      string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
       // it.
       if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))
         return;
       // An unchanged motto skips the database write and both broadcasts.
-      if (motto == continuation.Ignore.Process)
+      if (motto == session.Ignore.Process)
         return;
-      continuation.Ignore.Process = motto;
+      session.Ignore.Process = motto;
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         // The motto goes in as a parameter; only the user id is concatenated into the statement
         // text.
         query.Command.Parameters.Add(new MySqlParameter(UnloadedRequestNative.TypeNet, motto));
-        query.Get(string.Concat(MySql.Data.Types.View.Supported, continuation.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+        query.Get(string.Concat(MySql.Data.Types.View.Supported, session.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
       }
 
-      if (continuation.Ignore.Handle == 17U)
-        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(17U, continuation);
+      if (session.Ignore.Handle == 17U)
+        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(17U, session);
       // The -1 in this message stands for the user's own entry.
-      EnumSmtp key = new EnumSmtp(484U);
-      WireEncoding.AppendInt(key, -1);
-      WireEncoding.AppendString(key, continuation.Ignore.Process);
-      continuation.Remove(key);
+      EnumSmtp message = new EnumSmtp(484U);
+      WireEncoding.AppendInt(message, -1);
+      WireEncoding.AppendString(message, session.Ignore.Process);
+      session.Remove(message);
 
       // The room broadcast happens only when RoomId is at least 1, and only if both the room and the
       // user's place in it are found.
-      if (continuation.Ignore.Msg >= 1U)
+      if (session.Ignore.Msg >= 1U)
       {
-        MySql.Data.Types.RightHandle room = continuation.Ignore.SetBytes();
+        MySql.Data.Types.RightHandle room = session.Ignore.SetBytes();
         if (room == null)
           return;
-        DataSafe roomUser = room.Active(continuation.Ignore.Captureblt);
-        if (roomUser == null)
+        DataSafe unit = room.Active(session.Ignore.Captureblt);
+        if (unit == null)
           return;
-        EnumSmtp num6 = new EnumSmtp(266U);
-        WireEncoding.AppendInt(num6, roomUser.Non);
-        WireEncoding.AppendString(num6, continuation.Ignore.Rdm);
-        WireEncoding.AppendString(num6, continuation.Ignore.Value.ToLower());
-        WireEncoding.AppendString(num6, continuation.Ignore.Process);
-        WireEncoding.AppendInt(num6, continuation.Ignore.Dfcs);
-        WireEncoding.AppendString(num6, ArgsEnumerator.Builder);
-        room.Disconnect(num6, null);
+        EnumSmtp roomMessage = new EnumSmtp(266U);
+        WireEncoding.AppendInt(roomMessage, unit.Non);
+        WireEncoding.AppendString(roomMessage, session.Ignore.Rdm);
+        WireEncoding.AppendString(roomMessage, session.Ignore.Value.ToLower());
+        WireEncoding.AppendString(roomMessage, session.Ignore.Process);
+        WireEncoding.AppendInt(roomMessage, session.Ignore.Dfcs);
+        WireEncoding.AppendString(roomMessage, ArgsEnumerator.Builder);
+        room.Disconnect(roomMessage, null);
       }
 
       // This call is skipped whenever an earlier return fires, including when the room or the room
       // user is missing.
-      FlagsIntroducedNavigator.Game.Tip.Get(continuation, 5U, 1);
+      FlagsIntroducedNavigator.Game.Tip.Get(session, 5U, 1);
     }
   }
 }

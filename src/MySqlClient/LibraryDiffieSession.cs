@@ -15,12 +15,12 @@ namespace MySql.Data.MySqlClient
         /// The ticket login: a known ticket that no ban matches makes the session's user; only then
         /// is the login recorded.
         /// </summary>
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             if (session.Ignore != null)
                 return;
-            int length = IconDocumentButton.Decode(message.Finalize(2));
-            string ticket = FlagsIntroducedNavigator.Encoding.GetString(message.Finalize(length));
+            int length = IconDocumentButton.Decode(request.Finalize(2));
+            string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
             MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
             if (!data.Disposed)
                 return;

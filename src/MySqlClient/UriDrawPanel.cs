@@ -7,27 +7,27 @@ namespace MySql.Data.MySqlClient
 {
 	public class UriDrawPanel : IStorageBufferBuffered
 	{
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod data, MySql.Data.MySqlClient.Properties.NumberEventHost modifiers)
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             Encoding encoding = FlagsIntroducedNavigator.Encoding;
-            int length = IconDocumentButton.Decode(modifiers.Finalize(2));
+            int length = IconDocumentButton.Decode(request.Finalize(2));
             // The length prefix is two bytes; byte 1 characters in the name are turned into
             // spaces.
-            string sql = encoding.GetString(modifiers.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+            string name = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
-            MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(7u);
-            string sqllower = sql.ToLower();
+            MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(7u);
+            string lowerName = name.ToLower();
 
-            packet.Invoke(sqllower, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
+            message.Invoke(lowerName, FlagsIntroducedNavigator.Encoding);
+            message.Block.Add(2);
 
             // This entry is checked before the requested name, so it wins when the user holds
             // both.
-            if (data.Ignore.Button.Connection(MySql.Data.Types.Edit.NullBitmap))
+            if (session.Ignore.Button.Connection(MySql.Data.Types.Edit.NullBitmap))
             {
                 // Seconds left until expiry, rounded up to whole days; a partly used day counts as
                 // a full one.
-                int days = (int)Math.Ceiling((data.Ignore.Button.GetSubscription(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((session.Ignore.Button.GetSubscription(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 // Months are 31-day blocks with one held back, so 70 days gives months 1 and days
                 // 39, and 40 days gives months 0 and days 40.
                 int months = days / 31;
@@ -37,18 +37,18 @@ namespace MySql.Data.MySqlClient
                 }
                 days -= months * 31;
 
-                AppendEncodedInt(packet, days);
-                packet.Leave(true);
-                AppendEncodedInt(packet, months);
-                packet.Leave(true);
-                packet.Leave(true);
-                packet.Leave(data.Ignore.Upload);
-                AppendEncodedInt(packet, 0);
-                AppendEncodedInt(packet, 0);
+                AppendEncodedInt(message, days);
+                message.Leave(true);
+                AppendEncodedInt(message, months);
+                message.Leave(true);
+                message.Leave(true);
+                message.Leave(session.Ignore.Upload);
+                AppendEncodedInt(message, 0);
+                AppendEncodedInt(message, 0);
             }
-            else if (data.Ignore.Button.Connection(sql))
+            else if (session.Ignore.Button.Connection(name))
             {
-                int days = (int)Math.Ceiling((data.Ignore.Button.GetSubscription(sql).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((session.Ignore.Button.GetSubscription(name).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 int months = days / 31;
                 if (months >= 1)
                 {
@@ -56,20 +56,20 @@ namespace MySql.Data.MySqlClient
                 }
                 days -= months * 31;
 
-                AppendEncodedInt(packet, days);
-                packet.Leave(true);
-                AppendEncodedInt(packet, months);
+                AppendEncodedInt(message, days);
+                message.Leave(true);
+                AppendEncodedInt(message, months);
 
                 // A value of 2 or more adds two extra perk values to the reply.
-                if (data.Ignore.Today >= 2u)
+                if (session.Ignore.Today >= 2u)
                 {
-                    AppendEncodedInt(packet, 1);
-                    AppendEncodedInt(packet, 1);
-                    AppendEncodedInt(packet, 2);
+                    AppendEncodedInt(message, 1);
+                    AppendEncodedInt(message, 1);
+                    AppendEncodedInt(message, 2);
                 }
                 else
                 {
-                    AppendEncodedInt(packet, 1);
+                    AppendEncodedInt(message, 1);
                 }
             }
             else
@@ -78,14 +78,14 @@ namespace MySql.Data.MySqlClient
                 // empty reply.
                 for (int i = 0; i < 3; i++)
                 {
-                    AppendEncodedInt(packet, 0);
+                    AppendEncodedInt(message, 0);
                 }
             }
 
-            data.Remove(packet);
+            session.Remove(message);
         }
 
-        private static void AppendEncodedInt(MySql.Data.MySqlClient.Properties.EnumSmtp packet, int value)
+        private static void AppendEncodedInt(MySql.Data.MySqlClient.Properties.EnumSmtp message, int value)
         {
             byte[] buffer = new byte[6];
             int position = 0;
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient
 
             byte[] encoded = new byte[count];
             Array.Copy(buffer, encoded, count);
-            packet.Remove(encoded);
+            message.Remove(encoded);
         }
     }
 }
