@@ -9,14 +9,14 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class AccessibleWrapperCng : ComparerEvidenceGrid
     {
-        public AccessibleWrapperCng(int name) : base(name)
+        public AccessibleWrapperCng(int stateCount) : base(stateCount)
         {
         }
 
-        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
-            base.OnUse(session, item, request, rights);
-            if (rights)
+            base.OnUse(session, item, request, hasRights);
+            if (hasRights)
                 item.TickPending = true;
         }
     }

@@ -8,44 +8,44 @@ namespace MySql.Data.MySqlClient
 
         #region Overrides
 
-        public override void OnPlace(Properties.ViewMethod types, CertDefinitionCached time)
+        public override void OnPlace(Properties.ViewMethod session, CertDefinitionCached item)
         {
 
         }
 
-        public override void OnRemove(Properties.ViewMethod context, CertDefinitionCached msg)
+        public override void OnRemove(Properties.ViewMethod session, CertDefinitionCached item)
         {
 
         }
 
-        public override void OnUse(Properties.ViewMethod name, CertDefinitionCached nameType, int count, bool green)
+        public override void OnUse(Properties.ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
             // When hasRights is false, nothing is built or sent.
-            if (green)
+            if (hasRights)
             {
-                Properties.EnumSmtp storage = new Properties.EnumSmtp(650);
-                string color;
+                Properties.EnumSmtp message = new Properties.EnumSmtp(650);
+                string text;
 
                 // The order of these writes is the message layout the client expects, so it must
                 // not change.
-                storage.Remove(WireEncoding.EncodeInt(0));
-                storage.Remove(WireEncoding.EncodeInt(5));
-                storage.Remove(WireEncoding.EncodeInt(0));
-                storage.Remove(WireEncoding.EncodeInt(nameType.GetDefinition().Length));
-                storage.Remove(WireEncoding.EncodeInt((int)nameType.Id));
+                message.Remove(WireEncoding.EncodeInt(0));
+                message.Remove(WireEncoding.EncodeInt(5));
+                message.Remove(WireEncoding.EncodeInt(0));
+                message.Remove(WireEncoding.EncodeInt(item.GetDefinition().Length));
+                message.Remove(WireEncoding.EncodeInt((int)item.Id));
 
-                color = ArgsEnumerator.Builder;
-                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
-                storage.Block.Add(2);
-                color = RelationshipArgs.Era;
-                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
+                text = ArgsEnumerator.Builder;
+                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
+                message.Block.Add(2);
+                text = RelationshipArgs.Era;
+                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
                 // An empty Lvm is replaced by a fallback string, so the field is never sent empty.
-                color = nameType.Lvm.Length > 0 ? nameType.Lvm : Properties.InvocationKeyType.Per;
-                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
-                color = ContextReference.OnlySuff;
-                storage.Invoke(color, FlagsIntroducedNavigator.Encoding);
-                storage.Block.Add(2);
-                name.Remove(storage);
+                text = item.Lvm.Length > 0 ? item.Lvm : Properties.InvocationKeyType.Per;
+                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
+                text = ContextReference.OnlySuff;
+                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
+                message.Block.Add(2);
+                session.Remove(message);
             }
         }
         #endregion

@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
             this.OnPlace(session, item);
         }
 
-        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
             DataSafe user;
             if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().Active(session.Ignore.Captureblt)) == null)

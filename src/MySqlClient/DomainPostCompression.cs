@@ -6,57 +6,57 @@ namespace MySql.Data.MySqlClient
 {
 	public class DomainPostCompression : ArrayInternalElement
 	{
-		public override void OnPlace(ViewMethod value, CertDefinitionCached format)
+		public override void OnPlace(ViewMethod session, CertDefinitionCached item)
 		{
 		}
 
-		public override void OnRemove(ViewMethod binding, CertDefinitionCached native)
+		public override void OnRemove(ViewMethod session, CertDefinitionCached item)
 		{
 		}
 
-		public override void OnUse(ViewMethod value, CertDefinitionCached async, int sequence, bool source)
+		public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
 		{
 			// Nothing is sent unless the flag is set and there is a target session.
-			if (source && value != null)
+			if (hasRights && session != null)
 			{
-				EnumSmtp enumSmtp = new EnumSmtp(651u);
-				enumSmtp.Remove(EncodeInt(0));
-				enumSmtp.Remove(EncodeInt(5));
+				EnumSmtp message = new EnumSmtp(651u);
+				message.Remove(EncodeInt(0));
+				message.Remove(EncodeInt(5));
 				// An empty Top is written as the int 0, not as an empty string, so the reader sees
 				// a different field type.
-				if (async.Top.Length > 0)
+				if (item.Top.Length > 0)
 				{
-					enumSmtp.Invoke(async.Top, FlagsIntroducedNavigator.Encoding);
+					message.Invoke(item.Top, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
-					enumSmtp.Remove(EncodeInt(0));
+					message.Remove(EncodeInt(0));
 				}
-				enumSmtp.Remove(EncodeInt(async.GetDefinition().Length));
-				enumSmtp.Remove(EncodeInt((int)async.Id));
-				AppendString(enumSmtp, ArgsEnumerator.Builder);
-				enumSmtp.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
-				if (async.Lvm.Length == 0)
+				message.Remove(EncodeInt(item.GetDefinition().Length));
+				message.Remove(EncodeInt((int)item.Id));
+				AppendString(message, ArgsEnumerator.Builder);
+				message.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
+				if (item.Lvm.Length == 0)
 				{
-					enumSmtp.Invoke(HandlerReason.Regular, FlagsIntroducedNavigator.Encoding);
+					message.Invoke(HandlerReason.Regular, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
-					enumSmtp.Invoke(async.Lvm, FlagsIntroducedNavigator.Encoding);
+					message.Invoke(item.Lvm, FlagsIntroducedNavigator.Encoding);
 				}
-				enumSmtp.Invoke(CodeServer.Cms, FlagsIntroducedNavigator.Encoding);
-				if (async.Enc.Length == 0)
+				message.Invoke(CodeServer.Cms, FlagsIntroducedNavigator.Encoding);
+				if (item.Enc.Length == 0)
 				{
-					enumSmtp.Remove(EncodeInt(0));
+					message.Remove(EncodeInt(0));
 				}
 				else
 				{
 					// A non-empty Enc must be numeric, or Convert.ToInt32 throws and the message
 					// is never sent.
-					enumSmtp.Remove(EncodeInt(System.Convert.ToInt32(async.Enc)));
+					message.Remove(EncodeInt(System.Convert.ToInt32(item.Enc)));
 				}
-				AppendString(enumSmtp, Calendar.Counter);
-				value.Remove(enumSmtp);
+				AppendString(message, Calendar.Counter);
+				session.Remove(message);
 			}
 		}
 

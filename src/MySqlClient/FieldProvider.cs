@@ -7,29 +7,29 @@ namespace MySql.Data.MySqlClient
     /// <summary>
     /// Resets the item to Brush and calls Down(true, false).
     /// </summary>
-    public override void OnPlace(ViewMethod sender, CertDefinitionCached color)
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item)
     {
-      color.ExtraData = HandlerOperatorLookup.Brush;
-      color.UpdateState(true, false);
+      item.ExtraData = HandlerOperatorLookup.Brush;
+      item.UpdateState(true, false);
     }
 
-    public override void OnRemove(ViewMethod index, CertDefinitionCached cell)
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item)
     {
       // Resets the item to Brush without calling Down.
-      cell.ExtraData = HandlerOperatorLookup.Brush;
+      item.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void OnUse(ViewMethod lpsz, CertDefinitionCached value, int certificate, bool arguments)
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
     {
       // Returns early if the item is already Itemfrompoint, so repeated use does not call Down
       // again or reset Metadata.
-      if (value.ExtraData == StatdataCompilation.Itemfrompoint)
+      if (item.ExtraData == StatdataCompilation.Itemfrompoint)
         return;
-      value.ExtraData = StatdataCompilation.Itemfrompoint;
-      value.UpdateState(false, true);
+      item.ExtraData = StatdataCompilation.Itemfrompoint;
+      item.UpdateState(false, true);
       // Metadata is set to 3 and Node to true only on the switch into Itemfrompoint.
-      value.TickCountdown = 3;
-      value.TickPending = true;
+      item.TickCountdown = 3;
+      item.TickPending = true;
     }
   }
 }

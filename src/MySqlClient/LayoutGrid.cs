@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient
             this.OnPlace(session, item);
         }
 
-        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
             RightHandle room = item.GetRoom();
             DataSafe user;

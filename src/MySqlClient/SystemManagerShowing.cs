@@ -20,9 +20,9 @@ namespace MySql.Data.MySqlClient
             item.IsRunning = false;
         }
 
-        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool rights)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
-            if (!rights)
+            if (!hasRights)
                 return;
             int seconds;
             int.TryParse(item.ExtraData, out seconds);
