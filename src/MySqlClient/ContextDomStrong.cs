@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient
 {
     public class ContextDomStrong : MySql.Data.Types.IStorageBufferBuffered
 	{
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod value, MySql.Data.MySqlClient.Properties.NumberEventHost uri)
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            uint targetId = (uint)uri.Binding();
+            uint targetId = (uint)request.Binding();
             MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient
 
             MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Game.Set.GetRoom(target.Ignore.Msg);
             // Stops when the target's room is the one the sender is already in.
-            if (con == null || ReferenceEquals(con, value.Ignore.SetBytes()))
+            if (con == null || ReferenceEquals(con, session.Ignore.SetBytes()))
             {
                 return;
             }
@@ -27,13 +27,13 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
             packet.Leave(con.Unmanaged == MySql.Data.Types.LongData.Web);
             AppendEncodedInt(packet, (int)con.Settitlew);
-            value.Remove(packet);
+            session.Remove(packet);
 
             // The sender is moved only when the room is not Web; otherwise the sender's client
             // just receives the notice.
             if (con.Unmanaged != MySql.Data.Types.LongData.Web)
             {
-                value.Filename.Enter(con.Settitlew, ArgsEnumerator.Builder);
+                session.Filename.Enter(con.Settitlew, ArgsEnumerator.Builder);
             }
         }
 

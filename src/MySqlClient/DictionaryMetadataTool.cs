@@ -5,9 +5,9 @@ namespace MySql.Data.MySqlClient
 {
 	public class DictionaryMetadataTool : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost message)
+		public void Get(ViewMethod session, NumberEventHost request)
 		{
-			uint id = (uint)message.Binding();
+			uint id = (uint)request.Binding();
 			// An unknown id gets no reply.
 			AttributeServer room = FlagsIntroducedNavigator.Game.Set.GetRoomData(id);
 			if (room == null)

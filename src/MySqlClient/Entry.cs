@@ -9,16 +9,16 @@ namespace MySql.Data.MySqlClient
 {
   public class Entry : IStorageBufferBuffered
   {
-    public void Get(ViewMethod request, NumberEventHost reader)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle handle = request.Ignore.SetBytes();
+      RightHandle handle = session.Ignore.SetBytes();
       if (handle == null)
         return;
 
-      reader.Binding();
+      request.Binding();
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Decode(reader.Finalize(2));
-      string value = encoding.GetString(reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+      int length = IconDocumentButton.Decode(request.Finalize(2));
+      string value = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
       DataSafe item = handle.Truncate(value);
       if (item == null)
@@ -27,15 +27,15 @@ namespace MySql.Data.MySqlClient
         return;
 
       uint itemId = item.Font().Ignore.Captureblt;
-      if (request.Ignore.Supported.Contains(itemId))
+      if (session.Ignore.Supported.Contains(itemId))
         return;
-      request.Ignore.Supported.Add(itemId);
+      session.Ignore.Supported.Add(itemId);
 
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
         query.Get(string.Concat(new object[]
         {
           CryptoConsole.CounterName,
-          request.Ignore.Captureblt,
+          session.Ignore.Captureblt,
           Closed.ChunkData,
           itemId,
           FileColumn.ReadState
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 
       EnumSmtp response = new EnumSmtp(419u);
       AppendInt(response, 1);
-      request.Remove(response);
+      session.Remove(response);
     }
 
     static void AppendInt(EnumSmtp message, int value)

@@ -12,23 +12,23 @@ namespace MySql.Data.MySqlClient
   public class EventNameAdapter : IStorageBufferBuffered
   {
     
-    public void Get(ViewMethod issuers, NumberEventHost opcode)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       TraceMailSurrogate trace;
       uint handle;
       RightHandle receiver;
       GenericView buffer;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((issuers).Ignore.Msg)) == null)
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((session).Ignore.Msg)) == null)
         return;
 
       if(receiver.Unmanaged == LongData.Web)
         return;
 
-      if((trace = receiver.GetPath(issuers.Ignore.Captureblt)) == null)
+      if((trace = receiver.GetPath(session.Ignore.Captureblt)) == null)
         return;
 
-      handle = issuers.Ignore.Captureblt;
+      handle = session.Ignore.Captureblt;
 
       if((buffer = trace.Locked(handle)) == null || trace.Calendar != 1)
         return;

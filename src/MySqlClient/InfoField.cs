@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient
 		{
 		}
 
-		public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message)
+		public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
 		{
 			// The messenger: the friends (12), then the friend requests (314).
 			session.Remove(session.Ignore.Preference.Equals());

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
   public class LowerPermissionContext : IStorageBufferBuffered
   {
     
-    public void Get(Properties.ViewMethod task, Properties.NumberEventHost cookie)
+    public void Get(Properties.ViewMethod session, Properties.NumberEventHost request)
     {
     }
   }

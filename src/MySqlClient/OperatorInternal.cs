@@ -6,13 +6,13 @@ namespace MySql.Data.MySqlClient
 {
   public class OperatorInternal : IStorageBufferBuffered
   {
-    public void Get(ViewMethod msgPacket, NumberEventHost param)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       EnumSmtp existingColors = new EnumSmtp(36);
 
       MySql.Data.Types.Version settings = FlagsIntroducedNavigator.Game.Int;
-      int length = IconDocumentButton.Decode(param.Finalize(2));
-      string hashPassword = FlagsIntroducedNavigator.Encoding.GetString(param.Finalize(length));
+      int length = IconDocumentButton.Decode(request.Finalize(2));
+      string hashPassword = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.
       hashPassword = hashPassword.Replace(System.Convert.ToChar(1), ' ');
@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         existingColors.Remove(2);
       }
 
-      msgPacket.Remove(existingColors);
+      session.Remove(existingColors);
     }
   }
 }

@@ -11,9 +11,9 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// The reply is whatever Provider.Year() returns, and nothing is read from request.
         /// </summary>
-        public void Get(ViewMethod buffer, NumberEventHost evt)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            buffer.Remove(buffer.Ignore.Provider.SerializeItems());
+            session.Remove(session.Ignore.Provider.SerializeItems());
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 {
   public class Resource : IStorageBufferBuffered
   {
-    public void Get(ViewMethod flags, NumberEventHost @case)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       int index;
       string str;
@@ -18,19 +18,19 @@ namespace MySql.Data.MySqlClient
       LinkEqual linkState;
       RightHandle receiver;
 
-      if(flags.Ignore.Layout(CompressedAssemblyButton.Minute))
+      if(session.Ignore.Layout(CompressedAssemblyButton.Minute))
       {
-        @case.Binding();
-        index = @case.Binding();
+        request.Binding();
+        index = request.Binding();
 
-        strSize1 = IconDocumentButton.Decode(@case.Finalize(2));
-        str = FlagsIntroducedNavigator.Encoding.GetString(@case.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+        strSize1 = IconDocumentButton.Decode(request.Finalize(2));
+        str = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean valueBoolean;
 
         valueBoolean = !(index).Equals(3);
 
-        if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(flags.Ignore.Msg)) != null && str.Length > 1)
+        if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg)) != null && str.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;

@@ -4,23 +4,23 @@ namespace MySql.Data.MySqlClient
 {
     public class SizeByte : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod clsid, MySql.Data.MySqlClient.Properties.NumberEventHost apc)
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Game.Set.GetRoom(clsid.Ignore.Msg);
+            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             // Rooms of type Web take no part in this activity.
             if (host == null || host.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate handler = host.GetPath(clsid.Ignore.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate handler = host.GetPath(session.Ignore.Captureblt);
             if (handler == null)
             {
                 return;
             }
 
             // The user's Captureblt value picks both the trade and the side within it.
-            uint state = clsid.Ignore.Captureblt;
+            uint state = session.Ignore.Captureblt;
             MySql.Data.Types.GenericView entry = handler.Locked(state);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.

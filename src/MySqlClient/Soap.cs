@@ -4,17 +4,17 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
-        public void Get(ViewMethod num, NumberEventHost unit) {
-            uint id = (uint)unit.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom(num.Ignore.Msg);
+        public void Get(ViewMethod session, NumberEventHost request) {
+            uint id = (uint)request.Binding();
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (x == null || x.Unmanaged == LongData.Web)
                 return;
-            DataSafe cache = x.Lock(id);
+            DataSafe unit = x.Lock(id);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
-            if (cache != null && cache.Invoke != null) {
-                num.Remove(cache.Invoke.SerializeInfo());
+            if (unit != null && unit.Invoke != null) {
+                session.Remove(unit.Invoke.SerializeInfo());
                 return;
             }
             DataRow dataRow = null;
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient {
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            num.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
+            session.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
         }
     }
 }

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient
 {
 	public class SysChangedData : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost message)
+		public void Get(ViewMethod session, NumberEventHost request)
 		{
 			RightHandle room = session.Ignore.SetBytes();
 			if (room == null)
@@ -18,8 +18,8 @@ namespace MySql.Data.MySqlClient
 			{
 				return;
 			}
-			int x = message.Binding();
-			int y = message.Binding();
+			int x = request.Binding();
+			int y = request.Binding();
 			// A move to the position already held skips Bytes.
 			if (x != user.Resource || y != user.Show)
 			{
