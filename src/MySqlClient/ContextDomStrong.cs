@@ -15,9 +15,9 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            MySql.Data.Types.RightHandle con = FlagsIntroducedNavigator.Game.Set.GetRoom(target.Ignore.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(target.Ignore.Msg);
             // Stops when the target's room is the one the sender is already in.
-            if (con == null || ReferenceEquals(con, session.Ignore.SetBytes()))
+            if (room == null || ReferenceEquals(room, session.Ignore.SetBytes()))
             {
                 return;
             }
@@ -25,15 +25,15 @@ namespace MySql.Data.MySqlClient
             // The packet goes to the sender, who follows, carrying whether the room is Web and its
             // id.
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
-            packet.Leave(con.Unmanaged == MySql.Data.Types.LongData.Web);
-            AppendEncodedInt(packet, (int)con.Settitlew);
+            packet.Leave(room.Unmanaged == MySql.Data.Types.LongData.Web);
+            AppendEncodedInt(packet, (int)room.Settitlew);
             session.Remove(packet);
 
             // The sender is moved only when the room is not Web; otherwise the sender's client
             // just receives the notice.
-            if (con.Unmanaged != MySql.Data.Types.LongData.Web)
+            if (room.Unmanaged != MySql.Data.Types.LongData.Web)
             {
-                session.Filename.Enter(con.Settitlew, ArgsEnumerator.Builder);
+                session.Filename.Enter(room.Settitlew, ArgsEnumerator.Builder);
             }
         }
 

@@ -11,33 +11,33 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle handle = session.Ignore.SetBytes();
-      if (handle == null)
+      RightHandle room = session.Ignore.SetBytes();
+      if (room == null)
         return;
 
       request.Binding();
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
       int length = IconDocumentButton.Decode(request.Finalize(2));
-      string value = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+      string userName = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
-      DataSafe item = handle.Truncate(value);
-      if (item == null)
+      DataSafe unit = room.Truncate(userName);
+      if (unit == null)
         return;
-      if (item.Font().Ignore.Today > 2u)
+      if (unit.Font().Ignore.Today > 2u)
         return;
 
-      uint itemId = item.Font().Ignore.Captureblt;
-      if (session.Ignore.Supported.Contains(itemId))
+      uint ignoredUserId = unit.Font().Ignore.Captureblt;
+      if (session.Ignore.Supported.Contains(ignoredUserId))
         return;
-      session.Ignore.Supported.Add(itemId);
+      session.Ignore.Supported.Add(ignoredUserId);
 
-      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
-        query.Get(string.Concat(new object[]
+      using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
+        db.Get(string.Concat(new object[]
         {
           CryptoConsole.CounterName,
           session.Ignore.Captureblt,
           Closed.ChunkData,
-          itemId,
+          ignoredUserId,
           FileColumn.ReadState
         }));
 

@@ -14,38 +14,38 @@ namespace MySql.Data.MySqlClient
     
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      TraceMailSurrogate trace;
-      uint handle;
-      RightHandle receiver;
-      GenericView buffer;
+      TraceMailSurrogate trade;
+      uint userId;
+      RightHandle room;
+      GenericView side;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((session).Ignore.Msg)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Set.GetRoom((session).Ignore.Msg)) == null)
         return;
 
-      if(receiver.Unmanaged == LongData.Web)
+      if(room.Unmanaged == LongData.Web)
         return;
 
-      if((trace = receiver.GetPath(session.Ignore.Captureblt)) == null)
+      if((trade = room.GetPath(session.Ignore.Captureblt)) == null)
         return;
 
-      handle = session.Ignore.Captureblt;
+      userId = session.Ignore.Captureblt;
 
-      if((buffer = trace.Locked(handle)) == null || trace.Calendar != 1)
+      if((side = trade.Locked(userId)) == null || trade.Calendar != 1)
         return;
 
-      buffer.Accepted = true;
+      side.Accepted = true;
 
-      EnumSmtp smtp = new EnumSmtp(109);
-      smtp.Remove(EncodeInt((int)handle));
-      smtp.Leave(true);
+      EnumSmtp message = new EnumSmtp(109);
+      message.Remove(EncodeInt((int)userId));
+      message.Leave(true);
 
-      trace.First(smtp);
+      trade.First(message);
 
-      if(trace.Current())
+      if(trade.Current())
       {
-        trace.First(new EnumSmtp(111));
-        trace.Calendar = trace.Calendar + 1;
-        trace.Type();
+        trade.First(new EnumSmtp(111));
+        trade.Calendar = trade.Calendar + 1;
+        trade.Type();
       }
     }
 

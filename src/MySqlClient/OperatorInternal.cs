@@ -8,25 +8,25 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      EnumSmtp existingColors = new EnumSmtp(36);
+      EnumSmtp message = new EnumSmtp(36);
 
-      MySql.Data.Types.Version settings = FlagsIntroducedNavigator.Game.Int;
+      MySql.Data.Types.Version catalogue = FlagsIntroducedNavigator.Game.Int;
       int length = IconDocumentButton.Decode(request.Finalize(2));
-      string hashPassword = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
+      string petName = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.
-      hashPassword = hashPassword.Replace(System.Convert.ToChar(1), ' ');
+      petName = petName.Replace(System.Convert.ToChar(1), ' ');
       // Reply code 0 means the check passed and 2 means it failed.
-      if (settings.Revert(hashPassword))
+      if (catalogue.Revert(petName))
       {
-        existingColors.Remove(0);
+        message.Remove(0);
       }
       else
       {
-        existingColors.Remove(2);
+        message.Remove(2);
       }
 
-      session.Remove(existingColors);
+      session.Remove(message);
     }
   }
 }

@@ -12,56 +12,56 @@ namespace MySql.Data.MySqlClient
     public void Get(ViewMethod session, NumberEventHost request)
     {
       int index;
-      string str;
-      int strSize1;
+      string text;
+      int length;
       StringBuilder builder;
-      LinkEqual linkState;
-      RightHandle receiver;
+      LinkEqual db;
+      RightHandle room;
 
       if(session.Ignore.Layout(CompressedAssemblyButton.Minute))
       {
         request.Binding();
         index = request.Binding();
 
-        strSize1 = IconDocumentButton.Decode(request.Finalize(2));
-        str = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+        length = IconDocumentButton.Decode(request.Finalize(2));
+        text = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
 
-        Boolean valueBoolean;
+        Boolean shouldRecord;
 
-        valueBoolean = !(index).Equals(3);
+        shouldRecord = !(index).Equals(3);
 
-        if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg)) != null && str.Length > 1)
+        if((room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg)) != null && text.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;
 
-          DataSafe socket;
+          DataSafe unit;
 
-          for(int num = 0; num < receiver.LengthButton.Length; num++)
+          for(int slot = 0; slot < room.LengthButton.Length; slot++)
           {
-            if((socket = receiver.LengthButton[num]) != null && socket.IndexNet == null)
+            if((unit = room.LengthButton[slot]) != null && unit.IndexNet == null)
             {
-              socket.Font().Binary(str, 0);
+              unit.Font().Binary(text, 0);
 
               if(index > 0)
                 builder.Append(SocketArgs.SelectedAuto);
 
-              builder.Append(TypeReference.Cryptography + socket.Font().Ignore.Captureblt + StreamClass.End);
+              builder.Append(TypeReference.Cryptography + unit.Font().Ignore.Captureblt + StreamClass.End);
               index = index + 1;
             }
           }
 
-          if(valueBoolean)
+          if(shouldRecord)
           {
-            linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
+            db = new LinkEqual(FlagsIntroducedNavigator.Database);
             try
             {
-              linkState.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);
+              db.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);
             }
             finally
             {
-              if(linkState != null)
-                linkState.Dispose();
+              if(db != null)
+                db.Dispose();
             }
           }
         }

@@ -6,38 +6,38 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle host = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             // Rooms of type Web take no part in this activity.
-            if (host == null || host.Unmanaged == MySql.Data.Types.LongData.Web)
+            if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate handler = host.GetPath(session.Ignore.Captureblt);
-            if (handler == null)
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
+            if (trade == null)
             {
                 return;
             }
 
             // The user's Captureblt value picks both the trade and the side within it.
-            uint state = session.Ignore.Captureblt;
-            MySql.Data.Types.GenericView entry = handler.Locked(state);
+            uint userId = session.Ignore.Captureblt;
+            MySql.Data.Types.GenericView side = trade.Locked(userId);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.
-            if (entry == null || handler.Calendar != 1 || handler.Current())
+            if (side == null || trade.Calendar != 1 || trade.Current())
             {
                 return;
             }
 
             // The flag is cleared before the broadcast so the packet matches the stored state.
-            entry.Accepted = false;
+            side.Accepted = false;
 
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(109u);
-            AppendEncodedInt(packet, (int)state);
+            AppendEncodedInt(packet, (int)userId);
             packet.Leave(false);
             // Sent through the trade rather than to one user, so everyone it covers sees the
             // change.
-            handler.First(packet);
+            trade.First(packet);
         }
 
         /// <summary>

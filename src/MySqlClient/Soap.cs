@@ -5,22 +5,22 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
-            uint id = (uint)request.Binding();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+            uint petId = (uint)request.Binding();
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
-            if (x == null || x.Unmanaged == LongData.Web)
+            if (room == null || room.Unmanaged == LongData.Web)
                 return;
-            DataSafe unit = x.Lock(id);
+            DataSafe unit = room.Lock(petId);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
             if (unit != null && unit.Invoke != null) {
                 session.Remove(unit.Invoke.SerializeInfo());
                 return;
             }
             DataRow dataRow = null;
-            using (LinkEqual qInfo = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                qInfo.Command.Parameters.Add(new MySqlParameter(Export.Lmem, id));
-                dataRow = qInfo.GetMetadata(ComrectArgsEvent.RequestMask);
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
+                db.Command.Parameters.Add(new MySqlParameter(Export.Lmem, petId));
+                dataRow = db.GetMetadata(ComrectArgsEvent.RequestMask);
             }
             // An id with no matching row sends nothing back.
             if (dataRow == null)
