@@ -28,23 +28,23 @@ namespace MySql.Data.MySqlClient
 
                 // The order of these writes is the message layout the client expects, so it must
                 // not change.
-                message.Remove(WireEncoding.EncodeInt(0));
-                message.Remove(WireEncoding.EncodeInt(5));
-                message.Remove(WireEncoding.EncodeInt(0));
-                message.Remove(WireEncoding.EncodeInt(item.GetDefinition().Length));
-                message.Remove(WireEncoding.EncodeInt((int)item.Id));
+                message.AppendBytes(WireEncoding.EncodeInt(0));
+                message.AppendBytes(WireEncoding.EncodeInt(5));
+                message.AppendBytes(WireEncoding.EncodeInt(0));
+                message.AppendBytes(WireEncoding.EncodeInt(item.GetDefinition().Length));
+                message.AppendBytes(WireEncoding.EncodeInt((int)item.Id));
 
                 text = ArgsEnumerator.Builder;
-                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
-                message.Block.Add(2);
+                message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
                 text = RelationshipArgs.Era;
-                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
+                message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
                 // An empty Lvm is replaced by a fallback string, so the field is never sent empty.
                 text = item.Lvm.Length > 0 ? item.Lvm : Properties.InvocationKeyType.Per;
-                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
+                message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
                 text = ContextReference.OnlySuff;
-                message.Invoke(text, FlagsIntroducedNavigator.Encoding);
-                message.Block.Add(2);
+                message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
                 session.Remove(message);
             }
         }

@@ -50,20 +50,20 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Serialize(EnumSmtp message, bool tags)
         {
-            message.Remove((int)this.Id);
-            message.Remove(this.Name);
-            message.Remove(this.Owner);
-            message.Remove((string)this.State);
-            message.Remove(this.UserCount);
-            message.Remove(this.MaxUsers);
-            message.Remove(this.Description);
-            message.Remove(this.Score);
-            message.Remove(this.Category);
+            message.AppendInt((int)this.Id);
+            message.AppendString(this.Name);
+            message.AppendString(this.Owner);
+            message.AppendString((string)this.State);
+            message.AppendInt(this.UserCount);
+            message.AppendInt(this.MaxUsers);
+            message.AppendString(this.Description);
+            message.AppendInt(this.Score);
+            message.AppendInt(this.Category);
             if (!tags)
                 return;
-            message.Remove(this.Tags.Count);
+            message.AppendInt(this.Tags.Count);
             foreach (string tag in this.Tags)
-                message.Remove(tag);
+                message.AppendString(tag);
         }
 
         /// <summary>

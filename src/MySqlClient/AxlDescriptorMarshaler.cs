@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       SingleConverterBypass effects = session.Ignore.Text;
-      int effectId = request.Binding();
+      int effectId = request.ReadInt();
       FromGetEvent effect = effects.GetEffect(effectId, false);
       // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.
       if (effect == null || effect.Set() || effect.Reentrant)
@@ -41,8 +41,8 @@ namespace MySql.Data.MySqlClient
       effect.Month = FlagsIntroducedNavigator.UnixTime();
 
       EnumSmtp message = new EnumSmtp(462u);
-      message.Remove(EncodeInt(effect.Success));
-      message.Remove(EncodeInt(effect.Context));
+      message.AppendBytes(EncodeInt(effect.Success));
+      message.AppendBytes(EncodeInt(effect.Context));
       // The reply goes to effects.Session rather than back through session.
       effects.Session.Remove(message);
     }

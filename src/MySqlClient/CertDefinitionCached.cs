@@ -529,15 +529,15 @@ namespace MySql.Data.MySqlClient
 				EnumSmtp message = new EnumSmtp();
 				if (IsFloorItem)
 				{
-					message.Args = 88;
-					message.Block = new List<byte>();
+					message.Header = 88;
+					message.Body = new List<byte>();
 					AppendText(message, Id.ToString());
 					AppendText(message, ExtraData);
 				}
 				else
 				{
-					message.Args = 85;
-					message.Block = new List<byte>();
+					message.Header = 85;
+					message.Body = new List<byte>();
 					Serialize(message);
 				}
 				GetRoom().Disconnect(message, null);
@@ -562,7 +562,7 @@ namespace MySql.Data.MySqlClient
 				AppendNumber(message, 0);
 				AppendText(message, ExtraData);
 				AppendNumber(message, -1);
-				message.Leave(GetDefinition().Event.ToLower() != IndexAsync.Queued);
+				message.AppendBoolean(GetDefinition().Event.ToLower() != IndexAsync.Queued);
 			}
 			else if (IsWallItem)
 			{
@@ -573,7 +573,7 @@ namespace MySql.Data.MySqlClient
 					AppendText(message, ExtraData.Split(' ')[0]);
 				else
 					AppendText(message, ExtraData);
-				message.Leave(GetDefinition().Event.ToLower() != IndexAsync.Queued);
+				message.AppendBoolean(GetDefinition().Event.ToLower() != IndexAsync.Queued);
 			}
 		}
 		/// <summary>
@@ -604,15 +604,15 @@ namespace MySql.Data.MySqlClient
 			byte[] result = new byte[length];
 			for (int i = 0; i < length; i++)
 				result[i] = buffer[i];
-			message.Remove(result);
+			message.AppendBytes(result);
 		}
 		/// <summary>
 		/// Each string is followed by a byte with value 2, which ends the field.
 		/// </summary>
 		private static void AppendText(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(value, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 		}
 		/// <summary>
 		/// The definition is resolved lazily from DefinitionId and cached in Definition for later calls.

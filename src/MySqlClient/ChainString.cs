@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
       EnumSmtp message = new EnumSmtp(267U);
       // The rights flag is written first, so a caller without the right still gets a reply
       // carrying only false.
-      message.Leave(session.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal));
+      message.AppendBoolean(session.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal));
       if (!session.Ignore.Button.Connection(ItemPropertySorted.PublisherNormal))
       {
         session.Remove(message);
@@ -26,21 +26,21 @@ namespace MySql.Data.MySqlClient
         // flag.
         if (table != null)
         {
-          message.Remove(ChainString.EncodeInt(table.Rows.Count));
+          message.AppendBytes(ChainString.EncodeInt(table.Rows.Count));
           foreach (DataRow row in table.Rows)
           {
             // The column must be boxed as uint, or the unboxing cast throws. Each row is the
             // number followed by two strings, each ending in byte 2.
-            message.Remove(ChainString.EncodeInt((int) (uint) row[WrongErrorFlag.FormatEdit]));
-            message.Invoke((string) row[ResultSoap.Count], FlagsIntroducedNavigator.Encoding);
-            message.Block.Add(2);
-            message.Invoke((string) row[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Encoding);
-            message.Block.Add(2);
+            message.AppendBytes(ChainString.EncodeInt((int) (uint) row[WrongErrorFlag.FormatEdit]));
+            message.AppendRawText((string) row[ResultSoap.Count], FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText((string) row[EventDescriptorPipe.AccessReserved], FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
           }
         }
         else
         {
-          message.Remove(ChainString.EncodeInt(0));
+          message.AppendBytes(ChainString.EncodeInt(0));
         }
       }
       session.Remove(message);

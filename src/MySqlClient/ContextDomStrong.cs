@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
 	{
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            uint targetId = (uint)request.Binding();
+            uint targetId = (uint)request.ReadInt();
             MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
             // The packet goes to the sender, who follows, carrying whether the room is Web and its
             // id.
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
-            packet.Leave(room.Unmanaged == MySql.Data.Types.LongData.Web);
+            packet.AppendBoolean(room.Unmanaged == MySql.Data.Types.LongData.Web);
             AppendEncodedInt(packet, (int)room.Settitlew);
             session.Remove(packet);
 
@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
 
             byte[] encoded = new byte[count];
             Array.Copy(buffer, encoded, count);
-            packet.Remove(encoded);
+            packet.AppendBytes(encoded);
         }
 	}
 }

@@ -53,15 +53,15 @@ namespace MySql.Data.MySqlClient.Properties
             buffer[0] = (byte) (buffer[0] | length << 3 | sign);
             byte[] bytes = new byte[length];
             Array.Copy(buffer, bytes, length);
-            message.Remove(bytes);
+            message.AppendBytes(bytes);
         }
 
         public static void AppendString(EnumSmtp message, string value)
         {
-            message.Invoke(value, FlagsIntroducedNavigator.Encoding);
+            message.AppendRawText(value, FlagsIntroducedNavigator.Encoding);
             // Byte 2 closes the string on the wire, so the string should not contain byte 2
             // itself.
-            message.Block.Add(2);
+            message.Body.Add(2);
         }
     }
 }
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
       if (session.Ignore.Layout(MySql.Data.Types.EventThread.Read))
-        session.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.Binding()));
+        session.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.ReadInt()));
     }
   }
 }
@@ -122,7 +122,7 @@ namespace MySql.Data.MySqlClient
       MySql.Data.MySqlClient.Properties.ViewMethod session,
       MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      uint id = (uint) request.Binding();
+      uint id = (uint) request.ReadInt();
       MySql.Data.Types.ComponentsArgsEvent help = FlagsIntroducedNavigator.Game.Net;
       MySql.Data.Types.AccessItem item = null;
       // An unknown id sends no reply rather than throwing.
@@ -154,7 +154,7 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      uint id = (uint) request.Binding();
+      uint id = (uint) request.ReadInt();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
       MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Int.Copy(id);
@@ -162,7 +162,7 @@ namespace MySql.Data.MySqlClient
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Channel);
-      message.Leave(item.Defined().AssemblyRascs);
+      message.AppendBoolean(item.Defined().AssemblyRascs);
       session.Remove(message);
     }
   }
@@ -175,10 +175,10 @@ namespace MySql.Data.MySqlClient.Properties
     public void Get(ViewMethod session, NumberEventHost request)
     {
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Decode(request.Finalize(2));
+      int length = IconDocumentButton.Decode(request.ReadBytes(2));
       // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
-      string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+      string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
       // A motto is dropped silently when it is over 50 characters or when Inherited would change
       // it.
       if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))

@@ -68,9 +68,9 @@ namespace MySql.Data.MySqlClient
                         WriteNumber(result, value);
                         WriteNumber(result, int.Parse(row[MySql.Data.Types.ContextBlockOperator.Objects].ToString()));
                         WriteNumber(result, (int)row[ExceptionGrip.Boolean]);
-                        result.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                        result.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
                         // A raw byte written directly rather than through WriteNumber.
-                        result.Block.Add(2);
+                        result.Body.Add(2);
                         WriteNumber(result, (int)row[SecurityDynamic.Intranet]);
                         WriteNumber(result, minutesLeft);
                         WriteNumber(result, (int)row[ExceptionGrip.Boolean]);
@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient
             {
                 buffer[i] = bytes[i];
             }
-            message.Remove(buffer);
+            message.AppendBytes(buffer);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
 	{
 		public void Get(ViewMethod session, NumberEventHost request)
 		{
-			uint id = (uint)request.Binding();
+			uint id = (uint)request.ReadInt();
 			// An unknown id gets no reply.
 			AttributeServer room = FlagsIntroducedNavigator.Game.Set.GetRoomData(id);
 			if (room == null)
@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient
 			}
 			EnumSmtp reply = new EnumSmtp(454u);
 			// A zero is encoded ahead of the room's own content in every reply.
-			reply.Remove(WireNumber.Encode(0));
+			reply.AppendBytes(WireNumber.Encode(0));
 			room.Serialize(reply, false);
 			session.Remove(reply);
 		}

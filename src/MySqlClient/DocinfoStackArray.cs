@@ -93,11 +93,11 @@ namespace MySql.Data.MySqlClient
 			{
 				this.Energy = 100;
 				EnumSmtp levelMessage = new EnumSmtp(24);
-				levelMessage.Remove(EncodeWireInt(this.UnitId));
+				levelMessage.AppendBytes(EncodeWireInt(this.UnitId));
 				string text = string.Concat(ContextAssemblyActivator.UrlMask, this.GetLevel() + 1, ComEnumerator.ValueColumn);
-				levelMessage.Invoke(text, FlagsIntroducedNavigator.Encoding);
-				levelMessage.Block.Add(2);
-				levelMessage.Remove(EncodeWireInt(0));
+				levelMessage.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+				levelMessage.Body.Add(2);
+				levelMessage.AppendBytes(EncodeWireInt(0));
 				this.GetRoom().Disconnect(levelMessage, null);
 			}
 
@@ -111,9 +111,9 @@ namespace MySql.Data.MySqlClient
 				if (this.GetRoom() != null)
 				{
 					EnumSmtp experienceMessage = new EnumSmtp(609);
-					experienceMessage.Remove(EncodeWireInt((int)this.Id));
-					experienceMessage.Remove(EncodeWireInt(this.UnitId));
-					experienceMessage.Remove(EncodeWireInt(experience));
+					experienceMessage.AppendBytes(EncodeWireInt((int)this.Id));
+					experienceMessage.AppendBytes(EncodeWireInt(this.UnitId));
+					experienceMessage.AppendBytes(EncodeWireInt(experience));
 					this.GetRoom().Disconnect(experienceMessage, null);
 				}
 			}
@@ -139,39 +139,39 @@ namespace MySql.Data.MySqlClient
 
 		public void SerializeForInventory(EnumSmtp message)
 		{
-			message.Remove(EncodeWireInt((int)this.Id));
-			message.Invoke(this.Name, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendBytes(EncodeWireInt((int)this.Id));
+			message.AppendRawText(this.Name, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 			string look = NameAdapterEntry.Encode((int)this.Kind) + NameAdapterEntry.Encode(System.Convert.ToInt32(this.Race)) + this.Color;
-			message.Invoke(look, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(look, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 		}
 
 		public EnumSmtp SerializeInfo()
 		{
 			EnumSmtp message = new EnumSmtp(0x259);
-			message.Remove(EncodeWireInt((int)this.Id));
-			message.Invoke(this.Name, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
-			message.Remove(EncodeWireInt(this.GetLevel()));
-			message.Remove(EncodeWireInt(20));
-			message.Remove(EncodeWireInt(this.Experience));
+			message.AppendBytes(EncodeWireInt((int)this.Id));
+			message.AppendRawText(this.Name, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
+			message.AppendBytes(EncodeWireInt(this.GetLevel()));
+			message.AppendBytes(EncodeWireInt(20));
+			message.AppendBytes(EncodeWireInt(this.Experience));
 			// At the top level the goal shown is the last threshold, the one reached.
-			message.Remove(EncodeWireInt(this.ExperienceLevels[Math.Min(this.GetLevel(), this.ExperienceLevels.Length) - 1]));
-			message.Remove(EncodeWireInt(this.Energy));
-			message.Remove(EncodeWireInt(100));
-			message.Remove(EncodeWireInt(this.Nutrition));
-			message.Remove(EncodeWireInt(150));
-			message.Invoke(this.GetLook(), FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
-			message.Remove(EncodeWireInt(this.Respect));
-			message.Remove(EncodeWireInt((int)this.OwnerId));
+			message.AppendBytes(EncodeWireInt(this.ExperienceLevels[Math.Min(this.GetLevel(), this.ExperienceLevels.Length) - 1]));
+			message.AppendBytes(EncodeWireInt(this.Energy));
+			message.AppendBytes(EncodeWireInt(100));
+			message.AppendBytes(EncodeWireInt(this.Nutrition));
+			message.AppendBytes(EncodeWireInt(150));
+			message.AppendRawText(this.GetLook(), FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
+			message.AppendBytes(EncodeWireInt(this.Respect));
+			message.AppendBytes(EncodeWireInt((int)this.OwnerId));
 			// Whole days since CreatedTime, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
-			message.Remove(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.CreatedTime) / (24 * 60 * 60))));
+			message.AppendBytes(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.CreatedTime) / (24 * 60 * 60))));
 			string ownerName = FlagsIntroducedNavigator.Game.Varflag.Code(this.OwnerId);
-			message.Invoke(ownerName, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(ownerName, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 			return message;
 		}
 

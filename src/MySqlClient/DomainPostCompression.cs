@@ -20,40 +20,40 @@ namespace MySql.Data.MySqlClient
 			if (hasRights && session != null)
 			{
 				EnumSmtp message = new EnumSmtp(651u);
-				message.Remove(EncodeInt(0));
-				message.Remove(EncodeInt(5));
+				message.AppendBytes(EncodeInt(0));
+				message.AppendBytes(EncodeInt(5));
 				// An empty Top is written as the int 0, not as an empty string, so the reader sees
 				// a different field type.
 				if (item.Top.Length > 0)
 				{
-					message.Invoke(item.Top, FlagsIntroducedNavigator.Encoding);
+					message.AppendRawText(item.Top, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
-					message.Remove(EncodeInt(0));
+					message.AppendBytes(EncodeInt(0));
 				}
-				message.Remove(EncodeInt(item.GetDefinition().Length));
-				message.Remove(EncodeInt((int)item.Id));
+				message.AppendBytes(EncodeInt(item.GetDefinition().Length));
+				message.AppendBytes(EncodeInt((int)item.Id));
 				AppendString(message, ArgsEnumerator.Builder);
-				message.Invoke(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
+				message.AppendRawText(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);
 				if (item.Lvm.Length == 0)
 				{
-					message.Invoke(HandlerReason.Regular, FlagsIntroducedNavigator.Encoding);
+					message.AppendRawText(HandlerReason.Regular, FlagsIntroducedNavigator.Encoding);
 				}
 				else
 				{
-					message.Invoke(item.Lvm, FlagsIntroducedNavigator.Encoding);
+					message.AppendRawText(item.Lvm, FlagsIntroducedNavigator.Encoding);
 				}
-				message.Invoke(CodeServer.Cms, FlagsIntroducedNavigator.Encoding);
+				message.AppendRawText(CodeServer.Cms, FlagsIntroducedNavigator.Encoding);
 				if (item.Enc.Length == 0)
 				{
-					message.Remove(EncodeInt(0));
+					message.AppendBytes(EncodeInt(0));
 				}
 				else
 				{
 					// A non-empty Enc must be numeric, or Convert.ToInt32 throws and the message
 					// is never sent.
-					message.Remove(EncodeInt(System.Convert.ToInt32(item.Enc)));
+					message.AppendBytes(EncodeInt(System.Convert.ToInt32(item.Enc)));
 				}
 				AppendString(message, Calendar.Counter);
 				session.Remove(message);
@@ -65,8 +65,8 @@ namespace MySql.Data.MySqlClient
 		/// </summary>
 		private static void AppendString(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(value, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 		}
 
 		/// <summary>

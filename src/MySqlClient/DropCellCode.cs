@@ -52,11 +52,11 @@ namespace MySql.Data.MySqlClient
             Properties.EnumSmtp message = new Properties.EnumSmtp(800);
             // The order of these writes is the message layout: the value 4, the SerializeCategories output,
             // then 1.
-            message.Remove(WireEncoding.EncodeInt(4));
+            message.AppendBytes(WireEncoding.EncodeInt(4));
 
             SerializeCategories(session, message);
 
-            message.Remove(WireEncoding.EncodeInt(1));
+            message.AppendBytes(WireEncoding.EncodeInt(1));
 
             return message;
         }

@@ -21,12 +21,12 @@ namespace MySql.Data.MySqlClient
 
 		public void Serialize(EnumSmtp message, bool rgb)
 		{
-			message.Remove(EncodeInt((int)Id));
+			message.AppendBytes(EncodeInt((int)Id));
 			if (Definition == null) BarElement.Changed(string.Concat(FileAsync.Len, DefinitionId));
 			string value = Definition.Strip.ToString().ToUpper();
 			AppendString(message, value);
-			message.Remove(EncodeInt((int)Id));
-			message.Remove(EncodeInt(Definition.Length));
+			message.AppendBytes(EncodeInt((int)Id));
+			message.AppendBytes(EncodeInt(Definition.Length));
 			int kind;
 			// The checks run in this order, so a center containing more than one marker takes the
 			// first match.
@@ -38,25 +38,25 @@ namespace MySql.Data.MySqlClient
 				kind = 4;
 			else
 				kind = 0;
-			message.Remove(EncodeInt(kind));
+			message.AppendBytes(EncodeInt(kind));
 			AppendString(message, ExtraData);
-			message.Leave(Definition.Same);
-			message.Leave(Definition.None);
-			message.Leave(Definition.Tbs);
-			message.Leave(FlagsIntroducedNavigator.Game.Int.Code.CanSell(this));
-			message.Remove(EncodeInt(-1));
+			message.AppendBoolean(Definition.Same);
+			message.AppendBoolean(Definition.None);
+			message.AppendBoolean(Definition.Tbs);
+			message.AppendBoolean(FlagsIntroducedNavigator.Game.Int.Code.CanSell(this));
+			message.AppendBytes(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
 			if (Definition.Strip == 's')
 			{
 				AppendString(message, ArgsEnumerator.Builder);
-				message.Remove(EncodeInt(-1));
+				message.AppendBytes(EncodeInt(-1));
 			}
 		}
 
 		private static void AppendString(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(value, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 		}
 
 		/// <summary>

@@ -15,10 +15,10 @@ namespace MySql.Data.MySqlClient
       if (room == null)
         return;
 
-      request.Binding();
+      request.ReadInt();
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
-      int length = IconDocumentButton.Decode(request.Finalize(2));
-      string userName = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+      int length = IconDocumentButton.Decode(request.ReadBytes(2));
+      string userName = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
       DataSafe unit = room.Truncate(userName);
       if (unit == null)
@@ -64,7 +64,7 @@ namespace MySql.Data.MySqlClient
       buffer[0] = (byte)(buffer[0] | count << 3 | sign);
       byte[] encoded = new byte[count];
       Array.Copy(buffer, encoded, count);
-      message.Remove(encoded);
+      message.AppendBytes(encoded);
     }
   }
 }

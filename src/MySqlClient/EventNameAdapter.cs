@@ -36,8 +36,8 @@ namespace MySql.Data.MySqlClient
       side.Accepted = true;
 
       EnumSmtp message = new EnumSmtp(109);
-      message.Remove(EncodeInt((int)userId));
-      message.Leave(true);
+      message.AppendBytes(EncodeInt((int)userId));
+      message.AppendBoolean(true);
 
       trade.First(message);
 

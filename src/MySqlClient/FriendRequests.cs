@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod session, NumberEventHost message)
         {
             PolicyServicesMapping list = session.Ignore.Preference;
-            for (int count = message.Binding(); count > 0; count--)
+            for (int count = message.ReadInt(); count > 0; count--)
             {
-                uint id = (uint) message.Binding();
+                uint id = (uint) message.ReadInt();
                 if (!(list.Timeout[id] is ForEnvironment))
                     continue;
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -40,8 +40,8 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            for (int count = message.Binding(); count > 0; count--)
-                session.Ignore.Preference.Method((uint) message.Binding());
+            for (int count = message.ReadInt(); count > 0; count--)
+                session.Ignore.Preference.Method((uint) message.ReadInt());
         }
     }
 }

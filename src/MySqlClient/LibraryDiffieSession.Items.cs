@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
             if (notify == 1)
             {
                 EnumSmtp removed = new EnumSmtp(RemovedMessage);
-                removed.Remove((int) id);
+                removed.AppendInt((int) id);
                 this.Session.Remove(removed);
             }
         }

@@ -19,8 +19,8 @@ namespace MySql.Data.MySqlClient
         {
             if (session.Ignore != null)
                 return;
-            int length = IconDocumentButton.Decode(request.Finalize(2));
-            string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
+            int length = IconDocumentButton.Decode(request.ReadBytes(2));
+            string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
             MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
             if (!data.Disposed)
                 return;
@@ -102,7 +102,7 @@ namespace MySql.Data.Types
             // Only the bytes actually used are appended, not the whole six-byte scratch buffer.
             byte[] encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            message.Remove(encoded);
+            message.AppendBytes(encoded);
 
             // The same encoding is repeated for the requested effect id, written after the user's
             // value.
@@ -120,7 +120,7 @@ namespace MySql.Data.Types
             buffer[0] |= (byte)(length << 3 | sign);
             encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            message.Remove(encoded);
+            message.AppendBytes(encoded);
 
             room.Disconnect(message, null);
         }
@@ -226,7 +226,7 @@ namespace MySql.Data.Types
             buffer[0] |= (byte)(length << 3 | sign);
             byte[] encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            result.Remove(encoded);
+            result.AppendBytes(encoded);
 
             object syncRoot = Effects;
             MySql.Data.MySqlClient.Properties.InheritanceDownTask timedLock = new MySql.Data.MySqlClient.Properties.InheritanceDownTask(syncRoot);
@@ -254,7 +254,7 @@ namespace MySql.Data.Types
                     buffer[0] |= (byte)(length << 3 | sign);
                     encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    result.Remove(encoded);
+                    result.AppendBytes(encoded);
 
                     value = effect.Context;
                     buffer = new byte[6];
@@ -270,9 +270,9 @@ namespace MySql.Data.Types
                     buffer[0] |= (byte)(length << 3 | sign);
                     encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    result.Remove(encoded);
+                    result.AppendBytes(encoded);
 
-                    result.Leave(!effect.Reentrant);
+                    result.AppendBoolean(!effect.Reentrant);
 
                     value = effect.Ondblclick();
                     buffer = new byte[6];
@@ -288,7 +288,7 @@ namespace MySql.Data.Types
                     buffer[0] |= (byte)(length << 3 | sign);
                     encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    result.Remove(encoded);
+                    result.AppendBytes(encoded);
                 }
 
                 return result;
@@ -398,10 +398,10 @@ namespace MySql.Data.MySqlClient
         public MySql.Data.MySqlClient.Properties.EnumSmtp SerializeItems()
         {
             MySql.Data.MySqlClient.Properties.EnumSmtp result = new MySql.Data.MySqlClient.Properties.EnumSmtp(140u);
-            result.Invoke(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Encoding);
+            result.AppendRawText(MySql.Data.MySqlClient.Properties.WindowObject.Forceshowhidden, FlagsIntroducedNavigator.Encoding);
             byte separator = 2;
-            result.Block.Add(separator);
-            result.Invoke(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Encoding);
+            result.Body.Add(separator);
+            result.AppendRawText(AccessInfo.ButtonCallback, FlagsIntroducedNavigator.Encoding);
 
             int value = Items.Count;
             byte[] buffer = new byte[6];
@@ -417,7 +417,7 @@ namespace MySql.Data.MySqlClient
             buffer[0] |= (byte)(length << 3 | sign);
             byte[] encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            result.Remove(encoded);
+            result.AppendBytes(encoded);
 
             // Every item writes itself into result while the list is locked, so the list cannot
             // change in the middle of writing.
@@ -455,7 +455,7 @@ namespace MySql.Data.MySqlClient
             buffer[0] |= (byte)(length << 3 | sign);
             encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            result.Remove(encoded);
+            result.AppendBytes(encoded);
             return result;
         }
 
@@ -481,7 +481,7 @@ namespace MySql.Data.MySqlClient
             buffer[0] |= (byte)(length << 3 | sign);
             byte[] encoded = new byte[length];
             Array.Copy(buffer, encoded, length);
-            result.Remove(encoded);
+            result.AppendBytes(encoded);
 
             foreach (DocinfoStackArray pet in Pets.Values)
             {

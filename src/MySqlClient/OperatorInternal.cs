@@ -11,19 +11,19 @@ namespace MySql.Data.MySqlClient
       EnumSmtp message = new EnumSmtp(36);
 
       MySql.Data.Types.Version catalogue = FlagsIntroducedNavigator.Game.Int;
-      int length = IconDocumentButton.Decode(request.Finalize(2));
-      string petName = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length));
+      int length = IconDocumentButton.Decode(request.ReadBytes(2));
+      string petName = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the
       // same.
       petName = petName.Replace(System.Convert.ToChar(1), ' ');
       // Reply code 0 means the check passed and 2 means it failed.
       if (catalogue.Revert(petName))
       {
-        message.Remove(0);
+        message.AppendInt(0);
       }
       else
       {
-        message.Remove(2);
+        message.AppendInt(2);
       }
 
       session.Remove(message);

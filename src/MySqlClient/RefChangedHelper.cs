@@ -10,13 +10,13 @@ namespace MySql.Data.MySqlClient
     {
       // The reply starts with the level count, then one block per level from 5 down to 1.
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(506u);
-      message.Remove(EncodeInt(5));
+      message.AppendBytes(EncodeInt(5));
 
       // level is unsigned, so the loop stops once it passes 1; the condition never sees a negative
       // value.
       for (uint level = 5u; level >= 1u; level--)
       {
-        message.Remove(EncodeInt((int)level));
+        message.AppendBytes(EncodeInt((int)level));
 
         int requirement;
         // Levels 1 to 5 map to thresholds 0, 4, 40, 200 and 2000; any level above 4 gets 2000.
@@ -41,18 +41,18 @@ namespace MySql.Data.MySqlClient
           requirement = 2000;
         }
 
-        message.Remove(EncodeInt(requirement));
+        message.AppendBytes(EncodeInt(requirement));
 
         List<CollectionName> items = FlagsIntroducedNavigator.Game.Int.Update(level);
-        message.Remove(EncodeInt(items.Count));
+        message.AppendBytes(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)
         {
           string name = FlagsIntroducedNavigator.Game.Request.Length(item.Asn).Strip.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
-          message.Invoke(name, FlagsIntroducedNavigator.Encoding);
-          message.Block.Add(2);
-          message.Remove(EncodeInt((int)item.Label));
+          message.AppendRawText(name, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendBytes(EncodeInt((int)item.Label));
         }
       }
 

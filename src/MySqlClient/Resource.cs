@@ -20,11 +20,11 @@ namespace MySql.Data.MySqlClient
 
       if(session.Ignore.Layout(CompressedAssemblyButton.Minute))
       {
-        request.Binding();
-        index = request.Binding();
+        request.ReadInt();
+        index = request.ReadInt();
 
-        length = IconDocumentButton.Decode(request.Finalize(2));
-        text = FlagsIntroducedNavigator.Encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+        length = IconDocumentButton.Decode(request.ReadBytes(2));
+        text = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
         Boolean shouldRecord;
 

@@ -61,8 +61,8 @@ namespace MySql.Data.MySqlClient
             if (room == null || !this.PassDoor(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
-            model.Remove(room.TypeBlt);
-            model.Remove((int)room.Settitlew);
+            model.AppendString(room.TypeBlt);
+            model.AppendInt((int)room.Settitlew);
             this.Session.Remove(model);
         }
 
@@ -113,7 +113,7 @@ namespace MySql.Data.MySqlClient
                 if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Set.BanMinutes * 60)
                 {
                     EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
-                    banned.Remove(Banned);
+                    banned.AppendInt(Banned);
                     this.Session.Remove(banned);
                     return false;
                 }
@@ -130,7 +130,7 @@ namespace MySql.Data.MySqlClient
             if ((string)room.Read == PasswordState && this.Password != room.Cancellation)
             {
                 EnumSmtp error = new EnumSmtp(RightHandle.ErrorMessage);
-                error.Remove(WrongPassword);
+                error.AppendInt(WrongPassword);
                 this.Session.Remove(error);
                 return false;
             }
@@ -144,7 +144,7 @@ namespace MySql.Data.MySqlClient
         private void RingDoorbell(RightHandle room)
         {
             EnumSmtp ring = new EnumSmtp(DoorbellMessage);
-            ring.Remove(this.Session.Ignore.NameValue);
+            ring.AppendString(this.Session.Ignore.NameValue);
             bool heard = false;
             foreach (DataSafe unit in room.Units())
             {

@@ -270,17 +270,17 @@ namespace MySql.Data.Types
             if (!rights || session == null)
                 return;
             EnumSmtp dialog = new EnumSmtp(this.Dialog);
-            dialog.Remove(0);
-            dialog.Remove(5);
-            dialog.Remove(0);
-            dialog.Remove(item.GetDefinition().Length);
-            dialog.Remove((int)item.Id);
-            dialog.Remove(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
-            dialog.Remove(1);
-            dialog.Remove(item.Entries.Length > 0 ? System.Convert.ToInt32(item.Entries) : 0);
-            dialog.Remove(0);
-            dialog.Remove(0);
-            dialog.Remove(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
+            dialog.AppendInt(0);
+            dialog.AppendInt(5);
+            dialog.AppendInt(0);
+            dialog.AppendInt(item.GetDefinition().Length);
+            dialog.AppendInt((int)item.Id);
+            dialog.AppendString(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
+            dialog.AppendInt(1);
+            dialog.AppendInt(item.Entries.Length > 0 ? System.Convert.ToInt32(item.Entries) : 0);
+            dialog.AppendInt(0);
+            dialog.AppendInt(0);
+            dialog.AppendString(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
             session.Remove(dialog);
         }
     }

@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient
 
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(109u);
             AppendEncodedInt(packet, (int)userId);
-            packet.Leave(false);
+            packet.AppendBoolean(false);
             // Sent through the trade rather than to one user, so everyone it covers sees the
             // change.
             trade.First(packet);
@@ -63,7 +63,7 @@ namespace MySql.Data.MySqlClient
 
             byte[] encoded = new byte[count];
             Array.Copy(buffer, encoded, count);
-            packet.Remove(encoded);
+            packet.AppendBytes(encoded);
         }
     }
 }

@@ -5,7 +5,7 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
-            uint petId = (uint)request.Binding();
+            uint petId = (uint)request.ReadInt();
             RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.

@@ -18,8 +18,8 @@ namespace MySql.Data.MySqlClient
 			{
 				return;
 			}
-			int x = request.Binding();
-			int y = request.Binding();
+			int x = request.ReadInt();
+			int y = request.ReadInt();
 			// A move to the position already held skips Bytes.
 			if (x != user.Resource || y != user.Show)
 			{

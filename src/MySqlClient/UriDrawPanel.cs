@@ -10,16 +10,16 @@ namespace MySql.Data.MySqlClient
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             Encoding encoding = FlagsIntroducedNavigator.Encoding;
-            int length = IconDocumentButton.Decode(request.Finalize(2));
+            int length = IconDocumentButton.Decode(request.ReadBytes(2));
             // The length prefix is two bytes; byte 1 characters in the name are turned into
             // spaces.
-            string name = encoding.GetString(request.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+            string name = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
             MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(7u);
             string lowerName = name.ToLower();
 
-            message.Invoke(lowerName, FlagsIntroducedNavigator.Encoding);
-            message.Block.Add(2);
+            message.AppendRawText(lowerName, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
 
             // This entry is checked before the requested name, so it wins when the user holds
             // both.
@@ -38,11 +38,11 @@ namespace MySql.Data.MySqlClient
                 days -= months * 31;
 
                 AppendEncodedInt(message, days);
-                message.Leave(true);
+                message.AppendBoolean(true);
                 AppendEncodedInt(message, months);
-                message.Leave(true);
-                message.Leave(true);
-                message.Leave(session.Ignore.Upload);
+                message.AppendBoolean(true);
+                message.AppendBoolean(true);
+                message.AppendBoolean(session.Ignore.Upload);
                 AppendEncodedInt(message, 0);
                 AppendEncodedInt(message, 0);
             }
@@ -57,7 +57,7 @@ namespace MySql.Data.MySqlClient
                 days -= months * 31;
 
                 AppendEncodedInt(message, days);
-                message.Leave(true);
+                message.AppendBoolean(true);
                 AppendEncodedInt(message, months);
 
                 // A value of 2 or more adds two extra perk values to the reply.
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient
 
             byte[] encoded = new byte[count];
             Array.Copy(buffer, encoded, count);
-            message.Remove(encoded);
+            message.AppendBytes(encoded);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace MySql.Data.Types
             // Only users passing Layout are answered, with the entry for the read id.
             if (token.Ignore.Layout(CompressedAssemblyButton.Minute))
             {
-                uint p = (uint) time.Binding();
+                uint p = (uint) time.ReadInt();
                 token.Remove(FlagsIntroducedNavigator.Game.Oper.Rewrite(p));
             }
         }

@@ -43,30 +43,30 @@ namespace MySql.Data.Types
 
 			// Count sent is one lower when Column is not in NameChar.
 			if (@default.Ignore.NameChar.Contains(Column))
-				key.Remove(EncodeNumber(Connections));
+				key.AppendBytes(EncodeNumber(Connections));
 			else
-				key.Remove(EncodeNumber(Connections - 1));
+				key.AppendBytes(EncodeNumber(Connections - 1));
 
-			key.Remove(EncodeNumber(FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup)));
+			key.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup)));
 
 			// Full details are written when the flag count differs from Connections, Column is not
 			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
 			if (FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup) != Connections || !@default.Ignore.NameChar.Contains(Column) || signature)
 			{
-				key.Leave(false);
-				key.Remove(EncodeNumber((int)Column));
-				key.Leave(@default.Ignore.Handle == Column);
+				key.AppendBoolean(false);
+				key.AppendBytes(EncodeNumber((int)Column));
+				key.AppendBoolean(@default.Ignore.Handle == Column);
 
 				// Text starting with Error.Ready is swapped for TextAssembly.File.
 				string text = Empty.StartsWith(Error.Ready) ? TextAssembly.File : Empty;
 				WriteString(key, text);
 				WriteString(key, Instantiation.Name);
-				key.Remove(EncodeNumber(Editing));
+				key.AppendBytes(EncodeNumber(Editing));
 				WriteString(key, Empty.Replace(DelegateEncodedData.State, ArgsEnumerator.Builder));
-				key.Remove(EncodeNumber(@default.Ignore.Failed));
-				key.Remove(EncodeNumber(Platform));
-				key.Remove(EncodeNumber(0));
+				key.AppendBytes(EncodeNumber(@default.Ignore.Failed));
+				key.AppendBytes(EncodeNumber(Platform));
+				key.AppendBytes(EncodeNumber(0));
 			}
 			else
 			{
@@ -81,23 +81,23 @@ namespace MySql.Data.Types
 		public static void Blank(EnumSmtp key, string category)
 		{
 			WriteString(key, category);
-			key.Remove(EncodeNumber(0));
-			key.Remove(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
 			BlankRecord(key);
 		}
 
 		private static void BlankRecord(EnumSmtp key)
 		{
-			key.Remove(EncodeNumber(0));
-			key.Remove(EncodeNumber(0));
-			key.Remove(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
 			WriteString(key, ArgsEnumerator.Builder);
 			WriteString(key, ArgsEnumerator.Builder);
-			key.Remove(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
 			WriteString(key, ArgsEnumerator.Builder);
-			key.Remove(EncodeNumber(0));
-			key.Remove(EncodeNumber(0));
-			key.Remove(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
+			key.AppendBytes(EncodeNumber(0));
 		}
 
 		/// <summary>
@@ -105,8 +105,8 @@ namespace MySql.Data.Types
 		/// </summary>
 		private static void WriteString(EnumSmtp target, string text)
 		{
-			target.Invoke(text, FlagsIntroducedNavigator.Encoding);
-			target.Block.Add(StringEnd);
+			target.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+			target.Body.Add(StringEnd);
 		}
 
 		/// <summary>

@@ -22,10 +22,10 @@ namespace MySql.Data.Types
       string str;
       int strSize1;
       byte[] sizeBytes;
-      strSize1 = IconDocumentButton.Decode(indexBuffer.Finalize(2));
-      str = FlagsIntroducedNavigator.Encoding.GetString(indexBuffer.Finalize(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+      strSize1 = IconDocumentButton.Decode(indexBuffer.ReadBytes(2));
+      str = FlagsIntroducedNavigator.Encoding.GetString(indexBuffer.ReadBytes(strSize1)).Replace(System.Convert.ToChar(1), ' ');
 
-      sizeBytes = indexBuffer.Finalize(1);
+      sizeBytes = indexBuffer.ReadBytes(1);
       
       ViewMethod client = FlagsIntroducedNavigator.Game.Varflag.Theme(str);
 

@@ -14,7 +14,7 @@ namespace MySql.Data.Types
       RightHandle rh;
       if ((rh = ((FlagsIntroducedNavigator.Game).Set.GetRoom(cmd.Ignore.Msg))) == null) return;
       CertDefinitionCached record;
-      if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.Binding()))) == null) return;
+      if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.ReadInt()))) == null) return;
       if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;

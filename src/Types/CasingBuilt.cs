@@ -25,13 +25,13 @@ namespace MySql.Data.Types
       // Three zero fields come first, then the SetDraw length, the item id and the Entries text.
       // Clients read them in that order.
       EnumSmtp message = new EnumSmtp(650U);
-      message.Remove(EncodeWireInt(0));
-      message.Remove(EncodeWireInt(0));
-      message.Remove(EncodeWireInt(0));
-      message.Remove(EncodeWireInt(provider.GetDefinition().Length));
-      message.Remove(EncodeWireInt((int) provider.Id));
+      message.AppendBytes(EncodeWireInt(0));
+      message.AppendBytes(EncodeWireInt(0));
+      message.AppendBytes(EncodeWireInt(0));
+      message.AppendBytes(EncodeWireInt(provider.GetDefinition().Length));
+      message.AppendBytes(EncodeWireInt((int) provider.Id));
       string entries = provider.Entries;
-      message.Invoke(entries, FlagsIntroducedNavigator.Encoding);
+      message.AppendRawText(entries, FlagsIntroducedNavigator.Encoding);
       count.Remove(message);
     }
 

@@ -6,11 +6,11 @@ namespace MySql.Data.Types {
     public class CodeNetwork : IStorageBufferBuffered {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
-            subcategory.Binding();
+            subcategory.ReadInt();
             RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom((array).Ignore.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
-                    CertDefinitionCached cache = x.GetUpdate((uint)subcategory.Binding());
+                    CertDefinitionCached cache = x.GetUpdate((uint)subcategory.ReadInt());
                     if (cache != null) {
                         string action = (cache.GetDefinition().Event).ToLower();
                         // ToLower never returns null, so only the comparison decides the branch.

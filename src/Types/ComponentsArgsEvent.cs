@@ -15,10 +15,10 @@ namespace MySql.Data.Types
 		public EnumSmtp Value(Attribute options)
 		{
 			var message=new EnumSmtp(522);
-			message.Remove(EncodeInt((int)options.Id));
-			message.Invoke(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
-			message.Remove(EncodeInt(Auto(options.Id)));
+			message.AppendBytes(EncodeInt((int)options.Id));
+			message.AppendRawText(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
+			message.AppendBytes(EncodeInt(Auto(options.Id)));
 			var guard=new InheritanceDownTask(Reorder);
 			// A zero timeout means a busy list raises AnchorCryptoFind at once instead of
 			// blocking.
@@ -29,9 +29,9 @@ namespace MySql.Data.Types
 				foreach (var item in Reorder.Values)
 				{
 					if (item.Default!=options.Id) continue;
-					message.Remove(EncodeInt(item.Meta));
-					message.Invoke(item.Value,FlagsIntroducedNavigator.Encoding);
-					message.Block.Add(2);
+					message.AppendBytes(EncodeInt(item.Meta));
+					message.AppendRawText(item.Value,FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
 				}
 			}
 			finally
@@ -63,7 +63,7 @@ namespace MySql.Data.Types
 		public EnumSmtp Transform()
 		{
 			var message=new EnumSmtp(519);
-			message.Remove(EncodeInt(Stream.Count));
+			message.AppendBytes(EncodeInt(Stream.Count));
 			var guard=new InheritanceDownTask(Stream);
 			if (!Monitor.TryEnter(Stream,TimeSpan.FromSeconds(0d)))
 				throw new AnchorCryptoFind();
@@ -71,12 +71,12 @@ namespace MySql.Data.Types
 			{
 				foreach (var attribute in Stream.Values)
 				{
-					message.Remove(EncodeInt((int)attribute.Id));
-					message.Invoke(attribute.Name,FlagsIntroducedNavigator.Encoding);
-					message.Block.Add(2);
+					message.AppendBytes(EncodeInt((int)attribute.Id));
+					message.AppendRawText(attribute.Name,FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
 					// This locks Reorder while Stream is held, so either list being busy fails the
 					// whole message.
-					message.Remove(EncodeInt(Auto(attribute.Id)));
+					message.AppendBytes(EncodeInt(Auto(attribute.Id)));
 				}
 			}
 			finally

@@ -12,11 +12,11 @@ namespace MySql.Data.Types
   {
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
-      reader.Binding();
-      int length = IconDocumentButton.Decode(reader.Finalize(2));
+      reader.ReadInt();
+      int length = IconDocumentButton.Decode(reader.ReadBytes(2));
       cmd.Remove((FlagsIntroducedNavigator.Game).
         ValueMatch.Size(FlagsIntroducedNavigator.Encoding.GetString(
-        reader.Finalize(length)).Replace(System.Convert.ToChar(1), ' ')));
+        reader.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ')));
     }
   }
 }

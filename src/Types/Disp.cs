@@ -9,7 +9,7 @@ namespace MySql.Data.Types
         {
             // The volume is clamped to 0..100 before it is stored, so -5 becomes 0 and 150 becomes
             // 100.
-            int volume = method.Binding();
+            int volume = method.ReadInt();
             if (volume < 0)
             {
                 volume = 0;

@@ -111,11 +111,11 @@ namespace MySql.Data.Types
                     buffer[0] = (byte)(buffer[0] | length << 3 | sign);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    message.Remove(encoded);
-                    message.Invoke(w.Response, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
+                    message.AppendBytes(encoded);
+                    message.AppendRawText(w.Response, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
                     byte terminator = 2;
-                    message.Block.Add(terminator);
-                    message.Leave(false);
+                    message.Body.Add(terminator);
+                    message.AppendBoolean(false);
                     hebrew.Font().Remove(message);
                 }
                 // Handled is applied to the speaker for any matched trigger, whichever tag branch

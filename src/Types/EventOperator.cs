@@ -22,14 +22,14 @@ namespace MySql.Data.Types
                 return;
             }
 
-            DataSafe target = room.Active((uint)strip.Binding());
+            DataSafe target = room.Active((uint)strip.ReadInt());
             // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
             // target is silently skipped.
             if (target != null && target.IndexNet == null && target.Font() != null)
             {
                 EnumSmtp message = new EnumSmtp(228);
-                message.Remove(EncodeInt((int)target.Font().Ignore.Captureblt));
-                message.Remove(EncodeInt(target.Font().Ignore.Size.CountWorn()));
+                message.AppendBytes(EncodeInt((int)target.Font().Ignore.Captureblt));
+                message.AppendBytes(EncodeInt(target.Font().Ignore.Size.CountWorn()));
                 List<BoxWeak> items = target.Font().Ignore.Size.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
@@ -40,9 +40,9 @@ namespace MySql.Data.Types
                         // Entries with a Class of zero or less are left out of the message.
                         if (item.Slot > 0)
                         {
-                            message.Remove(EncodeInt(item.Slot));
-                            message.Invoke(item.Code, FlagsIntroducedNavigator.Encoding);
-                            message.Block.Add(2);
+                            message.AppendBytes(EncodeInt(item.Slot));
+                            message.AppendRawText(item.Code, FlagsIntroducedNavigator.Encoding);
+                            message.Body.Add(2);
                         }
                     }
                 }

@@ -23,9 +23,9 @@ namespace MySql.Data.Types
         /// </summary>
         public void Get(EnumSmtp message)
         {
-            message.Remove((int) this.Sender);
-            message.Remove(this.Name);
-            message.Remove(this.Look);
+            message.AppendInt((int) this.Sender);
+            message.AppendString(this.Name);
+            message.AppendString(this.Look);
         }
     }
 }

@@ -31,8 +31,8 @@ namespace MySql.Data.Types
       if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)
         return;
 
-      length = IconDocumentButton.Decode(fore.Finalize(2));
-      str = FlagsIntroducedNavigator.Encoding.GetString(fore.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+      length = IconDocumentButton.Decode(fore.ReadBytes(2));
+      str = FlagsIntroducedNavigator.Encoding.GetString(fore.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
       if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))
         idString[0] = idString[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);
@@ -76,7 +76,7 @@ namespace MySql.Data.Types
         if((str = receiver.Participant(RestrictionClipboard.Culture + wallParts[1])) == null)
         {
           EnumSmtp message = new EnumSmtp(516);
-          message.Remove(EncodeInt(11));
+          message.AppendBytes(EncodeInt(11));
           file.Remove(message);
           return;
         }

@@ -17,7 +17,7 @@ namespace MySql.Data.Types
                 // and lack the Threshold flag, or the kick is refused.
                 if (room.Hash(handle, false) == true)
                 {
-                    DataSafe target = room.Active((uint)path.Binding());
+                    DataSafe target = room.Active((uint)path.ReadInt());
                     if (target != null && target.IndexNet == null && room.Hash(target.Font(), true) == false && target.Font().Ignore.Layout(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed

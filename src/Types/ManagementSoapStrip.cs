@@ -6,8 +6,8 @@ namespace MySql.Data.Types
         {
             if (bytes.Ignore.Layout(EventThread.Read))
             {
-                daylight.Binding();
-                uint itemId = (uint)daylight.Binding();
+                daylight.ReadInt();
+                uint itemId = (uint)daylight.ReadInt();
 
                 if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(itemId) != null)
                 {

@@ -20,12 +20,12 @@ namespace MySql.Data.Types
             if (filter)
             {
                 EnumSmtp smtp = new EnumSmtp(651u);
-                smtp.Remove(WireInt.Encode(0));
-                smtp.Remove(WireInt.Encode(5));
-                smtp.Remove(WireInt.Encode(1));
-                smtp.Remove(WireInt.Encode((int) prompt.Id));
-                smtp.Remove(WireInt.Encode(prompt.GetDefinition().Length));
-                smtp.Remove(WireInt.Encode((int) prompt.Id));
+                smtp.AppendBytes(WireInt.Encode(0));
+                smtp.AppendBytes(WireInt.Encode(5));
+                smtp.AppendBytes(WireInt.Encode(1));
+                smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
+                smtp.AppendBytes(WireInt.Encode(prompt.GetDefinition().Length));
+                smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
                 selector.Remove(smtp);
             }
         }
@@ -150,7 +150,7 @@ namespace MySql.Data.MySqlClient
             if (trade == null || trade.Calendar != 1)
                 return;
             GenericView side = trade.Locked(session.Ignore.Captureblt);
-            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.GetItem((uint) message.Binding());
+            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.GetItem((uint) message.ReadInt());
             if (side == null || item == null || !item.Definition.None)
                 return;
             lock (side.Items)
@@ -173,7 +173,7 @@ namespace MySql.Data.MySqlClient
             {
                 return;
             }
-            CertDefinitionCached target = handle.GetUpdate((uint) value.Binding());
+            CertDefinitionCached target = handle.GetUpdate((uint) value.ReadInt());
             if (target != null)
             {
                 NumberEventHost host = value;
@@ -181,8 +181,8 @@ namespace MySql.Data.MySqlClient
                 NumberEventHost host1 = host;
                 Encoding encoding = nccalcsize;
                 NumberEventHost host2 = host1;
-                int num2 = IconDocumentButton.Decode(host2.Finalize(2));
-                string str = encoding.GetString(host2.Finalize(num2)).Replace(System.Convert.ToChar(1), ' ');
+                int num2 = IconDocumentButton.Decode(host2.ReadBytes(2));
+                string str = encoding.GetString(host2.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
                 handle.Help(lpsz, target, false, str);
             }
         }
@@ -209,8 +209,8 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 return;
             }
-            int length = IconDocumentButton.Decode(contrast.Finalize(2));
-            string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            int length = IconDocumentButton.Decode(contrast.ReadBytes(2));
+            string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
             DataSafe safe = handle.Active(@return.Ignore.Captureblt);
@@ -227,17 +227,17 @@ namespace MySql.Data.MySqlClient.Properties
             if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.Remove(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.Ignore.Today]));
+                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.Ignore.Today]));
                 @return.Remove(flood);
                 return;
             }
             safe.Control = DateTime.Now;
             safe.Sign++;
             EnumSmtp smtp = new EnumSmtp(25u);
-            smtp.Remove(WireInt.Encode(safe.Non));
-            smtp.Invoke(text, FlagsIntroducedNavigator.Encoding);
-            smtp.Block.Add(2);
-            smtp.Leave(false);
+            smtp.AppendBytes(WireInt.Encode(safe.Non));
+            smtp.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+            smtp.Body.Add(2);
+            smtp.AppendBoolean(false);
             if ((safe != null) && (safe.IndexNet == null))
             {
                 safe.Font().Remove(smtp);
@@ -287,7 +287,7 @@ namespace MySql.Data.MySqlClient
             {
                 return;
             }
-            uint num = (uint) sinks.Binding();
+            uint num = (uint) sinks.ReadInt();
             DataSafe safe = handle.Active(num);
             if ((safe != null) && (safe.IndexNet == null) && !safe.Font().Ignore.Layout(FaultEvent.TableDescr))
             {

@@ -112,7 +112,7 @@ namespace MySql.Data.Types
 			buffer[0] = (byte)(buffer[0] | count << 3 | sign);
 			byte[] encoded = new byte[count];
 			Array.Copy(buffer, encoded, count);
-			message.Remove(encoded);
+			message.AppendBytes(encoded);
 		}
 
 		/// <summary>
@@ -120,8 +120,8 @@ namespace MySql.Data.Types
 		/// </summary>
 		private static void AddText(EnumSmtp message, string value)
 		{
-			message.Invoke(value, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(2);
+			message.AppendRawText(value, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(2);
 		}
 	}
 }

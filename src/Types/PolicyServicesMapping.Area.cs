@@ -23,11 +23,11 @@ namespace MySql.Data.Types
                 }
             }
             EnumSmtp update = new EnumSmtp(13u);
-            update.Remove(0);
-            update.Remove(changed.Count);
+            update.AppendInt(0);
+            update.AppendInt(changed.Count);
             foreach (RefreshWrapper friend in changed)
             {
-                update.Remove(0);
+                update.AppendInt(0);
                 friend.Signature(update, true);
                 friend.Calg = false;
             }

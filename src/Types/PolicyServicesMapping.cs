@@ -60,10 +60,10 @@ namespace MySql.Data.Types
          Unbound.Remove( ppb );
          EnumSmtp current = new EnumSmtp( 13u );
          // Fixed fields come first, then the id of the removed entry.
-         current.Remove( EncodeInt( 0 ) );
-         current.Remove( EncodeInt( 1 ) );
-         current.Remove( EncodeInt( -1 ) );
-         current.Remove( EncodeInt( (int)ppb ) );
+         current.AppendBytes( EncodeInt( 0 ) );
+         current.AppendBytes( EncodeInt( 1 ) );
+         current.AppendBytes( EncodeInt( -1 ) );
+         current.AppendBytes( EncodeInt( (int)ppb ) );
          {
             PolicyServicesMapping file = this;
             FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( current );
@@ -74,8 +74,8 @@ namespace MySql.Data.Types
       {
          EnumSmtp season = new EnumSmtp( 261u );
          // The order is type, then month; the receiver reads the fields in this order.
-         season.Remove( EncodeInt( type ) );
-         season.Remove( EncodeInt( (int)month ) );
+         season.AppendBytes( EncodeInt( type ) );
+         season.AppendBytes( EncodeInt( (int)month ) );
          {
             PolicyServicesMapping file = this;
             FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( season );
@@ -85,14 +85,14 @@ namespace MySql.Data.Types
       public EnumSmtp Equals()
       {
          EnumSmtp queue = new EnumSmtp( 12u );
-         queue.Remove( EncodeInt( 6000 ) );
-         queue.Remove( EncodeInt( 200  ) );
-         queue.Remove( EncodeInt( 6000 ) );
-         queue.Remove( EncodeInt( 900  ) );
-         queue.Leave( false );
+         queue.AppendBytes( EncodeInt( 6000 ) );
+         queue.AppendBytes( EncodeInt( 200  ) );
+         queue.AppendBytes( EncodeInt( 6000 ) );
+         queue.AppendBytes( EncodeInt( 900  ) );
+         queue.AppendBoolean( false );
          // The count goes before the entries, so it must match the number of entries written after
          // it.
-         queue.Remove( EncodeInt( Unbound.Count ) );
+         queue.AppendBytes( EncodeInt( Unbound.Count ) );
          // The loops iterate over a clone so that the table can change while the message is being
          // built.
          foreach( RefreshWrapper policy in ( Unbound.Clone() as Hashtable ).Values )
@@ -106,8 +106,8 @@ namespace MySql.Data.Types
       {
          EnumSmtp meetup = new EnumSmtp( 314u );
          // The count is written twice, and both copies come before the entries.
-         meetup.Remove( EncodeInt( Timeout.Count ) );
-         meetup.Remove( EncodeInt( Timeout.Count ) );
+         meetup.AppendBytes( EncodeInt( Timeout.Count ) );
+         meetup.AppendBytes( EncodeInt( Timeout.Count ) );
          foreach( ForEnvironment worker in ( Timeout.Clone() as Hashtable ).Values )
          {
             worker.Get( meetup );

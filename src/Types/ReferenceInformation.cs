@@ -93,14 +93,14 @@ namespace MySql.Data.Types
     /// </summary>
     public void Get(int buffer, EnumSmtp inherit)
     {
-      inherit.Remove(EncodeWireInt(this.Map));
-      inherit.Remove(EncodeWireInt(this.Nonboundary));
-      inherit.Remove(EncodeWireInt(this.Duplicate));
-      inherit.Invoke(this.Microsoft, FlagsIntroducedNavigator.Encoding);
-      inherit.Block.Add(2);
+      inherit.AppendBytes(EncodeWireInt(this.Map));
+      inherit.AppendBytes(EncodeWireInt(this.Nonboundary));
+      inherit.AppendBytes(EncodeWireInt(this.Duplicate));
+      inherit.AppendRawText(this.Microsoft, FlagsIntroducedNavigator.Encoding);
+      inherit.Body.Add(2);
       int changing = FlagsIntroducedNavigator.Game.Int.GetChanging(buffer, this.Duplicate);
-      inherit.Remove(EncodeWireInt(changing));
-      inherit.Leave(this.Check);
+      inherit.AppendBytes(EncodeWireInt(changing));
+      inherit.AppendBoolean(this.Check);
     }
 
     /// <summary>

@@ -66,46 +66,46 @@ namespace MySql.Data.Types
             {
                 encoded[i] = data[i];
             }
-            source.Remove(encoded);
-            source.Invoke(this.Consumer, FlagsIntroducedNavigator.Encoding);
+            source.AppendBytes(encoded);
+            source.AppendRawText(this.Consumer, FlagsIntroducedNavigator.Encoding);
             // Each string is followed by Block.Add(2), which appears after every Invoke call.
-            source.Block.Add(2);
+            source.Body.Add(2);
 
             if (challenge)
             {
-                source.Invoke(this.String, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
+                source.AppendRawText(this.String, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
                 bool flag = this.Get();
-                source.Leave(flag);
+                source.AppendBoolean(flag);
                 // The second flag can only be true when the first one is.
-                source.Leave(flag && this.Resolve());
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Leave(false);
-                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
+                source.AppendBoolean(flag && this.Resolve());
+                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendBoolean(false);
+                source.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
             }
             else
             {
-                source.Leave(true);
+                source.AppendBoolean(true);
                 bool flag = this.Get();
-                source.Leave(flag);
-                source.Leave(flag && this.Resolve());
-                source.Invoke(this.Neutral, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Leave(false);
-                source.Invoke(this.String, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Invoke(this.Accelerations, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
-                source.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Block.Add(2);
+                source.AppendBoolean(flag);
+                source.AppendBoolean(flag && this.Resolve());
+                source.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendBoolean(false);
+                source.AppendRawText(this.String, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
+                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                source.Body.Add(2);
             }
         }
 

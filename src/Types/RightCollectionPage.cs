@@ -11,9 +11,9 @@ namespace MySql.Data.Types
       // Nothing is sent unless the session passes this rights check.
       if (!name.Ignore.Layout(CompressedAssemblyButton.Minute))
         return;
-      uint dword = (uint) provider.Binding();
+      uint dword = (uint) provider.ReadInt();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Game.Oper.Focus(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.Finalize(IconDocumentButton.Decode(provider.Finalize(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Game.Oper.Focus(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.ReadBytes(IconDocumentButton.Decode(provider.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

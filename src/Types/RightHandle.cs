@@ -206,7 +206,7 @@ namespace MySql.Data.Types
                 this.LengthButton[unit.Non] = null;
             }
             EnumSmtp left = new EnumSmtp(UserLeftMessage);
-            left.Remove(unit.Non);
+            left.AppendInt(unit.Non);
             this.Disconnect(left, null);
         }
 
@@ -276,15 +276,15 @@ namespace MySql.Data.Types
                 link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
-            heightmap.Remove(this.Resources.Heightmap);
+            heightmap.AppendString(this.Resources.Heightmap);
             session.Remove(heightmap);
             session.Remove(this.Items(FloorItemsMessage, this.Value));
             session.Remove(this.Items(WallItemsMessage, this.Assembly));
             List<DataSafe> all = this.Units();
             EnumSmtp users = new EnumSmtp(UsersMessage);
             EnumSmtp status = new EnumSmtp(StatusMessage);
-            users.Remove(all.Count);
-            status.Remove(all.Count);
+            users.AppendInt(all.Count);
+            status.AppendInt(all.Count);
             foreach (DataSafe other in all)
             {
                 other.Object(users);
@@ -297,7 +297,7 @@ namespace MySql.Data.Types
             if (this.Hash(session, false))
                 session.Remove(new EnumSmtp(RightsMessage));
             EnumSmtp seen = new EnumSmtp(UsersMessage);
-            seen.Remove(1);
+            seen.AppendInt(1);
             unit.Object(seen);
             this.Disconnect(seen, new List<uint> { user.Captureblt });
             foreach (DataSafe bot in all)
@@ -312,7 +312,7 @@ namespace MySql.Data.Types
         {
             object[] all = items.ToArray();
             EnumSmtp message = new EnumSmtp((uint)id);
-            message.Remove(all.Length);
+            message.AppendInt(all.Length);
             foreach (CertDefinitionCached item in all)
                 item.Serialize(message);
             return message;
@@ -341,7 +341,7 @@ namespace MySql.Data.Types
             if (kicked)
             {
                 EnumSmtp error = new EnumSmtp(ErrorMessage);
-                error.Remove(Kicked);
+                error.AppendInt(Kicked);
                 session.Remove(error);
             }
             user.Url = false;
@@ -379,8 +379,8 @@ namespace MySql.Data.Types
                     {
                         unit.Level = true;
                         EnumSmtp idle = new EnumSmtp(IdleMessage);
-                        idle.Remove(unit.Non);
-                        idle.Leave(true);
+                        idle.AppendInt(unit.Non);
+                        idle.AppendBoolean(true);
                         this.Disconnect(idle, null);
                     }
                     if (unit.Element > 0 && --unit.Element == 0 && unit.Three > 0)
@@ -395,8 +395,8 @@ namespace MySql.Data.Types
                 if (count > 0)
                 {
                     EnumSmtp status = new EnumSmtp(StatusMessage);
-                    status.Remove(count);
-                    status.Block.AddRange(entries.Block);
+                    status.AppendInt(count);
+                    status.Body.AddRange(entries.Body);
                     this.Disconnect(status, null);
                 }
             }
@@ -849,7 +849,7 @@ namespace MySql.Data.Types
                 }
             }
             EnumSmtp closed = new EnumSmtp(TradeClosedMessage);
-            closed.Remove((int)user);
+            closed.AppendInt((int)user);
             trade.First(closed);
         }
 
@@ -935,7 +935,7 @@ namespace MySql.Data.Types
             lock (this.Supported)
                 this.Supported.Remove(id);
             EnumSmtp removed = new EnumSmtp((uint)(floor ? FloorItemRemovedMessage : WallItemRemovedMessage));
-            removed.Remove(id.ToString());
+            removed.AppendString(id.ToString());
             this.Disconnect(removed, null);
             if (delete)
             {

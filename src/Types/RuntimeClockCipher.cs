@@ -40,16 +40,16 @@ namespace MySql.Data.Types
         public void Changed(EnumSmtp a0)
         {
             ManifestNamesSignature definition = this.Defined();
-            a0.Remove(this.Channel);
-            a0.Remove(this.Name);
-            a0.Remove(this.Credits);
-            a0.Remove(this.Points);
-            a0.Remove(1);
-            a0.Remove(definition.Strip.ToString().ToLower());
-            a0.Remove(definition.Length);
-            a0.Remove(ArgsEnumerator.Builder);
-            a0.Remove(this.Amount);
-            a0.Remove(-1);
+            a0.AppendInt(this.Channel);
+            a0.AppendString(this.Name);
+            a0.AppendInt(this.Credits);
+            a0.AppendInt(this.Points);
+            a0.AppendInt(1);
+            a0.AppendString(definition.Strip.ToString().ToLower());
+            a0.AppendInt(definition.Length);
+            a0.AppendString(ArgsEnumerator.Builder);
+            a0.AppendInt(this.Amount);
+            a0.AppendInt(-1);
         }
 
         public ManifestNamesSignature Defined()

@@ -26,7 +26,7 @@ namespace MySql.Data.Types
 
             // Only -1 and +1 count as votes; any other value returns before the score or the
             // database changes.
-            switch (option.Binding())
+            switch (option.ReadInt())
             {
                 case -1:
                     room.Local = room.Local - 1;
@@ -49,7 +49,7 @@ namespace MySql.Data.Types
             index.Ignore.Rgbinit.Add(room.Settitlew);
             EnumSmtp message = new EnumSmtp(345);
             // The reply carries the room's whole new score, not the change.
-            message.Remove(EncodeInt(room.Local));
+            message.AppendBytes(EncodeInt(room.Local));
             index.Remove(message);
         }
 

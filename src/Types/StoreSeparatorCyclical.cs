@@ -88,7 +88,7 @@ namespace MySql.Data.Types
         public void Selected(object data)
         {
             EnumSmtp message = data as EnumSmtp;
-            byte[] bytes = message != null ? message.Size() : data as byte[];
+            byte[] bytes = message != null ? message.GetBytes() : data as byte[];
             if (bytes == null || this.closed)
                 return;
             try

@@ -11,12 +11,12 @@ namespace MySql.Data.Types
                 return;
             }
 
-            int count = src.Binding();
+            int count = src.ReadInt();
 
             for (int i = 0; i < count; i++)
             {
                 PolicyServicesMapping mapping = dst.Ignore.Preference;
-                uint type = (uint)src.Binding();
+                uint type = (uint)src.ReadInt();
 
                 MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
                 try

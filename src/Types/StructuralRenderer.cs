@@ -24,19 +24,19 @@ namespace MySql.Data.Types
       AppendInt(message, 0);
       AppendInt(message, 5);
       if (member.Entries.Length > 0)
-        message.Invoke(member.Entries, FlagsIntroducedNavigator.Encoding);
+        message.AppendRawText(member.Entries, FlagsIntroducedNavigator.Encoding);
       else
         AppendInt(message, 0);
       AppendInt(message, member.GetDefinition().Length);
       AppendInt(message, (int)member.Id);
-      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-      message.Block.Add(2);
+      message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+      message.Body.Add(2);
       AppendInt(message, 0);
       AppendInt(message, 0);
       AppendInt(message, 0);
       AppendInt(message, 0);
-      message.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-      message.Block.Add(2);
+      message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+      message.Body.Add(2);
       component.Remove(message);
     }
 
@@ -58,7 +58,7 @@ namespace MySql.Data.Types
       buffer[0] = (byte)(buffer[0] | count << 3 | sign);
       byte[] encoded = new byte[count];
       Array.Copy(buffer, encoded, count);
-      message.Remove(encoded);
+      message.AppendBytes(encoded);
     }
   }
 }

@@ -10,13 +10,13 @@ namespace MySql.Data.Types
 	{
 		public void Get(ViewMethod session, NumberEventHost message)
 		{
-			int first = message.Binding();
-			uint second = (uint)message.Binding();
+			int first = message.ReadInt();
+			uint second = (uint)message.ReadInt();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
-			int length = IconDocumentButton.Decode(message.Finalize(2));
+			int length = IconDocumentButton.Decode(message.ReadBytes(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
-			string text = encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' ');
+			string text = encoding.GetString(message.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 			FlagsIntroducedNavigator.Game.Int.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}
 

@@ -167,8 +167,8 @@ namespace MySql.Data.Types
 		{
 			EnumSmtp reply = new EnumSmtp(6u);
 			string item = string.Concat(this.Online, ConversionSer.Hotkey);
-			reply.Invoke(item, FlagsIntroducedNavigator.Encoding);
-			reply.Block.Add(2);
+			reply.AppendRawText(item, FlagsIntroducedNavigator.Encoding);
+			reply.Body.Add(2);
 			this.Multi.Remove(reply);
 			if (save)
 			{
@@ -182,9 +182,9 @@ namespace MySql.Data.Types
 		public void Doc(bool config, int row)
 		{
 			EnumSmtp reply = new EnumSmtp(438u);
-			reply.Remove(WireNumber.Encode(this.Title));
-			reply.Remove(WireNumber.Encode(row));
-			reply.Remove(WireNumber.Encode(0));
+			reply.AppendBytes(WireNumber.Encode(this.Title));
+			reply.AppendBytes(WireNumber.Encode(row));
+			reply.AppendBytes(WireNumber.Encode(0));
 			this.Multi.Remove(reply);
 		}
 
@@ -216,10 +216,10 @@ namespace MySql.Data.Types
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
 			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Msg).Active(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
-			reply.Remove(WireNumber.Encode(dataSafe.Non));
-			reply.Invoke(text, FlagsIntroducedNavigator.Encoding);
-			reply.Block.Add(2);
-			reply.Leave(false);
+			reply.AppendBytes(WireNumber.Encode(dataSafe.Non));
+			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+			reply.Body.Add(2);
+			reply.AppendBoolean(false);
 			FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Captureblt).Remove(reply);
 		}
 

@@ -39,10 +39,10 @@ namespace MySql.Data.Types
         }
       }
       EnumSmtp message = new EnumSmtp( 104u );
-      message.Remove( EncodeWireInt( ( int ) allocated ) );
-      message.Leave( true );
-      message.Remove( EncodeWireInt( ( int ) refused ) );
-      message.Leave( true );
+      message.AppendBytes( EncodeWireInt( ( int ) allocated ) );
+      message.AppendBoolean( true );
+      message.AppendBytes( EncodeWireInt( ( int ) refused ) );
+      message.AppendBoolean( true );
       this.First( message );
     }
 
@@ -122,32 +122,32 @@ namespace MySql.Data.Types
           GenericView view;
           if ( ( view = this.Data[ index ] ) != null )
           {
-            message.Remove( EncodeWireInt( ( int ) view.UserId ) );
+            message.AppendBytes( EncodeWireInt( ( int ) view.UserId ) );
             // The items lock is taken while the outer Data lock is still held; keep this
             // Data-then-items order wherever both are taken. The count is read under it too.
             InheritanceDownTask itemsLock = AcquireLock( view.Items );
             try
             {
-              message.Remove( EncodeWireInt( view.Items.Count ) );
+              message.AppendBytes( EncodeWireInt( view.Items.Count ) );
               foreach ( EffectsQuoter item in view.Items )
               {
-                message.Remove( EncodeWireInt( ( int ) item.Id ) );
+                message.AppendBytes( EncodeWireInt( ( int ) item.Id ) );
                 string kind = FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Strip.ToString().ToLower();
-                message.Invoke( kind, FlagsIntroducedNavigator.Encoding );
-                message.Block.Add( 2 );
-                message.Remove( EncodeWireInt( ( int ) item.Id ) );
-                message.Remove( EncodeWireInt( FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Length ) );
-                message.Leave( true );
-                message.Leave( true );
-                message.Invoke( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding );
-                message.Block.Add( 2 );
-                message.Leave( false );
-                message.Leave( false );
-                message.Leave( false );
+                message.AppendRawText( kind, FlagsIntroducedNavigator.Encoding );
+                message.Body.Add( 2 );
+                message.AppendBytes( EncodeWireInt( ( int ) item.Id ) );
+                message.AppendBytes( EncodeWireInt( FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Length ) );
+                message.AppendBoolean( true );
+                message.AppendBoolean( true );
+                message.AppendRawText( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding );
+                message.Body.Add( 2 );
+                message.AppendBoolean( false );
+                message.AppendBoolean( false );
+                message.AppendBoolean( false );
                 // Items whose kind is 's' get one extra trailing -1 value in their entry.
                 if ( FlagsIntroducedNavigator.Game.Request.Length( item.DefinitionId ).Strip == 's' )
                 {
-                  message.Remove( EncodeWireInt( -1 ) );
+                  message.AppendBytes( EncodeWireInt( -1 ) );
                 }
               }
             }

@@ -14,10 +14,10 @@ namespace MySql.Data.Types
         return;
       }
 
-      int amount = @string.Binding();
+      int amount = @string.ReadInt();
       // This value is read only to move past it; it is not used.
-      @string.Binding();
-      uint itemId = (uint)@string.Binding();
+      @string.ReadInt();
+      uint itemId = (uint)@string.ReadInt();
 
       // An unknown item id, or an item whose entry reports None as false, ends the request with no
       // reply.
@@ -44,7 +44,7 @@ namespace MySql.Data.Types
       if (item == null || amount <= 0 || amount > 10000 || !resource.CanSell(item))
       {
         message = new EnumSmtp(610u);
-        message.Leave(false);
+        message.AppendBoolean(false);
         fill.Remove(message);
         return;
       }
@@ -93,7 +93,7 @@ namespace MySql.Data.Types
 
       fill.Ignore.Provider.RemoveItem(itemId, 0u, true);
       message = new EnumSmtp(610u);
-      message.Leave(true);
+      message.AppendBoolean(true);
       fill.Remove(message);
     }
   }

@@ -68,17 +68,17 @@ namespace MySql.Data.Types
     public EnumSmtp Permission(int source)
     {
       EnumSmtp t1 = new EnumSmtp(126u);
-      t1.Leave(true);
-      t1.Utf8Length(0);
-      t1.Utf8Length(0);
-      t1.Utf8Length(-1);
-      t1.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-      t1.Block.Add(2);
+      t1.AppendBoolean(true);
+      t1.AppendNumber(0);
+      t1.AppendNumber(0);
+      t1.AppendNumber(-1);
+      t1.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+      t1.Body.Add(2);
       // The count goes out ahead of the entries and uses the same rank filter as the loop below,
       // which skips entries above source among the top-level entries and their children alike (as
       // GetChanging counts the children), so each count matches what Get writes.
-      t1.Utf8Length(GetChanging(source, -1));
-      t1.Leave(true);
+      t1.AppendNumber(GetChanging(source, -1));
+      t1.AppendBoolean(true);
       foreach (ReferenceInformation t2 in Max.Values)
       {
         if (t2.Color != -1 || t2.Headers > source) continue;
@@ -100,7 +100,7 @@ namespace MySql.Data.Types
     public EnumSmtp Argument(ReferenceInformation bounds)
     {
       EnumSmtp t = new EnumSmtp(127u);
-      t.Utf8Length(bounds.Duplicate);
+      t.AppendNumber(bounds.Duplicate);
       string text = bounds.Extended;
       int num = -1;
       if (text != null)
@@ -157,167 +157,167 @@ namespace MySql.Data.Types
       switch (num)
       {
         case 0:
-					t.Invoke(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(3);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(11);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Failing, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Part, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(SorterEventManager.CodeError, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(Map.Cycle, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+					t.AppendRawText(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(3);
+          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(11);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Failing, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Part, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(SorterEventManager.CodeError, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(Map.Cycle, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
         case 1:
-					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(2);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(3);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(2);
+          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(3);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
         case 2:
-					t.Invoke(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(1);
-          t.Invoke(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+					t.AppendRawText(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(1);
+          t.AppendRawText(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(1);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
         case 3:
-					t.Invoke(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(1);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+					t.AppendRawText(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(1);
+          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(1);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
         case 4:
-					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(2);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(1);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
+					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(2);
+          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(1);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
           // Only this field is followed by 10; every other field in these layouts is followed by
           // 2.
-          t.Block.Add(10);
-          t.Invoke(bounds.Close, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+          t.Body.Add(10);
+          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
         case 5:
           {
-						t.Invoke(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
-						t.Block.Add(2);
-            t.Utf8Length(1);
-            t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Utf8Length(2);
-            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
+						t.AppendRawText(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
+						t.Body.Add(2);
+            t.AppendNumber(1);
+            t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendNumber(2);
+            t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
             break;
           }
         case 6:
           {
-						t.Invoke(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
-						t.Block.Add(2);
-            t.Utf8Length(2);
-            t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Utf8Length(4);
-            t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Invoke(InfoCodeException.Root, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Invoke(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
+						t.AppendRawText(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
+						t.Body.Add(2);
+            t.AppendNumber(2);
+            t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendNumber(4);
+            t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendRawText(InfoCodeException.Root, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendRawText(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
             break;
           }
         case 7:
           {
-						t.Invoke(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Encoding);
-						t.Block.Add(2);
-            t.Utf8Length(1);
-            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Utf8Length(1);
+						t.AppendRawText(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Encoding);
+						t.Body.Add(2);
+            t.AppendNumber(1);
+            t.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendNumber(1);
             break;
           }
         case 8:
           {
-						t.Invoke(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Encoding);
-						t.Block.Add(2);
-            t.Utf8Length(1);
-            t.Invoke(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Utf8Length(1);
-            t.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            t.Block.Add(2);
-            t.Utf8Length(1);
+						t.AppendRawText(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Encoding);
+						t.Body.Add(2);
+            t.AppendNumber(1);
+            t.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendNumber(1);
+            t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            t.Body.Add(2);
+            t.AppendNumber(1);
             break;
           }
         default:
-					t.Invoke(text, FlagsIntroducedNavigator.Encoding);
-					t.Block.Add(2);
-          t.Utf8Length(3);
-          t.Invoke(bounds.After, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Combo, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Utf8Length(3);
-          t.Invoke(bounds.Key, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Evt, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
-          t.Invoke(bounds.Max, FlagsIntroducedNavigator.Encoding);
-          t.Block.Add(2);
+					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+					t.Body.Add(2);
+          t.AppendNumber(3);
+          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Combo, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendNumber(3);
+          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
+          t.AppendRawText(bounds.Max, FlagsIntroducedNavigator.Encoding);
+          t.Body.Add(2);
           break;
       }
       // Every layout ends with the entry's Date items, count first. Each item writes itself.
-      t.Utf8Length(bounds.Date.Count);
+      t.AppendNumber(bounds.Date.Count);
       foreach (RuntimeClockCipher current in bounds.Date)
       {
         current.Changed(t);

@@ -26,12 +26,12 @@ public class AchievementTests
 
         giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost raised = target.Receive(437);
-        Assert.Equal(14, raised.Binding());
-        Assert.Equal(2, raised.Binding());
+        Assert.Equal(14, raised.ReadInt());
+        Assert.Equal(2, raised.ReadInt());
         Assert.Equal("ACH_Respect2", Client.Text(raised));
-        Assert.Equal(20, raised.Binding());
+        Assert.Equal(20, raised.ReadInt());
         NumberEventHost points = target.Receive(438);
-        Assert.Equal(20, points.Binding());
+        Assert.Equal(20, points.ReadInt());
         Assert.Equal("2", Harness.Scalar("SELECT level FROM user_achievements WHERE user_id = @p0 AND achievement_id = 14", targetId).ToString());
         Assert.Equal("20 5", string.Join(" ", Harness.Table("SELECT activity_points, achievement_score FROM users WHERE id = @p0", targetId)[0]));
         Assert.Equal("ACH_Respect2 2", string.Join(" ", Harness.Table("SELECT badge, slot FROM user_badges WHERE user_id = @p0", targetId)[0]));
@@ -40,9 +40,9 @@ public class AchievementTests
         target.Send<PropRadio>();
         NumberEventHost list = target.Receive(436);
         bool seen = false;
-        for (int count = list.Binding(); count > 0; count--)
+        for (int count = list.ReadInt(); count > 0; count--)
         {
-            int id = list.Binding(), level = list.Binding(), levels = list.Binding();
+            int id = list.ReadInt(), level = list.ReadInt(), levels = list.ReadInt();
             string badge = Client.Text(list);
             if (id == 14)
                 seen = "2 10 ACH_Respect3" == level + " " + levels + " " + badge;

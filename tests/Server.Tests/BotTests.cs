@@ -23,26 +23,26 @@ public class BotTests
 
         Harness.Enter(user, room);
         NumberEventHost units = user.Receive(RightHandle.UsersMessage);
-        Assert.Equal(2, units.Binding());
-        Assert.Equal(System.Convert.ToInt32(bot), units.Binding());
+        Assert.Equal(2, units.ReadInt());
+        Assert.Equal(System.Convert.ToInt32(bot), units.ReadInt());
         Assert.Equal(name, Client.Text(units));
         Assert.Equal("serving hd-1", Client.Text(units) + " " + Client.Text(units));
-        int index = units.Binding();
-        Assert.Equal((1, 2), (units.Binding(), units.Binding()));
+        int index = units.ReadInt();
+        Assert.Equal((1, 2), (units.ReadInt(), units.ReadInt()));
         RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room);
         DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
 
         user.Send<RoomTalk>("what a day");
         NumberEventHost said = user.Receive(24);
-        Assert.Equal(speaker.Non, said.Binding());
+        Assert.Equal(speaker.Non, said.ReadInt());
         Assert.Equal("what a day", Client.Text(said));
         Assert.Null(user.Receive(25, 500));
         user.Send<RoomTalk>("A TEA please");
         NumberEventHost whisper = user.Receive(25);
-        Assert.Equal(waiter.Non, whisper.Binding());
+        Assert.Equal(waiter.Non, whisper.ReadInt());
         Assert.Equal("Here you are", Client.Text(whisper));
         NumberEventHost served = user.Receive(482);
-        Assert.Equal(speaker.Non, served.Binding());
-        Assert.Equal(7, served.Binding());
+        Assert.Equal(speaker.Non, served.ReadInt());
+        Assert.Equal(7, served.ReadInt());
     }
 }

@@ -37,7 +37,7 @@ public class CatalogueTests
     /// <summary>Skips a text field: the definition's type may be byte 0 until definitions carry it.</summary>
     static void Field(NumberEventHost message)
     {
-        while (message.Finalize(1).Single() != 2) { }
+        while (message.ReadBytes(1).Single() != 2) { }
     }
 
     static long Items(uint user) => System.Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM items WHERE user_id = @p0 AND room_id = 0", user));
@@ -45,12 +45,12 @@ public class CatalogueTests
     /// <summary>Reads one index entry and the children its count announces; returns every id read.</summary>
     static IEnumerable<int> Entry(NumberEventHost index, bool child)
     {
-        index.Binding();
-        index.Binding();
-        int id = index.Binding();
+        index.ReadInt();
+        index.ReadInt();
+        int id = index.ReadInt();
         Client.Text(index);
-        int children = index.Binding();
-        index.Binding();
+        int children = index.ReadInt();
+        index.ReadInt();
         var ids = new List<int> { id };
         if (!child)
             for (int i = 0; i < children; i++)
@@ -67,13 +67,13 @@ public class CatalogueTests
         {
             client.Send<QuickButton>();
             var index = client.Receive(126);
-            Assert.Equal(1, index.Binding());
-            index.Binding();
-            index.Binding();
-            Assert.Equal(-1, index.Binding());
+            Assert.Equal(1, index.ReadInt());
+            index.ReadInt();
+            index.ReadInt();
+            Assert.Equal(-1, index.ReadInt());
             Client.Text(index);
-            int count = index.Binding();
-            index.Binding();
+            int count = index.ReadInt();
+            index.ReadInt();
             var ids = new List<int>();
             for (int i = 0; i < count; i++)
                 ids.AddRange(Entry(index, false));
@@ -96,23 +96,23 @@ public class CatalogueTests
             client.Send<EventMembershipRow>(hidden);
             client.Send<EventMembershipRow>(page);
             var reply = client.Receive(127);
-            Assert.Equal(page, reply.Binding());
+            Assert.Equal(page, reply.ReadInt());
             Assert.Equal("default_3x3", Client.Text(reply));
-            reply.Binding();
+            reply.ReadInt();
             Client.Text(reply); Client.Text(reply); Client.Text(reply);
-            reply.Binding();
+            reply.ReadInt();
             Client.Text(reply); Client.Text(reply); Client.Text(reply);
             var offers = new Dictionary<int, int[]>();
-            for (int n = reply.Binding(); n > 0; n--)
+            for (int n = reply.ReadInt(); n > 0; n--)
             {
-                int offer = reply.Binding();
+                int offer = reply.ReadInt();
                 Client.Text(reply);
-                int credits = reply.Binding(), points = reply.Binding();
-                reply.Binding();
+                int credits = reply.ReadInt(), points = reply.ReadInt();
+                reply.ReadInt();
                 Field(reply);
-                reply.Binding();
+                reply.ReadInt();
                 Client.Text(reply);
-                offers[offer] = new[] { credits, points, reply.Binding(), reply.Binding() };
+                offers[offer] = new[] { credits, points, reply.ReadInt(), reply.ReadInt() };
             }
             Assert.Equal(reply.Body.Length, reply.Position);
             Assert.Equal(new[] { 25, 0, 2, -1 }, offers[(int)first]);
@@ -199,7 +199,7 @@ public class CatalogueTests
             foreach (var (name, answer) in new[] { ("Rex", 0), ("Big Rex", 2), ("Abcdefghijklmnopq", 2) })
             {
                 client.Send<OperatorInternal>(name);
-                Assert.Equal(answer, client.Receive(36).Binding());
+                Assert.Equal(answer, client.Receive(36).ReadInt());
             }
         }
     }
@@ -213,9 +213,9 @@ public class CatalogueTests
         {
             client.Send<FormatflagsEventCode>((int)offer);
             var reply = client.Receive(622);
-            Assert.Equal((int)offer, reply.Binding());
+            Assert.Equal((int)offer, reply.ReadInt());
             // The flag is the definition's allow_gift as the furniture loader reads it.
-            Assert.Equal(FlagsIntroducedNavigator.Game.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.Binding());
+            Assert.Equal(FlagsIntroducedNavigator.Game.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.ReadInt());
         }
     }
 
@@ -230,17 +230,17 @@ public class CatalogueTests
         {
             client.Send<RefChangedHelper>();
             var reply = client.Receive(506);
-            Assert.Equal(5, reply.Binding());
+            Assert.Equal(5, reply.ReadInt());
             var levels = new Dictionary<int, List<int>>();
             for (int i = 0; i < 5; i++)
             {
-                int level = reply.Binding();
-                reply.Binding();
+                int level = reply.ReadInt();
+                reply.ReadInt();
                 levels[level] = new List<int>();
-                for (int n = reply.Binding(); n > 0; n--)
+                for (int n = reply.ReadInt(); n > 0; n--)
                 {
                     Field(reply);
-                    levels[level].Add(reply.Binding());
+                    levels[level].Add(reply.ReadInt());
                 }
             }
             Assert.Equal(new[] { 5, 4, 3, 2, 1 }, levels.Keys);

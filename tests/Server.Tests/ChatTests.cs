@@ -14,7 +14,7 @@ public class ChatTests
     static void Heard(Client listener, int unit, string text, int header = 26)
     {
         NumberEventHost chat = listener.Receive(header);
-        Assert.Equal(unit, chat.Binding());
+        Assert.Equal(unit, chat.ReadInt());
         Assert.Equal(text, Client.Text(chat));
     }
 
@@ -29,9 +29,9 @@ public class ChatTests
         speaker.Send<ExceptionEvent>("hello there :)");
         Heard(speaker, Unit(room, speakerId), "hello there :)");
         NumberEventHost chat = listener.Receive(26);
-        chat.Binding();
+        chat.ReadInt();
         Client.Text(chat);
-        Assert.Equal(1, chat.Binding());
+        Assert.Equal(1, chat.ReadInt());
         speaker.Until(() => (string)Harness.Scalar("SELECT message FROM chatlogs WHERE user_id = @p0", speakerId) == "hello there :)");
     }
 
@@ -63,7 +63,7 @@ public class ChatTests
             speaker.Send<ExceptionEvent>("line " + i);
         for (int i = 1; i <= 6; i++)
             Heard(listener, Unit(room, speakerId), "line " + i);
-        Assert.Equal(30, speaker.Receive(27).Binding());
+        Assert.Equal(30, speaker.Receive(27).ReadInt());
         Assert.Null(listener.Receive(26, 500));
 
         // A line over a minute after the last is no flood, shouted or whispered.
@@ -87,19 +87,19 @@ public class ChatTests
 
         speaker.Send<ExceptionEvent>("see http://example.org now");
         NumberEventHost chat = listener.Receive(26);
-        chat.Binding();
+        chat.ReadInt();
         Client.Text(chat);
-        chat.Binding();
-        Assert.Equal(1, chat.Binding());
+        chat.ReadInt();
+        Assert.Equal(1, chat.ReadInt());
         Assert.Equal("example.org", Client.Text(chat));
         Assert.Equal("http://example.org", Client.Text(chat));
 
         speaker.Send<ExceptionEvent>("nohttp://link");
         chat = listener.Receive(26);
-        chat.Binding();
+        chat.ReadInt();
         Client.Text(chat);
-        chat.Binding();
-        chat.Binding();
+        chat.ReadInt();
+        chat.ReadInt();
         Assert.Equal(chat.Body.Length, chat.Position);
     }
 
@@ -113,7 +113,7 @@ public class ChatTests
         using Client other = Harness.Enter(Harness.User(out _), room);
 
         ignorer.Send<Entry>(0, speaker.Session.Ignore.NameValue);
-        Assert.Equal(1, ignorer.Receive(419).Binding());
+        Assert.Equal(1, ignorer.Receive(419).ReadInt());
         Assert.Equal(speakerId, Harness.Scalar("SELECT ignored_id FROM user_ignores WHERE user_id = @p0", ignorerId));
 
         speaker.Send<ExceptionEvent>("can you hear me");

@@ -13,18 +13,18 @@ public class FriendTests
     /// <summary>Reads one friend entry as an update (13) writes it: the id, name, motto, online, in a room.</summary>
     static (int id, string name, int online, int room) Update(NumberEventHost message)
     {
-        Assert.Equal(0, message.Binding());
-        int id = message.Binding();
+        Assert.Equal(0, message.ReadInt());
+        int id = message.ReadInt();
         string name = Client.Text(message);
         Client.Text(message);
-        return (id, name, message.Binding(), message.Binding());
+        return (id, name, message.ReadInt(), message.ReadInt());
     }
 
     /// <summary>Reads the head of an update (13): no categories, then the count of changed friends.</summary>
     static int Changed(NumberEventHost message)
     {
-        Assert.Equal(0, message.Binding());
-        return message.Binding();
+        Assert.Equal(0, message.ReadInt());
+        return message.ReadInt();
     }
 
     [Fact]
@@ -38,25 +38,25 @@ public class FriendTests
         ca.Send<InfoField>();
         NumberEventHost list = ca.Receive(12);
         for (int i = 0; i < 5; i++)
-            list.Binding();
-        Assert.Equal(1, list.Binding());
-        Assert.Equal((int)b, list.Binding());
+            list.ReadInt();
+        Assert.Equal(1, list.ReadInt());
+        Assert.Equal((int)b, list.ReadInt());
         Assert.Equal(bName, Client.Text(list));
-        Assert.Equal(1, list.Binding());
-        Assert.Equal(1, list.Binding());
+        Assert.Equal(1, list.ReadInt());
+        Assert.Equal(1, list.ReadInt());
         NumberEventHost requests = ca.Receive(314);
-        Assert.Equal(1, requests.Binding());
-        Assert.Equal(1, requests.Binding());
-        Assert.Equal((int)c, requests.Binding());
+        Assert.Equal(1, requests.ReadInt());
+        Assert.Equal(1, requests.ReadInt());
+        Assert.Equal((int)c, requests.ReadInt());
         Assert.Equal(cName, Client.Text(requests));
 
         cb.Send<InfoField>();
         list = cb.Receive(12);
         for (int i = 0; i < 5; i++)
-            list.Binding();
-        Assert.Equal(1, list.Binding());
-        Assert.Equal((int)a, list.Binding());
-        Assert.Equal(0, cb.Receive(314).Binding());
+            list.ReadInt();
+        Assert.Equal(1, list.ReadInt());
+        Assert.Equal((int)a, list.ReadInt());
+        Assert.Equal(0, cb.Receive(314).ReadInt());
     }
 
     [Fact]
@@ -102,25 +102,25 @@ public class FriendTests
 
         ca.Send<ModeMapped>((int)b, "hello");
         NumberEventHost message = cb.Receive(134);
-        Assert.Equal((int)a, message.Binding());
+        Assert.Equal((int)a, message.ReadInt());
         Assert.Equal("hello", Client.Text(message));
 
         ca.Send<ModeMapped>((int)c, "hello");
         NumberEventHost error = ca.Receive(261);
-        Assert.Equal(6, error.Binding());
-        Assert.Equal((int)c, error.Binding());
+        Assert.Equal(6, error.ReadInt());
+        Assert.Equal((int)c, error.ReadInt());
         Assert.Null(cc.Receive(134, 500));
 
         ca.Session.Ignore.Format = true;
         ca.Send<ModeMapped>((int)b, "hello");
-        Assert.Equal(4, ca.Receive(261).Binding());
+        Assert.Equal(4, ca.Receive(261).ReadInt());
         Assert.Null(cb.Receive(134, 500));
         ca.Session.Ignore.Format = false;
 
         cb.Dispose();
         ca.Until(() => FlagsIntroducedNavigator.Game.Varflag.Gdip(b) == null);
         ca.Send<ModeMapped>((int)b, "hello");
-        Assert.Equal(5, ca.Receive(261).Binding());
+        Assert.Equal(5, ca.Receive(261).ReadInt());
     }
 
     [Fact]
@@ -155,7 +155,7 @@ public class FriendTests
         foreach ((Client client, uint gone) in new[] { (ca, b), (cb, a) })
         {
             NumberEventHost update = client.Receive(13);
-            Assert.Equal(new[] { 0, 1, -1, (int)gone }, new[] { update.Binding(), update.Binding(), update.Binding(), update.Binding() });
+            Assert.Equal(new[] { 0, 1, -1, (int)gone }, new[] { update.ReadInt(), update.ReadInt(), update.ReadInt(), update.ReadInt() });
             Assert.False(client.Session.Ignore.Preference.Unbound.ContainsKey(gone));
         }
         Assert.Equal(0L, Harness.Scalar("SELECT COUNT(*) FROM messenger_friendships WHERE @p0 IN (user_one_id, user_two_id)", a));

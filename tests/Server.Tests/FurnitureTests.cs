@@ -45,19 +45,19 @@ public class FurnitureTests
         user.Send<ProblemActionUsage>();
         NumberEventHost list = user.Receive(140);
         Assert.Equal("S", Client.Text(list));
-        list.Binding();
-        list.Binding();
-        Assert.Equal(2, list.Binding());
-        Assert.Equal((int)first, list.Binding());
+        list.ReadInt();
+        list.ReadInt();
+        Assert.Equal(2, list.ReadInt());
+        Assert.Equal((int)first, list.ReadInt());
         Assert.Equal("S", Client.Text(list));
         for (int i = 0; i < 3; i++)
-            list.Binding();
+            list.ReadInt();
         Client.Text(list);
         for (int i = 0; i < 5; i++)
-            list.Binding();
+            list.ReadInt();
         Client.Text(list);
-        list.Binding();
-        Assert.Equal((int)second, list.Binding());
+        list.ReadInt();
+        Assert.Equal((int)second, list.ReadInt());
     }
 
     [Fact]
@@ -73,10 +73,10 @@ public class FurnitureTests
 
         owner.Send<InternalViewAccess>(item + " 2 4 2");
         NumberEventHost seen = visitor.Receive(RightHandle.FloorItemAddedMessage);
-        Assert.Equal((int)item, seen.Binding());
-        Assert.Equal(7, seen.Binding());
-        Assert.Equal((2, 4, 2), (seen.Binding(), seen.Binding(), seen.Binding()));
-        Assert.Equal((int)item, owner.Receive(LibraryDiffieSession.RemovedMessage).Binding());
+        Assert.Equal((int)item, seen.ReadInt());
+        Assert.Equal(7, seen.ReadInt());
+        Assert.Equal((2, 4, 2), (seen.ReadInt(), seen.ReadInt(), seen.ReadInt()));
+        Assert.Equal((int)item, owner.Receive(LibraryDiffieSession.RemovedMessage).ReadInt());
         Assert.Null(owner.Session.Ignore.Provider.GetItem(item));
 
         visitor.Send<TypeDomain>();
@@ -87,8 +87,8 @@ public class FurnitureTests
         owner.Receive(RoomEntry.ModelMessage);
         owner.Send<RequestOffset>();
         NumberEventHost floor = owner.Receive(RightHandle.FloorItemsMessage);
-        Assert.Equal(1, floor.Binding());
-        Assert.Equal((int)item, floor.Binding());
+        Assert.Equal(1, floor.ReadInt());
+        Assert.Equal((int)item, floor.ReadInt());
     }
 
     [Fact]
@@ -119,17 +119,17 @@ public class FurnitureTests
         Harness.Enter(owner, room);
 
         owner.Send<InternalViewAccess>(item + " :w=1,2 bad");
-        Assert.Equal(11, owner.Receive(516).Binding());
+        Assert.Equal(11, owner.Receive(516).ReadInt());
         owner.Send<InternalViewAccess>(item + " :w=1,2 l=3,4 r");
         NumberEventHost placed = owner.Receive(RightHandle.WallItemAddedMessage);
         Assert.Equal(item.ToString(), Client.Text(placed));
-        placed.Binding();
+        placed.ReadInt();
         Assert.Equal(":w=1,2 l=3,4 r", Client.Text(placed));
 
         owner.Send<ToolAssemblyHandler>((int)item, ":w=2,1 l=5,6 l");
         NumberEventHost moved = owner.Receive(85);
         Assert.Equal(item.ToString(), Client.Text(moved));
-        moved.Binding();
+        moved.ReadInt();
         Assert.Equal(":w=2,1 l=5,6 l", Client.Text(moved));
         owner.Send<TypeDomain>();
         owner.Until(() => Loaded(room) == null);
@@ -211,7 +211,7 @@ public class FurnitureTests
         user.Send<NormalTime>((int)away, 0);
         NumberEventHost model = user.Receive(RoomEntry.ModelMessage, 8000);
         Client.Text(model);
-        Assert.Equal((int)other, model.Binding());
+        Assert.Equal((int)other, model.ReadInt());
         user.Send<RequestOffset>();
         user.Until(() => Loaded(other)?.Active(id) != null);
         user.Until(() => Loaded(other).Active(id).Resource == 4 && Loaded(other).Active(id).Show == 3, 5000);
@@ -285,10 +285,10 @@ public class FurnitureTests
         using Client user = Harness.Login(id, name + "-ticket");
 
         user.Send<TypekindKeyHorizontal>(10001, 1, (int)item);
-        Assert.Equal(0, user.Receive(610).Binding());
+        Assert.Equal(0, user.Receive(610).ReadInt());
         Assert.NotNull(user.Session.Ignore.Provider.GetItem(item));
         user.Send<TypekindKeyHorizontal>(150, 1, (int)item);
-        Assert.Equal(1, user.Receive(610).Binding());
+        Assert.Equal(1, user.Receive(610).ReadInt());
         Assert.Null(user.Session.Ignore.Provider.GetItem(item));
         Assert.Null(Harness.Scalar("SELECT id FROM items WHERE id = @p0", item));
         Assert.Equal(new object[] { 150, 152 }, Harness.Table("SELECT asking_price, total_price FROM marketplace_offers WHERE item_id = @p0", item)[0]);

@@ -182,8 +182,8 @@ public class Client : IDisposable
             else
             {
                 var message = new EnumSmtp();
-                message.Remove(System.Convert.ToInt32(part));
-                body.AddRange(message.Block);
+                message.AppendInt(System.Convert.ToInt32(part));
+                body.AddRange(message.Body);
             }
         }
         int length = body.Count;
@@ -224,7 +224,7 @@ public class Client : IDisposable
     {
         var bytes = new List<byte>();
         byte b;
-        while ((b = message.Finalize(1).FirstOrDefault()) != 2 && b != 0)
+        while ((b = message.ReadBytes(1).FirstOrDefault()) != 2 && b != 0)
             bytes.Add(b);
         return Encoding.UTF8.GetString(bytes.ToArray());
     }

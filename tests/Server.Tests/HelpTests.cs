@@ -32,18 +32,18 @@ public class HelpTests
         user.Send<ObjectCategoryVerb>();
         NumberEventHost list = user.Receive(519);
         int topics = -1;
-        for (int count = list.Binding(); count > 0; count--)
+        for (int count = list.ReadInt(); count > 0; count--)
         {
-            list.Binding();
+            list.ReadInt();
             string text = Client.Text(list);
-            int n = list.Binding();
+            int n = list.ReadInt();
             if (text == caption)
                 topics = n;
         }
         Assert.Equal(2, topics);
         user.Send<ElementIdentity>(topic);
         NumberEventHost read = user.Receive(520);
-        Assert.Equal(topic, read.Binding());
+        Assert.Equal(topic, read.ReadInt());
         Assert.Equal("Never tell it.", Client.Text(read));
     }
 

@@ -24,8 +24,8 @@ public class InRoomTests
 
         typist.Send<DebuggerMetafile>();
         NumberEventHost typing = other.Receive(361);
-        Assert.Equal(Unit(room, typistId), typing.Binding());
-        Assert.Equal(1, typing.Binding());
+        Assert.Equal(Unit(room, typistId), typing.ReadInt());
+        Assert.Equal(1, typing.ReadInt());
     }
 
     [Fact]
@@ -40,19 +40,19 @@ public class InRoomTests
 
         user.Send<OverlappedDockingRow>();
         NumberEventHost list = user.Receive(460);
-        Assert.Equal("1 5 600 1 600", string.Join(" ", Enumerable.Range(0, 5).Select(i => list.Binding())));
+        Assert.Equal("1 5 600 1 600", string.Join(" ", Enumerable.Range(0, 5).Select(i => list.ReadInt())));
         user.Send<StoreColumn>(5);
         Assert.Null(other.Receive(485, 500));
 
         user.Send<AxlDescriptorMarshaler>(5);
         NumberEventHost activated = user.Receive(462);
-        Assert.Equal(5, activated.Binding());
-        Assert.Equal(600, activated.Binding());
+        Assert.Equal(5, activated.ReadInt());
+        Assert.Equal(600, activated.ReadInt());
         Assert.Equal("1", Harness.Scalar("SELECT is_activated FROM user_effects WHERE user_id = @p0", id));
         user.Send<StoreColumn>(5);
         NumberEventHost shown = other.Receive(485);
-        Assert.Equal(Unit(room, id), shown.Binding());
-        Assert.Equal(5, shown.Binding());
+        Assert.Equal(Unit(room, id), shown.ReadInt());
+        Assert.Equal(5, shown.ReadInt());
 
         user.Send<StoreColumn>(6);
         Assert.Null(other.Receive(485, 500));
@@ -74,8 +74,8 @@ public class InRoomTests
         tile.UnitCountdowns[loaded.Active(userId)] = 10;
         tile.TickPending = true;
         NumberEventHost shown = user.Receive(485);
-        Assert.Equal(Unit(room, userId), shown.Binding());
-        Assert.Equal(4, shown.Binding());
+        Assert.Equal(Unit(room, userId), shown.ReadInt());
+        Assert.Equal(4, shown.ReadInt());
     }
 
     [Fact]
@@ -90,12 +90,12 @@ public class InRoomTests
         unit.Signature(7);
         Assert.Equal(240, unit.Element);
         NumberEventHost carried = other.Receive(482);
-        Assert.Equal(unit.Non, carried.Binding());
-        Assert.Equal(7, carried.Binding());
+        Assert.Equal(unit.Non, carried.ReadInt());
+        Assert.Equal(7, carried.ReadInt());
         unit.Element = 2;
         NumberEventHost dropped = other.Receive(482);
-        Assert.Equal(unit.Non, dropped.Binding());
-        Assert.Equal(0, dropped.Binding());
+        Assert.Equal(unit.Non, dropped.ReadInt());
+        Assert.Equal(0, dropped.ReadInt());
     }
 
     [Fact]
@@ -110,9 +110,9 @@ public class InRoomTests
 
         asker.Send<EventOperator>((int)id);
         NumberEventHost badges = asker.Receive(228);
-        Assert.Equal((int)id, badges.Binding());
-        Assert.Equal(1, badges.Binding());
-        Assert.Equal(2, badges.Binding());
+        Assert.Equal((int)id, badges.ReadInt());
+        Assert.Equal(1, badges.ReadInt());
+        Assert.Equal(2, badges.ReadInt());
         Assert.Equal("WORN", Client.Text(badges));
         Assert.Null(owner.Receive(228, 300));
     }
@@ -127,8 +127,8 @@ public class InRoomTests
 
         giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost respect = target.Receive(440);
-        Assert.Equal((int)targetId, respect.Binding());
-        Assert.Equal(1, respect.Binding());
+        Assert.Equal((int)targetId, respect.ReadInt());
+        Assert.Equal(1, respect.ReadInt());
         Assert.Equal(2, giver.Session.Ignore.Store);
         Assert.Equal("2 1 1", string.Join(" ", Harness.Table("SELECT g.daily_respect_points, g.respect_given, t.respect FROM users g, users t WHERE g.id = @p0 AND t.id = @p1", giverId, targetId)[0]));
 
@@ -149,9 +149,9 @@ public class InRoomTests
 
         user.Send<ElementDefinition>(pet);
         NumberEventHost respect = user.Receive(606);
-        Assert.Equal(1, respect.Binding());
-        respect.Binding();
-        Assert.Equal(pet, respect.Binding());
+        Assert.Equal(1, respect.ReadInt());
+        respect.ReadInt();
+        Assert.Equal(pet, respect.ReadInt());
         user.Until(() => (int)Harness.Scalar("SELECT daily_pet_respect_points FROM users WHERE id = @p0", userId) == 0);
         user.Send<ElementDefinition>(pet);
         Assert.Null(user.Receive(606, 500));
@@ -169,11 +169,11 @@ public class InRoomTests
 
         owner.Send<DllResultObject>();
         NumberEventHost presets = owner.Receive(365);
-        Assert.Equal("2 2 1 1", string.Join(" ", Enumerable.Range(0, 4).Select(i => presets.Binding())));
+        Assert.Equal("2 2 1 1", string.Join(" ", Enumerable.Range(0, 4).Select(i => presets.ReadInt())));
         Assert.Equal("#000000", Client.Text(presets));
-        Assert.Equal(255, presets.Binding());
-        Assert.Equal(2, presets.Binding());
-        Assert.Equal(2, presets.Binding());
+        Assert.Equal(255, presets.ReadInt());
+        Assert.Equal(2, presets.ReadInt());
+        Assert.Equal(2, presets.ReadInt());
         Assert.Equal("#FF3333", Client.Text(presets));
         visitor.Send<DllResultObject>();
         Assert.Null(visitor.Receive(365, 500));
@@ -189,11 +189,11 @@ public class InRoomTests
 
         follower.Send<ContextDomStrong>((int)friendId);
         NumberEventHost follow = follower.Receive(286);
-        Assert.Equal(0, follow.Binding());
-        Assert.Equal((int)room, follow.Binding());
+        Assert.Equal(0, follow.ReadInt());
+        Assert.Equal((int)room, follow.ReadInt());
         NumberEventHost model = follower.Receive(RoomEntry.ModelMessage);
         Client.Text(model);
-        Assert.Equal((int)room, model.Binding());
+        Assert.Equal((int)room, model.ReadInt());
         Assert.Null(friend.Receive(286, 300));
     }
 
@@ -211,6 +211,6 @@ public class InRoomTests
         Assert.Equal(InvokeRow.ImeDblclk, Client.Text(tip));
 
         user.Send<DataArea>();
-        Assert.Equal(0, user.Receive(257).Binding());
+        Assert.Equal(0, user.Receive(257).ReadInt());
     }
 }

@@ -15,10 +15,10 @@ public class LoginTests
             client.Send<UriDrawPanel>("club");
             var reply = client.Receive(7);
             Assert.Equal("club", Client.Text(reply));
-            Assert.Equal(40, reply.Binding());
+            Assert.Equal(40, reply.ReadInt());
             client.Send<MySql.Data.MySqlClient.Properties.Attribute>("a new motto");
             var motto = client.Receive(484);
-            Assert.Equal(-1, motto.Binding());
+            Assert.Equal(-1, motto.ReadInt());
             Assert.Equal("a new motto", Client.Text(motto));
             Assert.Equal("a new motto", Harness.Scalar("SELECT motto FROM users WHERE id = @p0", id));
             client.Send<Disp>(55);
@@ -38,11 +38,11 @@ public class LoginTests
         {
             client.Send<Sizing>();
             var identity = client.Receive(950);
-            Assert.Equal(new[] { 1, 1, 2 }, new[] { identity.Binding(), identity.Binding(), identity.Binding() });
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { identity.ReadInt(), identity.ReadInt(), identity.ReadInt() });
             Assert.Equal(new[] { id.ToString(), name, "m" }, new[] { Client.Text(identity), Client.Text(identity), Client.Text(identity) });
             client.Send<ChainString>();
             var wardrobe = client.Receive(267);
-            Assert.Equal(new[] { 1, 1, 2 }, new[] { wardrobe.Binding(), wardrobe.Binding(), wardrobe.Binding() });
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { wardrobe.ReadInt(), wardrobe.ReadInt(), wardrobe.ReadInt() });
             Assert.Equal("hd-190-1", Client.Text(wardrobe));
             client.Send<ErrorInternalHandler>("f", "hd-180-1.ch-210-66");
             Assert.Equal("hd-180-1.ch-210-66", Client.Text(AfterUnit(client.Receive(266))));
@@ -54,7 +54,7 @@ public class LoginTests
 
     static MySql.Data.MySqlClient.Properties.NumberEventHost AfterUnit(MySql.Data.MySqlClient.Properties.NumberEventHost message)
     {
-        Assert.Equal(-1, message.Binding());
+        Assert.Equal(-1, message.ReadInt());
         return message;
     }
 

@@ -24,14 +24,14 @@ public class ModerationTests
         Assert.Null(user.Receive(CompilerData.UserMessage, 500));
         Assert.Null(user.Receive(CompilerData.RoomMessage, 100));
         NumberEventHost info = moderator.Receive(CompilerData.UserMessage);
-        Assert.Equal((int)userId, info.Binding());
+        Assert.Equal((int)userId, info.ReadInt());
         Assert.Equal(user.Session.Ignore.NameValue, Client.Text(info));
         info = moderator.Receive(CompilerData.RoomMessage);
-        Assert.Equal((int)room, info.Binding());
+        Assert.Equal((int)room, info.ReadInt());
         Client.Text(info);
         Assert.Equal(user.Session.Ignore.NameValue, Client.Text(info));
         Client.Text(info);
-        Assert.Equal(1, info.Binding());
+        Assert.Equal(1, info.ReadInt());
     }
 
     [Fact]
@@ -77,14 +77,14 @@ public class ModerationTests
 
         moderator.Send<BlockTraceReader>(0, ticket);
         NumberEventHost picked = other.Receive(530);
-        Assert.Equal(ticket, picked.Binding());
-        Assert.Equal(2, picked.Binding());
+        Assert.Equal(ticket, picked.ReadInt());
+        Assert.Equal(2, picked.ReadInt());
         for (int i = 0; i < 5; i++)
-            picked.Binding();
+            picked.ReadInt();
         Client.Text(picked);
-        picked.Binding();
+        picked.ReadInt();
         Client.Text(picked);
-        Assert.Equal((int)moderatorId, picked.Binding());
+        Assert.Equal((int)moderatorId, picked.ReadInt());
         Assert.Equal(moderator.Session.Ignore.NameValue, Client.Text(picked));
         Assert.Equal(new object[] { "picked", moderatorId }, Harness.Table("SELECT status, moderator_id FROM moderation_tickets WHERE id = @p0", ticket)[0]);
         Assert.NotNull(moderator.Receive(530));
@@ -92,7 +92,7 @@ public class ModerationTests
         Assert.Null(other.Receive(530, 500));
         other.Send<FileCacheEntry>(ticket);
         NumberEventHost looked = other.Receive(530);
-        Assert.Equal(ticket, looked.Binding());
-        Assert.Equal(2, looked.Binding());
+        Assert.Equal(ticket, looked.ReadInt());
+        Assert.Equal(2, looked.ReadInt());
     }
 }

@@ -18,19 +18,19 @@ public class NavigatorTests
     static List<int> List(Client user, int number)
     {
         NumberEventHost list = user.Receive(ComboPreference.ListMessage);
-        Assert.Equal(number, list.Binding());
+        Assert.Equal(number, list.ReadInt());
         var ids = new List<int>();
-        for (int count = list.Binding(); count > 0; count--)
+        for (int count = list.ReadInt(); count > 0; count--)
         {
-            ids.Add(list.Binding());
+            ids.Add(list.ReadInt());
             for (int i = 0; i < 3; i++)
                 Client.Text(list);
-            list.Binding();
-            list.Binding();
+            list.ReadInt();
+            list.ReadInt();
             Client.Text(list);
-            list.Binding();
-            list.Binding();
-            for (int tags = list.Binding(); tags > 0; tags--)
+            list.ReadInt();
+            list.ReadInt();
+            for (int tags = list.ReadInt(); tags > 0; tags--)
                 Client.Text(list);
         }
         return ids;
@@ -81,10 +81,10 @@ public class NavigatorTests
         {
             user.Send<InvalidCng>((int)room);
             NumberEventHost added = user.Receive(459);
-            Assert.Equal((int)room, added.Binding());
-            Assert.Equal(1, added.Binding());
+            Assert.Equal((int)room, added.ReadInt());
+            Assert.Equal(1, added.ReadInt());
             user.Send<InvalidCng>((int)publicRoom);
-            Assert.Equal(-9001, user.Receive(33).Binding());
+            Assert.Equal(-9001, user.Receive(33).ReadInt());
         }
         using (Client user = Harness.Login(id, name))
         {
@@ -92,8 +92,8 @@ public class NavigatorTests
             Assert.Equal(new[] { (int)room }, List(user, -4));
             user.Send<HookUltimate>((int)room);
             NumberEventHost removed = user.Receive(459);
-            Assert.Equal((int)room, removed.Binding());
-            Assert.Equal(0, removed.Binding());
+            Assert.Equal((int)room, removed.ReadInt());
+            Assert.Equal(0, removed.ReadInt());
         }
         using (Client user = Harness.Login(id, name))
             Assert.Empty(user.Session.Ignore.Unregister);
@@ -112,7 +112,7 @@ public class NavigatorTests
         owner.Send<RoomEventCreate>(1, "Party", "", 0);
         NumberEventHost created = visitor.Receive(370);
         Assert.Equal(new[] { owner.Session.Ignore.Captureblt.ToString(), owner.Session.Ignore.NameValue, room.ToString() }, new[] { Client.Text(created), Client.Text(created), Client.Text(created) });
-        Assert.Equal(1, created.Binding());
+        Assert.Equal(1, created.ReadInt());
         Assert.Equal("Party", Client.Text(created));
         Assert.NotNull(owner.Receive(370));
         owner.Send<RoomEventCreate>(3, "Again", "", 0);
@@ -125,11 +125,11 @@ public class NavigatorTests
         Assert.Equal(owner.Session.Ignore.Captureblt.ToString(), Client.Text(seen));
         Assert.Equal(owner.Session.Ignore.NameValue, Client.Text(seen));
         Assert.Equal(room.ToString(), Client.Text(seen));
-        Assert.Equal(2, seen.Binding());
+        Assert.Equal(2, seen.ReadInt());
         Assert.Equal("Quiz", Client.Text(seen));
         Assert.Equal("Questions", Client.Text(seen));
         Client.Text(seen);
-        Assert.Equal(1, seen.Binding());
+        Assert.Equal(1, seen.ReadInt());
         Assert.Equal("fun", Client.Text(seen));
     }
 }

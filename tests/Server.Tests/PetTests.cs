@@ -18,36 +18,36 @@ public class PetTests
 
         Harness.Enter(owner, room);
         NumberEventHost units = owner.Receive(RightHandle.UsersMessage);
-        Assert.Equal(2, units.Binding());
-        Assert.Equal(pet, units.Binding());
+        Assert.Equal(2, units.ReadInt());
+        Assert.Equal(pet, units.ReadInt());
         Assert.Equal(name, Client.Text(units));
         Client.Text(units);
         Assert.Equal("3 2 ABCDEF", Client.Text(units));
-        int index = units.Binding();
+        int index = units.ReadInt();
 
         owner.Send<Soap>(pet);
         NumberEventHost info = owner.Receive(601);
-        Assert.Equal(pet, info.Binding());
+        Assert.Equal(pet, info.ReadInt());
         Assert.Equal(name, Client.Text(info));
-        Assert.Equal(1, info.Binding());
+        Assert.Equal(1, info.ReadInt());
 
         owner.Send<ElementDefinition>(pet);
         NumberEventHost said = owner.Receive(24);
-        Assert.Equal(index, said.Binding());
+        Assert.Equal(index, said.ReadInt());
         Assert.Equal("*reached level 2*", Client.Text(said));
         Assert.NotNull(owner.Receive(606));
         owner.Send<Soap>(pet);
         info = owner.Receive(601);
-        info.Binding();
+        info.ReadInt();
         Client.Text(info);
-        Assert.Equal(2, info.Binding());
+        Assert.Equal(2, info.ReadInt());
 
         owner.Send<AttributeRowsRecipient>(pet);
-        Assert.Equal(index, owner.Receive(RightHandle.UserLeftMessage).Binding());
+        Assert.Equal(index, owner.Receive(RightHandle.UserLeftMessage).ReadInt());
         owner.Send<BoxHandlerList>();
         NumberEventHost inventory = owner.Receive(600);
-        Assert.Equal(1, inventory.Binding());
-        Assert.Equal(pet, inventory.Binding());
+        Assert.Equal(1, inventory.ReadInt());
+        Assert.Equal(pet, inventory.ReadInt());
         Assert.Null(FlagsIntroducedNavigator.Game.Set.GetRoom(room).Lock((uint)pet));
         Assert.Equal("0 105 1", string.Join(" ", Harness.Table("SELECT room_id, experience, respect FROM user_pets WHERE id = @p0", pet)[0]));
     }
@@ -61,9 +61,9 @@ public class PetTests
         Harness.Enter(owner, room);
         owner.Send<Soap>(pet);
         NumberEventHost info = owner.Receive(601);
-        Assert.Equal(pet, info.Binding());
+        Assert.Equal(pet, info.ReadInt());
         Assert.Equal(name, Client.Text(info));
-        Assert.Equal((20, 20, 240000, 240000), (info.Binding(), info.Binding(), info.Binding(), info.Binding()));
+        Assert.Equal((20, 20, 240000, 240000), (info.ReadInt(), info.ReadInt(), info.ReadInt(), info.ReadInt()));
     }
 
     /// <summary>

@@ -27,8 +27,8 @@ public class QuestTests
         giver.Send<InternalAttribute>((int)targetId);
         NumberEventHost done = giver.Receive(801);
         Assert.Equal("social", Client.Text(done));
-        Assert.Equal(1, done.Binding());
-        Assert.Equal(7, giver.Receive(438).Binding());
+        Assert.Equal(1, done.ReadInt());
+        Assert.Equal(7, giver.Receive(438).ReadInt());
         Assert.NotNull(giver.Receive(800));
         Assert.Equal("0 0 7", string.Join(" ", Harness.Table("SELECT quest_id, quest_progress, activity_points FROM users WHERE id = @p0", giverId)[0]));
         Assert.NotNull(Harness.Scalar("SELECT quest_id FROM user_quests WHERE user_id = @p0 AND quest_id = 5", giverId));
@@ -39,15 +39,15 @@ public class QuestTests
         Assert.Equal(next.ToString(), Harness.Scalar("SELECT quest_id FROM users WHERE id = @p0", giverId).ToString());
         giver.Send<CollectionCapType>();
         NumberEventHost list = giver.Receive(800);
-        Assert.Equal(4, list.Binding());
+        Assert.Equal(4, list.ReadInt());
         bool active = false;
         for (int i = 0; i < 4 && !active; i++)
         {
             string category = Client.Text(list);
-            int completed = list.Binding(), total = list.Binding();
-            list.Binding();
-            int id = list.Binding(), current = list.Binding();
-            Client.Text(list); Client.Text(list); list.Binding(); Client.Text(list); list.Binding(); list.Binding(); list.Binding();
+            int completed = list.ReadInt(), total = list.ReadInt();
+            list.ReadInt();
+            int id = list.ReadInt(), current = list.ReadInt();
+            Client.Text(list); Client.Text(list); list.ReadInt(); Client.Text(list); list.ReadInt(); list.ReadInt(); list.ReadInt();
             active = category == "social" && completed == 1 && id == next && current == 1;
         }
         Assert.True(active);
@@ -59,16 +59,16 @@ public class QuestTests
         using Client user = Harness.User(out uint id);
         user.Send<CollectionCapType>();
         NumberEventHost list = user.Receive(800);
-        Assert.Equal(4, list.Binding());
+        Assert.Equal(4, list.ReadInt());
         var categories = new System.Collections.Generic.List<string>();
         for (int i = 0; i < 4; i++)
         {
             categories.Add(Client.Text(list));
-            list.Binding(); list.Binding(); list.Binding(); list.Binding(); list.Binding();
-            Client.Text(list); Client.Text(list); list.Binding(); Client.Text(list); list.Binding(); list.Binding(); list.Binding();
+            list.ReadInt(); list.ReadInt(); list.ReadInt(); list.ReadInt(); list.ReadInt();
+            Client.Text(list); Client.Text(list); list.ReadInt(); Client.Text(list); list.ReadInt(); list.ReadInt(); list.ReadInt();
         }
         Assert.Equal(new[] { "room_builder", "social", "identity", "explore" }, categories);
-        Assert.Equal(1, list.Binding());
+        Assert.Equal(1, list.ReadInt());
         Assert.Equal(list.Body.Length, list.Position);
     }
 }

@@ -33,21 +33,21 @@ public class RoomTests
         owner.Send<ConverterRef>((int)room);
         NumberEventHost model = owner.Receive(RoomEntry.ModelMessage);
         Assert.Equal("model_a", Client.Text(model));
-        Assert.Equal((int)room, model.Binding());
+        Assert.Equal((int)room, model.ReadInt());
         owner.Send<RequestOffset>();
         Assert.StartsWith("xxxxxx", Client.Text(owner.Receive(RightHandle.HeightmapMessage)));
         NumberEventHost items = owner.Receive(RightHandle.FloorItemsMessage);
-        Assert.Equal(1, items.Binding());
-        Assert.Equal((int)item, items.Binding());
+        Assert.Equal(1, items.ReadInt());
+        Assert.Equal((int)item, items.ReadInt());
         NumberEventHost users = owner.Receive(RightHandle.UsersMessage);
-        Assert.Equal(1, users.Binding());
-        Assert.Equal((int)ownerId, users.Binding());
+        Assert.Equal(1, users.ReadInt());
+        Assert.Equal((int)ownerId, users.ReadInt());
         Assert.NotNull(owner.Receive(RightHandle.OwnerMessage));
 
         using Client visitor = Harness.Enter(Harness.User(out uint visitorId), room);
         NumberEventHost seen = owner.Receive(RightHandle.UsersMessage);
-        Assert.Equal(1, seen.Binding());
-        Assert.Equal((int)visitorId, seen.Binding());
+        Assert.Equal(1, seen.ReadInt());
+        Assert.Equal((int)visitorId, seen.ReadInt());
 
         visitor.Send<TypeDomain>();
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
@@ -73,12 +73,12 @@ public class RoomTests
         {
             NumberEventHost status = watcher.Receive(RightHandle.StatusMessage);
             Assert.NotNull(status);
-            for (int count = status.Binding(); count > 0; count--)
+            for (int count = status.ReadInt(); count > 0; count--)
             {
-                int index = status.Binding(), x = status.Binding(), y = status.Binding();
+                int index = status.ReadInt(), x = status.ReadInt(), y = status.ReadInt();
                 Client.Text(status);
-                status.Binding();
-                status.Binding();
+                status.ReadInt();
+                status.ReadInt();
                 string state = Client.Text(status);
                 if (index != unit || !state.Contains("mv"))
                     continue;
@@ -108,14 +108,14 @@ public class RoomTests
 
         owner.Send<LongEvent>((int)visitorId);
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
-        Assert.Equal(RightHandle.Kicked, visitor.Receive(RightHandle.ErrorMessage).Binding());
+        Assert.Equal(RightHandle.Kicked, visitor.Receive(RightHandle.ErrorMessage).ReadInt());
         Assert.NotNull(owner.Receive(RightHandle.UserLeftMessage));
         Harness.Enter(visitor, room);
 
         owner.Send<DuplicateRcw>((int)visitorId);
         Assert.NotNull(visitor.Receive(RightHandle.LeftMessage));
         visitor.Send<ConverterRef>((int)room);
-        Assert.Equal(RoomEntry.Banned, visitor.Receive(RoomEntry.CannotEnterMessage).Binding());
+        Assert.Equal(RoomEntry.Banned, visitor.Receive(RoomEntry.CannotEnterMessage).ReadInt());
         visitor.Send<RequestOffset>();
         Assert.Null(visitor.Receive(RightHandle.HeightmapMessage, 500));
     }
@@ -206,7 +206,7 @@ public class RoomTests
         using Client visitor = Harness.Enter(Harness.User(out _), room);
 
         visitor.Send<SectionService>(1);
-        Assert.Equal(1, visitor.Receive(345).Binding());
+        Assert.Equal(1, visitor.Receive(345).ReadInt());
         visitor.Send<SectionService>(1);
         owner.Send<SectionService>(1);
         Assert.Null(visitor.Receive(345, 500));
@@ -214,14 +214,14 @@ public class RoomTests
         Assert.Equal(1, Harness.Scalar("SELECT score FROM rooms WHERE id = @p0", room));
         visitor.Send<DictionaryMetadataTool>((int)room);
         NumberEventHost info = visitor.Receive(454);
-        info.Binding();
-        Assert.Equal((int)room, info.Binding());
+        info.ReadInt();
+        Assert.Equal((int)room, info.ReadInt());
         for (int i = 0; i < 3; i++)
             Client.Text(info);
-        info.Binding();
-        info.Binding();
+        info.ReadInt();
+        info.ReadInt();
         Client.Text(info);
-        Assert.Equal(1, info.Binding());
+        Assert.Equal(1, info.ReadInt());
     }
 
     [Fact]
@@ -236,7 +236,7 @@ public class RoomTests
             FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Session.Filename, user.Session.Ignore, to, item));
         NumberEventHost model = user.Receive(RoomEntry.ModelMessage);
         Client.Text(model);
-        Assert.Equal((int)to, model.Binding());
+        Assert.Equal((int)to, model.ReadInt());
         user.Send<RequestOffset>();
         Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
         DataSafe unit = Loaded(to).Active(userId);

@@ -33,13 +33,13 @@ public class TradeTests
     {
         a.Send<TipDrawitemstruct>(room.Active(bId).Non);
         NumberEventHost opened = b.Receive(104);
-        Assert.Equal(new[] { (int)aId, 1, (int)bId, 1 }, new[] { opened.Binding(), opened.Binding(), opened.Binding(), opened.Binding() });
+        Assert.Equal(new[] { (int)aId, 1, (int)bId, 1 }, new[] { opened.ReadInt(), opened.ReadInt(), opened.ReadInt(), opened.ReadInt() });
         Assert.NotNull(a.Receive(104));
         a.Send<StackMouseProtection>((int)aItem);
         Assert.NotNull(a.Receive(108));
         b.Send<StackMouseProtection>((int)bItem);
         NumberEventHost offers = a.Receive(108);
-        Assert.Equal(new[] { (int)aId, 1, (int)aItem }, new[] { offers.Binding(), offers.Binding(), offers.Binding() });
+        Assert.Equal(new[] { (int)aId, 1, (int)aItem }, new[] { offers.ReadInt(), offers.ReadInt(), offers.ReadInt() });
         return room.GetPath(aId);
     }
 
@@ -54,7 +54,7 @@ public class TradeTests
 
         a.Send<EventNameAdapter>();
         NumberEventHost accepted = b.Receive(109);
-        Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.Binding(), accepted.Binding() });
+        Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.ReadInt(), accepted.ReadInt() });
         b.Send<EventNameAdapter>();
         Assert.NotNull(a.Receive(111));
         a.Until(() => trade.Calendar == 2 && !trade.Locked(aId).Accepted && !trade.Locked(bId).Accepted);
@@ -64,8 +64,8 @@ public class TradeTests
 
         NumberEventHost inventory = a.Receive(140);
         Client.Text(inventory);
-        Assert.Equal(new[] { 1, 1 }, new[] { inventory.Binding(), inventory.Binding() });
-        Assert.Equal(new[] { 1, (int)bItem }, new[] { inventory.Binding(), inventory.Binding() });
+        Assert.Equal(new[] { 1, 1 }, new[] { inventory.ReadInt(), inventory.ReadInt() });
+        Assert.Equal(new[] { 1, (int)bItem }, new[] { inventory.ReadInt(), inventory.ReadInt() });
         Assert.NotNull(b.Receive(RightHandle.TradeClosedMessage));
         Assert.Equal((bId, aId), (Owner(aItem), Owner(bItem)));
         Assert.NotNull(b.Session.Ignore.Provider.GetItem(aItem));
@@ -84,7 +84,7 @@ public class TradeTests
         Assert.NotNull(b.Receive(109));
         a.Send<SizeByte>();
         NumberEventHost withdrawn = b.Receive(109);
-        Assert.Equal(new[] { (int)aId, 0 }, new[] { withdrawn.Binding(), withdrawn.Binding() });
+        Assert.Equal(new[] { (int)aId, 0 }, new[] { withdrawn.ReadInt(), withdrawn.ReadInt() });
         b.Send<EventNameAdapter>();
         b.Until(() => trade.Locked(bId).Accepted);
         a.Send<FinderFile>();
@@ -94,7 +94,7 @@ public class TradeTests
         Assert.Equal((aId, bId), (Owner(aItem), Owner(bItem)));
 
         b.Send<ManagerMethod>();
-        Assert.Equal((int)bId, a.Receive(RightHandle.TradeClosedMessage).Binding());
+        Assert.Equal((int)bId, a.Receive(RightHandle.TradeClosedMessage).ReadInt());
         Assert.Null(room.GetPath(aId));
     }
 

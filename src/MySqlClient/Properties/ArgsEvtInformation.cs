@@ -10,14 +10,14 @@ namespace MySql.Data.MySqlClient.Properties {
             if (room == null || !room.Hash(state, true))
                 return;
             StringBuilder query = new StringBuilder();
-            int count = serialization.Binding();
+            int count = serialization.ReadInt();
             // Each id is removed from the room's cache and sends its own notification. All ids are
             // then deleted in one statement after the loop.
             for (int i = 0; i < count; i++) {
                 // The separator goes before every id except the first, so the combined clause
                 // stays well formed.
                 if (i > 0) query.Append(SocketArgs.SelectedAuto);
-                uint itemId = (uint)serialization.Binding();
+                uint itemId = (uint)serialization.ReadInt();
                 room.Cmssectionid.Remove(itemId);
                 query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
                 DataSafe item = room.Active(itemId);
@@ -28,8 +28,8 @@ namespace MySql.Data.MySqlClient.Properties {
                     item.Bounds = true;
                 }
                 EnumSmtp packet = new EnumSmtp(511u);
-                packet.Remove(EncodeInt((int)room.Settitlew));
-                packet.Remove(EncodeInt((int)itemId));
+                packet.AppendBytes(EncodeInt((int)room.Settitlew));
+                packet.AppendBytes(EncodeInt((int)itemId));
                 state.Remove(packet);
             }
             // With a count of zero, there is nothing to delete and no statement runs.

@@ -24,7 +24,7 @@ namespace MySql.Data.MySqlClient.Properties
         return;
       }
 
-      uint id = (uint)reader.Binding();
+      uint id = (uint)reader.ReadInt();
       DataSafe item = rh.Lock(id);
       if (item == null || item.Invoke == null || item.Invoke.OwnerId != cmd.Ignore.Captureblt)
       {

@@ -17,8 +17,8 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             // The first integer is read and discarded, which keeps the read position aligned.
-            value.Binding();
-            uint caType = (uint)value.Binding();
+            value.ReadInt();
+            uint caType = (uint)value.ReadInt();
             CompilerData comp = FlagsIntroducedNavigator.Game.Oper;
             PartsIdentity cf = comp.Completed(caType);
             // The message is sent only if the entry exists and its Panel equals

@@ -9,29 +9,29 @@ namespace MySql.Data.MySqlClient.Properties {
             // Nothing is sent unless the flag is set.
             if (!colors) return;
             EnumSmtp packet = new EnumSmtp(651);
-            packet.Remove(EncodeInt(0));
-            packet.Remove(EncodeInt(5));
-            packet.Remove(EncodeInt(0));
+            packet.AppendBytes(EncodeInt(0));
+            packet.AppendBytes(EncodeInt(5));
+            packet.AppendBytes(EncodeInt(0));
             // The fields follow a fixed order that the client reads positionally, so reordering
             // them breaks decoding.
-            packet.Remove(EncodeInt(member.GetDefinition().Length));
-            packet.Remove(EncodeInt((int)member.Id));
-            packet.Invoke(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Invoke(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);
+            packet.AppendBytes(EncodeInt(member.GetDefinition().Length));
+            packet.AppendBytes(EncodeInt((int)member.Id));
+            packet.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendRawText(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);
             // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
             // throws on non-numeric text.
             if (member.Entries.Length > 0)
-                packet.Remove(EncodeInt(System.Convert.ToInt32(member.Entries)));
+                packet.AppendBytes(EncodeInt(System.Convert.ToInt32(member.Entries)));
             else
-                packet.Invoke(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Encoding);
+                packet.AppendRawText(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Encoding);
             // An empty value is sent as 1.
             if (member.Lvm.Length > 0)
-                packet.Remove(EncodeInt(System.Convert.ToInt32(member.Lvm)));
+                packet.AppendBytes(EncodeInt(System.Convert.ToInt32(member.Lvm)));
             else
-                packet.Remove(EncodeInt(1));
-            packet.Invoke(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
+                packet.AppendBytes(EncodeInt(1));
+            packet.AppendRawText(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
             unmanaged.Remove(packet);
         }
         private static byte[] EncodeInt(int value) {

@@ -90,8 +90,8 @@ namespace MySql.Data.MySqlClient.Properties
         {
             rooms.RemoveAll(room => room == null);
             EnumSmtp message = new EnumSmtp(ListMessage);
-            message.Remove(category);
-            message.Remove(rooms.Count);
+            message.AppendInt(category);
+            message.AppendInt(rooms.Count);
             foreach (AttributeServer room in rooms)
             {
                 RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room.Id);
@@ -105,19 +105,19 @@ namespace MySql.Data.MySqlClient.Properties
         private EnumSmtp Public()
         {
             EnumSmtp message = new EnumSmtp(PublicMessage);
-            message.Remove(this.Publics.Count);
+            message.AppendInt(this.Publics.Count);
             foreach (MemberMethodsData entry in this.Publics)
             {
                 AttributeServer room = entry.Year() ?? new AttributeServer();
                 RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(entry.Range);
-                message.Remove(entry.Caption);
-                message.Remove(entry.Event);
-                message.Remove(entry.Cache);
-                message.Remove(entry.Part);
-                message.Remove(entry.Write);
-                message.Remove((int) entry.Range);
-                message.Remove(loaded != null ? loaded.Queue : room.UserCount);
-                message.Remove(room.MaxUsers);
+                message.AppendInt(entry.Caption);
+                message.AppendInt(entry.Event);
+                message.AppendString(entry.Cache);
+                message.AppendString(entry.Part);
+                message.AppendInt(entry.Write);
+                message.AppendInt((int) entry.Range);
+                message.AppendInt(loaded != null ? loaded.Queue : room.UserCount);
+                message.AppendInt(room.MaxUsers);
             }
             return message;
         }

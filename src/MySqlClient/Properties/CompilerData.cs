@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Publisher.UserCount = room.Queue;
             room.Publisher.Serialize(message, true);
-            message.Leave(owner != null && owner.Ignore.Msg == roomId);
+            message.AppendBoolean(owner != null && owner.Ignore.Msg == roomId);
             return message;
         }
 
@@ -124,13 +124,13 @@ namespace MySql.Data.MySqlClient.Properties
                 return null;
             double now = FlagsIntroducedNavigator.UnixTime();
             EnumSmtp message = new EnumSmtp(UserMessage);
-            message.Remove((int) userId);
-            message.Remove((string) row[0]);
-            message.Remove((int) ((now - (double) row[3]) / 60));
-            message.Remove((int) ((now - (double) row[4]) / 60));
-            message.Leave(row[1].ToString() == ToolTray.Isolation);
-            message.Remove((int) row[2]);
-            message.Remove(this.Tickets.Values.Count(ticket => ticket.Form == userId));
+            message.AppendInt((int) userId);
+            message.AppendString((string) row[0]);
+            message.AppendInt((int) ((now - (double) row[3]) / 60));
+            message.AppendInt((int) ((now - (double) row[4]) / 60));
+            message.AppendBoolean(row[1].ToString() == ToolTray.Isolation);
+            message.AppendInt((int) row[2]);
+            message.AppendInt(this.Tickets.Values.Count(ticket => ticket.Form == userId));
             return message;
         }
     }

@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
             if ((rdr = FlagsIntroducedNavigator.Game.Set.GetRoom(angle.Ignore.Msg)) != null)
             {
                 CertDefinitionCached node;
-                if ((node = rdr.GetUpdate((uint)used.Binding())) != null)
+                if ((node = rdr.GetUpdate((uint)used.ReadInt())) != null)
                 {
                     bool exportDefaultCollations = false;
                     // The result of Hash for this user is passed on as the last argument to Cmd.

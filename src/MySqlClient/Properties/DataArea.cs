@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
       EnumSmtp e = new EnumSmtp(257U);
       // A zero count encodes to the single byte 72: the value byte 64 with length 1 in bits 3 to
       // 5.
-      e.Remove(DataArea.EncodeInt(0));
+      e.AppendBytes(DataArea.EncodeInt(0));
       index.Remove(e);
     }
     

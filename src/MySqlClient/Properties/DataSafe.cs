@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient.Properties
             for (int k = 0; k < spaceCount; k++)
                 finalData[k] = urlData[k];
 
-            packet.Remove(finalData);
+            packet.AppendBytes(finalData);
         }
 
         /// <summary>
@@ -118,8 +118,8 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         private static void AppendText(EnumSmtp packet, string text)
         {
-            packet.Invoke(text, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
+            packet.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
         }
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                 EnumSmtp writer = new EnumSmtp(RightHandle.IdleMessage);
                 AppendNumber(writer, Non);
-                writer.Leave(false);
+                writer.AppendBoolean(false);
 
                 FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Disconnect(writer, null);
 			}
@@ -244,7 +244,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                     if (LinkCount > 0)
                     {
-                        Chat.Leave(false);
+                        Chat.AppendBoolean(false);
                         AppendNumber(Chat, LinkCount);
 
                         for (int u = 0; u < Urls.Length; u++)
@@ -252,7 +252,7 @@ namespace MySql.Data.MySqlClient.Properties
                             string Link = Urls[u];
                             AppendText(Chat, Link.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
                             AppendText(Chat, Link);
-                            Chat.Leave(false);
+                            Chat.AppendBoolean(false);
                         }
                     }
                 }
@@ -275,7 +275,7 @@ namespace MySql.Data.MySqlClient.Properties
                     Emotion = 0;
 
                 AppendNumber(Chat, Emotion);
-                Chat.Leave(false);
+                Chat.AppendBoolean(false);
 
                 if (this.IndexNet != null)
                 {
@@ -449,14 +449,14 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(task, this.Horizontal);
                 AppendNumber(task, this.Idl);
 
-                task.Invoke(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Encoding);
+                task.AppendRawText(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Encoding);
 
                 foreach (KeyValuePair<string, string> enums in Exception)
                 {
                     string[] option = { enums.Key, ContainerFramework.Msocbvcr, enums.Value, GridFlagsInternal.Lvcf };
 
                     for (int u = 0; u < option.Length; u++)
-                        task.Invoke(option[u], FlagsIntroducedNavigator.Encoding);
+                        task.AppendRawText(option[u], FlagsIntroducedNavigator.Encoding);
                 }
 
                 AppendText(task, GridFlagsInternal.Lvcf);

@@ -20,8 +20,8 @@ namespace MySql.Data.MySqlClient.Properties
 
       EnumSmtp smtp = new EnumSmtp(361);
 
-      smtp.Remove(EncodeInt(buffer2.Non));
-      smtp.Leave(true);
+      smtp.AppendBytes(EncodeInt(buffer2.Non));
+      smtp.AppendBoolean(true);
 
       receiver.Disconnect(smtp, null);
     }

@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (cmds == null) return;
 
       if (cmds.Unmanaged == LongData.Web) return;
-      uint cid = (uint)ev.Binding();
+      uint cid = (uint)ev.ReadInt();
       DataSafe t = cmds.Lock(cid);
       // A missing object or one without an attached entry ends the request silently.
       if (t == null || t.Invoke == null)
@@ -30,17 +30,17 @@ namespace MySql.Data.MySqlClient.Properties
           entry.AddExperience(10, 0);
 
         EnumSmtp existingColors = new EnumSmtp(606);
-        existingColors.Remove(entry.Respect);
-        existingColors.Remove(entry.OwnerId);
-        existingColors.Remove(entry.Id);
-        existingColors.Remove(entry.Name);
+        existingColors.AppendInt(entry.Respect);
+        existingColors.AppendInt(entry.OwnerId);
+        existingColors.AppendInt(entry.Id);
+        existingColors.AppendString(entry.Name);
         // The field order, including the flags, forms the wire layout and must not change.
-        existingColors.Leave(false);
-        existingColors.Remove(10);
-        existingColors.Leave(false);
-        existingColors.Remove(-2);
-        existingColors.Leave(true);
-        existingColors.Remove(ArgumentRegexStable.ObjItem);
+        existingColors.AppendBoolean(false);
+        existingColors.AppendInt(10);
+        existingColors.AppendBoolean(false);
+        existingColors.AppendInt(-2);
+        existingColors.AppendBoolean(true);
+        existingColors.AppendString(ArgumentRegexStable.ObjItem);
 
         entry.GetRoom().Disconnect(existingColors, null);
         @case.Ignore.Version--;

@@ -10,8 +10,8 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public class EnumSmtp
     {
-        public int Args;
-        public List<byte> Block = new List<byte>();
+        public int Header;
+        public List<byte> Body = new List<byte>();
 
         public EnumSmtp()
         {
@@ -19,54 +19,54 @@ namespace MySql.Data.MySqlClient.Properties
 
         public EnumSmtp(uint header)
         {
-            this.Args = (int) header;
+            this.Header = (int) header;
         }
 
-        public void Invoke(string text, Encoding encoding)
+        public void AppendRawText(string text, Encoding encoding)
         {
-            this.Block.AddRange(encoding.GetBytes(text ?? string.Empty));
+            this.Body.AddRange(encoding.GetBytes(text ?? string.Empty));
         }
 
-        public void Leave(bool value)
+        public void AppendBoolean(bool value)
         {
-            this.Remove(value ? 1 : 0);
+            this.AppendInt(value ? 1 : 0);
         }
 
-        public void Remove(byte[] data)
+        public void AppendBytes(byte[] data)
         {
-            this.Block.AddRange(data);
+            this.Body.AddRange(data);
         }
 
-        public void Remove(int value)
+        public void AppendInt(int value)
         {
-            this.Block.AddRange(WireInt.Encode(value));
+            this.Body.AddRange(WireInt.Encode(value));
         }
 
-        public void Remove(uint value)
+        public void AppendInt(uint value)
         {
-            this.Block.AddRange(WireInt.Encode((int) value));
+            this.Body.AddRange(WireInt.Encode((int) value));
         }
 
-        public void Remove(string text)
+        public void AppendString(string text)
         {
-            this.Invoke(text, FlagsIntroducedNavigator.Encoding);
-            this.Block.Add(2);
+            this.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+            this.Body.Add(2);
         }
 
-        public void Utf8Length(int value)
+        public void AppendNumber(int value)
         {
-            this.Remove(value);
+            this.AppendInt(value);
         }
 
         /// <summary>
         /// The bytes as they go on the wire.
         /// </summary>
-        public byte[] Size()
+        public byte[] GetBytes()
         {
-            List<byte> wire = new List<byte>(this.Block.Count + 3);
-            wire.Add((byte) (64 + (this.Args >> 6 & 63)));
-            wire.Add((byte) (64 + (this.Args & 63)));
-            wire.AddRange(this.Block);
+            List<byte> wire = new List<byte>(this.Body.Count + 3);
+            wire.Add((byte) (64 + (this.Header >> 6 & 63)));
+            wire.Add((byte) (64 + (this.Header & 63)));
+            wire.AddRange(this.Body);
             wire.Add(1);
             return wire.ToArray();
         }

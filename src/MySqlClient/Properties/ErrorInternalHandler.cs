@@ -23,12 +23,12 @@ namespace MySql.Data.MySqlClient.Properties
 			encoding = FlagsIntroducedNavigator.Encoding;
 			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
 			// a space.
-			length = IconDocumentButton.Decode(args.Finalize(2));
-			keyword = encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
+			length = IconDocumentButton.Decode(args.ReadBytes(2));
+			keyword = encoding.GetString(args.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
 
 			encoding = FlagsIntroducedNavigator.Encoding;
-			length = IconDocumentButton.Decode(args.Finalize(2));
-			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+			length = IconDocumentButton.Decode(args.ReadBytes(2));
+			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.
 			if (!AttributeEnumerable.IsValid(valueString, keyword))
@@ -56,11 +56,11 @@ namespace MySql.Data.MySqlClient.Properties
 			EnumSmtp request = new EnumSmtp(266u);
 			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
 			// instead.
-			request.Remove(EncodeWireInt(-1));
+			request.AppendBytes(EncodeWireInt(-1));
 			AppendString(request, code.Ignore.Rdm);
 			AppendString(request, code.Ignore.Value.ToLower());
 			AppendString(request, code.Ignore.Process);
-			request.Remove(EncodeWireInt(code.Ignore.Dfcs));
+			request.AppendBytes(EncodeWireInt(code.Ignore.Dfcs));
 			AppendString(request, ArgsEnumerator.Builder);
 			code.Remove(request);
 
@@ -80,11 +80,11 @@ namespace MySql.Data.MySqlClient.Properties
 				}
 
 				EnumSmtp fragments = new EnumSmtp(266u);
-				fragments.Remove(EncodeWireInt(unit.Non));
+				fragments.AppendBytes(EncodeWireInt(unit.Non));
 				AppendString(fragments, code.Ignore.Rdm);
 				AppendString(fragments, code.Ignore.Value.ToLower());
 				AppendString(fragments, code.Ignore.Process);
-				fragments.Remove(EncodeWireInt(code.Ignore.Dfcs));
+				fragments.AppendBytes(EncodeWireInt(code.Ignore.Dfcs));
 				AppendString(fragments, ArgsEnumerator.Builder);
 				room.Disconnect(fragments, null);
 			}
@@ -100,8 +100,8 @@ namespace MySql.Data.MySqlClient.Properties
 		private static void AppendString(EnumSmtp message, string text)
 		{
 			byte flag = 2;
-			message.Invoke(text, FlagsIntroducedNavigator.Encoding);
-			message.Block.Add(flag);
+			message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(flag);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Int.Property(message.Binding());
+            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Int.Property(message.ReadInt());
             if (page == null || !page.Record || page.Headers > session.Ignore.Today)
                 return;
             session.Remove(page.Index);

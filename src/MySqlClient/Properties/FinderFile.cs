@@ -51,8 +51,8 @@ namespace MySql.Data.MySqlClient.Properties
                 encoded[i] = buffer[i];
             }
 
-            message.Remove(encoded);
-            message.Leave(true);
+            message.AppendBytes(encoded);
+            message.AppendBoolean(true);
             item.First(message);
 
             if (item.Current())

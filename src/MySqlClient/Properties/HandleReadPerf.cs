@@ -23,22 +23,22 @@ namespace MySql.Data.MySqlClient.Properties {
         }
         public EnumSmtp Set(ViewMethod index) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.Invoke(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Invoke(index.Ignore.NameValue, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Invoke(Channel.ToString(), FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Remove(EncodeInt(Length));
-            packet.Invoke(Add, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Invoke(Manager, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
-            packet.Invoke(Default, FlagsIntroducedNavigator.Encoding);
-            packet.Block.Add(2);
+            packet.AppendRawText(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendRawText(index.Ignore.NameValue, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendRawText(Channel.ToString(), FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendBytes(EncodeInt(Length));
+            packet.AppendRawText(Add, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendRawText(Manager, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
+            packet.AppendRawText(Default, FlagsIntroducedNavigator.Encoding);
+            packet.Body.Add(2);
             // The count goes before the entries so the reader knows how many delimited strings
             // follow.
-            packet.Remove(EncodeInt(Custom.Count));
+            packet.AppendBytes(EncodeInt(Custom.Count));
             // A zero timeout means the list is never waited on: if another thread holds it, the
             // send fails with an exception.
             TimeSpan timeOut = TimeSpan.FromSeconds(0);
@@ -47,8 +47,8 @@ namespace MySql.Data.MySqlClient.Properties {
                 throw new AnchorCryptoFind();
             try {
                 foreach (string key in Custom) {
-                    packet.Invoke(key, FlagsIntroducedNavigator.Encoding);
-                    packet.Block.Add(2);
+                    packet.AppendRawText(key, FlagsIntroducedNavigator.Encoding);
+                    packet.Body.Add(2);
                 }
             } finally {
                 packetLocker.Dispose();

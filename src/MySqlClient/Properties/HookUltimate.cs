@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
 	{
 		public void Get(ViewMethod all, NumberEventHost start)
 		{
-            uint entryId = (uint)start.Binding();
+            uint entryId = (uint)start.ReadInt();
 			// Removed from the in-memory set first, so the client is answered even if the database
 			// call fails.
 			all.Ignore.Unregister.Remove(entryId);
@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// The reply echoes the removed id followed by a false flag.
 			EnumSmtp packet = new EnumSmtp(459u);
             AppendEncodedInt(packet, (int)entryId);
-            packet.Leave(false);
+            packet.AppendBoolean(false);
             all.Remove(packet);
 
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -49,7 +49,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             byte[] encoded = new byte[count];
             Array.Copy(buffer, encoded, count);
-            packet.Remove(encoded);
+            packet.AppendBytes(encoded);
         }
 	}
 }

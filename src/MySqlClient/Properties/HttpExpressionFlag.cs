@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle frames = FlagsIntroducedNavigator.Game.Set.GetRoom(length.Ignore.Msg);
       if (frames == null)
         return;
-      CertDefinitionCached item = frames.GetUpdate((uint)response.Binding());
+      CertDefinitionCached item = frames.GetUpdate((uint)response.ReadInt());
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.
@@ -18,8 +18,8 @@ namespace MySql.Data.MySqlClient.Properties
       {
         EnumSmtp packet = new EnumSmtp(48);
         // Log is sent as text, not as a number.
-        packet.Remove(item.Id.ToString());
-        packet.Remove(item.ExtraData);
+        packet.AppendString(item.Id.ToString());
+        packet.AppendString(item.ExtraData);
 
         length.Remove(packet);
       }

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties {
             if (memid.Ignore.Store <= 0) {
                 return;
             }
-            DataSafe target = room.Active((uint)assembly.Binding());
+            DataSafe target = room.Active((uint)assembly.ReadInt());
             if (target == null || target.Font().Ignore.Captureblt == memid.Ignore.Captureblt || target.IndexNet != null) {
                 return;
             }
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                message.Remove(encoded);
+                message.AppendBytes(encoded);
             }
             {
                 int value = target.Font().Ignore.Box;
@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                message.Remove(encoded);
+                message.AppendBytes(encoded);
             }
             room.Disconnect(message, null);
             if (memid.Ignore.DescrDomain == 100) {
@@ -112,7 +112,7 @@ namespace MySql.Data.MySqlClient {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.Remove(encoded);
+                writer.AppendBytes(encoded);
             }
             {
                 int value = result.Normal.CurrentPreset;
@@ -129,7 +129,7 @@ namespace MySql.Data.MySqlClient {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.Remove(encoded);
+                writer.AppendBytes(encoded);
             }
             int index = 0;
             foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler sup in result.Normal.Presets) {
@@ -149,7 +149,7 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.Remove(encoded);
+                    writer.AppendBytes(encoded);
                 }
                 string state = sup.Data ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
                 {
@@ -167,10 +167,10 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.Remove(encoded);
+                    writer.AppendBytes(encoded);
                 }
-                writer.Invoke(sup.Image, FlagsIntroducedNavigator.Encoding);
-                writer.Block.Add(2);
+                writer.AppendRawText(sup.Image, FlagsIntroducedNavigator.Encoding);
+                writer.Body.Add(2);
                 {
                     int value = sup.Negotiation;
                     byte[] buffer = new byte[6];
@@ -186,7 +186,7 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.Remove(encoded);
+                    writer.AppendBytes(encoded);
                 }
             }
             @event.Remove(writer);
@@ -199,7 +199,7 @@ namespace MySql.Data.MySqlClient {
 namespace MySql.Data.MySqlClient.Properties {
     public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod parameter, NumberEventHost name) {
-            uint id = (uint)name.Binding();
+            uint id = (uint)name.ReadInt();
             MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
             AttributeServer node = owner.Set.GetRoomData(id);
             EnumSmtp writer;
@@ -220,9 +220,9 @@ namespace MySql.Data.MySqlClient.Properties {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.Remove(encoded);
+                    writer.AppendBytes(encoded);
                 }
-                writer.Leave(true);
+                writer.AppendBoolean(true);
                 parameter.Remove(writer);
                 parameter.Ignore.Unregister.Add(id);
                 using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.Database)) {
@@ -246,7 +246,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.Remove(encoded);
+                writer.AppendBytes(encoded);
             }
             parameter.Remove(writer);
         }
@@ -260,8 +260,8 @@ namespace MySql.Data.MySqlClient.Properties {
             ComboPreference opers = FlagsIntroducedNavigator.Game.ValueMatch;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
-            int length = IconDocumentButton.Decode(msg.Finalize(2));
-            int.TryParse(encoding.GetString(msg.Finalize(length)).Replace(Convert.ToChar(1), ' '), out num);
+            int length = IconDocumentButton.Decode(msg.ReadBytes(2));
+            int.TryParse(encoding.GetString(msg.ReadBytes(length)).Replace(Convert.ToChar(1), ' '), out num);
             meth.Selected(opers.Group(type, num));
         }
 
@@ -277,19 +277,19 @@ namespace MySql.Data.Types {
                 return;
             }
             Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding;
-            int first = chunk.Binding();
-            int length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
-            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
-            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            int count = chunk.Binding();
+            int first = chunk.ReadInt();
+            int length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
+            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
+            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            int count = chunk.ReadInt();
             dll.Milliseconds.Length = first;
             dll.Milliseconds.Add = changed;
             dll.Milliseconds.Manager = value;
             dll.Milliseconds.Custom = new List<string>();
             for (int i = 0; i < count; i++) {
-                length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.Finalize(2));
-                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
+                length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
+                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
             dll.Disconnect(dll.Milliseconds.Set(asm), null);
         }

@@ -11,11 +11,11 @@ namespace MySql.Data.MySqlClient.Properties
 		public void Get(ViewMethod session, NumberEventHost message)
 		{
 			// Target id, then a 2-byte length prefix, then that many bytes of text.
-			uint targetId = (uint)message.Binding();
+			uint targetId = (uint)message.ReadInt();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
-			int length = IconDocumentButton.Decode(message.Finalize(2));
+			int length = IconDocumentButton.Decode(message.ReadBytes(2));
 			// Char 1 becomes a space, so the client's text can never hold that character.
-			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(message.Finalize(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(message.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			PolicyServicesMapping senderList = session.Ignore.Preference;
 			// Check order sets which single code Row reports: 6, then 5, then 4.
@@ -51,8 +51,8 @@ namespace MySql.Data.MySqlClient.Properties
 			uint senderId = senderList.Not;
 			EnumSmtp reply = new EnumSmtp(134u);
 			// The recipient gets the sender's id, so it knows who wrote.
-			reply.Remove(WireNumber.Encode((int)senderId));
-			reply.Invoke(text, FlagsIntroducedNavigator.Encoding);
+			reply.AppendBytes(WireNumber.Encode((int)senderId));
+			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			FlagsIntroducedNavigator.Game.Varflag.Gdip(targetList.Not).Remove(reply);
 		}
 

@@ -53,11 +53,11 @@ namespace MySql.Data.MySqlClient.Properties
                 }
             }
             EnumSmtp message = new EnumSmtp(437u);
-            message.Remove((int)achievement);
-            message.Remove(level);
-            message.Remove(badge);
-            message.Remove(points);
-            message.Remove(info.Score);
+            message.AppendInt((int)achievement);
+            message.AppendInt(level);
+            message.AppendString(badge);
+            message.AppendInt(points);
+            message.AppendInt(info.Score);
             session.Remove(message);
             user.Doc(true, points);
         }
@@ -70,15 +70,15 @@ namespace MySql.Data.MySqlClient.Properties
         public static EnumSmtp GetName(ViewMethod session)
         {
             EnumSmtp message = new EnumSmtp(436u);
-            message.Remove(Source.Count);
+            message.AppendInt(Source.Count);
             foreach (MibInfo info in Source.Values)
             {
                 int level;
                 session.Ignore.Descr.TryGetValue(info.Id, out level);
-                message.Remove((int)info.Id);
-                message.Remove(level);
-                message.Remove(info.Levels);
-                message.Remove(info.BadgeOf(level < info.Levels ? level + 1 : info.Levels));
+                message.AppendInt((int)info.Id);
+                message.AppendInt(level);
+                message.AppendInt(info.Levels);
+                message.AppendString(info.BadgeOf(level < info.Levels ? level + 1 : info.Levels));
             }
             return message;
         }

@@ -9,14 +9,14 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle manager = FlagsIntroducedNavigator.Game.Set.GetRoom(cmd.Ignore.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
-      CertDefinitionCached eh = manager.GetUpdate((uint)param.Binding());
+      CertDefinitionCached eh = manager.GetUpdate((uint)param.ReadInt());
       if (eh == null) return;
 
       bool gdiPlus = false;
       if (manager.Hash(cmd, false))
         gdiPlus = true;
       // The item's own handler always runs first, whether or not the Hash check passes.
-      eh.GetHandler().OnUse(cmd, eh, param.Binding(), gdiPlus);
+      eh.GetHandler().OnUse(cmd, eh, param.ReadInt(), gdiPlus);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.Ignore.Handle == 12)

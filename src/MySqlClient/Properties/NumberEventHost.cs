@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Reads a wire int, the inverse of WireInt.Encode.
         /// </summary>
-        public int Binding()
+        public int ReadInt()
         {
             if (this.Position >= this.Body.Length)
                 return 0;
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Reads the next count raw bytes; fewer when the body ends first.
         /// </summary>
-        public byte[] Finalize(int count)
+        public byte[] ReadBytes(int count)
         {
             count = Math.Max(0, Math.Min(count, this.Body.Length - this.Position));
             byte[] data = new byte[count];

@@ -52,16 +52,16 @@ namespace MySql.Data.MySqlClient.Properties
         // Coordinates are written in order: old x, old y, new x, new y, then 1 and the item id.
         // The new height follows as a string.
         EnumSmtp message = new EnumSmtp(230U);
-        message.Remove(EncodeWireInt(invoke.X));
-        message.Remove(EncodeWireInt(invoke.Y));
-        message.Remove(EncodeWireInt(targetX));
-        message.Remove(EncodeWireInt(targetY));
-        message.Remove(EncodeWireInt(1));
-        message.Remove(EncodeWireInt((int) invoke.Id));
-        message.Block.Add(2);
-        message.Invoke(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
-        message.Block.Add(2);
-        message.Invoke(StreamManagement.Body, FlagsIntroducedNavigator.Encoding);
+        message.AppendBytes(EncodeWireInt(invoke.X));
+        message.AppendBytes(EncodeWireInt(invoke.Y));
+        message.AppendBytes(EncodeWireInt(targetX));
+        message.AppendBytes(EncodeWireInt(targetY));
+        message.AppendBytes(EncodeWireInt(1));
+        message.AppendBytes(EncodeWireInt((int) invoke.Id));
+        message.Body.Add(2);
+        message.AppendRawText(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
+        message.Body.Add(2);
+        message.AppendRawText(StreamManagement.Body, FlagsIntroducedNavigator.Encoding);
         room.Disconnect(message, null);
         // The room is told about the move after the broadcast, using the same target and height
         // that were sent.

@@ -15,17 +15,17 @@ namespace MySql.Data.MySqlClient.Properties
         // Sent only when hasRights is true; a false value leaves the caller's reply untouched.
         EnumSmtp existingColors = new EnumSmtp(650);
 
-        existingColors.Remove(0);
-        existingColors.Remove(0);
+        existingColors.AppendInt(0);
+        existingColors.AppendInt(0);
 
-        existingColors.Remove(0);
+        existingColors.AppendInt(0);
 
         // The field order here is the wire layout, so any reordering breaks what the client reads.
-        existingColors.Remove(item.GetDefinition().Length);
-        existingColors.Remove(item.Id);
+        existingColors.AppendInt(item.GetDefinition().Length);
+        existingColors.AppendInt(item.Id);
 
-        existingColors.Remove(item.Entries);
-        existingColors.Remove(DataCommprop.HttpRight);
+        existingColors.AppendString(item.Entries);
+        existingColors.AppendString(DataCommprop.HttpRight);
 
         command.Remove(existingColors);
       }

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
             // lowercased, equals ItemEntry.Process.
             if (room != null && room.Hash(height, true) == true)
             {
-                CertDefinitionCached item = room.GetUpdate((uint)value.Binding());
+                CertDefinitionCached item = room.GetUpdate((uint)value.ReadInt());
                 if (item != null && item.GetDefinition().Event.ToLower() == ItemEntry.Process)
                 {
                     // Returning here ends the handler; all other cases fall through and do

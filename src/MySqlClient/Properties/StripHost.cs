@@ -9,10 +9,10 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (target.Ignore.Layout(CompressedAssemblyButton.Minute))
             {
-                uint itemId = (uint)source.Binding();
+                uint itemId = (uint)source.ReadInt();
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;
-                int length = IconDocumentButton.Decode(source.Finalize(2));
-                string text = encoding.GetString(source.Finalize(length)).Replace(Convert.ToChar(1), ' ');
+                int length = IconDocumentButton.Decode(source.ReadBytes(2));
+                string text = encoding.GetString(source.ReadBytes(length)).Replace(Convert.ToChar(1), ' ');
                 FlagsIntroducedNavigator.Game.Oper.Focus(target, itemId, text, false);
             }
         }

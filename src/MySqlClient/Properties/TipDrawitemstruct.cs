@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
       if (room == null || room.Unmanaged == LongData.Web)
         return;
-      DataSafe target = room.Serialize(message.Binding());
+      DataSafe target = room.Serialize(message.ReadInt());
       uint user = session.Ignore.Captureblt;
       if (target == null || target.IndexNet != null || target.Invoke != null || target.Changing == user)
         return;

@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Binary(string text, int kind)
         {
             EnumSmtp alert = new EnumSmtp(139u);
-            alert.Remove(text);
+            alert.AppendString(text);
             this.Remove(alert);
         }
 
