@@ -45,7 +45,7 @@ namespace MySql.Data.MySqlClient
                 text = ContextReference.OnlySuff;
                 message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
                 message.Body.Add(2);
-                session.Remove(message);
+                session.Send(message);
             }
         }
         #endregion

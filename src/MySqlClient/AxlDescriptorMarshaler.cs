@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      SingleConverterBypass effects = session.Ignore.Text;
+      SingleConverterBypass effects = session.User.Text;
       int effectId = request.ReadInt();
       FromGetEvent effect = effects.GetEffect(effectId, false);
       // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.
@@ -44,7 +44,7 @@ namespace MySql.Data.MySqlClient
       message.AppendBytes(EncodeInt(effect.Success));
       message.AppendBytes(EncodeInt(effect.Context));
       // The reply goes to effects.Session rather than back through session.
-      effects.Session.Remove(message);
+      effects.Session.Send(message);
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Font().Filename, user.Font().Ignore, linkedRoomId, linkedItemId));
+										FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Font().RoomEntry, user.Font().User, linkedRoomId, linkedItemId));
 									}
 								}
 							}
@@ -375,9 +375,9 @@ namespace MySql.Data.MySqlClient
 					return;
 				EnumSmtp message = new EnumSmtp(266);
 				AppendNumber(message, user.Non);
-				AppendText(message, user.Font().Ignore.Rdm);
-				AppendText(message, user.Font().Ignore.Value.ToLower());
-				AppendText(message, user.Font().Ignore.Process);
+				AppendText(message, user.Font().User.Rdm);
+				AppendText(message, user.Font().User.Value.ToLower());
+				AppendText(message, user.Font().User.Process);
 				Room.Disconnect(message, null);
 			}
 			else if (interaction == ReceiveInfoCollection.CommonAuto
@@ -438,14 +438,14 @@ namespace MySql.Data.MySqlClient
 							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
 							// runs when the count reaches 0 and the user is removed.
 							if (UnitCountdowns[user] == 10)
-								user.Font().Ignore.Text.Enable(4, true);
+								user.Font().User.Text.Enable(4, true);
 							UnitCountdowns[user] = UnitCountdowns[user] - 1;
 							pending = pending + 1;
 						}
 						else
 						{
 							UnitCountdowns.Remove(user);
-							user.Font().Ignore.Text.Enable(0, true);
+							user.Font().User.Text.Enable(0, true);
 						}
 					}
 				}

@@ -7,17 +7,17 @@ namespace MySql.Data.MySqlClient
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             uint targetId = (uint)request.ReadInt();
-            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
+            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
-            if (target == null || target.Ignore == null || target.Ignore.Msg < 1u)
+            if (target == null || target.User == null || target.User.Msg < 1u)
             {
                 return;
             }
 
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(target.Ignore.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(target.User.Msg);
             // Stops when the target's room is the one the sender is already in.
-            if (room == null || ReferenceEquals(room, session.Ignore.SetBytes()))
+            if (room == null || ReferenceEquals(room, session.User.SetBytes()))
             {
                 return;
             }
@@ -27,13 +27,13 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
             packet.AppendBoolean(room.Unmanaged == MySql.Data.Types.LongData.Web);
             AppendEncodedInt(packet, (int)room.Settitlew);
-            session.Remove(packet);
+            session.Send(packet);
 
             // The sender is moved only when the room is not Web; otherwise the sender's client
             // just receives the notice.
             if (room.Unmanaged != MySql.Data.Types.LongData.Web)
             {
-                session.Filename.Enter(room.Settitlew, ArgsEnumerator.Builder);
+                session.RoomEntry.Enter(room.Settitlew, ArgsEnumerator.Builder);
             }
         }
 

@@ -76,15 +76,15 @@ namespace MySql.Data.MySqlClient.Properties
             WireEncoding.AppendInt(message, 1);
             WireEncoding.AppendInt(message, 1);
             WireEncoding.AppendInt(message, 2);
-            WireEncoding.AppendString(message, session.Ignore.Captureblt.ToString());
-            WireEncoding.AppendString(message, session.Ignore.NameValue);
-            WireEncoding.AppendString(message, session.Ignore.Value.ToLower());
+            WireEncoding.AppendString(message, session.User.Captureblt.ToString());
+            WireEncoding.AppendString(message, session.User.NameValue);
+            WireEncoding.AppendString(message, session.User.Value.ToLower());
             WireEncoding.AppendString(message, RedirectionAsync.ManagerAllocbuf);
             WireEncoding.AppendInt(message, 0);
             WireEncoding.AppendInt(message, 1);
             WireEncoding.AppendString(message, ArgsEnumerator.Builder);
             WireEncoding.AppendString(message, ArgsEnumerator.Builder);
-            session.Remove(message);
+            session.Send(message);
         }
     }
 }
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Sends whatever message NmlistviewType.GetName builds for this session.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request) => session.Remove(NmlistviewType.GetName(session));
+        public void Get(ViewMethod session, NumberEventHost request) => session.Send(NmlistviewType.GetName(session));
     }
 }
 
@@ -108,8 +108,8 @@ namespace MySql.Data.MySqlClient.Properties
     {
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
-      if (session.Ignore.Layout(MySql.Data.Types.EventThread.Read))
-        session.Remove(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.ReadInt()));
+      if (session.User.Layout(MySql.Data.Types.EventThread.Read))
+        session.Send(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.ReadInt()));
     }
   }
 }
@@ -133,7 +133,7 @@ namespace MySql.Data.MySqlClient
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, item.Meta);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(message, item.Path);
-      session.Remove(message);
+      session.Send(message);
     }
   }
 }
@@ -163,7 +163,7 @@ namespace MySql.Data.MySqlClient
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Channel);
       message.AppendBoolean(item.Defined().AssemblyRascs);
-      session.Remove(message);
+      session.Send(message);
     }
   }
 }
@@ -184,41 +184,41 @@ namespace MySql.Data.MySqlClient.Properties
       if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))
         return;
       // An unchanged motto skips the database write and both broadcasts.
-      if (motto == session.Ignore.Process)
+      if (motto == session.User.Process)
         return;
-      session.Ignore.Process = motto;
+      session.User.Process = motto;
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         // The motto goes in as a parameter; only the user id is concatenated into the statement
         // text.
         query.Command.Parameters.Add(new MySqlParameter(UnloadedRequestNative.TypeNet, motto));
-        query.Get(string.Concat(MySql.Data.Types.View.Supported, session.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+        query.Get(string.Concat(MySql.Data.Types.View.Supported, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
       }
 
-      if (session.Ignore.Handle == 17U)
+      if (session.User.Handle == 17U)
         FlagsIntroducedNavigator.Game.NetFlag.AddProgress(17U, session);
       // The -1 in this message stands for the user's own entry.
       EnumSmtp message = new EnumSmtp(484U);
       WireEncoding.AppendInt(message, -1);
-      WireEncoding.AppendString(message, session.Ignore.Process);
-      session.Remove(message);
+      WireEncoding.AppendString(message, session.User.Process);
+      session.Send(message);
 
       // The room broadcast happens only when RoomId is at least 1, and only if both the room and the
       // user's place in it are found.
-      if (session.Ignore.Msg >= 1U)
+      if (session.User.Msg >= 1U)
       {
-        MySql.Data.Types.RightHandle room = session.Ignore.SetBytes();
+        MySql.Data.Types.RightHandle room = session.User.SetBytes();
         if (room == null)
           return;
-        DataSafe unit = room.Active(session.Ignore.Captureblt);
+        DataSafe unit = room.Active(session.User.Captureblt);
         if (unit == null)
           return;
         EnumSmtp roomMessage = new EnumSmtp(266U);
         WireEncoding.AppendInt(roomMessage, unit.Non);
-        WireEncoding.AppendString(roomMessage, session.Ignore.Rdm);
-        WireEncoding.AppendString(roomMessage, session.Ignore.Value.ToLower());
-        WireEncoding.AppendString(roomMessage, session.Ignore.Process);
-        WireEncoding.AppendInt(roomMessage, session.Ignore.Dfcs);
+        WireEncoding.AppendString(roomMessage, session.User.Rdm);
+        WireEncoding.AppendString(roomMessage, session.User.Value.ToLower());
+        WireEncoding.AppendString(roomMessage, session.User.Process);
+        WireEncoding.AppendInt(roomMessage, session.User.Dfcs);
         WireEncoding.AppendString(roomMessage, ArgsEnumerator.Builder);
         room.Disconnect(roomMessage, null);
       }

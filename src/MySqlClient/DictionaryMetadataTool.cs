@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
 			// A zero is encoded ahead of the room's own content in every reply.
 			reply.AppendBytes(WireNumber.Encode(0));
 			room.Serialize(reply, false);
-			session.Remove(reply);
+			session.Send(reply);
 		}
 
 		public DictionaryMetadataTool()

@@ -169,7 +169,7 @@ namespace MySql.Data.MySqlClient
 			// Whole days since CreatedTime, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
 			message.AppendBytes(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.CreatedTime) / (24 * 60 * 60))));
-			string ownerName = FlagsIntroducedNavigator.Game.Varflag.Code(this.OwnerId);
+			string ownerName = FlagsIntroducedNavigator.Game.Varflag.GetUserName(this.OwnerId);
 			message.AppendRawText(ownerName, FlagsIntroducedNavigator.Encoding);
 			message.Body.Add(2);
 			return message;

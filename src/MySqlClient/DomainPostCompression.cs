@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient
 					message.AppendBytes(EncodeInt(System.Convert.ToInt32(item.Enc)));
 				}
 				AppendString(message, Calendar.Counter);
-				session.Remove(message);
+				session.Send(message);
 			}
 		}
 

@@ -72,12 +72,12 @@ namespace MySql.Data.MySqlClient
         public void Advance(uint questId, ViewMethod session)
         {
             AccessibleKey quest = this.GetQuest(questId);
-            TraceFromDrop user = session.Ignore;
+            TraceFromDrop user = session.User;
             if (quest == null)
                 return;
             if (user.Handle == questId && user.Failed < quest.Platform)
             {
-                session.Remove(this.SerializeQuestList(session));
+                session.Send(this.SerializeQuestList(session));
                 return;
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -98,7 +98,7 @@ namespace MySql.Data.MySqlClient
                     user.Title += quest.Editing;
                     EnumSmtp done = new EnumSmtp(801u);
                     quest.Buffers(done, session, true);
-                    session.Remove(done);
+                    session.Send(done);
                     user.Doc(true, quest.Editing);
                 }
                 else
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient
                     user.Default = questId;
                 }
             }
-            session.Remove(this.SerializeQuestList(session));
+            session.Send(this.SerializeQuestList(session));
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace MySql.Data.MySqlClient
         {
             foreach (string category in Categories())
             {
-                int done = Done(session.Ignore, category);
+                int done = Done(session.User, category);
                 AccessibleKey quest = this.GetQuest(this.GetQuestId(done, category));
                 if (quest == null)
                     quest = this.GetQuest(this.GetQuestId(done - 1, category));

@@ -10,10 +10,10 @@ namespace MySql.Data.MySqlClient
 
         public void AddProgress(uint questId, Properties.ViewMethod session)
         {
-            session.Ignore.Failed++;
+            session.User.Failed++;
             using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, session.Ignore.Captureblt, DataParameter.Link));
+                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Captureblt, DataParameter.Link));
             }
             FlagsIntroducedNavigator.Game.NetFlag.Advance(questId, session);
         }

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = session.Ignore.SetBytes();
+      RightHandle room = session.User.SetBytes();
       if (room == null)
         return;
 
@@ -23,19 +23,19 @@ namespace MySql.Data.MySqlClient
       DataSafe unit = room.Truncate(userName);
       if (unit == null)
         return;
-      if (unit.Font().Ignore.Today > 2u)
+      if (unit.Font().User.Today > 2u)
         return;
 
-      uint ignoredUserId = unit.Font().Ignore.Captureblt;
-      if (session.Ignore.Supported.Contains(ignoredUserId))
+      uint ignoredUserId = unit.Font().User.Captureblt;
+      if (session.User.Supported.Contains(ignoredUserId))
         return;
-      session.Ignore.Supported.Add(ignoredUserId);
+      session.User.Supported.Add(ignoredUserId);
 
       using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
         db.Get(string.Concat(new object[]
         {
           CryptoConsole.CounterName,
-          session.Ignore.Captureblt,
+          session.User.Captureblt,
           Closed.ChunkData,
           ignoredUserId,
           FileColumn.ReadState
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 
       EnumSmtp response = new EnumSmtp(419u);
       AppendInt(response, 1);
-      session.Remove(response);
+      session.Send(response);
     }
 
     static void AppendInt(EnumSmtp message, int value)

@@ -19,16 +19,16 @@ namespace MySql.Data.MySqlClient
       RightHandle room;
       GenericView side;
 
-      if((room = FlagsIntroducedNavigator.Game.Set.GetRoom((session).Ignore.Msg)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Set.GetRoom((session).User.Msg)) == null)
         return;
 
       if(room.Unmanaged == LongData.Web)
         return;
 
-      if((trade = room.GetPath(session.Ignore.Captureblt)) == null)
+      if((trade = room.GetPath(session.User.Captureblt)) == null)
         return;
 
-      userId = session.Ignore.Captureblt;
+      userId = session.User.Captureblt;
 
       if((side = trade.Locked(userId)) == null || trade.Calendar != 1)
         return;

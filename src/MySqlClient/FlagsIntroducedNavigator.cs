@@ -117,10 +117,10 @@ namespace MySql.Data.MySqlClient
             {
                 if (Game.Varflag != null)
                 {
-                    foreach (ViewMethod session in Game.Varflag.Cmdid)
+                    foreach (ViewMethod session in Game.Varflag.Slots)
                     {
                         if (session != null)
-                            session.Value.Close();
+                            session.Connection.Close();
                     }
                 }
                 if (Game.Set != null)

@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            PolicyServicesMapping list = session.Ignore.Preference;
+            PolicyServicesMapping list = session.User.Preference;
             for (int count = message.ReadInt(); count > 0; count--)
             {
                 uint id = (uint) message.ReadInt();
@@ -26,9 +26,9 @@ namespace MySql.Data.MySqlClient
                 }
                 list.Method(id);
                 list.Get(id);
-                ViewMethod requester = FlagsIntroducedNavigator.Game.Varflag.Gdip(id);
-                if (requester != null && requester.Ignore.Preference != null)
-                    requester.Ignore.Preference.Get(list.Not);
+                ViewMethod requester = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id);
+                if (requester != null && requester.User.Preference != null)
+                    requester.User.Preference.Get(list.Not);
             }
         }
     }
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod session, NumberEventHost message)
         {
             for (int count = message.ReadInt(); count > 0; count--)
-                session.Ignore.Preference.Method((uint) message.ReadInt());
+                session.User.Preference.Method((uint) message.ReadInt());
         }
     }
 }

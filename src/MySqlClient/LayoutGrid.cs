@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.Active(session.Ignore.Captureblt)) == null)
+            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.Active(session.User.Captureblt)) == null)
                 return;
             if (!room.Log(item.X, item.Y, user.Resource, user.Show))
             {

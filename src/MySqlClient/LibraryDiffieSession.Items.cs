@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
         public void NotifyChanged(bool send)
         {
             if (send)
-                this.Session.Remove(new EnumSmtp(ChangedMessage));
+                this.Session.Send(new EnumSmtp(ChangedMessage));
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace MySql.Data.MySqlClient
             {
                 EnumSmtp removed = new EnumSmtp(RemovedMessage);
                 removed.AppendInt((int) id);
-                this.Session.Remove(removed);
+                this.Session.Send(removed);
             }
         }
 
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient
             pet.RoomId = 0;
             lock (this.Pets.SyncRoot)
                 this.Pets[pet.Id] = pet;
-            this.Session.Remove(this.SerializePets());
+            this.Session.Send(this.SerializePets());
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient
                         this.Items.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
             }
             if (send)
-                FlagsIntroducedNavigator.Game.Varflag.Gdip(this.UserId).Remove(this.SerializeItems());
+                FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.UserId).Send(this.SerializeItems());
         }
     }
 }

@@ -17,27 +17,27 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            if (session.Ignore != null)
+            if (session.User != null)
                 return;
             int length = IconDocumentButton.Decode(request.ReadBytes(2));
             string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
-            MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Value.Point, true);
+            MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Connection.Point, true);
             if (!data.Disposed)
                 return;
-            session.Ignore = new MySql.Data.Types.TraceFromDrop(data, session);
+            session.User = new MySql.Data.Types.TraceFromDrop(data, session);
             try
             {
                 FlagsIntroducedNavigator.Game.List.Equals(session);
             }
             catch (MySql.Data.Types.EnumeratorCompositing ban)
             {
-                session.Ignore = null;
-                session.Binary(ban.Message, 0);
+                session.User = null;
+                session.SendAlert(ban.Message, 0);
                 return;
             }
-            data.Login(session.Value.Point);
+            data.Login(session.Connection.Point);
             FlagsIntroducedNavigator.Game.Varflag.Login(session);
-            session.Ignore.Preference.Display(true);
+            session.User.Preference.Display(true);
         }
     }
 }
@@ -60,7 +60,7 @@ namespace MySql.Data.Types
         {
             RightHandle room;
             MySql.Data.MySqlClient.Properties.DataSafe unit;
-            if ((!IsAvailable(effectId, true) && !force) || (room = Session.Ignore.SetBytes()) == null || (unit = room.Active(Session.Ignore.Captureblt)) == null)
+            if ((!IsAvailable(effectId, true) && !force) || (room = Session.User.SetBytes()) == null || (unit = room.Active(Session.User.Captureblt)) == null)
             {
                 return;
             }
@@ -359,7 +359,7 @@ namespace MySql.Data.MySqlClient
             Items.Clear();
             Pets.Clear();
             // Message 101 carries no payload.
-            FlagsIntroducedNavigator.Game.Varflag.Gdip(UserId).Remove(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
+            FlagsIntroducedNavigator.Game.Varflag.GetByUserId(UserId).Send(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
         }
 
         /// <summary>

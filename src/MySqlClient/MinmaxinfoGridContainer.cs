@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || (user = room.Active(session.Ignore.Captureblt)) == null)
+            if (session == null || (user = room.Active(session.User.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
             if (user.Resource != front.X || user.Show != front.Y)

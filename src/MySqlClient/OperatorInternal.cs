@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         message.AppendInt(2);
       }
 
-      session.Remove(message);
+      session.Send(message);
     }
   }
 }

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            session.Remove(session.Ignore.Provider.SerializeItems());
+            session.Send(session.User.Provider.SerializeItems());
         }
 
         #endregion

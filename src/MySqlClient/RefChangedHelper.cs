@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient
         }
       }
 
-      session.Remove(message);
+      session.Send(message);
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
       LinkEqual db;
       RightHandle room;
 
-      if(session.Ignore.Layout(CompressedAssemblyButton.Minute))
+      if(session.User.Layout(CompressedAssemblyButton.Minute))
       {
         request.ReadInt();
         index = request.ReadInt();
@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
 
         shouldRecord = !(index).Equals(3);
 
-        if((room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg)) != null && text.Length > 1)
+        if((room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg)) != null && text.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;
@@ -41,12 +41,12 @@ namespace MySql.Data.MySqlClient
           {
             if((unit = room.LengthButton[slot]) != null && unit.IndexNet == null)
             {
-              unit.Font().Binary(text, 0);
+              unit.Font().SendAlert(text, 0);
 
               if(index > 0)
                 builder.Append(SocketArgs.SelectedAuto);
 
-              builder.Append(TypeReference.Cryptography + unit.Font().Ignore.Captureblt + StreamClass.End);
+              builder.Append(TypeReference.Cryptography + unit.Font().User.Captureblt + StreamClass.End);
               index = index + 1;
             }
           }

@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.Types;
 
     /// <summary>
-    /// A session's way into a room (ViewMethod.Filename): Enter goes to a room, Prepare passes
+    /// A session's way into a room (ViewMethod.RoomEntry): Enter goes to a room, Prepare passes
     /// the door of the room in Ignore.Section (bans, doorbell, password; owner and rights pass)
     /// and sends the model, Join places the user in it.
     /// </summary>
@@ -42,7 +42,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Enter(uint roomId, string password)
         {
-            this.Session.Ignore.Section = roomId;
+            this.Session.User.Section = roomId;
             this.Password = password;
             this.Prepare();
         }
@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Prepare()
         {
-            TraceFromDrop user = this.Session.Ignore;
+            TraceFromDrop user = this.Session.User;
             RightHandle current = user.SetBytes();
             if (current != null)
                 current.Entry(this.Session, false, false, false);
@@ -63,7 +63,7 @@ namespace MySql.Data.MySqlClient
             EnumSmtp model = new EnumSmtp(ModelMessage);
             model.AppendString(room.TypeBlt);
             model.AppendInt((int)room.Settitlew);
-            this.Session.Remove(model);
+            this.Session.Send(model);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Join()
         {
-            TraceFromDrop user = this.Session.Ignore;
+            TraceFromDrop user = this.Session.User;
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
             RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
@@ -106,7 +106,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         private bool MayEnter(RightHandle room, bool ring)
         {
-            TraceFromDrop user = this.Session.Ignore;
+            TraceFromDrop user = this.Session.User;
             double since;
             if (room.Component.TryGetValue(user.Captureblt, out since))
             {
@@ -114,7 +114,7 @@ namespace MySql.Data.MySqlClient
                 {
                     EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
                     banned.AppendInt(Banned);
-                    this.Session.Remove(banned);
+                    this.Session.Send(banned);
                     return false;
                 }
                 room.Component.Remove(user.Captureblt);
@@ -131,7 +131,7 @@ namespace MySql.Data.MySqlClient
             {
                 EnumSmtp error = new EnumSmtp(RightHandle.ErrorMessage);
                 error.AppendInt(WrongPassword);
-                this.Session.Remove(error);
+                this.Session.Send(error);
                 return false;
             }
             return true;
@@ -144,19 +144,19 @@ namespace MySql.Data.MySqlClient
         private void RingDoorbell(RightHandle room)
         {
             EnumSmtp ring = new EnumSmtp(DoorbellMessage);
-            ring.AppendString(this.Session.Ignore.NameValue);
+            ring.AppendString(this.Session.User.NameValue);
             bool heard = false;
             foreach (DataSafe unit in room.Units())
             {
                 ViewMethod other = unit.Font();
                 if (other != null && room.Hash(other, false))
                 {
-                    other.Remove(ring);
+                    other.Send(ring);
                     heard = true;
                 }
             }
-            this.Session.Ignore.Theme = heard;
-            this.Session.Remove(new EnumSmtp((uint)(heard ? DoorbellMessage : RefusedMessage)));
+            this.Session.User.Theme = heard;
+            this.Session.Send(new EnumSmtp((uint)(heard ? DoorbellMessage : RefusedMessage)));
         }
     }
 }

@@ -281,7 +281,7 @@ namespace MySql.Data.Types
             dialog.AppendInt(0);
             dialog.AppendInt(0);
             dialog.AppendString(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
-            session.Remove(dialog);
+            session.Send(dialog);
         }
     }
 }

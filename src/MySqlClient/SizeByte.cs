@@ -6,21 +6,21 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
             // Rooms of type Web take no part in this activity.
             if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
             if (trade == null)
             {
                 return;
             }
 
             // The user's Captureblt value picks both the trade and the side within it.
-            uint userId = session.Ignore.Captureblt;
+            uint userId = session.User.Captureblt;
             MySql.Data.Types.GenericView side = trade.Locked(userId);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.

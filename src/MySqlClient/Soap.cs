@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
             uint petId = (uint)request.ReadInt();
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (room == null || room.Unmanaged == LongData.Web)
@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient {
             DataSafe unit = room.Lock(petId);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
             if (unit != null && unit.Invoke != null) {
-                session.Remove(unit.Invoke.SerializeInfo());
+                session.Send(unit.Invoke.SerializeInfo());
                 return;
             }
             DataRow dataRow = null;
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient {
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            session.Remove(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
+            session.Send(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
         }
     }
 }

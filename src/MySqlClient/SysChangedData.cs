@@ -7,12 +7,12 @@ namespace MySql.Data.MySqlClient
 	{
 		public void Get(ViewMethod session, NumberEventHost request)
 		{
-			RightHandle room = session.Ignore.SetBytes();
+			RightHandle room = session.User.SetBytes();
 			if (room == null)
 			{
 				return;
 			}
-			DataSafe user = room.Active(session.Ignore.Captureblt);
+			DataSafe user = room.Active(session.User.Captureblt);
 			// Moves are dropped unless the user is in the room and Cmsg allows it.
 			if (user == null || !user.Cmsg)
 			{

@@ -10,10 +10,10 @@ namespace MySql.Data.Types
         public void Get(ViewMethod token, NumberEventHost time)
         {
             // Only users passing Layout are answered, with the entry for the read id.
-            if (token.Ignore.Layout(CompressedAssemblyButton.Minute))
+            if (token.User.Layout(CompressedAssemblyButton.Minute))
             {
                 uint p = (uint) time.ReadInt();
-                token.Remove(FlagsIntroducedNavigator.Game.Oper.Rewrite(p));
+                token.Send(FlagsIntroducedNavigator.Game.Oper.Rewrite(p));
             }
         }
 

@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(((index).Ignore.Msg))) == null || 
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(((index).User.Msg))) == null || 
           !receiver.Hash(view = (index), false))
         return;
 
@@ -27,17 +27,17 @@ namespace MySql.Data.Types
 
       sizeBytes = indexBuffer.ReadBytes(1);
       
-      ViewMethod client = FlagsIntroducedNavigator.Game.Varflag.Theme(str);
+      ViewMethod client = FlagsIntroducedNavigator.Game.Varflag.GetByUserName(str);
 
-      if(client == null || !(view = client).Ignore.Theme || view.Ignore.Section != (index).Ignore.Msg)
+      if(client == null || !(view = client).User.Theme || view.User.Section != (index).User.Msg)
         return;
 
       if(sizeBytes[0] != System.Convert.ToByte(65))
-        view.Remove(new EnumSmtp(131));
+        view.Send(new EnumSmtp(131));
       else
       {
-        (view = (client)).Ignore.Url = true;
-        view.Remove(new EnumSmtp(41));
+        (view = (client)).User.Url = true;
+        view.Send(new EnumSmtp(41));
       }
     }
   }

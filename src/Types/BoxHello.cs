@@ -12,7 +12,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Set.GetRoom(cmd.Ignore.Msg))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Game).Set.GetRoom(cmd.User.Msg))) == null) return;
       CertDefinitionCached record;
       if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.ReadInt()))) == null) return;
       if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))
@@ -22,12 +22,12 @@ namespace MySql.Data.Types
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {
-          cmd.Ignore.Online += i;
-          cmd.Ignore.Displayed(true);
+          cmd.User.Online += i;
+          cmd.User.Displayed(true);
         }
         rh.Height(null, record.Id, true);
         EnumSmtp remover = new EnumSmtp(219);
-        cmd.Remove(remover);
+        cmd.Send(remover);
       }
     }
   }

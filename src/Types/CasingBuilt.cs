@@ -32,7 +32,7 @@ namespace MySql.Data.Types
       message.AppendBytes(EncodeWireInt((int) provider.Id));
       string entries = provider.Entries;
       message.AppendRawText(entries, FlagsIntroducedNavigator.Encoding);
-      count.Remove(message);
+      count.Send(message);
     }
 
     /// <summary>

@@ -8,11 +8,11 @@ namespace MySql.Data.Types
     public void Get(ViewMethod value, NumberEventHost timeouts)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
-      if (!FlagsIntroducedNavigator.Game.Oper.Publisher(value.Ignore.Captureblt))
+      if (!FlagsIntroducedNavigator.Game.Oper.Publisher(value.User.Captureblt))
         return;
-      FlagsIntroducedNavigator.Game.Oper.Line(value.Ignore.Captureblt);
+      FlagsIntroducedNavigator.Game.Oper.Line(value.User.Captureblt);
       EnumSmtp enumSmtp = new EnumSmtp(320U);
-      value.Remove(enumSmtp);
+      value.Send(enumSmtp);
     }
   }
 }

@@ -7,7 +7,7 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.ReadInt();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom((array).Ignore.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom((array).User.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.ReadInt());
@@ -16,11 +16,11 @@ namespace MySql.Data.Types {
                         // ToLower never returns null, so only the comparison decides the branch.
                         if (action == null || action != ItemEntry.Process) {
                             x.Height(array, cache.Id, false);
-                            TraceFromDrop ignore = array.Ignore;
+                            TraceFromDrop ignore = array.User;
                             ignore.Provider.AddItem(cache.Id, cache.DefinitionId, cache.ExtraData, false);
                             ignore.Provider.NotifyChanged(true);
                             // Only users whose value is 10 trigger the extra notification.
-                            if (array.Ignore.Handle == 10u)
+                            if (array.User.Handle == 10u)
                                 FlagsIntroducedNavigator.Game.NetFlag.AddProgress(10u, array);
                         }
                     }

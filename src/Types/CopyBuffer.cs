@@ -14,7 +14,7 @@ namespace MySql.Data.Types
     {
       reader.ReadInt();
       int length = IconDocumentButton.Decode(reader.ReadBytes(2));
-      cmd.Remove((FlagsIntroducedNavigator.Game).
+      cmd.Send((FlagsIntroducedNavigator.Game).
         ValueMatch.Size(FlagsIntroducedNavigator.Encoding.GetString(
         reader.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ')));
     }

@@ -58,7 +58,7 @@ namespace MySql.Data.Types
         public override void Read(MySql.Data.MySqlClient.Properties.ViewMethod security)
         {
             // Owner and UserName are compared case-insensitively.
-            if (this.Room().Tls.ToLower() == security.Ignore.NameValue.ToLower())
+            if (this.Room().Tls.ToLower() == security.User.NameValue.ToLower())
             {
                 this.Room().Method(this.Room().Serialize(this.Verb).Non, false);
             }
@@ -116,7 +116,7 @@ namespace MySql.Data.Types
                     byte terminator = 2;
                     message.Body.Add(terminator);
                     message.AppendBoolean(false);
-                    hebrew.Font().Remove(message);
+                    hebrew.Font().Send(message);
                 }
                 // Handled is applied to the speaker for any matched trigger, whichever tag branch
                 // ran.

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(pen.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(pen.User.Msg);
             if (room == null)
             {
                 return;
@@ -28,9 +28,9 @@ namespace MySql.Data.Types
             if (target != null && target.IndexNet == null && target.Font() != null)
             {
                 EnumSmtp message = new EnumSmtp(228);
-                message.AppendBytes(EncodeInt((int)target.Font().Ignore.Captureblt));
-                message.AppendBytes(EncodeInt(target.Font().Ignore.Size.CountWorn()));
-                List<BoxWeak> items = target.Font().Ignore.Size.Badges;
+                message.AppendBytes(EncodeInt((int)target.Font().User.Captureblt));
+                message.AppendBytes(EncodeInt(target.Font().User.Size.CountWorn()));
+                List<BoxWeak> items = target.Font().User.Size.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
                 lock (items)
@@ -47,7 +47,7 @@ namespace MySql.Data.Types
                     }
                 }
 
-                pen.Remove(message);
+                pen.Send(message);
             }
         }
 

@@ -16,10 +16,10 @@ namespace MySql.Data.Types
 
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(callback.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(callback.User.Msg);
             if (room != null)
             {
-                DataSafe target = room.Active(callback.Ignore.Captureblt);
+                DataSafe target = room.Active(callback.User.Captureblt);
                 if (target != null)
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any

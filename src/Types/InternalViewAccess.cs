@@ -25,10 +25,10 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(file.Ignore.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(file.User.Msg)) == null || !receiver.Hash(file, false))
         return;
 
-      if(!CancellationType.Colors && receiver.Tls != file.Ignore.NameValue)
+      if(!CancellationType.Colors && receiver.Tls != file.User.NameValue)
         return;
 
       length = IconDocumentButton.Decode(fore.ReadBytes(2));
@@ -40,14 +40,14 @@ namespace MySql.Data.Types
       if(!uint.TryParse(idString[0], out value))
         return;
 
-      if((statement = file.Ignore.Provider.GetItem(value)) == null)
+      if((statement = file.User.Provider.GetItem(value)) == null)
         return;
 
       string envpText = FlagsIntroducedNavigator.Game.Request.Length(statement.DefinitionId).Event.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {
-        file.Binary(ItemHandleReplacement.Down, 0);
+        file.SendAlert(ItemHandleReplacement.Down, 0);
         return;
       }
 
@@ -77,7 +77,7 @@ namespace MySql.Data.Types
         {
           EnumSmtp message = new EnumSmtp(516);
           message.AppendBytes(EncodeInt(11));
-          file.Remove(message);
+          file.Send(message);
           return;
         }
 
@@ -89,7 +89,7 @@ namespace MySql.Data.Types
       if(!succeeded)
         return;
 
-      file.Ignore.Provider.RemoveItem(value, 1, false);
+      file.User.Provider.RemoveItem(value, 1, false);
 
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
@@ -102,7 +102,7 @@ namespace MySql.Data.Types
           linkState.Dispose();
       }
 
-      if(file.Ignore.Handle != 14)
+      if(file.User.Handle != 14)
         return;
 
       FlagsIntroducedNavigator.Game.NetFlag.AddProgress(14, file);

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod handle, NumberEventHost path)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(handle.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(handle.User.Msg);
             if (room != null)
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)
@@ -18,11 +18,11 @@ namespace MySql.Data.Types
                 if (room.Hash(handle, false) == true)
                 {
                     DataSafe target = room.Active((uint)path.ReadInt());
-                    if (target != null && target.IndexNet == null && room.Hash(target.Font(), true) == false && target.Font().Ignore.Layout(ValidatorReferenceSet.Threshold) == false)
+                    if (target != null && target.IndexNet == null && room.Hash(target.Font(), true) == false && target.Font().User.Layout(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.
-                        room.GetInvoke(handle.Ignore.Captureblt);
+                        room.GetInvoke(handle.User.Captureblt);
                         room.Entry(target.Font(), true, true, false);
                     }
                 }

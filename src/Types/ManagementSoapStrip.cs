@@ -4,14 +4,14 @@ namespace MySql.Data.Types
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod bytes, MySql.Data.MySqlClient.Properties.NumberEventHost daylight)
         {
-            if (bytes.Ignore.Layout(EventThread.Read))
+            if (bytes.User.Layout(EventThread.Read))
             {
                 daylight.ReadInt();
                 uint itemId = (uint)daylight.ReadInt();
 
                 if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(itemId) != null)
                 {
-                    bytes.Remove(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Oper.Internal(itemId));
+                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Oper.Internal(itemId));
                 }
             }
         }

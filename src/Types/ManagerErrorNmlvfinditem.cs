@@ -41,8 +41,8 @@ namespace MySql.Data.Types
                 // A row matches when it is a Right entry whose text equals session.Value.Point
                 // exactly, or, when session.Ignore is set, a Get entry whose text equals
                 // Ignore.UserName ignoring case.
-                if ((r.Transition != VerticalScreen.Right || item.Value.Point != r.Plaintext) &&
-                    (item.Ignore == null || (r.Transition != VerticalScreen.Get || item.Ignore.NameValue.ToLower() != r.Plaintext.ToLower())))
+                if ((r.Transition != VerticalScreen.Right || item.Connection.Point != r.Plaintext) &&
+                    (item.User == null || (r.Transition != VerticalScreen.Get || item.User.NameValue.ToLower() != r.Plaintext.ToLower())))
                     continue;
 
                 throw new EnumeratorCompositing(r.Name);

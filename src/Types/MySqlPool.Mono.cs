@@ -26,7 +26,7 @@ namespace MySql.Data.Types
                 smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
                 smtp.AppendBytes(WireInt.Encode(prompt.GetDefinition().Length));
                 smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
-                selector.Remove(smtp);
+                selector.Send(smtp);
             }
         }
     }
@@ -71,7 +71,7 @@ namespace MySql.Data.MySqlClient.Properties
         public override void OnUse(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
-            if ((com != null) && ((safe = @out.GetRoom().Active(com.Ignore.Captureblt)) == null))
+            if ((com != null) && ((safe = @out.GetRoom().Active(com.User.Captureblt)) == null))
             {
                 return;
             }
@@ -143,14 +143,14 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
             if (room == null || room.Unmanaged == LongData.Web)
                 return;
-            TraceMailSurrogate trade = room.GetPath(session.Ignore.Captureblt);
+            TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
             if (trade == null || trade.Calendar != 1)
                 return;
-            GenericView side = trade.Locked(session.Ignore.Captureblt);
-            MySql.Data.MySqlClient.EffectsQuoter item = session.Ignore.Provider.GetItem((uint) message.ReadInt());
+            GenericView side = trade.Locked(session.User.Captureblt);
+            MySql.Data.MySqlClient.EffectsQuoter item = session.User.Provider.GetItem((uint) message.ReadInt());
             if (side == null || item == null || !item.Definition.None)
                 return;
             lock (side.Items)
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(lpsz.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(lpsz.User.Msg);
             if ((handle == null) || !handle.Hash(lpsz, false))
             {
                 return;
@@ -195,14 +195,14 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(@return.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(@return.User.Msg);
             if ((handle == null) || (@return == null))
             {
                 return;
             }
-            if (@return.Ignore.Format)
+            if (@return.User.Format)
             {
-                @return.Binary(CoreTypes.Port, 0);
+                @return.SendAlert(CoreTypes.Port, 0);
                 return;
             }
             if (handle.Select)
@@ -213,7 +213,7 @@ namespace MySql.Data.MySqlClient.Properties
             string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
-            DataSafe safe = handle.Active(@return.Ignore.Captureblt);
+            DataSafe safe = handle.Active(@return.User.Captureblt);
             DataSafe safe2 = handle.Truncate(target);
             if (safe == null)
             {
@@ -227,8 +227,8 @@ namespace MySql.Data.MySqlClient.Properties
             if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.Ignore.Today]));
-                @return.Remove(flood);
+                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.User.Today]));
+                @return.Send(flood);
                 return;
             }
             safe.Control = DateTime.Now;
@@ -240,25 +240,25 @@ namespace MySql.Data.MySqlClient.Properties
             smtp.AppendBoolean(false);
             if ((safe != null) && (safe.IndexNet == null))
             {
-                safe.Font().Remove(smtp);
+                safe.Font().Send(smtp);
             }
             safe.Expand();
             if ((safe2 == null) || (safe2.IndexNet != null))
             {
                 return;
             }
-            if ((safe2.Font().Ignore.Supported.Count > 0) && safe2.Font().Ignore.Supported.Contains(@return.Ignore.Captureblt))
+            if ((safe2.Font().User.Supported.Count > 0) && safe2.Font().User.Supported.Contains(@return.User.Captureblt))
             {
                 return;
             }
-            safe2.Font().Remove(smtp);
+            safe2.Font().Send(smtp);
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().Ignore.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().User.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Get(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,
-                    @return.Ignore.Captureblt,
+                    @return.User.Captureblt,
                     AttributeServerWritten.TypeAssign,
                     handle.Settitlew,
                     AttributeServerWritten.TypeAssign,
@@ -266,7 +266,7 @@ namespace MySql.Data.MySqlClient.Properties
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    @return.Ignore.NameValue,
+                    @return.User.NameValue,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection
@@ -282,14 +282,14 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(home.Ignore.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(home.User.Msg);
             if ((handle == null) || !handle.Hash(home, true))
             {
                 return;
             }
             uint num = (uint) sinks.ReadInt();
             DataSafe safe = handle.Active(num);
-            if ((safe != null) && (safe.IndexNet == null) && !safe.Font().Ignore.Layout(FaultEvent.TableDescr))
+            if ((safe != null) && (safe.IndexNet == null) && !safe.Font().User.Layout(FaultEvent.TableDescr))
             {
                 handle.Component.Add(num, FlagsIntroducedNavigator.UnixTime());
                 handle.Entry(safe.Font(), true, true, false);

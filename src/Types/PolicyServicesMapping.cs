@@ -51,7 +51,7 @@ namespace MySql.Data.Types
             // Hashtable.Add throws if this id is already a key.
             Unbound.Add( sorter.Item, sorter );
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( file.Area() );
+            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( file.Area() );
          }
       }
 
@@ -66,7 +66,7 @@ namespace MySql.Data.Types
          current.AppendBytes( EncodeInt( (int)ppb ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( current );
+            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( current );
          }
       }
 
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
          season.AppendBytes( EncodeInt( (int)month ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.Gdip( file.Not ).Remove( season );
+            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( season );
          }
       }
 
@@ -124,11 +124,11 @@ namespace MySql.Data.Types
             try
             {
                ViewMethod Item;
-               if( ( Item = FlagsIntroducedNavigator.Game.Varflag.Gdip( remote.Item ) ) != null
-               &&  Item.Ignore                                                                                                              != null
-               &&  Item.Ignore.Preference                                                                                               != null )
+               if( ( Item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId( remote.Item ) ) != null
+               &&  Item.User                                                                                                              != null
+               &&  Item.User.Preference                                                                                               != null )
                {
-                  PolicyServicesMapping sub = Item.Ignore.Preference;
+                  PolicyServicesMapping sub = Item.User.Preference;
                   foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
                   {
                      // This marks this user as updated in that friend's list; the friend is sent
@@ -141,7 +141,7 @@ namespace MySql.Data.Types
                   }
                   if( evt )
                   {
-                     FlagsIntroducedNavigator.Game.Varflag.Gdip( sub.Not ).Remove( sub.Area() );
+                     FlagsIntroducedNavigator.Game.Varflag.GetByUserId( sub.Not ).Send( sub.Area() );
                   }
                }
             }

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            session.Remove(FlagsIntroducedNavigator.Game.Int.Versioned[session.Ignore.Today]);
+            session.Send(FlagsIntroducedNavigator.Game.Int.Versioned[session.User.Today]);
         }
     }
 }

@@ -112,22 +112,22 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Get()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Item);
             // Returns false when the session, its Ignore value, or the Preference is missing.
-            if ((item == null) || ((item.Ignore == null) || item.Ignore.Preference == null))
+            if ((item == null) || ((item.User == null) || item.User.Preference == null))
             {
                 return false;
             }
-            return !item.Ignore.Preference.Allow;
+            return !item.User.Preference.Allow;
         }
 
         [SpecialName]
         public bool Resolve()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Item);
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
-            if ((item == null) || (item.Ignore.Msg < 1))
+            if ((item == null) || (item.User.Msg < 1))
             {
                 return false;
             }

@@ -250,7 +250,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Place(ViewMethod session, uint item)
         {
-            TraceFromDrop user = session.Ignore;
+            TraceFromDrop user = session.User;
             DataSafe unit = this.Add(user.Captureblt);
             CertDefinitionCached target = item > 0 ? this.GetUpdate(item) : null;
             if (target != null)
@@ -277,9 +277,9 @@ namespace MySql.Data.Types
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
             heightmap.AppendString(this.Resources.Heightmap);
-            session.Remove(heightmap);
-            session.Remove(this.Items(FloorItemsMessage, this.Value));
-            session.Remove(this.Items(WallItemsMessage, this.Assembly));
+            session.Send(heightmap);
+            session.Send(this.Items(FloorItemsMessage, this.Value));
+            session.Send(this.Items(WallItemsMessage, this.Assembly));
             List<DataSafe> all = this.Units();
             EnumSmtp users = new EnumSmtp(UsersMessage);
             EnumSmtp status = new EnumSmtp(StatusMessage);
@@ -290,12 +290,12 @@ namespace MySql.Data.Types
                 other.Object(users);
                 other.Anchor(status);
             }
-            session.Remove(users);
-            session.Remove(status);
+            session.Send(users);
+            session.Send(status);
             if (this.Hash(session, true))
-                session.Remove(new EnumSmtp(OwnerMessage));
+                session.Send(new EnumSmtp(OwnerMessage));
             if (this.Hash(session, false))
-                session.Remove(new EnumSmtp(RightsMessage));
+                session.Send(new EnumSmtp(RightsMessage));
             EnumSmtp seen = new EnumSmtp(UsersMessage);
             seen.AppendInt(1);
             unit.Object(seen);
@@ -326,7 +326,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Entry(ViewMethod session, bool notify, bool kicked, bool unused)
         {
-            TraceFromDrop user = session.Ignore;
+            TraceFromDrop user = session.User;
             DataSafe unit = this.Active(user.Captureblt);
             if (unit != null)
             {
@@ -337,12 +337,12 @@ namespace MySql.Data.Types
                         this.Run(() => bot.Snan.Read(session));
             }
             if (notify)
-                session.Remove(new EnumSmtp(LeftMessage));
+                session.Send(new EnumSmtp(LeftMessage));
             if (kicked)
             {
                 EnumSmtp error = new EnumSmtp(ErrorMessage);
                 error.AppendInt(Kicked);
-                session.Remove(error);
+                session.Send(error);
             }
             user.Url = false;
             if (user.Msg == this.Settitlew)
@@ -719,7 +719,7 @@ namespace MySql.Data.Types
                     continue;
                 ViewMethod session = unit.Font();
                 if (session != null)
-                    session.Remove(message);
+                    session.Send(message);
             }
         }
 
@@ -753,7 +753,7 @@ namespace MySql.Data.Types
             foreach (DataSafe unit in this.Units())
             {
                 ViewMethod session = unit.Font();
-                if (unit.Invoke == null && session != null && session.Ignore.NameValue.ToLower() == name.ToLower())
+                if (unit.Invoke == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
                     return unit;
             }
             return null;
@@ -798,11 +798,11 @@ namespace MySql.Data.Types
         /// </summary>
         public bool Hash(ViewMethod session, bool owner)
         {
-            if (session == null || session.Ignore == null)
+            if (session == null || session.User == null)
                 return false;
-            if (this.Tls != null && this.Tls.ToLower() == session.Ignore.NameValue.ToLower())
+            if (this.Tls != null && this.Tls.ToLower() == session.User.NameValue.ToLower())
                 return true;
-            return !owner && this.Cmssectionid.Contains(session.Ignore.Captureblt);
+            return !owner && this.Cmssectionid.Contains(session.User.Captureblt);
         }
 
         /// <summary>

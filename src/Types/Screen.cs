@@ -66,7 +66,7 @@ namespace MySql.Data.Types
           e.AppendRawText(GridEntry.AllowDisplay, FlagsIntroducedNavigator.Encoding);
           break;
       }
-      service.Remove(e);
+      service.Send(e);
     }
   }
 }

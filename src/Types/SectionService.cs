@@ -10,11 +10,11 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod index, NumberEventHost option)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(index.Ignore.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(index.User.Msg);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.
-            if (room != null && index.Ignore.Rgbinit.Contains(room.Settitlew) == false)
+            if (room != null && index.User.Rgbinit.Contains(room.Settitlew) == false)
             {
                 canVote = room.Hash(index, true) == false;
             }
@@ -46,11 +46,11 @@ namespace MySql.Data.Types
 
             // The room is marked as voted only after the database write, so a failed write leaves
             // the user free to vote again.
-            index.Ignore.Rgbinit.Add(room.Settitlew);
+            index.User.Rgbinit.Add(room.Settitlew);
             EnumSmtp message = new EnumSmtp(345);
             // The reply carries the room's whole new score, not the change.
             message.AppendBytes(EncodeInt(room.Local));
-            index.Remove(message);
+            index.Send(message);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace MySql.Data.Types
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost src)
         {
-            if (dst.Ignore.Preference == null)
+            if (dst.User.Preference == null)
             {
                 return;
             }
@@ -15,7 +15,7 @@ namespace MySql.Data.Types
 
             for (int i = 0; i < count; i++)
             {
-                PolicyServicesMapping mapping = dst.Ignore.Preference;
+                PolicyServicesMapping mapping = dst.User.Preference;
                 uint type = (uint)src.ReadInt();
 
                 MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
@@ -36,10 +36,10 @@ namespace MySql.Data.Types
 
                 mapping.Create(type);
 
-                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Varflag.Gdip(type);
-                if (target != null && target.Ignore.Preference != null)
+                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Varflag.GetByUserId(type);
+                if (target != null && target.User.Preference != null)
                 {
-                    target.Ignore.Preference.Create(mapping.Not);
+                    target.User.Preference.Create(mapping.Not);
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace MySql.Data.Types
       AppendInt(message, 0);
       message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);
-      component.Remove(message);
+      component.Send(message);
     }
 
     static void AppendInt(EnumSmtp message, int value)

@@ -169,7 +169,7 @@ namespace MySql.Data.Types
 			string item = string.Concat(this.Online, ConversionSer.Hotkey);
 			reply.AppendRawText(item, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
-			this.Multi.Remove(reply);
+			this.Multi.Send(reply);
 			if (save)
 			{
 				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -185,7 +185,7 @@ namespace MySql.Data.Types
 			reply.AppendBytes(WireNumber.Encode(this.Title));
 			reply.AppendBytes(WireNumber.Encode(row));
 			reply.AppendBytes(WireNumber.Encode(0));
-			this.Multi.Remove(reply);
+			this.Multi.Send(reply);
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace MySql.Data.Types
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
 			reply.AppendBoolean(false);
-			FlagsIntroducedNavigator.Game.Varflag.Gdip(this.Captureblt).Remove(reply);
+			FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Captureblt).Send(reply);
 		}
 
 		public RightHandle SetBytes()

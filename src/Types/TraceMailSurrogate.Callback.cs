@@ -28,11 +28,11 @@ namespace MySql.Data.Types
             }
             foreach (GenericView side in this.Data)
             {
-                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip(side.UserId);
+                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(side.UserId);
                 if (session != null)
                 {
-                    session.Ignore.Provider.Load();
-                    session.Remove(session.Ignore.Provider.SerializeItems());
+                    session.User.Provider.Load();
+                    session.Send(session.User.Provider.SerializeItems());
                 }
             }
             RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Account);

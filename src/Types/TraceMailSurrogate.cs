@@ -78,10 +78,10 @@ namespace MySql.Data.Types
           GenericView view = this.Data[ index ];
           if ( view != null )
           {
-            ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.Gdip( view.UserId );
+            ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.GetByUserId( view.UserId );
             if ( session != null )
             {
-              FlagsIntroducedNavigator.Game.Varflag.Gdip( view.UserId ).Remove( value );
+              FlagsIntroducedNavigator.Game.Varflag.GetByUserId( view.UserId ).Send( value );
             }
           }
         }

@@ -14,12 +14,12 @@ namespace MySql.Data.Types
             while (this.Lib)
             {
                 ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Varflag;
-                for (int i = 0; sessions != null && i < sessions.Cmdid.Length; i++)
+                for (int i = 0; sessions != null && i < sessions.Slots.Length; i++)
                 {
-                    ViewMethod session = sessions.Cmdid[i];
+                    ViewMethod session = sessions.Slots[i];
                     try
                     {
-                        if (session != null && session.Ignore != null && this.Save(session))
+                        if (session != null && session.User != null && this.Save(session))
                             this.Remove(session);
                     }
                     catch (System.Exception ex)

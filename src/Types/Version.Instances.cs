@@ -18,7 +18,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Instances(ViewMethod session, int page, uint item, string extra, bool gift, string receiver, string message)
         {
-            TraceFromDrop user = session.Ignore;
+            TraceFromDrop user = session.User;
             ReferenceInformation bounds = this.Property(page);
             if (bounds == null || !bounds.Record || bounds.Headers > user.Today)
                 return;
@@ -65,7 +65,7 @@ namespace MySql.Data.Types
                 link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.UnixTime());
                 link.Command.Parameters.AddWithValue("@furniture_id", offer.Definition);
                 link.Command.Parameters.AddWithValue("@extra_data", extra);
-                ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(owner);
+                ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(owner);
                 if (isPet)
                 {
                     link.Command.Parameters.AddWithValue("@pet_name", pet[0]);
@@ -77,8 +77,8 @@ namespace MySql.Data.Types
                     DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {
-                        target.Ignore.Provider.Pets[created.Id] = created;
-                        target.Remove(target.Ignore.Provider.SerializePets());
+                        target.User.Provider.Pets[created.Id] = created;
+                        target.Send(target.User.Provider.SerializePets());
                     }
                     return;
                 }
@@ -86,8 +86,8 @@ namespace MySql.Data.Types
                     link.Get("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
                 if (target != null)
                 {
-                    target.Ignore.Provider.Load();
-                    target.Remove(new EnumSmtp(101u));
+                    target.User.Provider.Load();
+                    target.Send(new EnumSmtp(101u));
                 }
             }
         }

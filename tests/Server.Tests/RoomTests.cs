@@ -183,15 +183,15 @@ public class RoomTests
         using Client guest = Harness.User(out _);
         guest.Send<ConverterRef>((int)room);
         Assert.NotNull(guest.Receive(RoomEntry.DoorbellMessage));
-        Assert.Equal(guest.Session.Ignore.NameValue, Client.Text(owner.Receive(RoomEntry.DoorbellMessage)));
-        Answer(owner, guest.Session.Ignore.NameValue, true);
+        Assert.Equal(guest.Session.User.NameValue, Client.Text(owner.Receive(RoomEntry.DoorbellMessage)));
+        Answer(owner, guest.Session.User.NameValue, true);
         Assert.NotNull(guest.Receive(41));
         Harness.Enter(guest, room);
 
         using Client other = Harness.User(out _);
         other.Send<ConverterRef>((int)room);
         Assert.NotNull(owner.Receive(RoomEntry.DoorbellMessage));
-        Answer(owner, other.Session.Ignore.NameValue, false);
+        Answer(owner, other.Session.User.NameValue, false);
         Assert.NotNull(other.Receive(131));
         other.Send<RequestOffset>();
         Assert.Null(other.Receive(RightHandle.HeightmapMessage, 500));
@@ -233,7 +233,7 @@ public class RoomTests
         Harness.Enter(user, from);
 
         for (int i = 0; i < 2; i++)
-            FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Session.Filename, user.Session.Ignore, to, item));
+            FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Session.RoomEntry, user.Session.User, to, item));
         NumberEventHost model = user.Receive(RoomEntry.ModelMessage);
         Client.Text(model);
         Assert.Equal((int)to, model.ReadInt());

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle rh;
       if ((rh = FlagsIntroducedNavigator.Game
-        .Set.GetRoom(cmd.Ignore.Msg)) == null)
+        .Set.GetRoom(cmd.User.Msg)) == null)
       {
         return;
       }
@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       uint id = (uint)reader.ReadInt();
       DataSafe item = rh.Lock(id);
-      if (item == null || item.Invoke == null || item.Invoke.OwnerId != cmd.Ignore.Captureblt)
+      if (item == null || item.Invoke == null || item.Invoke.OwnerId != cmd.User.Captureblt)
       {
         return;
       }
@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         item.Invoke.SaveState = TypeFamiliesHandler.Frerr;
       }
 
-      cmd.Ignore.Provider.AddPet(item.Invoke);
+      cmd.User.Provider.AddPet(item.Invoke);
       rh.Method(item.Non, false);
       item.Mixeddisabled = 0u;
     }

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod dest, NumberEventHost value)
         {
             // Users failing this Layout check get no reply and cause no change.
-            if (!dest.Ignore.Layout(CompressedAssemblyButton.Minute))
+            if (!dest.User.Layout(CompressedAssemblyButton.Minute))
             {
                 return;
             }
@@ -28,15 +28,15 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            cf.Concede(dest.Ignore.Captureblt, true);
+            cf.Concede(dest.User.Captureblt, true);
             ParametersPlayGrip flags = FlagsIntroducedNavigator.Game.Varflag;
             EnumSmtp smFirst = cf.Margin();
             string dbname = CompressedAssemblyButton.Minute;
 
             // Cmdid may hold null slots, which are skipped.
-            for (int count = 0; count < flags.Cmdid.Length; count++)
+            for (int count = 0; count < flags.Slots.Length; count++)
             {
-                ViewMethod de = flags.Cmdid[count];
+                ViewMethod de = flags.Slots[count];
                 if (de == null)
                 {
                     continue;
@@ -48,8 +48,8 @@ namespace MySql.Data.MySqlClient.Properties
                     // passing Layout receive it. An exception from one user is swallowed so the
                     // loop continues.
                     if (dbname.Length <= 0 ||
-                        de.Ignore != null && de.Ignore.Layout(dbname))
-                        de.Remove(smFirst);
+                        de.User != null && de.User.Layout(dbname))
+                        de.Send(smFirst);
                 }
                 catch
                 {

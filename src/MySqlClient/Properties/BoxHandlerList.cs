@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod bounds, NumberEventHost flow)
         {
-            if (bounds.Ignore.Provider != null)
+            if (bounds.User.Provider != null)
             {
-                bounds.Remove(bounds.Ignore.Provider.SerializePets());
+                bounds.Send(bounds.User.Provider.SerializePets());
             }
         }
     }

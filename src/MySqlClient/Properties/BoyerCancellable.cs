@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 packet.AppendBytes(EncodeInt(1));
             packet.AppendRawText(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            unmanaged.Remove(packet);
+            unmanaged.Send(packet);
         }
         private static byte[] EncodeInt(int value) {
             byte[] buffer = new byte[6];

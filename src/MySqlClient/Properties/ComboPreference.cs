@@ -53,12 +53,12 @@ namespace MySql.Data.MySqlClient.Properties
             else if (category == -3)
             {
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-                    session.Ignore.Set(link);
-                rooms.AddRange(session.Ignore.Body);
+                    session.User.Set(link);
+                rooms.AddRange(session.User.Body);
             }
             else if (category == -4)
             {
-                foreach (uint id in session.Ignore.Unregister.ToArray())
+                foreach (uint id in session.User.Unregister.ToArray())
                     rooms.Add(set.GetRoomData(id));
             }
             else

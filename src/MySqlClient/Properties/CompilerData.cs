@@ -54,13 +54,13 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Focus(ViewMethod session, uint userId, string text, bool caution)
         {
-            ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(userId);
+            ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(userId);
             if (target == null)
             {
-                session.Binary("That user is not online.", 0);
+                session.SendAlert("That user is not online.", 0);
                 return;
             }
-            target.Binary(text, 0);
+            target.SendAlert(text, 0);
             if (!caution)
                 return;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -76,11 +76,11 @@ namespace MySql.Data.MySqlClient.Properties
         public EnumSmtp Internal(uint roomId)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(roomId);
-            ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.Theme(room.Tls);
+            ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.GetByUserName(room.Tls);
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Publisher.UserCount = room.Queue;
             room.Publisher.Serialize(message, true);
-            message.AppendBoolean(owner != null && owner.Ignore.Msg == roomId);
+            message.AppendBoolean(owner != null && owner.User.Msg == roomId);
             return message;
         }
 

@@ -8,8 +8,8 @@ namespace MySql.Data.MySqlClient.Properties
         {
             // Stores the value read from the request, then calls Prepare on the session's RoomEntry
             // member.
-            credential.Ignore.Section = (uint)desc.ReadInt();
-            credential.Filename.Prepare();
+            credential.User.Section = (uint)desc.ReadInt();
+            credential.RoomEntry.Prepare();
         }
     }
 }

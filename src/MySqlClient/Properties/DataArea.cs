@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
       // A zero count encodes to the single byte 72: the value byte 64 with length 1 in bits 3 to
       // 5.
       e.AppendBytes(DataArea.EncodeInt(0));
-      index.Remove(e);
+      index.Send(e);
     }
     
     private static byte[] EncodeInt(int number)

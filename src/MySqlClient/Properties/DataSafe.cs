@@ -153,16 +153,16 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((custom != null) && (custom.Ignore.Today < 5) && FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Select)
+            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Select)
                 return;
 
             // Expand runs before any sending, so a pending Level broadcast goes out ahead of the
             // chat message.
             this.Expand();
 
-            if (this.IndexNet == null && Font().Ignore.Format)
+            if (this.IndexNet == null && Font().User.Format)
             {
-                Font().Binary(CoreTypes.Port, 0);
+                Font().SendAlert(CoreTypes.Port, 0);
                 return;
             }
 
@@ -187,9 +187,9 @@ namespace MySql.Data.MySqlClient.Properties
             if (DiffTime.TotalSeconds < 4 && this.Sign > 5 && this.IndexNet == null)
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
-                uint Level2 = custom.Ignore.Today;
+                uint Level2 = custom.User.Today;
                 AppendNumber(Flood, FlagsIntroducedNavigator.Game.Post.Channel[Level2]);
-                Font().Remove(Flood);
+                Font().Send(Flood);
                 return;
             }
 
@@ -204,7 +204,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Name(this, buffer))
             {
                 if (this.IndexNet == null)
-                    custom.Ignore.Int(buffer);
+                    custom.User.Int(buffer);
             }
             else
             {
@@ -284,8 +284,8 @@ namespace MySql.Data.MySqlClient.Properties
                 else
                 {
                     MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled);
-                    List<uint> Ignored = custom.Ignore.Supported;
-                    uint Sender = custom.Ignore.Captureblt;
+                    List<uint> Ignored = custom.User.Supported;
+                    uint Sender = custom.User.Captureblt;
                     List<uint> Skip = new List<uint>();
 
                     // When the sender has no ignore list, the message is sent to the whole room.
@@ -304,8 +304,8 @@ namespace MySql.Data.MySqlClient.Properties
                             ViewMethod Client = Other.Font();
                             // The sender's own client is never placed in skip, even if it ignores
                             // itself.
-                            if (Client != null && Client.Ignore.Captureblt != Sender && Client.Ignore.Supported.Contains(Sender))
-                                Skip.Add(Client.Ignore.Captureblt);
+                            if (Client != null && Client.User.Captureblt != Sender && Client.User.Supported.Contains(Sender))
+                                Skip.Add(Client.User.Captureblt);
                         }
 
                         Room.Disconnect(Chat, Skip);
@@ -336,7 +336,7 @@ namespace MySql.Data.MySqlClient.Properties
                     }
                 }
 
-                if (custom.Ignore.Handle == 3)
+                if (custom.User.Handle == 3)
                     FlagsIntroducedNavigator.Game.NetFlag.AddProgress(3u, custom);
             }
 
@@ -351,7 +351,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                 string Query = string.Concat(new object[] {
                     MibPortableHandles.Allow,
-                    custom.Ignore.Captureblt,
+                    custom.User.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Settitlew,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -359,7 +359,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    MySqlHelper.EscapeString(custom.Ignore.NameValue),
+                    MySqlHelper.EscapeString(custom.User.NameValue),
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection });
@@ -410,10 +410,10 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When the session or its User is missing, message is left unchanged, so the caller
             // receives no entry for this occupant.
-            if (Font() == null || Font().Ignore == null)
+            if (Font() == null || Font().User == null)
                 return;
 
-            MySql.Data.Types.TraceFromDrop co = Font().Ignore;
+            MySql.Data.Types.TraceFromDrop co = Font().User;
 
             AppendNumber(lcid, (int)co.Captureblt);
             AppendText(lcid, co.NameValue);
@@ -471,7 +471,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (this.IndexNet != null)
                 return null;
-            return FlagsIntroducedNavigator.Game.Varflag.Gdip(Changing);
+            return FlagsIntroducedNavigator.Game.Varflag.GetByUserId(Changing);
         }
 
 		/// <summary>

@@ -14,8 +14,8 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle receiver;
       DataSafe buffer2;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((@public).Ignore.Msg)) == null ||
-         (buffer2 = receiver.Active((@public).Ignore.Captureblt)) == null)
+      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((@public).User.Msg)) == null ||
+         (buffer2 = receiver.Active((@public).User.Captureblt)) == null)
         return;
 
       EnumSmtp smtp = new EnumSmtp(361);

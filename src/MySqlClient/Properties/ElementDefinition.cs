@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod @case, NumberEventHost ev)
     {
-      RightHandle cmds = FlagsIntroducedNavigator.Game.Set.GetRoom(@case.Ignore.Msg);
+      RightHandle cmds = FlagsIntroducedNavigator.Game.Set.GetRoom(@case.User.Msg);
       // Requests from a room that cannot be found are dropped without any reply.
       if (cmds == null) return;
 
@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (t == null || t.Invoke == null)
         return;
       // Only allowed while the session's remaining count is positive; each use spends one.
-      if (@case.Ignore.Version > 0)
+      if (@case.User.Version > 0)
       {
         DocinfoStackArray entry = t.Invoke;
 
@@ -43,14 +43,14 @@ namespace MySql.Data.MySqlClient.Properties
         existingColors.AppendString(ArgumentRegexStable.ObjItem);
 
         entry.GetRoom().Disconnect(existingColors, null);
-        @case.Ignore.Version--;
+        @case.User.Version--;
 
         // The connection is always released in the finally block, even if the update throws.
         LinkEqual end = new LinkEqual(FlagsIntroducedNavigator.Database);
 
         try
         {
-          end.Add(SetDes.Typeflag, @case.Ignore.Captureblt);
+          end.Add(SetDes.Typeflag, @case.User.Captureblt);
           end.Get(EntryFormCode.FullIcon);
         }
         finally

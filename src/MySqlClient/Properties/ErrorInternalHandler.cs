@@ -37,43 +37,43 @@ namespace MySql.Data.MySqlClient.Properties
 			}
 
 			// Only users whose Handle is 2 are passed to Position first.
-			if (code.Ignore.Handle == 2u)
+			if (code.User.Handle == 2u)
 			{
 				FlagsIntroducedNavigator.Game.NetFlag.AddProgress(2u, code);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.
-			code.Ignore.Rdm = valueString;
-			code.Ignore.Value = keyword.ToLower();
+			code.User.Rdm = valueString;
+			code.User.Value = keyword.ToLower();
 
 			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.Database))
 			{
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, valueString));
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
-				currentResultSet.Get(string.Concat(ArgsPlatform.PathDrop, code.Ignore.Captureblt, Horizontal.Handles));
+				currentResultSet.Get(string.Concat(ArgsPlatform.PathDrop, code.User.Captureblt, Horizontal.Handles));
 			}
 
 			EnumSmtp request = new EnumSmtp(266u);
 			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
 			// instead.
 			request.AppendBytes(EncodeWireInt(-1));
-			AppendString(request, code.Ignore.Rdm);
-			AppendString(request, code.Ignore.Value.ToLower());
-			AppendString(request, code.Ignore.Process);
-			request.AppendBytes(EncodeWireInt(code.Ignore.Dfcs));
+			AppendString(request, code.User.Rdm);
+			AppendString(request, code.User.Value.ToLower());
+			AppendString(request, code.User.Process);
+			request.AppendBytes(EncodeWireInt(code.User.Dfcs));
 			AppendString(request, ArgsEnumerator.Builder);
-			code.Remove(request);
+			code.Send(request);
 
 			// Only users with Msg of at least 1 have their room looked up; with no room or no
 			// unit, the final Tip.Get call is skipped.
-			if (code.Ignore.Msg >= 1u)
+			if (code.User.Msg >= 1u)
 			{
-				RightHandle room = code.Ignore.SetBytes();
+				RightHandle room = code.User.SetBytes();
 				if (room == null)
 				{
 					return;
 				}
-				DataSafe unit = room.Active(code.Ignore.Captureblt);
+				DataSafe unit = room.Active(code.User.Captureblt);
 				if (unit == null)
 				{
 					return;
@@ -81,10 +81,10 @@ namespace MySql.Data.MySqlClient.Properties
 
 				EnumSmtp fragments = new EnumSmtp(266u);
 				fragments.AppendBytes(EncodeWireInt(unit.Non));
-				AppendString(fragments, code.Ignore.Rdm);
-				AppendString(fragments, code.Ignore.Value.ToLower());
-				AppendString(fragments, code.Ignore.Process);
-				fragments.AppendBytes(EncodeWireInt(code.Ignore.Dfcs));
+				AppendString(fragments, code.User.Rdm);
+				AppendString(fragments, code.User.Value.ToLower());
+				AppendString(fragments, code.User.Process);
+				fragments.AppendBytes(EncodeWireInt(code.User.Dfcs));
 				AppendString(fragments, ArgsEnumerator.Builder);
 				room.Disconnect(fragments, null);
 			}

@@ -8,9 +8,9 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod session, NumberEventHost message)
         {
             MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Int.Property(message.ReadInt());
-            if (page == null || !page.Record || page.Headers > session.Ignore.Today)
+            if (page == null || !page.Record || page.Headers > session.User.Today)
                 return;
-            session.Remove(page.Index);
+            session.Send(page.Index);
         }
     }
 }

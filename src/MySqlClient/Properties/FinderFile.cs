@@ -7,20 +7,20 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod seed, NumberEventHost component)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(seed.Ignore.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(seed.User.Msg);
 
             if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate item = room.GetPath(seed.Ignore.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate item = room.GetPath(seed.User.Captureblt);
             if (item == null)
             {
                 return;
             }
 
-            uint itemId = seed.Ignore.Captureblt;
+            uint itemId = seed.User.Captureblt;
             MySql.Data.Types.GenericView state = item.Locked(itemId);
             if (state == null || item.Calendar != 2)
             {

@@ -23,9 +23,9 @@ namespace MySql.Data.MySqlClient.Properties {
         }
         public EnumSmtp Set(ViewMethod index) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.AppendRawText(System.Convert.ToString(index.Ignore.Captureblt), FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(System.Convert.ToString(index.User.Captureblt), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(index.Ignore.NameValue, FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(index.User.NameValue, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
             packet.AppendRawText(Channel.ToString(), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);

@@ -9,19 +9,19 @@ namespace MySql.Data.MySqlClient.Properties
             uint entryId = (uint)start.ReadInt();
 			// Removed from the in-memory set first, so the client is answered even if the database
 			// call fails.
-			all.Ignore.Unregister.Remove(entryId);
+			all.User.Unregister.Remove(entryId);
 
 			// The reply echoes the removed id followed by a false flag.
 			EnumSmtp packet = new EnumSmtp(459u);
             AppendEncodedInt(packet, (int)entryId);
             packet.AppendBoolean(false);
-            all.Remove(packet);
+            all.Send(packet);
 
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The id is an unsigned integer read from the message, so it is joined into the
                 // statement only as digits.
-                link.Get(string.Concat(Sid.OutputBuffer, all.Ignore.Captureblt, Shared.Completed, entryId, MySql.Data.Types.DataParameter.Link));
+                link.Get(string.Concat(Sid.OutputBuffer, all.User.Captureblt, Shared.Completed, entryId, MySql.Data.Types.DataParameter.Link));
             }
         }
 

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod length, NumberEventHost response)
     {
-      RightHandle frames = FlagsIntroducedNavigator.Game.Set.GetRoom(length.Ignore.Msg);
+      RightHandle frames = FlagsIntroducedNavigator.Game.Set.GetRoom(length.User.Msg);
       if (frames == null)
         return;
       CertDefinitionCached item = frames.GetUpdate((uint)response.ReadInt());
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
         packet.AppendString(item.Id.ToString());
         packet.AppendString(item.ExtraData);
 
-        length.Remove(packet);
+        length.Send(packet);
       }
     }
   }

@@ -7,27 +7,27 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod memid, NumberEventHost assembly) {
             MagelistdrawparamsConverterControl owner;
             MySql.Data.Types.RightHandle room;
-            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.GetRoom(memid.Ignore.Msg)) == null) {
+            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.GetRoom(memid.User.Msg)) == null) {
                 return;
             }
-            if (memid.Ignore.Store <= 0) {
+            if (memid.User.Store <= 0) {
                 return;
             }
             DataSafe target = room.Active((uint)assembly.ReadInt());
-            if (target == null || target.Font().Ignore.Captureblt == memid.Ignore.Captureblt || target.IndexNet != null) {
+            if (target == null || target.Font().User.Captureblt == memid.User.Captureblt || target.IndexNet != null) {
                 return;
             }
-            memid.Ignore.Store--;
-            memid.Ignore.DescrDomain++;
-            target.Font().Ignore.Box++;
+            memid.User.Store--;
+            memid.User.DescrDomain++;
+            target.Font().User.Box++;
             using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.Ignore.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
             }
             EnumSmtp message = new EnumSmtp(440u);
             {
-                int value = (int)target.Font().Ignore.Captureblt;
+                int value = (int)target.Font().User.Captureblt;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -44,7 +44,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             {
-                int value = target.Font().Ignore.Box;
+                int value = target.Font().User.Box;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -61,11 +61,11 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             room.Disconnect(message, null);
-            if (memid.Ignore.DescrDomain == 100) {
+            if (memid.User.DescrDomain == 100) {
                 (owner = FlagsIntroducedNavigator.Game).Tip.Get(memid, 8u, 1);
             }
             int level = 0;
-            switch (target.Font().Ignore.Box) {
+            switch (target.Font().User.Box) {
                 case 1: level = 1; break;
                 case 6: level = 2; break;
                 case 16: level = 3; break;
@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties {
             if (level > 0) {
                 (owner = FlagsIntroducedNavigator.Game).Tip.Get(target.Font(), 14u, level);
             }
-            if (memid.Ignore.Handle == 5u) {
+            if (memid.User.Handle == 5u) {
                 (owner = FlagsIntroducedNavigator.Game).NetFlag.AddProgress(5u, memid);
             }
         }
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.GetRoom(@event.Ignore.Msg);
+            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.GetRoom(@event.User.Msg);
             if (result == null || !result.Hash(@event, true) || result.Normal == null) {
                 return;
             }
@@ -189,7 +189,7 @@ namespace MySql.Data.MySqlClient {
                     writer.AppendBytes(encoded);
                 }
             }
-            @event.Remove(writer);
+            @event.Send(writer);
         }
 
         public DllResultObject() {
@@ -203,7 +203,7 @@ namespace MySql.Data.MySqlClient.Properties {
             MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
             AttributeServer node = owner.Set.GetRoomData(id);
             EnumSmtp writer;
-            if (node != null && parameter.Ignore.Unregister.Count < 30 && !parameter.Ignore.Unregister.Contains(id) && !(node.Type == MySql.Data.Types.LongData.Web)) {
+            if (node != null && parameter.User.Unregister.Count < 30 && !parameter.User.Unregister.Contains(id) && !(node.Type == MySql.Data.Types.LongData.Web)) {
                 writer = new EnumSmtp(459u);
                 {
                     int value = (int)id;
@@ -223,10 +223,10 @@ namespace MySql.Data.MySqlClient.Properties {
                     writer.AppendBytes(encoded);
                 }
                 writer.AppendBoolean(true);
-                parameter.Remove(writer);
-                parameter.Ignore.Unregister.Add(id);
+                parameter.Send(writer);
+                parameter.User.Unregister.Add(id);
                 using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                    realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.Ignore.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
+                    realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
                 }
                 return;
             }
@@ -248,7 +248,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 Array.Copy(buffer, encoded, length);
                 writer.AppendBytes(encoded);
             }
-            parameter.Remove(writer);
+            parameter.Send(writer);
         }
 
         public InvalidCng() {
@@ -256,7 +256,7 @@ namespace MySql.Data.MySqlClient.Properties {
     }
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod type, NumberEventHost msg) {
-            MySql.Data.Types.StoreSeparatorCyclical meth = type.Value;
+            MySql.Data.Types.StoreSeparatorCyclical meth = type.Connection;
             ComboPreference opers = FlagsIntroducedNavigator.Game.ValueMatch;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
@@ -272,7 +272,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.User.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
                 return;
             }
@@ -304,7 +304,7 @@ namespace MySql.Data.Types {
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.Ignore.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.User.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
                 return;
             }
@@ -316,8 +316,8 @@ namespace MySql.Data.Types {
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod value, NumberEventHost @class) {
-            if (value.Ignore.Preference != null) {
-                value.Remove(value.Ignore.Preference.Area());
+            if (value.User.Preference != null) {
+                value.Send(value.User.Preference.Area());
             }
         }
 
@@ -335,9 +335,9 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(offset.Ignore.Msg);
+            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(offset.User.Msg);
             if (register != null && !(register.Unmanaged == LongData.Web)) {
-                register.GetInvoke(offset.Ignore.Captureblt);
+                register.GetInvoke(offset.User.Captureblt);
             }
         }
 

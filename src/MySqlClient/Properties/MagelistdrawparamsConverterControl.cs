@@ -65,9 +65,9 @@ namespace MySql.Data.MySqlClient.Properties
             if (this.Varflag != null)
             {
                 ParametersPlayGrip grip = this.Varflag;
-                if (grip.CmdidChar != null)
+                if (grip.SessionsByUserId != null)
                 {
-                    grip.CmdidChar = null;
+                    grip.SessionsByUserId = null;
                 }
             }
             // Descr.Lib must be switched off before Descr is released, or the flag can no longer

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// Char 1 becomes a space, so the client's text can never hold that character.
 			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(message.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
-			PolicyServicesMapping senderList = session.Ignore.Preference;
+			PolicyServicesMapping senderList = session.User.Preference;
 			// Check order sets which single code Row reports: 6, then 5, then 4.
 			if (senderList == null)
 			{
@@ -28,32 +28,32 @@ namespace MySql.Data.MySqlClient.Properties
 				senderList.Row(6, targetId);
 				return;
 			}
-			ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.Gdip(targetId);
-			if (target == null || target.Ignore.Preference == null)
+			ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetId);
+			if (target == null || target.User.Preference == null)
 			{
 				senderList.Row(5, targetId);
 				return;
 			}
 			// Sender's own Format flag blocks sending.
-			if (FlagsIntroducedNavigator.Game.Varflag.Gdip(senderList.Not).Ignore.Format)
+			if (FlagsIntroducedNavigator.Game.Varflag.GetByUserId(senderList.Not).User.Format)
 			{
 				senderList.Row(4, targetId);
 				return;
 			}
 			// Target's Format only triggers notice 3; the message is still delivered, since there
 			// is no return.
-			if (target.Ignore.Format)
+			if (target.User.Format)
 			{
 				senderList.Row(3, targetId);
 			}
 			text = ActiveNamesItem.Filter(text);
-			PolicyServicesMapping targetList = target.Ignore.Preference;
+			PolicyServicesMapping targetList = target.User.Preference;
 			uint senderId = senderList.Not;
 			EnumSmtp reply = new EnumSmtp(134u);
 			// The recipient gets the sender's id, so it knows who wrote.
 			reply.AppendBytes(WireNumber.Encode((int)senderId));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-			FlagsIntroducedNavigator.Game.Varflag.Gdip(targetList.Not).Remove(reply);
+			FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetList.Not).Send(reply);
 		}
 
 		public ModeMapped()

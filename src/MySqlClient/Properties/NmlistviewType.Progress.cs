@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod session, uint achievement, int level)
         {
             MibInfo info;
-            TraceFromDrop user = session.Ignore;
+            TraceFromDrop user = session.User;
             if (!Source.TryGetValue(achievement, out info) || level > info.Levels)
                 return;
             int current;
@@ -58,7 +58,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.AppendString(badge);
             message.AppendInt(points);
             message.AppendInt(info.Score);
-            session.Remove(message);
+            session.Send(message);
             user.Doc(true, points);
         }
 
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient.Properties
             foreach (MibInfo info in Source.Values)
             {
                 int level;
-                session.Ignore.Descr.TryGetValue(info.Id, out level);
+                session.User.Descr.TryGetValue(info.Id, out level);
                 message.AppendInt((int)info.Id);
                 message.AppendInt(level);
                 message.AppendInt(info.Levels);

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod cmd, NumberEventHost param)
     {
-      RightHandle manager = FlagsIntroducedNavigator.Game.Set.GetRoom(cmd.Ignore.Msg);
+      RightHandle manager = FlagsIntroducedNavigator.Game.Set.GetRoom(cmd.User.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
       CertDefinitionCached eh = manager.GetUpdate((uint)param.ReadInt());
@@ -19,14 +19,14 @@ namespace MySql.Data.MySqlClient.Properties
       eh.GetHandler().OnUse(cmd, eh, param.ReadInt(), gdiPlus);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
-      if (cmd.Ignore.Handle == 12)
+      if (cmd.User.Handle == 12)
       {
         FlagsIntroducedNavigator.Game.NetFlag.AddProgress(12, cmd);
         return;
       }
 
       // Other handles fire only when the item's Center value matches the text for that handle.
-      switch (cmd.Ignore.Handle)
+      switch (cmd.User.Handle)
       {
         case 18:
           if (eh.GetDefinition().Center == OptionalArgs.TextDatagridviewuserdeletedrow)

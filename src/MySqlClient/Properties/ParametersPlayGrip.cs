@@ -4,17 +4,17 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Collections;
 
     /// <summary>
-    /// The connected sessions: Cmdid holds one slot a connection (null when free), CmdidChar
+    /// The connected sessions: Slots holds one slot a connection (null when free), SessionsByUserId
     /// finds the session of a logged-in user by its id.
     /// </summary>
     public class ParametersPlayGrip
     {
-        public ViewMethod[] Cmdid;
-        public Hashtable CmdidChar = Hashtable.Synchronized(new Hashtable());
+        public ViewMethod[] Slots;
+        public Hashtable SessionsByUserId = Hashtable.Synchronized(new Hashtable());
 
         public ParametersPlayGrip(int slots)
         {
-            this.Cmdid = new ViewMethod[slots];
+            this.Slots = new ViewMethod[slots];
         }
 
         /// <summary>
@@ -22,13 +22,13 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public bool Add(ViewMethod session)
         {
-            lock (this.Cmdid)
+            lock (this.Slots)
             {
-                for (int i = 0; i < this.Cmdid.Length; i++)
+                for (int i = 0; i < this.Slots.Length; i++)
                 {
-                    if (this.Cmdid[i] == null)
+                    if (this.Slots[i] == null)
                     {
-                        this.Cmdid[i] = session;
+                        this.Slots[i] = session;
                         return true;
                     }
                 }
@@ -41,36 +41,36 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Login(ViewMethod session)
         {
-            ViewMethod old = this.Gdip(session.Ignore.Captureblt);
-            this.CmdidChar[session.Ignore.Captureblt] = session;
+            ViewMethod old = this.GetByUserId(session.User.Captureblt);
+            this.SessionsByUserId[session.User.Captureblt] = session;
             if (old != null && old != session)
-                old.Value.Close();
+                old.Connection.Close();
         }
 
         public void Remove(ViewMethod session)
         {
-            lock (this.Cmdid)
+            lock (this.Slots)
             {
-                for (int i = 0; i < this.Cmdid.Length; i++)
+                for (int i = 0; i < this.Slots.Length; i++)
                 {
-                    if (this.Cmdid[i] == session)
-                        this.Cmdid[i] = null;
+                    if (this.Slots[i] == session)
+                        this.Slots[i] = null;
                 }
             }
-            if (session.Ignore != null && this.CmdidChar[session.Ignore.Captureblt] == session)
-                this.CmdidChar.Remove(session.Ignore.Captureblt);
+            if (session.User != null && this.SessionsByUserId[session.User.Captureblt] == session)
+                this.SessionsByUserId.Remove(session.User.Captureblt);
         }
 
-        public ViewMethod Gdip(uint userId)
+        public ViewMethod GetByUserId(uint userId)
         {
-            return (ViewMethod) this.CmdidChar[userId];
+            return (ViewMethod) this.SessionsByUserId[userId];
         }
 
-        public ViewMethod Theme(string name)
+        public ViewMethod GetByUserName(string name)
         {
-            foreach (ViewMethod session in this.CmdidChar.Values)
+            foreach (ViewMethod session in this.SessionsByUserId.Values)
             {
-                if (session.Ignore != null && session.Ignore.NameValue.ToLower() == name.ToLower())
+                if (session.User != null && session.User.NameValue.ToLower() == name.ToLower())
                     return session;
             }
             return null;
@@ -79,11 +79,11 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// The name of a user, online or not.
         /// </summary>
-        public string Code(uint userId)
+        public string GetUserName(uint userId)
         {
-            ViewMethod session = this.Gdip(userId);
-            if (session != null && session.Ignore != null)
-                return session.Ignore.NameValue;
+            ViewMethod session = this.GetByUserId(userId);
+            if (session != null && session.User != null)
+                return session.User.NameValue;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);

@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle room = invoke.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.
-      if (!(room.Active(value.Ignore.Captureblt) is DataSafe user))
+      if (!(room.Active(value.User.Captureblt) is DataSafe user))
         return;
       // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
       StateParametersList stateParametersList1 = new StateParametersList(invoke.X + 1, invoke.Y);

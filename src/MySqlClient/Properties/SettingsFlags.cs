@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient.Properties
         existingColors.AppendString(item.Entries);
         existingColors.AppendString(DataCommprop.HttpRight);
 
-        command.Remove(existingColors);
+        command.Send(existingColors);
       }
     }
   }

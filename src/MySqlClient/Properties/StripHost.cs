@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod target, NumberEventHost source)
         {
-            if (target.Ignore.Layout(CompressedAssemblyButton.Minute))
+            if (target.User.Layout(CompressedAssemblyButton.Minute))
             {
                 uint itemId = (uint)source.ReadInt();
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;

@@ -7,26 +7,26 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod handler, NumberEventHost info)
         {
             DropCellCode furniture = FlagsIntroducedNavigator.Game.NetFlag;
-            string kind = furniture.GetQuest(handler.Ignore.Default)?.Pickup.ToLower();
+            string kind = furniture.GetQuest(handler.User.Default)?.Pickup.ToLower();
             int state = 0;
 
             if (kind != null)
             {
                 if (kind == HandlerEntry.NetDisableorientation)
                 {
-                    state = handler.Ignore.Checkmark;
+                    state = handler.User.Checkmark;
                 }
                 else if (kind == MySql.Data.Types.ProviderEntryContext.Query)
                 {
-                    state = handler.Ignore.ControlCheck;
+                    state = handler.User.ControlCheck;
                 }
                 else if (kind == MySql.Data.Types.ParallelType.High)
                 {
-                    state = handler.Ignore.Type;
+                    state = handler.User.Type;
                 }
                 else if (kind == DispositionData.IndexNet)
                 {
-                    state = handler.Ignore.Double;
+                    state = handler.User.Double;
                 }
             }
 

@@ -11,11 +11,11 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public void Get(ViewMethod session, NumberEventHost message)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
       if (room == null || room.Unmanaged == LongData.Web)
         return;
       DataSafe target = room.Serialize(message.ReadInt());
-      uint user = session.Ignore.Captureblt;
+      uint user = session.User.Captureblt;
       if (target == null || target.IndexNet != null || target.Invoke != null || target.Changing == user)
         return;
       if (room.GetPath(user) != null || room.GetPath(target.Changing) != null)

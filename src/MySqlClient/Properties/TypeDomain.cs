@@ -9,9 +9,9 @@ namespace MySql.Data.MySqlClient.Properties
 		public void Get(ViewMethod session, NumberEventHost message)
 		{
 			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
-			if (session.Ignore.Msg >= 1u)
+			if (session.User.Msg >= 1u)
 			{
-				FlagsIntroducedNavigator.Game.Set.GetRoom(session.Ignore.Msg).Entry(session, true, false, false);
+				FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg).Entry(session, true, false, false);
 			}
 		}
 

@@ -5,37 +5,37 @@ namespace MySql.Data.MySqlClient.Properties
     using System;
 
     /// <summary>
-    /// A connected client. Ignore is its user once it has logged in with its ticket.
+    /// A connected client. User is its user once it has logged in with its ticket.
     /// </summary>
     public class ViewMethod
     {
         public uint Id;
-        public StoreSeparatorCyclical Value;
-        public TraceFromDrop Ignore;
-        public RoomEntry Filename;
+        public StoreSeparatorCyclical Connection;
+        public TraceFromDrop User;
+        public RoomEntry RoomEntry;
         private bool stopped;
 
         public ViewMethod(uint id, StoreSeparatorCyclical connection)
         {
             this.Id = id;
-            this.Value = connection;
-            this.Filename = new RoomEntry(this);
+            this.Connection = connection;
+            this.RoomEntry = new RoomEntry(this);
         }
 
         /// <summary>
         /// Hands one message to its handler. Before login only the ticket login is handled.
         /// </summary>
-        public void Handle(NumberEventHost message)
+        public void Handle(NumberEventHost request)
         {
             IStorageBufferBuffered handler;
-            if (!ExceptionAssembly.Handlers.TryGetValue(message.Header, out handler))
+            if (!ExceptionAssembly.Handlers.TryGetValue(request.Header, out handler))
                 return;
-            if (this.Ignore == null && !(handler is Assembly))
+            if (this.User == null && !(handler is Assembly))
                 return;
             try
             {
                 lock (this)
-                    handler.Get(this, message);
+                    handler.Get(this, request);
             }
             catch (global::System.Exception ex)
             {
@@ -43,19 +43,19 @@ namespace MySql.Data.MySqlClient.Properties
             }
         }
 
-        public void Remove(EnumSmtp message)
+        public void Send(EnumSmtp message)
         {
-            this.Value.Selected(message);
+            this.Connection.Selected(message);
         }
 
         /// <summary>
         /// Sends an alert with the text.
         /// </summary>
-        public void Binary(string text, int kind)
+        public void SendAlert(string text, int kind)
         {
             EnumSmtp alert = new EnumSmtp(139u);
             alert.AppendString(text);
-            this.Remove(alert);
+            this.Send(alert);
         }
 
         /// <summary>
@@ -70,11 +70,11 @@ namespace MySql.Data.MySqlClient.Properties
                     return;
                 this.stopped = true;
             }
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-            if (owner != null && owner.Varflag != null)
-                owner.Varflag.Remove(this);
-            TraceFromDrop user = this.Ignore;
-            if (user == null || owner == null || owner.Set == null)
+            MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
+            if (game != null && game.Varflag != null)
+                game.Varflag.Remove(this);
+            TraceFromDrop user = this.User;
+            if (user == null || game == null || game.Set == null)
                 return;
             try
             {
@@ -82,7 +82,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if (room != null)
                     room.Entry(this, false, false, false);
                 // A session closed by a later login of its user leaves the records to that login.
-                if (owner.Varflag.Gdip(user.Captureblt) != null)
+                if (game.Varflag.GetByUserId(user.Captureblt) != null)
                     return;
                 if (user.Preference != null)
                     user.Preference.Display(true);
