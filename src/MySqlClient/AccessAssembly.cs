@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient
         db.Command.Parameters.Add(new MySqlParameter(DisconnectLoad.Anti, code));
         // The database row is deleted before the list entry, so the list shrinks only after the
         // query call returns.
-        db.Get(string.Concat(BufferAttribute.Unpin, this.UserId, DataParameter.Link));
+        db.Execute(string.Concat(BufferAttribute.Unpin, this.UserId, DataParameter.Link));
       }
       this.Badges.Remove(this.GetBadge(code));
     }

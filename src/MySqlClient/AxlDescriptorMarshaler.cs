@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient
           effectId,
           DataParameter.Link
         };
-        link.Get(string.Concat(parts));
+        link.Execute(string.Concat(parts));
       }
 
       // The flag and timestamp are set only after the database write returns. An exception there

@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient
       using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         db.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, session.User.Captureblt));
-        DataTable table = db.Except(NewsHelper.DataArg);
+        DataTable table = db.GetTable(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.
         if (table != null)

@@ -192,7 +192,7 @@ namespace MySql.Data.MySqlClient.Properties
         // The motto goes in as a parameter; only the user id is concatenated into the statement
         // text.
         query.Command.Parameters.Add(new MySqlParameter(UnloadedRequestNative.TypeNet, motto));
-        query.Get(string.Concat(MySql.Data.Types.View.Supported, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+        query.Execute(string.Concat(MySql.Data.Types.View.Supported, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
       }
 
       if (session.User.Handle == 17U)

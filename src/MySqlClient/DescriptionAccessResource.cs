@@ -39,8 +39,8 @@ namespace MySql.Data.MySqlClient
             int value = 0;
             using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                DataTable table = db.Except(MySql.Data.Types.MatrixFrame.Proc + id + StreamClass.End);
-                string text = db.GetMetadata(EventObject.WebMessage + id + StreamClass.End)[0].ToString();
+                DataTable table = db.GetTable(MySql.Data.Types.MatrixFrame.Proc + id + StreamClass.End);
+                string text = db.GetRow(EventObject.WebMessage + id + StreamClass.End)[0].ToString();
                 if (text.Length > 0)
                     value = int.Parse(text);
 

@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient
         public void Load(LinkEqual link)
         {
             System.Collections.Generic.List<AccessibleKey> quests = new System.Collections.Generic.List<AccessibleKey>();
-            foreach (System.Data.DataRow row in link.Except("SELECT id, category, data, goal, series_number, reward FROM quests ORDER BY category, series_number").Rows)
+            foreach (System.Data.DataRow row in link.GetTable("SELECT id, category, data, goal, series_number, reward FROM quests ORDER BY category, series_number").Rows)
                 quests.Add(new AccessibleKey((uint)row[0], (string)row[1], (string)row[2], (int)row[3], (int)row[4], (int)row[5]));
             this.Quests = quests;
         }
@@ -87,8 +87,8 @@ namespace MySql.Data.MySqlClient
                 link.Command.Parameters.AddWithValue("@reward", quest.Editing);
                 if (user.Handle == questId)
                 {
-                    link.Get("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
-                    link.Get("UPDATE users SET quest_id = 0, quest_progress = 0, activity_points = activity_points + @reward WHERE id = @user");
+                    link.Execute("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
+                    link.Execute("UPDATE users SET quest_id = 0, quest_progress = 0, activity_points = activity_points + @reward WHERE id = @user");
                     if (!user.NameChar.Contains(questId))
                         user.NameChar.Add(questId);
                     user.Handle = 0;
@@ -103,7 +103,7 @@ namespace MySql.Data.MySqlClient
                 }
                 else
                 {
-                    link.Get("UPDATE users SET quest_id = @quest, quest_progress = 0 WHERE id = @user");
+                    link.Execute("UPDATE users SET quest_id = @quest, quest_progress = 0 WHERE id = @user");
                     user.Handle = questId;
                     user.Failed = 0;
                     user.Default = questId;

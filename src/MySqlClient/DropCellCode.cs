@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient
             session.User.Failed++;
             using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                query.Get(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Captureblt, DataParameter.Link));
+                query.Execute(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Captureblt, DataParameter.Link));
             }
             FlagsIntroducedNavigator.Game.NetFlag.Advance(questId, session);
         }

@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient
       session.User.Supported.Add(ignoredUserId);
 
       using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
-        db.Get(string.Concat(new object[]
+        db.Execute(string.Concat(new object[]
         {
           CryptoConsole.CounterName,
           session.User.Captureblt,

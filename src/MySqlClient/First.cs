@@ -50,7 +50,7 @@ namespace MySql.Data.MySqlClient
                     // The level number is concatenated between two fixed fragments, so each pass
                     // issues a different query text; twelve passes mean twelve round trips on one
                     // connection.
-                    foreach (DataRow row in db.Except(SimpleStandard.String + level + BuiltControlComponent.Locale).Rows)
+                    foreach (DataRow row in db.GetTable(SimpleStandard.String + level + BuiltControlComponent.Locale).Rows)
                     {
                         // GetRoomData reuses an entry already held in RoomData for the same key, so rows
                         // that share a key across levels add the same object more than once.
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient
             DataRow row;
             using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                row = db.GetMetadata(AttributeList.Max + roomId + StreamClass.End);
+                row = db.GetRow(AttributeList.Max + roomId + StreamClass.End);
             }
             // The casts assume the row columns hold exactly int, int and double; a different
             // column type throws InvalidCastException. A missing row yields null, as an unknown key does.
@@ -201,7 +201,7 @@ namespace MySql.Data.MySqlClient
                 // because it is a detached copy of the result.
                 using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
-                    row = db.GetMetadata(DocumentBinaryEditor.User + roomId + DataParameter.Link);
+                    row = db.GetRow(DocumentBinaryEditor.User + roomId + DataParameter.Link);
                 }
                 if (row != null)
                 {
@@ -382,7 +382,7 @@ namespace MySql.Data.MySqlClient
             
             Models.Clear();
             DataTable dataTable;
-            if ((dataTable = db.Except(SubcategoriesMetadataCode.Reserved)) != null)
+            if ((dataTable = db.GetTable(SubcategoriesMetadataCode.Reserved)) != null)
             {
                 foreach (DataRow row in dataTable.Rows)
                 {

@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient
                 {
                     link.Command.Parameters.AddWithValue("@user", list.Not);
                     link.Command.Parameters.AddWithValue("@friend", id);
-                    link.Get("INSERT INTO messenger_friendships (user_one_id, user_two_id) VALUES (@user, @friend)");
+                    link.Execute("INSERT INTO messenger_friendships (user_one_id, user_two_id) VALUES (@user, @friend)");
                 }
                 list.Method(id);
                 list.Get(id);

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient
                 link.Command.Parameters.AddWithValue("@user", this.UserId);
                 link.Command.Parameters.AddWithValue("@definition", definitionId);
                 link.Command.Parameters.AddWithValue("@extra", extraData);
-                link.Get(insert
+                link.Execute(insert
                     ? "INSERT INTO items (id, user_id, room_id, furniture_id, extra_data) VALUES (@id, @user, 0, @definition, @extra)"
                     : "UPDATE items SET user_id = @user, room_id = 0, extra_data = @extra WHERE id = @id");
             }
@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient
                 {
                     link.Command.Parameters.AddWithValue("@id", id);
                     link.Command.Parameters.AddWithValue("@user", this.UserId);
-                    link.Get("DELETE FROM items WHERE id = @id AND user_id = @user");
+                    link.Execute("DELETE FROM items WHERE id = @id AND user_id = @user");
                 }
             }
             if (notify == 1)
@@ -84,7 +84,7 @@ namespace MySql.Data.MySqlClient
         {
             link.Command.Parameters.Clear();
             link.Command.Parameters.AddWithValue("@user_id", this.UserId);
-            System.Data.DataTable table = link.Except("SELECT id, furniture_id, extra_data FROM items WHERE user_id = @user_id AND room_id = 0 ORDER BY id");
+            System.Data.DataTable table = link.GetTable("SELECT id, furniture_id, extra_data FROM items WHERE user_id = @user_id AND room_id = 0 ORDER BY id");
             lock (this.Items)
             {
                 this.Items.Clear();

@@ -352,7 +352,7 @@ namespace MySql.Data.MySqlClient
         {
             using (MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                db.Get(MySql.Data.Types.EntryInfo.BrushSection + UserId + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
+                db.Execute(MySql.Data.Types.EntryInfo.BrushSection + UserId + MySql.Data.MySqlClient.Properties.StackReaderFinder.Neg);
             }
             Authenticating.Clear();
             Server.Clear();

@@ -56,7 +56,7 @@ namespace MySql.Data.MySqlClient
             db = new LinkEqual(FlagsIntroducedNavigator.Database);
             try
             {
-              db.Get(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);
+              db.Execute(KeyEnumeratorItem.Fullrowselect + builder.ToString() + Frame.EndCmdid + index);
             }
             finally
             {

@@ -166,7 +166,7 @@ namespace MySql.Data.MySqlClient.Properties
         public static void Load(LinkEqual link)
         {
             Words.Clear();
-            foreach (System.Data.DataRow row in link.Except("SELECT word, replacement FROM wordfilter").Rows)
+            foreach (System.Data.DataRow row in link.GetTable("SELECT word, replacement FROM wordfilter").Rows)
                 Words[(string) row[0]] = (string) row[1];
         }
 

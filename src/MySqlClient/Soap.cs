@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient {
             DataRow dataRow = null;
             using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
                 db.Command.Parameters.Add(new MySqlParameter(Export.Lmem, petId));
-                dataRow = db.GetMetadata(ComrectArgsEvent.RequestMask);
+                dataRow = db.GetRow(ComrectArgsEvent.RequestMask);
             }
             // An id with no matching row sends nothing back.
             if (dataRow == null)

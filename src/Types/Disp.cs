@@ -27,7 +27,7 @@ namespace MySql.Data.Types
             {
                 connection.Command.Parameters.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.User.Captureblt));
                 connection.Command.Parameters.Add(new MySqlParameter(EntryInfoPipe.Protocol, volume));
-                connection.Get(FormsAssembly.Measure);
+                connection.Execute(FormsAssembly.Measure);
             }
         }
     }

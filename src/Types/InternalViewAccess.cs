@@ -94,7 +94,7 @@ namespace MySql.Data.Types
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
       {
-        linkState.Get(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Id + DataParameter.Link);
+        linkState.Execute(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Id + DataParameter.Link);
       }
       finally
       {

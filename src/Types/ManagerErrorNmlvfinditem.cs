@@ -16,7 +16,7 @@ namespace MySql.Data.Types
             string message = AclType.Disp;
             if (!BarElement.Blue) Console.WriteLine(message);
             Value.Clear();
-            DataTable table = source.Except(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
+            DataTable table = source.GetTable(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
             // A null table leaves Value empty, so Equals never throws.
             if (table == null) return;
             foreach (DataRow row in table.Rows)

@@ -255,7 +255,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().User.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
-                link.Get(string.Concat(new object[]
+                link.Execute(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,
                     @return.User.Captureblt,

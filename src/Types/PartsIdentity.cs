@@ -50,7 +50,7 @@ namespace MySql.Data.Types
 			if (striping)
 			{
 				using(LinkEqual bidlistPolicy = new LinkEqual(FlagsIntroducedNavigator.Database))
-					bidlistPolicy.Get(ByteRaw.Consumer +  msg+ PolicyVersioning.Token + Signature + DataParameter.Link);
+					bidlistPolicy.Execute(ByteRaw.Consumer +  msg+ PolicyVersioning.Token + Signature + DataParameter.Link);
 			}
 		}
 

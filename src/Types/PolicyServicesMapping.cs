@@ -23,7 +23,7 @@ namespace MySql.Data.Types
          {
             connection.Command.Parameters.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
             connection.Command.Parameters.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
-            connection.Get( EncodedTip.ZonePublic );
+            connection.Execute( EncodedTip.ZonePublic );
          }
          {
             uint value                 = culture;
@@ -40,7 +40,7 @@ namespace MySql.Data.Types
       {
          using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
-            DataRow    train = connection.GetMetadata( ConsistencyHandling.Been + grid + StreamClass.End );
+            DataRow    train = connection.GetRow( ConsistencyHandling.Been + grid + StreamClass.End );
 
             RefreshWrapper         sorter = new RefreshWrapper( grid                                                     ,
                                                                 train[ IndexedBehaviorMember.OverflowData ] as string    ,
@@ -157,8 +157,8 @@ namespace MySql.Data.Types
          {
             // The pair may be stored in either order, so both orders are looked up; a match in
             // either one returns true.
-            if( connection.GetMetadata( FlagsStatusComponent.ListRestriction + fontfamily + Isolated.ProcessFlagsLocation + flag       + DataParameter.Link ) == null
-            &&  connection.GetMetadata( FlagsStatusComponent.ListRestriction + flag       + Isolated.ProcessFlagsLocation + fontfamily + DataParameter.Link ) == null )
+            if( connection.GetRow( FlagsStatusComponent.ListRestriction + fontfamily + Isolated.ProcessFlagsLocation + flag       + DataParameter.Link ) == null
+            &&  connection.GetRow( FlagsStatusComponent.ListRestriction + flag       + Isolated.ProcessFlagsLocation + fontfamily + DataParameter.Link ) == null )
             {
                return false;
             }

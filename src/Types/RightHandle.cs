@@ -128,9 +128,9 @@ namespace MySql.Data.Types
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@room", this.Settitlew);
-                foreach (DataRow row in link.Except("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
+                foreach (DataRow row in link.GetTable("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
                     this.Cmssectionid.Add((uint)row[0]);
-                foreach (DataRow row in link.Except("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
+                foreach (DataRow row in link.GetTable("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
                     if (FlagsIntroducedNavigator.Game.Request.Length((uint)row[1]) == null)
@@ -138,7 +138,7 @@ namespace MySql.Data.Types
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.IsWallItem ? this.Assembly : this.Value).Add(item);
                 }
-                foreach (DataRow row in link.Except("SELECT * FROM user_pets WHERE room_id = @room").Rows)
+                foreach (DataRow row in link.GetTable("SELECT * FROM user_pets WHERE room_id = @room").Rows)
                 {
                     DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Int.Expression(row);
                     DataSafe unit = this.Add(0u);
@@ -149,7 +149,7 @@ namespace MySql.Data.Types
                     unit.Create(pet.X, pet.Y, pet.Z);
                     pet.UnitId = unit.Non;
                 }
-                DataTable presets = link.Except("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
+                DataTable presets = link.GetTable("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
                 if (presets.Rows.Count > 0)
                 {
                     this.Normal = new RoomLight();
@@ -273,7 +273,7 @@ namespace MySql.Data.Types
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
                 link.Command.Parameters.AddWithValue("@room", this.Settitlew);
                 link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.UnixTime());
-                link.Get("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
+                link.Execute("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
             heightmap.AppendString(this.Resources.Heightmap);
@@ -523,7 +523,7 @@ namespace MySql.Data.Types
                 link.Command.Parameters.AddWithValue("@energy", pet.Energy);
                 link.Command.Parameters.AddWithValue("@nutrition", pet.Nutrition);
                 link.Command.Parameters.AddWithValue("@respect", pet.Respect);
-                link.Get("UPDATE user_pets SET experience = @experience, energy = @energy, nutrition = @nutrition, respect = @respect WHERE id = @id");
+                link.Execute("UPDATE user_pets SET experience = @experience, energy = @energy, nutrition = @nutrition, respect = @respect WHERE id = @id");
             }
             pet.SaveState = TypeFamiliesHandler.Frerr;
         }
@@ -564,7 +564,7 @@ namespace MySql.Data.Types
                     link.Command.Parameters.AddWithValue("@z", item.Z);
                     link.Command.Parameters.AddWithValue("@rot", item.Rotation);
                     link.Command.Parameters.AddWithValue("@wall", item.WallPosition);
-                    link.Get("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rotation = @rot, wall_position = @wall WHERE id = @id");
+                    link.Execute("UPDATE items SET room_id = @room, extra_data = @extra, x = @x, y = @y, z = @z, rotation = @rot, wall_position = @wall WHERE id = @id");
                 }
             }
         }
@@ -942,7 +942,7 @@ namespace MySql.Data.Types
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@id", id);
-                    link.Get("DELETE FROM items WHERE id = @id");
+                    link.Execute("DELETE FROM items WHERE id = @id");
                 }
             }
             if (floor)

@@ -41,7 +41,7 @@ namespace MySql.Data.Types
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The new score is written with concatenated SQL and keyed by Settitlew.
-                connection.Get(string.Concat(StackMemberFactory.NameValid, room.Local, PolicyVersioning.Token, room.Settitlew, DataParameter.Link));
+                connection.Execute(string.Concat(StackMemberFactory.NameValid, room.Local, PolicyVersioning.Token, room.Settitlew, DataParameter.Link));
             }
 
             // The room is marked as voted only after the database write, so a failed write leaves

@@ -28,7 +28,7 @@ namespace MySql.Data.Types
             try
             {
                 gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, Server));
-                Accept = gfx.GetMetadata(ForwardedCellAssembly.Emf);
+                Accept = gfx.GetRow(ForwardedCellAssembly.Emf);
                
                 if ((Accept != null))
                 {
@@ -36,19 +36,19 @@ namespace MySql.Data.Types
                     uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
                     if ((Caption))
                     {
-                        Protect = gfx.Except((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Cms = gfx.Except((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Service = gfx.Except((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Olemisc = gfx.Except((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Key = gfx.Except((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Monitoring = gfx.Except((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
-                        Fired = gfx.Except((StateUser.TypeofGuid + num));
-                        Source = gfx.Except((ServerWrapper.CannotOut + num));
+                        Protect = gfx.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Cms = gfx.GetTable((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Service = gfx.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Olemisc = gfx.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Key = gfx.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Monitoring = gfx.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
+                        Fired = gfx.GetTable((StateUser.TypeofGuid + num));
+                        Source = gfx.GetTable((ServerWrapper.CannotOut + num));
 
-                        Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Nullable = gfx.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Microsoft = gfx.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
                         gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
-                        Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                        Default = gfx.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
                     }
                
                 } else  Disposed = false;
@@ -75,7 +75,7 @@ namespace MySql.Data.Types
                    numa = MySql.Data.MySqlClient.Properties.Lang.StartSupported + EscapeSql(input) + BeginMenu.Pinned;
                }
 
-               Accept = gfx.GetMetadata(MySql.Data.MySqlClient.Properties.FilterMetadata.Volume + numa + MySql.Data.MySqlClient.Properties.InfoDecrypt.Owned);
+               Accept = gfx.GetRow(MySql.Data.MySqlClient.Properties.FilterMetadata.Volume + numa + MySql.Data.MySqlClient.Properties.InfoDecrypt.Owned);
 
                 
                 if ((Accept != null))
@@ -85,20 +85,20 @@ namespace MySql.Data.Types
                     uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
                     if ((value))
                     {
-                        Protect = gfx.Except((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Cms = gfx.Except((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Service = gfx.Except((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Olemisc = gfx.Except((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Key = gfx.Except((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Monitoring = gfx.Except((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
-                        Fired = gfx.Except((StateUser.TypeofGuid + num));
-                        Source = gfx.Except((ServerWrapper.CannotOut + num));
+                        Protect = gfx.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Cms = gfx.GetTable((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Service = gfx.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Olemisc = gfx.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Key = gfx.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Monitoring = gfx.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
+                        Fired = gfx.GetTable((StateUser.TypeofGuid + num));
+                        Source = gfx.GetTable((ServerWrapper.CannotOut + num));
 
-                        Nullable = gfx.Except((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Microsoft = gfx.Except((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Nullable = gfx.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Microsoft = gfx.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
                         gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
-                        Default = gfx.Except((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
-                        Mem = gfx.Except((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (num + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
+                        Default = gfx.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                        Mem = gfx.GetTable((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (num + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
 
                     }
                    
@@ -120,7 +120,7 @@ namespace MySql.Data.Types
             using (MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
             {
                 uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
-                gfx.Get((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.UnixTime() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
+                gfx.Execute((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.UnixTime() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
             }
         }
 

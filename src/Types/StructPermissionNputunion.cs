@@ -25,9 +25,9 @@ namespace MySql.Data.Types
                     database.Command.Parameters.Add(new
                     MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, mapping.Not));
 
-                    database.Get(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);
+                    database.Execute(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);
 
-                    database.Get(TypeAttribute.ClassMiddle);
+                    database.Execute(TypeAttribute.ClassMiddle);
                 }
                 finally
                 {

@@ -140,7 +140,7 @@ namespace MySql.Data.Types
 		{
 			this.Body.Clear();
 			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
-			foreach (DataRow dataRow in database.Except(CompatibleCallbackManager.GradientContainer).Rows)
+			foreach (DataRow dataRow in database.GetTable(CompatibleCallbackManager.GradientContainer).Rows)
 			{
 				this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
 			}
@@ -150,7 +150,7 @@ namespace MySql.Data.Types
 		{
 			using (LinkEqual ds = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
 			{
-				ds.Get(OptionsParserWindows.CollectionName + this.Msg.ToString() + VariableStartModule.Always + this.Captureblt.ToString() + DiffieItem.Codepage);
+				ds.Execute(OptionsParserWindows.CollectionName + this.Msg.ToString() + VariableStartModule.Always + this.Captureblt.ToString() + DiffieItem.Codepage);
 			}
 			// Msg is reset only after the database write, which needs the old room id.
 			this.Msg = 0u;
@@ -174,7 +174,7 @@ namespace MySql.Data.Types
 			{
 				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.Database))
 				{
-					database.Get(MetafileHandle.Visual + this.Online + PolicyVersioning.Token + this.Captureblt.ToString() + Horizontal.Handles);
+					database.Execute(MetafileHandle.Visual + this.Online + PolicyVersioning.Token + this.Captureblt.ToString() + Horizontal.Handles);
 				}
 			}
 		}

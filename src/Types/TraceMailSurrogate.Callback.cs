@@ -22,7 +22,7 @@ namespace MySql.Data.Types
                         link.Command.Parameters.AddWithValue("@id", item.Id);
                         link.Command.Parameters.AddWithValue("@from", side.UserId);
                         link.Command.Parameters.AddWithValue("@to", side.UserId == this.More ? this.Cell : this.More);
-                        link.Get("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
+                        link.Execute("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
                     }
                 }
             }

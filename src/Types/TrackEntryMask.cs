@@ -43,7 +43,7 @@ namespace MySql.Data.Types
                 {
                     link.Command.Parameters.AddWithValue("@points", time.User.Title);
                     link.Command.Parameters.AddWithValue("@id", time.User.Captureblt);
-                    link.Get("UPDATE users SET activity_points = @points WHERE id = @id");
+                    link.Execute("UPDATE users SET activity_points = @points WHERE id = @id");
                 }
             }
             if (Properties.CancellationType.Stats > 0)
@@ -67,7 +67,7 @@ namespace MySql.Data.Types
             // The previous map is dropped before the query, so if the query returns no table,
             // lookups find nothing.
             Capture = new Dictionary<uint, Properties.ManifestNamesSignature>();
-            var href = pdw.Except(Properties.InternalHandle.Track);
+            var href = pdw.GetTable(Properties.InternalHandle.Track);
             if (href != null)
             {
                 foreach (DataRow row in href.Rows)

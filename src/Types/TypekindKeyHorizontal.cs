@@ -88,7 +88,7 @@ namespace MySql.Data.Types
           ErrorTreeNet.KeySpi
         };
         // The row is written before Checked runs and before the success reply is sent.
-        link.Get(string.Concat(parts));
+        link.Execute(string.Concat(parts));
       }
 
       fill.User.Provider.RemoveItem(itemId, 0u, true);

@@ -43,7 +43,7 @@ namespace MySql.Data.Types
                 if (gift)
                 {
                     link.Command.Parameters.AddWithValue("@name", receiver);
-                    DataRow row = link.GetMetadata("SELECT id FROM users WHERE username = @name");
+                    DataRow row = link.GetRow("SELECT id FROM users WHERE username = @name");
                     if (row == null)
                         return;
                     owner = (uint) row[0];
@@ -59,7 +59,7 @@ namespace MySql.Data.Types
                     user.Doc(true, -offer.Points);
                     link.Command.Parameters.AddWithValue("@points", user.Title);
                     link.Command.Parameters.AddWithValue("@buyer", user.Captureblt);
-                    link.Get("UPDATE users SET activity_points = @points WHERE id = @buyer");
+                    link.Execute("UPDATE users SET activity_points = @points WHERE id = @buyer");
                 }
                 link.Command.Parameters.AddWithValue("@user_id", owner);
                 link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.UnixTime());
@@ -72,9 +72,9 @@ namespace MySql.Data.Types
                     link.Command.Parameters.AddWithValue("@pet_type", (uint) type);
                     link.Command.Parameters.AddWithValue("@pet_race", pet[1]);
                     link.Command.Parameters.AddWithValue("@pet_color", pet[2]);
-                    link.Get("INSERT INTO user_pets (user_id, name, type, race, color, created_at) VALUES (@user_id, @pet_name, @pet_type, @pet_race, @pet_color, @created_at)");
+                    link.Execute("INSERT INTO user_pets (user_id, name, type, race, color, created_at) VALUES (@user_id, @pet_name, @pet_type, @pet_race, @pet_color, @created_at)");
                     link.Command.Parameters.AddWithValue(Export.Lmem, (uint) link.Command.LastInsertedId);
-                    DocinfoStackArray created = this.Expression(link.GetMetadata(ComrectArgsEvent.RequestMask));
+                    DocinfoStackArray created = this.Expression(link.GetRow(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {
                         target.User.Provider.Pets[created.Id] = created;
@@ -83,7 +83,7 @@ namespace MySql.Data.Types
                     return;
                 }
                 for (int i = 0; i < offer.Amount; i++)
-                    link.Get("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
+                    link.Execute("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
                 if (target != null)
                 {
                     target.User.Provider.Load();

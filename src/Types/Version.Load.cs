@@ -16,13 +16,13 @@ namespace MySql.Data.Types
         public void Load(LinkEqual link)
         {
             Hashtable items = new Hashtable();
-            foreach (DataRow row in link.Except("SELECT id, page_id, furniture_id, name, cost_credits, cost_activity_points, amount FROM catalog_items ORDER BY id").Rows)
+            foreach (DataRow row in link.GetTable("SELECT id, page_id, furniture_id, name, cost_credits, cost_activity_points, amount FROM catalog_items ORDER BY id").Rows)
             {
                 if (FlagsIntroducedNavigator.Game.Request.Length((uint) row[2]) != null)
                     items[(uint) row[0]] = new RuntimeClockCipher((uint) row[0], (int) row[1], (uint) row[2], (string) row[3], (int) row[4], (int) row[5], (int) row[6]);
             }
             Dictionary<int, ReferenceInformation> pages = new Dictionary<int, ReferenceInformation>();
-            foreach (DataRow row in link.Except("SELECT * FROM catalog_pages ORDER BY order_num, id").Rows)
+            foreach (DataRow row in link.GetTable("SELECT * FROM catalog_pages ORDER BY order_num, id").Rows)
             {
                 pages[(int) row["id"]] = new ReferenceInformation((int) row["id"], (int) row["parent_id"], (string) row["caption"],
                     row["visible"].ToString() == ToolTray.Isolation, row["enabled"].ToString() == ToolTray.Isolation, (uint) row["min_rank"],
@@ -32,7 +32,7 @@ namespace MySql.Data.Types
                     (string) row["page_link_description"], (string) row["page_link_pagename"], ref items);
             }
             List<CollectionName> prizes = new List<CollectionName>();
-            foreach (DataRow row in link.Except("SELECT id, amount, furniture_id, level FROM recycler_rewards ORDER BY id").Rows)
+            foreach (DataRow row in link.GetTable("SELECT id, amount, furniture_id, level FROM recycler_rewards ORDER BY id").Rows)
                 prizes.Add(new CollectionName((uint) row[0], (uint) row[1], (uint) row[2], (uint) row[3]));
             this.Max = pages;
             this.Initializing = prizes;

@@ -68,7 +68,7 @@ public static class Harness
         {
             for (int i = 0; i < values.Length; i++)
                 link.Command.Parameters.AddWithValue("@p" + i, values[i]);
-            return link.Except(sql).Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray).ToList();
+            return link.GetTable(sql).Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray).ToList();
         }
     }
 

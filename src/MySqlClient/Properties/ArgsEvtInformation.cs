@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient.Properties {
             // With a count of zero, there is nothing to delete and no statement runs.
             if (count > 0)
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                    link.Get(AssemblyInvalidCompressed.Line + query.ToString());
+                    link.Execute(AssemblyInvalidCompressed.Line + query.ToString());
                 }
         }
         private static byte[] EncodeInt(int value) {

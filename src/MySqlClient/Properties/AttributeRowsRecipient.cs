@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient.Properties
           parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Id), item.Invoke.Name));
           parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Id), item.Invoke.Color));
           parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Id), item.Invoke.Race));
-          query.Get(string.Concat(new object[]
+          query.Execute(string.Concat(new object[]
           {
             StateCreation.Invert, item.Invoke.Id,
             DataInterfaceBase.Demand, item.Invoke.OwnerId,
@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient.Properties
         }
         else
         {
-          query.Get(string.Concat(new object[]
+          query.Execute(string.Concat(new object[]
           {
             CollectionPrintFont.Unicast, item.Invoke.Experience,
             EventArgsConnect.Nothing, item.Invoke.Energy,

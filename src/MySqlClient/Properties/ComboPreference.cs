@@ -24,7 +24,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Load(LinkEqual link)
         {
             List<MemberMethodsData> publics = new List<MemberMethodsData>();
-            foreach (DataRow row in link.Except("SELECT id, parent_id, caption, image, room_id, is_category, order_num FROM navigator_publics ORDER BY order_num, id").Rows)
+            foreach (DataRow row in link.GetTable("SELECT id, parent_id, caption, image, room_id, is_category, order_num FROM navigator_publics ORDER BY order_num, id").Rows)
                 publics.Add(new MemberMethodsData((int) row[0], (int) row[1], (string) row[2], (string) row[3], new Tab(), (uint) row[4], (int) row[5], (int) row[6]));
             this.Publics = publics;
         }
@@ -77,7 +77,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@value", value);
-                foreach (DataRow row in link.Except(sql).Rows)
+                foreach (DataRow row in link.GetTable(sql).Rows)
                     rooms.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) row[TerminatorSafe.Upgrade], row));
             }
             return rooms;

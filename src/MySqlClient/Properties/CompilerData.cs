@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Load(LinkEqual link)
         {
             Dictionary<uint, PartsIdentity> tickets = new Dictionary<uint, PartsIdentity>();
-            foreach (DataRow row in link.Except("SELECT * FROM moderation_tickets WHERE status <> 'closed'").Rows)
+            foreach (DataRow row in link.GetTable("SELECT * FROM moderation_tickets WHERE status <> 'closed'").Rows)
             {
                 PartsIdentity ticket = new PartsIdentity((uint) row["id"], (int) row["score"], (int) row["category"], (uint) row["sender_id"], (uint) row["reported_id"], (string) row["message"], (uint) row["room_id"], (string) row["room_name"], (double) row["timestamp"], (uint) row["moderator_id"]);
                 if ((string) row["status"] == "picked")
@@ -66,7 +66,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
-                link.Get("UPDATE users SET cautions = cautions + 1 WHERE id = @id");
+                link.Execute("UPDATE users SET cautions = cautions + 1 WHERE id = @id");
             }
         }
 
@@ -97,7 +97,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
-                link.Get("UPDATE moderation_tickets SET status = 'closed' WHERE sender_id = @id AND status = 'open'");
+                link.Execute("UPDATE moderation_tickets SET status = 'closed' WHERE sender_id = @id AND status = 'open'");
             }
         }
 
@@ -118,7 +118,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
-                row = link.GetMetadata("SELECT u.username, u.online, u.cautions, i.registered_at, i.login_time FROM users u JOIN user_info i ON i.user_id = u.id WHERE u.id = @id");
+                row = link.GetRow("SELECT u.username, u.online, u.cautions, i.registered_at, i.login_time FROM users u JOIN user_info i ON i.user_id = u.id WHERE u.id = @id");
             }
             if (row == null)
                 return null;

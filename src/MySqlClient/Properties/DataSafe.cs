@@ -364,7 +364,7 @@ namespace MySql.Data.MySqlClient.Properties
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection });
 
-                Database.Get(Query);
+                Database.Execute(Query);
             }
         }
 

@@ -50,8 +50,8 @@ namespace MySql.Data.MySqlClient.Properties
 
         try
         {
-          end.Add(SetDes.Typeflag, @case.User.Captureblt);
-          end.Get(EntryFormCode.FullIcon);
+          end.AddParameter(SetDes.Typeflag, @case.User.Captureblt);
+          end.Execute(EntryFormCode.FullIcon);
         }
         finally
         {

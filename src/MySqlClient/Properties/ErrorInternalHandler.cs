@@ -50,7 +50,7 @@ namespace MySql.Data.MySqlClient.Properties
 			{
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, valueString));
 				currentResultSet.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
-				currentResultSet.Get(string.Concat(ArgsPlatform.PathDrop, code.User.Captureblt, Horizontal.Handles));
+				currentResultSet.Execute(string.Concat(ArgsPlatform.PathDrop, code.User.Captureblt, Horizontal.Handles));
 			}
 
 			EnumSmtp request = new EnumSmtp(266u);

@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 // The id is an unsigned integer read from the message, so it is joined into the
                 // statement only as digits.
-                link.Get(string.Concat(Sid.OutputBuffer, all.User.Captureblt, Shared.Completed, entryId, MySql.Data.Types.DataParameter.Link));
+                link.Execute(string.Concat(Sid.OutputBuffer, all.User.Captureblt, Shared.Completed, entryId, MySql.Data.Types.DataParameter.Link));
             }
         }
 

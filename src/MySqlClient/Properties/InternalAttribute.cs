@@ -21,9 +21,9 @@ namespace MySql.Data.MySqlClient.Properties {
             memid.User.DescrDomain++;
             target.Font().User.Box++;
             using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                dbClient.Get(string.Concat(PacketsStackAttr.Friday, target.Font().User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Get(string.Concat(BoxConvention.FromPrinted, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Get(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Execute(string.Concat(PacketsStackAttr.Friday, target.Font().User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Execute(string.Concat(BoxConvention.FromPrinted, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
             }
             EnumSmtp message = new EnumSmtp(440u);
             {
@@ -226,7 +226,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 parameter.Send(writer);
                 parameter.User.Unregister.Add(id);
                 using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                    realNode.Get(string.Concat(CompletedEntry.SyncLime, parameter.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
+                    realNode.Execute(string.Concat(CompletedEntry.SyncLime, parameter.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
                 }
                 return;
             }

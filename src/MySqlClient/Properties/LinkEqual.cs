@@ -13,25 +13,25 @@ namespace MySql.Data.MySqlClient.Properties
         public MySqlConnection Connection;
         public MySqlCommand Command;
 
-        public LinkEqual(BinaryStateChanging manager)
+        public LinkEqual(BinaryStateChanging database)
         {
-            this.Connection = new MySqlConnection(manager.Text);
+            this.Connection = new MySqlConnection(database.ConnectionString);
             this.Connection.Open();
             this.Command = this.Connection.CreateCommand();
         }
 
-        public void Add(string name, uint value)
+        public void AddParameter(string name, uint value)
         {
             this.Command.Parameters.AddWithValue(name, value);
         }
 
-        public void Get(string sql)
+        public void Execute(string sql)
         {
             this.Command.CommandText = sql;
             this.Command.ExecuteNonQuery();
         }
 
-        public DataTable Except(string sql)
+        public DataTable GetTable(string sql)
         {
             this.Command.CommandText = sql;
             DataTable table = new DataTable();
@@ -40,9 +40,9 @@ namespace MySql.Data.MySqlClient.Properties
             return table;
         }
 
-        public DataRow GetMetadata(string sql)
+        public DataRow GetRow(string sql)
         {
-            DataTable table = this.Except(sql);
+            DataTable table = this.GetTable(sql);
             return table.Rows.Count > 0 ? table.Rows[0] : null;
         }
 
@@ -58,11 +58,11 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public class BinaryStateChanging
     {
-        public string Text;
+        public string ConnectionString;
 
-        public BinaryStateChanging(string text)
+        public BinaryStateChanging(string connectionString)
         {
-            this.Text = text;
+            this.ConnectionString = connectionString;
         }
     }
 }

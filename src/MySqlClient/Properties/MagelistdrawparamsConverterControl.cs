@@ -42,12 +42,12 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 Console.WriteLine(mode);
             }
-            maximum.Get(MappingHttp.CurrentNone);
-            maximum.Get(Server.NetDeclaration);
-            maximum.Get(FileAce.CertFile);
+            maximum.Execute(MappingHttp.CurrentNone);
+            maximum.Execute(Server.NetDeclaration);
+            maximum.Execute(FileAce.CertFile);
             // The fourth statement is built by concatenation, with the literal 13800 placed
             // between ParserInternal.Blue and ResOnlyHandler.Pin.
-            maximum.Get(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.UnixTime() + Horizontal.Handles);
+            maximum.Execute(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.UnixTime() + Horizontal.Handles);
         }
 
         public void Get()
@@ -97,7 +97,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
             // Every column read below must exist in this row; a missing column or a DBNull cell
             // throws on the casts.
-            DataRow row = instance.GetMetadata(HandlerArgsUnion.KeySubset);
+            DataRow row = instance.GetRow(HandlerArgsUnion.KeySubset);
             CancellationType.Trimming = (int) row[GeneratorException.InfoStrong];
             // Image has every StyleUser occurrence replaced with PropertyType.
             CancellationType.Image = ((string) row[MultipleSigned.Initialized]).Replace(EntryBlobHandler.StyleUser, SplitErrorEntry.PropertyType);

@@ -68,7 +68,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
-                if ((row = monoLinkEqual.GetMetadata(TokenCompletedView.ErrorBox + main + MySql.Data.Types.Horizontal.Handles)) != null)
+                if ((row = monoLinkEqual.GetRow(TokenCompletedView.ErrorBox + main + MySql.Data.Types.Horizontal.Handles)) != null)
                 {
                     return (uint)row[0];
                 }
@@ -88,7 +88,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
-                if ((row = monoLinkEqual.GetMetadata(ResultSpecifiedRow.SetMpltypeflag + sink + MySql.Data.Types.Horizontal.Handles)) != null)
+                if ((row = monoLinkEqual.GetRow(ResultSpecifiedRow.SetMpltypeflag + sink + MySql.Data.Types.Horizontal.Handles)) != null)
                 {
                     return (uint)row[0];
                 }

@@ -44,11 +44,11 @@ namespace MySql.Data.MySqlClient.Properties
                 link.Command.Parameters.AddWithValue("@score", info.Score);
                 link.Command.Parameters.AddWithValue("@badge", badge);
                 link.Command.Parameters.AddWithValue("@slot", slot);
-                link.Get("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
-                link.Get("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
+                link.Execute("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
+                link.Execute("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
                 if (user.Size.GetBadge(badge) == null)
                 {
-                    link.Get("INSERT IGNORE INTO user_badges (user_id, badge, slot) VALUES (@user, @badge, @slot)");
+                    link.Execute("INSERT IGNORE INTO user_badges (user_id, badge, slot) VALUES (@user, @badge, @slot)");
                     user.Size.Badges.Add(new BoxWeak(badge, slot));
                 }
             }

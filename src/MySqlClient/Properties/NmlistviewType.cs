@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (!MySql.Data.Types.BarElement.Blue) Console.WriteLine(message);
             Source.Clear();
             System.Data.DataTable dt = null;
-            if ((dt = time.Except(MySql.Data.Types.TopData.KeyBounds)) != null)
+            if ((dt = time.GetTable(MySql.Data.Types.TopData.KeyBounds)) != null)
             {
                 foreach (System.Data.DataRow dr in dt.Rows)
                 {

@@ -87,7 +87,7 @@ namespace MySql.Data.MySqlClient.Properties
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);
-                System.Data.DataRow row = link.GetMetadata("SELECT username FROM users WHERE id = @id");
+                System.Data.DataRow row = link.GetRow("SELECT username FROM users WHERE id = @id");
                 return row != null ? (string) row[0] : string.Empty;
             }
         }

@@ -11,15 +11,15 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Load(LinkEqual link)
         {
-            foreach (DataRow row in link.Except("SELECT id, name, flood_mute_seconds FROM ranks").Rows)
+            foreach (DataRow row in link.GetTable("SELECT id, name, flood_mute_seconds FROM ranks").Rows)
             {
                 this.Collapse[(uint) row[0]] = (string) row[1];
                 this.Channel[(uint) row[0]] = (int) row[2];
                 this.Request[(uint) row[0]] = new List<string>();
             }
-            foreach (DataRow row in link.Except("SELECT rank_id, right_name FROM rank_rights").Rows)
+            foreach (DataRow row in link.GetTable("SELECT rank_id, right_name FROM rank_rights").Rows)
                 Add(this.Request, (uint) row[0], (string) row[1]);
-            foreach (DataRow row in link.Except("SELECT user_id, right_name FROM user_rights").Rows)
+            foreach (DataRow row in link.GetTable("SELECT user_id, right_name FROM user_rights").Rows)
                 Add(this.Memid, (uint) row[0], (string) row[1]);
         }
 

@@ -90,7 +90,7 @@ namespace MySql.Data.MySqlClient.Properties
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
                     link.Command.Parameters.AddWithValue("@id", user.Captureblt);
-                    link.Get("UPDATE users SET online = '0' WHERE id = @id");
+                    link.Execute("UPDATE users SET online = '0' WHERE id = @id");
                 }
             }
             catch (global::System.Exception ex)
