@@ -101,7 +101,7 @@ namespace MySql.Data.MySqlClient
             this.AllowWalkthrough = row["allow_walkthrough"].ToString() == ToolTray.Isolation;
             this.HideWalls = row["hide_walls"].ToString() == ToolTray.Isolation;
             this.Grid = ArgsEnumerator.Builder;
-            this.Model = FlagsIntroducedNavigator.Game.Set.GetModel(this.ModelName, this.Id);
+            this.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(this.ModelName, this.Id);
         }
     }
 }

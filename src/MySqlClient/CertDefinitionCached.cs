@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
 			Top = ArgsEnumerator.Builder;
 			Enc = ArgsEnumerator.Builder;
 			UnitCountdowns = new Dictionary<DataSafe, int>();
-			Definition = FlagsIntroducedNavigator.Game.Request.Length(definitionId);
+			Definition = FlagsIntroducedNavigator.Game.Definitions.Length(definitionId);
 			Room = room;
 			// A missing definition is reported, and the item is built no further.
 			if (GetDefinition() == null) { BarElement.Changed(KeyFunc.Registration + definitionId); return; }
@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.IndexNet == null)
 									{
-										FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Font().RoomEntry, user.Font().User, linkedRoomId, linkedItemId));
+										FlagsIntroducedNavigator.Game.Rooms.Teleports.Add(new StyleDataEvent(user.Font().RoomEntry, user.Font().User, linkedRoomId, linkedItemId));
 									}
 								}
 							}
@@ -620,7 +620,7 @@ namespace MySql.Data.MySqlClient
 		public ManifestNamesSignature GetDefinition()
 		{
 			if (Definition == null)
-				Definition = FlagsIntroducedNavigator.Game.Request.Length(DefinitionId);
+				Definition = FlagsIntroducedNavigator.Game.Definitions.Length(DefinitionId);
 			return Definition;
 		}
 		/// <summary>
@@ -629,7 +629,7 @@ namespace MySql.Data.MySqlClient
 		public RightHandle GetRoom()
 		{
 			if (Room == null)
-				Room = FlagsIntroducedNavigator.Game.Set.GetRoom(RoomId);
+				Room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(RoomId);
 			return Room;
 		}
 		/// <summary>

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             uint targetId = (uint)request.ReadInt();
-            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetId);
+            MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
             if (target == null || target.User == null || target.User.Msg < 1u)
@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(target.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(target.User.Msg);
             // Stops when the target's room is the one the sender is already in.
             if (room == null || ReferenceEquals(room, session.User.SetBytes()))
             {

@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
       if (session.User.Layout(MySql.Data.Types.EventThread.Read))
-        session.Send(FlagsIntroducedNavigator.Game.Oper.Add((uint) request.ReadInt()));
+        session.Send(FlagsIntroducedNavigator.Game.Moderation.Add((uint) request.ReadInt()));
     }
   }
 }
@@ -123,7 +123,7 @@ namespace MySql.Data.MySqlClient
       MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       uint id = (uint) request.ReadInt();
-      MySql.Data.Types.ComponentsArgsEvent help = FlagsIntroducedNavigator.Game.Net;
+      MySql.Data.Types.ComponentsArgsEvent help = FlagsIntroducedNavigator.Game.Help;
       MySql.Data.Types.AccessItem item = null;
       // An unknown id sends no reply rather than throwing.
       if (help.Reorder.ContainsKey(id))
@@ -157,7 +157,7 @@ namespace MySql.Data.MySqlClient
       uint id = (uint) request.ReadInt();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
-      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Int.Copy(id);
+      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Catalogue.Copy(id);
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
@@ -196,7 +196,7 @@ namespace MySql.Data.MySqlClient.Properties
       }
 
       if (session.User.Handle == 17U)
-        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(17U, session);
+        FlagsIntroducedNavigator.Game.Quests.AddProgress(17U, session);
       // The -1 in this message stands for the user's own entry.
       EnumSmtp message = new EnumSmtp(484U);
       WireEncoding.AppendInt(message, -1);
@@ -225,7 +225,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       // This call is skipped whenever an earlier return fires, including when the room or the room
       // user is missing.
-      FlagsIntroducedNavigator.Game.Tip.Get(session, 5U, 1);
+      FlagsIntroducedNavigator.Game.Achievements.Get(session, 5U, 1);
     }
   }
 }

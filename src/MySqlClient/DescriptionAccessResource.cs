@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         public List<TaskPrompting> Certsignature = new List<TaskPrompting>();
         public bool CanSell(EffectsQuoter item)
         {
-            if (FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).None)
+            if (FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).None)
             {
-                return FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Mask;
+                return FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).Mask;
             }
             else
             {

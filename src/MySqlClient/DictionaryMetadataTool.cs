@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 		{
 			uint id = (uint)request.ReadInt();
 			// An unknown id gets no reply.
-			AttributeServer room = FlagsIntroducedNavigator.Game.Set.GetRoomData(id);
+			AttributeServer room = FlagsIntroducedNavigator.Game.Rooms.GetRoomData(id);
 			if (room == null)
 			{
 				return;

@@ -169,7 +169,7 @@ namespace MySql.Data.MySqlClient
 			// Whole days since CreatedTime, counted in seconds. For example, a gap of 172800 seconds
 			// gives 2.
 			message.AppendBytes(EncodeWireInt((int)Math.Floor((FlagsIntroducedNavigator.UnixTime() - this.CreatedTime) / (24 * 60 * 60))));
-			string ownerName = FlagsIntroducedNavigator.Game.Varflag.GetUserName(this.OwnerId);
+			string ownerName = FlagsIntroducedNavigator.Game.Sessions.GetUserName(this.OwnerId);
 			message.AppendRawText(ownerName, FlagsIntroducedNavigator.Encoding);
 			message.Body.Add(2);
 			return message;
@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 		[System.Runtime.CompilerServices.SpecialName]
 		public RightHandle GetRoom()
 		{
-			if (this.RoomId != 0) return FlagsIntroducedNavigator.Game.Set.GetRoom(this.RoomId);
+			if (this.RoomId != 0) return FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			return null;
 		}
 

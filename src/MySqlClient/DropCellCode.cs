@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
             {
                 query.Execute(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Captureblt, DataParameter.Link));
             }
-            FlagsIntroducedNavigator.Game.NetFlag.Advance(questId, session);
+            FlagsIntroducedNavigator.Game.Quests.Advance(questId, session);
         }
 
         public int CountInCategory(string category)

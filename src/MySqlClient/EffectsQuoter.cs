@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient
 			Id = id;
 			DefinitionId = definitionId;
 			ExtraData = extraData;
-			Definition = FlagsIntroducedNavigator.Game.Request.Length(DefinitionId);
+			Definition = FlagsIntroducedNavigator.Game.Definitions.Length(DefinitionId);
 		}
 
 		public void Serialize(EnumSmtp message, bool rgb)
@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 			message.AppendBoolean(Definition.Same);
 			message.AppendBoolean(Definition.None);
 			message.AppendBoolean(Definition.Tbs);
-			message.AppendBoolean(FlagsIntroducedNavigator.Game.Int.Code.CanSell(this));
+			message.AppendBoolean(FlagsIntroducedNavigator.Game.Catalogue.Code.CanSell(this));
 			message.AppendBytes(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
 			if (Definition.Strip == 's')

@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
       RightHandle room;
       GenericView side;
 
-      if((room = FlagsIntroducedNavigator.Game.Set.GetRoom((session).User.Msg)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null)
         return;
 
       if(room.Unmanaged == LongData.Web)

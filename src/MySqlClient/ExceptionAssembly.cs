@@ -129,7 +129,7 @@ namespace MySql.Data.MySqlClient
         {
             StoreSeparatorCyclical connection = new StoreSeparatorCyclical(socket);
             ViewMethod session = new ViewMethod(++this.LastSessionId, connection);
-            if (!FlagsIntroducedNavigator.Game.Varflag.Add(session))
+            if (!FlagsIntroducedNavigator.Game.Sessions.Add(session))
             {
                 socket.Close();
                 return;

@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient
                 data.Icon = new SafeCreate(1, 1, new Dictionary<int, int>());
                 // Model is looked up from ModelName and the key, so it is set after both ModelName
                 // and Id.
-                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, roomId);
+                data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, roomId);
                 return data;
             }
             // Calls GetRoomData again. An entry loaded from the database was stored in RoomData by the first
@@ -192,7 +192,7 @@ namespace MySql.Data.MySqlClient
                 data.Floor = room.Cert;
                 data.Landscape = room.Infinite;
                 data.Signature = room.Code;
-                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, data.Id);
+                data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, data.Id);
                 return room.Publisher;
             }
             else
@@ -327,7 +327,7 @@ namespace MySql.Data.MySqlClient
                 data.Floor = room.Cert;
                 data.Landscape = room.Infinite;
                 data.Signature = room.Code;
-                data.Model = FlagsIntroducedNavigator.Game.Set.GetModel(data.ModelName, data.Id);
+                data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, data.Id);
                 // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 data = room.Publisher;

@@ -29,39 +29,39 @@ namespace MySql.Data.MySqlClient
             Settings = new SettingsFile(SettingsFile.Locate());
             Database = new BinaryStateChanging(Settings.ConnectionString());
             Game = new MagelistdrawparamsConverterControl();
-            Game.Varflag = new ParametersPlayGrip(int.Parse(Settings.Values["game.connections"]));
-            Game.Post = new ResourceTrademark();
-            Game.Request = new MySql.Data.Types.Convert();
-            Game.Int = new MySql.Data.Types.Version();
-            Game.NetFlag = new DropCellCode();
-            Game.Tip = new NmlistviewType();
-            Game.List = new ManagerErrorNmlvfinditem();
-            Game.Net = new ComponentsArgsEvent();
-            Game.Oper = new CompilerData();
-            Game.Object = new ExcludeOperationDirectory();
-            Game.ValueMatch = new ComboPreference();
-            Game.Set = new First();
+            Game.Sessions = new ParametersPlayGrip(int.Parse(Settings.Values["game.connections"]));
+            Game.Ranks = new ResourceTrademark();
+            Game.Definitions = new MySql.Data.Types.Convert();
+            Game.Catalogue = new MySql.Data.Types.Version();
+            Game.Quests = new DropCellCode();
+            Game.Achievements = new NmlistviewType();
+            Game.Bans = new ManagerErrorNmlvfinditem();
+            Game.Help = new ComponentsArgsEvent();
+            Game.Moderation = new CompilerData();
+            Game.Bots = new ExcludeOperationDirectory();
+            Game.Navigator = new ComboPreference();
+            Game.Rooms = new First();
             using (LinkEqual link = new LinkEqual(Database))
             {
-                Game.SizeCached(link);
-                Game.Post.Load(link);
+                Game.LoadSettings(link);
+                Game.Ranks.Load(link);
                 ActiveNamesItem.Load(link);
-                Game.Request.Validate(link);
-                Game.Set.LoadModels(link);
+                Game.Definitions.Validate(link);
+                Game.Rooms.LoadModels(link);
                 NmlistviewType.GetColumn(link);
-                Game.List.Navigate(link);
-                Game.Int.Load(link);
-                Game.ValueMatch.Load(link);
-                Game.Net.Load(link);
-                Game.Oper.Load(link);
-                Game.NetFlag.Load(link);
-                Game.Object.Load(link);
+                Game.Bans.Navigate(link);
+                Game.Catalogue.Load(link);
+                Game.Navigator.Load(link);
+                Game.Help.Load(link);
+                Game.Moderation.Load(link);
+                Game.Quests.Load(link);
+                Game.Bots.Load(link);
             }
-            Game.Int.GetExpressions();
-            Game.Set.LoadRoomList();
-            Game.Sent = new Key();
-            Game.Descr = new TrackEntryMask();
-            Game.Descr.Count.Start();
+            Game.Catalogue.GetExpressions();
+            Game.Rooms.LoadRoomList();
+            Game.NavigatorCache = new Key();
+            Game.Rewards = new TrackEntryMask();
+            Game.Rewards.Count.Start();
             Listener = new TextData(Settings.Values["game.host"], int.Parse(Settings.Values["game.port"]), new ExceptionAssembly());
             Listener.Begin();
         }
@@ -115,22 +115,22 @@ namespace MySql.Data.MySqlClient
                 Listener.Stop();
             if (Game != null)
             {
-                if (Game.Varflag != null)
+                if (Game.Sessions != null)
                 {
-                    foreach (ViewMethod session in Game.Varflag.Slots)
+                    foreach (ViewMethod session in Game.Sessions.Slots)
                     {
                         if (session != null)
                             session.Connection.Close();
                     }
                 }
-                if (Game.Set != null)
+                if (Game.Rooms != null)
                 {
-                    foreach (RightHandle room in new ArrayList(Game.Set.Rooms.Values))
-                        Game.Set.UnloadRoom(room);
+                    foreach (RightHandle room in new ArrayList(Game.Rooms.Rooms.Values))
+                        Game.Rooms.UnloadRoom(room);
                 }
-                if (Game.Sent != null)
-                    Game.Sent.Color = true;
-                Game.Get();
+                if (Game.NavigatorCache != null)
+                    Game.NavigatorCache.Color = true;
+                Game.Stop();
             }
             Console.WriteLine(message);
             if (exit)

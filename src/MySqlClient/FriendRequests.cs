@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
                 }
                 list.Method(id);
                 list.Get(id);
-                ViewMethod requester = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id);
+                ViewMethod requester = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id);
                 if (requester != null && requester.User.Preference != null)
                     requester.User.Preference.Get(list.Not);
             }

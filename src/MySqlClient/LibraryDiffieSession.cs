@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient
             session.User = new MySql.Data.Types.TraceFromDrop(data, session);
             try
             {
-                FlagsIntroducedNavigator.Game.List.Equals(session);
+                FlagsIntroducedNavigator.Game.Bans.Equals(session);
             }
             catch (MySql.Data.Types.EnumeratorCompositing ban)
             {
@@ -36,7 +36,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
             data.Login(session.Connection.Point);
-            FlagsIntroducedNavigator.Game.Varflag.Login(session);
+            FlagsIntroducedNavigator.Game.Sessions.Login(session);
             session.User.Preference.Display(true);
         }
     }
@@ -321,7 +321,7 @@ namespace MySql.Data.Types
         /// </summary>
         public MySql.Data.MySqlClient.Properties.DataSafe GetUnit()
         {
-            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(RoomId);
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(RoomId);
             if (room != null)
             {
                 return room.Active(UserId);
@@ -359,7 +359,7 @@ namespace MySql.Data.MySqlClient
             Items.Clear();
             Pets.Clear();
             // Message 101 carries no payload.
-            FlagsIntroducedNavigator.Game.Varflag.GetByUserId(UserId).Send(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId(UserId).Send(new MySql.Data.MySqlClient.Properties.EnumSmtp(ChangedMessage));
         }
 
         /// <summary>

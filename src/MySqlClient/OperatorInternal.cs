@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient
     {
       EnumSmtp message = new EnumSmtp(36);
 
-      MySql.Data.Types.Version catalogue = FlagsIntroducedNavigator.Game.Int;
+      MySql.Data.Types.Version catalogue = FlagsIntroducedNavigator.Game.Catalogue;
       int length = IconDocumentButton.Decode(request.ReadBytes(2));
       string petName = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
       // Character code 1 is replaced with a space before the check, so both forms are judged the

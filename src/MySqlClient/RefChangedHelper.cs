@@ -43,12 +43,12 @@ namespace MySql.Data.MySqlClient
 
         message.AppendBytes(EncodeInt(requirement));
 
-        List<CollectionName> items = FlagsIntroducedNavigator.Game.Int.Update(level);
+        List<CollectionName> items = FlagsIntroducedNavigator.Game.Catalogue.Update(level);
         message.AppendBytes(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)
         {
-          string name = FlagsIntroducedNavigator.Game.Request.Length(item.Asn).Strip.ToString().ToLower();
+          string name = FlagsIntroducedNavigator.Game.Definitions.Length(item.Asn).Strip.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
           message.AppendRawText(name, FlagsIntroducedNavigator.Encoding);
           message.Body.Add(2);

@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
 
         shouldRecord = !(index).Equals(3);
 
-        if((room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg)) != null && text.Length > 1)
+        if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg)) != null && text.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;

@@ -57,7 +57,7 @@ namespace MySql.Data.MySqlClient
             RightHandle current = user.SetBytes();
             if (current != null)
                 current.Entry(this.Session, false, false, false);
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.Section);
             if (room == null || !this.PassDoor(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = this.Session.User;
             if (user.Section == 0 || user.Msg == user.Section)
                 return;
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.LoadRoom(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.Section);
             if (room == null || !this.PassDoor(room, false))
                 return;
             uint itemId = this.ItemId;
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient
             if (this.MayEnter(room, ring))
                 return true;
             if (room.Styles() == 0)
-                FlagsIntroducedNavigator.Game.Set.UnloadRoom(room);
+                FlagsIntroducedNavigator.Game.Rooms.UnloadRoom(room);
             return false;
         }
 
@@ -110,7 +110,7 @@ namespace MySql.Data.MySqlClient
             double since;
             if (room.Component.TryGetValue(user.Captureblt, out since))
             {
-                if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Set.BanMinutes * 60)
+                if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Rooms.BanMinutes * 60)
                 {
                     EnumSmtp banned = new EnumSmtp(CannotEnterMessage);
                     banned.AppendInt(Banned);

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // Rooms of type Web take no part in this activity.
             if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {

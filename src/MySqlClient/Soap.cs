@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
             uint petId = (uint)request.ReadInt();
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (room == null || room.Unmanaged == LongData.Web)
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient {
             // An id with no matching row sends nothing back.
             if (dataRow == null)
                 return;
-            session.Send(FlagsIntroducedNavigator.Game.Int.Expression(dataRow).SerializeInfo());
+            session.Send(FlagsIntroducedNavigator.Game.Catalogue.Expression(dataRow).SerializeInfo());
         }
     }
 }

@@ -47,12 +47,12 @@ namespace MySql.Data.Types
 			else
 				key.AppendBytes(EncodeNumber(Connections - 1));
 
-			key.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup)));
+			key.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup)));
 
 			// Full details are written when the flag count differs from Connections, Column is not
 			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
-			if (FlagsIntroducedNavigator.Game.NetFlag.CountInCategory(Pickup) != Connections || !@default.User.NameChar.Contains(Column) || signature)
+			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup) != Connections || !@default.User.NameChar.Contains(Column) || signature)
 			{
 				key.AppendBoolean(false);
 				key.AppendBytes(EncodeNumber((int)Column));

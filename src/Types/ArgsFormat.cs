@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(((index).User.Msg))) == null || 
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((index).User.Msg))) == null || 
           !receiver.Hash(view = (index), false))
         return;
 
@@ -27,7 +27,7 @@ namespace MySql.Data.Types
 
       sizeBytes = indexBuffer.ReadBytes(1);
       
-      ViewMethod client = FlagsIntroducedNavigator.Game.Varflag.GetByUserName(str);
+      ViewMethod client = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(str);
 
       if(client == null || !(view = client).User.Theme || view.User.Section != (index).User.Msg)
         return;

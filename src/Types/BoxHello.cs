@@ -12,7 +12,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Set.GetRoom(cmd.User.Msg))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.Msg))) == null) return;
       CertDefinitionCached record;
       if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.ReadInt()))) == null) return;
       if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))

@@ -8,9 +8,9 @@ namespace MySql.Data.Types
     public void Get(ViewMethod value, NumberEventHost timeouts)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
-      if (!FlagsIntroducedNavigator.Game.Oper.Publisher(value.User.Captureblt))
+      if (!FlagsIntroducedNavigator.Game.Moderation.Publisher(value.User.Captureblt))
         return;
-      FlagsIntroducedNavigator.Game.Oper.Line(value.User.Captureblt);
+      FlagsIntroducedNavigator.Game.Moderation.Line(value.User.Captureblt);
       EnumSmtp enumSmtp = new EnumSmtp(320U);
       value.Send(enumSmtp);
     }

@@ -7,7 +7,7 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.ReadInt();
-            RightHandle x = FlagsIntroducedNavigator.Game.Set.GetRoom((array).User.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Rooms.GetRoom((array).User.Msg);
             if (x != null)
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.ReadInt());
@@ -21,7 +21,7 @@ namespace MySql.Data.Types {
                             ignore.Provider.NotifyChanged(true);
                             // Only users whose value is 10 trigger the extra notification.
                             if (array.User.Handle == 10u)
-                                FlagsIntroducedNavigator.Game.NetFlag.AddProgress(10u, array);
+                                FlagsIntroducedNavigator.Game.Quests.AddProgress(10u, array);
                         }
                     }
                 }

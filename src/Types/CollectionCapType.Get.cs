@@ -10,7 +10,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            session.Send(FlagsIntroducedNavigator.Game.NetFlag.SerializeQuestList(session));
+            session.Send(FlagsIntroducedNavigator.Game.Quests.SerializeQuestList(session));
         }
     }
 }

@@ -133,7 +133,7 @@ namespace MySql.Data.Types
 
         private RightHandle Room()
         {
-            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(this.Hook);
+            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Hook);
         }
 
         #endregion

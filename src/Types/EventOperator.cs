@@ -16,7 +16,7 @@ namespace MySql.Data.Types
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(pen.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(pen.User.Msg);
             if (room == null)
             {
                 return;

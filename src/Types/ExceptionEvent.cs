@@ -16,7 +16,7 @@ namespace MySql.Data.Types
 
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(callback.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.Msg);
             if (room != null)
             {
                 DataSafe target = room.Active(callback.User.Captureblt);

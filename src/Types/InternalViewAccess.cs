@@ -25,7 +25,7 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom(file.User.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.Msg)) == null || !receiver.Hash(file, false))
         return;
 
       if(!CancellationType.Colors && receiver.Tls != file.User.NameValue)
@@ -43,7 +43,7 @@ namespace MySql.Data.Types
       if((statement = file.User.Provider.GetItem(value)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Game.Request.Length(statement.DefinitionId).Event.ToLower();
+      string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Event.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {
@@ -105,7 +105,7 @@ namespace MySql.Data.Types
       if(file.User.Handle != 14)
         return;
 
-      FlagsIntroducedNavigator.Game.NetFlag.AddProgress(14, file);
+      FlagsIntroducedNavigator.Game.Quests.AddProgress(14, file);
     }
 
     private static byte[] EncodeInt(int value)

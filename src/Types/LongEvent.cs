@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod handle, NumberEventHost path)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(handle.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(handle.User.Msg);
             if (room != null)
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)

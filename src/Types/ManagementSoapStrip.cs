@@ -9,9 +9,9 @@ namespace MySql.Data.Types
                 daylight.ReadInt();
                 uint itemId = (uint)daylight.ReadInt();
 
-                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(itemId) != null)
+                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(itemId) != null)
                 {
-                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Oper.Internal(itemId));
+                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.Internal(itemId));
                 }
             }
         }

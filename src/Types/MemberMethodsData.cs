@@ -35,7 +35,7 @@ namespace MySql.Data.Types
       if(this.Write >= 1)
         return new AttributeServer();
 
-      return FlagsIntroducedNavigator.Game.Set.GetRoomData(Range);
+      return FlagsIntroducedNavigator.Game.Rooms.GetRoomData(Range);
     }
   }
 }

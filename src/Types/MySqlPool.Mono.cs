@@ -143,7 +143,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             if (room == null || room.Unmanaged == LongData.Web)
                 return;
             TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(lpsz.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.Msg);
             if ((handle == null) || !handle.Hash(lpsz, false))
             {
                 return;
@@ -195,7 +195,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(@return.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@return.User.Msg);
             if ((handle == null) || (@return == null))
             {
                 return;
@@ -227,7 +227,7 @@ namespace MySql.Data.MySqlClient.Properties
             if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Post.Channel[@return.User.Today]));
+                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Today]));
                 @return.Send(flood);
                 return;
             }
@@ -282,7 +282,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Set.GetRoom(home.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.Msg);
             if ((handle == null) || !handle.Hash(home, true))
             {
                 return;

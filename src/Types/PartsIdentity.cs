@@ -35,9 +35,9 @@ namespace MySql.Data.Types
 			this.Appearance = callback;
 			this.Gwl = level;
 			this.Virtual = @get;
-			this.Hot = FlagsIntroducedNavigator.Game.Varflag.GetUserName(obj);
-			this.Blob = FlagsIntroducedNavigator.Game.Varflag.GetUserName(guid);
-			this.Result = FlagsIntroducedNavigator.Game.Varflag.GetUserName(rect);
+			this.Hot = FlagsIntroducedNavigator.Game.Sessions.GetUserName(obj);
+			this.Blob = FlagsIntroducedNavigator.Game.Sessions.GetUserName(guid);
+			this.Result = FlagsIntroducedNavigator.Game.Sessions.GetUserName(rect);
 		}
 
 		public void Concede(uint msg,bool striping)
@@ -46,7 +46,7 @@ namespace MySql.Data.Types
 			// database write follows.
 			this.Panel = VarflagsFlags.Sizenesw;
 			this.Complete = msg;
-			this.Result = FlagsIntroducedNavigator.Game.Varflag.GetUserName(msg);
+			this.Result = FlagsIntroducedNavigator.Game.Sessions.GetUserName(msg);
 			if (striping)
 			{
 				using(LinkEqual bidlistPolicy = new LinkEqual(FlagsIntroducedNavigator.Database))

@@ -51,7 +51,7 @@ namespace MySql.Data.Types
             // Hashtable.Add throws if this id is already a key.
             Unbound.Add( sorter.Item, sorter );
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( file.Area() );
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( file.Area() );
          }
       }
 
@@ -66,7 +66,7 @@ namespace MySql.Data.Types
          current.AppendBytes( EncodeInt( (int)ppb ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( current );
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( current );
          }
       }
 
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
          season.AppendBytes( EncodeInt( (int)month ) );
          {
             PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Varflag.GetByUserId( file.Not ).Send( season );
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( season );
          }
       }
 
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
             try
             {
                ViewMethod Item;
-               if( ( Item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId( remote.Item ) ) != null
+               if( ( Item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( remote.Item ) ) != null
                &&  Item.User                                                                                                              != null
                &&  Item.User.Preference                                                                                               != null )
                {
@@ -141,7 +141,7 @@ namespace MySql.Data.Types
                   }
                   if( evt )
                   {
-                     FlagsIntroducedNavigator.Game.Varflag.GetByUserId( sub.Not ).Send( sub.Area() );
+                     FlagsIntroducedNavigator.Game.Sessions.GetByUserId( sub.Not ).Send( sub.Area() );
                   }
                }
             }

@@ -98,7 +98,7 @@ namespace MySql.Data.Types
       inherit.AppendBytes(EncodeWireInt(this.Duplicate));
       inherit.AppendRawText(this.Microsoft, FlagsIntroducedNavigator.Encoding);
       inherit.Body.Add(2);
-      int changing = FlagsIntroducedNavigator.Game.Int.GetChanging(buffer, this.Duplicate);
+      int changing = FlagsIntroducedNavigator.Game.Catalogue.GetChanging(buffer, this.Duplicate);
       inherit.AppendBytes(EncodeWireInt(changing));
       inherit.AppendBoolean(this.Check);
     }

@@ -112,7 +112,7 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Get()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
             // Returns false when the session, its Ignore value, or the Preference is missing.
             if ((item == null) || ((item.User == null) || item.User.Preference == null))
             {
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
         [SpecialName]
         public bool Resolve()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Item);
+            ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
             if ((item == null) || (item.User.Msg < 1))

@@ -133,14 +133,14 @@ namespace MySql.Data.Types
                 foreach (DataRow row in link.GetTable("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
-                    if (FlagsIntroducedNavigator.Game.Request.Length((uint)row[1]) == null)
+                    if (FlagsIntroducedNavigator.Game.Definitions.Length((uint)row[1]) == null)
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.IsWallItem ? this.Assembly : this.Value).Add(item);
                 }
                 foreach (DataRow row in link.GetTable("SELECT * FROM user_pets WHERE room_id = @room").Rows)
                 {
-                    DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Int.Expression(row);
+                    DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Catalogue.Expression(row);
                     DataSafe unit = this.Add(0u);
                     unit.Invoke = pet;
                     unit.IndexNet = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
@@ -160,9 +160,9 @@ namespace MySql.Data.Types
                 }
             }
             this.Fields();
-            if (FlagsIntroducedNavigator.Game.Object != null)
+            if (FlagsIntroducedNavigator.Game.Bots != null)
             {
-                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Object.Can(this.Settitlew))
+                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.Can(this.Settitlew))
                 {
                     DataSafe unit = this.Add(0u);
                     unit.IndexNet = bot;
@@ -349,7 +349,7 @@ namespace MySql.Data.Types
                 user.Message();
             this.Queue = this.Styles();
             if (this.Queue == 0)
-                FlagsIntroducedNavigator.Game.Set.UnloadRoom(this);
+                FlagsIntroducedNavigator.Game.Rooms.UnloadRoom(this);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod index, NumberEventHost option)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(index.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(index.User.Msg);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.

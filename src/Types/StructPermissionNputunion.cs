@@ -36,7 +36,7 @@ namespace MySql.Data.Types
 
                 mapping.Create(type);
 
-                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Varflag.GetByUserId(type);
+                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Sessions.GetByUserId(type);
                 if (target != null && target.User.Preference != null)
                 {
                     target.User.Preference.Create(mapping.Not);

@@ -17,7 +17,7 @@ namespace MySql.Data.Types
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
 			string text = encoding.GetString(message.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
-			FlagsIntroducedNavigator.Game.Int.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
+			FlagsIntroducedNavigator.Game.Catalogue.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}
 
 		public SystemEntry()

@@ -38,7 +38,7 @@ namespace MySql.Data.Types
             this.Unregister = Ids(data.Protect);
             this.Supported = Ids(data.Cms);
             this.NameChar = Ids(data.Olemisc);
-            FlagsIntroducedNavigator.Game.NetFlag.Counts(this);
+            FlagsIntroducedNavigator.Game.Quests.Counts(this);
             this.Rgbinit = new List<uint>();
             this.Descr = new Dictionary<uint, int>();
             foreach (DataRow achievement in data.Service.Rows)
@@ -48,7 +48,7 @@ namespace MySql.Data.Types
                 this.Field.Add((string) tag[0]);
             this.Body = new List<AttributeServer>();
             foreach (DataRow room in data.Default.Rows)
-                this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) room[TerminatorSafe.Upgrade], room));
+                this.Body.Add(FlagsIntroducedNavigator.Game.Rooms.GetRoomData((uint) room[TerminatorSafe.Upgrade], room));
             this.Size = new AccessAssembly(this.Captureblt, data);
             this.Button = new EventNativeEcho(this.Captureblt, data);
             this.Text = new SingleConverterBypass { Session = session, UserId = this.Captureblt, Effects = new List<FromGetEvent>() };
@@ -65,7 +65,7 @@ namespace MySql.Data.Types
             this.Provider = new LibraryDiffieSession { UserId = this.Captureblt, Session = session, Pets = new Hashtable(), Authenticating = new Hashtable(), Items = new List<EffectsQuoter>(), Server = new List<uint>() };
             foreach (DataRow pet in data.Mem.Rows)
             {
-                DocinfoStackArray entry = FlagsIntroducedNavigator.Game.Int.Expression(pet);
+                DocinfoStackArray entry = FlagsIntroducedNavigator.Game.Catalogue.Expression(pet);
                 this.Provider.Pets[entry.Id] = entry;
             }
             this.Provider.Load();

@@ -142,7 +142,7 @@ namespace MySql.Data.Types
 			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
 			foreach (DataRow dataRow in database.GetTable(CompatibleCallbackManager.GradientContainer).Rows)
 			{
-				this.Body.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
+				this.Body.Add(FlagsIntroducedNavigator.Game.Rooms.GetRoomData((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
 			}
 		}
 
@@ -194,9 +194,9 @@ namespace MySql.Data.Types
 		/// </summary>
 		public bool Layout(string right)
 		{
-			if (!FlagsIntroducedNavigator.Game.Post.Memid.ContainsKey(this.Captureblt))
+			if (!FlagsIntroducedNavigator.Game.Ranks.UserRights.ContainsKey(this.Captureblt))
 			{
-				if (!FlagsIntroducedNavigator.Game.Post.List(this.Today, right))
+				if (!FlagsIntroducedNavigator.Game.Ranks.HasRight(this.Today, right))
 				{
 					if (!this.State)
 					{
@@ -204,7 +204,7 @@ namespace MySql.Data.Types
 					}
 				}
 			}
-			else if (!FlagsIntroducedNavigator.Game.Post.Memid[this.Captureblt].Contains(right))
+			else if (!FlagsIntroducedNavigator.Game.Ranks.UserRights[this.Captureblt].Contains(right))
 			{
 				return false;
 			}
@@ -214,13 +214,13 @@ namespace MySql.Data.Types
 		public void Int(string text)
 		{
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
-			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Msg).Active(this.Captureblt);
+			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg).Active(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
 			reply.AppendBytes(WireNumber.Encode(dataSafe.Non));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
 			reply.AppendBoolean(false);
-			FlagsIntroducedNavigator.Game.Varflag.GetByUserId(this.Captureblt).Send(reply);
+			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Captureblt).Send(reply);
 		}
 
 		public RightHandle SetBytes()
@@ -228,7 +228,7 @@ namespace MySql.Data.Types
 			// A Msg of 0 means no room, so null is returned.
 			if (this.Msg > 0u)
 			{
-				return FlagsIntroducedNavigator.Game.Set.GetRoom(this.Msg);
+				return FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg);
 			}
 			return null;
 		}

@@ -28,14 +28,14 @@ namespace MySql.Data.Types
             }
             foreach (GenericView side in this.Data)
             {
-                ViewMethod session = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(side.UserId);
+                ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(side.UserId);
                 if (session != null)
                 {
                     session.User.Provider.Load();
                     session.Send(session.User.Provider.SerializeItems());
                 }
             }
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Account);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Account);
             if (room != null)
             {
                 room.GetInvoke(this.More);

@@ -13,7 +13,7 @@ namespace MySql.Data.Types
         {
             while (this.Lib)
             {
-                ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Varflag;
+                ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Sessions;
                 for (int i = 0; sessions != null && i < sessions.Slots.Length; i++)
                 {
                     ViewMethod session = sessions.Slots[i];

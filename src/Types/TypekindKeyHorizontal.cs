@@ -28,12 +28,12 @@ namespace MySql.Data.Types
       }
 
       MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-      if (!owner.Request.Length(item.DefinitionId).None)
+      if (!owner.Definitions.Length(item.DefinitionId).None)
       {
         return;
       }
 
-      DescriptionAccessResource resource = owner.Int.Code;
+      DescriptionAccessResource resource = owner.Catalogue.Code;
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
       itemId = item.Id;
@@ -55,14 +55,14 @@ namespace MySql.Data.Types
       int multiplier = 1;
       owner = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
-      if (owner.Request.Length(item.DefinitionId).Strip == 'i')
+      if (owner.Definitions.Length(item.DefinitionId).Strip == 'i')
       {
         multiplier++;
       }
 
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        object stream = FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Stream;
+        object stream = FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).Stream;
         link.Command.Parameters.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
         link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.ExtraData));
@@ -80,7 +80,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          FlagsIntroducedNavigator.Game.Request.Length(item.DefinitionId).Length,
+          FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).Length,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,

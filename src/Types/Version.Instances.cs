@@ -65,7 +65,7 @@ namespace MySql.Data.Types
                 link.Command.Parameters.AddWithValue("@created_at", FlagsIntroducedNavigator.UnixTime());
                 link.Command.Parameters.AddWithValue("@furniture_id", offer.Definition);
                 link.Command.Parameters.AddWithValue("@extra_data", extra);
-                ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(owner);
+                ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(owner);
                 if (isPet)
                 {
                     link.Command.Parameters.AddWithValue("@pet_name", pet[0]);

@@ -372,7 +372,7 @@ namespace MySql.Data.Types
       // rebuilding.
       foreach (ReferenceInformation ri in Max.Values)
       {
-        ri.Index = FlagsIntroducedNavigator.Game.Int.Argument(ri);
+        ri.Index = FlagsIntroducedNavigator.Game.Catalogue.Argument(ri);
       }
     }
     /// <summary>

@@ -19,7 +19,7 @@ public class BotTests
         object bot = Harness.Scalar("SELECT id FROM bots WHERE name = @p0", name);
         Harness.Sql("INSERT INTO bot_responses (bot_id, keywords, response, response_type, serve_id) VALUES (@p0, 'coffee;tea', 'Here you are', 'whisper', 7)", bot);
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            FlagsIntroducedNavigator.Game.Object.Load(link);
+            FlagsIntroducedNavigator.Game.Bots.Load(link);
 
         Harness.Enter(user, room);
         NumberEventHost units = user.Receive(RightHandle.UsersMessage);
@@ -29,7 +29,7 @@ public class BotTests
         Assert.Equal("serving hd-1", Client.Text(units) + " " + Client.Text(units));
         int index = units.ReadInt();
         Assert.Equal((1, 2), (units.ReadInt(), units.ReadInt()));
-        RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room);
+        RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room);
         DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
 
         user.Send<RoomTalk>("what a day");

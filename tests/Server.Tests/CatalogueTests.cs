@@ -30,8 +30,8 @@ public class CatalogueTests
     {
         Harness.Definitions();
         using (var link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            FlagsIntroducedNavigator.Game.Int.Load(link);
-        FlagsIntroducedNavigator.Game.Int.GetExpressions();
+            FlagsIntroducedNavigator.Game.Catalogue.Load(link);
+        FlagsIntroducedNavigator.Game.Catalogue.GetExpressions();
     }
 
     /// <summary>Skips a text field: the definition's type may be byte 0 until definitions carry it.</summary>
@@ -215,7 +215,7 @@ public class CatalogueTests
             var reply = client.Receive(622);
             Assert.Equal((int)offer, reply.ReadInt());
             // The flag is the definition's allow_gift as the furniture loader reads it.
-            Assert.Equal(FlagsIntroducedNavigator.Game.Int.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.ReadInt());
+            Assert.Equal(FlagsIntroducedNavigator.Game.Catalogue.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.ReadInt());
         }
     }
 

@@ -9,7 +9,7 @@ using static Harness;
 /// </summary>
 public class ChatTests
 {
-    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Set.GetRoom(room).Active(user).Non;
+    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(user).Non;
 
     static void Heard(Client listener, int unit, string text, int header = 26)
     {

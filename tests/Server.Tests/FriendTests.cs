@@ -118,7 +118,7 @@ public class FriendTests
         ca.Session.User.Format = false;
 
         cb.Dispose();
-        ca.Until(() => FlagsIntroducedNavigator.Game.Varflag.GetByUserId(b) == null);
+        ca.Until(() => FlagsIntroducedNavigator.Game.Sessions.GetByUserId(b) == null);
         ca.Send<ModeMapped>((int)b, "hello");
         Assert.Equal(5, ca.Receive(261).ReadInt());
     }

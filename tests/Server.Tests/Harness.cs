@@ -94,11 +94,11 @@ public static class Harness
     public static void Definitions()
     {
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            FlagsIntroducedNavigator.Game.Request.Validate(link);
+            FlagsIntroducedNavigator.Game.Definitions.Validate(link);
     }
 
     /// <summary>The loaded room of that id, or null.</summary>
-    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Game.Set.GetRoom(room);
+    public static RightHandle Loaded(uint room) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room);
 
     /// <summary>A new room of owner (a user name); returns its id.</summary>
     public static uint Room(string owner, string state = "open", int category = 0, string name = null)
@@ -145,8 +145,8 @@ public static class Harness
     {
         Client client = new Client();
         client.Send<MySql.Data.MySqlClient.Assembly>(ticket);
-        client.Until(() => FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id) != null);
-        client.Session = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id);
+        client.Until(() => FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id) != null);
+        client.Session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id);
         return client;
     }
 }

@@ -13,8 +13,8 @@ public class HelpTests
     {
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
         {
-            FlagsIntroducedNavigator.Game.Net.Load(link);
-            FlagsIntroducedNavigator.Game.Oper.Load(link);
+            FlagsIntroducedNavigator.Game.Help.Load(link);
+            FlagsIntroducedNavigator.Game.Moderation.Load(link);
         }
     }
 

@@ -68,7 +68,7 @@ public class InRoomTests
         Harness.Sql("INSERT INTO items (user_id, room_id, furniture_id, extra_data, x, y) SELECT @p0, @p1, id, @p2, 5, 5 FROM furniture WHERE item_name = @p2", userId, room, name);
         Definitions();
         Enter(user, room);
-        RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room);
+        RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room);
         CertDefinitionCached tile = loaded.GetUpdate(System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name)));
 
         tile.UnitCountdowns[loaded.Active(userId)] = 10;
@@ -85,7 +85,7 @@ public class InRoomTests
         uint room = Room(user);
         Enter(user, room);
         using Client other = Enter(Harness.User(out _), room);
-        DataSafe unit = FlagsIntroducedNavigator.Game.Set.GetRoom(room).Active(userId);
+        DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(userId);
 
         unit.Signature(7);
         Assert.Equal(240, unit.Element);

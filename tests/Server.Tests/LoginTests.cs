@@ -25,7 +25,7 @@ public class LoginTests
             client.Until(() => System.Convert.ToInt32(Harness.Scalar("SELECT volume FROM users WHERE id = @p0", id)) == 55);
             Assert.Equal("1", Harness.Scalar("SELECT online FROM users WHERE id = @p0", id));
         }
-        new Client().Until(() => FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id) == null && (string)Harness.Scalar("SELECT online FROM users WHERE id = @p0", id) == "0");
+        new Client().Until(() => FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id) == null && (string)Harness.Scalar("SELECT online FROM users WHERE id = @p0", id) == "0");
     }
 
     [Fact]
@@ -77,12 +77,12 @@ public class LoginTests
         uint id = Harness.Account(out string name);
         Harness.Sql("UPDATE users u JOIN user_info i ON i.user_id = u.id SET u.last_ip = 'before', i.login_time = 5 WHERE u.id = @p0", id);
         Harness.Sql("INSERT INTO bans (ban_type, value, reason, expire) VALUES ('user', @p0, 'no', @p1)", name, FlagsIntroducedNavigator.UnixTime() + 3600);
-        FlagsIntroducedNavigator.Game.List.Navigate(new LinkEqual(FlagsIntroducedNavigator.Database));
+        FlagsIntroducedNavigator.Game.Bans.Navigate(new LinkEqual(FlagsIntroducedNavigator.Database));
         using (var client = new Client())
         {
             client.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");
             Assert.Equal("no", Client.Text(client.Receive(139)));
-            Assert.Null(FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id));
+            Assert.Null(FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id));
         }
         Assert.Equal(new object[] { "0", "before", 5.0 }, Harness.Table("SELECT online, last_ip, login_time FROM users JOIN user_info ON user_id = id WHERE id = @p0", id)[0]);
     }
@@ -98,7 +98,7 @@ public class LoginTests
             second.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");
             second.Send<UriDrawPanel>("club");
             Assert.NotNull(second.Receive(7));
-            Assert.NotSame(first.Session, FlagsIntroducedNavigator.Game.Varflag.GetByUserId(id));
+            Assert.NotSame(first.Session, FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id));
             Assert.Equal(new object[] { "1", 200 }, Harness.Table("SELECT online, credits FROM users WHERE id = @p0", id)[0]);
         }
     }

@@ -15,7 +15,7 @@ public class QuestTests
         Harness.Sql("INSERT INTO quests (category, series_number, data, goal, reward) VALUES ('social', 2, 'social_friend', 1, 5)");
         uint next = System.Convert.ToUInt32(Harness.Scalar("SELECT MAX(id) FROM quests WHERE category = 'social' AND series_number = 2"));
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            FlagsIntroducedNavigator.Game.NetFlag.Load(link);
+            FlagsIntroducedNavigator.Game.Quests.Load(link);
         uint giverId = Harness.Account(out string name);
         Harness.Sql("UPDATE users SET quest_id = 5 WHERE id = @p0", giverId);
         using Client giver = Harness.Login(giverId, name + "-ticket");

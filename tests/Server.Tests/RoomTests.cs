@@ -233,7 +233,7 @@ public class RoomTests
         Harness.Enter(user, from);
 
         for (int i = 0; i < 2; i++)
-            FlagsIntroducedNavigator.Game.Set.Teleports.Add(new StyleDataEvent(user.Session.RoomEntry, user.Session.User, to, item));
+            FlagsIntroducedNavigator.Game.Rooms.Teleports.Add(new StyleDataEvent(user.Session.RoomEntry, user.Session.User, to, item));
         NumberEventHost model = user.Receive(RoomEntry.ModelMessage);
         Client.Text(model);
         Assert.Equal((int)to, model.ReadInt());

@@ -11,7 +11,7 @@ public class StartTests
     {
         using (var client = new Client())
             Assert.True(client.Tcp.Connected);
-        Assert.NotNull(FlagsIntroducedNavigator.Game.Set.Models);
+        Assert.NotNull(FlagsIntroducedNavigator.Game.Rooms.Models);
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using MySql.Data.Types;
 namespace MySql.Data.MySqlClient.Properties {
     public class ArgsEvtInformation : IStorageBufferBuffered {
         public void Get(ViewMethod state, NumberEventHost serialization) {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(state.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(state.User.Msg);
             // The user must pass the room's check before anything is removed.
             if (room == null || !room.Hash(state, true))
                 return;

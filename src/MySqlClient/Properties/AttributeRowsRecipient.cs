@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle rh;
       if ((rh = FlagsIntroducedNavigator.Game
-        .Set.GetRoom(cmd.User.Msg)) == null)
+        .Rooms.GetRoom(cmd.User.Msg)) == null)
       {
         return;
       }

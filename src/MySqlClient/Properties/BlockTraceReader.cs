@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient.Properties
             // The first integer is read and discarded, which keeps the read position aligned.
             value.ReadInt();
             uint caType = (uint)value.ReadInt();
-            CompilerData comp = FlagsIntroducedNavigator.Game.Oper;
+            CompilerData comp = FlagsIntroducedNavigator.Game.Moderation;
             PartsIdentity cf = comp.Completed(caType);
             // The message is sent only if the entry exists and its Panel equals
             // VarflagsFlags.Changed.
@@ -29,7 +29,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             cf.Concede(dest.User.Captureblt, true);
-            ParametersPlayGrip flags = FlagsIntroducedNavigator.Game.Varflag;
+            ParametersPlayGrip flags = FlagsIntroducedNavigator.Game.Sessions;
             EnumSmtp smFirst = cf.Margin();
             string dbname = CompressedAssemblyButton.Minute;
 

@@ -35,13 +35,13 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public object Group(ViewMethod session, int category)
         {
-            object cached = category == -2 ? FlagsIntroducedNavigator.Game.Sent.a[-2] : null;
+            object cached = category == -2 ? FlagsIntroducedNavigator.Game.NavigatorCache.a[-2] : null;
             return cached ?? this.Index(session, category);
         }
 
         public EnumSmtp Index(ViewMethod session, int category)
         {
-            First set = FlagsIntroducedNavigator.Game.Set;
+            First set = FlagsIntroducedNavigator.Game.Rooms;
             List<AttributeServer> rooms = new List<AttributeServer>();
             if (category == -5)
                 return this.Public();
@@ -78,7 +78,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 link.Command.Parameters.AddWithValue("@value", value);
                 foreach (DataRow row in link.GetTable(sql).Rows)
-                    rooms.Add(FlagsIntroducedNavigator.Game.Set.GetRoomData((uint) row[TerminatorSafe.Upgrade], row));
+                    rooms.Add(FlagsIntroducedNavigator.Game.Rooms.GetRoomData((uint) row[TerminatorSafe.Upgrade], row));
             }
             return rooms;
         }
@@ -94,7 +94,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.AppendInt(rooms.Count);
             foreach (AttributeServer room in rooms)
             {
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(room.Id);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room.Id);
                 if (loaded != null)
                     room.UserCount = loaded.Queue;
                 room.Serialize(message, true);
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
             foreach (MemberMethodsData entry in this.Publics)
             {
                 AttributeServer room = entry.Year() ?? new AttributeServer();
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Set.GetRoom(entry.Range);
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(entry.Range);
                 message.AppendInt(entry.Caption);
                 message.AppendInt(entry.Event);
                 message.AppendString(entry.Cache);

@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Focus(ViewMethod session, uint userId, string text, bool caution)
         {
-            ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(userId);
+            ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(userId);
             if (target == null)
             {
                 session.SendAlert("That user is not online.", 0);
@@ -75,8 +75,8 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public EnumSmtp Internal(uint roomId)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(roomId);
-            ViewMethod owner = FlagsIntroducedNavigator.Game.Varflag.GetByUserName(room.Tls);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(roomId);
+            ViewMethod owner = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(room.Tls);
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Publisher.UserCount = room.Queue;
             room.Publisher.Serialize(message, true);

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
             MySql.Data.Types.RightHandle rdr;
 
             // Nothing is done unless the user's room and the requested item in it are both found.
-            if ((rdr = FlagsIntroducedNavigator.Game.Set.GetRoom(angle.User.Msg)) != null)
+            if ((rdr = FlagsIntroducedNavigator.Game.Rooms.GetRoom(angle.User.Msg)) != null)
             {
                 CertDefinitionCached node;
                 if ((node = rdr.GetUpdate((uint)used.ReadInt())) != null)

@@ -139,7 +139,7 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(writer, Non);
                 writer.AppendBoolean(false);
 
-                FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Disconnect(writer, null);
+                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(writer, null);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Select)
+            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Select)
                 return;
 
             // Expand runs before any sending, so a pending Level broadcast goes out ahead of the
@@ -188,7 +188,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
                 uint Level2 = custom.User.Today;
-                AppendNumber(Flood, FlagsIntroducedNavigator.Game.Post.Channel[Level2]);
+                AppendNumber(Flood, FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[Level2]);
                 Font().Send(Flood);
                 return;
             }
@@ -201,7 +201,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
-            if (FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Name(this, buffer))
+            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Name(this, buffer))
             {
                 if (this.IndexNet == null)
                     custom.User.Int(buffer);
@@ -279,11 +279,11 @@ namespace MySql.Data.MySqlClient.Properties
 
                 if (this.IndexNet != null)
                 {
-                    FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Disconnect(Chat, null);
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(Chat, null);
                 }
                 else
                 {
-                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled);
+                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
                     List<uint> Ignored = custom.User.Supported;
                     uint Sender = custom.User.Captureblt;
                     List<uint> Skip = new List<uint>();
@@ -317,7 +317,7 @@ namespace MySql.Data.MySqlClient.Properties
             // shout selects OnShout and !shout selects OnSay.
             if (this.IndexNet == null)
             {
-                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled);
+                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
 
                 // room.Units is used here without the null check applied above.
                 for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
@@ -337,7 +337,7 @@ namespace MySql.Data.MySqlClient.Properties
                 }
 
                 if (custom.User.Handle == 3)
-                    FlagsIntroducedNavigator.Game.NetFlag.AddProgress(3u, custom);
+                    FlagsIntroducedNavigator.Game.Quests.AddProgress(3u, custom);
             }
 
             // Logging happens only when CancellationType.Http is set and only for occupants where
@@ -353,7 +353,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MibPortableHandles.Allow,
                     custom.User.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
-                    FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Settitlew,
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Settitlew,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -471,7 +471,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             if (this.IndexNet != null)
                 return null;
-            return FlagsIntroducedNavigator.Game.Varflag.GetByUserId(Changing);
+            return FlagsIntroducedNavigator.Game.Sessions.GetByUserId(Changing);
         }
 
 		/// <summary>
@@ -496,7 +496,7 @@ namespace MySql.Data.MySqlClient.Properties
 
 		public void Bytes(int template, int binder)
 		{
-            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled);
+            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
 			
 			// Movement starts only when Mime returns null for the target cell.
 			if(var.Mime(template,binder)==null)
@@ -510,11 +510,11 @@ namespace MySql.Data.MySqlClient.Properties
 
 				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Width
-					&& binder < FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Resources.Length)
+				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Resources.Width
+					&& binder < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Resources.Length)
 				{
-					Assembly	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].X;
-					Handle	=	FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Count[template,binder].Y;
+					Assembly	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Count[template,binder].X;
+					Handle	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Count[template,binder].Y;
 				}
 				else
 				{
@@ -549,7 +549,7 @@ namespace MySql.Data.MySqlClient.Properties
             AppendNumber(binder, Non);
             AppendNumber(binder, arg);
 
-            FlagsIntroducedNavigator.Game.Set.GetRoom(this.Mixeddisabled).Disconnect(binder, null);
+            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(binder, null);
 		}
 
         #region

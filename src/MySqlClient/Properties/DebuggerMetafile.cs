@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle receiver;
       DataSafe buffer2;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Set.GetRoom((@public).User.Msg)) == null ||
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom((@public).User.Msg)) == null ||
          (buffer2 = receiver.Active((@public).User.Captureblt)) == null)
         return;
 

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod @case, NumberEventHost ev)
     {
-      RightHandle cmds = FlagsIntroducedNavigator.Game.Set.GetRoom(@case.User.Msg);
+      RightHandle cmds = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@case.User.Msg);
       // Requests from a room that cannot be found are dropped without any reply.
       if (cmds == null) return;
 

@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// Only users whose Handle is 2 are passed to Position first.
 			if (code.User.Handle == 2u)
 			{
-				FlagsIntroducedNavigator.Game.NetFlag.AddProgress(2u, code);
+				FlagsIntroducedNavigator.Game.Quests.AddProgress(2u, code);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.
@@ -89,7 +89,7 @@ namespace MySql.Data.MySqlClient.Properties
 				room.Disconnect(fragments, null);
 			}
 
-			FlagsIntroducedNavigator.Game.Tip.Get(code, 1u, 1);
+			FlagsIntroducedNavigator.Game.Achievements.Get(code, 1u, 1);
 		}
 
 		#endregion

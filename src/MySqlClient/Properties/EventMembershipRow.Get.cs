@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Int.Property(message.ReadInt());
+            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(message.ReadInt());
             if (page == null || !page.Record || page.Headers > session.User.Today)
                 return;
             session.Send(page.Index);

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod seed, NumberEventHost component)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(seed.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(seed.User.Msg);
 
             if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {

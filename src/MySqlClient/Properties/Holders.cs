@@ -548,7 +548,7 @@ namespace MySql.Data.MySqlClient.Properties
 namespace MySql.Data.MySqlClient.Properties
 {
     /// <summary>
-    /// The server settings, read from the settings row at start (MagelistdrawparamsConverterControl.SizeCached).
+    /// The server settings, read from the settings row at start (MagelistdrawparamsConverterControl.LoadSettings).
     /// </summary>
     public static class CancellationType
     {

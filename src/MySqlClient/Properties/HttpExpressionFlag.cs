@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod length, NumberEventHost response)
     {
-      RightHandle frames = FlagsIntroducedNavigator.Game.Set.GetRoom(length.User.Msg);
+      RightHandle frames = FlagsIntroducedNavigator.Game.Rooms.GetRoom(length.User.Msg);
       if (frames == null)
         return;
       CertDefinitionCached item = frames.GetUpdate((uint)response.ReadInt());

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod memid, NumberEventHost assembly) {
             MagelistdrawparamsConverterControl owner;
             MySql.Data.Types.RightHandle room;
-            if ((room = (owner = FlagsIntroducedNavigator.Game).Set.GetRoom(memid.User.Msg)) == null) {
+            if ((room = (owner = FlagsIntroducedNavigator.Game).Rooms.GetRoom(memid.User.Msg)) == null) {
                 return;
             }
             if (memid.User.Store <= 0) {
@@ -62,7 +62,7 @@ namespace MySql.Data.MySqlClient.Properties {
             }
             room.Disconnect(message, null);
             if (memid.User.DescrDomain == 100) {
-                (owner = FlagsIntroducedNavigator.Game).Tip.Get(memid, 8u, 1);
+                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(memid, 8u, 1);
             }
             int level = 0;
             switch (target.Font().User.Box) {
@@ -78,10 +78,10 @@ namespace MySql.Data.MySqlClient.Properties {
                 case 1116: level = 10; break;
             }
             if (level > 0) {
-                (owner = FlagsIntroducedNavigator.Game).Tip.Get(target.Font(), 14u, level);
+                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(target.Font(), 14u, level);
             }
             if (memid.User.Handle == 5u) {
-                (owner = FlagsIntroducedNavigator.Game).NetFlag.AddProgress(5u, memid);
+                (owner = FlagsIntroducedNavigator.Game).Quests.AddProgress(5u, memid);
             }
         }
 
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Set.GetRoom(@event.User.Msg);
+            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@event.User.Msg);
             if (result == null || !result.Hash(@event, true) || result.Normal == null) {
                 return;
             }
@@ -201,7 +201,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod parameter, NumberEventHost name) {
             uint id = (uint)name.ReadInt();
             MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-            AttributeServer node = owner.Set.GetRoomData(id);
+            AttributeServer node = owner.Rooms.GetRoomData(id);
             EnumSmtp writer;
             if (node != null && parameter.User.Unregister.Count < 30 && !parameter.User.Unregister.Contains(id) && !(node.Type == MySql.Data.Types.LongData.Web)) {
                 writer = new EnumSmtp(459u);
@@ -257,7 +257,7 @@ namespace MySql.Data.MySqlClient.Properties {
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod type, NumberEventHost msg) {
             MySql.Data.Types.StoreSeparatorCyclical meth = type.Connection;
-            ComboPreference opers = FlagsIntroducedNavigator.Game.ValueMatch;
+            ComboPreference opers = FlagsIntroducedNavigator.Game.Navigator;
             int num = 0;
             Encoding encoding = Encoding.ASCII;
             int length = IconDocumentButton.Decode(msg.ReadBytes(2));
@@ -272,7 +272,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.User.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(asm.User.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
                 return;
             }
@@ -304,7 +304,7 @@ namespace MySql.Data.Types {
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(asm.User.Msg);
+            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(asm.User.Msg);
             if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
                 return;
             }
@@ -335,7 +335,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Set.GetRoom(offset.User.Msg);
+            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(offset.User.Msg);
             if (register != null && !(register.Unmanaged == LongData.Web)) {
                 register.GetInvoke(offset.User.Captureblt);
             }

@@ -10,94 +10,94 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Threading.Tasks;
 
     /// <summary>
-    /// Holds the server's shared state; Get tears it down and SizeCached loads settings from a
+    /// Holds the server's shared state; Stop tears it down and LoadSettings loads settings from a
     /// single metadata row.
     /// </summary>
     public class MagelistdrawparamsConverterControl
     {
-        public Key Sent;
-        public CompilerData Oper;
+        public Key NavigatorCache;
+        public CompilerData Moderation;
         public MutablesResource Invalid;
-        public ComponentsArgsEvent Net;
-        public ParametersPlayGrip Varflag;
-        public TrackEntryMask Descr;
+        public ComponentsArgsEvent Help;
+        public ParametersPlayGrip Sessions;
+        public TrackEntryMask Rewards;
         public HandleTemplate Page;
-        public ManagerErrorNmlvfinditem List;
-        public MySql.Data.Types.Convert Request;
+        public ManagerErrorNmlvfinditem Bans;
+        public MySql.Data.Types.Convert Definitions;
         public DescriptionAccessResource Value;
-        public MySql.Data.Types.Version Int;
-        public MySql.Data.MySqlClient.First Set;
-        public DropCellCode NetFlag;
-        public ExcludeOperationDirectory Object;
-        public ResourceTrademark Post;
-        public NmlistviewType Tip;
-        public ComboPreference ValueMatch;
+        public MySql.Data.Types.Version Catalogue;
+        public MySql.Data.MySqlClient.First Rooms;
+        public DropCellCode Quests;
+        public ExcludeOperationDirectory Bots;
+        public ResourceTrademark Ranks;
+        public NmlistviewType Achievements;
+        public ComboPreference Navigator;
         public Task Matching;
 
-        public void Size(LinkEqual maximum)
+        public void RunStopQueries(LinkEqual db)
         {
             // The message is only printed when BarElement.Blue is false.
-            string mode = HandleTemplate.Operand(ComparerFiles.Oem);
+            string message = HandleTemplate.GetText(ComparerFiles.Oem);
             if (!BarElement.Blue)
             {
-                Console.WriteLine(mode);
+                Console.WriteLine(message);
             }
-            maximum.Execute(MappingHttp.CurrentNone);
-            maximum.Execute(Server.NetDeclaration);
-            maximum.Execute(FileAce.CertFile);
+            db.Execute(MappingHttp.CurrentNone);
+            db.Execute(Server.NetDeclaration);
+            db.Execute(FileAce.CertFile);
             // The fourth statement is built by concatenation, with the literal 13800 placed
             // between ParserInternal.Blue and ResOnlyHandler.Pin.
-            maximum.Execute(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.UnixTime() + Horizontal.Handles);
+            db.Execute(PropertyDescriptionField.Idigitsubstitution + ParserInternal.Blue + 13800 + ResOnlyHandler.Pin + HttpContext.DirectoryType + FlagsIntroducedNavigator.UnixTime() + Horizontal.Handles);
         }
 
-        public void Get()
+        public void Stop()
         {
             // The task reference is only dropped, not cancelled or awaited.
             if (this.Matching != null)
                 this.Matching = null;
-            // The using block disposes the connection even if one of the Size statements throws.
-            using (LinkEqual minimum = new LinkEqual(FlagsIntroducedNavigator.Database))
+            // The using block disposes the connection even if one of the RunStopQueries statements throws.
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                this.Size(minimum);
+                this.RunStopQueries(db);
             }
-            // SessionsByUserId is cleared through the local before the Varflag field itself is nulled
+            // SessionsByUserId is cleared through the local before the Sessions field itself is nulled
             // below, so the order matters.
-            if (this.Varflag != null)
+            if (this.Sessions != null)
             {
-                ParametersPlayGrip grip = this.Varflag;
-                if (grip.SessionsByUserId != null)
+                ParametersPlayGrip sessions = this.Sessions;
+                if (sessions.SessionsByUserId != null)
                 {
-                    grip.SessionsByUserId = null;
+                    sessions.SessionsByUserId = null;
                 }
             }
-            // Descr.Lib must be switched off before Descr is released, or the flag can no longer
+            // Rewards.Lib must be switched off before Rewards is released, or the flag can no longer
             // be reached.
-            if (this.Descr != null)
+            if (this.Rewards != null)
             {
-                this.Descr.Lib = false;
+                this.Rewards.Lib = false;
             }
-            this.Varflag = null;
-            this.List = null;
-            this.Post = null;
-            this.Net = null;
-            this.Int = null;
-            this.ValueMatch = null;
-            this.Request = null;
-            this.Set = null;
+            this.Sessions = null;
+            this.Bans = null;
+            this.Ranks = null;
+            this.Help = null;
+            this.Catalogue = null;
+            this.Navigator = null;
+            this.Definitions = null;
+            this.Rooms = null;
             this.Invalid = null;
-            this.Descr = null;
+            this.Rewards = null;
         }
 
-        public void SizeCached(LinkEqual instance)
+        public void LoadSettings(LinkEqual db)
         {
-            string mode = HandleTemplate.Operand(HttpInfo.Spec);
+            string message = HandleTemplate.GetText(HttpInfo.Spec);
             if (!BarElement.Blue)
             {
-                Console.WriteLine(mode);
+                Console.WriteLine(message);
             }
             // Every column read below must exist in this row; a missing column or a DBNull cell
             // throws on the casts.
-            DataRow row = instance.GetRow(HandlerArgsUnion.KeySubset);
+            DataRow row = db.GetRow(HandlerArgsUnion.KeySubset);
             CancellationType.Trimming = (int) row[GeneratorException.InfoStrong];
             // Image has every StyleUser occurrence replaced with PropertyType.
             CancellationType.Image = ((string) row[MultipleSigned.Initialized]).Replace(EntryBlobHandler.StyleUser, SplitErrorEntry.PropertyType);

@@ -28,14 +28,14 @@ namespace MySql.Data.MySqlClient.Properties
 				senderList.Row(6, targetId);
 				return;
 			}
-			ViewMethod target = FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetId);
+			ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
 			if (target == null || target.User.Preference == null)
 			{
 				senderList.Row(5, targetId);
 				return;
 			}
 			// Sender's own Format flag blocks sending.
-			if (FlagsIntroducedNavigator.Game.Varflag.GetByUserId(senderList.Not).User.Format)
+			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(senderList.Not).User.Format)
 			{
 				senderList.Row(4, targetId);
 				return;
@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// The recipient gets the sender's id, so it knows who wrote.
 			reply.AppendBytes(WireNumber.Encode((int)senderId));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-			FlagsIntroducedNavigator.Game.Varflag.GetByUserId(targetList.Not).Send(reply);
+			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetList.Not).Send(reply);
 		}
 
 		public ModeMapped()

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod cmd, NumberEventHost param)
     {
-      RightHandle manager = FlagsIntroducedNavigator.Game.Set.GetRoom(cmd.User.Msg);
+      RightHandle manager = FlagsIntroducedNavigator.Game.Rooms.GetRoom(cmd.User.Msg);
       if (manager == null) return;
       // Unknown item ids are ignored without a reply.
       CertDefinitionCached eh = manager.GetUpdate((uint)param.ReadInt());
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Handle 12 triggers its event for any item and skips the type checks below.
       if (cmd.User.Handle == 12)
       {
-        FlagsIntroducedNavigator.Game.NetFlag.AddProgress(12, cmd);
+        FlagsIntroducedNavigator.Game.Quests.AddProgress(12, cmd);
         return;
       }
 
@@ -30,27 +30,27 @@ namespace MySql.Data.MySqlClient.Properties
       {
         case 18:
           if (eh.GetDefinition().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(18, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(18, cmd);
           break;
         case 20:
           if (eh.GetDefinition().Center.Contains(MibRead.Bottom))
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(20, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(20, cmd);
           break;
         case 21:
           if (eh.GetDefinition().Center.Contains(CertItemCell.LeftVft))
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(21, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(21, cmd);
           break;
         case 22:
           if (eh.GetDefinition().Center.Contains(ColorAttributeValue.Sharing))
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(22, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(22, cmd);
           break;
         case 23:
           if (eh.GetDefinition().Center.Contains(AttributeRuntime.Ttm))
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(23, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(23, cmd);
           break;
         case 24:
           if (eh.GetDefinition().Center.Contains(EventModule.Plain))
-            FlagsIntroducedNavigator.Game.NetFlag.AddProgress(24, cmd);
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(24, cmd);
           break;
       }
     }

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
 		public void Get(ViewMethod session, NumberEventHost message)
 		{
 			// Replies to the requester only, with a packet built by Help.
-			session.Send(FlagsIntroducedNavigator.Game.Net.Transform());
+			session.Send(FlagsIntroducedNavigator.Game.Help.Transform());
 		}
 
 		public ObjectCategoryVerb()

@@ -13,21 +13,21 @@ namespace MySql.Data.MySqlClient.Properties
         {
             foreach (DataRow row in link.GetTable("SELECT id, name, flood_mute_seconds FROM ranks").Rows)
             {
-                this.Collapse[(uint) row[0]] = (string) row[1];
-                this.Channel[(uint) row[0]] = (int) row[2];
-                this.Request[(uint) row[0]] = new List<string>();
+                this.RankNames[(uint) row[0]] = (string) row[1];
+                this.FloodMuteSeconds[(uint) row[0]] = (int) row[2];
+                this.RankRights[(uint) row[0]] = new List<string>();
             }
             foreach (DataRow row in link.GetTable("SELECT rank_id, right_name FROM rank_rights").Rows)
-                Add(this.Request, (uint) row[0], (string) row[1]);
+                Add(this.RankRights, (uint) row[0], (string) row[1]);
             foreach (DataRow row in link.GetTable("SELECT user_id, right_name FROM user_rights").Rows)
-                Add(this.Memid, (uint) row[0], (string) row[1]);
+                Add(this.UserRights, (uint) row[0], (string) row[1]);
         }
 
-        private static void Add(Dictionary<uint, List<string>> rights, uint key, string right)
+        private static void Add(Dictionary<uint, List<string>> rights, uint id, string right)
         {
-            if (!rights.ContainsKey(key))
-                rights[key] = new List<string>();
-            rights[key].Add(right);
+            if (!rights.ContainsKey(id))
+                rights[id] = new List<string>();
+            rights[id].Add(right);
         }
     }
 }

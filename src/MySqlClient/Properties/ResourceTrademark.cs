@@ -8,14 +8,14 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// False when the key is missing, so no KeyNotFoundException is thrown on unknown ids.
         /// </summary>
-        public bool List(uint name, string num) => Request.ContainsKey(name) == true && Request[name].Contains(num) == true;
+        public bool HasRight(uint rank, string right) => RankRights.ContainsKey(rank) == true && RankRights[rank].Contains(right) == true;
 
-        public Dictionary<uint, List<string>> Memid = new Dictionary<uint, List<string>>();
+        public Dictionary<uint, List<string>> UserRights = new Dictionary<uint, List<string>>();
 
-        public Dictionary<uint, List<string>> Request = new Dictionary<uint, List<string>>();
+        public Dictionary<uint, List<string>> RankRights = new Dictionary<uint, List<string>>();
 
-        public Dictionary<uint, string> Collapse = new Dictionary<uint, string>();
+        public Dictionary<uint, string> RankNames = new Dictionary<uint, string>();
 
-        public Dictionary<uint, int> Channel = new Dictionary<uint, int>();
+        public Dictionary<uint, int> FloodMuteSeconds = new Dictionary<uint, int>();
     }
 }

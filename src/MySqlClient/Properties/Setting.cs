@@ -40,7 +40,7 @@ namespace MySql.Data.MySqlClient.Properties
             
             temporary1 = FlagsIntroducedNavigator.FilterText(encoding1.GetString(binary.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
             // The true flag and the argument order must match Instances' parameters.
-            FlagsIntroducedNavigator.Game.Int.Instances(chain, id, tableId, database, true, temporary, temporary1);
+            FlagsIntroducedNavigator.Game.Catalogue.Instances(chain, id, tableId, database, true, temporary, temporary1);
         }
 
         #endregion

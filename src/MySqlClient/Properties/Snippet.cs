@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod height, NumberEventHost value)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(height.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(height.User.Msg);
             // Only acts when HasRights(session, true) is true, and only on an item whose type name,
             // lowercased, equals ItemEntry.Process.
             if (room != null && room.Hash(height, true) == true)

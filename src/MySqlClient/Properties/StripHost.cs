@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;
                 int length = IconDocumentButton.Decode(source.ReadBytes(2));
                 string text = encoding.GetString(source.ReadBytes(length)).Replace(Convert.ToChar(1), ' ');
-                FlagsIntroducedNavigator.Game.Oper.Focus(target, itemId, text, false);
+                FlagsIntroducedNavigator.Game.Moderation.Focus(target, itemId, text, false);
             }
         }
     }

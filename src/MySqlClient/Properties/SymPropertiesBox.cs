@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod handler, NumberEventHost info)
         {
-            DropCellCode furniture = FlagsIntroducedNavigator.Game.NetFlag;
+            DropCellCode furniture = FlagsIntroducedNavigator.Game.Quests;
             string kind = furniture.GetQuest(handler.User.Default)?.Pickup.ToLower();
             int state = 0;
 

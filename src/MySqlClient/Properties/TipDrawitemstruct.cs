@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public void Get(ViewMethod session, NumberEventHost message)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Set.GetRoom(session.User.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
       if (room == null || room.Unmanaged == LongData.Web)
         return;
       DataSafe target = room.Serialize(message.ReadInt());

@@ -71,10 +71,10 @@ namespace MySql.Data.MySqlClient.Properties
                 this.stopped = true;
             }
             MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
-            if (game != null && game.Varflag != null)
-                game.Varflag.Remove(this);
+            if (game != null && game.Sessions != null)
+                game.Sessions.Remove(this);
             TraceFromDrop user = this.User;
-            if (user == null || game == null || game.Set == null)
+            if (user == null || game == null || game.Rooms == null)
                 return;
             try
             {
@@ -82,7 +82,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if (room != null)
                     room.Entry(this, false, false, false);
                 // A session closed by a later login of its user leaves the records to that login.
-                if (game.Varflag.GetByUserId(user.Captureblt) != null)
+                if (game.Sessions.GetByUserId(user.Captureblt) != null)
                     return;
                 if (user.Preference != null)
                     user.Preference.Display(true);
