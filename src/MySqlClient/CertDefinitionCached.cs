@@ -126,7 +126,7 @@ namespace MySql.Data.MySqlClient
 				DataSafe user = null;
 				if (InteractingUserId > 0)
 					user = GetRoom().Active(InteractingUserId);
-				if (user != null && user.Resource == X && user.Show == Y)
+				if (user != null && user.X == X && user.Y == Y)
 				{
 					ExtraData = ToolTray.Isolation;
 					StateParametersList target = GetBackTile();
@@ -136,10 +136,10 @@ namespace MySql.Data.MySqlClient
 					UpdateState(false, true);
 					return;
 				}
-				if (user != null && StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), GetBackTile()))
+				if (user != null && StateParametersList.SameTile(new StateParametersList(user.X, user.Y), GetBackTile()))
 				{
-					user.Thresh = false;
-					user.Cmsg = true;
+					user.IsDrawnIn = false;
+					user.CanWalk = true;
 					ExtraData = HandlerOperatorLookup.Brush;
 					InteractingUserId = 0;
 					UpdateState(false, true);
@@ -164,21 +164,21 @@ namespace MySql.Data.MySqlClient
 					DataSafe user = GetRoom().Active(InteractingUserId);
 					if (user != null)
 					{
-						StateParametersList userPosition = new StateParametersList(user.Resource, user.Show);
+						StateParametersList userPosition = new StateParametersList(user.X, user.Y);
 						if (StateParametersList.SameTile(userPosition, new StateParametersList(X, Y)))
 						{
-							user.Thresh = false;
+							user.IsDrawnIn = false;
 							// Base counts the ticks a user stands on the item before the transfer.
 							// A value of -1 means not started, so the countdown begins at 1.
-							if (user.Base == -1)
-								user.Base = 1;
+							if (user.TeleportCountdown == -1)
+								user.TeleportCountdown = 1;
 							// Without a link, or with a link whose room resolves to 0, the user is
 							// pushed back out to the front tile instead of being moved.
 							uint linkedItemId = SymbolEqual.Identifier(Id);
 							if (linkedItemId == 0 || SymbolEqual.Left(linkedItemId) == 0)
 							{
-								user.Thresh = false;
-								user.Cmsg = true;
+								user.IsDrawnIn = false;
+								user.CanWalk = true;
 								InteractingUserId = 0;
 								StateParametersList exit = GetFrontTile();
 								user.Bytes(exit.X, exit.Y);
@@ -186,9 +186,9 @@ namespace MySql.Data.MySqlClient
 							else
 							{
 								linked = true;
-								if (user.Base != 0)
+								if (user.TeleportCountdown != 0)
 								{
-									user.Base = user.Base - 1;
+									user.TeleportCountdown = user.TeleportCountdown - 1;
 									skipReset = true;
 								}
 								else
@@ -205,40 +205,40 @@ namespace MySql.Data.MySqlClient
 										{
 											user.Create(target.X, target.Y, target.Z);
 											int targetRotation = target.Rotation;
-											if (!user.Exception.ContainsKey(ExtInfo.Center) && !user.Simpleregion)
+											if (!user.Statuses.ContainsKey(ExtInfo.Center) && !user.HasGoal)
 											{
 												// A rotation difference of at most 1 turns only
 												// Horizontal. A larger difference also snaps Idl to
 												// the target item's rotation.
-												int difference = user.Idl - targetRotation;
-												user.Horizontal = user.Idl;
-												if (user.Exception.ContainsKey(NameOffsets.Server))
+												int difference = user.Rotation - targetRotation;
+												user.HeadRotation = user.Rotation;
+												if (user.Statuses.ContainsKey(NameOffsets.Server))
 												{
-													if (user.Idl == 2 || user.Idl == 4)
+													if (user.Rotation == 2 || user.Rotation == 4)
 													{
 														if (difference > 0)
-															user.Horizontal = user.Idl - 1;
+															user.HeadRotation = user.Rotation - 1;
 														else if (difference < 0)
-															user.Horizontal = user.Idl + 1;
+															user.HeadRotation = user.Rotation + 1;
 													}
-													else if (user.Idl == 0 || user.Idl == 6)
+													else if (user.Rotation == 0 || user.Rotation == 6)
 													{
 														if (difference > 0)
-															user.Horizontal = user.Idl - 1;
+															user.HeadRotation = user.Rotation - 1;
 														else if (difference < 0)
-															user.Horizontal = user.Idl + 1;
+															user.HeadRotation = user.Rotation + 1;
 													}
 												}
 												else if (difference > -2 && difference < 2)
 												{
-													user.Horizontal = targetRotation;
+													user.HeadRotation = targetRotation;
 												}
 												else
 												{
-													user.Horizontal = targetRotation;
-													user.Idl = targetRotation;
+													user.HeadRotation = targetRotation;
+													user.Rotation = targetRotation;
 												}
-												user.Bounds = true;
+												user.NeedsUpdate = true;
 											}
 											target.ExtraData = IgnoredUnion.Write;
 											target.UpdateState(false, true);
@@ -248,11 +248,11 @@ namespace MySql.Data.MySqlClient
 										}
 										else
 										{
-											user.Thresh = false;
-											user.Cmsg = true;
+											user.IsDrawnIn = false;
+											user.CanWalk = true;
 										}
 									}
-									else if (user.IndexNet == null)
+									else if (user.Bot == null)
 									{
 										FlagsIntroducedNavigator.Game.Rooms.Teleports.Add(new StyleDataEvent(user.Font().RoomEntry, user.Font().User, linkedRoomId, linkedItemId));
 									}
@@ -261,17 +261,17 @@ namespace MySql.Data.MySqlClient
 						}
 						else if (StateParametersList.SameTile(userPosition, GetFrontTile()))
 						{
-							user.Thresh = true;
+							user.IsDrawnIn = true;
 							occupied = true;
 							bool inside = true;
 							// For users with Simpleregion set, String(true) is called only when
 							// their recorded destination differs from this tile.
-							if (user.Simpleregion)
-								inside = user.Assembly == X && user.Handle == Y;
+							if (user.HasGoal)
+								inside = user.GoalX == X && user.GoalY == Y;
 							if (!inside)
 								user.String(true);
-							user.Cmsg = false;
-							user.Thresh = true;
+							user.CanWalk = false;
+							user.IsDrawnIn = true;
 							StateParametersList entry = new StateParametersList(X, Y);
 							user.Bytes(entry.X, entry.Y);
 							skipReset = true;
@@ -286,9 +286,9 @@ namespace MySql.Data.MySqlClient
 					if (arriving != null)
 					{
 						occupied = true;
-						arriving.Thresh = false;
-						arriving.Cmsg = true;
-						if (StateParametersList.SameTile(new StateParametersList(arriving.Resource, arriving.Show), new StateParametersList(X, Y)))
+						arriving.IsDrawnIn = false;
+						arriving.CanWalk = true;
+						if (StateParametersList.SameTile(new StateParametersList(arriving.X, arriving.Y), new StateParametersList(X, Y)))
 						{
 							StateParametersList exit = GetFrontTile();
 							arriving.Bytes(exit.X, exit.Y);
@@ -353,8 +353,8 @@ namespace MySql.Data.MySqlClient
 				DataSafe user = GetRoom().Active(InteractingUserId);
 				if (user != null)
 				{
-					user.Thresh = false;
-					user.Cmsg = true;
+					user.IsDrawnIn = false;
+					user.CanWalk = true;
 					user.Signature(GetDefinition().Exists[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().Exists.Count - 1)]);
 				}
 				InteractingUserId = 0;
@@ -369,12 +369,12 @@ namespace MySql.Data.MySqlClient
 					return;
 				// Only the user standing on the item's own tile is handled.
 				DataSafe user = GetRoom().Mime(new StateParametersList(X, Y).X, new StateParametersList(X, Y).Y);
-				if (user == null || user.IndexNet != null)
+				if (user == null || user.Bot != null)
 					return;
 				if (Entries == null || Lvm == null)
 					return;
 				EnumSmtp message = new EnumSmtp(266);
-				AppendNumber(message, user.Non);
+				AppendNumber(message, user.Id);
 				AppendText(message, user.Font().User.Rdm);
 				AppendText(message, user.Font().User.Value.ToLower());
 				AppendText(message, user.Font().User.Process);
@@ -429,7 +429,7 @@ namespace MySql.Data.MySqlClient
 						continue;
 					// Users that have an IndexNet are dropped from UnitCountdowns and receive no further
 					// countdown or Get calls.
-					if (user.IndexNet != null)
+					if (user.Bot != null)
 						UnitCountdowns.Remove(user);
 					if (UnitCountdowns.ContainsKey(user))
 					{

@@ -31,9 +31,9 @@ namespace MySql.Data.MySqlClient
             if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().Active(session.User.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
-            if ((user.Resource == front.X && user.Show == front.Y) || (user.Resource == item.X && user.Show == item.Y))
-                item.InteractingUserId = user.Changing;
-            else if (user.Cmsg)
+            if ((user.X == front.X && user.Y == front.Y) || (user.X == item.X && user.Y == item.Y))
+                item.InteractingUserId = user.UserId;
+            else if (user.CanWalk)
                 user.Bytes(front.X, front.Y);
         }
     }

@@ -214,7 +214,7 @@ namespace MySql.Data.MySqlClient.Properties
         if (unit == null)
           return;
         EnumSmtp roomMessage = new EnumSmtp(266U);
-        WireEncoding.AppendInt(roomMessage, unit.Non);
+        WireEncoding.AppendInt(roomMessage, unit.Id);
         WireEncoding.AppendString(roomMessage, session.User.Rdm);
         WireEncoding.AppendString(roomMessage, session.User.Value.ToLower());
         WireEncoding.AppendString(roomMessage, session.User.Process);

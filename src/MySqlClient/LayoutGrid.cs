@@ -27,17 +27,17 @@ namespace MySql.Data.MySqlClient
             DataSafe user;
             if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.Active(session.User.Captureblt)) == null)
                 return;
-            if (!room.Log(item.X, item.Y, user.Resource, user.Show))
+            if (!room.Log(item.X, item.Y, user.X, user.Y))
             {
                 StateParametersList front = item.GetFrontTile();
-                if (user.Cmsg)
+                if (user.CanWalk)
                     user.Bytes(front.X, front.Y);
                 return;
             }
-            user.Idl = user.Horizontal = StoreDraw.GetRotation(user.Resource, user.Show, item.X, item.Y);
-            user.Bounds = true;
-            user.Cmsg = false;
-            item.InteractingUserId = user.Changing;
+            user.Rotation = user.HeadRotation = StoreDraw.GetRotation(user.X, user.Y, item.X, item.Y);
+            user.NeedsUpdate = true;
+            user.CanWalk = false;
+            item.InteractingUserId = user.UserId;
             item.ExtraData = ToolTray.Isolation;
             item.UpdateState(false, true);
             item.TickCountdown = 2;

@@ -78,7 +78,7 @@ namespace MySql.Data.Types
             // The message holds two encoded ints: the unit's Id, then the effect id.
             MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(485u);
 
-            int value = unit.Non;
+            int value = unit.Id;
             // Each int is written in a variable-length form: the first byte carries the low 2
             // bits, the byte count and the sign, and each later byte carries 6 more bits. Every
             // byte stays at 64 or above.

@@ -29,17 +29,17 @@ namespace MySql.Data.MySqlClient
             if (session == null || (user = room.Active(session.User.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
-            if (user.Resource != front.X || user.Show != front.Y)
+            if (user.X != front.X || user.Y != front.Y)
             {
-                if (user.Cmsg)
+                if (user.CanWalk)
                     user.Bytes(front.X, front.Y);
                 return;
             }
             if (room.Mime(item.X, item.Y) != null)
                 return;
-            item.InteractingUserId = user.Changing;
-            user.Thresh = true;
-            user.Cmsg = false;
+            item.InteractingUserId = user.UserId;
+            user.IsDrawnIn = true;
+            user.CanWalk = false;
             user.Bytes(item.X, item.Y);
             // The step onto the gate is shown in one cycle and taken in the next; Next looks
             // in the third.

@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient
 
           for(int slot = 0; slot < room.LengthButton.Length; slot++)
           {
-            if((unit = room.LengthButton[slot]) != null && unit.IndexNet == null)
+            if((unit = room.LengthButton[slot]) != null && unit.Bot == null)
             {
               unit.Font().SendAlert(text, 0);
 

@@ -13,8 +13,8 @@ namespace MySql.Data.MySqlClient {
                 return;
             DataSafe unit = room.Lock(petId);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
-            if (unit != null && unit.Invoke != null) {
-                session.Send(unit.Invoke.SerializeInfo());
+            if (unit != null && unit.Pet != null) {
+                session.Send(unit.Pet.SerializeInfo());
                 return;
             }
             DataRow dataRow = null;

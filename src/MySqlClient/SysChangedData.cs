@@ -14,14 +14,14 @@ namespace MySql.Data.MySqlClient
 			}
 			DataSafe user = room.Active(session.User.Captureblt);
 			// Moves are dropped unless the user is in the room and Cmsg allows it.
-			if (user == null || !user.Cmsg)
+			if (user == null || !user.CanWalk)
 			{
 				return;
 			}
 			int x = request.ReadInt();
 			int y = request.ReadInt();
 			// A move to the position already held skips Bytes.
-			if (x != user.Resource || y != user.Show)
+			if (x != user.X || y != user.Y)
 			{
 				user.Bytes(x, y);
 			}

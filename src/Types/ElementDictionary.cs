@@ -29,9 +29,9 @@ namespace MySql.Data.Types
             }
             else
             {
-                if (this.Room().Serialize(this.Verb) != null && this.Room().Serialize(this.Verb).IndexNet != null)
+                if (this.Room().Serialize(this.Verb) != null && this.Room().Serialize(this.Verb).Bot != null)
                 {
-                    ModuleSafe lines = this.Room().Serialize(this.Verb).IndexNet;
+                    ModuleSafe lines = this.Room().Serialize(this.Verb).Bot;
                     if (lines.Fore.Count > 0)
                     {
                         MySql.Data.MySqlClient.SlimText z = lines.Get();
@@ -60,7 +60,7 @@ namespace MySql.Data.Types
             // Owner and UserName are compared case-insensitively.
             if (this.Room().Tls.ToLower() == security.User.NameValue.ToLower())
             {
-                this.Room().Method(this.Room().Serialize(this.Verb).Non, false);
+                this.Room().Method(this.Room().Serialize(this.Verb).Id, false);
             }
         }
 
@@ -68,8 +68,8 @@ namespace MySql.Data.Types
         {
             // Trigger phrases are ignored when the speaker's distance, as given by GetDistance, is
             // above 8.
-            if (this.Room().Display(this.Room().Serialize(this.Verb).Resource, this.Room().Serialize(this.Verb).Show, hebrew.Resource, hebrew.Show) > 8) return;
-            ModuleSafe responses = this.Room().Serialize(this.Verb) != null ? this.Room().Serialize(this.Verb).IndexNet : null;
+            if (this.Room().Display(this.Room().Serialize(this.Verb).X, this.Room().Serialize(this.Verb).Y, hebrew.X, hebrew.Y) > 8) return;
+            ModuleSafe responses = this.Room().Serialize(this.Verb) != null ? this.Room().Serialize(this.Verb).Bot : null;
             MySql.Data.MySqlClient.CertificateQuota w;
             // FindResponse returns null when the spoken text matches no stored trigger, and then
             // nothing is sent; bot itself is used here even if it is null.
@@ -88,7 +88,7 @@ namespace MySql.Data.Types
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
                     MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(25u);
-                    int number = this.Room().Serialize(this.Verb).Non;
+                    int number = this.Room().Serialize(this.Verb).Id;
                     // Six bytes hold one byte of two bits plus five of six bits, enough for the
                     // full magnitude of any int.
                     byte[] buffer = new byte[6];

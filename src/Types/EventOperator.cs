@@ -25,7 +25,7 @@ namespace MySql.Data.Types
             DataSafe target = room.Active((uint)strip.ReadInt());
             // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
             // target is silently skipped.
-            if (target != null && target.IndexNet == null && target.Font() != null)
+            if (target != null && target.Bot == null && target.Font() != null)
             {
                 EnumSmtp message = new EnumSmtp(228);
                 message.AppendBytes(EncodeInt((int)target.Font().User.Captureblt));

@@ -18,7 +18,7 @@ namespace MySql.Data.Types
                 if (room.Hash(handle, false) == true)
                 {
                     DataSafe target = room.Active((uint)path.ReadInt());
-                    if (target != null && target.IndexNet == null && room.Hash(target.Font(), true) == false && target.Font().User.Layout(ValidatorReferenceSet.Threshold) == false)
+                    if (target != null && target.Bot == null && room.Hash(target.Font(), true) == false && target.Font().User.Layout(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.

@@ -75,10 +75,10 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 return;
             }
-            bool rejected = (com != null) && !@out.GetRoom().Log(@out.X, @out.Y, safe.Resource, safe.Show);
+            bool rejected = (com != null) && !@out.GetRoom().Log(@out.X, @out.Y, safe.X, safe.Y);
             if (rejected)
             {
-                if ((com != null) && (safe != null) && safe.Cmsg)
+                if ((com != null) && (safe != null) && safe.CanWalk)
                 {
                     try
                     {
@@ -219,31 +219,31 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 return;
             }
-            TimeSpan span = DateTime.Now - safe.Control;
+            TimeSpan span = DateTime.Now - safe.LastChat;
             if (span.TotalSeconds > 4)
             {
-                safe.Sign = 0;
+                safe.FloodCount = 0;
             }
-            if ((span.TotalSeconds < 4) && (safe.Sign > 5) && (safe.IndexNet == null) && !((safe.IndexNet != null) && (safe.IndexNet.Templates == ConnectCheck.Trust)))
+            if ((span.TotalSeconds < 4) && (safe.FloodCount > 5) && (safe.Bot == null) && !((safe.Bot != null) && (safe.Bot.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
                 flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Today]));
                 @return.Send(flood);
                 return;
             }
-            safe.Control = DateTime.Now;
-            safe.Sign++;
+            safe.LastChat = DateTime.Now;
+            safe.FloodCount++;
             EnumSmtp smtp = new EnumSmtp(25u);
-            smtp.AppendBytes(WireInt.Encode(safe.Non));
+            smtp.AppendBytes(WireInt.Encode(safe.Id));
             smtp.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
             smtp.Body.Add(2);
             smtp.AppendBoolean(false);
-            if ((safe != null) && (safe.IndexNet == null))
+            if ((safe != null) && (safe.Bot == null))
             {
                 safe.Font().Send(smtp);
             }
             safe.Expand();
-            if ((safe2 == null) || (safe2.IndexNet != null))
+            if ((safe2 == null) || (safe2.Bot != null))
             {
                 return;
             }
@@ -289,7 +289,7 @@ namespace MySql.Data.MySqlClient
             }
             uint num = (uint) sinks.ReadInt();
             DataSafe safe = handle.Active(num);
-            if ((safe != null) && (safe.IndexNet == null) && !safe.Font().User.Layout(FaultEvent.TableDescr))
+            if ((safe != null) && (safe.Bot == null) && !safe.Font().User.Layout(FaultEvent.TableDescr))
             {
                 handle.Component.Add(num, FlagsIntroducedNavigator.UnixTime());
                 handle.Entry(safe.Font(), true, true, false);

@@ -142,12 +142,12 @@ namespace MySql.Data.Types
                 {
                     DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Catalogue.Expression(row);
                     DataSafe unit = this.Add(0u);
-                    unit.Invoke = pet;
-                    unit.IndexNet = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
-                    unit.Snan = new ElementDictionary();
-                    unit.Snan.Get((int)pet.Id, unit.Non, this.Settitlew);
+                    unit.Pet = pet;
+                    unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
+                    unit.Ai = new ElementDictionary();
+                    unit.Ai.Get((int)pet.Id, unit.Id, this.Settitlew);
                     unit.Create(pet.X, pet.Y, pet.Z);
-                    pet.UnitId = unit.Non;
+                    pet.UnitId = unit.Id;
                 }
                 DataTable presets = link.GetTable("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
                 if (presets.Rows.Count > 0)
@@ -165,12 +165,12 @@ namespace MySql.Data.Types
                 foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.Can(this.Settitlew))
                 {
                     DataSafe unit = this.Add(0u);
-                    unit.IndexNet = bot;
-                    unit.Snan = new ElementDictionary();
-                    unit.Snan.Get((int)bot.Closed, unit.Non, this.Settitlew);
+                    unit.Bot = bot;
+                    unit.Ai = new ElementDictionary();
+                    unit.Ai.Get((int)bot.Closed, unit.Id, this.Settitlew);
                     unit.Create(bot.X, bot.Y, bot.Z);
-                    unit.Idl = unit.Horizontal = bot.Rotation;
-                    this.Run(unit.Snan.Add);
+                    unit.Rotation = unit.HeadRotation = bot.Rotation;
+                    this.Run(unit.Ai.Add);
                 }
             }
             this.Button = true;
@@ -201,12 +201,12 @@ namespace MySql.Data.Types
         {
             lock (this.units)
             {
-                if (unit == null || this.LengthButton == null || this.LengthButton[unit.Non] != unit)
+                if (unit == null || this.LengthButton == null || this.LengthButton[unit.Id] != unit)
                     return;
-                this.LengthButton[unit.Non] = null;
+                this.LengthButton[unit.Id] = null;
             }
             EnumSmtp left = new EnumSmtp(UserLeftMessage);
-            left.AppendInt(unit.Non);
+            left.AppendInt(unit.Id);
             this.Disconnect(left, null);
         }
 
@@ -256,13 +256,13 @@ namespace MySql.Data.Types
             if (target != null)
             {
                 unit.Create(target.X, target.Y, target.Z);
-                unit.Idl = unit.Horizontal = target.Rotation;
+                unit.Rotation = unit.HeadRotation = target.Rotation;
                 target.ArrivingUserId = user.Captureblt;
             }
             else
             {
                 unit.Create(this.Resources.DoorX, this.Resources.DoorY, this.Resources.DoorZ);
-                unit.Idl = unit.Horizontal = this.Resources.DoorRotation;
+                unit.Rotation = unit.HeadRotation = this.Resources.DoorRotation;
             }
             user.Msg = this.Settitlew;
             if (user.Preference != null)
@@ -301,8 +301,8 @@ namespace MySql.Data.Types
             unit.Object(seen);
             this.Disconnect(seen, new List<uint> { user.Captureblt });
             foreach (DataSafe bot in all)
-                if (bot.Snan != null)
-                    this.Run(() => bot.Snan.From(unit));
+                if (bot.Ai != null)
+                    this.Run(() => bot.Ai.From(unit));
         }
 
         /// <summary>
@@ -333,8 +333,8 @@ namespace MySql.Data.Types
                 this.GetInvoke(user.Captureblt);
                 this.Remove(unit);
                 foreach (DataSafe bot in this.Units())
-                    if (bot.Snan != null)
-                        this.Run(() => bot.Snan.Read(session));
+                    if (bot.Ai != null)
+                        this.Run(() => bot.Ai.Read(session));
             }
             if (notify)
                 session.Send(new EnumSmtp(LeftMessage));
@@ -372,22 +372,22 @@ namespace MySql.Data.Types
                 int count = 0;
                 foreach (DataSafe unit in this.Units())
                 {
-                    if (unit.Snan != null)
-                        this.Run(unit.Snan.Create);
+                    if (unit.Ai != null)
+                        this.Run(unit.Ai.Create);
                     this.Run(() => this.Walk(unit));
-                    if (unit.IndexNet == null && ++unit.Aspect >= IdleTicks && !unit.Level)
+                    if (unit.Bot == null && ++unit.IdleCount >= IdleTicks && !unit.IsIdle)
                     {
-                        unit.Level = true;
+                        unit.IsIdle = true;
                         EnumSmtp idle = new EnumSmtp(IdleMessage);
-                        idle.AppendInt(unit.Non);
+                        idle.AppendInt(unit.Id);
                         idle.AppendBoolean(true);
                         this.Disconnect(idle, null);
                     }
-                    if (unit.Element > 0 && --unit.Element == 0 && unit.Three > 0)
+                    if (unit.CarryTicks > 0 && --unit.CarryTicks == 0 && unit.CarryItemId > 0)
                         this.Run(() => unit.Signature(0));
-                    if (unit.Bounds)
+                    if (unit.NeedsUpdate)
                     {
-                        unit.Bounds = false;
+                        unit.NeedsUpdate = false;
                         unit.Anchor(entries);
                         count++;
                     }
@@ -417,17 +417,17 @@ namespace MySql.Data.Types
         /// </summary>
         private void Walk(DataSafe unit)
         {
-            if (unit.Log)
+            if (unit.IsStepping)
             {
-                unit.Create(unit.Icon, unit.Current, unit.Normal);
-                unit.Log = false;
-                unit.Exception.Remove(ValueAttribute.Member);
-                unit.Bounds = true;
+                unit.Create(unit.NextX, unit.NextY, unit.NextZ);
+                unit.IsStepping = false;
+                unit.Statuses.Remove(ValueAttribute.Member);
+                unit.NeedsUpdate = true;
                 this.Arrive(unit);
             }
-            if (!unit.Binding)
+            if (!unit.IsWalking)
                 return;
-            StateParametersList step = unit.Resource == unit.Assembly && unit.Show == unit.Handle ? null : this.Path(unit);
+            StateParametersList step = unit.X == unit.GoalX && unit.Y == unit.GoalY ? null : this.Path(unit);
             if (step == null)
             {
                 unit.String(true);
@@ -435,15 +435,15 @@ namespace MySql.Data.Types
                 return;
             }
             double height = this.Next(step.X, step.Y, this.Try(step.X, step.Y));
-            unit.Idl = unit.Horizontal = StoreDraw.GetRotation(unit.Resource, unit.Show, step.X, step.Y);
-            unit.Exception.Remove(BufferBrowserSource.Store);
-            unit.Exception.Remove(AttributeField.SizeData);
-            unit.Exception[ValueAttribute.Member] = step.X + "," + step.Y + "," + height.ToString().Replace(',', '.');
-            unit.Icon = step.X;
-            unit.Current = step.Y;
-            unit.Normal = height;
-            unit.Log = true;
-            unit.Bounds = true;
+            unit.Rotation = unit.HeadRotation = StoreDraw.GetRotation(unit.X, unit.Y, step.X, step.Y);
+            unit.Statuses.Remove(BufferBrowserSource.Store);
+            unit.Statuses.Remove(AttributeField.SizeData);
+            unit.Statuses[ValueAttribute.Member] = step.X + "," + step.Y + "," + height.ToString().Replace(',', '.');
+            unit.NextX = step.X;
+            unit.NextY = step.Y;
+            unit.NextZ = height;
+            unit.IsStepping = true;
+            unit.NeedsUpdate = true;
         }
 
         /// <summary>
@@ -463,14 +463,14 @@ namespace MySql.Data.Types
             if (!this.Evt)
                 foreach (DataSafe other in this.Units())
                     if (other != unit)
-                        taken.Add(other.Log ? Tile(other.Icon, other.Current) : Tile(other.Resource, other.Show));
-            Net goal = new Net(unit.Assembly, unit.Handle, unit.Assembly, unit.Handle, map.GetHeight(unit.Assembly, unit.Handle), false);
+                        taken.Add(other.IsStepping ? Tile(other.NextX, other.NextY) : Tile(other.X, other.Y));
+            Net goal = new Net(unit.GoalX, unit.GoalY, unit.GoalX, unit.GoalY, map.GetHeight(unit.GoalX, unit.GoalY), false);
             Dictionary<long, long> from = new Dictionary<long, long>();
             Dictionary<long, int> steps = new Dictionary<long, int>();
             List<Net> open = new List<Net>();
-            long start = Tile(unit.Resource, unit.Show);
+            long start = Tile(unit.X, unit.Y);
             steps[start] = 0;
-            open.Add(new Net(unit.Resource, unit.Show, goal.Read, goal.ReadShift, map.GetHeight(unit.Resource, unit.Show), false));
+            open.Add(new Net(unit.X, unit.Y, goal.Read, goal.ReadShift, map.GetHeight(unit.X, unit.Y), false));
             while (open.Count > 0)
             {
                 int best = 0;
@@ -490,7 +490,7 @@ namespace MySql.Data.Types
                 foreach (Net next in cell.Neighbors)
                 {
                     long to = Tile(next.Read, next.ReadShift);
-                    bool drawn = unit.Thresh && next.Updisabled;
+                    bool drawn = unit.IsDrawnIn && next.Updisabled;
                     if (!next.Iteration || (!drawn && next.Option == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Center.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Center.Option) > 1))
                         continue;
                     if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
@@ -535,7 +535,7 @@ namespace MySql.Data.Types
         public void Bytes()
         {
             foreach (DataSafe unit in this.Units())
-                Save(unit.Invoke);
+                Save(unit.Pet);
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
             lock (this.Response.SyncRoot)
             {
@@ -703,7 +703,7 @@ namespace MySql.Data.Types
         public DataSafe Mime(int x, int y)
         {
             foreach (DataSafe unit in this.Units())
-                if ((unit.Resource == x && unit.Show == y) || (unit.Log && unit.Icon == x && unit.Current == y))
+                if ((unit.X == x && unit.Y == y) || (unit.IsStepping && unit.NextX == x && unit.NextY == y))
                     return unit;
             return null;
         }
@@ -715,7 +715,7 @@ namespace MySql.Data.Types
         {
             foreach (DataSafe unit in this.Units())
             {
-                if (unit.IndexNet != null || unit.Invoke != null || (skip != null && skip.Contains(unit.Changing)))
+                if (unit.Bot != null || unit.Pet != null || (skip != null && skip.Contains(unit.UserId)))
                     continue;
                 ViewMethod session = unit.Font();
                 if (session != null)
@@ -729,7 +729,7 @@ namespace MySql.Data.Types
         public DataSafe Active(uint user)
         {
             foreach (DataSafe unit in this.Units())
-                if (unit.IndexNet == null && unit.Invoke == null && unit.Changing == user)
+                if (unit.Bot == null && unit.Pet == null && unit.UserId == user)
                     return unit;
             return null;
         }
@@ -740,7 +740,7 @@ namespace MySql.Data.Types
         public DataSafe Lock(uint pet)
         {
             foreach (DataSafe unit in this.Units())
-                if (unit.Invoke != null && unit.Invoke.Id == pet)
+                if (unit.Pet != null && unit.Pet.Id == pet)
                     return unit;
             return null;
         }
@@ -753,7 +753,7 @@ namespace MySql.Data.Types
             foreach (DataSafe unit in this.Units())
             {
                 ViewMethod session = unit.Font();
-                if (unit.Invoke == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
+                if (unit.Pet == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
                     return unit;
             }
             return null;
@@ -776,7 +776,7 @@ namespace MySql.Data.Types
         {
             DataSafe unit = this.Serialize(index);
             if (unit != null)
-                Save(unit.Invoke);
+                Save(unit.Pet);
             this.Remove(unit);
         }
 
@@ -787,7 +787,7 @@ namespace MySql.Data.Types
         {
             int users = 0;
             foreach (DataSafe unit in this.Units())
-                if (unit.IndexNet == null && unit.Invoke == null)
+                if (unit.Bot == null && unit.Pet == null)
                     users++;
             return users;
         }
@@ -845,7 +845,7 @@ namespace MySql.Data.Types
                 if (unit != null)
                 {
                     unit.Interface(Bar.ListWindows);
-                    unit.Bounds = true;
+                    unit.NeedsUpdate = true;
                 }
             }
             EnumSmtp closed = new EnumSmtp(TradeClosedMessage);
@@ -1052,7 +1052,7 @@ namespace MySql.Data.Types
         /// </summary>
         private void Arrive(DataSafe unit)
         {
-            foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
+            foreach (CertDefinitionCached item in this.Try(unit.X, unit.Y))
             {
                 if (item.GetDefinition().Event.ToLower() != InformationProviderKey.Processor || item.UnitCountdowns.ContainsKey(unit))
                     continue;
@@ -1068,15 +1068,15 @@ namespace MySql.Data.Types
         private void Seat(DataSafe unit)
         {
             CertDefinitionCached top = null;
-            foreach (CertDefinitionCached item in this.Try(unit.Resource, unit.Show))
+            foreach (CertDefinitionCached item in this.Try(unit.X, unit.Y))
                 if (top == null || item.Z > top.Z)
                     top = item;
             if (top == null || (top.StatusKey != BufferBrowserSource.Store && top.StatusKey != AttributeField.SizeData))
                 return;
-            unit.Exception[top.StatusKey] = top.GetDefinition().Height.ToString().Replace(',', '.');
-            unit.Print = top.Z;
-            unit.Idl = unit.Horizontal = top.Rotation;
-            unit.Bounds = true;
+            unit.Statuses[top.StatusKey] = top.GetDefinition().Height.ToString().Replace(',', '.');
+            unit.Z = top.Z;
+            unit.Rotation = unit.HeadRotation = top.Rotation;
+            unit.NeedsUpdate = true;
         }
     }
 }

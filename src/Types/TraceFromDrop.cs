@@ -216,7 +216,7 @@ namespace MySql.Data.Types
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
 			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg).Active(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
-			reply.AppendBytes(WireNumber.Encode(dataSafe.Non));
+			reply.AppendBytes(WireNumber.Encode(dataSafe.Id));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
 			reply.AppendBoolean(false);

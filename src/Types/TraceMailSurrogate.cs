@@ -32,10 +32,10 @@ namespace MySql.Data.Types
       this.Account = convention;
       foreach ( GenericView view in this.Data )
       {
-        if ( view.GetUnit().Exception.ContainsKey( Bar.ListWindows ) == false )
+        if ( view.GetUnit().Statuses.ContainsKey( Bar.ListWindows ) == false )
         {
-          view.GetUnit().Exception[ Bar.ListWindows ] = ArgsEnumerator.Builder;
-          view.GetUnit().Bounds = true;
+          view.GetUnit().Statuses[ Bar.ListWindows ] = ArgsEnumerator.Builder;
+          view.GetUnit().NeedsUpdate = true;
         }
       }
       EnumSmtp message = new EnumSmtp( 104u );

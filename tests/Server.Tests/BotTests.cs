@@ -34,15 +34,15 @@ public class BotTests
 
         user.Send<RoomTalk>("what a day");
         NumberEventHost said = user.Receive(24);
-        Assert.Equal(speaker.Non, said.ReadInt());
+        Assert.Equal(speaker.Id, said.ReadInt());
         Assert.Equal("what a day", Client.Text(said));
         Assert.Null(user.Receive(25, 500));
         user.Send<RoomTalk>("A TEA please");
         NumberEventHost whisper = user.Receive(25);
-        Assert.Equal(waiter.Non, whisper.ReadInt());
+        Assert.Equal(waiter.Id, whisper.ReadInt());
         Assert.Equal("Here you are", Client.Text(whisper));
         NumberEventHost served = user.Receive(482);
-        Assert.Equal(speaker.Non, served.ReadInt());
+        Assert.Equal(speaker.Id, served.ReadInt());
         Assert.Equal(7, served.ReadInt());
     }
 }

@@ -9,7 +9,7 @@ using static Harness;
 /// </summary>
 public class ChatTests
 {
-    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(user).Non;
+    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(user).Id;
 
     static void Heard(Client listener, int unit, string text, int header = 26)
     {
@@ -68,11 +68,11 @@ public class ChatTests
 
         // A line over a minute after the last is no flood, shouted or whispered.
         DataSafe unit = Loaded(room).Active(speakerId);
-        unit.Control = System.DateTime.Now.AddSeconds(-62);
+        unit.LastChat = System.DateTime.Now.AddSeconds(-62);
         speaker.Send<ExceptionEvent>("a minute later");
         Heard(listener, Unit(room, speakerId), "a minute later");
-        unit.Sign = 6;
-        unit.Control = System.DateTime.Now.AddSeconds(-62);
+        unit.FloodCount = 6;
+        unit.LastChat = System.DateTime.Now.AddSeconds(-62);
         speaker.Send<SourceBrowser>(listener.Session.User.NameValue + " psst");
         Heard(listener, Unit(room, speakerId), "psst", 25);
     }

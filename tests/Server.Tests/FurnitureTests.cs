@@ -28,7 +28,7 @@ public class FurnitureTests
     static void WalkTo(Client user, uint room, uint id, int x, int y)
     {
         user.Send<SysChangedData>(x, y);
-        user.Until(() => Loaded(room).Active(id).Resource == x && Loaded(room).Active(id).Show == y && !Loaded(room).Active(id).Binding);
+        user.Until(() => Loaded(room).Active(id).X == x && Loaded(room).Active(id).Y == y && !Loaded(room).Active(id).IsWalking);
     }
 
     [Fact]
@@ -186,8 +186,8 @@ public class FurnitureTests
         WalkTo(user, room, id, 1, 3);
 
         user.Send<NormalTime>((int)gate, 0);
-        user.Until(() => Loaded(room).Active(id).Resource == 3 && Loaded(room).Active(id).Cmsg, 6000);
-        Assert.False(Loaded(room).Active(id).Thresh);
+        user.Until(() => Loaded(room).Active(id).X == 3 && Loaded(room).Active(id).CanWalk, 6000);
+        Assert.False(Loaded(room).Active(id).IsDrawnIn);
         Assert.Equal("0", Loaded(room).GetUpdate(gate).ExtraData);
     }
 
@@ -205,7 +205,7 @@ public class FurnitureTests
         WalkTo(user, room, id, 1, 2);
 
         user.Send<NormalTime>((int)here, 0);
-        user.Until(() => Loaded(room).Active(id).Resource == 4 && Loaded(room).Active(id).Show == 3 && Loaded(room).Active(id).Cmsg, 8000);
+        user.Until(() => Loaded(room).Active(id).X == 4 && Loaded(room).Active(id).Y == 3 && Loaded(room).Active(id).CanWalk, 8000);
 
         WalkTo(user, room, id, 1, 5);
         user.Send<NormalTime>((int)away, 0);
@@ -214,7 +214,7 @@ public class FurnitureTests
         Assert.Equal((int)other, model.ReadInt());
         user.Send<RequestOffset>();
         user.Until(() => Loaded(other)?.Active(id) != null);
-        user.Until(() => Loaded(other).Active(id).Resource == 4 && Loaded(other).Active(id).Show == 3, 5000);
+        user.Until(() => Loaded(other).Active(id).X == 4 && Loaded(other).Active(id).Y == 3, 5000);
     }
 
     [Fact]
@@ -306,11 +306,11 @@ public class FurnitureTests
 
         WalkTo(user, room, id, 2, 3);
         DataSafe unit = Loaded(room).Active(id);
-        Assert.Equal("1", unit.Exception["sit"]);
-        Assert.Equal(4, unit.Idl);
+        Assert.Equal("1", unit.Statuses["sit"]);
+        Assert.Equal(4, unit.Rotation);
         WalkTo(user, room, id, 3, 3);
-        Assert.False(unit.Exception.ContainsKey("sit"));
+        Assert.False(unit.Statuses.ContainsKey("sit"));
         WalkTo(user, room, id, 4, 3);
-        Assert.Equal("2", unit.Exception["lay"]);
+        Assert.Equal("2", unit.Statuses["lay"]);
     }
 }

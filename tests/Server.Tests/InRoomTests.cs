@@ -88,13 +88,13 @@ public class InRoomTests
         DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(userId);
 
         unit.Signature(7);
-        Assert.Equal(240, unit.Element);
+        Assert.Equal(240, unit.CarryTicks);
         NumberEventHost carried = other.Receive(482);
-        Assert.Equal(unit.Non, carried.ReadInt());
+        Assert.Equal(unit.Id, carried.ReadInt());
         Assert.Equal(7, carried.ReadInt());
-        unit.Element = 2;
+        unit.CarryTicks = 2;
         NumberEventHost dropped = other.Receive(482);
-        Assert.Equal(unit.Non, dropped.ReadInt());
+        Assert.Equal(unit.Id, dropped.ReadInt());
         Assert.Equal(0, dropped.ReadInt());
     }
 

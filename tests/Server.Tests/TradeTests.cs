@@ -31,7 +31,7 @@ public class TradeTests
     /// <summary>a opens a trade with b, both offer their item.</summary>
     static TraceMailSurrogate Open(RightHandle room, Client a, uint aId, uint aItem, Client b, uint bId, uint bItem)
     {
-        a.Send<TipDrawitemstruct>(room.Active(bId).Non);
+        a.Send<TipDrawitemstruct>(room.Active(bId).Id);
         NumberEventHost opened = b.Receive(104);
         Assert.Equal(new[] { (int)aId, 1, (int)bId, 1 }, new[] { opened.ReadInt(), opened.ReadInt(), opened.ReadInt(), opened.ReadInt() });
         Assert.NotNull(a.Receive(104));
@@ -103,7 +103,7 @@ public class TradeTests
     {
         using Client a = User(out uint aId, out uint aItem, "0"), b = User(out uint bId, out uint bItem);
         RightHandle room = Room(a, a, b);
-        a.Send<TipDrawitemstruct>(room.Active(bId).Non);
+        a.Send<TipDrawitemstruct>(room.Active(bId).Id);
         Assert.NotNull(a.Receive(104));
         a.Send<StackMouseProtection>((int)aItem);
         Assert.Null(b.Receive(108, 500));

@@ -22,10 +22,10 @@ namespace MySql.Data.MySqlClient.Properties {
                 query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
                 DataSafe item = room.Active(itemId);
                 // Only units whose field is null are updated and marked here.
-                if (item != null && item.IndexNet == null) {
+                if (item != null && item.Bot == null) {
                     item.Font().Send(new EnumSmtp(43u));
                     item.Interface(NativeDataEnumerator.SetFired);
-                    item.Bounds = true;
+                    item.NeedsUpdate = true;
                 }
                 EnumSmtp packet = new EnumSmtp(511u);
                 packet.AppendBytes(EncodeInt((int)room.Settitlew));

@@ -26,35 +26,35 @@ namespace MySql.Data.MySqlClient.Properties
 
       uint id = (uint)reader.ReadInt();
       DataSafe item = rh.Lock(id);
-      if (item == null || item.Invoke == null || item.Invoke.OwnerId != cmd.User.Captureblt)
+      if (item == null || item.Pet == null || item.Pet.OwnerId != cmd.User.Captureblt)
       {
         return;
       }
 
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        if (item.Invoke.SaveState == TypeFamiliesHandler.Metadata)
+        if (item.Pet.SaveState == TypeFamiliesHandler.Metadata)
         {
           MySqlParameterCollection parameters = query.Command.Parameters;
-          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Invoke.Id), item.Invoke.Name));
-          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Invoke.Id), item.Invoke.Color));
-          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Invoke.Id), item.Invoke.Race));
+          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Pet.Id), item.Pet.Name));
+          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Pet.Id), item.Pet.Color));
+          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Pet.Id), item.Pet.Race));
           query.Execute(string.Concat(new object[]
           {
-            StateCreation.Invert, item.Invoke.Id,
-            DataInterfaceBase.Demand, item.Invoke.OwnerId,
-            DataSession.Renderer, item.Invoke.Id,
-            RasCache.Question, item.Invoke.Id,
-            ItemConverter.Mui, item.Invoke.Id,
-            ArgsAsync.Currency, item.Invoke.Kind,
-            DataInterfaceBase.Demand, item.Invoke.Experience,
-            DataInterfaceBase.Demand, item.Invoke.Energy,
-            DataInterfaceBase.Demand, item.Invoke.Nutrition,
-            DataInterfaceBase.Demand, item.Invoke.Respect,
-            DataInterfaceBase.Demand, item.Invoke.CreatedTime,
-            DataInterfaceBase.Demand, item.Invoke.X,
-            DataInterfaceBase.Demand, item.Invoke.Y,
-            DataInterfaceBase.Demand, item.Invoke.Z,
+            StateCreation.Invert, item.Pet.Id,
+            DataInterfaceBase.Demand, item.Pet.OwnerId,
+            DataSession.Renderer, item.Pet.Id,
+            RasCache.Question, item.Pet.Id,
+            ItemConverter.Mui, item.Pet.Id,
+            ArgsAsync.Currency, item.Pet.Kind,
+            DataInterfaceBase.Demand, item.Pet.Experience,
+            DataInterfaceBase.Demand, item.Pet.Energy,
+            DataInterfaceBase.Demand, item.Pet.Nutrition,
+            DataInterfaceBase.Demand, item.Pet.Respect,
+            DataInterfaceBase.Demand, item.Pet.CreatedTime,
+            DataInterfaceBase.Demand, item.Pet.X,
+            DataInterfaceBase.Demand, item.Pet.Y,
+            DataInterfaceBase.Demand, item.Pet.Z,
             AttributeCachedSecurity.Initially
           }));
         }
@@ -62,20 +62,20 @@ namespace MySql.Data.MySqlClient.Properties
         {
           query.Execute(string.Concat(new object[]
           {
-            CollectionPrintFont.Unicast, item.Invoke.Experience,
-            EventArgsConnect.Nothing, item.Invoke.Energy,
-            StatusEnum.TokenUnsupported, item.Invoke.Nutrition,
-            ModalDraw.FlagKey, item.Invoke.Respect,
-            PolicyVersioning.Token, item.Invoke.Id,
+            CollectionPrintFont.Unicast, item.Pet.Experience,
+            EventArgsConnect.Nothing, item.Pet.Energy,
+            StatusEnum.TokenUnsupported, item.Pet.Nutrition,
+            ModalDraw.FlagKey, item.Pet.Respect,
+            PolicyVersioning.Token, item.Pet.Id,
             VersionObjectGrid.MapHdn
           }));
         }
-        item.Invoke.SaveState = TypeFamiliesHandler.Frerr;
+        item.Pet.SaveState = TypeFamiliesHandler.Frerr;
       }
 
-      cmd.User.Provider.AddPet(item.Invoke);
-      rh.Method(item.Non, false);
-      item.Mixeddisabled = 0u;
+      cmd.User.Provider.AddPet(item.Pet);
+      rh.Method(item.Id, false);
+      item.RoomId = 0u;
     }
   }
 }

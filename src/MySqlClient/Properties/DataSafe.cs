@@ -13,64 +13,64 @@ namespace MySql.Data.MySqlClient.Properties
         #region 
 
 		public bool Disconnect;
-        public bool Cmsg;
-        public bool Thresh;
-        public bool Key = false;
+        public bool CanWalk;
+        public bool IsDrawnIn;
+        public bool IsHidden = false;
         public bool Ignore;
         public bool Default;
-        public bool Log;
+        public bool IsStepping;
         public bool Prefix;
-        public bool Simpleregion;
-        public bool Bounds;
-        public bool Level;
+        public bool HasGoal;
+        public bool NeedsUpdate;
+        public bool IsIdle;
         public bool Index;
-        public bool Binding;
+        public bool IsWalking;
 		public byte Descriptor = 3;
-		public DocinfoStackArray Invoke;
-		public Types.ModuleSafe IndexNet=null;
-        public EncodingHiveDraw Snan;
-        public DateTime Control;
-		public Dictionary<string, string> Exception = new Dictionary<string, string>();
+		public DocinfoStackArray Pet;
+		public Types.ModuleSafe Bot=null;
+        public EncodingHiveDraw Ai;
+        public DateTime LastChat;
+		public Dictionary<string, string> Statuses = new Dictionary<string, string>();
 
-        public double Print;
-        public double Normal;
+        public double Z;
+        public double NextZ;
         
 		public SponsorHuffmanGlyph Orientation = SponsorHuffmanGlyph.Serialization;
-        public int Non;
-		public int Aspect=0;
-		public int Resource=0;
-		public int Handle = 0;
-		public int Show=0;
-        public int Icon;
-        public int Sign;
-        public int Current;
+        public int Id;
+		public int IdleCount=0;
+		public int X=0;
+		public int GoalY = 0;
+		public int Y=0;
+        public int NextX;
+        public int FloodCount;
+        public int NextY;
 		public int Location=0;
 		public int With=0;		
-		public int Horizontal=0;
-		public int Three = 0;
-		public int Element=0;
-        public int Idl=0;
-		public int Assembly=0;
+		public int HeadRotation=0;
+		public int CarryItemId = 0;
+		public int CarryTicks=0;
+        public int Rotation=0;
+		public int GoalX=0;
         public int Port = 0;
-        public int Getitemheight;
-        public int Threshold;
-		public int Base=-1;
+        public int RequestedX;
+        public int RequestedY;
+		public int TeleportCountdown=-1;
         public int Keyboard=0;
         public int Layout = 0;
 
-        public uint Changing, Mixeddisabled;
+        public uint UserId, RoomId;
         #endregion
 
 
 		public DataSafe(uint current, uint target, int id, bool offset)
 		{
-			this.Changing = current;
-			this.Mixeddisabled = target;
-			this.Non=id;
-            Thresh=false;
-            Cmsg = true;
+			this.UserId = current;
+			this.RoomId = target;
+			this.Id=id;
+            IsDrawnIn=false;
+            CanWalk = true;
             Ignore=offset;
-			Bounds=true;
+			NeedsUpdate=true;
 		}
 
         /// <summary>
@@ -123,23 +123,23 @@ namespace MySql.Data.MySqlClient.Properties
         }
 
 		/// <summary>
-		/// Clears Aspect and, only when Level is set, clears Level and broadcasts message 0x1ee
-		/// with this occupant's Non to the whole room. Level is cleared before the send, so
+		/// Clears IdleCount and, only when IsIdle is set, clears IsIdle and broadcasts message 0x1ee
+		/// with this occupant's Id to the whole room. IsIdle is cleared before the send, so
 		/// repeated calls broadcast only once.
 		/// </summary>
 		public void Expand()
 		{
-			Aspect=0;
+			IdleCount=0;
 
-			if(Level)
+			if(IsIdle)
 			{
-				Level=false;
+				IsIdle=false;
 
                 EnumSmtp writer = new EnumSmtp(RightHandle.IdleMessage);
-                AppendNumber(writer, Non);
+                AppendNumber(writer, Id);
                 writer.AppendBoolean(false);
 
-                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(writer, null);
+                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(writer, null);
 			}
 		}
 
@@ -153,14 +153,14 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Select)
+            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Select)
                 return;
 
-            // Expand runs before any sending, so a pending Level broadcast goes out ahead of the
+            // Expand runs before any sending, so a pending IsIdle broadcast goes out ahead of the
             // chat message.
             this.Expand();
 
-            if (this.IndexNet == null && Font().User.Format)
+            if (this.Bot == null && Font().User.Format)
             {
                 Font().SendAlert(CoreTypes.Port, 0);
                 return;
@@ -176,15 +176,15 @@ namespace MySql.Data.MySqlClient.Properties
             uint MessageDef = 24;
             if (Desc) MessageDef = 26;
 
-            // A gap of exactly 4 seconds matches neither test and leaves Sign unchanged.
-            TimeSpan DiffTime = DateTime.Now - this.Control;
+            // A gap of exactly 4 seconds matches neither test and leaves FloodCount unchanged.
+            TimeSpan DiffTime = DateTime.Now - this.LastChat;
             if (DiffTime.TotalSeconds > 4)
-                this.Sign = 0;
+                this.FloodCount = 0;
 
-            // This flood check applies only to occupants where IndexNet is null, and only after
+            // This flood check applies only to occupants where Bot is null, and only after
             // more than 5 messages in a short run. The reply carries the FloodMuteSeconds entry
             // indexed by the sender's Rank.
-            if (DiffTime.TotalSeconds < 4 && this.Sign > 5 && this.IndexNet == null)
+            if (DiffTime.TotalSeconds < 4 && this.FloodCount > 5 && this.Bot == null)
             {
                 EnumSmtp Flood = new EnumSmtp(27u);
                 uint Level2 = custom.User.Today;
@@ -194,22 +194,22 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             // The timestamp and counter are updated only for messages that pass the flood check.
-            Control = DateTime.Now;
-            Sign++;
+            LastChat = DateTime.Now;
+            FloodCount++;
 
             buffer = ActiveNamesItem.Filter(buffer);
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
-            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Name(this, buffer))
+            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Name(this, buffer))
             {
-                if (this.IndexNet == null)
+                if (this.Bot == null)
                     custom.User.Int(buffer);
             }
             else
             {
                 EnumSmtp Chat = new EnumSmtp(MessageDef);
-                AppendNumber(Chat, Non);
+                AppendNumber(Chat, Id);
 
                 // Only text containing one of these markers is split on spaces. Each word that
                 // IsLink accepts is collected as a link and replaced in the text by a numbered
@@ -277,13 +277,13 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(Chat, Emotion);
                 Chat.AppendBoolean(false);
 
-                if (this.IndexNet != null)
+                if (this.Bot != null)
                 {
-                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(Chat, null);
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(Chat, null);
                 }
                 else
                 {
-                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
+                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
                     List<uint> Ignored = custom.User.Supported;
                     uint Sender = custom.User.Captureblt;
                     List<uint> Skip = new List<uint>();
@@ -298,7 +298,7 @@ namespace MySql.Data.MySqlClient.Properties
                         for (int i = 0; i < Room.LengthButton.Length; i++)
                         {
                             DataSafe Other = Room.LengthButton[i];
-                            if (Other == null || Other.IndexNet != null)
+                            if (Other == null || Other.Bot != null)
                                 continue;
 
                             ViewMethod Client = Other.Font();
@@ -313,11 +313,11 @@ namespace MySql.Data.MySqlClient.Properties
                 }
             }
 
-            // Every occupant with a non-null IndexNet receives the filtered text through its Snan.
+            // Every occupant with a non-null Bot receives the filtered text through its Ai.
             // shout selects OnShout and !shout selects OnSay.
-            if (this.IndexNet == null)
+            if (this.Bot == null)
             {
-                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
+                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 
                 // room.Units is used here without the null check applied above.
                 for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
@@ -327,12 +327,12 @@ namespace MySql.Data.MySqlClient.Properties
                     if (Other == null)
                         continue;
 
-                    if (Other.IndexNet != null)
+                    if (Other.Bot != null)
                     {
                         if (Desc)
-                            Other.Snan.Before(this, buffer);
+                            Other.Ai.Before(this, buffer);
                         else
-                            Other.Snan.Spin(this, buffer);
+                            Other.Ai.Spin(this, buffer);
                     }
                 }
 
@@ -341,8 +341,8 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             // Logging happens only when CancellationType.Http is set and only for occupants where
-            // IndexNet is null.
-            if (!CancellationType.Http || this.IndexNet != null)
+            // Bot is null.
+            if (!CancellationType.Http || this.Bot != null)
                 return;
 
             using (LinkEqual Database = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -353,7 +353,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MibPortableHandles.Allow,
                     custom.User.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
-                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Settitlew,
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Settitlew,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -370,40 +370,40 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void Interface(string entropy)
 		{
-			if(Exception.ContainsKey(entropy))
-				Exception.Remove(entropy);
+			if(Statuses.ContainsKey(entropy))
+				Statuses.Remove(entropy);
 		}
 
 		/// <summary>
-		/// Appends this occupant's details to message. Nothing is written when message is null or Key is
-		/// set. The branch where IndexNet is set writes a shorter layout that ends in 3, or in 2
+		/// Appends this occupant's details to message. Nothing is written when message is null or IsHidden is
+		/// set. The branch where Bot is set writes a shorter layout that ends in 3, or in 2
 		/// followed by 0, depending on Kind.
 		/// </summary>
 		public void Object(EnumSmtp lcid)
 		{
-			if (lcid == null || Key)
+			if (lcid == null || IsHidden)
 				return;
 
-            if (this.IndexNet != null)
+            if (this.Bot != null)
             {
-                AppendNumber(lcid, Snan.Site);
-                AppendText(lcid, IndexNet.File);
-                AppendText(lcid, IndexNet.Max);
-                AppendText(lcid, IndexNet.Web);
-                AppendNumber(lcid, Non);
-                AppendNumber(lcid, this.Resource);
-                AppendNumber(lcid, Show);
+                AppendNumber(lcid, Ai.Site);
+                AppendText(lcid, Bot.File);
+                AppendText(lcid, Bot.Max);
+                AppendText(lcid, Bot.Web);
+                AppendNumber(lcid, Id);
+                AppendNumber(lcid, this.X);
+                AppendNumber(lcid, Y);
                 // Replacing ',' with '.' keeps the decimal point the same in cultures that use a
                 // comma.
-                AppendText(lcid, Print.ToString().Replace(',', '.'));
+                AppendText(lcid, Z.ToString().Replace(',', '.'));
                 AppendNumber(lcid, 4);
 
-                if (IndexNet.Templates != ConnectCheck.Idle)
+                if (Bot.Templates != ConnectCheck.Idle)
                     AppendNumber(lcid, 3);
                 else
                     AppendNumber(lcid, 2);
 
-                if (IndexNet.Templates == ConnectCheck.Idle)
+                if (Bot.Templates == ConnectCheck.Idle)
                     AppendNumber(lcid, 0);
                 return;
             }
@@ -419,10 +419,10 @@ namespace MySql.Data.MySqlClient.Properties
             AppendText(lcid, co.NameValue);
             AppendText(lcid, co.Process);
             AppendText(lcid, co.Rdm);
-            AppendNumber(lcid, Non);
-            AppendNumber(lcid, this.Resource);
-            AppendNumber(lcid, Show);
-            AppendText(lcid, Print.ToString().Replace(',', '.'));
+            AppendNumber(lcid, Id);
+            AppendNumber(lcid, this.X);
+            AppendNumber(lcid, Y);
+            AppendText(lcid, Z.ToString().Replace(',', '.'));
             AppendNumber(lcid, 2);
             AppendNumber(lcid, 1);
             AppendText(lcid, co.Value.ToLower());
@@ -434,24 +434,24 @@ namespace MySql.Data.MySqlClient.Properties
 		}
 
 		/// <summary>
-		/// Writes position and status followed by every Exception pair, as key, separator, value
+		/// Writes position and status followed by every Statuses pair, as key, separator, value
 		/// and terminator. The whole block is closed with AppendText(Lvcf). Nothing is written when
-		/// Key is set.
+		/// IsHidden is set.
 		/// </summary>
 		public void Anchor(EnumSmtp task)
 		{
-            if (!Key)
+            if (!IsHidden)
             {
-                AppendNumber(task, Non);
-                AppendNumber(task, this.Resource);
-                AppendNumber(task, Show);
-                AppendText(task, Print.ToString().Replace(',', '.'));
-                AppendNumber(task, this.Horizontal);
-                AppendNumber(task, this.Idl);
+                AppendNumber(task, Id);
+                AppendNumber(task, this.X);
+                AppendNumber(task, Y);
+                AppendText(task, Z.ToString().Replace(',', '.'));
+                AppendNumber(task, this.HeadRotation);
+                AppendNumber(task, this.Rotation);
 
                 task.AppendRawText(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Encoding);
 
-                foreach (KeyValuePair<string, string> enums in Exception)
+                foreach (KeyValuePair<string, string> enums in Statuses)
                 {
                     string[] option = { enums.Key, ContainerFramework.Msocbvcr, enums.Value, GridFlagsInternal.Lvcf };
 
@@ -464,71 +464,71 @@ namespace MySql.Data.MySqlClient.Properties
 		}
 
         /// <summary>
-        /// Returns null whenever IndexNet is set. Otherwise it looks up the client by Changing,
+        /// Returns null whenever Bot is set. Otherwise it looks up the client by UserId,
         /// which can also be null.
         /// </summary>
         public ViewMethod Font()
         {
-            if (this.IndexNet != null)
+            if (this.Bot != null)
                 return null;
-            return FlagsIntroducedNavigator.Game.Sessions.GetByUserId(Changing);
+            return FlagsIntroducedNavigator.Game.Sessions.GetByUserId(UserId);
         }
 
 		/// <summary>
-		/// Resets the movement and status fields. Bounds is set only when update is true and is never
+		/// Resets the movement and status fields. NeedsUpdate is set only when update is true and is never
 		/// cleared here.
 		/// </summary>
 		public void String(bool file)
 		{
-			Simpleregion =	false;
-            Binding = false;
-            Exception.Remove(ValueAttribute.Member);
-			Assembly=0;
-			Normal =	0;
-			Handle	=	0;
-			Log	=	false;
-			Icon	=	0;
-			Current	=	0;
+			HasGoal =	false;
+            IsWalking = false;
+            Statuses.Remove(ValueAttribute.Member);
+			GoalX=0;
+			NextZ =	0;
+			GoalY	=	0;
+			IsStepping	=	false;
+			NextX	=	0;
+			NextY	=	0;
 
 			if (file)
-				Bounds	=	true;
+				NeedsUpdate	=	true;
 		}
 
 		public void Bytes(int template, int binder)
 		{
-            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled);
+            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			
 			// Movement starts only when Mime returns null for the target cell.
 			if(var.Mime(template,binder)==null)
 			{
 				Expand();
 			
-				Simpleregion=	true;
-				Binding = true;
-				Getitemheight=	template;
-				Threshold=	binder;
+				HasGoal=	true;
+				IsWalking = true;
+				RequestedX=	template;
+				RequestedY=	binder;
 
-				// Inside the map bounds, Assembly and Handle come from the target cell. Outside
+				// Inside the map bounds, GoalX and GoalY come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Resources.Width
-					&& binder < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Resources.Length)
+				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Width
+					&& binder < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Length)
 				{
-					Assembly	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Count[template,binder].X;
-					Handle	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Count[template,binder].Y;
+					GoalX	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[template,binder].X;
+					GoalY	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[template,binder].Y;
 				}
 				else
 				{
-					Assembly	=	template;
-					Handle	=	binder;
+					GoalX	=	template;
+					GoalY	=	binder;
 				}
 			}
 		}
 
 		public void Create(int data, int version, double Px)
 		{
-			Resource	=	data;
-			Show		=	version;
-			Print		=	Px;
+			X	=	data;
+			Y		=	version;
+			Z		=	Px;
 		}
 
 		/// <summary>
@@ -537,26 +537,26 @@ namespace MySql.Data.MySqlClient.Properties
 		/// </summary>
 		public void Signature(int arg)
 		{
-			Three=	arg;
+			CarryItemId=	arg;
 			if(arg>1000)
-				Element=	5000;
+				CarryTicks=	5000;
 			else if(arg>0)
-				Element =	240;
+				CarryTicks =	240;
 			else
-				Element	=	0;
+				CarryTicks	=	0;
 
             EnumSmtp binder = new EnumSmtp(482u);
-            AppendNumber(binder, Non);
+            AppendNumber(binder, Id);
             AppendNumber(binder, arg);
 
-            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Mixeddisabled).Disconnect(binder, null);
+            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(binder, null);
 		}
 
         #region
 
         public bool File()
         {
-            if (this.IndexNet == null && this.Exception.ContainsKey(MySql.Data.Types.Bar.ListWindows))
+            if (this.Bot == null && this.Statuses.ContainsKey(MySql.Data.Types.Bar.ListWindows))
                 return true;
             return false;
         }

@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       EnumSmtp smtp = new EnumSmtp(361);
 
-      smtp.AppendBytes(EncodeInt(buffer2.Non));
+      smtp.AppendBytes(EncodeInt(buffer2.Id));
       smtp.AppendBoolean(true);
 
       receiver.Disconnect(smtp, null);

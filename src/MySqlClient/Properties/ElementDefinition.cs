@@ -15,12 +15,12 @@ namespace MySql.Data.MySqlClient.Properties
       uint cid = (uint)ev.ReadInt();
       DataSafe t = cmds.Lock(cid);
       // A missing object or one without an attached entry ends the request silently.
-      if (t == null || t.Invoke == null)
+      if (t == null || t.Pet == null)
         return;
       // Only allowed while the session's remaining count is positive; each use spends one.
       if (@case.User.Version > 0)
       {
-        DocinfoStackArray entry = t.Invoke;
+        DocinfoStackArray entry = t.Pet;
 
         entry.Respect++;
         if (entry.SaveState != TypeFamiliesHandler.Metadata)

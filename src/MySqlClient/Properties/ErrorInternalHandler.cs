@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties
 				}
 
 				EnumSmtp fragments = new EnumSmtp(266u);
-				fragments.AppendBytes(EncodeWireInt(unit.Non));
+				fragments.AppendBytes(EncodeWireInt(unit.Id));
 				AppendString(fragments, code.User.Rdm);
 				AppendString(fragments, code.User.Value.ToLower());
 				AppendString(fragments, code.User.Process);

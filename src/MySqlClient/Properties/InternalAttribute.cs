@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 return;
             }
             DataSafe target = room.Active((uint)assembly.ReadInt());
-            if (target == null || target.Font().User.Captureblt == memid.User.Captureblt || target.IndexNet != null) {
+            if (target == null || target.Font().User.Captureblt == memid.User.Captureblt || target.Bot != null) {
                 return;
             }
             memid.User.Store--;

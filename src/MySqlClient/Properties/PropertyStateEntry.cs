@@ -29,19 +29,19 @@ namespace MySql.Data.MySqlClient.Properties
       StateParametersList stateParametersList2 = new StateParametersList(invoke.X - 1, invoke.Y);
       StateParametersList stateParametersList3 = new StateParametersList(invoke.X, invoke.Y + 1);
       StateParametersList stateParametersList4 = new StateParametersList(invoke.X, invoke.Y - 1);
-      if (StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList1) || StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList2) || StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList3) || StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList4))
+      if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList1) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList2) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList3) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList4))
       {
         int targetX = invoke.X;
         int targetY = invoke.Y;
         // The target is the tile opposite the user. For example, with the item at (5,5) and the
         // user at (6,5), the item moves to (4,5).
-        if (StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList1))
+        if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList1))
           targetX = invoke.X - 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList2))
+        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList2))
           targetX = invoke.X + 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList3))
+        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList3))
           targetY = invoke.Y - 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.Resource, user.Show), stateParametersList4))
+        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList4))
           targetY = invoke.Y + 1;
         // Stop before building any message if the target tile is not accepted, so clients never
         // see a move the server does not make.
@@ -70,7 +70,7 @@ namespace MySql.Data.MySqlClient.Properties
       else
       {
         // A user who is not adjacent is only sent to the item's tile when Cmsg is set.
-        if (!user.Cmsg)
+        if (!user.CanWalk)
           return;
         stateParametersList1 = new StateParametersList(invoke.X, invoke.Y);
         user.Bytes(stateParametersList1.X, stateParametersList1.Y);

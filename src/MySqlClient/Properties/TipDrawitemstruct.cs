@@ -16,11 +16,11 @@ namespace MySql.Data.MySqlClient.Properties
         return;
       DataSafe target = room.Serialize(message.ReadInt());
       uint user = session.User.Captureblt;
-      if (target == null || target.IndexNet != null || target.Invoke != null || target.Changing == user)
+      if (target == null || target.Bot != null || target.Pet != null || target.UserId == user)
         return;
-      if (room.GetPath(user) != null || room.GetPath(target.Changing) != null)
+      if (room.GetPath(user) != null || room.GetPath(target.UserId) != null)
         return;
-      room.Geticontitlelogfont.Add(new TraceMailSurrogate(user, target.Changing, room.Settitlew));
+      room.Geticontitlelogfont.Add(new TraceMailSurrogate(user, target.UserId, room.Settitlew));
     }
   }
 }
