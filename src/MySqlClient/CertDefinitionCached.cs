@@ -130,7 +130,7 @@ namespace MySql.Data.MySqlClient
 				{
 					ExtraData = ToolTray.Isolation;
 					StateParametersList target = GetBackTile();
-					user.Bytes(target.X, target.Y);
+					user.WalkTo(target.X, target.Y);
 					TickCountdown = 0;
 					TickPending = true;
 					UpdateState(false, true);
@@ -181,7 +181,7 @@ namespace MySql.Data.MySqlClient
 								user.CanWalk = true;
 								InteractingUserId = 0;
 								StateParametersList exit = GetFrontTile();
-								user.Bytes(exit.X, exit.Y);
+								user.WalkTo(exit.X, exit.Y);
 							}
 							else
 							{
@@ -203,7 +203,7 @@ namespace MySql.Data.MySqlClient
 										CertDefinitionCached target = GetRoom().GetUpdate(linkedItemId);
 										if (target != null)
 										{
-											user.Create(target.X, target.Y, target.Z);
+											user.SetPosition(target.X, target.Y, target.Z);
 											int targetRotation = target.Rotation;
 											if (!user.Statuses.ContainsKey(ExtInfo.Center) && !user.HasGoal)
 											{
@@ -254,7 +254,7 @@ namespace MySql.Data.MySqlClient
 									}
 									else if (user.Bot == null)
 									{
-										FlagsIntroducedNavigator.Game.Rooms.Teleports.Add(new StyleDataEvent(user.Font().RoomEntry, user.Font().User, linkedRoomId, linkedItemId));
+										FlagsIntroducedNavigator.Game.Rooms.Teleports.Add(new StyleDataEvent(user.GetSession().RoomEntry, user.GetSession().User, linkedRoomId, linkedItemId));
 									}
 								}
 							}
@@ -269,11 +269,11 @@ namespace MySql.Data.MySqlClient
 							if (user.HasGoal)
 								inside = user.GoalX == X && user.GoalY == Y;
 							if (!inside)
-								user.String(true);
+								user.StopWalking(true);
 							user.CanWalk = false;
 							user.IsDrawnIn = true;
 							StateParametersList entry = new StateParametersList(X, Y);
-							user.Bytes(entry.X, entry.Y);
+							user.WalkTo(entry.X, entry.Y);
 							skipReset = true;
 						}
 					}
@@ -291,7 +291,7 @@ namespace MySql.Data.MySqlClient
 						if (StateParametersList.SameTile(new StateParametersList(arriving.X, arriving.Y), new StateParametersList(X, Y)))
 						{
 							StateParametersList exit = GetFrontTile();
-							arriving.Bytes(exit.X, exit.Y);
+							arriving.WalkTo(exit.X, exit.Y);
 						}
 					}
 					ArrivingUserId = 0;
@@ -355,7 +355,7 @@ namespace MySql.Data.MySqlClient
 				{
 					user.IsDrawnIn = false;
 					user.CanWalk = true;
-					user.Signature(GetDefinition().Exists[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().Exists.Count - 1)]);
+					user.Carry(GetDefinition().Exists[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().Exists.Count - 1)]);
 				}
 				InteractingUserId = 0;
 				ExtraData = HandlerOperatorLookup.Brush;
@@ -375,9 +375,9 @@ namespace MySql.Data.MySqlClient
 					return;
 				EnumSmtp message = new EnumSmtp(266);
 				AppendNumber(message, user.Id);
-				AppendText(message, user.Font().User.Rdm);
-				AppendText(message, user.Font().User.Value.ToLower());
-				AppendText(message, user.Font().User.Process);
+				AppendText(message, user.GetSession().User.Rdm);
+				AppendText(message, user.GetSession().User.Value.ToLower());
+				AppendText(message, user.GetSession().User.Process);
 				Room.Disconnect(message, null);
 			}
 			else if (interaction == ReceiveInfoCollection.CommonAuto
@@ -438,14 +438,14 @@ namespace MySql.Data.MySqlClient
 							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
 							// runs when the count reaches 0 and the user is removed.
 							if (UnitCountdowns[user] == 10)
-								user.Font().User.Text.Enable(4, true);
+								user.GetSession().User.Text.Enable(4, true);
 							UnitCountdowns[user] = UnitCountdowns[user] - 1;
 							pending = pending + 1;
 						}
 						else
 						{
 							UnitCountdowns.Remove(user);
-							user.Font().User.Text.Enable(0, true);
+							user.GetSession().User.Text.Enable(0, true);
 						}
 					}
 				}

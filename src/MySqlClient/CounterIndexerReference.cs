@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient
             if ((user.X == front.X && user.Y == front.Y) || (user.X == item.X && user.Y == item.Y))
                 item.InteractingUserId = user.UserId;
             else if (user.CanWalk)
-                user.Bytes(front.X, front.Y);
+                user.WalkTo(front.X, front.Y);
         }
     }
 }

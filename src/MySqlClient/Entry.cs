@@ -23,10 +23,10 @@ namespace MySql.Data.MySqlClient
       DataSafe unit = room.Truncate(userName);
       if (unit == null)
         return;
-      if (unit.Font().User.Today > 2u)
+      if (unit.GetSession().User.Today > 2u)
         return;
 
-      uint ignoredUserId = unit.Font().User.Captureblt;
+      uint ignoredUserId = unit.GetSession().User.Captureblt;
       if (session.User.Supported.Contains(ignoredUserId))
         return;
       session.User.Supported.Add(ignoredUserId);

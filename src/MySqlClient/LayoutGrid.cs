@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
             {
                 StateParametersList front = item.GetFrontTile();
                 if (user.CanWalk)
-                    user.Bytes(front.X, front.Y);
+                    user.WalkTo(front.X, front.Y);
                 return;
             }
             user.Rotation = user.HeadRotation = StoreDraw.GetRotation(user.X, user.Y, item.X, item.Y);

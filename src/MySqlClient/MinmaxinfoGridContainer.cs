@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient
             if (user.X != front.X || user.Y != front.Y)
             {
                 if (user.CanWalk)
-                    user.Bytes(front.X, front.Y);
+                    user.WalkTo(front.X, front.Y);
                 return;
             }
             if (room.Mime(item.X, item.Y) != null)
@@ -40,7 +40,7 @@ namespace MySql.Data.MySqlClient
             item.InteractingUserId = user.UserId;
             user.IsDrawnIn = true;
             user.CanWalk = false;
-            user.Bytes(item.X, item.Y);
+            user.WalkTo(item.X, item.Y);
             // The step onto the gate is shown in one cycle and taken in the next; Next looks
             // in the third.
             item.TickCountdown = 3;

@@ -41,12 +41,12 @@ namespace MySql.Data.MySqlClient
           {
             if((unit = room.LengthButton[slot]) != null && unit.Bot == null)
             {
-              unit.Font().SendAlert(text, 0);
+              unit.GetSession().SendAlert(text, 0);
 
               if(index > 0)
                 builder.Append(SocketArgs.SelectedAuto);
 
-              builder.Append(TypeReference.Cryptography + unit.Font().User.Captureblt + StreamClass.End);
+              builder.Append(TypeReference.Cryptography + unit.GetSession().User.Captureblt + StreamClass.End);
               index = index + 1;
             }
           }

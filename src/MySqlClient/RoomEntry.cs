@@ -148,7 +148,7 @@ namespace MySql.Data.MySqlClient
             bool heard = false;
             foreach (DataSafe unit in room.Units())
             {
-                ViewMethod other = unit.Font();
+                ViewMethod other = unit.GetSession();
                 if (other != null && room.Hash(other, false))
                 {
                     other.Send(ring);

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient
 			// A move to the position already held skips Bytes.
 			if (x != user.X || y != user.Y)
 			{
-				user.Bytes(x, y);
+				user.WalkTo(x, y);
 			}
 		}
 

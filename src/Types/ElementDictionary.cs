@@ -13,8 +13,8 @@ namespace MySql.Data.Types
         
         public override void Add()
         {
-            this.Room().Serialize(this.Verb).Add(null, FtpOrientation.Font, true);
-            this.Room().Serialize(this.Verb).Add(null, MySql.Data.MySqlClient.Builder.Grid, false);
+            this.Room().Serialize(this.Verb).Chat(null, FtpOrientation.Font, true);
+            this.Room().Serialize(this.Verb).Chat(null, MySql.Data.MySqlClient.Builder.Grid, false);
         }
 
         public override void Location(bool result) { }
@@ -35,7 +35,7 @@ namespace MySql.Data.Types
                     if (lines.Fore.Count > 0)
                     {
                         MySql.Data.MySqlClient.SlimText z = lines.Get();
-                        this.Room().Serialize(this.Verb).Add(null, z.Text, z.IsShout);
+                        this.Room().Serialize(this.Verb).Chat(null, z.Text, z.IsShout);
                     }
                 }
                 Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
@@ -49,7 +49,7 @@ namespace MySql.Data.Types
             }
             int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Width);
             int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Length);
-            this.Room().Serialize(this.Verb).Bytes(Length, I);
+            this.Room().Serialize(this.Verb).WalkTo(Length, I);
             Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }
 
@@ -79,11 +79,11 @@ namespace MySql.Data.Types
                 string tag = w.ResponseType.ToLower();
                 if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
                 {
-                    this.Room().Serialize(this.Verb).Add(null, w.Response, false);
+                    this.Room().Serialize(this.Verb).Chat(null, w.Response, false);
                 }
                 else if (tag == ValueManager.Table)
                 {
-                    this.Room().Serialize(this.Verb).Add(null, w.Response, true);
+                    this.Room().Serialize(this.Verb).Chat(null, w.Response, true);
                 }
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
@@ -116,11 +116,11 @@ namespace MySql.Data.Types
                     byte terminator = 2;
                     message.Body.Add(terminator);
                     message.AppendBoolean(false);
-                    hebrew.Font().Send(message);
+                    hebrew.GetSession().Send(message);
                 }
                 // Handled is applied to the speaker for any matched trigger, whichever tag branch
                 // ran.
-                if (viewMethod.ServeId >= 1) hebrew.Signature(w.ServeId);
+                if (viewMethod.ServeId >= 1) hebrew.Carry(w.ServeId);
             }
         }
 

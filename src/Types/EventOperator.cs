@@ -25,12 +25,12 @@ namespace MySql.Data.Types
             DataSafe target = room.Active((uint)strip.ReadInt());
             // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
             // target is silently skipped.
-            if (target != null && target.Bot == null && target.Font() != null)
+            if (target != null && target.Bot == null && target.GetSession() != null)
             {
                 EnumSmtp message = new EnumSmtp(228);
-                message.AppendBytes(EncodeInt((int)target.Font().User.Captureblt));
-                message.AppendBytes(EncodeInt(target.Font().User.Size.CountWorn()));
-                List<BoxWeak> items = target.Font().User.Size.Badges;
+                message.AppendBytes(EncodeInt((int)target.GetSession().User.Captureblt));
+                message.AppendBytes(EncodeInt(target.GetSession().User.Size.CountWorn()));
+                List<BoxWeak> items = target.GetSession().User.Size.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
                 lock (items)

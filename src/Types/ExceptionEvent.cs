@@ -24,7 +24,7 @@ namespace MySql.Data.Types
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Add(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.ReadBytes(IconDocumentButton.Decode(offset.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
+                    target.Chat(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.ReadBytes(IconDocumentButton.Decode(offset.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }

@@ -18,12 +18,12 @@ namespace MySql.Data.Types
                 if (room.Hash(handle, false) == true)
                 {
                     DataSafe target = room.Active((uint)path.ReadInt());
-                    if (target != null && target.Bot == null && room.Hash(target.Font(), true) == false && target.Font().User.Layout(ValidatorReferenceSet.Threshold) == false)
+                    if (target != null && target.Bot == null && room.Hash(target.GetSession(), true) == false && target.GetSession().User.Layout(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.
                         room.GetInvoke(handle.User.Captureblt);
-                        room.Entry(target.Font(), true, true, false);
+                        room.Entry(target.GetSession(), true, true, false);
                     }
                 }
             }

@@ -83,7 +83,7 @@ namespace MySql.Data.MySqlClient.Properties
                     try
                     {
                         StateParametersList list = @out.GetFrontTile();
-                        safe.Bytes(list.X, list.Y);
+                        safe.WalkTo(list.X, list.Y);
                     }
                     catch
                     {
@@ -240,21 +240,21 @@ namespace MySql.Data.MySqlClient.Properties
             smtp.AppendBoolean(false);
             if ((safe != null) && (safe.Bot == null))
             {
-                safe.Font().Send(smtp);
+                safe.GetSession().Send(smtp);
             }
-            safe.Expand();
+            safe.Wake();
             if ((safe2 == null) || (safe2.Bot != null))
             {
                 return;
             }
-            if ((safe2.Font().User.Supported.Count > 0) && safe2.Font().User.Supported.Contains(@return.User.Captureblt))
+            if ((safe2.GetSession().User.Supported.Count > 0) && safe2.GetSession().User.Supported.Contains(@return.User.Captureblt))
             {
                 return;
             }
-            safe2.Font().Send(smtp);
+            safe2.GetSession().Send(smtp);
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.Font().User.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.GetSession().User.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Execute(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,
@@ -289,10 +289,10 @@ namespace MySql.Data.MySqlClient
             }
             uint num = (uint) sinks.ReadInt();
             DataSafe safe = handle.Active(num);
-            if ((safe != null) && (safe.Bot == null) && !safe.Font().User.Layout(FaultEvent.TableDescr))
+            if ((safe != null) && (safe.Bot == null) && !safe.GetSession().User.Layout(FaultEvent.TableDescr))
             {
                 handle.Component.Add(num, FlagsIntroducedNavigator.UnixTime());
-                handle.Entry(safe.Font(), true, true, false);
+                handle.Entry(safe.GetSession(), true, true, false);
             }
         }
     }

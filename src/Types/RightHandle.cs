@@ -17,17 +17,17 @@ namespace MySql.Data.Types
     {
         // The ids of the messages the room sends.
         public const int LeftMessage = 18;           // to a user who leaves (and, in First.UnloadRoom, to all on unload)
-        public const int UsersMessage = 28;          // count, then each unit as DataSafe.Object writes it
+        public const int UsersMessage = 28;          // count, then each unit as DataSafe.Serialize writes it
         public const int UserLeftMessage = 29;       // the unit index of a unit that left
         public const int HeightmapMessage = 31;      // the model's heightmap text
         public const int FloorItemsMessage = 32;     // count, then each floor item as CertDefinitionCached.Serialize writes it
-        public const int StatusMessage = 34;         // count, then each unit's status as DataSafe.Anchor writes it
+        public const int StatusMessage = 34;         // count, then each unit's status as DataSafe.SerializeStatus writes it
         public const int ErrorMessage = 33;          // an error code (as InvalidCng sends it); 4008: kicked
         public const int RightsMessage = 42;         // to the owner and users with rights on entry (43 takes them away)
         public const int WallItemsMessage = 45;      // count, then each wall item as CertDefinitionCached.Serialize writes it
         public const int OwnerMessage = 47;          // to the owner on entry
         public const int TradeClosedMessage = 110;   // to both sides of a trade that ends: the user id who ended it
-        public const int IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Expand sends false)
+        public const int IdleMessage = 0x1ee;        // unit index and true when it falls idle (DataSafe.Wake sends false)
         public const int Kicked = 4008;
         public const int Tick = 500;                  // milliseconds between two cycles
         public const int IdleTicks = 600;             // cycles without action before a unit is idle
@@ -146,7 +146,7 @@ namespace MySql.Data.Types
                     unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
                     unit.Ai = new ElementDictionary();
                     unit.Ai.Get((int)pet.Id, unit.Id, this.Settitlew);
-                    unit.Create(pet.X, pet.Y, pet.Z);
+                    unit.SetPosition(pet.X, pet.Y, pet.Z);
                     pet.UnitId = unit.Id;
                 }
                 DataTable presets = link.GetTable("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
@@ -168,7 +168,7 @@ namespace MySql.Data.Types
                     unit.Bot = bot;
                     unit.Ai = new ElementDictionary();
                     unit.Ai.Get((int)bot.Closed, unit.Id, this.Settitlew);
-                    unit.Create(bot.X, bot.Y, bot.Z);
+                    unit.SetPosition(bot.X, bot.Y, bot.Z);
                     unit.Rotation = unit.HeadRotation = bot.Rotation;
                     this.Run(unit.Ai.Add);
                 }
@@ -255,13 +255,13 @@ namespace MySql.Data.Types
             CertDefinitionCached target = item > 0 ? this.GetUpdate(item) : null;
             if (target != null)
             {
-                unit.Create(target.X, target.Y, target.Z);
+                unit.SetPosition(target.X, target.Y, target.Z);
                 unit.Rotation = unit.HeadRotation = target.Rotation;
                 target.ArrivingUserId = user.Captureblt;
             }
             else
             {
-                unit.Create(this.Resources.DoorX, this.Resources.DoorY, this.Resources.DoorZ);
+                unit.SetPosition(this.Resources.DoorX, this.Resources.DoorY, this.Resources.DoorZ);
                 unit.Rotation = unit.HeadRotation = this.Resources.DoorRotation;
             }
             user.Msg = this.Settitlew;
@@ -287,8 +287,8 @@ namespace MySql.Data.Types
             status.AppendInt(all.Count);
             foreach (DataSafe other in all)
             {
-                other.Object(users);
-                other.Anchor(status);
+                other.Serialize(users);
+                other.SerializeStatus(status);
             }
             session.Send(users);
             session.Send(status);
@@ -298,7 +298,7 @@ namespace MySql.Data.Types
                 session.Send(new EnumSmtp(RightsMessage));
             EnumSmtp seen = new EnumSmtp(UsersMessage);
             seen.AppendInt(1);
-            unit.Object(seen);
+            unit.Serialize(seen);
             this.Disconnect(seen, new List<uint> { user.Captureblt });
             foreach (DataSafe bot in all)
                 if (bot.Ai != null)
@@ -384,11 +384,11 @@ namespace MySql.Data.Types
                         this.Disconnect(idle, null);
                     }
                     if (unit.CarryTicks > 0 && --unit.CarryTicks == 0 && unit.CarryItemId > 0)
-                        this.Run(() => unit.Signature(0));
+                        this.Run(() => unit.Carry(0));
                     if (unit.NeedsUpdate)
                     {
                         unit.NeedsUpdate = false;
-                        unit.Anchor(entries);
+                        unit.SerializeStatus(entries);
                         count++;
                     }
                 }
@@ -419,7 +419,7 @@ namespace MySql.Data.Types
         {
             if (unit.IsStepping)
             {
-                unit.Create(unit.NextX, unit.NextY, unit.NextZ);
+                unit.SetPosition(unit.NextX, unit.NextY, unit.NextZ);
                 unit.IsStepping = false;
                 unit.Statuses.Remove(ValueAttribute.Member);
                 unit.NeedsUpdate = true;
@@ -430,7 +430,7 @@ namespace MySql.Data.Types
             StateParametersList step = unit.X == unit.GoalX && unit.Y == unit.GoalY ? null : this.Path(unit);
             if (step == null)
             {
-                unit.String(true);
+                unit.StopWalking(true);
                 this.Seat(unit);
                 return;
             }
@@ -717,7 +717,7 @@ namespace MySql.Data.Types
             {
                 if (unit.Bot != null || unit.Pet != null || (skip != null && skip.Contains(unit.UserId)))
                     continue;
-                ViewMethod session = unit.Font();
+                ViewMethod session = unit.GetSession();
                 if (session != null)
                     session.Send(message);
             }
@@ -752,7 +752,7 @@ namespace MySql.Data.Types
         {
             foreach (DataSafe unit in this.Units())
             {
-                ViewMethod session = unit.Font();
+                ViewMethod session = unit.GetSession();
                 if (unit.Pet == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
                     return unit;
             }
@@ -844,7 +844,7 @@ namespace MySql.Data.Types
                 DataSafe unit = this.Active(side);
                 if (unit != null)
                 {
-                    unit.Interface(Bar.ListWindows);
+                    unit.RemoveStatus(Bar.ListWindows);
                     unit.NeedsUpdate = true;
                 }
             }

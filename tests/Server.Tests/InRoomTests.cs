@@ -87,7 +87,7 @@ public class InRoomTests
         using Client other = Enter(Harness.User(out _), room);
         DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(userId);
 
-        unit.Signature(7);
+        unit.Carry(7);
         Assert.Equal(240, unit.CarryTicks);
         NumberEventHost carried = other.Receive(482);
         Assert.Equal(unit.Id, carried.ReadInt());

@@ -23,8 +23,8 @@ namespace MySql.Data.MySqlClient.Properties {
                 DataSafe item = room.Active(itemId);
                 // Only units whose field is null are updated and marked here.
                 if (item != null && item.Bot == null) {
-                    item.Font().Send(new EnumSmtp(43u));
-                    item.Interface(NativeDataEnumerator.SetFired);
+                    item.GetSession().Send(new EnumSmtp(43u));
+                    item.RemoveStatus(NativeDataEnumerator.SetFired);
                     item.NeedsUpdate = true;
                 }
                 EnumSmtp packet = new EnumSmtp(511u);

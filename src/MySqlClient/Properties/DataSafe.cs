@@ -62,10 +62,10 @@ namespace MySql.Data.MySqlClient.Properties
         #endregion
 
 
-		public DataSafe(uint current, uint target, int id, bool offset)
+		public DataSafe(uint userId, uint roomId, int id, bool offset)
 		{
-			this.UserId = current;
-			this.RoomId = target;
+			this.UserId = userId;
+			this.RoomId = roomId;
 			this.Id=id;
             IsDrawnIn=false;
             CanWalk = true;
@@ -80,46 +80,46 @@ namespace MySql.Data.MySqlClient.Properties
         /// 64+(100&amp;3)=64, then 100&gt;&gt;2=25 gives 64+25=89, then 25&gt;&gt;6=0 ends the
         /// loop. That makes two bytes, so the first becomes 64|16 = 80, and the output is {80, 89}.
         /// </summary>
-        private static void AppendNumber(EnumSmtp packet, int number)
+        private static void AppendNumber(EnumSmtp message, int number)
         {
-            byte[] urlData = new byte[6];
-            int index = 0;
-            int spaceCount = 1;
+            byte[] buffer = new byte[6];
+            int position = 0;
+            int length = 1;
             int sign = number < 0 ? 4 : 0;
 
             // Math.Abs throws OverflowException for int.MinValue, so that value can never be
             // encoded.
-            int rem = Math.Abs(number);
-            urlData[index++] = (byte)(64 + (rem & 3));
+            int remaining = Math.Abs(number);
+            buffer[position++] = (byte)(64 + (remaining & 3));
             // The first pass shifts by 2 because the first byte only has room for 2 payload bits.
             // Every later pass shifts by 6.
-            for (int shift = 2; (number = rem >> shift) != 0; shift = 6)
+            for (int shift = 2; (number = remaining >> shift) != 0; shift = 6)
             {
-                spaceCount++;
-                urlData[index++] = (byte)(64 + (number & 0x3f));
-                rem = number;
+                length++;
+                buffer[position++] = (byte)(64 + (number & 0x3f));
+                remaining = number;
             }
             // The count and sign are merged into the first byte only after the loop, because the
             // loop is what determines how many bytes are needed. Six bytes are always enough,
             // since 2 + 5×6 bits covers every int magnitude.
-            urlData[0] = (byte)(urlData[0] | spaceCount << 3 | sign);
+            buffer[0] = (byte)(buffer[0] | length << 3 | sign);
 
             // Only the bytes that were filled are copied, so the packet never receives the unused
             // trailing zeros of the scratch buffer.
-            byte[] finalData = new byte[spaceCount];
-            for (int k = 0; k < spaceCount; k++)
-                finalData[k] = urlData[k];
+            byte[] result = new byte[length];
+            for (int k = 0; k < length; k++)
+                result[k] = buffer[k];
 
-            packet.AppendBytes(finalData);
+            message.AppendBytes(result);
         }
 
         /// <summary>
         /// A string field is the text followed by a terminating byte of value 2.
         /// </summary>
-        private static void AppendText(EnumSmtp packet, string text)
+        private static void AppendText(EnumSmtp message, string text)
         {
-            packet.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-            packet.Body.Add(2);
+            message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
         }
 
 		/// <summary>
@@ -127,7 +127,7 @@ namespace MySql.Data.MySqlClient.Properties
 		/// with this occupant's Id to the whole room. IsIdle is cleared before the send, so
 		/// repeated calls broadcast only once.
 		/// </summary>
-		public void Expand()
+		public void Wake()
 		{
 			IdleCount=0;
 
@@ -135,11 +135,11 @@ namespace MySql.Data.MySqlClient.Properties
 			{
 				IsIdle=false;
 
-                EnumSmtp writer = new EnumSmtp(RightHandle.IdleMessage);
-                AppendNumber(writer, Id);
-                writer.AppendBoolean(false);
+                EnumSmtp message = new EnumSmtp(RightHandle.IdleMessage);
+                AppendNumber(message, Id);
+                message.AppendBoolean(false);
 
-                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(writer, null);
+                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
 			}
 		}
 
@@ -147,49 +147,49 @@ namespace MySql.Data.MySqlClient.Properties
         /// Handles one chat line from this occupant. shout chooses between message type 26 and type
         /// 24. rawText keeps the raw text for the database log before the text is filtered.
         /// </summary>
-        public void Add(ViewMethod custom, string buffer, bool Desc)
+        public void Chat(ViewMethod session, string text, bool shout)
         {
-            string Variable = buffer;
+            string rawText = text;
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((custom != null) && (custom.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Select)
+            if ((session != null) && (session.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Select)
                 return;
 
-            // Expand runs before any sending, so a pending IsIdle broadcast goes out ahead of the
+            // Wake runs before any sending, so a pending IsIdle broadcast goes out ahead of the
             // chat message.
-            this.Expand();
+            this.Wake();
 
-            if (this.Bot == null && Font().User.Format)
+            if (this.Bot == null && GetSession().User.Format)
             {
-                Font().SendAlert(CoreTypes.Port, 0);
+                GetSession().SendAlert(CoreTypes.Port, 0);
                 return;
             }
 
             // A leading RestrictionClipboard.Culture marks a command. If Packets handles it,
             // nothing is broadcast or logged.
-            if ((buffer.StartsWith(RestrictionClipboard.Culture)) && (custom != null) && (ActiveNamesItem.TryCommand(custom, buffer.Substring(1))))
+            if ((text.StartsWith(RestrictionClipboard.Culture)) && (session != null) && (ActiveNamesItem.TryCommand(session, text.Substring(1))))
             {
                 return;
             }
 
-            uint MessageDef = 24;
-            if (Desc) MessageDef = 26;
+            uint messageId = 24;
+            if (shout) messageId = 26;
 
             // A gap of exactly 4 seconds matches neither test and leaves FloodCount unchanged.
-            TimeSpan DiffTime = DateTime.Now - this.LastChat;
-            if (DiffTime.TotalSeconds > 4)
+            TimeSpan sinceLast = DateTime.Now - this.LastChat;
+            if (sinceLast.TotalSeconds > 4)
                 this.FloodCount = 0;
 
             // This flood check applies only to occupants where Bot is null, and only after
             // more than 5 messages in a short run. The reply carries the FloodMuteSeconds entry
             // indexed by the sender's Rank.
-            if (DiffTime.TotalSeconds < 4 && this.FloodCount > 5 && this.Bot == null)
+            if (sinceLast.TotalSeconds < 4 && this.FloodCount > 5 && this.Bot == null)
             {
-                EnumSmtp Flood = new EnumSmtp(27u);
-                uint Level2 = custom.User.Today;
-                AppendNumber(Flood, FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[Level2]);
-                Font().Send(Flood);
+                EnumSmtp flood = new EnumSmtp(27u);
+                uint rank = session.User.Today;
+                AppendNumber(flood, FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[rank]);
+                GetSession().Send(flood);
                 return;
             }
 
@@ -197,118 +197,118 @@ namespace MySql.Data.MySqlClient.Properties
             LastChat = DateTime.Now;
             FloodCount++;
 
-            buffer = ActiveNamesItem.Filter(buffer);
+            text = ActiveNamesItem.Filter(text);
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
-            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Name(this, buffer))
+            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Name(this, text))
             {
                 if (this.Bot == null)
-                    custom.User.Int(buffer);
+                    session.User.Int(text);
             }
             else
             {
-                EnumSmtp Chat = new EnumSmtp(MessageDef);
-                AppendNumber(Chat, Id);
+                EnumSmtp message = new EnumSmtp(messageId);
+                AppendNumber(message, Id);
 
                 // Only text containing one of these markers is split on spaces. Each word that
                 // IsLink accepts is collected as a link and replaced in the text by a numbered
                 // placeholder.
-                if (buffer.Contains(EnumerableArray.ItemCmdid) || buffer.Contains(FrameCommonAssembly.WindowValue) || buffer.Contains(HandlerControl.FileCalg))
+                if (text.Contains(EnumerableArray.ItemCmdid) || text.Contains(FrameCommonAssembly.WindowValue) || text.Contains(HandlerControl.FileCalg))
                 {
-                    string[] Words = buffer.Split(' ');
-                    int LinkCount = 0;
-                    string Links = ArgsEnumerator.Builder;
-                    string Text = ArgsEnumerator.Builder;
+                    string[] words = text.Split(' ');
+                    int linkCount = 0;
+                    string links = ArgsEnumerator.Builder;
+                    string replaced = ArgsEnumerator.Builder;
 
-                    for (int w = 0; w < Words.Length; w++)
+                    for (int w = 0; w < words.Length; w++)
                     {
-                        string Word = Words[w];
-                        if (ActiveNamesItem.IsLink(Word))
+                        string word = words[w];
+                        if (ActiveNamesItem.IsLink(word))
                         {
-                            if (LinkCount > 0)
-                                Links = string.Concat(Links, Flags.Output);
-                            Links = string.Concat(Links, Word);
-                            Text = string.Concat(new object[] { Text, TypeServiceCert.FontType, LinkCount, Qualifier.Binding });
-                            LinkCount++;
+                            if (linkCount > 0)
+                                links = string.Concat(links, Flags.Output);
+                            links = string.Concat(links, word);
+                            replaced = string.Concat(new object[] { replaced, TypeServiceCert.FontType, linkCount, Qualifier.Binding });
+                            linkCount++;
                         }
                         else
-                            Text = string.Concat(Text, ContainerFramework.Msocbvcr, Word);
+                            replaced = string.Concat(replaced, ContainerFramework.Msocbvcr, word);
                     }
 
-                    buffer = Text;
+                    text = replaced;
                     // links is joined with Flags.Output but split on ','. If the two separators
                     // differ, urls.Length will not match linkCount.
-                    string[] Urls = Links.Split(',');
-                    AppendText(Chat, buffer);
+                    string[] urls = links.Split(',');
+                    AppendText(message, text);
 
-                    if (LinkCount > 0)
+                    if (linkCount > 0)
                     {
-                        Chat.AppendBoolean(false);
-                        AppendNumber(Chat, LinkCount);
+                        message.AppendBoolean(false);
+                        AppendNumber(message, linkCount);
 
-                        for (int u = 0; u < Urls.Length; u++)
+                        for (int u = 0; u < urls.Length; u++)
                         {
-                            string Link = Urls[u];
-                            AppendText(Chat, Link.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
-                            AppendText(Chat, Link);
-                            Chat.AppendBoolean(false);
+                            string link = urls[u];
+                            AppendText(message, link.Replace(EnumerableArray.ItemCmdid, ArgsEnumerator.Builder).Replace(HandlerControl.FileCalg, ArgsEnumerator.Builder));
+                            AppendText(message, link);
+                            message.AppendBoolean(false);
                         }
                     }
                 }
                 else
-                    AppendText(Chat, buffer);
+                    AppendText(message, text);
 
                 // The emotion code, from 0 to 4, is chosen by the first matching group, tested in
                 // order. Matching is done on the lowercased text.
-                string Lower = buffer.ToLower();
-                int Emotion;
-                if (Lower.Contains(MySql.Data.Types.ProxyTrackerTool.Needed) || Lower.Contains(NavigationStoreLoaded.Fore) || Lower.Contains(ChangeEventCollection.FileValue) || Lower.Contains(MarshalerLabel.Unlimited) || Lower.Contains(AttributeSelected.ItemDependent))
-                    Emotion = 1;
-                else if (Lower.Contains(MySql.Data.Types.TypeList.Script) || Lower.Contains(MenuCollection.Capabilities))
-                    Emotion = 2;
-                else if (Lower.Contains(LockConnectPermission.NamesBinding) || Lower.Contains(Class.ProtocolHeaders))
-                    Emotion = 3;
-                else if (Lower.Contains(StreamOle.Runtime) || Lower.Contains(MySql.Data.Types.AssemblyEventExpression.Path) || Lower.Contains(LogfontAttribute.StartChanged) || Lower.Contains(MySql.Data.Types.ContextSingle.ListMode) || Lower.Contains(MySql.Data.Types.HtmlTimeStart.TabNon))
-                    Emotion = 4;
+                string lower = text.ToLower();
+                int emotion;
+                if (lower.Contains(MySql.Data.Types.ProxyTrackerTool.Needed) || lower.Contains(NavigationStoreLoaded.Fore) || lower.Contains(ChangeEventCollection.FileValue) || lower.Contains(MarshalerLabel.Unlimited) || lower.Contains(AttributeSelected.ItemDependent))
+                    emotion = 1;
+                else if (lower.Contains(MySql.Data.Types.TypeList.Script) || lower.Contains(MenuCollection.Capabilities))
+                    emotion = 2;
+                else if (lower.Contains(LockConnectPermission.NamesBinding) || lower.Contains(Class.ProtocolHeaders))
+                    emotion = 3;
+                else if (lower.Contains(StreamOle.Runtime) || lower.Contains(MySql.Data.Types.AssemblyEventExpression.Path) || lower.Contains(LogfontAttribute.StartChanged) || lower.Contains(MySql.Data.Types.ContextSingle.ListMode) || lower.Contains(MySql.Data.Types.HtmlTimeStart.TabNon))
+                    emotion = 4;
                 else
-                    Emotion = 0;
+                    emotion = 0;
 
-                AppendNumber(Chat, Emotion);
-                Chat.AppendBoolean(false);
+                AppendNumber(message, emotion);
+                message.AppendBoolean(false);
 
                 if (this.Bot != null)
                 {
-                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(Chat, null);
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
                 }
                 else
                 {
-                    MySql.Data.Types.RightHandle Room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
-                    List<uint> Ignored = custom.User.Supported;
-                    uint Sender = custom.User.Captureblt;
-                    List<uint> Skip = new List<uint>();
+                    MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
+                    List<uint> ignoredUserIds = session.User.Supported;
+                    uint senderId = session.User.Captureblt;
+                    List<uint> skip = new List<uint>();
 
                     // When the sender has no ignore list, the message is sent to the whole room.
                     // Otherwise every occupant whose own ignore list contains this sender is
                     // collected into skip and excluded from the send.
-                    if (Ignored == null)
-                        Room.Disconnect(Chat, Skip);
-                    else if (Room.LengthButton != null)
+                    if (ignoredUserIds == null)
+                        room.Disconnect(message, skip);
+                    else if (room.LengthButton != null)
                     {
-                        for (int i = 0; i < Room.LengthButton.Length; i++)
+                        for (int i = 0; i < room.LengthButton.Length; i++)
                         {
-                            DataSafe Other = Room.LengthButton[i];
-                            if (Other == null || Other.Bot != null)
+                            DataSafe other = room.LengthButton[i];
+                            if (other == null || other.Bot != null)
                                 continue;
 
-                            ViewMethod Client = Other.Font();
+                            ViewMethod otherSession = other.GetSession();
                             // The sender's own client is never placed in skip, even if it ignores
                             // itself.
-                            if (Client != null && Client.User.Captureblt != Sender && Client.User.Supported.Contains(Sender))
-                                Skip.Add(Client.User.Captureblt);
+                            if (otherSession != null && otherSession.User.Captureblt != senderId && otherSession.User.Supported.Contains(senderId))
+                                skip.Add(otherSession.User.Captureblt);
                         }
 
-                        Room.Disconnect(Chat, Skip);
+                        room.Disconnect(message, skip);
                     }
                 }
             }
@@ -317,27 +317,27 @@ namespace MySql.Data.MySqlClient.Properties
             // shout selects OnShout and !shout selects OnSay.
             if (this.Bot == null)
             {
-                MySql.Data.Types.RightHandle Set = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
+                MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 
                 // room.Units is used here without the null check applied above.
-                for (int i4 = 0; i4 < Set.LengthButton.Length; i4++)
+                for (int i = 0; i < room.LengthButton.Length; i++)
                 {
-                    DataSafe Other = Set.LengthButton[i4];
+                    DataSafe other = room.LengthButton[i];
 
-                    if (Other == null)
+                    if (other == null)
                         continue;
 
-                    if (Other.Bot != null)
+                    if (other.Bot != null)
                     {
-                        if (Desc)
-                            Other.Ai.Before(this, buffer);
+                        if (shout)
+                            other.Ai.Before(this, text);
                         else
-                            Other.Ai.Spin(this, buffer);
+                            other.Ai.Spin(this, text);
                     }
                 }
 
-                if (custom.User.Handle == 3)
-                    FlagsIntroducedNavigator.Game.Quests.AddProgress(3u, custom);
+                if (session.User.Handle == 3)
+                    FlagsIntroducedNavigator.Game.Quests.AddProgress(3u, session);
             }
 
             // Logging happens only when CancellationType.Http is set and only for occupants where
@@ -345,13 +345,13 @@ namespace MySql.Data.MySqlClient.Properties
             if (!CancellationType.Http || this.Bot != null)
                 return;
 
-            using (LinkEqual Database = new LinkEqual(FlagsIntroducedNavigator.Database))
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                Database.Command.Parameters.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, Variable));
+                db.Command.Parameters.Add(new MySqlParameter(MySql.Data.Types.EventHebrew.Nocloseprocess, rawText));
 
-                string Query = string.Concat(new object[] {
+                string query = string.Concat(new object[] {
                     MibPortableHandles.Allow,
-                    custom.User.Captureblt,
+                    session.User.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Settitlew,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -359,19 +359,19 @@ namespace MySql.Data.MySqlClient.Properties
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    MySqlHelper.EscapeString(custom.User.NameValue),
+                    MySqlHelper.EscapeString(session.User.NameValue),
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection });
 
-                Database.Execute(Query);
+                db.Execute(query);
             }
         }
 
-        public void Interface(string entropy)
+        public void RemoveStatus(string key)
 		{
-			if(Statuses.ContainsKey(entropy))
-				Statuses.Remove(entropy);
+			if(Statuses.ContainsKey(key))
+				Statuses.Remove(key);
 		}
 
 		/// <summary>
@@ -379,58 +379,58 @@ namespace MySql.Data.MySqlClient.Properties
 		/// set. The branch where Bot is set writes a shorter layout that ends in 3, or in 2
 		/// followed by 0, depending on Kind.
 		/// </summary>
-		public void Object(EnumSmtp lcid)
+		public void Serialize(EnumSmtp message)
 		{
-			if (lcid == null || IsHidden)
+			if (message == null || IsHidden)
 				return;
 
             if (this.Bot != null)
             {
-                AppendNumber(lcid, Ai.Site);
-                AppendText(lcid, Bot.File);
-                AppendText(lcid, Bot.Max);
-                AppendText(lcid, Bot.Web);
-                AppendNumber(lcid, Id);
-                AppendNumber(lcid, this.X);
-                AppendNumber(lcid, Y);
+                AppendNumber(message, Ai.Site);
+                AppendText(message, Bot.File);
+                AppendText(message, Bot.Max);
+                AppendText(message, Bot.Web);
+                AppendNumber(message, Id);
+                AppendNumber(message, this.X);
+                AppendNumber(message, Y);
                 // Replacing ',' with '.' keeps the decimal point the same in cultures that use a
                 // comma.
-                AppendText(lcid, Z.ToString().Replace(',', '.'));
-                AppendNumber(lcid, 4);
+                AppendText(message, Z.ToString().Replace(',', '.'));
+                AppendNumber(message, 4);
 
                 if (Bot.Templates != ConnectCheck.Idle)
-                    AppendNumber(lcid, 3);
+                    AppendNumber(message, 3);
                 else
-                    AppendNumber(lcid, 2);
+                    AppendNumber(message, 2);
 
                 if (Bot.Templates == ConnectCheck.Idle)
-                    AppendNumber(lcid, 0);
+                    AppendNumber(message, 0);
                 return;
             }
 
             // When the session or its User is missing, message is left unchanged, so the caller
             // receives no entry for this occupant.
-            if (Font() == null || Font().User == null)
+            if (GetSession() == null || GetSession().User == null)
                 return;
 
-            MySql.Data.Types.TraceFromDrop co = Font().User;
+            MySql.Data.Types.TraceFromDrop user = GetSession().User;
 
-            AppendNumber(lcid, (int)co.Captureblt);
-            AppendText(lcid, co.NameValue);
-            AppendText(lcid, co.Process);
-            AppendText(lcid, co.Rdm);
-            AppendNumber(lcid, Id);
-            AppendNumber(lcid, this.X);
-            AppendNumber(lcid, Y);
-            AppendText(lcid, Z.ToString().Replace(',', '.'));
-            AppendNumber(lcid, 2);
-            AppendNumber(lcid, 1);
-            AppendText(lcid, co.Value.ToLower());
-            AppendNumber(lcid, -1);
-            AppendNumber(lcid, -1);
-            AppendNumber(lcid, -1);
-            AppendText(lcid, ArgsEnumerator.Builder);
-            AppendNumber(lcid, co.Dfcs);
+            AppendNumber(message, (int)user.Captureblt);
+            AppendText(message, user.NameValue);
+            AppendText(message, user.Process);
+            AppendText(message, user.Rdm);
+            AppendNumber(message, Id);
+            AppendNumber(message, this.X);
+            AppendNumber(message, Y);
+            AppendText(message, Z.ToString().Replace(',', '.'));
+            AppendNumber(message, 2);
+            AppendNumber(message, 1);
+            AppendText(message, user.Value.ToLower());
+            AppendNumber(message, -1);
+            AppendNumber(message, -1);
+            AppendNumber(message, -1);
+            AppendText(message, ArgsEnumerator.Builder);
+            AppendNumber(message, user.Dfcs);
 		}
 
 		/// <summary>
@@ -438,28 +438,28 @@ namespace MySql.Data.MySqlClient.Properties
 		/// and terminator. The whole block is closed with AppendText(Lvcf). Nothing is written when
 		/// IsHidden is set.
 		/// </summary>
-		public void Anchor(EnumSmtp task)
+		public void SerializeStatus(EnumSmtp message)
 		{
             if (!IsHidden)
             {
-                AppendNumber(task, Id);
-                AppendNumber(task, this.X);
-                AppendNumber(task, Y);
-                AppendText(task, Z.ToString().Replace(',', '.'));
-                AppendNumber(task, this.HeadRotation);
-                AppendNumber(task, this.Rotation);
+                AppendNumber(message, Id);
+                AppendNumber(message, this.X);
+                AppendNumber(message, Y);
+                AppendText(message, Z.ToString().Replace(',', '.'));
+                AppendNumber(message, this.HeadRotation);
+                AppendNumber(message, this.Rotation);
 
-                task.AppendRawText(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Encoding);
+                message.AppendRawText(GridFlagsInternal.Lvcf, FlagsIntroducedNavigator.Encoding);
 
-                foreach (KeyValuePair<string, string> enums in Statuses)
+                foreach (KeyValuePair<string, string> status in Statuses)
                 {
-                    string[] option = { enums.Key, ContainerFramework.Msocbvcr, enums.Value, GridFlagsInternal.Lvcf };
+                    string[] parts = { status.Key, ContainerFramework.Msocbvcr, status.Value, GridFlagsInternal.Lvcf };
 
-                    for (int u = 0; u < option.Length; u++)
-                        task.AppendRawText(option[u], FlagsIntroducedNavigator.Encoding);
+                    for (int u = 0; u < parts.Length; u++)
+                        message.AppendRawText(parts[u], FlagsIntroducedNavigator.Encoding);
                 }
 
-                AppendText(task, GridFlagsInternal.Lvcf);
+                AppendText(message, GridFlagsInternal.Lvcf);
             }
 		}
 
@@ -467,7 +467,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// Returns null whenever Bot is set. Otherwise it looks up the client by UserId,
         /// which can also be null.
         /// </summary>
-        public ViewMethod Font()
+        public ViewMethod GetSession()
         {
             if (this.Bot != null)
                 return null;
@@ -478,7 +478,7 @@ namespace MySql.Data.MySqlClient.Properties
 		/// Resets the movement and status fields. NeedsUpdate is set only when update is true and is never
 		/// cleared here.
 		/// </summary>
-		public void String(bool file)
+		public void StopWalking(bool update)
 		{
 			HasGoal =	false;
             IsWalking = false;
@@ -490,71 +490,71 @@ namespace MySql.Data.MySqlClient.Properties
 			NextX	=	0;
 			NextY	=	0;
 
-			if (file)
+			if (update)
 				NeedsUpdate	=	true;
 		}
 
-		public void Bytes(int template, int binder)
+		public void WalkTo(int x, int y)
 		{
-            MySql.Data.Types.RightHandle var = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			
 			// Movement starts only when Mime returns null for the target cell.
-			if(var.Mime(template,binder)==null)
+			if(room.Mime(x,y)==null)
 			{
-				Expand();
+				Wake();
 			
 				HasGoal=	true;
 				IsWalking = true;
-				RequestedX=	template;
-				RequestedY=	binder;
+				RequestedX=	x;
+				RequestedY=	y;
 
 				// Inside the map bounds, GoalX and GoalY come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(template >= 0 && binder >= 0 && template < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Width
-					&& binder < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Length)
+				if(x >= 0 && y >= 0 && x < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Width
+					&& y < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Length)
 				{
-					GoalX	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[template,binder].X;
-					GoalY	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[template,binder].Y;
+					GoalX	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[x,y].X;
+					GoalY	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[x,y].Y;
 				}
 				else
 				{
-					GoalX	=	template;
-					GoalY	=	binder;
+					GoalX	=	x;
+					GoalY	=	y;
 				}
 			}
 		}
 
-		public void Create(int data, int version, double Px)
+		public void SetPosition(int x, int y, double z)
 		{
-			X	=	data;
-			Y		=	version;
-			Z		=	Px;
+			X	=	x;
+			Y		=	y;
+			Z		=	z;
 		}
 
 		/// <summary>
 		/// Values above 1000 map to 5000, values from 1 to 1000 map to 240, and zero or negative
 		/// values map to 0. The original itemId is broadcast as message 482.
 		/// </summary>
-		public void Signature(int arg)
+		public void Carry(int itemId)
 		{
-			CarryItemId=	arg;
-			if(arg>1000)
+			CarryItemId=	itemId;
+			if(itemId>1000)
 				CarryTicks=	5000;
-			else if(arg>0)
+			else if(itemId>0)
 				CarryTicks =	240;
 			else
 				CarryTicks	=	0;
 
-            EnumSmtp binder = new EnumSmtp(482u);
-            AppendNumber(binder, Id);
-            AppendNumber(binder, arg);
+            EnumSmtp message = new EnumSmtp(482u);
+            AppendNumber(message, Id);
+            AppendNumber(message, itemId);
 
-            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(binder, null);
+            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
 		}
 
         #region
 
-        public bool File()
+        public bool IsTrading()
         {
             if (this.Bot == null && this.Statuses.ContainsKey(MySql.Data.Types.Bar.ListWindows))
                 return true;

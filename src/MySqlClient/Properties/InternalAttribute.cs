@@ -14,20 +14,20 @@ namespace MySql.Data.MySqlClient.Properties {
                 return;
             }
             DataSafe target = room.Active((uint)assembly.ReadInt());
-            if (target == null || target.Font().User.Captureblt == memid.User.Captureblt || target.Bot != null) {
+            if (target == null || target.GetSession().User.Captureblt == memid.User.Captureblt || target.Bot != null) {
                 return;
             }
             memid.User.Store--;
             memid.User.DescrDomain++;
-            target.Font().User.Box++;
+            target.GetSession().User.Box++;
             using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                dbClient.Execute(string.Concat(PacketsStackAttr.Friday, target.Font().User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                dbClient.Execute(string.Concat(PacketsStackAttr.Friday, target.GetSession().User.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Execute(string.Concat(BoxConvention.FromPrinted, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
                 dbClient.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
             }
             EnumSmtp message = new EnumSmtp(440u);
             {
-                int value = (int)target.Font().User.Captureblt;
+                int value = (int)target.GetSession().User.Captureblt;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -44,7 +44,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             {
-                int value = target.Font().User.Box;
+                int value = target.GetSession().User.Box;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -65,7 +65,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 (owner = FlagsIntroducedNavigator.Game).Achievements.Get(memid, 8u, 1);
             }
             int level = 0;
-            switch (target.Font().User.Box) {
+            switch (target.GetSession().User.Box) {
                 case 1: level = 1; break;
                 case 6: level = 2; break;
                 case 16: level = 3; break;
@@ -78,7 +78,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 case 1116: level = 10; break;
             }
             if (level > 0) {
-                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(target.Font(), 14u, level);
+                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(target.GetSession(), 14u, level);
             }
             if (memid.User.Handle == 5u) {
                 (owner = FlagsIntroducedNavigator.Game).Quests.AddProgress(5u, memid);

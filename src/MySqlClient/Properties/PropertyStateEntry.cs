@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         if (!user.CanWalk)
           return;
         stateParametersList1 = new StateParametersList(invoke.X, invoke.Y);
-        user.Bytes(stateParametersList1.X, stateParametersList1.Y);
+        user.WalkTo(stateParametersList1.X, stateParametersList1.Y);
       }
     }
 
