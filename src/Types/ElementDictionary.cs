@@ -11,15 +11,15 @@ namespace MySql.Data.Types
 
         #region Public Methods
         
-        public override void Add()
+        public override void OnPlaced()
         {
-            this.Room().Serialize(this.Verb).Chat(null, FtpOrientation.Font, true);
-            this.Room().Serialize(this.Verb).Chat(null, MySql.Data.MySqlClient.Builder.Grid, false);
+            this.Room().Serialize(this.UnitId).Chat(null, FtpOrientation.Font, true);
+            this.Room().Serialize(this.UnitId).Chat(null, MySql.Data.MySqlClient.Builder.Grid, false);
         }
 
         public override void Location(bool result) { }
 
-        public override void Create()
+        public override void OnTick()
         {
             // Context and Type are separate countdowns in ticks: a random line is said when
             // Context reaches zero, and a move happens when Type reaches zero.
@@ -29,13 +29,13 @@ namespace MySql.Data.Types
             }
             else
             {
-                if (this.Room().Serialize(this.Verb) != null && this.Room().Serialize(this.Verb).Bot != null)
+                if (this.Room().Serialize(this.UnitId) != null && this.Room().Serialize(this.UnitId).Bot != null)
                 {
-                    ModuleSafe lines = this.Room().Serialize(this.Verb).Bot;
+                    ModuleSafe lines = this.Room().Serialize(this.UnitId).Bot;
                     if (lines.Fore.Count > 0)
                     {
                         MySql.Data.MySqlClient.SlimText z = lines.Get();
-                        this.Room().Serialize(this.Verb).Chat(null, z.Text, z.IsShout);
+                        this.Room().Serialize(this.UnitId).Chat(null, z.Text, z.IsShout);
                     }
                 }
                 Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
@@ -49,27 +49,27 @@ namespace MySql.Data.Types
             }
             int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Width);
             int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Length);
-            this.Room().Serialize(this.Verb).WalkTo(Length, I);
+            this.Room().Serialize(this.UnitId).WalkTo(Length, I);
             Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }
 
-        public override void From(MySql.Data.MySqlClient.Properties.DataSafe partitioned)  { }
+        public override void OnUserEnter(MySql.Data.MySqlClient.Properties.DataSafe partitioned)  { }
 
-        public override void Read(MySql.Data.MySqlClient.Properties.ViewMethod security)
+        public override void OnUserLeave(MySql.Data.MySqlClient.Properties.ViewMethod security)
         {
             // Owner and UserName are compared case-insensitively.
             if (this.Room().Tls.ToLower() == security.User.NameValue.ToLower())
             {
-                this.Room().Method(this.Room().Serialize(this.Verb).Id, false);
+                this.Room().Method(this.Room().Serialize(this.UnitId).Id, false);
             }
         }
 
-        public override void Spin(MySql.Data.MySqlClient.Properties.DataSafe hebrew, string value)
+        public override void OnSay(MySql.Data.MySqlClient.Properties.DataSafe hebrew, string value)
         {
             // Trigger phrases are ignored when the speaker's distance, as given by GetDistance, is
             // above 8.
-            if (this.Room().Display(this.Room().Serialize(this.Verb).X, this.Room().Serialize(this.Verb).Y, hebrew.X, hebrew.Y) > 8) return;
-            ModuleSafe responses = this.Room().Serialize(this.Verb) != null ? this.Room().Serialize(this.Verb).Bot : null;
+            if (this.Room().Display(this.Room().Serialize(this.UnitId).X, this.Room().Serialize(this.UnitId).Y, hebrew.X, hebrew.Y) > 8) return;
+            ModuleSafe responses = this.Room().Serialize(this.UnitId) != null ? this.Room().Serialize(this.UnitId).Bot : null;
             MySql.Data.MySqlClient.CertificateQuota w;
             // FindResponse returns null when the spoken text matches no stored trigger, and then
             // nothing is sent; bot itself is used here even if it is null.
@@ -79,16 +79,16 @@ namespace MySql.Data.Types
                 string tag = w.ResponseType.ToLower();
                 if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
                 {
-                    this.Room().Serialize(this.Verb).Chat(null, w.Response, false);
+                    this.Room().Serialize(this.UnitId).Chat(null, w.Response, false);
                 }
                 else if (tag == ValueManager.Table)
                 {
-                    this.Room().Serialize(this.Verb).Chat(null, w.Response, true);
+                    this.Room().Serialize(this.UnitId).Chat(null, w.Response, true);
                 }
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
                     MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(25u);
-                    int number = this.Room().Serialize(this.Verb).Id;
+                    int number = this.Room().Serialize(this.UnitId).Id;
                     // Six bytes hold one byte of two bits plus five of six bits, enough for the
                     // full magnitude of any int.
                     byte[] buffer = new byte[6];
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
             }
         }
 
-        public override void Before(MySql.Data.MySqlClient.Properties.DataSafe timeout, string menu)
+        public override void OnShout(MySql.Data.MySqlClient.Properties.DataSafe timeout, string menu)
         {
         }
         #endregion
@@ -133,7 +133,7 @@ namespace MySql.Data.Types
 
         private RightHandle Room()
         {
-            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Hook);
+            return MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
         }
 
         #endregion

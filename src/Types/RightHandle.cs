@@ -145,7 +145,7 @@ namespace MySql.Data.Types
                     unit.Pet = pet;
                     unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
                     unit.Ai = new ElementDictionary();
-                    unit.Ai.Get((int)pet.Id, unit.Id, this.Settitlew);
+                    unit.Ai.Initialize((int)pet.Id, unit.Id, this.Settitlew);
                     unit.SetPosition(pet.X, pet.Y, pet.Z);
                     pet.UnitId = unit.Id;
                 }
@@ -167,10 +167,10 @@ namespace MySql.Data.Types
                     DataSafe unit = this.Add(0u);
                     unit.Bot = bot;
                     unit.Ai = new ElementDictionary();
-                    unit.Ai.Get((int)bot.Closed, unit.Id, this.Settitlew);
+                    unit.Ai.Initialize((int)bot.Closed, unit.Id, this.Settitlew);
                     unit.SetPosition(bot.X, bot.Y, bot.Z);
                     unit.Rotation = unit.HeadRotation = bot.Rotation;
-                    this.Run(unit.Ai.Add);
+                    this.Run(unit.Ai.OnPlaced);
                 }
             }
             this.Button = true;
@@ -302,7 +302,7 @@ namespace MySql.Data.Types
             this.Disconnect(seen, new List<uint> { user.Captureblt });
             foreach (DataSafe bot in all)
                 if (bot.Ai != null)
-                    this.Run(() => bot.Ai.From(unit));
+                    this.Run(() => bot.Ai.OnUserEnter(unit));
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace MySql.Data.Types
                 this.Remove(unit);
                 foreach (DataSafe bot in this.Units())
                     if (bot.Ai != null)
-                        this.Run(() => bot.Ai.Read(session));
+                        this.Run(() => bot.Ai.OnUserLeave(session));
             }
             if (notify)
                 session.Send(new EnumSmtp(LeftMessage));
@@ -373,7 +373,7 @@ namespace MySql.Data.Types
                 foreach (DataSafe unit in this.Units())
                 {
                     if (unit.Ai != null)
-                        this.Run(unit.Ai.Create);
+                        this.Run(unit.Ai.OnTick);
                     this.Run(() => this.Walk(unit));
                     if (unit.Bot == null && ++unit.IdleCount >= IdleTicks && !unit.IsIdle)
                     {

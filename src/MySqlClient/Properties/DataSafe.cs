@@ -330,9 +330,9 @@ namespace MySql.Data.MySqlClient.Properties
                     if (other.Bot != null)
                     {
                         if (shout)
-                            other.Ai.Before(this, text);
+                            other.Ai.OnShout(this, text);
                         else
-                            other.Ai.Spin(this, text);
+                            other.Ai.OnSay(this, text);
                     }
                 }
 
@@ -386,7 +386,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             if (this.Bot != null)
             {
-                AppendNumber(message, Ai.Site);
+                AppendNumber(message, Ai.BotId);
                 AppendText(message, Bot.File);
                 AppendText(message, Bot.Max);
                 AppendText(message, Bot.Web);

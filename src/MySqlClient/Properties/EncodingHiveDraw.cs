@@ -1,37 +1,37 @@
 namespace MySql.Data.MySqlClient.Properties
 {
     /// <summary>
-    /// Abstract base class. Subclasses supply the operations, while Get sets the three shared
+    /// Abstract base class. Subclasses supply the operations, while Initialize sets the three shared
     /// fields in one call.
     /// </summary>
     public abstract class EncodingHiveDraw
     {
-        public int Site;
-        public int Verb;
-        public uint Hook;
+        public int BotId;
+        public int UnitId;
+        public uint RoomId;
         
-        public abstract void Add();
+        public abstract void OnPlaced();
 
         public abstract void Location(bool result);
 
-        public abstract void Create();
+        public abstract void OnTick();
 
-        public abstract void From(DataSafe data);
+        public abstract void OnUserEnter(DataSafe unit);
 
-        public abstract void Read(ViewMethod label);
+        public abstract void OnUserLeave(ViewMethod session);
 
-        public abstract void Spin(DataSafe value, string start);
+        public abstract void OnSay(DataSafe speaker, string text);
 
-        public abstract void Before(DataSafe @params, string value);
+        public abstract void OnShout(DataSafe speaker, string text);
 
         /// <summary>
-        /// The parameters are stored in order: botId to Site, unitId to Verb, roomId to Hook.
+        /// The parameters are stored in order: botId to BotId, unitId to UnitId, roomId to RoomId.
         /// </summary>
-        public void Get(int protection, int options, uint start)
+        public void Initialize(int botId, int unitId, uint roomId)
         {
-            this.Site = protection;
-            Verb = options;
-            Hook = start;
+            this.BotId = botId;
+            UnitId = unitId;
+            RoomId = roomId;
         }
     }
 }
