@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
                 message.AppendBytes(WireEncoding.EncodeInt(0));
                 message.AppendBytes(WireEncoding.EncodeInt(5));
                 message.AppendBytes(WireEncoding.EncodeInt(0));
-                message.AppendBytes(WireEncoding.EncodeInt(item.GetDefinition().Length));
+                message.AppendBytes(WireEncoding.EncodeInt(item.GetDefinition().SpriteId));
                 message.AppendBytes(WireEncoding.EncodeInt((int)item.Id));
 
                 text = ArgsEnumerator.Builder;

@@ -64,7 +64,7 @@ namespace MySql.Data.MySqlClient
 			Room = room;
 			// A missing definition is reported, and the item is built no further.
 			if (GetDefinition() == null) { BarElement.Changed(KeyFunc.Registration + definitionId); return; }
-			string interaction = GetDefinition().Event.ToLower();
+			string interaction = GetDefinition().Interaction.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 			{
 				TickCountdown = 0;
@@ -97,9 +97,9 @@ namespace MySql.Data.MySqlClient
 			}
 			// IsFloorItem and IsWallItem come from the same Strip value, so at most one of them is true.
 			// This choice selects the Serialize format.
-			IsWallItem = GetDefinition().Strip == 'i';
-			IsFloorItem = GetDefinition().Strip == 's';
-			Tiles = GetRoom().Authenticate(GetDefinition().Encrypted, GetDefinition().Label, X, Y, rotation);
+			IsWallItem = GetDefinition().Type == 'i';
+			IsFloorItem = GetDefinition().Type == 's';
+			Tiles = GetRoom().Authenticate(GetDefinition().Width, GetDefinition().Length, X, Y, rotation);
 		}
 		/// <summary>
 		/// Tiles depends on position and rotation, so it is rebuilt whenever they change.
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient
 			X = x;
 			Y = y;
 			Z = z;
-			Tiles = GetRoom().Authenticate(GetDefinition().Encrypted, GetDefinition().Label, X, Y, Rotation);
+			Tiles = GetRoom().Authenticate(GetDefinition().Width, GetDefinition().Length, X, Y, Rotation);
 		}
 		public void Tick()
 		{
@@ -120,7 +120,7 @@ namespace MySql.Data.MySqlClient
 				return;
 			TickPending = false;
 			TickCountdown = 0;
-			string interaction = GetDefinition().Event.ToLower();
+			string interaction = GetDefinition().Interaction.ToLower();
 			if (interaction == SortedMemberFork.EnumHandle)
 			{
 				DataSafe user = null;
@@ -355,7 +355,7 @@ namespace MySql.Data.MySqlClient
 				{
 					user.IsDrawnIn = false;
 					user.CanWalk = true;
-					user.Carry(GetDefinition().Exists[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().Exists.Count - 1)]);
+					user.Carry(GetDefinition().VendingItemIds[FlagsIntroducedNavigator.RandomNumber(0, GetDefinition().VendingItemIds.Count - 1)]);
 				}
 				InteractingUserId = 0;
 				ExtraData = HandlerOperatorLookup.Brush;
@@ -552,7 +552,7 @@ namespace MySql.Data.MySqlClient
 			if (IsFloorItem)
 			{
 				AppendNumber(message, (int)Id);
-				AppendNumber(message, GetDefinition().Length);
+				AppendNumber(message, GetDefinition().SpriteId);
 				AppendNumber(message, X);
 				AppendNumber(message, Y);
 				AppendNumber(message, Rotation);
@@ -562,18 +562,18 @@ namespace MySql.Data.MySqlClient
 				AppendNumber(message, 0);
 				AppendText(message, ExtraData);
 				AppendNumber(message, -1);
-				message.AppendBoolean(GetDefinition().Event.ToLower() != IndexAsync.Queued);
+				message.AppendBoolean(GetDefinition().Interaction.ToLower() != IndexAsync.Queued);
 			}
 			else if (IsWallItem)
 			{
 				AppendText(message, Id.ToString());
-				AppendNumber(message, GetDefinition().Length);
+				AppendNumber(message, GetDefinition().SpriteId);
 				AppendText(message, WallPosition);
-				if (GetDefinition().Event.ToLower() == ItemEntry.Process)
+				if (GetDefinition().Interaction.ToLower() == ItemEntry.Process)
 					AppendText(message, ExtraData.Split(' ')[0]);
 				else
 					AppendText(message, ExtraData);
-				message.AppendBoolean(GetDefinition().Event.ToLower() != IndexAsync.Queued);
+				message.AppendBoolean(GetDefinition().Interaction.ToLower() != IndexAsync.Queued);
 			}
 		}
 		/// <summary>
@@ -638,7 +638,7 @@ namespace MySql.Data.MySqlClient
 		/// </summary>
 		public ArrayInternalElement GetHandler()
 		{
-			string interaction = GetDefinition().Event.ToLower();
+			string interaction = GetDefinition().Interaction.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 				return new CounterIndexerReference();
 			if (interaction == SoapGridMore.AlignmentJit)
@@ -656,7 +656,7 @@ namespace MySql.Data.MySqlClient
 			if (interaction == EditOifi.Horiz)
 				return new LayoutGrid();
 			if (interaction == ArgumentData.Last)
-				return new ComparerEvidenceGrid(GetDefinition().Name);
+				return new ComparerEvidenceGrid(GetDefinition().StateCount);
 			if (interaction == EntryEmf.Scaling)
 				return new InfoObjectHandle();
 			if (interaction == PolicyTypeMembership.IndexDuplex)
@@ -695,7 +695,7 @@ namespace MySql.Data.MySqlClient
 				return new Internal();
 			if (interaction == Band.Tool)
 				return new PropertyStateEntry();
-			return new AccessibleWrapperCng(GetDefinition().Name);
+			return new AccessibleWrapperCng(GetDefinition().StateCount);
 		}
 		/// <summary>
 		/// Returns the tile one step away from the item along its rotation: 0 gives y-1, 2 gives

@@ -162,7 +162,7 @@ namespace MySql.Data.MySqlClient
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
       MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Channel);
-      message.AppendBoolean(item.Defined().AssemblyRascs);
+      message.AppendBoolean(item.Defined().CanGift);
       session.Send(message);
     }
   }

@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient
 				{
 					message.AppendBytes(EncodeInt(0));
 				}
-				message.AppendBytes(EncodeInt(item.GetDefinition().Length));
+				message.AppendBytes(EncodeInt(item.GetDefinition().SpriteId));
 				message.AppendBytes(EncodeInt((int)item.Id));
 				AppendString(message, ArgsEnumerator.Builder);
 				message.AppendRawText(RewriterCollection.Matching, FlagsIntroducedNavigator.Encoding);

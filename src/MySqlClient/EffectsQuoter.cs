@@ -23,30 +23,30 @@ namespace MySql.Data.MySqlClient
 		{
 			message.AppendBytes(EncodeInt((int)Id));
 			if (Definition == null) BarElement.Changed(string.Concat(FileAsync.Len, DefinitionId));
-			string value = Definition.Strip.ToString().ToUpper();
+			string value = Definition.Type.ToString().ToUpper();
 			AppendString(message, value);
 			message.AppendBytes(EncodeInt((int)Id));
-			message.AppendBytes(EncodeInt(Definition.Length));
+			message.AppendBytes(EncodeInt(Definition.SpriteId));
 			int kind;
 			// The checks run in this order, so a center containing more than one marker takes the
 			// first match.
-			if (Definition.Center.Contains(GeneratorMetadataComparer.Stop))
+			if (Definition.ItemName.Contains(GeneratorMetadataComparer.Stop))
 				kind = 3;
-			else if (Definition.Center.Contains(Handler.Crypt))
+			else if (Definition.ItemName.Contains(Handler.Crypt))
 				kind = 2;
-			else if (Definition.Center.Contains(DataCollectionPara.Spi))
+			else if (Definition.ItemName.Contains(DataCollectionPara.Spi))
 				kind = 4;
 			else
 				kind = 0;
 			message.AppendBytes(EncodeInt(kind));
 			AppendString(message, ExtraData);
 			message.AppendBoolean(Definition.Same);
-			message.AppendBoolean(Definition.None);
+			message.AppendBoolean(Definition.CanTrade);
 			message.AppendBoolean(Definition.Tbs);
 			message.AppendBoolean(FlagsIntroducedNavigator.Game.Catalogue.Code.CanSell(this));
 			message.AppendBytes(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
-			if (Definition.Strip == 's')
+			if (Definition.Type == 's')
 			{
 				AppendString(message, ArgsEnumerator.Builder);
 				message.AppendBytes(EncodeInt(-1));

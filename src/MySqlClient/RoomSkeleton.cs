@@ -273,7 +273,7 @@ namespace MySql.Data.Types
             dialog.AppendInt(0);
             dialog.AppendInt(5);
             dialog.AppendInt(0);
-            dialog.AppendInt(item.GetDefinition().Length);
+            dialog.AppendInt(item.GetDefinition().SpriteId);
             dialog.AppendInt((int)item.Id);
             dialog.AppendString(MySql.Data.MySqlClient.ArgsEnumerator.Builder);
             dialog.AppendInt(1);

@@ -15,10 +15,10 @@ namespace MySql.Data.Types
       if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.Msg))) == null) return;
       CertDefinitionCached record;
       if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.ReadInt()))) == null) return;
-      if (record.GetDefinition().Center.StartsWith(SwitchEntry.Entry) || record.GetDefinition().Center.StartsWith(ConstantGridArgs.StyleReceive))
+      if (record.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || record.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;
-        ival = record.GetDefinition().Center.Split('_');
+        ival = record.GetDefinition().ItemName.Split('_');
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {

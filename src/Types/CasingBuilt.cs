@@ -28,7 +28,7 @@ namespace MySql.Data.Types
       message.AppendBytes(EncodeWireInt(0));
       message.AppendBytes(EncodeWireInt(0));
       message.AppendBytes(EncodeWireInt(0));
-      message.AppendBytes(EncodeWireInt(provider.GetDefinition().Length));
+      message.AppendBytes(EncodeWireInt(provider.GetDefinition().SpriteId));
       message.AppendBytes(EncodeWireInt((int) provider.Id));
       string entries = provider.Entries;
       message.AppendRawText(entries, FlagsIntroducedNavigator.Encoding);

@@ -12,7 +12,7 @@ namespace MySql.Data.Types {
                 if (x.Hash(array, true)) {
                     CertDefinitionCached cache = x.GetUpdate((uint)subcategory.ReadInt());
                     if (cache != null) {
-                        string action = (cache.GetDefinition().Event).ToLower();
+                        string action = (cache.GetDefinition().Interaction).ToLower();
                         // ToLower never returns null, so only the comparison decides the branch.
                         if (action == null || action != ItemEntry.Process) {
                             x.Height(array, cache.Id, false);

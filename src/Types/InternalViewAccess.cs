@@ -43,7 +43,7 @@ namespace MySql.Data.Types
       if((statement = file.User.Provider.GetItem(value)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Event.ToLower();
+      string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Interaction.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
       {

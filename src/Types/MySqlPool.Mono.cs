@@ -24,7 +24,7 @@ namespace MySql.Data.Types
                 smtp.AppendBytes(WireInt.Encode(5));
                 smtp.AppendBytes(WireInt.Encode(1));
                 smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
-                smtp.AppendBytes(WireInt.Encode(prompt.GetDefinition().Length));
+                smtp.AppendBytes(WireInt.Encode(prompt.GetDefinition().SpriteId));
                 smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
                 selector.Send(smtp);
             }
@@ -151,7 +151,7 @@ namespace MySql.Data.MySqlClient
                 return;
             GenericView side = trade.Locked(session.User.Captureblt);
             MySql.Data.MySqlClient.EffectsQuoter item = session.User.Provider.GetItem((uint) message.ReadInt());
-            if (side == null || item == null || !item.Definition.None)
+            if (side == null || item == null || !item.Definition.CanTrade)
                 return;
             lock (side.Items)
             {

@@ -594,7 +594,7 @@ namespace MySql.Data.Types
                 {
                     if (tile.X < 0 || tile.Y < 0 || tile.X >= model.Width || tile.Y >= model.Length || map.Grid[tile.X, tile.Y] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.X, tile.Y] = item.GetDefinition().Sit ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().Walk ? (byte)global::System.Math.Round(this.Next(tile.X, tile.Y, this.Try(tile.X, tile.Y))) : byte.MaxValue;
+                    map.Grid[tile.X, tile.Y] = item.GetDefinition().CanSitOn ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().CanWalkOn ? (byte)global::System.Math.Round(this.Next(tile.X, tile.Y, this.Try(tile.X, tile.Y))) : byte.MaxValue;
                 }
             }
             this.Count = count;
@@ -665,7 +665,7 @@ namespace MySql.Data.Types
                 return false;
             if (!any)
                 foreach (CertDefinitionCached item in this.Try(x, y))
-                    if (!stack || !item.GetDefinition().Stack)
+                    if (!stack || !item.GetDefinition().CanStackOn)
                         return false;
             return true;
         }
@@ -870,7 +870,7 @@ namespace MySql.Data.Types
         {
             foreach (CertDefinitionCached item in this.Try(trigger.X, trigger.Y))
             {
-                if (item != trigger && !item.GetDefinition().Event.ToLower().StartsWith("action_"))
+                if (item != trigger && !item.GetDefinition().Interaction.ToLower().StartsWith("action_"))
                     continue;
                 item.ExtraData = ToolTray.Isolation;
                 item.UpdateState(false, true);
@@ -891,14 +891,14 @@ namespace MySql.Data.Types
             if (!item.IsFloorItem)
                 return false;
             double height = 0;
-            foreach (TypeListenerSection tile in this.Authenticate(item.GetDefinition().Encrypted, item.GetDefinition().Label, x, y, rotation).Values)
+            foreach (TypeListenerSection tile in this.Authenticate(item.GetDefinition().Width, item.GetDefinition().Length, x, y, rotation).Values)
             {
                 if (!this.Pipe(tile.X, tile.Y, true, false, true, false, true))
                     return false;
                 List<CertDefinitionCached> under = this.Try(tile.X, tile.Y);
                 under.Remove(item);
                 foreach (CertDefinitionCached other in under)
-                    if (!other.GetDefinition().Stack)
+                    if (!other.GetDefinition().CanStackOn)
                         return false;
                 height = global::System.Math.Max(height, this.Next(tile.X, tile.Y, under));
             }
@@ -983,10 +983,10 @@ namespace MySql.Data.Types
         {
             int count = 0;
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                if (item.GetDefinition().Event.ToLower() == kind)
+                if (item.GetDefinition().Interaction.ToLower() == kind)
                     count++;
             foreach (CertDefinitionCached item in this.Assembly.ToArray())
-                if (item.GetDefinition().Event.ToLower() == kind)
+                if (item.GetDefinition().Interaction.ToLower() == kind)
                     count++;
             return 1 - count;
         }
@@ -1001,7 +1001,7 @@ namespace MySql.Data.Types
             bool heard = false;
             foreach (CertDefinitionCached item in this.Value.ToArray())
             {
-                if (item.GetDefinition().Event.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
+                if (item.GetDefinition().Interaction.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
                     continue;
                 this.Brush(unit, item, text);
                 heard = true;
@@ -1018,7 +1018,7 @@ namespace MySql.Data.Types
         {
             string kind = state == 0 ? MySql.Data.MySqlClient.Properties.Exception.Publickeyblobex : Funcdesc.Input;
             foreach (CertDefinitionCached item in this.Value.ToArray())
-                if (item.GetDefinition().Event.ToLower() == kind)
+                if (item.GetDefinition().Interaction.ToLower() == kind)
                     this.Brush(null, item, kind);
         }
 
@@ -1054,7 +1054,7 @@ namespace MySql.Data.Types
         {
             foreach (CertDefinitionCached item in this.Try(unit.X, unit.Y))
             {
-                if (item.GetDefinition().Event.ToLower() != InformationProviderKey.Processor || item.UnitCountdowns.ContainsKey(unit))
+                if (item.GetDefinition().Interaction.ToLower() != InformationProviderKey.Processor || item.UnitCountdowns.ContainsKey(unit))
                     continue;
                 item.UnitCountdowns[unit] = 10;
                 item.TickPending = true;

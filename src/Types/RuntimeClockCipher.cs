@@ -45,8 +45,8 @@ namespace MySql.Data.Types
             a0.AppendInt(this.Credits);
             a0.AppendInt(this.Points);
             a0.AppendInt(1);
-            a0.AppendString(definition.Strip.ToString().ToLower());
-            a0.AppendInt(definition.Length);
+            a0.AppendString(definition.Type.ToString().ToLower());
+            a0.AppendInt(definition.SpriteId);
             a0.AppendString(ArgsEnumerator.Builder);
             a0.AppendInt(this.Amount);
             a0.AppendInt(-1);

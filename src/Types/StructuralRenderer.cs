@@ -27,7 +27,7 @@ namespace MySql.Data.Types
         message.AppendRawText(member.Entries, FlagsIntroducedNavigator.Encoding);
       else
         AppendInt(message, 0);
-      AppendInt(message, member.GetDefinition().Length);
+      AppendInt(message, member.GetDefinition().SpriteId);
       AppendInt(message, (int)member.Id);
       message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);

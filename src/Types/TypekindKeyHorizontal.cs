@@ -28,7 +28,7 @@ namespace MySql.Data.Types
       }
 
       MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-      if (!owner.Definitions.Length(item.DefinitionId).None)
+      if (!owner.Definitions.Length(item.DefinitionId).CanTrade)
       {
         return;
       }
@@ -55,7 +55,7 @@ namespace MySql.Data.Types
       int multiplier = 1;
       owner = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
-      if (owner.Definitions.Length(item.DefinitionId).Strip == 'i')
+      if (owner.Definitions.Length(item.DefinitionId).Type == 'i')
       {
         multiplier++;
       }
@@ -80,7 +80,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).Length,
+          FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).SpriteId,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,

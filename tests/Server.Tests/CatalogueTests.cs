@@ -215,7 +215,7 @@ public class CatalogueTests
             var reply = client.Receive(622);
             Assert.Equal((int)offer, reply.ReadInt());
             // The flag is the definition's allow_gift as the furniture loader reads it.
-            Assert.Equal(FlagsIntroducedNavigator.Game.Catalogue.Copy(offer).Defined().AssemblyRascs ? 1 : 0, reply.ReadInt());
+            Assert.Equal(FlagsIntroducedNavigator.Game.Catalogue.Copy(offer).Defined().CanGift ? 1 : 0, reply.ReadInt());
         }
     }
 

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties {
             packet.AppendBytes(EncodeInt(0));
             // The fields follow a fixed order that the client reads positionally, so reordering
             // them breaks decoding.
-            packet.AppendBytes(EncodeInt(member.GetDefinition().Length));
+            packet.AppendBytes(EncodeInt(member.GetDefinition().SpriteId));
             packet.AppendBytes(EncodeInt((int)member.Id));
             packet.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.
-      if (item.GetDefinition().Event.ToLower() == ItemEntry.Process)
+      if (item.GetDefinition().Interaction.ToLower() == ItemEntry.Process)
       {
         EnumSmtp packet = new EnumSmtp(48);
         // Log is sent as text, not as a number.

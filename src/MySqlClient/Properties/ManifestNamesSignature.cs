@@ -9,51 +9,51 @@ namespace MySql.Data.MySqlClient.Properties
 
     public class ManifestNamesSignature
     {
-        public string Center;
-        public object Encrypted;
-        public string Event;
-        public List<int> Exists;
-        public object Label;
-        public int Length;
-        public bool Mask;
-        public int Name;
-        public bool None;
+        public string ItemName;
+        public object Width;
+        public string Interaction;
+        public List<int> VendingItemIds;
+        public object Length;
+        public int SpriteId;
+        public bool CanSell;
+        public int StateCount;
+        public bool CanTrade;
         public bool Same;
         public object Stream;
-        public char Strip;
+        public char Type;
         public bool Tbs;
-        public bool AssemblyRascs;
+        public bool CanGift;
         /// <summary>
         /// What the room reads of a definition: the height an item adds to its tile, whether
         /// others may stand on it, sit on it, walk over it.
         /// </summary>
         public double Height;
-        public bool Stack;
-        public bool Sit;
-        public bool Walk;
+        public bool CanStackOn;
+        public bool CanSitOn;
+        public bool CanWalkOn;
 
-        public ManifestNamesSignature(uint a0, int a1, string a2, string a3, string a4, int a5, int a6, double a7, bool a8, bool a9, bool a10, bool a11, bool a12, bool a13, bool a14, bool a15, string a16, int a17, string a18)
+        public ManifestNamesSignature(uint id, int spriteId, string stream, string itemName, string type, int width, int length, double height, bool canStackOn, bool canSitOn, bool canWalkOn, bool same, bool canTrade, bool canSell, bool canGift, bool tbs, string interaction, int stateCount, string vendingItemIds)
         {
-            this.Length = a1;
-            this.Stream = a2;
-            this.Center = a3;
-            this.Strip = a4.Length > 0 ? char.ToLower(a4[0]) : ' ';
-            this.Encrypted = a5;
-            this.Label = a6;
-            this.Height = a7;
-            this.Stack = a8;
-            this.Sit = a9;
-            this.Walk = a10;
-            this.Same = a11;
-            this.None = a12;
-            this.Mask = a13;
-            this.AssemblyRascs = a14;
-            this.Tbs = a15;
-            this.Event = a16;
-            this.Name = a17;
-            this.Exists = new List<int>();
-            foreach (string id in a18.Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries))
-                this.Exists.Add(int.Parse(id.Trim()));
+            this.SpriteId = spriteId;
+            this.Stream = stream;
+            this.ItemName = itemName;
+            this.Type = type.Length > 0 ? char.ToLower(type[0]) : ' ';
+            this.Width = width;
+            this.Length = length;
+            this.Height = height;
+            this.CanStackOn = canStackOn;
+            this.CanSitOn = canSitOn;
+            this.CanWalkOn = canWalkOn;
+            this.Same = same;
+            this.CanTrade = canTrade;
+            this.CanSell = canSell;
+            this.CanGift = canGift;
+            this.Tbs = tbs;
+            this.Interaction = interaction;
+            this.StateCount = stateCount;
+            this.VendingItemIds = new List<int>();
+            foreach (string part in vendingItemIds.Split(new char[] { ',' }, global::System.StringSplitOptions.RemoveEmptyEntries))
+                this.VendingItemIds.Add(int.Parse(part.Trim()));
         }
     }
 }

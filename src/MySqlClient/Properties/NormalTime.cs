@@ -29,27 +29,27 @@ namespace MySql.Data.MySqlClient.Properties
       switch (cmd.User.Handle)
       {
         case 18:
-          if (eh.GetDefinition().Center == OptionalArgs.TextDatagridviewuserdeletedrow)
+          if (eh.GetDefinition().ItemName == OptionalArgs.TextDatagridviewuserdeletedrow)
             FlagsIntroducedNavigator.Game.Quests.AddProgress(18, cmd);
           break;
         case 20:
-          if (eh.GetDefinition().Center.Contains(MibRead.Bottom))
+          if (eh.GetDefinition().ItemName.Contains(MibRead.Bottom))
             FlagsIntroducedNavigator.Game.Quests.AddProgress(20, cmd);
           break;
         case 21:
-          if (eh.GetDefinition().Center.Contains(CertItemCell.LeftVft))
+          if (eh.GetDefinition().ItemName.Contains(CertItemCell.LeftVft))
             FlagsIntroducedNavigator.Game.Quests.AddProgress(21, cmd);
           break;
         case 22:
-          if (eh.GetDefinition().Center.Contains(ColorAttributeValue.Sharing))
+          if (eh.GetDefinition().ItemName.Contains(ColorAttributeValue.Sharing))
             FlagsIntroducedNavigator.Game.Quests.AddProgress(22, cmd);
           break;
         case 23:
-          if (eh.GetDefinition().Center.Contains(AttributeRuntime.Ttm))
+          if (eh.GetDefinition().ItemName.Contains(AttributeRuntime.Ttm))
             FlagsIntroducedNavigator.Game.Quests.AddProgress(23, cmd);
           break;
         case 24:
-          if (eh.GetDefinition().Center.Contains(EventModule.Plain))
+          if (eh.GetDefinition().ItemName.Contains(EventModule.Plain))
             FlagsIntroducedNavigator.Game.Quests.AddProgress(24, cmd);
           break;
       }

@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
         existingColors.AppendInt(0);
 
         // The field order here is the wire layout, so any reordering breaks what the client reads.
-        existingColors.AppendInt(item.GetDefinition().Length);
+        existingColors.AppendInt(item.GetDefinition().SpriteId);
         existingColors.AppendInt(item.Id);
 
         existingColors.AppendString(item.Entries);

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (room != null && room.Hash(height, true) == true)
             {
                 CertDefinitionCached item = room.GetUpdate((uint)value.ReadInt());
-                if (item != null && item.GetDefinition().Event.ToLower() == ItemEntry.Process)
+                if (item != null && item.GetDefinition().Interaction.ToLower() == ItemEntry.Process)
                 {
                     // Returning here ends the handler; all other cases fall through and do
                     // nothing.
