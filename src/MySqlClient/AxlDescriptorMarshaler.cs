@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
       int effectId = request.ReadInt();
       FromGetEvent effect = effects.GetEffect(effectId, false);
       // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.
-      if (effect == null || effect.Set() || effect.Reentrant)
+      if (effect == null || effect.IsExpired() || effect.IsActivated)
       {
         return;
       }
@@ -37,12 +37,12 @@ namespace MySql.Data.MySqlClient
 
       // The flag and timestamp are set only after the database write returns. An exception there
       // leaves the entry unmarked.
-      effect.Reentrant = true;
-      effect.Month = FlagsIntroducedNavigator.UnixTime();
+      effect.IsActivated = true;
+      effect.ActivatedTime = FlagsIntroducedNavigator.UnixTime();
 
       EnumSmtp message = new EnumSmtp(462u);
-      message.AppendBytes(EncodeInt(effect.Success));
-      message.AppendBytes(EncodeInt(effect.Context));
+      message.AppendBytes(EncodeInt(effect.EffectId));
+      message.AppendBytes(EncodeInt(effect.Duration));
       // The reply goes to effects.Session rather than back through session.
       effects.Session.Send(message);
     }

@@ -174,8 +174,8 @@ namespace MySql.Data.MySqlClient
 								user.TeleportCountdown = 1;
 							// Without a link, or with a link whose room resolves to 0, the user is
 							// pushed back out to the front tile instead of being moved.
-							uint linkedItemId = SymbolEqual.Identifier(Id);
-							if (linkedItemId == 0 || SymbolEqual.Left(linkedItemId) == 0)
+							uint linkedItemId = SymbolEqual.GetLinkedItemId(Id);
+							if (linkedItemId == 0 || SymbolEqual.GetItemRoomId(linkedItemId) == 0)
 							{
 								user.IsDrawnIn = false;
 								user.CanWalk = true;
@@ -193,8 +193,8 @@ namespace MySql.Data.MySqlClient
 								}
 								else
 								{
-									linkedItemId = SymbolEqual.Identifier(Id);
-									uint linkedRoomId = SymbolEqual.Left(linkedItemId);
+									linkedItemId = SymbolEqual.GetLinkedItemId(Id);
+									uint linkedRoomId = SymbolEqual.GetItemRoomId(linkedItemId);
 									// A link into the same room moves the user directly. A link
 									// into another room queues a room-change request instead, but
 									// only when IndexNet is null.

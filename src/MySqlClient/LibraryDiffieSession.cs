@@ -150,10 +150,10 @@ namespace MySql.Data.Types
                 foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
                     // When activatedOnly is true, only entries with IsActivated set are considered.
-                    if (!activatedOnly || effect.Reentrant)
+                    if (!activatedOnly || effect.IsActivated)
                     {
                         // An entry matches only when IsExpired() is false and its EffectId equals the id.
-                        if (!effect.Set() && effect.Success == effectId)
+                        if (!effect.IsExpired() && effect.EffectId == effectId)
                         {
                             return true;
                         }
@@ -185,9 +185,9 @@ namespace MySql.Data.Types
             {
                 foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
-                    if (!activatedOnly || effect.Reentrant)
+                    if (!activatedOnly || effect.IsActivated)
                     {
-                        if (effect.Success == effectId)
+                        if (effect.EffectId == effectId)
                         {
                             return effect;
                         }
@@ -240,7 +240,7 @@ namespace MySql.Data.Types
             {
                 foreach (MySql.Data.MySqlClient.Properties.FromGetEvent effect in Effects)
                 {
-                    value = effect.Success;
+                    value = effect.EffectId;
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -256,7 +256,7 @@ namespace MySql.Data.Types
                     Array.Copy(buffer, encoded, length);
                     result.AppendBytes(encoded);
 
-                    value = effect.Context;
+                    value = effect.Duration;
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -272,9 +272,9 @@ namespace MySql.Data.Types
                     Array.Copy(buffer, encoded, length);
                     result.AppendBytes(encoded);
 
-                    result.AppendBoolean(!effect.Reentrant);
+                    result.AppendBoolean(!effect.IsActivated);
 
-                    value = effect.Ondblclick();
+                    value = effect.GetSecondsLeft();
                     buffer = new byte[6];
                     length = 1;
                     sign = value < 0 ? 4 : 0;
@@ -545,21 +545,21 @@ namespace MySql.Data.MySqlClient.Properties
             Goal = goal;
             // Every cell copies X and Y from goal and takes its height from
             // map.GetHeight at its own coordinates.
-            Center = new Net(x, y, goal.Read, goal.ReadShift, map.GetHeight(x, y), isRunning);
+            Center = new Net(x, y, goal.X, goal.Y, map.GetHeight(x, y), isRunning);
             Neighbors = new Net[8];
             // When diagonals is false, the diagonal slots keep their default, so callers reading Neighbors
             // must allow for that.
             if (diagonals)
             {
-                Neighbors[1] = new Net(x - 1, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y - 1), isRunning);
-                Neighbors[3] = new Net(x - 1, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y + 1), isRunning);
-                Neighbors[5] = new Net(x + 1, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y + 1), isRunning);
-                Neighbors[7] = new Net(x + 1, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y - 1), isRunning);
+                Neighbors[1] = new Net(x - 1, y - 1, goal.X, goal.Y, map.GetHeight(x - 1, y - 1), isRunning);
+                Neighbors[3] = new Net(x - 1, y + 1, goal.X, goal.Y, map.GetHeight(x - 1, y + 1), isRunning);
+                Neighbors[5] = new Net(x + 1, y + 1, goal.X, goal.Y, map.GetHeight(x + 1, y + 1), isRunning);
+                Neighbors[7] = new Net(x + 1, y - 1, goal.X, goal.Y, map.GetHeight(x + 1, y - 1), isRunning);
             }
-            Neighbors[0] = new Net(x, y - 1, goal.Read, goal.ReadShift, map.GetHeight(x, y - 1), isRunning);
-            Neighbors[2] = new Net(x - 1, y, goal.Read, goal.ReadShift, map.GetHeight(x - 1, y), isRunning);
-            Neighbors[4] = new Net(x, y + 1, goal.Read, goal.ReadShift, map.GetHeight(x, y + 1), isRunning);
-            Neighbors[6] = new Net(x + 1, y, goal.Read, goal.ReadShift, map.GetHeight(x + 1, y), isRunning);
+            Neighbors[0] = new Net(x, y - 1, goal.X, goal.Y, map.GetHeight(x, y - 1), isRunning);
+            Neighbors[2] = new Net(x - 1, y, goal.X, goal.Y, map.GetHeight(x - 1, y), isRunning);
+            Neighbors[4] = new Net(x, y + 1, goal.X, goal.Y, map.GetHeight(x, y + 1), isRunning);
+            Neighbors[6] = new Net(x + 1, y, goal.X, goal.Y, map.GetHeight(x + 1, y), isRunning);
         }
     }
 

@@ -454,7 +454,7 @@ namespace MySql.Data.Types
         /// the map closes, such as the door) and, unless the room lets units walk through each
         /// other (Evt), no other unit stands there or steps there; an item that draws a unit onto
         /// its closed tile (Thresh: a gate, a teleporter) opens that goal to it at any height.
-        /// Ties go to the tile nearer the goal (Net.Tool).
+        /// Ties go to the tile nearer the goal (Net.Distance).
         /// </summary>
         private StateParametersList Path(DataSafe unit)
         {
@@ -470,28 +470,28 @@ namespace MySql.Data.Types
             List<Net> open = new List<Net>();
             long start = Tile(unit.X, unit.Y);
             steps[start] = 0;
-            open.Add(new Net(unit.X, unit.Y, goal.Read, goal.ReadShift, map.GetHeight(unit.X, unit.Y), false));
+            open.Add(new Net(unit.X, unit.Y, goal.X, goal.Y, map.GetHeight(unit.X, unit.Y), false));
             while (open.Count > 0)
             {
                 int best = 0;
                 for (int i = 1; i < open.Count; i++)
-                    if (steps[Tile(open[i].Read, open[i].ReadShift)] + open[i].Tool < steps[Tile(open[best].Read, open[best].ReadShift)] + open[best].Tool)
+                    if (steps[Tile(open[i].X, open[i].Y)] + open[i].Distance < steps[Tile(open[best].X, open[best].Y)] + open[best].Distance)
                         best = i;
                 Net node = open[best];
                 open.RemoveAt(best);
-                long key = Tile(node.Read, node.ReadShift);
-                if (node.Updisabled)
+                long key = Tile(node.X, node.Y);
+                if (node.IsGoal)
                 {
                     while (from[key] != start)
                         key = from[key];
                     return new StateParametersList((int)(key >> 32), (int)key);
                 }
-                SettingsStream cell = new SettingsStream(node.Read, node.ReadShift, goal, map, false, true);
+                SettingsStream cell = new SettingsStream(node.X, node.Y, goal, map, false, true);
                 foreach (Net next in cell.Neighbors)
                 {
-                    long to = Tile(next.Read, next.ReadShift);
-                    bool drawn = unit.IsDrawnIn && next.Updisabled;
-                    if (!next.Iteration || (!drawn && next.Option == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Center.Option != byte.MaxValue && global::System.Math.Abs(next.Option - cell.Center.Option) > 1))
+                    long to = Tile(next.X, next.Y);
+                    bool drawn = unit.IsDrawnIn && next.IsGoal;
+                    if (!next.IsSet || (!drawn && next.Height == byte.MaxValue) || taken.Contains(to) || (!drawn && cell.Center.Height != byte.MaxValue && global::System.Math.Abs(next.Height - cell.Center.Height) > 1))
                         continue;
                     if (steps.ContainsKey(to) && steps[to] <= steps[key] + 1)
                         continue;

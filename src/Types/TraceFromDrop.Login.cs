@@ -53,7 +53,7 @@ namespace MySql.Data.Types
             this.Button = new EventNativeEcho(this.Captureblt, data);
             this.Text = new SingleConverterBypass { Session = session, UserId = this.Captureblt, Effects = new List<FromGetEvent>() };
             foreach (DataRow effect in data.Fired.Rows)
-                this.Text.Effects.Add(new FromGetEvent { Success = (int) effect[0], Context = (int) effect[1], Reentrant = effect[2].ToString() == ToolTray.Isolation, Month = (double) effect[3] });
+                this.Text.Effects.Add(new FromGetEvent { EffectId = (int) effect[0], Duration = (int) effect[1], IsActivated = effect[2].ToString() == ToolTray.Isolation, ActivatedTime = (double) effect[3] });
             this.Preference = new PolicyServicesMapping(this.Captureblt) { Allow = row["hide_online"].ToString() == ToolTray.Isolation };
             foreach (DataRow friend in data.Source.Rows)
             {

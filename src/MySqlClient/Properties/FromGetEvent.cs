@@ -8,32 +8,32 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Data;
 
     /// <summary>
-    /// An avatar effect the user owns (a row of user_effects): its id (Success), how long it lasts
-    /// once activated in seconds (Context), whether it is activated (Reentrant) and when (Month).
+    /// An avatar effect the user owns (a row of user_effects): its id (EffectId), how long it lasts
+    /// once activated in seconds (Duration), whether it is activated (IsActivated) and when (ActivatedTime).
     /// </summary>
     public class FromGetEvent
     {
-        public int Context;
-        public double Month;
-        public bool Reentrant;
-        public int Success;
+        public int Duration;
+        public double ActivatedTime;
+        public bool IsActivated;
+        public int EffectId;
 
         /// <summary>
         /// The seconds left: the whole duration until it is activated.
         /// </summary>
-        public int Ondblclick()
+        public int GetSecondsLeft()
         {
-            if (!this.Reentrant)
-                return this.Context;
-            return (int) (this.Month + this.Context - FlagsIntroducedNavigator.UnixTime());
+            if (!this.IsActivated)
+                return this.Duration;
+            return (int) (this.ActivatedTime + this.Duration - FlagsIntroducedNavigator.UnixTime());
         }
 
         /// <summary>
         /// Whether the effect has run out: it was activated and its time is over.
         /// </summary>
-        public bool Set()
+        public bool IsExpired()
         {
-            return this.Reentrant && this.Ondblclick() <= 0;
+            return this.IsActivated && this.GetSecondsLeft() <= 0;
         }
     }
 }

@@ -151,7 +151,7 @@ namespace MySql.Data.MySqlClient {
                     Array.Copy(buffer, encoded, length);
                     writer.AppendBytes(encoded);
                 }
-                string state = sup.Data ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
+                string state = sup.BackgroundOnly ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
                 {
                     int value = int.Parse(state) + 1;
                     byte[] buffer = new byte[6];
@@ -169,10 +169,10 @@ namespace MySql.Data.MySqlClient {
                     Array.Copy(buffer, encoded, length);
                     writer.AppendBytes(encoded);
                 }
-                writer.AppendRawText(sup.Image, FlagsIntroducedNavigator.Encoding);
+                writer.AppendRawText(sup.Color, FlagsIntroducedNavigator.Encoding);
                 writer.Body.Add(2);
                 {
-                    int value = sup.Negotiation;
+                    int value = sup.Intensity;
                     byte[] buffer = new byte[6];
                     int position = 0;
                     int length = 1;

@@ -11,49 +11,49 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public struct Net
     {
-        public int Read;
+        public int X;
 
-        public int ReadShift;
+        public int Y;
 
-        public double Tool;
+        public double Distance;
 
-        public byte Option;
+        public byte Height;
 
-        public bool Iteration;
+        public bool IsSet;
 
         public bool Color;
 
-        public bool Updisabled;
+        public bool IsGoal;
 
-        public Net(int tile, int row, int cor, int thd, byte intensity, bool isRunning)
+        public Net(int x, int y, int goalX, int goalY, byte height, bool isRunning)
         {
-            this.Read = tile;
-            this.ReadShift = row;
-            this.Option = intensity;
-            this.Iteration = true;
+            this.X = x;
+            this.Y = y;
+            this.Height = height;
+            this.IsSet = true;
             this.Color = isRunning;
-            this.Tool = 0;
-            // Updisabled is true only when both points coincide, which is also exactly when Tool
+            this.Distance = 0;
+            // IsGoal is true only when both points coincide, which is also exactly when Distance
             // is 0.
-            this.Updisabled = tile == cor && row == thd;
+            this.IsGoal = x == goalX && y == goalY;
             // Euclidean distance. For example, (0,0) to (3,4) gives Sqrt(9 + 16) = 5.
-            this.Tool = System.Math.Sqrt(System.Math.Pow(tile - cor, 2) + System.Math.Pow(row - thd, 2));
+            this.Distance = System.Math.Sqrt(System.Math.Pow(x - goalX, 2) + System.Math.Pow(y - goalY, 2));
         }
     }
 
     public class SupportNtlmHandler
     {
-        public bool Data;
+        public bool BackgroundOnly;
 
-        public int Negotiation;
+        public int Intensity;
 
-        public string Image;
+        public string Color;
 
-        public SupportNtlmHandler(string tempPath, int pd, bool oldP)
+        public SupportNtlmHandler(string color, int intensity, bool backgroundOnly)
         {
-            this.Image = tempPath;
-            this.Negotiation = pd;
-            this.Data = oldP;
+            this.Color = color;
+            this.Intensity = intensity;
+            this.BackgroundOnly = backgroundOnly;
         }
     }
 
@@ -63,12 +63,12 @@ namespace MySql.Data.MySqlClient.Properties
         /// Returns the first column of the looked-up row, or 0 when no row exists. The cast throws
         /// unless that column holds a uint.
         /// </summary>
-        public static uint Identifier(uint main)
+        public static uint GetLinkedItemId(uint itemId)
         {
-            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
-                if ((row = monoLinkEqual.GetRow(TokenCompletedView.ErrorBox + main + MySql.Data.Types.Horizontal.Handles)) != null)
+                if ((row = db.GetRow(TokenCompletedView.ErrorBox + itemId + MySql.Data.Types.Horizontal.Handles)) != null)
                 {
                     return (uint)row[0];
                 }
@@ -80,15 +80,15 @@ namespace MySql.Data.MySqlClient.Properties
         }
 
         /// <summary>
-        /// Same lookup pattern as Identifier, with a different query prefix. Returns 0 when nothing
+        /// Same lookup pattern as GetLinkedItemId, with a different query prefix. Returns 0 when nothing
         /// is found.
         /// </summary>
-        public static uint Left(uint sink)
+        public static uint GetItemRoomId(uint itemId)
         {
-            using (LinkEqual monoLinkEqual = new LinkEqual(FlagsIntroducedNavigator.Database))
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 DataRow row;
-                if ((row = monoLinkEqual.GetRow(ResultSpecifiedRow.SetMpltypeflag + sink + MySql.Data.Types.Horizontal.Handles)) != null)
+                if ((row = db.GetRow(ResultSpecifiedRow.SetMpltypeflag + itemId + MySql.Data.Types.Horizontal.Handles)) != null)
                 {
                     return (uint)row[0];
                 }
