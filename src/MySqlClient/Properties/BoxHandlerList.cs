@@ -2,11 +2,11 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class BoxHandlerList : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod bounds, NumberEventHost flow)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            if (bounds.User.Provider != null)
+            if (session.User.Provider != null)
             {
-                bounds.Send(bounds.User.Provider.SerializePets());
+                session.Send(session.User.Provider.SerializePets());
             }
         }
     }

@@ -4,12 +4,12 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class ConverterRef : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod credential, NumberEventHost desc)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
             // Stores the value read from the request, then calls Prepare on the session's RoomEntry
             // member.
-            credential.User.Section = (uint)desc.ReadInt();
-            credential.RoomEntry.Prepare();
+            session.User.Section = (uint)request.ReadInt();
+            session.RoomEntry.Prepare();
         }
     }
 }

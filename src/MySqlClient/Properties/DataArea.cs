@@ -5,13 +5,13 @@ namespace MySql.Data.MySqlClient.Properties
   
   public class DataArea : IStorageBufferBuffered
   {
-    public void Get(ViewMethod index, NumberEventHost value)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      EnumSmtp e = new EnumSmtp(257U);
+      EnumSmtp message = new EnumSmtp(257U);
       // A zero count encodes to the single byte 72: the value byte 64 with length 1 in bits 3 to
       // 5.
-      e.AppendBytes(DataArea.EncodeInt(0));
-      index.Send(e);
+      message.AppendBytes(DataArea.EncodeInt(0));
+      session.Send(message);
     }
     
     private static byte[] EncodeInt(int number)

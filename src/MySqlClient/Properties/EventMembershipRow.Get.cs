@@ -5,9 +5,9 @@ namespace MySql.Data.MySqlClient.Properties
 
     public partial class EventMembershipRow
     {
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(message.ReadInt());
+            MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(request.ReadInt());
             if (page == null || !page.Record || page.Headers > session.User.Today)
                 return;
             session.Send(page.Index);

@@ -5,12 +5,12 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class HttpExpressionFlag : IStorageBufferBuffered
   {
-    public void Get(ViewMethod length, NumberEventHost response)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle frames = FlagsIntroducedNavigator.Game.Rooms.GetRoom(length.User.Msg);
-      if (frames == null)
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      if (room == null)
         return;
-      CertDefinitionCached item = frames.GetUpdate((uint)response.ReadInt());
+      CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
         packet.AppendString(item.Id.ToString());
         packet.AppendString(item.ExtraData);
 
-        length.Send(packet);
+        session.Send(packet);
       }
     }
   }

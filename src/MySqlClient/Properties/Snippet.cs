@@ -6,19 +6,19 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Snippet : IStorageBufferBuffered
     {
-        public void Get(ViewMethod height, NumberEventHost value)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(height.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // Only acts when HasRights(session, true) is true, and only on an item whose type name,
             // lowercased, equals ItemEntry.Process.
-            if (room != null && room.Hash(height, true) == true)
+            if (room != null && room.Hash(session, true) == true)
             {
-                CertDefinitionCached item = room.GetUpdate((uint)value.ReadInt());
+                CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
                 if (item != null && item.GetDefinition().Interaction.ToLower() == ItemEntry.Process)
                 {
                     // Returning here ends the handler; all other cases fall through and do
                     // nothing.
-                    room.Height(height, item.Id, true);
+                    room.Height(session, item.Id, true);
                     return;
                 }
             }

@@ -5,15 +5,15 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class StripHost : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod target, NumberEventHost source)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            if (target.User.Layout(CompressedAssemblyButton.Minute))
+            if (session.User.Layout(CompressedAssemblyButton.Minute))
             {
-                uint itemId = (uint)source.ReadInt();
+                uint userId = (uint)request.ReadInt();
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;
-                int length = IconDocumentButton.Decode(source.ReadBytes(2));
-                string text = encoding.GetString(source.ReadBytes(length)).Replace(Convert.ToChar(1), ' ');
-                FlagsIntroducedNavigator.Game.Moderation.Focus(target, itemId, text, false);
+                int length = IconDocumentButton.Decode(request.ReadBytes(2));
+                string text = encoding.GetString(request.ReadBytes(length)).Replace(Convert.ToChar(1), ' ');
+                FlagsIntroducedNavigator.Game.Moderation.Focus(session, userId, text, false);
             }
         }
     }

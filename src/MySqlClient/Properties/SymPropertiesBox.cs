@@ -4,35 +4,35 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class SymPropertiesBox : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod handler, NumberEventHost info)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            DropCellCode furniture = FlagsIntroducedNavigator.Game.Quests;
-            string kind = furniture.GetQuest(handler.User.Default)?.Pickup.ToLower();
-            int state = 0;
+            DropCellCode quests = FlagsIntroducedNavigator.Game.Quests;
+            string category = quests.GetQuest(session.User.Default)?.Pickup.ToLower();
+            int completed = 0;
 
-            if (kind != null)
+            if (category != null)
             {
-                if (kind == HandlerEntry.NetDisableorientation)
+                if (category == HandlerEntry.NetDisableorientation)
                 {
-                    state = handler.User.Checkmark;
+                    completed = session.User.Checkmark;
                 }
-                else if (kind == MySql.Data.Types.ProviderEntryContext.Query)
+                else if (category == MySql.Data.Types.ProviderEntryContext.Query)
                 {
-                    state = handler.User.ControlCheck;
+                    completed = session.User.ControlCheck;
                 }
-                else if (kind == MySql.Data.Types.ParallelType.High)
+                else if (category == MySql.Data.Types.ParallelType.High)
                 {
-                    state = handler.User.Type;
+                    completed = session.User.Type;
                 }
-                else if (kind == DispositionData.IndexNet)
+                else if (category == DispositionData.IndexNet)
                 {
-                    state = handler.User.Double;
+                    completed = session.User.Double;
                 }
             }
 
-            if (furniture.GetQuestId(state, kind) != 0u)
+            if (quests.GetQuestId(completed, category) != 0u)
             {
-                furniture.Advance(furniture.GetQuestId(state, kind), handler);
+                quests.Advance(quests.GetQuestId(completed, category), session);
             }
         }
     }

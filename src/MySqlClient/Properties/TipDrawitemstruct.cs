@@ -9,18 +9,18 @@ namespace MySql.Data.MySqlClient.Properties
     /// Opens a trade with the user whose unit index the message gives, in the user's room (not a
     /// public one), when neither side trades yet.
     /// </summary>
-    public void Get(ViewMethod session, NumberEventHost message)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
       if (room == null || room.Unmanaged == LongData.Web)
         return;
-      DataSafe target = room.Serialize(message.ReadInt());
-      uint user = session.User.Captureblt;
-      if (target == null || target.Bot != null || target.Pet != null || target.UserId == user)
+      DataSafe target = room.Serialize(request.ReadInt());
+      uint userId = session.User.Captureblt;
+      if (target == null || target.Bot != null || target.Pet != null || target.UserId == userId)
         return;
-      if (room.GetPath(user) != null || room.GetPath(target.UserId) != null)
+      if (room.GetPath(userId) != null || room.GetPath(target.UserId) != null)
         return;
-      room.Geticontitlelogfont.Add(new TraceMailSurrogate(user, target.UserId, room.Settitlew));
+      room.Geticontitlelogfont.Add(new TraceMailSurrogate(userId, target.UserId, room.Settitlew));
     }
   }
 }
