@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient.Properties
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
       if (session.User.Layout(MySql.Data.Types.EventThread.Read))
-        session.Send(FlagsIntroducedNavigator.Game.Moderation.Add((uint) request.ReadInt()));
+        session.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeTicket((uint) request.ReadInt()));
     }
   }
 }

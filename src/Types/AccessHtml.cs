@@ -13,7 +13,7 @@ namespace MySql.Data.Types
             if (token.User.Layout(CompressedAssemblyButton.Minute))
             {
                 uint p = (uint) time.ReadInt();
-                token.Send(FlagsIntroducedNavigator.Game.Moderation.Rewrite(p));
+                token.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(p));
             }
         }
 

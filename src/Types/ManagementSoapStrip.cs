@@ -11,7 +11,7 @@ namespace MySql.Data.Types
 
                 if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(itemId) != null)
                 {
-                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.Internal(itemId));
+                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.SerializeRoom(itemId));
                 }
             }
         }

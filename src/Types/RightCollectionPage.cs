@@ -13,7 +13,7 @@ namespace MySql.Data.Types
         return;
       uint dword = (uint) provider.ReadInt();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Game.Moderation.Focus(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.ReadBytes(IconDocumentButton.Decode(provider.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Game.Moderation.AlertUser(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.ReadBytes(IconDocumentButton.Decode(provider.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

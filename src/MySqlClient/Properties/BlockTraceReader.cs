@@ -8,36 +8,36 @@ namespace MySql.Data.MySqlClient.Properties
     {
         #region IStorageBufferBuffered Members
 
-        public void Get(ViewMethod dest, NumberEventHost value)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
             // Users failing this Layout check get no reply and cause no change.
-            if (!dest.User.Layout(CompressedAssemblyButton.Minute))
+            if (!session.User.Layout(CompressedAssemblyButton.Minute))
             {
                 return;
             }
 
             // The first integer is read and discarded, which keeps the read position aligned.
-            value.ReadInt();
-            uint caType = (uint)value.ReadInt();
-            CompilerData comp = FlagsIntroducedNavigator.Game.Moderation;
-            PartsIdentity cf = comp.Completed(caType);
+            request.ReadInt();
+            uint ticketId = (uint)request.ReadInt();
+            CompilerData moderation = FlagsIntroducedNavigator.Game.Moderation;
+            PartsIdentity ticket = moderation.GetTicket(ticketId);
             // The message is sent only if the entry exists and its Panel equals
             // VarflagsFlags.Changed.
-            if (cf == null || cf.Panel != VarflagsFlags.Changed)
+            if (ticket == null || ticket.Panel != VarflagsFlags.Changed)
             {
                 return;
             }
 
-            cf.Concede(dest.User.Captureblt, true);
-            ParametersPlayGrip flags = FlagsIntroducedNavigator.Game.Sessions;
-            EnumSmtp smFirst = cf.Margin();
-            string dbname = CompressedAssemblyButton.Minute;
+            ticket.Concede(session.User.Captureblt, true);
+            ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Sessions;
+            EnumSmtp message = ticket.Margin();
+            string right = CompressedAssemblyButton.Minute;
 
             // Cmdid may hold null slots, which are skipped.
-            for (int count = 0; count < flags.Slots.Length; count++)
+            for (int index = 0; index < sessions.Slots.Length; index++)
             {
-                ViewMethod de = flags.Slots[count];
-                if (de == null)
+                ViewMethod receiver = sessions.Slots[index];
+                if (receiver == null)
                 {
                     continue;
                 }
@@ -47,9 +47,9 @@ namespace MySql.Data.MySqlClient.Properties
                     // An empty name would send the message to every user. Otherwise only users
                     // passing Layout receive it. An exception from one user is swallowed so the
                     // loop continues.
-                    if (dbname.Length <= 0 ||
-                        de.User != null && de.User.Layout(dbname))
-                        de.Send(smFirst);
+                    if (right.Length <= 0 ||
+                        receiver.User != null && receiver.User.Layout(right))
+                        receiver.Send(message);
                 }
                 catch
                 {

@@ -36,13 +36,13 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// The call for help of that id, as the moderators see it; null when there is none.
         /// </summary>
-        public EnumSmtp Add(uint id)
+        public EnumSmtp SerializeTicket(uint id)
         {
-            PartsIdentity ticket = this.Completed(id);
+            PartsIdentity ticket = this.GetTicket(id);
             return ticket != null ? ticket.Margin() : null;
         }
 
-        public PartsIdentity Completed(uint id)
+        public PartsIdentity GetTicket(uint id)
         {
             PartsIdentity ticket;
             return this.Tickets.TryGetValue(id, out ticket) ? ticket : null;
@@ -52,7 +52,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// Sends the text to the user as an alert, and with caution also counts a caution; the
         /// moderator is told when the user is not online.
         /// </summary>
-        public void Focus(ViewMethod session, uint userId, string text, bool caution)
+        public void AlertUser(ViewMethod session, uint userId, string text, bool caution)
         {
             ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(userId);
             if (target == null)
@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// The room's data and whether its owner is in it; the room is loaded.
         /// </summary>
-        public EnumSmtp Internal(uint roomId)
+        public EnumSmtp SerializeRoom(uint roomId)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(roomId);
             ViewMethod owner = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(room.Tls);
@@ -87,7 +87,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Closes the user's open calls for help.
         /// </summary>
-        public void Line(uint userId)
+        public void CloseTickets(uint userId)
         {
             foreach (PartsIdentity ticket in this.Tickets.Values)
             {
@@ -104,7 +104,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Whether the user has an open call for help.
         /// </summary>
-        public bool Publisher(uint userId)
+        public bool HasOpenTicket(uint userId)
         {
             return this.Tickets.Values.Any(ticket => ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed);
         }
@@ -112,7 +112,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// The user for the moderator; null when there is no such user.
         /// </summary>
-        public EnumSmtp Rewrite(uint userId)
+        public EnumSmtp SerializeUser(uint userId)
         {
             DataRow row;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))

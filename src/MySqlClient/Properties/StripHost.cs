@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;
                 int length = IconDocumentButton.Decode(request.ReadBytes(2));
                 string text = encoding.GetString(request.ReadBytes(length)).Replace(Convert.ToChar(1), ' ');
-                FlagsIntroducedNavigator.Game.Moderation.Focus(session, userId, text, false);
+                FlagsIntroducedNavigator.Game.Moderation.AlertUser(session, userId, text, false);
             }
         }
     }
