@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       reader.ReadInt();
       int length = IconDocumentButton.Decode(reader.ReadBytes(2));
       cmd.Send((FlagsIntroducedNavigator.Game).
-        Navigator.Size(FlagsIntroducedNavigator.Encoding.GetString(
+        Navigator.SerializeSearch(FlagsIntroducedNavigator.Encoding.GetString(
         reader.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ')));
     }
   }

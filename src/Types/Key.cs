@@ -34,7 +34,7 @@ namespace MySql.Data.Types
                     // The new table is filled before it replaces Cache, so anyone reading Cache gets
                     // either the old complete table or the new one.
                     var Atlas = new Hashtable();
-                    Atlas.Add(-2, FlagsIntroducedNavigator.Game.Navigator.Index(null, -2).GetBytes());
+                    Atlas.Add(-2, FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(null, -2).GetBytes());
                     var Draw = a;
                     a = Atlas;
                     // The old table is cleared after the swap. Code still holding a reference to

@@ -5,7 +5,7 @@ namespace MySql.Data.Types
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod str, MySql.Data.MySqlClient.Properties.NumberEventHost element)
         {
             // Sends the user the packet built by ValueMatch.Index with the fixed argument -3.
-            str.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Navigator.Index(str, -3));
+            str.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(str, -3));
         }
     }
 }

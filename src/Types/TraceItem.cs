@@ -10,7 +10,7 @@ namespace MySql.Data.Types
       MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Game;
       // The reply is whatever ValueMatch.Index builds for this session with -5, sent back
       // unchanged.
-      month.Send(magelistdrawparamsConverterControl.Navigator.Index(month, -5));
+      month.Send(magelistdrawparamsConverterControl.Navigator.SerializeRoomList(month, -5));
     }
   }
 }

@@ -9,9 +9,9 @@ namespace MySql.Data.MySqlClient.Properties
     using System.Linq;
 
     /// <summary>
-    /// The navigator. Index builds a room list: a category (0 and up), -2 the loaded rooms with
+    /// The navigator. SerializeRoomList builds a room list: a category (0 and up), -2 the loaded rooms with
     /// most users first, -3 the user's own rooms, -4 the user's favourites, -5 the public rooms
-    /// (navigator_publics, loaded at start); Size finds rooms by name or owner.
+    /// (navigator_publics, loaded at start); SerializeSearch finds rooms by name or owner.
     /// </summary>
     public class ComboPreference
     {
@@ -33,21 +33,21 @@ namespace MySql.Data.MySqlClient.Properties
         /// The list of that number; the popular list comes from the cache Key refreshes, while it
         /// holds one.
         /// </summary>
-        public object Group(ViewMethod session, int category)
+        public object GetRoomList(ViewMethod session, int category)
         {
             object cached = category == -2 ? FlagsIntroducedNavigator.Game.NavigatorCache.a[-2] : null;
-            return cached ?? this.Index(session, category);
+            return cached ?? this.SerializeRoomList(session, category);
         }
 
-        public EnumSmtp Index(ViewMethod session, int category)
+        public EnumSmtp SerializeRoomList(ViewMethod session, int category)
         {
-            First set = FlagsIntroducedNavigator.Game.Rooms;
+            First roomManager = FlagsIntroducedNavigator.Game.Rooms;
             List<AttributeServer> rooms = new List<AttributeServer>();
             if (category == -5)
-                return this.Public();
+                return this.SerializePublicRooms();
             if (category == -2)
             {
-                foreach (KeyValuePair<RightHandle, int> room in set.GetOccupiedRooms().OrderByDescending(room => room.Value))
+                foreach (KeyValuePair<RightHandle, int> room in roomManager.GetOccupiedRooms().OrderByDescending(room => room.Value))
                     rooms.Add(room.Key.Publisher);
             }
             else if (category == -3)
@@ -59,19 +59,19 @@ namespace MySql.Data.MySqlClient.Properties
             else if (category == -4)
             {
                 foreach (uint id in session.User.Unregister.ToArray())
-                    rooms.Add(set.GetRoomData(id));
+                    rooms.Add(roomManager.GetRoomData(id));
             }
             else
-                rooms = this.Rooms("SELECT * FROM rooms WHERE category = @value ORDER BY score DESC, id LIMIT 50", category);
-            return this.Write(category, rooms);
+                rooms = this.QueryRooms("SELECT * FROM rooms WHERE category = @value ORDER BY score DESC, id LIMIT 50", category);
+            return this.SerializeRooms(category, rooms);
         }
 
-        public EnumSmtp Size(string text)
+        public EnumSmtp SerializeSearch(string text)
         {
-            return this.Write(-1, this.Rooms("SELECT * FROM rooms WHERE name LIKE CONCAT('%', @value, '%') OR owner = @value ORDER BY users_now DESC, id LIMIT 50", text));
+            return this.SerializeRooms(-1, this.QueryRooms("SELECT * FROM rooms WHERE name LIKE CONCAT('%', @value, '%') OR owner = @value ORDER BY users_now DESC, id LIMIT 50", text));
         }
 
-        private List<AttributeServer> Rooms(string sql, object value)
+        private List<AttributeServer> QueryRooms(string sql, object value)
         {
             List<AttributeServer> rooms = new List<AttributeServer>();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -86,7 +86,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// A loaded room's data gets its users now before it is written.
         /// </summary>
-        private EnumSmtp Write(int category, List<AttributeServer> rooms)
+        private EnumSmtp SerializeRooms(int category, List<AttributeServer> rooms)
         {
             rooms.RemoveAll(room => room == null);
             EnumSmtp message = new EnumSmtp(ListMessage);
@@ -102,7 +102,7 @@ namespace MySql.Data.MySqlClient.Properties
             return message;
         }
 
-        private EnumSmtp Public()
+        private EnumSmtp SerializePublicRooms()
         {
             EnumSmtp message = new EnumSmtp(PublicMessage);
             message.AppendInt(this.Publics.Count);

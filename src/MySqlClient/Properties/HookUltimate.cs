@@ -4,24 +4,24 @@ namespace MySql.Data.MySqlClient.Properties
 {
 	public class HookUltimate : MySql.Data.Types.IStorageBufferBuffered
 	{
-		public void Get(ViewMethod all, NumberEventHost start)
+		public void Get(ViewMethod session, NumberEventHost request)
 		{
-            uint entryId = (uint)start.ReadInt();
+            uint roomId = (uint)request.ReadInt();
 			// Removed from the in-memory set first, so the client is answered even if the database
 			// call fails.
-			all.User.Unregister.Remove(entryId);
+			session.User.Unregister.Remove(roomId);
 
 			// The reply echoes the removed id followed by a false flag.
 			EnumSmtp packet = new EnumSmtp(459u);
-            AppendEncodedInt(packet, (int)entryId);
+            AppendEncodedInt(packet, (int)roomId);
             packet.AppendBoolean(false);
-            all.Send(packet);
+            session.Send(packet);
 
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The id is an unsigned integer read from the message, so it is joined into the
                 // statement only as digits.
-                link.Execute(string.Concat(Sid.OutputBuffer, all.User.Captureblt, Shared.Completed, entryId, MySql.Data.Types.DataParameter.Link));
+                link.Execute(string.Concat(Sid.OutputBuffer, session.User.Captureblt, Shared.Completed, roomId, MySql.Data.Types.DataParameter.Link));
             }
         }
 

@@ -198,15 +198,15 @@ namespace MySql.Data.MySqlClient {
 }
 namespace MySql.Data.MySqlClient.Properties {
     public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod parameter, NumberEventHost name) {
-            uint id = (uint)name.ReadInt();
-            MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-            AttributeServer node = owner.Rooms.GetRoomData(id);
-            EnumSmtp writer;
-            if (node != null && parameter.User.Unregister.Count < 30 && !parameter.User.Unregister.Contains(id) && !(node.Type == MySql.Data.Types.LongData.Web)) {
-                writer = new EnumSmtp(459u);
+        public void Get(ViewMethod session, NumberEventHost request) {
+            uint roomId = (uint)request.ReadInt();
+            MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
+            AttributeServer roomData = game.Rooms.GetRoomData(roomId);
+            EnumSmtp message;
+            if (roomData != null && session.User.Unregister.Count < 30 && !session.User.Unregister.Contains(roomId) && !(roomData.Type == MySql.Data.Types.LongData.Web)) {
+                message = new EnumSmtp(459u);
                 {
-                    int value = (int)id;
+                    int value = (int)roomId;
                     byte[] buffer = new byte[6];
                     int position = 0;
                     int length = 1;
@@ -220,17 +220,17 @@ namespace MySql.Data.MySqlClient.Properties {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.AppendBytes(encoded);
+                    message.AppendBytes(encoded);
                 }
-                writer.AppendBoolean(true);
-                parameter.Send(writer);
-                parameter.User.Unregister.Add(id);
-                using (LinkEqual realNode = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                    realNode.Execute(string.Concat(CompletedEntry.SyncLime, parameter.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, id, StyleClr.DescrCollection));
+                message.AppendBoolean(true);
+                session.Send(message);
+                session.User.Unregister.Add(roomId);
+                using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
+                    db.Execute(string.Concat(CompletedEntry.SyncLime, session.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, roomId, StyleClr.DescrCollection));
                 }
                 return;
             }
-            writer = new EnumSmtp(33u);
+            message = new EnumSmtp(33u);
             {
                 int value = -9001;
                 byte[] buffer = new byte[6];
@@ -246,23 +246,23 @@ namespace MySql.Data.MySqlClient.Properties {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.AppendBytes(encoded);
+                message.AppendBytes(encoded);
             }
-            parameter.Send(writer);
+            session.Send(message);
         }
 
         public InvalidCng() {
         }
     }
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod type, NumberEventHost msg) {
-            MySql.Data.Types.StoreSeparatorCyclical meth = type.Connection;
-            ComboPreference opers = FlagsIntroducedNavigator.Game.Navigator;
-            int num = 0;
+        public void Get(ViewMethod session, NumberEventHost request) {
+            MySql.Data.Types.StoreSeparatorCyclical connection = session.Connection;
+            ComboPreference navigator = FlagsIntroducedNavigator.Game.Navigator;
+            int category = 0;
             Encoding encoding = Encoding.ASCII;
-            int length = IconDocumentButton.Decode(msg.ReadBytes(2));
-            int.TryParse(encoding.GetString(msg.ReadBytes(length)).Replace(Convert.ToChar(1), ' '), out num);
-            meth.Selected(opers.Group(type, num));
+            int length = IconDocumentButton.Decode(request.ReadBytes(2));
+            int.TryParse(encoding.GetString(request.ReadBytes(length)).Replace(Convert.ToChar(1), ' '), out category);
+            connection.Selected(navigator.GetRoomList(session, category));
         }
 
         public AddressProvPool() {
