@@ -94,9 +94,9 @@ namespace MySql.Data.MySqlClient.Properties
     public class PropRadio : IStorageBufferBuffered
     {
         /// <summary>
-        /// Sends whatever message NmlistviewType.GetName builds for this session.
+        /// Sends whatever message NmlistviewType.SerializeList builds for this session.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request) => session.Send(NmlistviewType.GetName(session));
+        public void Get(ViewMethod session, NumberEventHost request) => session.Send(NmlistviewType.SerializeList(session));
     }
 }
 
@@ -225,7 +225,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       // This call is skipped whenever an earlier return fires, including when the room or the room
       // user is missing.
-      FlagsIntroducedNavigator.Game.Achievements.Get(session, 5U, 1);
+      FlagsIntroducedNavigator.Game.Achievements.Unlock(session, 5U, 1);
     }
   }
 }

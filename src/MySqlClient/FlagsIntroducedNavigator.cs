@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
                 ActiveNamesItem.Load(link);
                 Game.Definitions.Validate(link);
                 Game.Rooms.LoadModels(link);
-                NmlistviewType.GetColumn(link);
+                NmlistviewType.Load(link);
                 Game.Bans.Navigate(link);
                 Game.Catalogue.Load(link);
                 Game.Navigator.Load(link);

@@ -13,7 +13,7 @@ public class AchievementTests
     {
         Harness.Sql("INSERT INTO achievements (id, type, levels, badge, reward_points, reward_multiplier, dynamic_badge, score) VALUES (14, 'respect', 10, 'ACH_Respect', 10, 2, '1', 5) ON DUPLICATE KEY UPDATE levels = 10, badge = 'ACH_Respect', reward_points = 10, reward_multiplier = 2, dynamic_badge = '1', score = 5");
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            NmlistviewType.GetColumn(link);
+            NmlistviewType.Load(link);
         uint targetId = Harness.Account(out string name);
         Harness.Sql("UPDATE users SET respect = 5 WHERE id = @p0", targetId);
         Harness.Sql("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@p0, 14, 1)", targetId);

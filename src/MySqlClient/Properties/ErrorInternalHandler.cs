@@ -13,83 +13,83 @@ namespace MySql.Data.MySqlClient.Properties
 	{
 		#region IStorageBufferBuffered Members
 
-		public void Get(ViewMethod code, NumberEventHost args)
+		public void Get(ViewMethod session, NumberEventHost request)
 		{
 			int length;
-			string keyword;
-			string valueString;
+			string gender;
+			string look;
 			Encoding encoding;
 
 			encoding = FlagsIntroducedNavigator.Encoding;
 			// Each string is a two-byte length followed by that many bytes; char 1 is turned into
 			// a space.
-			length = IconDocumentButton.Decode(args.ReadBytes(2));
-			keyword = encoding.GetString(args.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
+			length = IconDocumentButton.Decode(request.ReadBytes(2));
+			gender = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ').ToUpper();
 
 			encoding = FlagsIntroducedNavigator.Encoding;
-			length = IconDocumentButton.Decode(args.ReadBytes(2));
-			valueString = FlagsIntroducedNavigator.FilterText(encoding.GetString(args.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+			length = IconDocumentButton.Decode(request.ReadBytes(2));
+			look = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			// A failed check returns before any state, database row or message changes.
-			if (!AttributeEnumerable.IsValid(valueString, keyword))
+			if (!AttributeEnumerable.IsValid(look, gender))
 			{
 				return;
 			}
 
 			// Only users whose Handle is 2 are passed to Position first.
-			if (code.User.Handle == 2u)
+			if (session.User.Handle == 2u)
 			{
-				FlagsIntroducedNavigator.Game.Quests.AddProgress(2u, code);
+				FlagsIntroducedNavigator.Game.Quests.AddProgress(2u, session);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.
-			code.User.Rdm = valueString;
-			code.User.Value = keyword.ToLower();
+			session.User.Rdm = look;
+			session.User.Value = gender.ToLower();
 
-			using (LinkEqual currentResultSet = new LinkEqual(FlagsIntroducedNavigator.Database))
+			using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
 			{
-				currentResultSet.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, valueString));
-				currentResultSet.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, keyword));
-				currentResultSet.Execute(string.Concat(ArgsPlatform.PathDrop, code.User.Captureblt, Horizontal.Handles));
+				db.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, look));
+				db.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, gender));
+				db.Execute(string.Concat(ArgsPlatform.PathDrop, session.User.Captureblt, Horizontal.Handles));
 			}
 
-			EnumSmtp request = new EnumSmtp(266u);
+			EnumSmtp message = new EnumSmtp(266u);
 			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
 			// instead.
-			request.AppendBytes(EncodeWireInt(-1));
-			AppendString(request, code.User.Rdm);
-			AppendString(request, code.User.Value.ToLower());
-			AppendString(request, code.User.Process);
-			request.AppendBytes(EncodeWireInt(code.User.Dfcs));
-			AppendString(request, ArgsEnumerator.Builder);
-			code.Send(request);
+			message.AppendBytes(EncodeWireInt(-1));
+			AppendString(message, session.User.Rdm);
+			AppendString(message, session.User.Value.ToLower());
+			AppendString(message, session.User.Process);
+			message.AppendBytes(EncodeWireInt(session.User.Dfcs));
+			AppendString(message, ArgsEnumerator.Builder);
+			session.Send(message);
 
 			// Only users with Msg of at least 1 have their room looked up; with no room or no
 			// unit, the final Tip.Get call is skipped.
-			if (code.User.Msg >= 1u)
+			if (session.User.Msg >= 1u)
 			{
-				RightHandle room = code.User.SetBytes();
+				RightHandle room = session.User.SetBytes();
 				if (room == null)
 				{
 					return;
 				}
-				DataSafe unit = room.Active(code.User.Captureblt);
+				DataSafe unit = room.Active(session.User.Captureblt);
 				if (unit == null)
 				{
 					return;
 				}
 
-				EnumSmtp fragments = new EnumSmtp(266u);
-				fragments.AppendBytes(EncodeWireInt(unit.Id));
-				AppendString(fragments, code.User.Rdm);
-				AppendString(fragments, code.User.Value.ToLower());
-				AppendString(fragments, code.User.Process);
-				fragments.AppendBytes(EncodeWireInt(code.User.Dfcs));
-				AppendString(fragments, ArgsEnumerator.Builder);
-				room.Disconnect(fragments, null);
+				EnumSmtp roomMessage = new EnumSmtp(266u);
+				roomMessage.AppendBytes(EncodeWireInt(unit.Id));
+				AppendString(roomMessage, session.User.Rdm);
+				AppendString(roomMessage, session.User.Value.ToLower());
+				AppendString(roomMessage, session.User.Process);
+				roomMessage.AppendBytes(EncodeWireInt(session.User.Dfcs));
+				AppendString(roomMessage, ArgsEnumerator.Builder);
+				room.Disconnect(roomMessage, null);
 			}
 
-			FlagsIntroducedNavigator.Game.Achievements.Get(code, 1u, 1);
+			FlagsIntroducedNavigator.Game.Achievements.Unlock(session, 1u, 1);
 		}
 
 		#endregion
@@ -99,9 +99,9 @@ namespace MySql.Data.MySqlClient.Properties
 		/// </summary>
 		private static void AppendString(EnumSmtp message, string text)
 		{
-			byte flag = 2;
+			byte terminator = 2;
 			message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-			message.Body.Add(flag);
+			message.Body.Add(terminator);
 		}
 
 		/// <summary>
@@ -111,25 +111,25 @@ namespace MySql.Data.MySqlClient.Properties
 		/// </summary>
 		private static byte[] EncodeWireInt(int value)
 		{
-			byte[] outret = new byte[6];
-			int lenByte = 0;
-			int lenLenByte = 1;
-			int moveBits = value < 0 ? 4 : 0;
-			int intObj = Math.Abs(value);
-			outret[lenByte++] = (byte)(64 + (intObj & 3));
-			for (intObj >>= 2; intObj != 0; intObj >>= 6)
+			byte[] buffer = new byte[6];
+			int position = 0;
+			int length = 1;
+			int sign = value < 0 ? 4 : 0;
+			int rest = Math.Abs(value);
+			buffer[position++] = (byte)(64 + (rest & 3));
+			for (rest >>= 2; rest != 0; rest >>= 6)
 			{
-				lenLenByte++;
-				outret[lenByte++] = (byte)(64 + (intObj & 0x3F));
+				length++;
+				buffer[position++] = (byte)(64 + (rest & 0x3F));
 			}
 			// Bits 3-5 of the first byte hold the byte count, and bit 2 holds the sign.
-			outret[0] = (byte)(outret[0] | (lenLenByte << 3) | moveBits);
-			byte[] encoding = new byte[lenLenByte];
-			for (int i = 0; i < lenLenByte; i++)
+			buffer[0] = (byte)(buffer[0] | (length << 3) | sign);
+			byte[] encoded = new byte[length];
+			for (int i = 0; i < length; i++)
 			{
-				encoding[i] = outret[i];
+				encoded[i] = buffer[i];
 			}
-			return encoding;
+			return encoded;
 		}
 	}
 }

@@ -4,26 +4,26 @@ using System.Text;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class InternalAttribute : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod memid, NumberEventHost assembly) {
-            MagelistdrawparamsConverterControl owner;
+        public void Get(ViewMethod session, NumberEventHost request) {
+            MagelistdrawparamsConverterControl game;
             MySql.Data.Types.RightHandle room;
-            if ((room = (owner = FlagsIntroducedNavigator.Game).Rooms.GetRoom(memid.User.Msg)) == null) {
+            if ((room = (game = FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.Msg)) == null) {
                 return;
             }
-            if (memid.User.Store <= 0) {
+            if (session.User.Store <= 0) {
                 return;
             }
-            DataSafe target = room.Active((uint)assembly.ReadInt());
-            if (target == null || target.GetSession().User.Captureblt == memid.User.Captureblt || target.Bot != null) {
+            DataSafe target = room.Active((uint)request.ReadInt());
+            if (target == null || target.GetSession().User.Captureblt == session.User.Captureblt || target.Bot != null) {
                 return;
             }
-            memid.User.Store--;
-            memid.User.DescrDomain++;
+            session.User.Store--;
+            session.User.DescrDomain++;
             target.GetSession().User.Box++;
-            using (LinkEqual dbClient = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                dbClient.Execute(string.Concat(PacketsStackAttr.Friday, target.GetSession().User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Execute(string.Concat(BoxConvention.FromPrinted, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                dbClient.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, memid.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+            using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
+                db.Execute(string.Concat(PacketsStackAttr.Friday, target.GetSession().User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                db.Execute(string.Concat(BoxConvention.FromPrinted, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                db.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
             }
             EnumSmtp message = new EnumSmtp(440u);
             {
@@ -61,8 +61,8 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             room.Disconnect(message, null);
-            if (memid.User.DescrDomain == 100) {
-                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(memid, 8u, 1);
+            if (session.User.DescrDomain == 100) {
+                (game = FlagsIntroducedNavigator.Game).Achievements.Unlock(session, 8u, 1);
             }
             int level = 0;
             switch (target.GetSession().User.Box) {
@@ -78,10 +78,10 @@ namespace MySql.Data.MySqlClient.Properties {
                 case 1116: level = 10; break;
             }
             if (level > 0) {
-                (owner = FlagsIntroducedNavigator.Game).Achievements.Get(target.GetSession(), 14u, level);
+                (game = FlagsIntroducedNavigator.Game).Achievements.Unlock(target.GetSession(), 14u, level);
             }
-            if (memid.User.Handle == 5u) {
-                (owner = FlagsIntroducedNavigator.Game).Quests.AddProgress(5u, memid);
+            if (session.User.Handle == 5u) {
+                (game = FlagsIntroducedNavigator.Game).Quests.AddProgress(5u, session);
             }
         }
 

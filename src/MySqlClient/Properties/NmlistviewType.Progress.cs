@@ -12,33 +12,33 @@ namespace MySql.Data.MySqlClient.Properties
         /// and score, and its badge takes the place (and slot) of the previous level's badge.
         /// Sends 437 (id, level, badge, points, score) and the activity points (438).
         /// </summary>
-        public void Get(ViewMethod session, uint achievement, int level)
+        public void Unlock(ViewMethod session, uint achievementId, int level)
         {
             MibInfo info;
             TraceFromDrop user = session.User;
-            if (!Source.TryGetValue(achievement, out info) || level > info.Levels)
+            if (!Achievements.TryGetValue(achievementId, out info) || level > info.Levels)
                 return;
             int current;
-            user.Descr.TryGetValue(achievement, out current);
+            user.Descr.TryGetValue(achievementId, out current);
             if (current >= level)
                 return;
             int points = info.PointsOf(level);
             string badge = info.BadgeOf(level);
-            user.Descr[achievement] = level;
+            user.Descr[achievementId] = level;
             user.Dfcs += info.Score;
             user.Title += points;
             int slot = 0;
-            string old = info.BadgeOf(current);
-            BoxWeak worn = current > 0 && old != badge ? user.Size.GetBadge(old) : null;
+            string previousBadge = info.BadgeOf(current);
+            BoxWeak worn = current > 0 && previousBadge != badge ? user.Size.GetBadge(previousBadge) : null;
             if (worn != null)
             {
                 slot = worn.Slot;
-                user.Size.RemoveBadge(old);
+                user.Size.RemoveBadge(previousBadge);
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
-                link.Command.Parameters.AddWithValue("@achievement", achievement);
+                link.Command.Parameters.AddWithValue("@achievement", achievementId);
                 link.Command.Parameters.AddWithValue("@level", level);
                 link.Command.Parameters.AddWithValue("@points", points);
                 link.Command.Parameters.AddWithValue("@score", info.Score);
@@ -53,7 +53,7 @@ namespace MySql.Data.MySqlClient.Properties
                 }
             }
             EnumSmtp message = new EnumSmtp(437u);
-            message.AppendInt((int)achievement);
+            message.AppendInt((int)achievementId);
             message.AppendInt(level);
             message.AppendString(badge);
             message.AppendInt(points);
@@ -67,11 +67,11 @@ namespace MySql.Data.MySqlClient.Properties
         /// level (0 for none), its number of levels and the badge of the user's next level (of
         /// the last level once all are done).
         /// </summary>
-        public static EnumSmtp GetName(ViewMethod session)
+        public static EnumSmtp SerializeList(ViewMethod session)
         {
             EnumSmtp message = new EnumSmtp(436u);
-            message.AppendInt(Source.Count);
-            foreach (MibInfo info in Source.Values)
+            message.AppendInt(Achievements.Count);
+            foreach (MibInfo info in Achievements.Values)
             {
                 int level;
                 session.User.Descr.TryGetValue(info.Id, out level);

@@ -7,23 +7,23 @@ namespace MySql.Data.MySqlClient.Properties
 
     public partial class NmlistviewType
     {
-        public static Dictionary<uint, MibInfo> Source = new Dictionary<uint, MibInfo>();
+        public static Dictionary<uint, MibInfo> Achievements = new Dictionary<uint, MibInfo>();
         /// <summary>
         /// Rebuilds the shared lookup from scratch. A null table leaves it empty.
         /// </summary>
-        public static void GetColumn(LinkEqual time)
+        public static void Load(LinkEqual db)
         {
             string message = MySql.Data.Types.EventMatch.Sync;
             if (!MySql.Data.Types.BarElement.Blue) Console.WriteLine(message);
-            Source.Clear();
-            System.Data.DataTable dt = null;
-            if ((dt = time.GetTable(MySql.Data.Types.TopData.KeyBounds)) != null)
+            Achievements.Clear();
+            System.Data.DataTable table = null;
+            if ((table = db.GetTable(MySql.Data.Types.TopData.KeyBounds)) != null)
             {
-                foreach (System.Data.DataRow dr in dt.Rows)
+                foreach (System.Data.DataRow row in table.Rows)
                 {
                     // Add throws on a duplicate id, which leaves the lookup only partly filled.
                     // The boolean is true only when the column text equals ToolTray.Isolation.
-                    Source.Add((uint)dr[TerminatorSafe.Upgrade], new MibInfo((uint)dr[TerminatorSafe.Upgrade], (string)dr[TicksAuto.Lock], (int)dr[WellNullableTask.Full], (string)dr[DisconnectLoad.Anti], (int)dr[MySql.Data.Types.MethodsIntegerKey.Lic], (double)dr[SortArgsDeclaration.GroupCert], (dr[Finally.Kdf].ToString() == MySql.Data.Types.ToolTray.Isolation), (int)dr[PermissionFormat.StrMper]));
+                    Achievements.Add((uint)row[TerminatorSafe.Upgrade], new MibInfo((uint)row[TerminatorSafe.Upgrade], (string)row[TicksAuto.Lock], (int)row[WellNullableTask.Full], (string)row[DisconnectLoad.Anti], (int)row[MySql.Data.Types.MethodsIntegerKey.Lic], (double)row[SortArgsDeclaration.GroupCert], (row[Finally.Kdf].ToString() == MySql.Data.Types.ToolTray.Isolation), (int)row[PermissionFormat.StrMper]));
                 }
             }
         }
