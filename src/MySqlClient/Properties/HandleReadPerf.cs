@@ -5,49 +5,49 @@ using System.Threading;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class HandleReadPerf {
-        public uint Channel;
-        public string Add;
-        public string Manager;
-        public int Length;
-        public List<string> Custom;
-        public string Default;
-        public HandleReadPerf(uint window, string str, string data, int descriptionQuotes, List<string> order) {
-            Channel = window;
-            Add = str;
-            Manager = data;
-            Length = descriptionQuotes;
-            Custom = order;
+        public uint RoomId;
+        public string Name;
+        public string Description;
+        public int Category;
+        public List<string> Tags;
+        public string StartTime;
+        public HandleReadPerf(uint roomId, string name, string description, int category, List<string> tags) {
+            RoomId = roomId;
+            Name = name;
+            Description = description;
+            Category = category;
+            Tags = tags;
             // The time is captured once, when the object is built, so every later send shows the
             // same creation time.
-            Default = DateTime.Now.ToShortTimeString();
+            StartTime = DateTime.Now.ToShortTimeString();
         }
-        public EnumSmtp Set(ViewMethod index) { // 370
+        public EnumSmtp Serialize(ViewMethod session) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.AppendRawText(System.Convert.ToString(index.User.Captureblt), FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(System.Convert.ToString(session.User.Captureblt), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(index.User.NameValue, FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(session.User.NameValue, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(Channel.ToString(), FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(RoomId.ToString(), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendBytes(EncodeInt(Length));
-            packet.AppendRawText(Add, FlagsIntroducedNavigator.Encoding);
+            packet.AppendBytes(EncodeInt(Category));
+            packet.AppendRawText(Name, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(Manager, FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(Description, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(Default, FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(StartTime, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
             // The count goes before the entries so the reader knows how many delimited strings
             // follow.
-            packet.AppendBytes(EncodeInt(Custom.Count));
+            packet.AppendBytes(EncodeInt(Tags.Count));
             // A zero timeout means the list is never waited on: if another thread holds it, the
             // send fails with an exception.
             TimeSpan timeOut = TimeSpan.FromSeconds(0);
-            InheritanceDownTask packetLocker = new InheritanceDownTask(Custom);
-            if (!Monitor.TryEnter(Custom, timeOut))
+            InheritanceDownTask packetLocker = new InheritanceDownTask(Tags);
+            if (!Monitor.TryEnter(Tags, timeOut))
                 throw new AnchorCryptoFind();
             try {
-                foreach (string key in Custom) {
-                    packet.AppendRawText(key, FlagsIntroducedNavigator.Encoding);
+                foreach (string tag in Tags) {
+                    packet.AppendRawText(tag, FlagsIntroducedNavigator.Encoding);
                     packet.Body.Add(2);
                 }
             } finally {

@@ -271,27 +271,27 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(asm.User.Msg);
-            if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds == null) {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            if (room == null || !room.Hash(session, true) || room.Milliseconds == null) {
                 return;
             }
             Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding;
-            int first = chunk.ReadInt();
-            int length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
-            string changed = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
-            string value = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            int count = chunk.ReadInt();
-            dll.Milliseconds.Length = first;
-            dll.Milliseconds.Add = changed;
-            dll.Milliseconds.Manager = value;
-            dll.Milliseconds.Custom = new List<string>();
+            int category = request.ReadInt();
+            int length = MySql.Data.MySqlClient.IconDocumentButton.Decode(request.ReadBytes(2));
+            string name = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            length = MySql.Data.MySqlClient.IconDocumentButton.Decode(request.ReadBytes(2));
+            string description = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            int count = request.ReadInt();
+            room.Milliseconds.Category = category;
+            room.Milliseconds.Name = name;
+            room.Milliseconds.Description = description;
+            room.Milliseconds.Tags = new List<string>();
             for (int i = 0; i < count; i++) {
-                length = MySql.Data.MySqlClient.IconDocumentButton.Decode(chunk.ReadBytes(2));
-                dll.Milliseconds.Custom.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(chunk.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
+                length = MySql.Data.MySqlClient.IconDocumentButton.Decode(request.ReadBytes(2));
+                room.Milliseconds.Tags.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
-            dll.Disconnect(dll.Milliseconds.Set(asm), null);
+            room.Disconnect(room.Milliseconds.Serialize(session), null);
         }
 
         public TypeAlgorithm() {
@@ -303,13 +303,13 @@ namespace MySql.Data.Types {
     /// (TypeAlgorithm), which reads the same message, fills it in and sends it (370).
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod asm, MySql.Data.MySqlClient.Properties.NumberEventHost chunk) {
-            RightHandle dll = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(asm.User.Msg);
-            if (dll == null || !dll.Hash(asm, true) || dll.Milliseconds != null) {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            if (room == null || !room.Hash(session, true) || room.Milliseconds != null) {
                 return;
             }
-            dll.Milliseconds = new MySql.Data.MySqlClient.Properties.HandleReadPerf(dll.Settitlew, string.Empty, string.Empty, 0, new List<string>());
-            new TypeAlgorithm().Get(asm, chunk);
+            room.Milliseconds = new MySql.Data.MySqlClient.Properties.HandleReadPerf(room.Settitlew, string.Empty, string.Empty, 0, new List<string>());
+            new TypeAlgorithm().Get(session, request);
         }
     }
 }
