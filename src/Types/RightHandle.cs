@@ -162,7 +162,7 @@ namespace MySql.Data.Types
             this.Fields();
             if (FlagsIntroducedNavigator.Game.Bots != null)
             {
-                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.Can(this.Settitlew))
+                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.GetBotsInRoom(this.Settitlew))
                 {
                     DataSafe unit = this.Add(0u);
                     unit.Bot = bot;

@@ -29,10 +29,10 @@ namespace MySql.Data.MySqlClient.Properties
                         reply.Keywords.Add(keyword.Trim());
                 bots[(uint)row[0]].Responses.Add(reply);
             }
-            lock (this.Insideout)
+            lock (this.Bots)
             {
-                this.Insideout.Clear();
-                this.Insideout.AddRange(bots.Values);
+                this.Bots.Clear();
+                this.Bots.AddRange(bots.Values);
             }
         }
     }

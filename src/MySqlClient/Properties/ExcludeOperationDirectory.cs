@@ -11,17 +11,17 @@ namespace MySql.Data.MySqlClient.Properties
         /// Returns a new list of every entry whose Pressed equals roomId. It is empty, never null,
         /// when nothing matches.
         /// </summary>
-        public List<ModuleSafe> Can(uint context)
+        public List<ModuleSafe> GetBotsInRoom(uint roomId)
         {
             List<ModuleSafe> result = new List<ModuleSafe>();
-            // Every reader locks Insideout itself, so writers must take the same lock.
-            lock (Insideout)
+            // Every reader locks Bots itself, so writers must take the same lock.
+            lock (Bots)
             {
-                foreach (ModuleSafe item in Insideout)
+                foreach (ModuleSafe bot in Bots)
                 {
-                    if (item.Pressed == context)
+                    if (bot.Pressed == roomId)
                     {
-                        result.Add(item);
+                        result.Add(bot);
                     }
                 }
             }
@@ -32,14 +32,14 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Returns the first entry whose Closed equals botId, or null if none does.
         /// </summary>
-        public ModuleSafe Dispose(uint change)
+        public ModuleSafe GetBot(uint botId)
         {
-            lock (Insideout)
+            lock (Bots)
             {
                 ModuleSafe found;
-                foreach (ModuleSafe item in Insideout)
+                foreach (ModuleSafe bot in Bots)
                 {
-                    if ((found = item).Closed == change)
+                    if ((found = bot).Closed == botId)
                     {
                         return found;
                     }
@@ -49,6 +49,6 @@ namespace MySql.Data.MySqlClient.Properties
             return null;
         }
 
-        public List<ModuleSafe> Insideout = new List<ModuleSafe>();
+        public List<ModuleSafe> Bots = new List<ModuleSafe>();
     }
 }
