@@ -3,36 +3,36 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class BoyerCancellable : ArrayInternalElement {
-        public override void OnPlace(ViewMethod era, CertDefinitionCached obj) { }
-        public override void OnRemove(ViewMethod value, CertDefinitionCached valueRecords) { }
-        public override void OnUse(ViewMethod unmanaged, CertDefinitionCached member, int value, bool colors) {
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item) { }
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item) { }
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights) {
             // Nothing is sent unless the flag is set.
-            if (!colors) return;
-            EnumSmtp packet = new EnumSmtp(651);
-            packet.AppendBytes(EncodeInt(0));
-            packet.AppendBytes(EncodeInt(5));
-            packet.AppendBytes(EncodeInt(0));
+            if (!hasRights) return;
+            EnumSmtp message = new EnumSmtp(651);
+            message.AppendBytes(EncodeInt(0));
+            message.AppendBytes(EncodeInt(5));
+            message.AppendBytes(EncodeInt(0));
             // The fields follow a fixed order that the client reads positionally, so reordering
             // them breaks decoding.
-            packet.AppendBytes(EncodeInt(member.GetDefinition().SpriteId));
-            packet.AppendBytes(EncodeInt((int)member.Id));
-            packet.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            packet.Body.Add(2);
-            packet.AppendRawText(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);
+            message.AppendBytes(EncodeInt(item.GetDefinition().SpriteId));
+            message.AppendBytes(EncodeInt((int)item.Id));
+            message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(AreSizingHandler.ColorSnow, FlagsIntroducedNavigator.Encoding);
             // An empty value falls back to a fixed string instead of a number. Convert.ToInt32
             // throws on non-numeric text.
-            if (member.Entries.Length > 0)
-                packet.AppendBytes(EncodeInt(System.Convert.ToInt32(member.Entries)));
+            if (item.Entries.Length > 0)
+                message.AppendBytes(EncodeInt(System.Convert.ToInt32(item.Entries)));
             else
-                packet.AppendRawText(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Encoding);
+                message.AppendRawText(OleLoopHandles.Foreground, FlagsIntroducedNavigator.Encoding);
             // An empty value is sent as 1.
-            if (member.Lvm.Length > 0)
-                packet.AppendBytes(EncodeInt(System.Convert.ToInt32(member.Lvm)));
+            if (item.Lvm.Length > 0)
+                message.AppendBytes(EncodeInt(System.Convert.ToInt32(item.Lvm)));
             else
-                packet.AppendBytes(EncodeInt(1));
-            packet.AppendRawText(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
-            packet.Body.Add(2);
-            unmanaged.Send(packet);
+                message.AppendBytes(EncodeInt(1));
+            message.AppendRawText(AbortEnumerator.Handle, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            session.Send(message);
         }
         private static byte[] EncodeInt(int value) {
             byte[] buffer = new byte[6];

@@ -6,24 +6,24 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class LayoutNamesAssembly : ArrayInternalElement
   {
-    public override void OnPlace(ViewMethod cmd, CertDefinitionCached target)
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item)
     {
-      target.ExtraData = HandlerOperatorLookup.Brush;
+      item.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void OnRemove(ViewMethod cmd, CertDefinitionCached target)
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item)
     {
-      target.ExtraData = HandlerOperatorLookup.Brush;
+      item.ExtraData = HandlerOperatorLookup.Brush;
     }
 
-    public override void OnUse(ViewMethod cmd, CertDefinitionCached target, int offset, bool active)
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
     {
-      if (active && target.ExtraData == HandlerOperatorLookup.Brush)
+      if (hasRights && item.ExtraData == HandlerOperatorLookup.Brush)
       {
-        target.ExtraData = MySql.Data.Types.ToolTray.Isolation;
-        target.UpdateState(false, true);
-        target.TickCountdown = 4;
-        target.TickPending = true;
+        item.ExtraData = MySql.Data.Types.ToolTray.Isolation;
+        item.UpdateState(false, true);
+        item.TickCountdown = 4;
+        item.TickPending = true;
       }
     }
   }

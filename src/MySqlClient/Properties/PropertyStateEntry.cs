@@ -10,39 +10,39 @@ namespace MySql.Data.MySqlClient.Properties
   /// </summary>
   public class PropertyStateEntry : ArrayInternalElement
   {
-    public override void OnPlace(ViewMethod @ref, CertDefinitionCached content)
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnRemove(ViewMethod flags, CertDefinitionCached key)
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnUse(ViewMethod value, CertDefinitionCached invoke, int binding, bool row)
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
     {
-      RightHandle room = invoke.GetRoom();
+      RightHandle room = item.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.
-      if (!(room.Active(value.User.Captureblt) is DataSafe user))
+      if (!(room.Active(session.User.Captureblt) is DataSafe unit))
         return;
       // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
-      StateParametersList stateParametersList1 = new StateParametersList(invoke.X + 1, invoke.Y);
-      StateParametersList stateParametersList2 = new StateParametersList(invoke.X - 1, invoke.Y);
-      StateParametersList stateParametersList3 = new StateParametersList(invoke.X, invoke.Y + 1);
-      StateParametersList stateParametersList4 = new StateParametersList(invoke.X, invoke.Y - 1);
-      if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList1) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList2) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList3) || StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList4))
+      StateParametersList tileAfterX = new StateParametersList(item.X + 1, item.Y);
+      StateParametersList tileBeforeX = new StateParametersList(item.X - 1, item.Y);
+      StateParametersList tileAfterY = new StateParametersList(item.X, item.Y + 1);
+      StateParametersList tileBeforeY = new StateParametersList(item.X, item.Y - 1);
+      if (StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileAfterX) || StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileBeforeX) || StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileAfterY) || StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileBeforeY))
       {
-        int targetX = invoke.X;
-        int targetY = invoke.Y;
+        int targetX = item.X;
+        int targetY = item.Y;
         // The target is the tile opposite the user. For example, with the item at (5,5) and the
         // user at (6,5), the item moves to (4,5).
-        if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList1))
-          targetX = invoke.X - 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList2))
-          targetX = invoke.X + 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList3))
-          targetY = invoke.Y - 1;
-        else if (StateParametersList.SameTile(new StateParametersList(user.X, user.Y), stateParametersList4))
-          targetY = invoke.Y + 1;
+        if (StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileAfterX))
+          targetX = item.X - 1;
+        else if (StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileBeforeX))
+          targetX = item.X + 1;
+        else if (StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileAfterY))
+          targetY = item.Y - 1;
+        else if (StateParametersList.SameTile(new StateParametersList(unit.X, unit.Y), tileBeforeY))
+          targetY = item.Y + 1;
         // Stop before building any message if the target tile is not accepted, so clients never
         // see a move the server does not make.
         if (!room.Pipe(targetX, targetY, true, true, true, true, false))
@@ -52,12 +52,12 @@ namespace MySql.Data.MySqlClient.Properties
         // Coordinates are written in order: old x, old y, new x, new y, then 1 and the item id.
         // The new height follows as a string.
         EnumSmtp message = new EnumSmtp(230U);
-        message.AppendBytes(EncodeWireInt(invoke.X));
-        message.AppendBytes(EncodeWireInt(invoke.Y));
+        message.AppendBytes(EncodeWireInt(item.X));
+        message.AppendBytes(EncodeWireInt(item.Y));
         message.AppendBytes(EncodeWireInt(targetX));
         message.AppendBytes(EncodeWireInt(targetY));
         message.AppendBytes(EncodeWireInt(1));
-        message.AppendBytes(EncodeWireInt((int) invoke.Id));
+        message.AppendBytes(EncodeWireInt((int) item.Id));
         message.Body.Add(2);
         message.AppendRawText(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
         message.Body.Add(2);
@@ -65,15 +65,15 @@ namespace MySql.Data.MySqlClient.Properties
         room.Disconnect(message, null);
         // The room is told about the move after the broadcast, using the same target and height
         // that were sent.
-        room.Context(invoke, targetX, targetY, height);
+        room.Context(item, targetX, targetY, height);
       }
       else
       {
         // A user who is not adjacent is only sent to the item's tile when Cmsg is set.
-        if (!user.CanWalk)
+        if (!unit.CanWalk)
           return;
-        stateParametersList1 = new StateParametersList(invoke.X, invoke.Y);
-        user.WalkTo(stateParametersList1.X, stateParametersList1.Y);
+        tileAfterX = new StateParametersList(item.X, item.Y);
+        unit.WalkTo(tileAfterX.X, tileAfterX.Y);
       }
     }
 

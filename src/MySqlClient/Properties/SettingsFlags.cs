@@ -4,30 +4,30 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class SettingsFlags : ArrayInternalElement
   {
-    public override void OnPlace(ViewMethod attr, CertDefinitionCached ch) {
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item) {
     }
 
-    public override void OnRemove(ViewMethod msgPacket, CertDefinitionCached sender) {
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item) {
     }
 
-    public override void OnUse(ViewMethod command, CertDefinitionCached item, int index, bool newValue) {
-      if (newValue) {
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights) {
+      if (hasRights) {
         // Sent only when hasRights is true; a false value leaves the caller's reply untouched.
-        EnumSmtp existingColors = new EnumSmtp(650);
+        EnumSmtp message = new EnumSmtp(650);
 
-        existingColors.AppendInt(0);
-        existingColors.AppendInt(0);
+        message.AppendInt(0);
+        message.AppendInt(0);
 
-        existingColors.AppendInt(0);
+        message.AppendInt(0);
 
         // The field order here is the wire layout, so any reordering breaks what the client reads.
-        existingColors.AppendInt(item.GetDefinition().SpriteId);
-        existingColors.AppendInt(item.Id);
+        message.AppendInt(item.GetDefinition().SpriteId);
+        message.AppendInt(item.Id);
 
-        existingColors.AppendString(item.Entries);
-        existingColors.AppendString(DataCommprop.HttpRight);
+        message.AppendString(item.Entries);
+        message.AppendString(DataCommprop.HttpRight);
 
-        command.Send(existingColors);
+        session.Send(message);
       }
     }
   }
