@@ -4,33 +4,33 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class ArgsEvtInformation : IStorageBufferBuffered {
-        public void Get(ViewMethod state, NumberEventHost serialization) {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(state.User.Msg);
+        public void Get(ViewMethod session, NumberEventHost request) {
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // The user must pass the room's check before anything is removed.
-            if (room == null || !room.Hash(state, true))
+            if (room == null || !room.Hash(session, true))
                 return;
             StringBuilder query = new StringBuilder();
-            int count = serialization.ReadInt();
+            int count = request.ReadInt();
             // Each id is removed from the room's cache and sends its own notification. All ids are
             // then deleted in one statement after the loop.
             for (int i = 0; i < count; i++) {
                 // The separator goes before every id except the first, so the combined clause
                 // stays well formed.
                 if (i > 0) query.Append(SocketArgs.SelectedAuto);
-                uint itemId = (uint)serialization.ReadInt();
-                room.Cmssectionid.Remove(itemId);
-                query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, itemId, StreamClass.End));
-                DataSafe item = room.Active(itemId);
+                uint userId = (uint)request.ReadInt();
+                room.Cmssectionid.Remove(userId);
+                query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, userId, StreamClass.End));
+                DataSafe unit = room.Active(userId);
                 // Only units whose field is null are updated and marked here.
-                if (item != null && item.Bot == null) {
-                    item.GetSession().Send(new EnumSmtp(43u));
-                    item.RemoveStatus(NativeDataEnumerator.SetFired);
-                    item.NeedsUpdate = true;
+                if (unit != null && unit.Bot == null) {
+                    unit.GetSession().Send(new EnumSmtp(43u));
+                    unit.RemoveStatus(NativeDataEnumerator.SetFired);
+                    unit.NeedsUpdate = true;
                 }
                 EnumSmtp packet = new EnumSmtp(511u);
                 packet.AppendBytes(EncodeInt((int)room.Settitlew));
-                packet.AppendBytes(EncodeInt((int)itemId));
-                state.Send(packet);
+                packet.AppendBytes(EncodeInt((int)userId));
+                session.Send(packet);
             }
             // With a count of zero, there is nothing to delete and no statement runs.
             if (count > 0)

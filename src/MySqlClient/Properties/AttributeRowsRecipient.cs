@@ -7,75 +7,75 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class AttributeRowsRecipient : IStorageBufferBuffered
   {
-    public void Get(ViewMethod cmd, NumberEventHost reader)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle rh;
-      if ((rh = FlagsIntroducedNavigator.Game
-        .Rooms.GetRoom(cmd.User.Msg)) == null)
+      RightHandle room;
+      if ((room = FlagsIntroducedNavigator.Game
+        .Rooms.GetRoom(session.User.Msg)) == null)
       {
         return;
       }
-      if (rh.Unmanaged == LongData.Web)
+      if (room.Unmanaged == LongData.Web)
       {
         return;
       }
-      if (!rh.Eto && !rh.Hash(cmd, true))
-      {
-        return;
-      }
-
-      uint id = (uint)reader.ReadInt();
-      DataSafe item = rh.Lock(id);
-      if (item == null || item.Pet == null || item.Pet.OwnerId != cmd.User.Captureblt)
+      if (!room.Eto && !room.Hash(session, true))
       {
         return;
       }
 
-      using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
+      uint petId = (uint)request.ReadInt();
+      DataSafe unit = room.Lock(petId);
+      if (unit == null || unit.Pet == null || unit.Pet.OwnerId != session.User.Captureblt)
       {
-        if (item.Pet.SaveState == TypeFamiliesHandler.Metadata)
+        return;
+      }
+
+      using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
+      {
+        if (unit.Pet.SaveState == TypeFamiliesHandler.Metadata)
         {
-          MySqlParameterCollection parameters = query.Command.Parameters;
-          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, item.Pet.Id), item.Pet.Name));
-          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, item.Pet.Id), item.Pet.Color));
-          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, item.Pet.Id), item.Pet.Race));
-          query.Execute(string.Concat(new object[]
+          MySqlParameterCollection parameters = db.Command.Parameters;
+          parameters.Add(new MySqlParameter(string.Concat(SecurityEnumerator.Created, unit.Pet.Id), unit.Pet.Name));
+          parameters.Add(new MySqlParameter(string.Concat(CollectionCode.Mutex, unit.Pet.Id), unit.Pet.Color));
+          parameters.Add(new MySqlParameter(string.Concat(MethodCollection.SizeComponent, unit.Pet.Id), unit.Pet.Race));
+          db.Execute(string.Concat(new object[]
           {
-            StateCreation.Invert, item.Pet.Id,
-            DataInterfaceBase.Demand, item.Pet.OwnerId,
-            DataSession.Renderer, item.Pet.Id,
-            RasCache.Question, item.Pet.Id,
-            ItemConverter.Mui, item.Pet.Id,
-            ArgsAsync.Currency, item.Pet.Kind,
-            DataInterfaceBase.Demand, item.Pet.Experience,
-            DataInterfaceBase.Demand, item.Pet.Energy,
-            DataInterfaceBase.Demand, item.Pet.Nutrition,
-            DataInterfaceBase.Demand, item.Pet.Respect,
-            DataInterfaceBase.Demand, item.Pet.CreatedTime,
-            DataInterfaceBase.Demand, item.Pet.X,
-            DataInterfaceBase.Demand, item.Pet.Y,
-            DataInterfaceBase.Demand, item.Pet.Z,
+            StateCreation.Invert, unit.Pet.Id,
+            DataInterfaceBase.Demand, unit.Pet.OwnerId,
+            DataSession.Renderer, unit.Pet.Id,
+            RasCache.Question, unit.Pet.Id,
+            ItemConverter.Mui, unit.Pet.Id,
+            ArgsAsync.Currency, unit.Pet.Kind,
+            DataInterfaceBase.Demand, unit.Pet.Experience,
+            DataInterfaceBase.Demand, unit.Pet.Energy,
+            DataInterfaceBase.Demand, unit.Pet.Nutrition,
+            DataInterfaceBase.Demand, unit.Pet.Respect,
+            DataInterfaceBase.Demand, unit.Pet.CreatedTime,
+            DataInterfaceBase.Demand, unit.Pet.X,
+            DataInterfaceBase.Demand, unit.Pet.Y,
+            DataInterfaceBase.Demand, unit.Pet.Z,
             AttributeCachedSecurity.Initially
           }));
         }
         else
         {
-          query.Execute(string.Concat(new object[]
+          db.Execute(string.Concat(new object[]
           {
-            CollectionPrintFont.Unicast, item.Pet.Experience,
-            EventArgsConnect.Nothing, item.Pet.Energy,
-            StatusEnum.TokenUnsupported, item.Pet.Nutrition,
-            ModalDraw.FlagKey, item.Pet.Respect,
-            PolicyVersioning.Token, item.Pet.Id,
+            CollectionPrintFont.Unicast, unit.Pet.Experience,
+            EventArgsConnect.Nothing, unit.Pet.Energy,
+            StatusEnum.TokenUnsupported, unit.Pet.Nutrition,
+            ModalDraw.FlagKey, unit.Pet.Respect,
+            PolicyVersioning.Token, unit.Pet.Id,
             VersionObjectGrid.MapHdn
           }));
         }
-        item.Pet.SaveState = TypeFamiliesHandler.Frerr;
+        unit.Pet.SaveState = TypeFamiliesHandler.Frerr;
       }
 
-      cmd.User.Provider.AddPet(item.Pet);
-      rh.Method(item.Id, false);
-      item.RoomId = 0u;
+      session.User.Provider.AddPet(unit.Pet);
+      room.Method(unit.Id, false);
+      unit.RoomId = 0u;
     }
   }
 }

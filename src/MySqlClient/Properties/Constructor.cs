@@ -2,21 +2,21 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Constructor : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod angle, NumberEventHost used)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle rdr;
+            MySql.Data.Types.RightHandle room;
 
             // Nothing is done unless the user's room and the requested item in it are both found.
-            if ((rdr = FlagsIntroducedNavigator.Game.Rooms.GetRoom(angle.User.Msg)) != null)
+            if ((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg)) != null)
             {
-                CertDefinitionCached node;
-                if ((node = rdr.GetUpdate((uint)used.ReadInt())) != null)
+                CertDefinitionCached item;
+                if ((item = room.GetUpdate((uint)request.ReadInt())) != null)
                 {
-                    bool exportDefaultCollations = false;
+                    bool hasRights = false;
                     // The result of Hash for this user is passed on as the last argument to Cmd.
-                    if (rdr.Hash(angle, false))
-                        exportDefaultCollations = true;
-                    node.GetHandler().OnUse(angle, node, -1, exportDefaultCollations);
+                    if (room.Hash(session, false))
+                        hasRights = true;
+                    item.GetHandler().OnUse(session, item, -1, hasRights);
                 }
             }
         }

@@ -9,21 +9,21 @@ namespace MySql.Data.MySqlClient.Properties
   public class DebuggerMetafile : IStorageBufferBuffered
   {
 
-    public void Get(ViewMethod @public, NumberEventHost type)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle receiver;
-      DataSafe buffer2;
+      RightHandle room;
+      DataSafe unit;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom((@public).User.Msg)) == null ||
-         (buffer2 = receiver.Active((@public).User.Captureblt)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null ||
+         (unit = room.Active((session).User.Captureblt)) == null)
         return;
 
-      EnumSmtp smtp = new EnumSmtp(361);
+      EnumSmtp message = new EnumSmtp(361);
 
-      smtp.AppendBytes(EncodeInt(buffer2.Id));
-      smtp.AppendBoolean(true);
+      message.AppendBytes(EncodeInt(unit.Id));
+      message.AppendBoolean(true);
 
-      receiver.Disconnect(smtp, null);
+      room.Disconnect(message, null);
     }
 
     private static byte[] EncodeInt(int value)

@@ -5,33 +5,33 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class FinderFile : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod seed, NumberEventHost component)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(seed.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
 
             if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate item = room.GetPath(seed.User.Captureblt);
-            if (item == null)
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
+            if (trade == null)
             {
                 return;
             }
 
-            uint itemId = seed.User.Captureblt;
-            MySql.Data.Types.GenericView state = item.Locked(itemId);
-            if (state == null || item.Calendar != 2)
+            uint userId = session.User.Captureblt;
+            MySql.Data.Types.GenericView side = trade.Locked(userId);
+            if (side == null || trade.Calendar != 2)
             {
                 return;
             }
 
-            state.Accepted = true;
+            side.Accepted = true;
 
             EnumSmtp message = new EnumSmtp(109u);
 
-            int number = (int)itemId;
+            int number = (int)userId;
             byte[] buffer = new byte[6];
             int position = 0;
             int length = 1;
@@ -53,12 +53,12 @@ namespace MySql.Data.MySqlClient.Properties
 
             message.AppendBytes(encoded);
             message.AppendBoolean(true);
-            item.First(message);
+            trade.First(message);
 
-            if (item.Current())
+            if (trade.Current())
             {
-                item.Calendar = 999;
-                new Task(new System.Action(item.Callback)).Start();
+                trade.Calendar = 999;
+                new Task(new System.Action(trade.Callback)).Start();
             }
         }
     }

@@ -91,14 +91,14 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod @event, MySql.Data.MySqlClient.Properties.NumberEventHost comparer) {
-            MySql.Data.Types.RightHandle result = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@event.User.Msg);
-            if (result == null || !result.Hash(@event, true) || result.Normal == null) {
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            if (room == null || !room.Hash(session, true) || room.Normal == null) {
                 return;
             }
-            MySql.Data.MySqlClient.Properties.EnumSmtp writer = new MySql.Data.MySqlClient.Properties.EnumSmtp(365u);
+            MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(365u);
             {
-                int value = result.Normal.Presets.Count;
+                int value = room.Normal.Presets.Count;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -112,10 +112,10 @@ namespace MySql.Data.MySqlClient {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.AppendBytes(encoded);
+                message.AppendBytes(encoded);
             }
             {
-                int value = result.Normal.CurrentPreset;
+                int value = room.Normal.CurrentPreset;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -129,10 +129,10 @@ namespace MySql.Data.MySqlClient {
                 buffer[0] = (byte)(buffer[0] | length << 3 | header);
                 byte[] encoded = new byte[length];
                 Array.Copy(buffer, encoded, length);
-                writer.AppendBytes(encoded);
+                message.AppendBytes(encoded);
             }
             int index = 0;
-            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler sup in result.Normal.Presets) {
+            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler preset in room.Normal.Presets) {
                 index++;
                 {
                     int value = index;
@@ -149,9 +149,9 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.AppendBytes(encoded);
+                    message.AppendBytes(encoded);
                 }
-                string state = sup.BackgroundOnly ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
+                string state = preset.BackgroundOnly ? MySql.Data.Types.ToolTray.Isolation : MySql.Data.MySqlClient.Properties.HandlerOperatorLookup.Brush;
                 {
                     int value = int.Parse(state) + 1;
                     byte[] buffer = new byte[6];
@@ -167,12 +167,12 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.AppendBytes(encoded);
+                    message.AppendBytes(encoded);
                 }
-                writer.AppendRawText(sup.Color, FlagsIntroducedNavigator.Encoding);
-                writer.Body.Add(2);
+                message.AppendRawText(preset.Color, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
                 {
-                    int value = sup.Intensity;
+                    int value = preset.Intensity;
                     byte[] buffer = new byte[6];
                     int position = 0;
                     int length = 1;
@@ -186,10 +186,10 @@ namespace MySql.Data.MySqlClient {
                     buffer[0] = (byte)(buffer[0] | length << 3 | header);
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
-                    writer.AppendBytes(encoded);
+                    message.AppendBytes(encoded);
                 }
             }
-            @event.Send(writer);
+            session.Send(message);
         }
 
         public DllResultObject() {
@@ -315,9 +315,9 @@ namespace MySql.Data.Types {
 }
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod value, NumberEventHost @class) {
-            if (value.User.Preference != null) {
-                value.Send(value.User.Preference.Area());
+        public void Get(ViewMethod session, NumberEventHost request) {
+            if (session.User.Preference != null) {
+                session.Send(session.User.Preference.Area());
             }
         }
 
@@ -325,7 +325,7 @@ namespace MySql.Data.MySqlClient.Properties {
         }
     }
     public class DomCanon : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod path, NumberEventHost buf) {
+        public void Get(ViewMethod session, NumberEventHost request) {
         }
 
         public DomCanon() {
@@ -334,10 +334,10 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod offset, MySql.Data.MySqlClient.Properties.NumberEventHost collection) {
-            RightHandle register = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(offset.User.Msg);
-            if (register != null && !(register.Unmanaged == LongData.Web)) {
-                register.GetInvoke(offset.User.Captureblt);
+        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            if (room != null && !(room.Unmanaged == LongData.Web)) {
+                room.GetInvoke(session.User.Captureblt);
             }
         }
 

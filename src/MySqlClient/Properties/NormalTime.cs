@@ -4,53 +4,53 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class NormalTime : IStorageBufferBuffered
   {
-    public void Get(ViewMethod cmd, NumberEventHost param)
+    public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle manager = FlagsIntroducedNavigator.Game.Rooms.GetRoom(cmd.User.Msg);
-      if (manager == null) return;
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      if (room == null) return;
       // Unknown item ids are ignored without a reply.
-      CertDefinitionCached eh = manager.GetUpdate((uint)param.ReadInt());
-      if (eh == null) return;
+      CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
+      if (item == null) return;
 
-      bool gdiPlus = false;
-      if (manager.Hash(cmd, false))
-        gdiPlus = true;
+      bool hasRights = false;
+      if (room.Hash(session, false))
+        hasRights = true;
       // The item's own handler always runs first, whether or not the Hash check passes.
-      eh.GetHandler().OnUse(cmd, eh, param.ReadInt(), gdiPlus);
+      item.GetHandler().OnUse(session, item, request.ReadInt(), hasRights);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
-      if (cmd.User.Handle == 12)
+      if (session.User.Handle == 12)
       {
-        FlagsIntroducedNavigator.Game.Quests.AddProgress(12, cmd);
+        FlagsIntroducedNavigator.Game.Quests.AddProgress(12, session);
         return;
       }
 
       // Other handles fire only when the item's Center value matches the text for that handle.
-      switch (cmd.User.Handle)
+      switch (session.User.Handle)
       {
         case 18:
-          if (eh.GetDefinition().ItemName == OptionalArgs.TextDatagridviewuserdeletedrow)
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(18, cmd);
+          if (item.GetDefinition().ItemName == OptionalArgs.TextDatagridviewuserdeletedrow)
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(18, session);
           break;
         case 20:
-          if (eh.GetDefinition().ItemName.Contains(MibRead.Bottom))
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(20, cmd);
+          if (item.GetDefinition().ItemName.Contains(MibRead.Bottom))
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(20, session);
           break;
         case 21:
-          if (eh.GetDefinition().ItemName.Contains(CertItemCell.LeftVft))
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(21, cmd);
+          if (item.GetDefinition().ItemName.Contains(CertItemCell.LeftVft))
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(21, session);
           break;
         case 22:
-          if (eh.GetDefinition().ItemName.Contains(ColorAttributeValue.Sharing))
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(22, cmd);
+          if (item.GetDefinition().ItemName.Contains(ColorAttributeValue.Sharing))
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(22, session);
           break;
         case 23:
-          if (eh.GetDefinition().ItemName.Contains(AttributeRuntime.Ttm))
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(23, cmd);
+          if (item.GetDefinition().ItemName.Contains(AttributeRuntime.Ttm))
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(23, session);
           break;
         case 24:
-          if (eh.GetDefinition().ItemName.Contains(EventModule.Plain))
-            FlagsIntroducedNavigator.Game.Quests.AddProgress(24, cmd);
+          if (item.GetDefinition().ItemName.Contains(EventModule.Plain))
+            FlagsIntroducedNavigator.Game.Quests.AddProgress(24, session);
           break;
       }
     }

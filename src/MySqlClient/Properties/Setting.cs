@@ -16,31 +16,31 @@ namespace MySql.Data.MySqlClient.Properties
         /// Reads two integers and three length-prefixed strings in that fixed order, then hands all
         /// of them to Instances.
         /// </summary>
-        public void Get(ViewMethod chain, NumberEventHost binary)
+        public void Get(ViewMethod session, NumberEventHost request)
         {
-            int id = binary.ReadInt();
+            int pageId = request.ReadInt();
 
-            string database;
-            uint tableId;
-            System.Text.Encoding encoding1;
-            int num2;
-            tableId = (uint)binary.ReadInt();
-            encoding1 = FlagsIntroducedNavigator.Encoding;
+            string extraData;
+            uint itemId;
+            System.Text.Encoding encoding;
+            int length;
+            itemId = (uint)request.ReadInt();
+            encoding = FlagsIntroducedNavigator.Encoding;
             // The first string is used raw, while the next two also pass through Changed.
-            num2 = IconDocumentButton.Decode(binary.ReadBytes(2));
-            database = encoding1.GetString(binary.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
-            string temporary;
-            encoding1 = FlagsIntroducedNavigator.Encoding;
-            num2 = IconDocumentButton.Decode(binary.ReadBytes(2));
+            length = IconDocumentButton.Decode(request.ReadBytes(2));
+            extraData = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+            string receiverName;
+            encoding = FlagsIntroducedNavigator.Encoding;
+            length = IconDocumentButton.Decode(request.ReadBytes(2));
             
-            temporary = FlagsIntroducedNavigator.FilterText(encoding1.GetString(binary.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            string temporary1;
-            encoding1 = FlagsIntroducedNavigator.Encoding;
-            num2 = IconDocumentButton.Decode(binary.ReadBytes(2));
+            receiverName = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string giftText;
+            encoding = FlagsIntroducedNavigator.Encoding;
+            length = IconDocumentButton.Decode(request.ReadBytes(2));
             
-            temporary1 = FlagsIntroducedNavigator.FilterText(encoding1.GetString(binary.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            giftText = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             // The true flag and the argument order must match Instances' parameters.
-            FlagsIntroducedNavigator.Game.Catalogue.Instances(chain, id, tableId, database, true, temporary, temporary1);
+            FlagsIntroducedNavigator.Game.Catalogue.Instances(session, pageId, itemId, extraData, true, receiverName, giftText);
         }
 
         #endregion
