@@ -99,7 +99,7 @@ namespace MySql.Data.MySqlClient
 			// This choice selects the Serialize format.
 			IsWallItem = GetDefinition().Type == 'i';
 			IsFloorItem = GetDefinition().Type == 's';
-			Tiles = GetRoom().Authenticate(GetDefinition().Width, GetDefinition().Length, X, Y, rotation);
+			Tiles = GetRoom().GetCoveredTiles(GetDefinition().Width, GetDefinition().Length, X, Y, rotation);
 		}
 		/// <summary>
 		/// Tiles depends on position and rotation, so it is rebuilt whenever they change.
@@ -109,7 +109,7 @@ namespace MySql.Data.MySqlClient
 			X = x;
 			Y = y;
 			Z = z;
-			Tiles = GetRoom().Authenticate(GetDefinition().Width, GetDefinition().Length, X, Y, Rotation);
+			Tiles = GetRoom().GetCoveredTiles(GetDefinition().Width, GetDefinition().Length, X, Y, Rotation);
 		}
 		public void Tick()
 		{
@@ -125,7 +125,7 @@ namespace MySql.Data.MySqlClient
 			{
 				DataSafe user = null;
 				if (InteractingUserId > 0)
-					user = GetRoom().Active(InteractingUserId);
+					user = GetRoom().GetUnitByUserId(InteractingUserId);
 				if (user != null && user.X == X && user.Y == Y)
 				{
 					ExtraData = ToolTray.Isolation;
@@ -143,7 +143,7 @@ namespace MySql.Data.MySqlClient
 					ExtraData = HandlerOperatorLookup.Brush;
 					InteractingUserId = 0;
 					UpdateState(false, true);
-					GetRoom().Fields();
+					GetRoom().BuildMap();
 					return;
 				}
 				if (ExtraData == ToolTray.Isolation)
@@ -161,7 +161,7 @@ namespace MySql.Data.MySqlClient
 				if (InteractingUserId > 0)
 				{
 					bool skipReset = false;
-					DataSafe user = GetRoom().Active(InteractingUserId);
+					DataSafe user = GetRoom().GetUnitByUserId(InteractingUserId);
 					if (user != null)
 					{
 						StateParametersList userPosition = new StateParametersList(user.X, user.Y);
@@ -200,7 +200,7 @@ namespace MySql.Data.MySqlClient
 									// only when IndexNet is null.
 									if (linkedRoomId == RoomId)
 									{
-										CertDefinitionCached target = GetRoom().GetUpdate(linkedItemId);
+										CertDefinitionCached target = GetRoom().GetItem(linkedItemId);
 										if (target != null)
 										{
 											user.SetPosition(target.X, target.Y, target.Z);
@@ -282,7 +282,7 @@ namespace MySql.Data.MySqlClient
 				}
 				if (ArrivingUserId > 0)
 				{
-					DataSafe arriving = GetRoom().Active(ArrivingUserId);
+					DataSafe arriving = GetRoom().GetUnitByUserId(ArrivingUserId);
 					if (arriving != null)
 					{
 						occupied = true;
@@ -350,7 +350,7 @@ namespace MySql.Data.MySqlClient
 			{
 				if (ExtraData != ToolTray.Isolation)
 					return;
-				DataSafe user = GetRoom().Active(InteractingUserId);
+				DataSafe user = GetRoom().GetUnitByUserId(InteractingUserId);
 				if (user != null)
 				{
 					user.IsDrawnIn = false;
@@ -368,7 +368,7 @@ namespace MySql.Data.MySqlClient
 				if (string.IsNullOrEmpty(Entries) && string.IsNullOrEmpty(Lvm))
 					return;
 				// Only the user standing on the item's own tile is handled.
-				DataSafe user = GetRoom().Mime(new StateParametersList(X, Y).X, new StateParametersList(X, Y).Y);
+				DataSafe user = GetRoom().GetUnitAt(new StateParametersList(X, Y).X, new StateParametersList(X, Y).Y);
 				if (user == null || user.Bot != null)
 					return;
 				if (Entries == null || Lvm == null)
@@ -378,7 +378,7 @@ namespace MySql.Data.MySqlClient
 				AppendText(message, user.GetSession().User.Rdm);
 				AppendText(message, user.GetSession().User.Value.ToLower());
 				AppendText(message, user.GetSession().User.Process);
-				Room.Disconnect(message, null);
+				Room.SendToAll(message, null);
 			}
 			else if (interaction == ReceiveInfoCollection.CommonAuto
 				|| interaction == Spn.KeyTimer
@@ -414,16 +414,16 @@ namespace MySql.Data.MySqlClient
 				}
 				if (Entries.Length <= 0)
 					return;
-				GetRoom().Brush(null, this, Binding.Custom);
+				GetRoom().FireTrigger(null, this, Binding.Custom);
 				TickCountdown = System.Convert.ToInt32(System.Convert.ToDouble(Entries) * 2d);
 				TickPending = true;
 			}
 			else if (interaction == InformationProviderKey.Processor)
 			{
-				if (UnitCountdowns.Count <= 0 || GetRoom().LengthButton == null)
+				if (UnitCountdowns.Count <= 0 || GetRoom().Units == null)
 					return;
 				int pending = 0;
-				foreach (DataSafe user in GetRoom().LengthButton)
+				foreach (DataSafe user in GetRoom().Units)
 				{
 					if (user == null)
 						continue;
@@ -474,15 +474,15 @@ namespace MySql.Data.MySqlClient
 					{
 						ExtraData = HandlerOperatorLookup.Brush;
 						IsRunning = false;
-						GetRoom().OutputConsole(0, this, true);
+						GetRoom().FireGameTriggers(0, this, true);
 					}
 					UpdateState(true, true);
-					GetRoom().TlsKey(System.Convert.ToInt32(ExtraData));
+					GetRoom().OnCountdown(System.Convert.ToInt32(ExtraData));
 					Entries = ToolTray.Isolation;
 				}
 				else
 				{
-					GetRoom().TlsKey(System.Convert.ToInt32(ExtraData) - 0.5);
+					GetRoom().OnCountdown(System.Convert.ToInt32(ExtraData) - 0.5);
 					Entries = HandlerOperatorLookup.Brush;
 				}
 				TickCountdown = 1;
@@ -508,7 +508,7 @@ namespace MySql.Data.MySqlClient
 				ExtraData = next;
 				// The item is moved one tile down on the second coordinate, with its height given
 				// as 0.
-				Room.Eras(null, this, X, Y - 1, 0, false, true);
+				Room.PlaceFloorItem(null, this, X, Y - 1, 0, false, true);
 				TickPending = true;
 			}
 		}
@@ -519,8 +519,8 @@ namespace MySql.Data.MySqlClient
 			if (save)
 			{
 				RightHandle room = GetRoom();
-				if (room.Response.Contains(Id) == false && room.Supported.ContainsKey(Id) == false)
-					room.Response.Add(Id, this);
+				if (room.ItemsToSave.Contains(Id) == false && room.Supported.ContainsKey(Id) == false)
+					room.ItemsToSave.Add(Id, this);
 			}
 			// broadcast sends the item to the room. Items with IsFloorItem send message 88 with only id
 			// and state; all others send 85 with the full Serialize data.
@@ -540,7 +540,7 @@ namespace MySql.Data.MySqlClient
 					message.Body = new List<byte>();
 					Serialize(message);
 				}
-				GetRoom().Disconnect(message, null);
+				GetRoom().SendToAll(message, null);
 			}
 		}
 		/// <summary>

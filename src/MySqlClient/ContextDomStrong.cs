@@ -25,15 +25,15 @@ namespace MySql.Data.MySqlClient
             // The packet goes to the sender, who follows, carrying whether the room is Web and its
             // id.
             MySql.Data.MySqlClient.Properties.EnumSmtp packet = new MySql.Data.MySqlClient.Properties.EnumSmtp(286u);
-            packet.AppendBoolean(room.Unmanaged == MySql.Data.Types.LongData.Web);
-            AppendEncodedInt(packet, (int)room.Settitlew);
+            packet.AppendBoolean(room.Type == MySql.Data.Types.LongData.Web);
+            AppendEncodedInt(packet, (int)room.Id);
             session.Send(packet);
 
             // The sender is moved only when the room is not Web; otherwise the sender's client
             // just receives the notice.
-            if (room.Unmanaged != MySql.Data.Types.LongData.Web)
+            if (room.Type != MySql.Data.Types.LongData.Web)
             {
-                session.RoomEntry.Enter(room.Settitlew, ArgsEnumerator.Builder);
+                session.RoomEntry.Enter(room.Id, ArgsEnumerator.Builder);
             }
         }
 

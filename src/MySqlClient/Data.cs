@@ -210,7 +210,7 @@ namespace MySql.Data.MySqlClient.Properties
         MySql.Data.Types.RightHandle room = session.User.SetBytes();
         if (room == null)
           return;
-        DataSafe unit = room.Active(session.User.Captureblt);
+        DataSafe unit = room.GetUnitByUserId(session.User.Captureblt);
         if (unit == null)
           return;
         EnumSmtp roomMessage = new EnumSmtp(266U);
@@ -220,7 +220,7 @@ namespace MySql.Data.MySqlClient.Properties
         WireEncoding.AppendString(roomMessage, session.User.Process);
         WireEncoding.AppendInt(roomMessage, session.User.Dfcs);
         WireEncoding.AppendString(roomMessage, ArgsEnumerator.Builder);
-        room.Disconnect(roomMessage, null);
+        room.SendToAll(roomMessage, null);
       }
 
       // This call is skipped whenever an earlier return fires, including when the room or the room

@@ -98,7 +98,7 @@ namespace MySql.Data.MySqlClient
 				levelMessage.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 				levelMessage.Body.Add(2);
 				levelMessage.AppendBytes(EncodeWireInt(0));
-				this.GetRoom().Disconnect(levelMessage, null);
+				this.GetRoom().SendToAll(levelMessage, null);
 			}
 
 			this.Experience = this.Experience + experience;
@@ -114,7 +114,7 @@ namespace MySql.Data.MySqlClient
 					experienceMessage.AppendBytes(EncodeWireInt((int)this.Id));
 					experienceMessage.AppendBytes(EncodeWireInt(this.UnitId));
 					experienceMessage.AppendBytes(EncodeWireInt(experience));
-					this.GetRoom().Disconnect(experienceMessage, null);
+					this.GetRoom().SendToAll(experienceMessage, null);
 				}
 			}
 		}

@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient
       int length = IconDocumentButton.Decode(request.ReadBytes(2));
       string userName = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
-      DataSafe unit = room.Truncate(userName);
+      DataSafe unit = room.GetUnitByName(userName);
       if (unit == null)
         return;
       if (unit.GetSession().User.Today > 2u)

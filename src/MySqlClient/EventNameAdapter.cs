@@ -22,10 +22,10 @@ namespace MySql.Data.MySqlClient
       if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null)
         return;
 
-      if(room.Unmanaged == LongData.Web)
+      if(room.Type == LongData.Web)
         return;
 
-      if((trade = room.GetPath(session.User.Captureblt)) == null)
+      if((trade = room.GetTrade(session.User.Captureblt)) == null)
         return;
 
       userId = session.User.Captureblt;

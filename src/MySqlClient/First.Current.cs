@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// The manager's task: carries out the teleports queued in Teleports, each once for a user
         /// still in a room other than the one it goes to. Each loaded room runs its own cycle
-        /// (RightHandle.Unknown).
+        /// (RightHandle.CycleTimer).
         /// </summary>
         public void RunTeleports()
         {

@@ -165,35 +165,35 @@ namespace MySql.Data.MySqlClient
                 RightHandle room = GetRoom(roomId);
                 // data and room.Publisher are the same object, so the assignments below write
                 // through to the live entry's Publisher.
-                data = room.Publisher;
-                data.Id = room.Settitlew;
-                data.Name = room.Icon;
-                data.Description = room.Async;
-                data.Type = room.Unmanaged;
-                data.Owner = room.Tls;
-                data.Category = room.Target;
-                data.State = room.Read;
-                data.UserCount = room.Queue;
-                data.MaxUsers = room.Ldlen;
-                data.ModelName = room.TypeBlt;
-                data.Password = room.Cancellation;
-                data.Score = room.Local;
-                data.Tags = room.Dmdisplayflags;
-                data.AllowPets = room.Eto;
-                data.AllowPetsEat = room.Drag;
-                data.AllowWalkthrough = room.Evt;
-                data.HideWalls = room.Length;
+                data = room.Data;
+                data.Id = room.Id;
+                data.Name = room.Name;
+                data.Description = room.Description;
+                data.Type = room.Type;
+                data.Owner = room.Owner;
+                data.Category = room.Category;
+                data.State = room.State;
+                data.UserCount = room.UserCount;
+                data.MaxUsers = room.MaxUsers;
+                data.ModelName = room.ModelName;
+                data.Password = room.Password;
+                data.Score = room.Score;
+                data.Tags = room.Tags;
+                data.AllowPets = room.AllowPets;
+                data.AllowPetsEat = room.AllowPetsEat;
+                data.AllowWalkthrough = room.AllowWalkthrough;
+                data.HideWalls = room.HideWalls;
                 data.Flg = room.Key;
                 data.Treeviewstate = room.Processing;
-                data.Icon = room.Oid;
+                data.Icon = room.Icon;
                 data.Grid = room.Vertical;
-                data.Event = room.Milliseconds;
-                data.Wallpaper = room.Processor;
-                data.Floor = room.Cert;
-                data.Landscape = room.Infinite;
+                data.Event = room.Event;
+                data.Wallpaper = room.Wallpaper;
+                data.Floor = room.Floor;
+                data.Landscape = room.Landscape;
                 data.Signature = room.Code;
                 data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, data.Id);
-                return room.Publisher;
+                return room.Data;
             }
             else
             {
@@ -222,52 +222,52 @@ namespace MySql.Data.MySqlClient
         {
             if (room != null)
             {
-                Rooms.Remove(room.Settitlew);
-                room.Disconnect(new EnumSmtp(RightHandle.LeftMessage), null);
+                Rooms.Remove(room.Id);
+                room.SendToAll(new EnumSmtp(RightHandle.LeftMessage), null);
                 RightHandle target = room;
-                if (!target.Argument)
+                if (!target.IsUnloaded)
                 {
-                    target.Argument = true;
+                    target.IsUnloaded = true;
                     target.Output = false;
-                    if (target.Unknown != null)
+                    if (target.CycleTimer != null)
                     {
-                        target.Trust = true;
+                        target.IsCycleStopped = true;
                         // Change(-1, -1) stops the timer before Bytes runs and before the timer is
                         // disposed.
-                        target.Unknown.Change(-1, -1);
+                        target.CycleTimer.Change(-1, -1);
                     }
 
-                    target.Bytes();
-                    if (target.Unknown != null)
-                        target.Unknown.Dispose();
-                    target.Unknown = null;
-                    target.Button = false;
-                    if (target.Dmdisplayflags != null)
-                        target.Dmdisplayflags.Clear();
-                    target.Dmdisplayflags = null;
-                    if (target.LengthButton != null)
-                        Array.Clear(target.LengthButton, 0, target.LengthButton.Length);
-                    target.LengthButton = null;
-                    target.Oid = null;
-                    if (target.Cmssectionid != null)
-                        target.Cmssectionid.Clear();
-                    target.Cmssectionid = null;
-                    if (target.Component != null)
-                        target.Component.Clear();
-                    target.Component = null;
-                    target.Processor = null;
-                    target.Cert = null;
-                    target.Infinite = null;
-                    if (target.Value != null)
-                        target.Value.Clear();
-                    target.Value = null;
-                    if (target.Assembly != null)
-                        target.Assembly.Clear();
-                    target.Assembly = null;
-                    target.Normal = null;
-                    if (target.Geticontitlelogfont != null)
-                        target.Geticontitlelogfont.Clear();
-                    target.Geticontitlelogfont = null;
+                    target.Save();
+                    if (target.CycleTimer != null)
+                        target.CycleTimer.Dispose();
+                    target.CycleTimer = null;
+                    target.IsLoaded = false;
+                    if (target.Tags != null)
+                        target.Tags.Clear();
+                    target.Tags = null;
+                    if (target.Units != null)
+                        Array.Clear(target.Units, 0, target.Units.Length);
+                    target.Units = null;
+                    target.Icon = null;
+                    if (target.Rights != null)
+                        target.Rights.Clear();
+                    target.Rights = null;
+                    if (target.Bans != null)
+                        target.Bans.Clear();
+                    target.Bans = null;
+                    target.Wallpaper = null;
+                    target.Floor = null;
+                    target.Landscape = null;
+                    if (target.FloorItems != null)
+                        target.FloorItems.Clear();
+                    target.FloorItems = null;
+                    if (target.WallItems != null)
+                        target.WallItems.Clear();
+                    target.WallItems = null;
+                    target.MoodLight = null;
+                    if (target.Trades != null)
+                        target.Trades.Clear();
+                    target.Trades = null;
                 }
 
                 // This only skips the finalizer. The entry stays reachable through any other
@@ -275,7 +275,7 @@ namespace MySql.Data.MySqlClient
                 GC.SuppressFinalize(target);
                 if (FlagsIntroducedNavigator.Settings.Values[EnumeratorArgs.Check] == ToolTray.Isolation)
                 {
-                    string message = FlagsTab.Key + room.Settitlew + ExtenderEvent.Typeof;
+                    string message = FlagsTab.Key + room.Id + ExtenderEvent.Typeof;
                     if (!BarElement.Blue)
                         Console.WriteLine(message);
                 }
@@ -300,37 +300,37 @@ namespace MySql.Data.MySqlClient
                 }
 
                 RightHandle room = GetRoom(roomId);
-                data = room.Publisher;
-                data.Id = room.Settitlew;
-                data.Name = room.Icon;
-                data.Description = room.Async;
-                data.Type = room.Unmanaged;
-                data.Owner = room.Tls;
-                data.Category = room.Target;
-                data.State = room.Read;
-                data.UserCount = room.Queue;
-                data.MaxUsers = room.Ldlen;
-                data.ModelName = room.TypeBlt;
-                data.Password = room.Cancellation;
-                data.Score = room.Local;
-                data.Tags = room.Dmdisplayflags;
-                data.AllowPets = room.Eto;
-                data.AllowPetsEat = room.Drag;
-                data.AllowWalkthrough = room.Evt;
-                data.HideWalls = room.Length;
+                data = room.Data;
+                data.Id = room.Id;
+                data.Name = room.Name;
+                data.Description = room.Description;
+                data.Type = room.Type;
+                data.Owner = room.Owner;
+                data.Category = room.Category;
+                data.State = room.State;
+                data.UserCount = room.UserCount;
+                data.MaxUsers = room.MaxUsers;
+                data.ModelName = room.ModelName;
+                data.Password = room.Password;
+                data.Score = room.Score;
+                data.Tags = room.Tags;
+                data.AllowPets = room.AllowPets;
+                data.AllowPetsEat = room.AllowPetsEat;
+                data.AllowWalkthrough = room.AllowWalkthrough;
+                data.HideWalls = room.HideWalls;
                 data.Flg = room.Key;
                 data.Treeviewstate = room.Processing;
-                data.Icon = room.Oid;
+                data.Icon = room.Icon;
                 data.Grid = room.Vertical;
-                data.Event = room.Milliseconds;
-                data.Wallpaper = room.Processor;
-                data.Floor = room.Cert;
-                data.Landscape = room.Infinite;
+                data.Event = room.Event;
+                data.Wallpaper = room.Wallpaper;
+                data.Floor = room.Floor;
+                data.Landscape = room.Landscape;
                 data.Signature = room.Code;
                 data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, data.Id);
                 // The room.Publisher reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
-                data = room.Publisher;
+                data = room.Data;
                 RoomData.Add(roomId, data);
                 return data;
             }
@@ -362,8 +362,8 @@ namespace MySql.Data.MySqlClient
                 foreach (RightHandle room in copy.Values)
                 {
                     if (room != null)
-                        if (room.Styles() > 0)
-                            result.Add(room, room.Styles());
+                        if (room.CountUsers() > 0)
+                            result.Add(room, room.CountUsers());
                 }
             }
 

@@ -25,9 +25,9 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.Active(session.User.Captureblt)) == null)
+            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.GetUnitByUserId(session.User.Captureblt)) == null)
                 return;
-            if (!room.Log(item.X, item.Y, user.X, user.Y))
+            if (!room.AreAdjacent(item.X, item.Y, user.X, user.Y))
             {
                 StateParametersList front = item.GetFrontTile();
                 if (user.CanWalk)

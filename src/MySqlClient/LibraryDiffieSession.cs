@@ -60,7 +60,7 @@ namespace MySql.Data.Types
         {
             RightHandle room;
             MySql.Data.MySqlClient.Properties.DataSafe unit;
-            if ((!IsAvailable(effectId, true) && !force) || (room = Session.User.SetBytes()) == null || (unit = room.Active(Session.User.Captureblt)) == null)
+            if ((!IsAvailable(effectId, true) && !force) || (room = Session.User.SetBytes()) == null || (unit = room.GetUnitByUserId(Session.User.Captureblt)) == null)
             {
                 return;
             }
@@ -122,7 +122,7 @@ namespace MySql.Data.Types
             Array.Copy(buffer, encoded, length);
             message.AppendBytes(encoded);
 
-            room.Disconnect(message, null);
+            room.SendToAll(message, null);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace MySql.Data.Types
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(RoomId);
             if (room != null)
             {
-                return room.Active(UserId);
+                return room.GetUnitByUserId(UserId);
             }
 
             return null;

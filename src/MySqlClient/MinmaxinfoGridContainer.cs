@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || (user = room.Active(session.User.Captureblt)) == null)
+            if (session == null || (user = room.GetUnitByUserId(session.User.Captureblt)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
             if (user.X != front.X || user.Y != front.Y)
@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient
                     user.WalkTo(front.X, front.Y);
                 return;
             }
-            if (room.Mime(item.X, item.Y) != null)
+            if (room.GetUnitAt(item.X, item.Y) != null)
                 return;
             item.InteractingUserId = user.UserId;
             user.IsDrawnIn = true;

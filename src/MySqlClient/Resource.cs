@@ -37,9 +37,9 @@ namespace MySql.Data.MySqlClient
 
           DataSafe unit;
 
-          for(int slot = 0; slot < room.LengthButton.Length; slot++)
+          for(int slot = 0; slot < room.Units.Length; slot++)
           {
-            if((unit = room.LengthButton[slot]) != null && unit.Bot == null)
+            if((unit = room.Units[slot]) != null && unit.Bot == null)
             {
               unit.GetSession().SendAlert(text, 0);
 

@@ -56,13 +56,13 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = this.Session.User;
             RightHandle current = user.SetBytes();
             if (current != null)
-                current.Entry(this.Session, false, false, false);
+                current.Leave(this.Session, false, false, false);
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.Section);
             if (room == null || !this.PassDoor(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
-            model.AppendString(room.TypeBlt);
-            model.AppendInt((int)room.Settitlew);
+            model.AppendString(room.ModelName);
+            model.AppendInt((int)room.Id);
             this.Session.Send(model);
         }
 
@@ -82,7 +82,7 @@ namespace MySql.Data.MySqlClient
             this.Password = null;
             user.Url = false;
             user.Theme = false;
-            room.Place(this.Session, itemId);
+            room.Enter(this.Session, itemId);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace MySql.Data.MySqlClient
         {
             if (this.MayEnter(room, ring))
                 return true;
-            if (room.Styles() == 0)
+            if (room.CountUsers() == 0)
                 FlagsIntroducedNavigator.Game.Rooms.UnloadRoom(room);
             return false;
         }
@@ -108,7 +108,7 @@ namespace MySql.Data.MySqlClient
         {
             TraceFromDrop user = this.Session.User;
             double since;
-            if (room.Component.TryGetValue(user.Captureblt, out since))
+            if (room.Bans.TryGetValue(user.Captureblt, out since))
             {
                 if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Rooms.BanMinutes * 60)
                 {
@@ -117,17 +117,17 @@ namespace MySql.Data.MySqlClient
                     this.Session.Send(banned);
                     return false;
                 }
-                room.Component.Remove(user.Captureblt);
+                room.Bans.Remove(user.Captureblt);
             }
-            if (room.Hash(this.Session, false) || user.Url)
+            if (room.HasRights(this.Session, false) || user.Url)
                 return true;
-            if ((string)room.Read == Locked)
+            if ((string)room.State == Locked)
             {
                 if (ring)
                     this.RingDoorbell(room);
                 return false;
             }
-            if ((string)room.Read == PasswordState && this.Password != room.Cancellation)
+            if ((string)room.State == PasswordState && this.Password != room.Password)
             {
                 EnumSmtp error = new EnumSmtp(RightHandle.ErrorMessage);
                 error.AppendInt(WrongPassword);
@@ -146,10 +146,10 @@ namespace MySql.Data.MySqlClient
             EnumSmtp ring = new EnumSmtp(DoorbellMessage);
             ring.AppendString(this.Session.User.NameValue);
             bool heard = false;
-            foreach (DataSafe unit in room.Units())
+            foreach (DataSafe unit in room.GetUnits())
             {
                 ViewMethod other = unit.GetSession();
-                if (other != null && room.Hash(other, false))
+                if (other != null && room.HasRights(other, false))
                 {
                     other.Send(ring);
                     heard = true;

@@ -218,7 +218,7 @@ namespace MySql.Data.Types
     using MySql.Data.MySqlClient.Properties;
 
     /// <summary>
-    /// The walking map of a room (RightHandle.Fields builds it): a tile's height, or 255 where
+    /// The walking map of a room (RightHandle.BuildMap builds it): a tile's height, or 255 where
     /// no unit may stand; outside the map every tile is 255.
     /// </summary>
     public class EmptyPermissionData

@@ -8,12 +8,12 @@ namespace MySql.Data.MySqlClient
         {
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // Rooms of type Web take no part in this activity.
-            if (room == null || room.Unmanaged == MySql.Data.Types.LongData.Web)
+            if (room == null || room.Type == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetTrade(session.User.Captureblt);
             if (trade == null)
             {
                 return;

@@ -9,9 +9,9 @@ namespace MySql.Data.MySqlClient {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
-            if (room == null || room.Unmanaged == LongData.Web)
+            if (room == null || room.Type == LongData.Web)
                 return;
-            DataSafe unit = room.Lock(petId);
+            DataSafe unit = room.GetUnitByPetId(petId);
             // A pet whose unit is in the room is answered from memory, and the database is skipped.
             if (unit != null && unit.Pet != null) {
                 session.Send(unit.Pet.SerializeInfo());

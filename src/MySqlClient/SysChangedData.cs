@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
 			{
 				return;
 			}
-			DataSafe user = room.Active(session.User.Captureblt);
+			DataSafe user = room.GetUnitByUserId(session.User.Captureblt);
 			// Moves are dropped unless the user is in the room and Cmsg allows it.
 			if (user == null || !user.CanWalk)
 			{

@@ -42,7 +42,7 @@ namespace MySql.Data.MySqlClient
                 item.Entries = ToolTray.Isolation;
                 item.IsRunning = true;
                 item.TickPending = true;
-                item.GetRoom().OutputConsole(1, item, true);
+                item.GetRoom().FireGameTriggers(1, item, true);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
       RightHandle receiver;
 
       if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((index).User.Msg))) == null || 
-          !receiver.Hash(view = (index), false))
+          !receiver.HasRights(view = (index), false))
         return;
 
       string str;

@@ -14,7 +14,7 @@ namespace MySql.Data.Types
       RightHandle rh;
       if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.Msg))) == null) return;
       CertDefinitionCached record;
-      if (!rh.Hash(cmd, true) || (record = rh.GetUpdate(((uint)reader.ReadInt()))) == null) return;
+      if (!rh.HasRights(cmd, true) || (record = rh.GetItem(((uint)reader.ReadInt()))) == null) return;
       if (record.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || record.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;
@@ -25,7 +25,7 @@ namespace MySql.Data.Types
           cmd.User.Online += i;
           cmd.User.Displayed(true);
         }
-        rh.Height(null, record.Id, true);
+        rh.RemoveItem(null, record.Id, true);
         EnumSmtp remover = new EnumSmtp(219);
         cmd.Send(remover);
       }

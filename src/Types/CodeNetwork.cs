@@ -9,13 +9,13 @@ namespace MySql.Data.Types {
             subcategory.ReadInt();
             RightHandle x = FlagsIntroducedNavigator.Game.Rooms.GetRoom((array).User.Msg);
             if (x != null)
-                if (x.Hash(array, true)) {
-                    CertDefinitionCached cache = x.GetUpdate((uint)subcategory.ReadInt());
+                if (x.HasRights(array, true)) {
+                    CertDefinitionCached cache = x.GetItem((uint)subcategory.ReadInt());
                     if (cache != null) {
                         string action = (cache.GetDefinition().Interaction).ToLower();
                         // ToLower never returns null, so only the comparison decides the branch.
                         if (action == null || action != ItemEntry.Process) {
-                            x.Height(array, cache.Id, false);
+                            x.RemoveItem(array, cache.Id, false);
                             TraceFromDrop ignore = array.User;
                             ignore.Provider.AddItem(cache.Id, cache.DefinitionId, cache.ExtraData, false);
                             ignore.Provider.NotifyChanged(true);

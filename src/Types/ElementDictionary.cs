@@ -13,8 +13,8 @@ namespace MySql.Data.Types
         
         public override void OnPlaced()
         {
-            this.Room().Serialize(this.UnitId).Chat(null, FtpOrientation.Font, true);
-            this.Room().Serialize(this.UnitId).Chat(null, MySql.Data.MySqlClient.Builder.Grid, false);
+            this.Room().GetUnit(this.UnitId).Chat(null, FtpOrientation.Font, true);
+            this.Room().GetUnit(this.UnitId).Chat(null, MySql.Data.MySqlClient.Builder.Grid, false);
         }
 
         public override void Location(bool result) { }
@@ -29,13 +29,13 @@ namespace MySql.Data.Types
             }
             else
             {
-                if (this.Room().Serialize(this.UnitId) != null && this.Room().Serialize(this.UnitId).Bot != null)
+                if (this.Room().GetUnit(this.UnitId) != null && this.Room().GetUnit(this.UnitId).Bot != null)
                 {
-                    ModuleSafe lines = this.Room().Serialize(this.UnitId).Bot;
+                    ModuleSafe lines = this.Room().GetUnit(this.UnitId).Bot;
                     if (lines.Fore.Count > 0)
                     {
                         MySql.Data.MySqlClient.SlimText z = lines.Get();
-                        this.Room().Serialize(this.UnitId).Chat(null, z.Text, z.IsShout);
+                        this.Room().GetUnit(this.UnitId).Chat(null, z.Text, z.IsShout);
                     }
                 }
                 Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
@@ -47,9 +47,9 @@ namespace MySql.Data.Types
                 // handled above.
                 return;
             }
-            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Width);
-            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Resources.Length);
-            this.Room().Serialize(this.UnitId).WalkTo(Length, I);
+            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Width);
+            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Length);
+            this.Room().GetUnit(this.UnitId).WalkTo(Length, I);
             Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }
 
@@ -58,9 +58,9 @@ namespace MySql.Data.Types
         public override void OnUserLeave(MySql.Data.MySqlClient.Properties.ViewMethod security)
         {
             // Owner and UserName are compared case-insensitively.
-            if (this.Room().Tls.ToLower() == security.User.NameValue.ToLower())
+            if (this.Room().Owner.ToLower() == security.User.NameValue.ToLower())
             {
-                this.Room().Method(this.Room().Serialize(this.UnitId).Id, false);
+                this.Room().RemoveUnitAt(this.Room().GetUnit(this.UnitId).Id, false);
             }
         }
 
@@ -68,8 +68,8 @@ namespace MySql.Data.Types
         {
             // Trigger phrases are ignored when the speaker's distance, as given by GetDistance, is
             // above 8.
-            if (this.Room().Display(this.Room().Serialize(this.UnitId).X, this.Room().Serialize(this.UnitId).Y, hebrew.X, hebrew.Y) > 8) return;
-            ModuleSafe responses = this.Room().Serialize(this.UnitId) != null ? this.Room().Serialize(this.UnitId).Bot : null;
+            if (this.Room().GetDistance(this.Room().GetUnit(this.UnitId).X, this.Room().GetUnit(this.UnitId).Y, hebrew.X, hebrew.Y) > 8) return;
+            ModuleSafe responses = this.Room().GetUnit(this.UnitId) != null ? this.Room().GetUnit(this.UnitId).Bot : null;
             MySql.Data.MySqlClient.CertificateQuota w;
             // FindResponse returns null when the spoken text matches no stored trigger, and then
             // nothing is sent; bot itself is used here even if it is null.
@@ -79,16 +79,16 @@ namespace MySql.Data.Types
                 string tag = w.ResponseType.ToLower();
                 if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
                 {
-                    this.Room().Serialize(this.UnitId).Chat(null, w.Response, false);
+                    this.Room().GetUnit(this.UnitId).Chat(null, w.Response, false);
                 }
                 else if (tag == ValueManager.Table)
                 {
-                    this.Room().Serialize(this.UnitId).Chat(null, w.Response, true);
+                    this.Room().GetUnit(this.UnitId).Chat(null, w.Response, true);
                 }
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
                     MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(25u);
-                    int number = this.Room().Serialize(this.UnitId).Id;
+                    int number = this.Room().GetUnit(this.UnitId).Id;
                     // Six bytes hold one byte of two bits plus five of six bits, enough for the
                     // full magnitude of any int.
                     byte[] buffer = new byte[6];

@@ -22,7 +22,7 @@ namespace MySql.Data.Types
                 return;
             }
 
-            DataSafe target = room.Active((uint)strip.ReadInt());
+            DataSafe target = room.GetUnitByUserId((uint)strip.ReadInt());
             // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
             // target is silently skipped.
             if (target != null && target.Bot == null && target.GetSession() != null)

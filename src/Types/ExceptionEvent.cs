@@ -19,7 +19,7 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.Msg);
             if (room != null)
             {
-                DataSafe target = room.Active(callback.User.Captureblt);
+                DataSafe target = room.GetUnitByUserId(callback.User.Captureblt);
                 if (target != null)
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any

@@ -25,10 +25,10 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.Msg)) == null || !receiver.Hash(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.Msg)) == null || !receiver.HasRights(file, false))
         return;
 
-      if(!CancellationType.Colors && receiver.Tls != file.User.NameValue)
+      if(!CancellationType.Colors && receiver.Owner != file.User.NameValue)
         return;
 
       length = IconDocumentButton.Decode(fore.ReadBytes(2));
@@ -45,7 +45,7 @@ namespace MySql.Data.Types
 
       string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Interaction.ToLower();
 
-      if(envpText == TypeVardescAttribute.Close && receiver.Letter(TypeVardescAttribute.Close) < 1)
+      if(envpText == TypeVardescAttribute.Close && receiver.ItemsAllowed(TypeVardescAttribute.Close) < 1)
       {
         file.SendAlert(ItemHandleReplacement.Down, 0);
         return;
@@ -62,9 +62,9 @@ namespace MySql.Data.Types
            !int.TryParse(idString[3], out temp))
           return;
 
-        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Settitlew, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
+        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
 
-        succeeded = receiver.Eras(file, commandTimeout, index, y, temp, true, false);
+        succeeded = receiver.PlaceFloorItem(file, commandTimeout, index, y, temp, true, false);
       }
       else
       {
@@ -73,7 +73,7 @@ namespace MySql.Data.Types
         if(wallParts.Length < 2)
           return;
 
-        if((str = receiver.Participant(RestrictionClipboard.Culture + wallParts[1])) == null)
+        if((str = receiver.ParseWallPosition(RestrictionClipboard.Culture + wallParts[1])) == null)
         {
           EnumSmtp message = new EnumSmtp(516);
           message.AppendBytes(EncodeInt(11));
@@ -81,9 +81,9 @@ namespace MySql.Data.Types
           return;
         }
 
-        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Settitlew, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, str, receiver);
+        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, str, receiver);
 
-        succeeded = receiver.Help(file, commandTimeout, true, null);
+        succeeded = receiver.PlaceWallItem(file, commandTimeout, true, null);
       }
 
       if(!succeeded)
@@ -94,7 +94,7 @@ namespace MySql.Data.Types
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
       {
-        linkState.Execute(CellKey.ArgumentItems + receiver.Settitlew + PolicyVersioning.Token + statement.Id + DataParameter.Link);
+        linkState.Execute(CellKey.ArgumentItems + receiver.Id + PolicyVersioning.Token + statement.Id + DataParameter.Link);
       }
       finally
       {

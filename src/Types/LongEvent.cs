@@ -15,15 +15,15 @@ namespace MySql.Data.Types
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)
                 // and lack the Threshold flag, or the kick is refused.
-                if (room.Hash(handle, false) == true)
+                if (room.HasRights(handle, false) == true)
                 {
-                    DataSafe target = room.Active((uint)path.ReadInt());
-                    if (target != null && target.Bot == null && room.Hash(target.GetSession(), true) == false && target.GetSession().User.Layout(ValidatorReferenceSet.Threshold) == false)
+                    DataSafe target = room.GetUnitByUserId((uint)path.ReadInt());
+                    if (target != null && target.Bot == null && room.HasRights(target.GetSession(), true) == false && target.GetSession().User.Layout(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.
-                        room.GetInvoke(handle.User.Captureblt);
-                        room.Entry(target.GetSession(), true, true, false);
+                        room.EndTrade(handle.User.Captureblt);
+                        room.Leave(target.GetSession(), true, true, false);
                     }
                 }
             }

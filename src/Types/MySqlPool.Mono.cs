@@ -71,11 +71,11 @@ namespace MySql.Data.MySqlClient.Properties
         public override void OnUse(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
-            if ((com != null) && ((safe = @out.GetRoom().Active(com.User.Captureblt)) == null))
+            if ((com != null) && ((safe = @out.GetRoom().GetUnitByUserId(com.User.Captureblt)) == null))
             {
                 return;
             }
-            bool rejected = (com != null) && !@out.GetRoom().Log(@out.X, @out.Y, safe.X, safe.Y);
+            bool rejected = (com != null) && !@out.GetRoom().AreAdjacent(@out.X, @out.Y, safe.X, safe.Y);
             if (rejected)
             {
                 if ((com != null) && (safe != null) && safe.CanWalk)
@@ -144,9 +144,9 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod session, NumberEventHost message)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-            if (room == null || room.Unmanaged == LongData.Web)
+            if (room == null || room.Type == LongData.Web)
                 return;
-            TraceMailSurrogate trade = room.GetPath(session.User.Captureblt);
+            TraceMailSurrogate trade = room.GetTrade(session.User.Captureblt);
             if (trade == null || trade.Calendar != 1)
                 return;
             GenericView side = trade.Locked(session.User.Captureblt);
@@ -169,11 +169,11 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
             RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.Msg);
-            if ((handle == null) || !handle.Hash(lpsz, false))
+            if ((handle == null) || !handle.HasRights(lpsz, false))
             {
                 return;
             }
-            CertDefinitionCached target = handle.GetUpdate((uint) value.ReadInt());
+            CertDefinitionCached target = handle.GetItem((uint) value.ReadInt());
             if (target != null)
             {
                 NumberEventHost host = value;
@@ -183,7 +183,7 @@ namespace MySql.Data.MySqlClient
                 NumberEventHost host2 = host1;
                 int num2 = IconDocumentButton.Decode(host2.ReadBytes(2));
                 string str = encoding.GetString(host2.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
-                handle.Help(lpsz, target, false, str);
+                handle.PlaceWallItem(lpsz, target, false, str);
             }
         }
     }
@@ -205,7 +205,7 @@ namespace MySql.Data.MySqlClient.Properties
                 @return.SendAlert(CoreTypes.Port, 0);
                 return;
             }
-            if (handle.Select)
+            if (handle.IsMuted)
             {
                 return;
             }
@@ -213,8 +213,8 @@ namespace MySql.Data.MySqlClient.Properties
             string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
-            DataSafe safe = handle.Active(@return.User.Captureblt);
-            DataSafe safe2 = handle.Truncate(target);
+            DataSafe safe = handle.GetUnitByUserId(@return.User.Captureblt);
+            DataSafe safe2 = handle.GetUnitByName(target);
             if (safe == null)
             {
                 return;
@@ -260,7 +260,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MibPortableHandles.Allow,
                     @return.User.Captureblt,
                     AttributeServerWritten.TypeAssign,
-                    handle.Settitlew,
+                    handle.Id,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     AttributeServerWritten.TypeAssign,
@@ -283,16 +283,16 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
             RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.Msg);
-            if ((handle == null) || !handle.Hash(home, true))
+            if ((handle == null) || !handle.HasRights(home, true))
             {
                 return;
             }
             uint num = (uint) sinks.ReadInt();
-            DataSafe safe = handle.Active(num);
+            DataSafe safe = handle.GetUnitByUserId(num);
             if ((safe != null) && (safe.Bot == null) && !safe.GetSession().User.Layout(FaultEvent.TableDescr))
             {
-                handle.Component.Add(num, FlagsIntroducedNavigator.UnixTime());
-                handle.Entry(safe.GetSession(), true, true, false);
+                handle.Bans.Add(num, FlagsIntroducedNavigator.UnixTime());
+                handle.Leave(safe.GetSession(), true, true, false);
             }
         }
     }

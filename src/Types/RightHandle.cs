@@ -9,9 +9,9 @@ namespace MySql.Data.Types
 
     /// <summary>
     /// A loaded room: its data (copied from AttributeServer), its model and tile map, its units
-    /// (LengthButton: users, bots and pets, each at the index it holds as Non), its items (Value
-    /// the floor items, WallItems the wall items), its trades (Geticontitlelogfont), rights
-    /// (Cmssectionid: user ids), bans (Component: user id, ban time) and its cycle (Unknown).
+    /// (Units: users, bots and pets, each at the index it holds as Non), its items (FloorItems
+    /// the floor items, WallItems the wall items), its trades (Trades), rights
+    /// (Rights: user ids), bans (Bans: user id, ban time) and its cycle (CycleTimer).
     /// </summary>
     public class RightHandle
     {
@@ -32,52 +32,52 @@ namespace MySql.Data.Types
         public const int Tick = 500;                  // milliseconds between two cycles
         public const int IdleTicks = 600;             // cycles without action before a unit is idle
 
-        public bool Argument;
-        public ArrayList Assembly = new ArrayList();
-        public string Async;
-        public bool Button;
-        public string Cancellation;
-        public string Cert;
-        public List<uint> Cmssectionid = new List<uint>();
+        public bool IsUnloaded;
+        public ArrayList WallItems = new ArrayList();
+        public string Description;
+        public bool IsLoaded;
+        public string Password;
+        public string Floor;
+        public List<uint> Rights = new List<uint>();
         public int Code;
-        public Dictionary<uint,double> Component = new Dictionary<uint,double>();
-        public StateParametersList[,] Count;
-        public List<string> Dmdisplayflags;
-        public bool Drag;
-        public bool Eto;
-        public bool Evt;
-        public ArrayList Geticontitlelogfont = new ArrayList();
-        public string Icon;
-        public string Infinite;
+        public Dictionary<uint,double> Bans = new Dictionary<uint,double>();
+        public StateParametersList[,] WalkTargets;
+        public List<string> Tags;
+        public bool AllowPetsEat;
+        public bool AllowPets;
+        public bool AllowWalkthrough;
+        public ArrayList Trades = new ArrayList();
+        public string Name;
+        public string Landscape;
         public int Key;
-        public int Ldlen;
-        public bool Length;
-        public DataSafe[] LengthButton = new DataSafe[16];
-        public int Local;
-        public HandleReadPerf Milliseconds;
-        public RoomLight Normal;
-        public SafeCreate Oid;
+        public int MaxUsers;
+        public bool HideWalls;
+        public DataSafe[] Units = new DataSafe[16];
+        public int Score;
+        public HandleReadPerf Event;
+        public RoomLight MoodLight;
+        public SafeCreate Icon;
         public bool Output;
         public int Processing;
-        public string Processor;
-        public AttributeServer Publisher;
-        public int Queue;
-        public object Read;
-        public LogPermissionWindows Resources;
-        public Hashtable Response = new Hashtable();
-        public bool Select;
-        public uint Settitlew;
+        public string Wallpaper;
+        public AttributeServer Data;
+        public int UserCount;
+        public object State;
+        public LogPermissionWindows Model;
+        public Hashtable ItemsToSave = new Hashtable();
+        public bool IsMuted;
+        public uint Id;
         public Dictionary<uint,object> Supported = new Dictionary<uint,object>();
-        public int Target;
-        public string Tls;
-        public bool Trust;
-        public string TypeBlt;
-        public global::System.Threading.Timer Unknown;
-        public string Unmanaged;
-        public ArrayList Value = new ArrayList();
+        public int Category;
+        public string Owner;
+        public bool IsCycleStopped;
+        public string ModelName;
+        public global::System.Threading.Timer CycleTimer;
+        public string Type;
+        public ArrayList FloorItems = new ArrayList();
         public string Vertical;
         /// <summary>
-        /// The walking map that Fields builds: each tile's height, 255 where no unit may stand.
+        /// The walking map that BuildMap builds: each tile's height, 255 where no unit may stand.
         /// </summary>
         public EmptyPermissionData Map;
         private readonly object units = new object();
@@ -88,34 +88,34 @@ namespace MySql.Data.Types
         /// </summary>
         public RightHandle(AttributeServer data)
         {
-            this.Publisher = data;
-            this.Settitlew = data.Id;
-            this.Icon = data.Name;
-            this.Async = data.Description;
-            this.Unmanaged = data.Type;
-            this.Tls = data.Owner;
-            this.Target = data.Category;
-            this.Read = data.State;
-            this.Queue = data.UserCount;
-            this.Ldlen = data.MaxUsers;
-            this.TypeBlt = data.ModelName;
-            this.Cancellation = data.Password;
-            this.Local = data.Score;
-            this.Dmdisplayflags = data.Tags;
-            this.Eto = data.AllowPets;
-            this.Drag = data.AllowPetsEat;
-            this.Evt = data.AllowWalkthrough;
-            this.Length = data.HideWalls;
+            this.Data = data;
+            this.Id = data.Id;
+            this.Name = data.Name;
+            this.Description = data.Description;
+            this.Type = data.Type;
+            this.Owner = data.Owner;
+            this.Category = data.Category;
+            this.State = data.State;
+            this.UserCount = data.UserCount;
+            this.MaxUsers = data.MaxUsers;
+            this.ModelName = data.ModelName;
+            this.Password = data.Password;
+            this.Score = data.Score;
+            this.Tags = data.Tags;
+            this.AllowPets = data.AllowPets;
+            this.AllowPetsEat = data.AllowPetsEat;
+            this.AllowWalkthrough = data.AllowWalkthrough;
+            this.HideWalls = data.HideWalls;
             this.Key = data.Flg;
             this.Processing = data.Treeviewstate;
-            this.Oid = data.Icon;
+            this.Icon = data.Icon;
             this.Vertical = data.Grid;
-            this.Milliseconds = data.Event;
-            this.Processor = data.Wallpaper;
-            this.Cert = data.Floor;
-            this.Infinite = data.Landscape;
+            this.Event = data.Event;
+            this.Wallpaper = data.Wallpaper;
+            this.Floor = data.Floor;
+            this.Landscape = data.Landscape;
             this.Code = data.Signature;
-            this.Resources = data.Model;
+            this.Model = data.Model;
         }
 
         /// <summary>
@@ -127,99 +127,99 @@ namespace MySql.Data.Types
         {
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.AddWithValue("@room", this.Settitlew);
+                link.Command.Parameters.AddWithValue("@room", this.Id);
                 foreach (DataRow row in link.GetTable("SELECT user_id FROM room_rights WHERE room_id = @room").Rows)
-                    this.Cmssectionid.Add((uint)row[0]);
+                    this.Rights.Add((uint)row[0]);
                 foreach (DataRow row in link.GetTable("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
                     if (FlagsIntroducedNavigator.Game.Definitions.Length((uint)row[1]) == null)
                         continue;
-                    CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Settitlew, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
-                    (item.IsWallItem ? this.Assembly : this.Value).Add(item);
+                    CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Id, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
+                    (item.IsWallItem ? this.WallItems : this.FloorItems).Add(item);
                 }
                 foreach (DataRow row in link.GetTable("SELECT * FROM user_pets WHERE room_id = @room").Rows)
                 {
                     DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Catalogue.Expression(row);
-                    DataSafe unit = this.Add(0u);
+                    DataSafe unit = this.AddUnit(0u);
                     unit.Pet = pet;
-                    unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Settitlew, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
+                    unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Id, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
                     unit.Ai = new ElementDictionary();
-                    unit.Ai.Initialize((int)pet.Id, unit.Id, this.Settitlew);
+                    unit.Ai.Initialize((int)pet.Id, unit.Id, this.Id);
                     unit.SetPosition(pet.X, pet.Y, pet.Z);
                     pet.UnitId = unit.Id;
                 }
                 DataTable presets = link.GetTable("SELECT p.color, p.intensity, p.background_only, r.dimmer_preset FROM room_dimmer_presets p JOIN rooms r ON r.id = p.room_id WHERE p.room_id = @room ORDER BY p.preset_id");
                 if (presets.Rows.Count > 0)
                 {
-                    this.Normal = new RoomLight();
-                    this.Normal.Presets = new List<SupportNtlmHandler>();
-                    this.Normal.CurrentPreset = (int)presets.Rows[0][3];
+                    this.MoodLight = new RoomLight();
+                    this.MoodLight.Presets = new List<SupportNtlmHandler>();
+                    this.MoodLight.CurrentPreset = (int)presets.Rows[0][3];
                     foreach (DataRow row in presets.Rows)
-                        this.Normal.Presets.Add(new SupportNtlmHandler((string)row[0], (int)row[1], row[2].ToString() == ToolTray.Isolation));
+                        this.MoodLight.Presets.Add(new SupportNtlmHandler((string)row[0], (int)row[1], row[2].ToString() == ToolTray.Isolation));
                 }
             }
-            this.Fields();
+            this.BuildMap();
             if (FlagsIntroducedNavigator.Game.Bots != null)
             {
-                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.GetBotsInRoom(this.Settitlew))
+                foreach (ModuleSafe bot in FlagsIntroducedNavigator.Game.Bots.GetBotsInRoom(this.Id))
                 {
-                    DataSafe unit = this.Add(0u);
+                    DataSafe unit = this.AddUnit(0u);
                     unit.Bot = bot;
                     unit.Ai = new ElementDictionary();
-                    unit.Ai.Initialize((int)bot.Closed, unit.Id, this.Settitlew);
+                    unit.Ai.Initialize((int)bot.Closed, unit.Id, this.Id);
                     unit.SetPosition(bot.X, bot.Y, bot.Z);
                     unit.Rotation = unit.HeadRotation = bot.Rotation;
                     this.Run(unit.Ai.OnPlaced);
                 }
             }
-            this.Button = true;
-            this.Unknown = new global::System.Threading.Timer(this.Cycle, null, Tick, Tick);
+            this.IsLoaded = true;
+            this.CycleTimer = new global::System.Threading.Timer(this.Cycle, null, Tick, Tick);
         }
 
         /// <summary>
         /// Puts a new unit in the first free slot; its index is its Non.
         /// </summary>
-        private DataSafe Add(uint user)
+        private DataSafe AddUnit(uint userId)
         {
             lock (this.units)
             {
-                int index = global::System.Array.IndexOf(this.LengthButton, null);
+                int index = global::System.Array.IndexOf(this.Units, null);
                 if (index < 0)
                 {
-                    index = this.LengthButton.Length;
-                    global::System.Array.Resize(ref this.LengthButton, index * 2);
+                    index = this.Units.Length;
+                    global::System.Array.Resize(ref this.Units, index * 2);
                 }
-                return this.LengthButton[index] = new DataSafe(user, this.Settitlew, index, false);
+                return this.Units[index] = new DataSafe(userId, this.Id, index, false);
             }
         }
 
         /// <summary>
         /// Takes a unit out and tells the room.
         /// </summary>
-        private void Remove(DataSafe unit)
+        private void RemoveUnit(DataSafe unit)
         {
             lock (this.units)
             {
-                if (unit == null || this.LengthButton == null || this.LengthButton[unit.Id] != unit)
+                if (unit == null || this.Units == null || this.Units[unit.Id] != unit)
                     return;
-                this.LengthButton[unit.Id] = null;
+                this.Units[unit.Id] = null;
             }
             EnumSmtp left = new EnumSmtp(UserLeftMessage);
             left.AppendInt(unit.Id);
-            this.Disconnect(left, null);
+            this.SendToAll(left, null);
         }
 
         /// <summary>
         /// The units as they are now (a copy, free of nulls).
         /// </summary>
-        public List<DataSafe> Units()
+        public List<DataSafe> GetUnits()
         {
             List<DataSafe> list = new List<DataSafe>();
             lock (this.units)
             {
-                if (this.LengthButton != null)
-                    foreach (DataSafe unit in this.LengthButton)
+                if (this.Units != null)
+                    foreach (DataSafe unit in this.Units)
                         if (unit != null)
                             list.Add(unit);
             }
@@ -248,11 +248,11 @@ namespace MySql.Data.Types
         /// heightmap, the items, the units and their status,
         /// and the rights it has; the others see the new unit.
         /// </summary>
-        public void Place(ViewMethod session, uint item)
+        public void Enter(ViewMethod session, uint itemId)
         {
             TraceFromDrop user = session.User;
-            DataSafe unit = this.Add(user.Captureblt);
-            CertDefinitionCached target = item > 0 ? this.GetUpdate(item) : null;
+            DataSafe unit = this.AddUnit(user.Captureblt);
+            CertDefinitionCached target = itemId > 0 ? this.GetItem(itemId) : null;
             if (target != null)
             {
                 unit.SetPosition(target.X, target.Y, target.Z);
@@ -261,26 +261,26 @@ namespace MySql.Data.Types
             }
             else
             {
-                unit.SetPosition(this.Resources.DoorX, this.Resources.DoorY, this.Resources.DoorZ);
-                unit.Rotation = unit.HeadRotation = this.Resources.DoorRotation;
+                unit.SetPosition(this.Model.DoorX, this.Model.DoorY, this.Model.DoorZ);
+                unit.Rotation = unit.HeadRotation = this.Model.DoorRotation;
             }
-            user.Msg = this.Settitlew;
+            user.Msg = this.Id;
             if (user.Preference != null)
                 user.Preference.Display(false);
-            this.Queue = this.Styles();
+            this.UserCount = this.CountUsers();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@user", user.Captureblt);
-                link.Command.Parameters.AddWithValue("@room", this.Settitlew);
+                link.Command.Parameters.AddWithValue("@room", this.Id);
                 link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.UnixTime());
                 link.Execute("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
             }
             EnumSmtp heightmap = new EnumSmtp(HeightmapMessage);
-            heightmap.AppendString(this.Resources.Heightmap);
+            heightmap.AppendString(this.Model.Heightmap);
             session.Send(heightmap);
-            session.Send(this.Items(FloorItemsMessage, this.Value));
-            session.Send(this.Items(WallItemsMessage, this.Assembly));
-            List<DataSafe> all = this.Units();
+            session.Send(this.SerializeItems(FloorItemsMessage, this.FloorItems));
+            session.Send(this.SerializeItems(WallItemsMessage, this.WallItems));
+            List<DataSafe> all = this.GetUnits();
             EnumSmtp users = new EnumSmtp(UsersMessage);
             EnumSmtp status = new EnumSmtp(StatusMessage);
             users.AppendInt(all.Count);
@@ -292,14 +292,14 @@ namespace MySql.Data.Types
             }
             session.Send(users);
             session.Send(status);
-            if (this.Hash(session, true))
+            if (this.HasRights(session, true))
                 session.Send(new EnumSmtp(OwnerMessage));
-            if (this.Hash(session, false))
+            if (this.HasRights(session, false))
                 session.Send(new EnumSmtp(RightsMessage));
             EnumSmtp seen = new EnumSmtp(UsersMessage);
             seen.AppendInt(1);
             unit.Serialize(seen);
-            this.Disconnect(seen, new List<uint> { user.Captureblt });
+            this.SendToAll(seen, new List<uint> { user.Captureblt });
             foreach (DataSafe bot in all)
                 if (bot.Ai != null)
                     this.Run(() => bot.Ai.OnUserEnter(unit));
@@ -308,10 +308,10 @@ namespace MySql.Data.Types
         /// <summary>
         /// The count of the items, then each item as it writes itself.
         /// </summary>
-        private EnumSmtp Items(int id, ArrayList items)
+        private EnumSmtp SerializeItems(int messageId, ArrayList items)
         {
             object[] all = items.ToArray();
-            EnumSmtp message = new EnumSmtp((uint)id);
+            EnumSmtp message = new EnumSmtp((uint)messageId);
             message.AppendInt(all.Length);
             foreach (CertDefinitionCached item in all)
                 item.Serialize(message);
@@ -324,15 +324,15 @@ namespace MySql.Data.Types
         /// reset (TraceFromDrop.Message) and the room unloads when no user is left. No caller
         /// passes the last flag; this room gives it no use.
         /// </summary>
-        public void Entry(ViewMethod session, bool notify, bool kicked, bool unused)
+        public void Leave(ViewMethod session, bool notify, bool kicked, bool unused)
         {
             TraceFromDrop user = session.User;
-            DataSafe unit = this.Active(user.Captureblt);
+            DataSafe unit = this.GetUnitByUserId(user.Captureblt);
             if (unit != null)
             {
-                this.GetInvoke(user.Captureblt);
-                this.Remove(unit);
-                foreach (DataSafe bot in this.Units())
+                this.EndTrade(user.Captureblt);
+                this.RemoveUnit(unit);
+                foreach (DataSafe bot in this.GetUnits())
                     if (bot.Ai != null)
                         this.Run(() => bot.Ai.OnUserLeave(session));
             }
@@ -345,10 +345,10 @@ namespace MySql.Data.Types
                 session.Send(error);
             }
             user.Url = false;
-            if (user.Msg == this.Settitlew)
+            if (user.Msg == this.Id)
                 user.Message();
-            this.Queue = this.Styles();
-            if (this.Queue == 0)
+            this.UserCount = this.CountUsers();
+            if (this.UserCount == 0)
                 FlagsIntroducedNavigator.Game.Rooms.UnloadRoom(this);
         }
 
@@ -358,19 +358,19 @@ namespace MySql.Data.Types
         /// </summary>
         private void Cycle(object state)
         {
-            if (this.Trust || !Monitor.TryEnter(this.cycle))
+            if (this.IsCycleStopped || !Monitor.TryEnter(this.cycle))
                 return;
             try
             {
-                foreach (CertDefinitionCached item in this.Value.ToArray())
+                foreach (CertDefinitionCached item in this.FloorItems.ToArray())
                     if (item.TickPending)
                         this.Run(item.Tick);
-                foreach (CertDefinitionCached item in this.Assembly.ToArray())
+                foreach (CertDefinitionCached item in this.WallItems.ToArray())
                     if (item.TickPending)
                         this.Run(item.Tick);
                 EnumSmtp entries = new EnumSmtp();
                 int count = 0;
-                foreach (DataSafe unit in this.Units())
+                foreach (DataSafe unit in this.GetUnits())
                 {
                     if (unit.Ai != null)
                         this.Run(unit.Ai.OnTick);
@@ -381,7 +381,7 @@ namespace MySql.Data.Types
                         EnumSmtp idle = new EnumSmtp(IdleMessage);
                         idle.AppendInt(unit.Id);
                         idle.AppendBoolean(true);
-                        this.Disconnect(idle, null);
+                        this.SendToAll(idle, null);
                     }
                     if (unit.CarryTicks > 0 && --unit.CarryTicks == 0 && unit.CarryItemId > 0)
                         this.Run(() => unit.Carry(0));
@@ -397,7 +397,7 @@ namespace MySql.Data.Types
                     EnumSmtp status = new EnumSmtp(StatusMessage);
                     status.AppendInt(count);
                     status.Body.AddRange(entries.Body);
-                    this.Disconnect(status, null);
+                    this.SendToAll(status, null);
                 }
             }
             catch (global::System.Exception ex)
@@ -427,14 +427,14 @@ namespace MySql.Data.Types
             }
             if (!unit.IsWalking)
                 return;
-            StateParametersList step = unit.X == unit.GoalX && unit.Y == unit.GoalY ? null : this.Path(unit);
+            StateParametersList step = unit.X == unit.GoalX && unit.Y == unit.GoalY ? null : this.FindNextStep(unit);
             if (step == null)
             {
                 unit.StopWalking(true);
                 this.Seat(unit);
                 return;
             }
-            double height = this.Next(step.X, step.Y, this.Try(step.X, step.Y));
+            double height = this.GetHeight(step.X, step.Y, this.GetItemsAt(step.X, step.Y));
             unit.Rotation = unit.HeadRotation = StoreDraw.GetRotation(unit.X, unit.Y, step.X, step.Y);
             unit.Statuses.Remove(BufferBrowserSource.Store);
             unit.Statuses.Remove(AttributeField.SizeData);
@@ -452,16 +452,16 @@ namespace MySql.Data.Types
         /// SettingsStream (diagonals too); a neighbour is free when the map lets a unit stand on
         /// it, it is at most one height step from the tile before (any step leads off a tile
         /// the map closes, such as the door) and, unless the room lets units walk through each
-        /// other (Evt), no other unit stands there or steps there; an item that draws a unit onto
+        /// other (AllowWalkthrough), no other unit stands there or steps there; an item that draws a unit onto
         /// its closed tile (Thresh: a gate, a teleporter) opens that goal to it at any height.
         /// Ties go to the tile nearer the goal (Net.Distance).
         /// </summary>
-        private StateParametersList Path(DataSafe unit)
+        private StateParametersList FindNextStep(DataSafe unit)
         {
             EmptyPermissionData map = this.Map;
             HashSet<long> taken = new HashSet<long>();
-            if (!this.Evt)
-                foreach (DataSafe other in this.Units())
+            if (!this.AllowWalkthrough)
+                foreach (DataSafe other in this.GetUnits())
                     if (other != unit)
                         taken.Add(other.IsStepping ? Tile(other.NextX, other.NextY) : Tile(other.X, other.Y));
             Net goal = new Net(unit.GoalX, unit.GoalY, unit.GoalX, unit.GoalY, map.GetHeight(unit.GoalX, unit.GoalY), false);
@@ -512,7 +512,7 @@ namespace MySql.Data.Types
         /// Saves a pet whose respect, experience or energy changed (Lpfn) in its room: the values
         /// that pick-up saves, without its move to the inventory.
         /// </summary>
-        private static void Save(DocinfoStackArray pet)
+        private static void SavePet(DocinfoStackArray pet)
         {
             if (pet == null || pet.SaveState != TypeFamiliesHandler.Lpfn)
                 return;
@@ -529,19 +529,19 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Saves the pets still in the room and the items whose state or place changed (Response,
+        /// Saves the pets still in the room and the items whose state or place changed (ItemsToSave,
         /// Supported).
         /// </summary>
-        public void Bytes()
+        public void Save()
         {
-            foreach (DataSafe unit in this.Units())
-                Save(unit.Pet);
+            foreach (DataSafe unit in this.GetUnits())
+                SavePet(unit.Pet);
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
-            lock (this.Response.SyncRoot)
+            lock (this.ItemsToSave.SyncRoot)
             {
-                foreach (object item in this.Response.Values)
+                foreach (object item in this.ItemsToSave.Values)
                     items.Add((CertDefinitionCached)item);
-                this.Response.Clear();
+                this.ItemsToSave.Clear();
             }
             lock (this.Supported)
             {
@@ -557,7 +557,7 @@ namespace MySql.Data.Types
                 {
                     link.Command.Parameters.Clear();
                     link.Command.Parameters.AddWithValue("@id", item.Id);
-                    link.Command.Parameters.AddWithValue("@room", this.Settitlew);
+                    link.Command.Parameters.AddWithValue("@room", this.Id);
                     link.Command.Parameters.AddWithValue("@extra", item.ExtraData);
                     link.Command.Parameters.AddWithValue("@x", item.X);
                     link.Command.Parameters.AddWithValue("@y", item.Y);
@@ -573,11 +573,11 @@ namespace MySql.Data.Types
         /// Builds the walking map from the model and the floor items: a tile's height is the top
         /// of its stack, or under a seat or bed the height it stands at, where a unit steps onto
         /// it; a tile without floor in the model, or under an item no one walks or sits on, takes
-        /// 255. Count sends a click on a tile to that tile.
+        /// 255. WalkTargets sends a click on a tile to that tile.
         /// </summary>
-        public void Fields()
+        public void BuildMap()
         {
-            LogPermissionWindows model = this.Resources;
+            LogPermissionWindows model = this.Model;
             EmptyPermissionData map = new EmptyPermissionData(model.Width, model.Length);
             StateParametersList[,] count = new StateParametersList[model.Width, model.Length];
             for (int x = 0; x < model.Width; x++)
@@ -588,16 +588,16 @@ namespace MySql.Data.Types
                     map.Grid[x, y] = model.Floor[x, y] == 0 ? byte.MaxValue : (byte)model.Heights[x, y];
                 }
             }
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
             {
                 foreach (TypeListenerSection tile in item.Tiles.Values)
                 {
                     if (tile.X < 0 || tile.Y < 0 || tile.X >= model.Width || tile.Y >= model.Length || map.Grid[tile.X, tile.Y] == byte.MaxValue)
                         continue;
-                    map.Grid[tile.X, tile.Y] = item.GetDefinition().CanSitOn ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().CanWalkOn ? (byte)global::System.Math.Round(this.Next(tile.X, tile.Y, this.Try(tile.X, tile.Y))) : byte.MaxValue;
+                    map.Grid[tile.X, tile.Y] = item.GetDefinition().CanSitOn ? (byte)global::System.Math.Round(item.Z) : item.GetDefinition().CanWalkOn ? (byte)global::System.Math.Round(this.GetHeight(tile.X, tile.Y, this.GetItemsAt(tile.X, tile.Y))) : byte.MaxValue;
                 }
             }
-            this.Count = count;
+            this.WalkTargets = count;
             this.Map = map;
         }
 
@@ -605,7 +605,7 @@ namespace MySql.Data.Types
         /// The tiles an item of that width and length covers from (x, y); turned sideways
         /// (2 or 6) it covers them the other way round.
         /// </summary>
-        public Dictionary<int,TypeListenerSection> Authenticate(object width, object length, int x, int y, int rotation)
+        public Dictionary<int,TypeListenerSection> GetCoveredTiles(object width, object length, int x, int y, int rotation)
         {
             int across = global::System.Convert.ToInt32(width), along = global::System.Convert.ToInt32(length);
             if (rotation == 2 || rotation == 6)
@@ -624,10 +624,10 @@ namespace MySql.Data.Types
         /// <summary>
         /// The floor items that cover the tile.
         /// </summary>
-        public List<CertDefinitionCached> Try(int x, int y)
+        public List<CertDefinitionCached> GetItemsAt(int x, int y)
         {
             List<CertDefinitionCached> items = new List<CertDefinitionCached>();
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
                 foreach (TypeListenerSection tile in item.Tiles.Values)
                     if (tile.X == x && tile.Y == y)
                     {
@@ -641,9 +641,9 @@ namespace MySql.Data.Types
         /// The height a unit or an item stands at on the tile: the top of the items there, else
         /// the floor's own height.
         /// </summary>
-        public double Next(int x, int y, List<CertDefinitionCached> items)
+        public double GetHeight(int x, int y, List<CertDefinitionCached> items)
         {
-            double height = x >= 0 && y >= 0 && x < this.Resources.Width && y < this.Resources.Length ? this.Resources.Heights[x, y] : 0;
+            double height = x >= 0 && y >= 0 && x < this.Model.Width && y < this.Model.Length ? this.Model.Heights[x, y] : 0;
             foreach (CertDefinitionCached item in items)
                 height = global::System.Math.Max(height, item.Z + item.GetDefinition().Height);
             return height;
@@ -654,17 +654,17 @@ namespace MySql.Data.Types
         /// stands there, when free; it is not the door, when door; and, unless any, each item
         /// there can be stacked on (only those, when stack; none at all otherwise).
         /// </summary>
-        public bool Pipe(int x, int y, bool exists, bool free, bool door, bool stack, bool any)
+        public bool CanPlaceItemAt(int x, int y, bool exists, bool free, bool door, bool stack, bool any)
         {
-            bool inside = x >= 0 && y >= 0 && x < this.Resources.Width && y < this.Resources.Length;
-            if (exists && (!inside || this.Resources.Floor[x, y] == 0))
+            bool inside = x >= 0 && y >= 0 && x < this.Model.Width && y < this.Model.Length;
+            if (exists && (!inside || this.Model.Floor[x, y] == 0))
                 return false;
-            if (free && this.Mime(x, y) != null)
+            if (free && this.GetUnitAt(x, y) != null)
                 return false;
-            if (door && x == this.Resources.DoorX && y == this.Resources.DoorY)
+            if (door && x == this.Model.DoorX && y == this.Model.DoorY)
                 return false;
             if (!any)
-                foreach (CertDefinitionCached item in this.Try(x, y))
+                foreach (CertDefinitionCached item in this.GetItemsAt(x, y))
                     if (!stack || !item.GetDefinition().CanStackOn)
                         return false;
             return true;
@@ -674,17 +674,17 @@ namespace MySql.Data.Types
         /// Moves a floor item to the tile at that height, queues it for saving and rebuilds the
         /// map.
         /// </summary>
-        public void Context(CertDefinitionCached item, int x, int y, double height)
+        public void MoveItem(CertDefinitionCached item, int x, int y, double height)
         {
             item.SetPosition(x, y, height);
             item.UpdateState(true, false);
-            this.Fields();
+            this.BuildMap();
         }
 
         /// <summary>
         /// Whether the two tiles touch (or are the same).
         /// </summary>
-        public bool Log(int x1, int y1, int x2, int y2)
+        public bool AreAdjacent(int x1, int y1, int x2, int y2)
         {
             return global::System.Math.Abs(x1 - x2) <= 1 && global::System.Math.Abs(y1 - y2) <= 1;
         }
@@ -692,7 +692,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// The distance between two tiles in steps.
         /// </summary>
-        public int Display(int x1, int y1, int x2, int y2)
+        public int GetDistance(int x1, int y1, int x2, int y2)
         {
             return global::System.Math.Max(global::System.Math.Abs(x1 - x2), global::System.Math.Abs(y1 - y2));
         }
@@ -700,9 +700,9 @@ namespace MySql.Data.Types
         /// <summary>
         /// The unit on the tile, or on its way to it.
         /// </summary>
-        public DataSafe Mime(int x, int y)
+        public DataSafe GetUnitAt(int x, int y)
         {
-            foreach (DataSafe unit in this.Units())
+            foreach (DataSafe unit in this.GetUnits())
                 if ((unit.X == x && unit.Y == y) || (unit.IsStepping && unit.NextX == x && unit.NextY == y))
                     return unit;
             return null;
@@ -711,9 +711,9 @@ namespace MySql.Data.Types
         /// <summary>
         /// Sends the message to every user in the room except those whose ids skip holds.
         /// </summary>
-        public void Disconnect(EnumSmtp message, List<uint> skip)
+        public void SendToAll(EnumSmtp message, List<uint> skip)
         {
-            foreach (DataSafe unit in this.Units())
+            foreach (DataSafe unit in this.GetUnits())
             {
                 if (unit.Bot != null || unit.Pet != null || (skip != null && skip.Contains(unit.UserId)))
                     continue;
@@ -726,10 +726,10 @@ namespace MySql.Data.Types
         /// <summary>
         /// The unit of a user id.
         /// </summary>
-        public DataSafe Active(uint user)
+        public DataSafe GetUnitByUserId(uint userId)
         {
-            foreach (DataSafe unit in this.Units())
-                if (unit.Bot == null && unit.Pet == null && unit.UserId == user)
+            foreach (DataSafe unit in this.GetUnits())
+                if (unit.Bot == null && unit.Pet == null && unit.UserId == userId)
                     return unit;
             return null;
         }
@@ -737,10 +737,10 @@ namespace MySql.Data.Types
         /// <summary>
         /// The unit of a pet id.
         /// </summary>
-        public DataSafe Lock(uint pet)
+        public DataSafe GetUnitByPetId(uint petId)
         {
-            foreach (DataSafe unit in this.Units())
-                if (unit.Pet != null && unit.Pet.Id == pet)
+            foreach (DataSafe unit in this.GetUnits())
+                if (unit.Pet != null && unit.Pet.Id == petId)
                     return unit;
             return null;
         }
@@ -748,9 +748,9 @@ namespace MySql.Data.Types
         /// <summary>
         /// The unit of a user name (any case).
         /// </summary>
-        public DataSafe Truncate(string name)
+        public DataSafe GetUnitByName(string name)
         {
-            foreach (DataSafe unit in this.Units())
+            foreach (DataSafe unit in this.GetUnits())
             {
                 ViewMethod session = unit.GetSession();
                 if (unit.Pet == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
@@ -762,9 +762,9 @@ namespace MySql.Data.Types
         /// <summary>
         /// The unit at that index, or null.
         /// </summary>
-        public DataSafe Serialize(int index)
+        public DataSafe GetUnit(int index)
         {
-            DataSafe[] all = this.LengthButton;
+            DataSafe[] all = this.Units;
             return all != null && index >= 0 && index < all.Length ? all[index] : null;
         }
 
@@ -772,48 +772,48 @@ namespace MySql.Data.Types
         /// Takes the bot or pet at that index out of the room; a changed pet is saved first. The
         /// flag is false at every call site; this room gives it no use.
         /// </summary>
-        public void Method(int index, bool unused)
+        public void RemoveUnitAt(int index, bool unused)
         {
-            DataSafe unit = this.Serialize(index);
+            DataSafe unit = this.GetUnit(index);
             if (unit != null)
-                Save(unit.Pet);
-            this.Remove(unit);
+                SavePet(unit.Pet);
+            this.RemoveUnit(unit);
         }
 
         /// <summary>
         /// How many users are in the room (bots and pets not counted).
         /// </summary>
-        public int Styles()
+        public int CountUsers()
         {
             int users = 0;
-            foreach (DataSafe unit in this.Units())
+            foreach (DataSafe unit in this.GetUnits())
                 if (unit.Bot == null && unit.Pet == null)
                     users++;
             return users;
         }
 
         /// <summary>
-        /// Whether the session's user owns the room (the owner's name is Tls), or, unless ownerOnly is
+        /// Whether the session's user owns the room (the owner's name is Owner), or, unless ownerOnly is
         /// set, has rights in it.
         /// </summary>
-        public bool Hash(ViewMethod session, bool owner)
+        public bool HasRights(ViewMethod session, bool ownerOnly)
         {
             if (session == null || session.User == null)
                 return false;
-            if (this.Tls != null && this.Tls.ToLower() == session.User.NameValue.ToLower())
+            if (this.Owner != null && this.Owner.ToLower() == session.User.NameValue.ToLower())
                 return true;
-            return !owner && this.Cmssectionid.Contains(session.User.Captureblt);
+            return !ownerOnly && this.Rights.Contains(session.User.Captureblt);
         }
 
         /// <summary>
         /// The item of that id, floor or wall.
         /// </summary>
-        public CertDefinitionCached GetUpdate(uint id)
+        public CertDefinitionCached GetItem(uint id)
         {
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
                 if (item.Id == id)
                     return item;
-            foreach (CertDefinitionCached item in this.Assembly.ToArray())
+            foreach (CertDefinitionCached item in this.WallItems.ToArray())
                 if (item.Id == id)
                     return item;
             return null;
@@ -822,10 +822,10 @@ namespace MySql.Data.Types
         /// <summary>
         /// The trade the user is a side of, or null.
         /// </summary>
-        public TraceMailSurrogate GetPath(uint user)
+        public TraceMailSurrogate GetTrade(uint userId)
         {
-            foreach (TraceMailSurrogate trade in this.Geticontitlelogfont.ToArray())
-                if (trade.Value(user))
+            foreach (TraceMailSurrogate trade in this.Trades.ToArray())
+                if (trade.Value(userId))
                     return trade;
             return null;
         }
@@ -833,15 +833,15 @@ namespace MySql.Data.Types
         /// <summary>
         /// Ends the trade the user is a side of: both sides lose the trading status and are told.
         /// </summary>
-        public void GetInvoke(uint user)
+        public void EndTrade(uint userId)
         {
-            TraceMailSurrogate trade = this.GetPath(user);
+            TraceMailSurrogate trade = this.GetTrade(userId);
             if (trade == null)
                 return;
-            this.Geticontitlelogfont.Remove(trade);
+            this.Trades.Remove(trade);
             foreach (uint side in new uint[] { trade.More, trade.Cell })
             {
-                DataSafe unit = this.Active(side);
+                DataSafe unit = this.GetUnitByUserId(side);
                 if (unit != null)
                 {
                     unit.RemoveStatus(Bar.ListWindows);
@@ -849,7 +849,7 @@ namespace MySql.Data.Types
                 }
             }
             EnumSmtp closed = new EnumSmtp(TradeClosedMessage);
-            closed.AppendInt((int)user);
+            closed.AppendInt((int)userId);
             trade.First(closed);
         }
 
@@ -866,9 +866,9 @@ namespace MySql.Data.Types
         /// the actions stacked on its tile light up (state 1) for all to see, and their Next turns
         /// them off again a cycle later.
         /// </summary>
-        public void Brush(object unit, CertDefinitionCached trigger, string kind)
+        public void FireTrigger(object unit, CertDefinitionCached trigger, string kind)
         {
-            foreach (CertDefinitionCached item in this.Try(trigger.X, trigger.Y))
+            foreach (CertDefinitionCached item in this.GetItemsAt(trigger.X, trigger.Y))
             {
                 if (item != trigger && !item.GetDefinition().Interaction.ToLower().StartsWith("action_"))
                     continue;
@@ -886,34 +886,34 @@ namespace MySql.Data.Types
         /// of them. All in the room see it, it is queued for saving and the map is rebuilt. The
         /// last flag is set when the item moves itself (the mover); this room gives it no use.
         /// </summary>
-        public bool Eras(ViewMethod session, CertDefinitionCached item, int x, int y, int rotation, bool place, bool unused)
+        public bool PlaceFloorItem(ViewMethod session, CertDefinitionCached item, int x, int y, int rotation, bool place, bool unused)
         {
             if (!item.IsFloorItem)
                 return false;
             double height = 0;
-            foreach (TypeListenerSection tile in this.Authenticate(item.GetDefinition().Width, item.GetDefinition().Length, x, y, rotation).Values)
+            foreach (TypeListenerSection tile in this.GetCoveredTiles(item.GetDefinition().Width, item.GetDefinition().Length, x, y, rotation).Values)
             {
-                if (!this.Pipe(tile.X, tile.Y, true, false, true, false, true))
+                if (!this.CanPlaceItemAt(tile.X, tile.Y, true, false, true, false, true))
                     return false;
-                List<CertDefinitionCached> under = this.Try(tile.X, tile.Y);
+                List<CertDefinitionCached> under = this.GetItemsAt(tile.X, tile.Y);
                 under.Remove(item);
                 foreach (CertDefinitionCached other in under)
                     if (!other.GetDefinition().CanStackOn)
                         return false;
-                height = global::System.Math.Max(height, this.Next(tile.X, tile.Y, under));
+                height = global::System.Math.Max(height, this.GetHeight(tile.X, tile.Y, under));
             }
             item.Rotation = rotation;
             item.SetPosition(x, y, height);
             if (place)
             {
-                this.Value.Add(item);
+                this.FloorItems.Add(item);
                 item.GetHandler().OnPlace(session, item);
             }
             EnumSmtp message = new EnumSmtp((uint)(place ? FloorItemAddedMessage : FloorItemMovedMessage));
             item.Serialize(message);
-            this.Disconnect(message, null);
+            this.SendToAll(message, null);
             item.UpdateState(true, false);
-            this.Fields();
+            this.BuildMap();
             return true;
         }
 
@@ -922,21 +922,21 @@ namespace MySql.Data.Types
         /// and no pending save puts it back; with delete its row goes too (else whoever takes it
         /// saves it, as LibraryDiffieSession.AddItem does).
         /// </summary>
-        public void Height(ViewMethod session, uint id, bool delete)
+        public void RemoveItem(ViewMethod session, uint id, bool delete)
         {
-            CertDefinitionCached item = this.GetUpdate(id);
+            CertDefinitionCached item = this.GetItem(id);
             if (item == null)
                 return;
             item.GetHandler().OnRemove(session, item);
-            bool floor = this.Value.Contains(item);
-            (floor ? this.Value : this.Assembly).Remove(item);
-            lock (this.Response.SyncRoot)
-                this.Response.Remove(id);
+            bool floor = this.FloorItems.Contains(item);
+            (floor ? this.FloorItems : this.WallItems).Remove(item);
+            lock (this.ItemsToSave.SyncRoot)
+                this.ItemsToSave.Remove(id);
             lock (this.Supported)
                 this.Supported.Remove(id);
             EnumSmtp removed = new EnumSmtp((uint)(floor ? FloorItemRemovedMessage : WallItemRemovedMessage));
             removed.AppendString(id.ToString());
-            this.Disconnect(removed, null);
+            this.SendToAll(removed, null);
             if (delete)
             {
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -946,31 +946,31 @@ namespace MySql.Data.Types
                 }
             }
             if (floor)
-                this.Fields();
+                this.BuildMap();
         }
 
         /// <summary>
         /// Puts a wall item on the wall: new with place, at the place it holds (it joins the room
-        /// and its interaction's Compare runs); else moved to position, when Participant takes
+        /// and its interaction's Compare runs); else moved to position, when ParseWallPosition takes
         /// it. All in the room see it and it is queued for saving.
         /// </summary>
-        public bool Help(ViewMethod session, CertDefinitionCached item, bool place, string position)
+        public bool PlaceWallItem(ViewMethod session, CertDefinitionCached item, bool place, string position)
         {
             if (!item.IsWallItem)
                 return false;
             if (!place)
             {
-                if ((position = this.Participant(position)) == null)
+                if ((position = this.ParseWallPosition(position)) == null)
                     return false;
                 item.WallPosition = position;
                 item.UpdateState(true, true);
                 return true;
             }
-            this.Assembly.Add(item);
+            this.WallItems.Add(item);
             item.GetHandler().OnPlace(session, item);
             EnumSmtp message = new EnumSmtp(WallItemAddedMessage);
             item.Serialize(message);
-            this.Disconnect(message, null);
+            this.SendToAll(message, null);
             item.UpdateState(true, false);
             return true;
         }
@@ -979,13 +979,13 @@ namespace MySql.Data.Types
         /// How many more items of that interaction the room takes: one of each kind asked about
         /// (the mood light, "dimmer").
         /// </summary>
-        public int Letter(string kind)
+        public int ItemsAllowed(string kind)
         {
             int count = 0;
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
                 if (item.GetDefinition().Interaction.ToLower() == kind)
                     count++;
-            foreach (CertDefinitionCached item in this.Assembly.ToArray())
+            foreach (CertDefinitionCached item in this.WallItems.ToArray())
                 if (item.GetDefinition().Interaction.ToLower() == kind)
                     count++;
             return 1 - count;
@@ -993,17 +993,17 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Whether a "says" trigger of the room hears the text: each such floor item whose keyword
-        /// (Entries) the text holds, in any case, fires for the speaker (Brush). When one does, the
+        /// (Entries) the text holds, in any case, fires for the speaker (FireTrigger). When one does, the
         /// text goes back to the speaker alone.
         /// </summary>
-        public bool Name(DataSafe unit, string text)
+        public bool FireSaysTriggers(DataSafe unit, string text)
         {
             bool heard = false;
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
             {
                 if (item.GetDefinition().Interaction.ToLower() != Spn.KeyTimer || item.Entries.Length == 0 || !text.ToLower().Contains(item.Entries.ToLower()))
                     continue;
-                this.Brush(unit, item, text);
+                this.FireTrigger(unit, item, text);
                 heard = true;
             }
             return heard;
@@ -1014,19 +1014,19 @@ namespace MySql.Data.Types
         /// a countdown starts): the triggers of that change fire. The flag is true at every call;
         /// this room gives it no use.
         /// </summary>
-        public void OutputConsole(int state, CertDefinitionCached timer, bool unused)
+        public void FireGameTriggers(int state, CertDefinitionCached timer, bool unused)
         {
             string kind = state == 0 ? MySql.Data.MySqlClient.Properties.Exception.Publickeyblobex : Funcdesc.Input;
-            foreach (CertDefinitionCached item in this.Value.ToArray())
+            foreach (CertDefinitionCached item in this.FloorItems.ToArray())
                 if (item.GetDefinition().Interaction.ToLower() == kind)
-                    this.Brush(null, item, kind);
+                    this.FireTrigger(null, item, kind);
         }
 
         /// <summary>
         /// A wall place as the client writes it, ":w=x,y l=x,y l" (or r, the side), written again
         /// from its numbers; null when it is not one.
         /// </summary>
-        public string Participant(string position)
+        public string ParseWallPosition(string position)
         {
             string[] parts = (position ?? ArgsEnumerator.Builder).Trim().Split(' ');
             if (parts.Length != 3 || !parts[0].StartsWith(RestrictionClipboard.Culture + "w=") || !parts[1].StartsWith("l=") || (parts[2] != "l" && parts[2] != "r"))
@@ -1042,7 +1042,7 @@ namespace MySql.Data.Types
         /// The time left of the room's game countdown, every half second. Nothing in this room
         /// reads it.
         /// </summary>
-        public void TlsKey(double left)
+        public void OnCountdown(double left)
         {
         }
 
@@ -1052,7 +1052,7 @@ namespace MySql.Data.Types
         /// </summary>
         private void Arrive(DataSafe unit)
         {
-            foreach (CertDefinitionCached item in this.Try(unit.X, unit.Y))
+            foreach (CertDefinitionCached item in this.GetItemsAt(unit.X, unit.Y))
             {
                 if (item.GetDefinition().Interaction.ToLower() != InformationProviderKey.Processor || item.UnitCountdowns.ContainsKey(unit))
                     continue;
@@ -1068,7 +1068,7 @@ namespace MySql.Data.Types
         private void Seat(DataSafe unit)
         {
             CertDefinitionCached top = null;
-            foreach (CertDefinitionCached item in this.Try(unit.X, unit.Y))
+            foreach (CertDefinitionCached item in this.GetItemsAt(unit.X, unit.Y))
                 if (top == null || item.Z > top.Z)
                     top = item;
             if (top == null || (top.StatusKey != BufferBrowserSource.Store && top.StatusKey != AttributeField.SizeData))

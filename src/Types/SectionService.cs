@@ -14,9 +14,9 @@ namespace MySql.Data.Types
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.
-            if (room != null && index.User.Rgbinit.Contains(room.Settitlew) == false)
+            if (room != null && index.User.Rgbinit.Contains(room.Id) == false)
             {
-                canVote = room.Hash(index, true) == false;
+                canVote = room.HasRights(index, true) == false;
             }
 
             if (canVote == false)
@@ -29,10 +29,10 @@ namespace MySql.Data.Types
             switch (option.ReadInt())
             {
                 case -1:
-                    room.Local = room.Local - 1;
+                    room.Score = room.Score - 1;
                     break;
                 case 1:
-                    room.Local = room.Local + 1;
+                    room.Score = room.Score + 1;
                     break;
                 default:
                     return;
@@ -41,15 +41,15 @@ namespace MySql.Data.Types
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 // The new score is written with concatenated SQL and keyed by Settitlew.
-                connection.Execute(string.Concat(StackMemberFactory.NameValid, room.Local, PolicyVersioning.Token, room.Settitlew, DataParameter.Link));
+                connection.Execute(string.Concat(StackMemberFactory.NameValid, room.Score, PolicyVersioning.Token, room.Id, DataParameter.Link));
             }
 
             // The room is marked as voted only after the database write, so a failed write leaves
             // the user free to vote again.
-            index.User.Rgbinit.Add(room.Settitlew);
+            index.User.Rgbinit.Add(room.Id);
             EnumSmtp message = new EnumSmtp(345);
             // The reply carries the room's whole new score, not the change.
-            message.AppendBytes(EncodeInt(room.Local));
+            message.AppendBytes(EncodeInt(room.Score));
             index.Send(message);
         }
 

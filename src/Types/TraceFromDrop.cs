@@ -214,7 +214,7 @@ namespace MySql.Data.Types
 		public void Int(string text)
 		{
 			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
-			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg).Active(this.Captureblt);
+			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg).GetUnitByUserId(this.Captureblt);
 			EnumSmtp reply = new EnumSmtp(25u);
 			reply.AppendBytes(WireNumber.Encode(dataSafe.Id));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);

@@ -38,7 +38,7 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Account);
             if (room != null)
             {
-                room.GetInvoke(this.More);
+                room.EndTrade(this.More);
             }
         }
     }

@@ -30,7 +30,7 @@ public class BotTests
         int index = units.ReadInt();
         Assert.Equal((1, 2), (units.ReadInt(), units.ReadInt()));
         RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room);
-        DataSafe speaker = loaded.Active(userId), waiter = loaded.Serialize(index);
+        DataSafe speaker = loaded.GetUnitByUserId(userId), waiter = loaded.GetUnit(index);
 
         user.Send<RoomTalk>("what a day");
         NumberEventHost said = user.Receive(24);

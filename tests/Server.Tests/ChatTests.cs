@@ -9,7 +9,7 @@ using static Harness;
 /// </summary>
 public class ChatTests
 {
-    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(user).Id;
+    internal static int Unit(uint room, uint user) => FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).GetUnitByUserId(user).Id;
 
     static void Heard(Client listener, int unit, string text, int header = 26)
     {
@@ -67,7 +67,7 @@ public class ChatTests
         Assert.Null(listener.Receive(26, 500));
 
         // A line over a minute after the last is no flood, shouted or whispered.
-        DataSafe unit = Loaded(room).Active(speakerId);
+        DataSafe unit = Loaded(room).GetUnitByUserId(speakerId);
         unit.LastChat = System.DateTime.Now.AddSeconds(-62);
         speaker.Send<ExceptionEvent>("a minute later");
         Heard(listener, Unit(room, speakerId), "a minute later");

@@ -28,7 +28,7 @@ public class FurnitureTests
     static void WalkTo(Client user, uint room, uint id, int x, int y)
     {
         user.Send<SysChangedData>(x, y);
-        user.Until(() => Loaded(room).Active(id).X == x && Loaded(room).Active(id).Y == y && !Loaded(room).Active(id).IsWalking);
+        user.Until(() => Loaded(room).GetUnitByUserId(id).X == x && Loaded(room).GetUnitByUserId(id).Y == y && !Loaded(room).GetUnitByUserId(id).IsWalking);
     }
 
     [Fact]
@@ -151,7 +151,7 @@ public class FurnitureTests
         owner.Send<CodeNetwork>(0, (int)item);
         Assert.Equal(item.ToString(), Client.Text(visitor.Receive(RightHandle.FloorItemRemovedMessage)));
         Assert.NotNull(owner.Receive(LibraryDiffieSession.ChangedMessage));
-        Assert.Null(Loaded(room).GetUpdate(item));
+        Assert.Null(Loaded(room).GetItem(item));
         Assert.NotNull(owner.Session.User.Provider.GetItem(item));
         Assert.Equal(0u, Harness.Scalar("SELECT room_id FROM items WHERE id = @p0", item));
     }
@@ -186,9 +186,9 @@ public class FurnitureTests
         WalkTo(user, room, id, 1, 3);
 
         user.Send<NormalTime>((int)gate, 0);
-        user.Until(() => Loaded(room).Active(id).X == 3 && Loaded(room).Active(id).CanWalk, 6000);
-        Assert.False(Loaded(room).Active(id).IsDrawnIn);
-        Assert.Equal("0", Loaded(room).GetUpdate(gate).ExtraData);
+        user.Until(() => Loaded(room).GetUnitByUserId(id).X == 3 && Loaded(room).GetUnitByUserId(id).CanWalk, 6000);
+        Assert.False(Loaded(room).GetUnitByUserId(id).IsDrawnIn);
+        Assert.Equal("0", Loaded(room).GetItem(gate).ExtraData);
     }
 
     [Fact]
@@ -205,7 +205,7 @@ public class FurnitureTests
         WalkTo(user, room, id, 1, 2);
 
         user.Send<NormalTime>((int)here, 0);
-        user.Until(() => Loaded(room).Active(id).X == 4 && Loaded(room).Active(id).Y == 3 && Loaded(room).Active(id).CanWalk, 8000);
+        user.Until(() => Loaded(room).GetUnitByUserId(id).X == 4 && Loaded(room).GetUnitByUserId(id).Y == 3 && Loaded(room).GetUnitByUserId(id).CanWalk, 8000);
 
         WalkTo(user, room, id, 1, 5);
         user.Send<NormalTime>((int)away, 0);
@@ -213,8 +213,8 @@ public class FurnitureTests
         Client.Text(model);
         Assert.Equal((int)other, model.ReadInt());
         user.Send<RequestOffset>();
-        user.Until(() => Loaded(other)?.Active(id) != null);
-        user.Until(() => Loaded(other).Active(id).X == 4 && Loaded(other).Active(id).Y == 3, 5000);
+        user.Until(() => Loaded(other)?.GetUnitByUserId(id) != null);
+        user.Until(() => Loaded(other).GetUnitByUserId(id).X == 4 && Loaded(other).GetUnitByUserId(id).Y == 3, 5000);
     }
 
     [Fact]
@@ -272,7 +272,7 @@ public class FurnitureTests
         owner.Send<BoxHello>((int)coin);
         Assert.Equal("125.0", Client.Text(owner.Receive(6)));
         Assert.NotNull(owner.Receive(219));
-        Assert.Null(Loaded(room).GetUpdate(coin));
+        Assert.Null(Loaded(room).GetItem(coin));
         Assert.Null(Harness.Scalar("SELECT id FROM items WHERE id = @p0", coin));
         Assert.Equal(125, Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id));
     }
@@ -305,7 +305,7 @@ public class FurnitureTests
         Harness.Enter(user, room);
 
         WalkTo(user, room, id, 2, 3);
-        DataSafe unit = Loaded(room).Active(id);
+        DataSafe unit = Loaded(room).GetUnitByUserId(id);
         Assert.Equal("1", unit.Statuses["sit"]);
         Assert.Equal(4, unit.Rotation);
         WalkTo(user, room, id, 3, 3);

@@ -69,9 +69,9 @@ public class InRoomTests
         Definitions();
         Enter(user, room);
         RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room);
-        CertDefinitionCached tile = loaded.GetUpdate(System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name)));
+        CertDefinitionCached tile = loaded.GetItem(System.Convert.ToUInt32(Harness.Scalar("SELECT id FROM items WHERE extra_data = @p0", name)));
 
-        tile.UnitCountdowns[loaded.Active(userId)] = 10;
+        tile.UnitCountdowns[loaded.GetUnitByUserId(userId)] = 10;
         tile.TickPending = true;
         NumberEventHost shown = user.Receive(485);
         Assert.Equal(Unit(room, userId), shown.ReadInt());
@@ -85,7 +85,7 @@ public class InRoomTests
         uint room = Room(user);
         Enter(user, room);
         using Client other = Enter(Harness.User(out _), room);
-        DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Active(userId);
+        DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).GetUnitByUserId(userId);
 
         unit.Carry(7);
         Assert.Equal(240, unit.CarryTicks);

@@ -48,7 +48,7 @@ public class PetTests
         NumberEventHost inventory = owner.Receive(600);
         Assert.Equal(1, inventory.ReadInt());
         Assert.Equal(pet, inventory.ReadInt());
-        Assert.Null(FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).Lock((uint)pet));
+        Assert.Null(FlagsIntroducedNavigator.Game.Rooms.GetRoom(room).GetUnitByPetId((uint)pet));
         Assert.Equal("0 105 1", string.Join(" ", Harness.Table("SELECT room_id, experience, respect FROM user_pets WHERE id = @p0", pet)[0]));
     }
 

@@ -65,7 +65,7 @@ public class RoomTests
         Item(walkerId, room, 2, 3, "1", "0");
         Harness.Enter(walker, room);
         using Client watcher = Harness.Enter(Harness.User(out _), room);
-        int unit = Loaded(room).Active(walkerId).Id;
+        int unit = Loaded(room).GetUnitByUserId(walkerId).Id;
 
         walker.Send<SysChangedData>(4, 3);
         var tiles = new List<(int x, int y)> { (0, 3) };
@@ -91,7 +91,7 @@ public class RoomTests
         Assert.DoesNotContain((2, 3), tiles);
         for (int i = 1; i < tiles.Count; i++)
             Assert.True(System.Math.Abs(tiles[i].x - tiles[i - 1].x) <= 1 && System.Math.Abs(tiles[i].y - tiles[i - 1].y) <= 1);
-        walker.Until(() => Loaded(room).Active(walkerId).X == 4 && !Loaded(room).Active(walkerId).IsWalking);
+        walker.Until(() => Loaded(room).GetUnitByUserId(walkerId).X == 4 && !Loaded(room).GetUnitByUserId(walkerId).IsWalking);
     }
 
     [Fact]
@@ -128,10 +128,10 @@ public class RoomTests
         Harness.Enter(walker, room);
 
         walker.Send<SysChangedData>(5, 3);
-        walker.Until(() => Loaded(room).Active(walkerId).IsWalking);
+        walker.Until(() => Loaded(room).GetUnitByUserId(walkerId).IsWalking);
         walker.Send<SysChangedData>(-1, 3);
-        walker.Until(() => !Loaded(room).Active(walkerId).IsWalking);
-        Assert.NotEqual(5, Loaded(room).Active(walkerId).X);
+        walker.Until(() => !Loaded(room).GetUnitByUserId(walkerId).IsWalking);
+        Assert.NotEqual(5, Loaded(room).GetUnitByUserId(walkerId).X);
     }
 
     [Fact]
@@ -148,7 +148,7 @@ public class RoomTests
         owner.Send<ArgsEvtInformation>(1, (int)helperId);
         Assert.NotNull(helper.Receive(43));
         Assert.NotNull(owner.Receive(511));
-        Assert.False(Loaded(room).Hash(helper.Session, false));
+        Assert.False(Loaded(room).HasRights(helper.Session, false));
         owner.Until(() => Harness.Scalar("SELECT user_id FROM room_rights WHERE room_id = @p0", room) == null);
     }
 
@@ -239,9 +239,9 @@ public class RoomTests
         Assert.Equal((int)to, model.ReadInt());
         user.Send<RequestOffset>();
         Assert.NotNull(user.Receive(RightHandle.HeightmapMessage));
-        DataSafe unit = Loaded(to).Active(userId);
+        DataSafe unit = Loaded(to).GetUnitByUserId(userId);
         Assert.Equal((4, 4), (unit.X, unit.Y));
-        Assert.Equal(userId, Loaded(to).GetUpdate(item).ArrivingUserId);
+        Assert.Equal(userId, Loaded(to).GetItem(item).ArrivingUserId);
         Assert.Null(Loaded(from));
         Assert.Null(user.Receive(RoomEntry.ModelMessage, 1000));
     }

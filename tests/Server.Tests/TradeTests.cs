@@ -31,7 +31,7 @@ public class TradeTests
     /// <summary>a opens a trade with b, both offer their item.</summary>
     static TraceMailSurrogate Open(RightHandle room, Client a, uint aId, uint aItem, Client b, uint bId, uint bItem)
     {
-        a.Send<TipDrawitemstruct>(room.Active(bId).Id);
+        a.Send<TipDrawitemstruct>(room.GetUnitByUserId(bId).Id);
         NumberEventHost opened = b.Receive(104);
         Assert.Equal(new[] { (int)aId, 1, (int)bId, 1 }, new[] { opened.ReadInt(), opened.ReadInt(), opened.ReadInt(), opened.ReadInt() });
         Assert.NotNull(a.Receive(104));
@@ -40,7 +40,7 @@ public class TradeTests
         b.Send<StackMouseProtection>((int)bItem);
         NumberEventHost offers = a.Receive(108);
         Assert.Equal(new[] { (int)aId, 1, (int)aItem }, new[] { offers.ReadInt(), offers.ReadInt(), offers.ReadInt() });
-        return room.GetPath(aId);
+        return room.GetTrade(aId);
     }
 
     static uint Owner(uint item) => System.Convert.ToUInt32(Harness.Scalar("SELECT user_id FROM items WHERE id = @p0", item));
@@ -70,7 +70,7 @@ public class TradeTests
         Assert.Equal((bId, aId), (Owner(aItem), Owner(bItem)));
         Assert.NotNull(b.Session.User.Provider.GetItem(aItem));
         Assert.Null(a.Session.User.Provider.GetItem(aItem));
-        Assert.Null(room.GetPath(aId));
+        Assert.Null(room.GetTrade(aId));
     }
 
     [Fact]
@@ -95,7 +95,7 @@ public class TradeTests
 
         b.Send<ManagerMethod>();
         Assert.Equal((int)bId, a.Receive(RightHandle.TradeClosedMessage).ReadInt());
-        Assert.Null(room.GetPath(aId));
+        Assert.Null(room.GetTrade(aId));
     }
 
     [Fact]
@@ -103,7 +103,7 @@ public class TradeTests
     {
         using Client a = User(out uint aId, out uint aItem, "0"), b = User(out uint bId, out uint bItem);
         RightHandle room = Room(a, a, b);
-        a.Send<TipDrawitemstruct>(room.Active(bId).Id);
+        a.Send<TipDrawitemstruct>(room.GetUnitByUserId(bId).Id);
         Assert.NotNull(a.Receive(104));
         a.Send<StackMouseProtection>((int)aItem);
         Assert.Null(b.Receive(108, 500));

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod session, NumberEventHost request) {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // The user must pass the room's check before anything is removed.
-            if (room == null || !room.Hash(session, true))
+            if (room == null || !room.HasRights(session, true))
                 return;
             StringBuilder query = new StringBuilder();
             int count = request.ReadInt();
@@ -18,9 +18,9 @@ namespace MySql.Data.MySqlClient.Properties {
                 // stays well formed.
                 if (i > 0) query.Append(SocketArgs.SelectedAuto);
                 uint userId = (uint)request.ReadInt();
-                room.Cmssectionid.Remove(userId);
-                query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Settitlew, VariableStartModule.Always, userId, StreamClass.End));
-                DataSafe unit = room.Active(userId);
+                room.Rights.Remove(userId);
+                query.Append(string.Concat(EditorDebugIsolated.DefaultSection, room.Id, VariableStartModule.Always, userId, StreamClass.End));
+                DataSafe unit = room.GetUnitByUserId(userId);
                 // Only units whose field is null are updated and marked here.
                 if (unit != null && unit.Bot == null) {
                     unit.GetSession().Send(new EnumSmtp(43u));
@@ -28,7 +28,7 @@ namespace MySql.Data.MySqlClient.Properties {
                     unit.NeedsUpdate = true;
                 }
                 EnumSmtp packet = new EnumSmtp(511u);
-                packet.AppendBytes(EncodeInt((int)room.Settitlew));
+                packet.AppendBytes(EncodeInt((int)room.Id));
                 packet.AppendBytes(EncodeInt((int)userId));
                 session.Send(packet);
             }

@@ -15,17 +15,17 @@ namespace MySql.Data.MySqlClient.Properties
       {
         return;
       }
-      if (room.Unmanaged == LongData.Web)
+      if (room.Type == LongData.Web)
       {
         return;
       }
-      if (!room.Eto && !room.Hash(session, true))
+      if (!room.AllowPets && !room.HasRights(session, true))
       {
         return;
       }
 
       uint petId = (uint)request.ReadInt();
-      DataSafe unit = room.Lock(petId);
+      DataSafe unit = room.GetUnitByPetId(petId);
       if (unit == null || unit.Pet == null || unit.Pet.OwnerId != session.User.Captureblt)
       {
         return;
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient.Properties
       }
 
       session.User.Provider.AddPet(unit.Pet);
-      room.Method(unit.Id, false);
+      room.RemoveUnitAt(unit.Id, false);
       unit.RoomId = 0u;
     }
   }

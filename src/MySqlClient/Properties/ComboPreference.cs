@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (category == -2)
             {
                 foreach (KeyValuePair<RightHandle, int> room in roomManager.GetOccupiedRooms().OrderByDescending(room => room.Value))
-                    rooms.Add(room.Key.Publisher);
+                    rooms.Add(room.Key.Data);
             }
             else if (category == -3)
             {
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(room.Id);
                 if (loaded != null)
-                    room.UserCount = loaded.Queue;
+                    room.UserCount = loaded.UserCount;
                 room.Serialize(message, true);
             }
             return message;
@@ -116,7 +116,7 @@ namespace MySql.Data.MySqlClient.Properties
                 message.AppendString(entry.Part);
                 message.AppendInt(entry.Write);
                 message.AppendInt((int) entry.Range);
-                message.AppendInt(loaded != null ? loaded.Queue : room.UserCount);
+                message.AppendInt(loaded != null ? loaded.UserCount : room.UserCount);
                 message.AppendInt(room.MaxUsers);
             }
             return message;

@@ -76,10 +76,10 @@ namespace MySql.Data.MySqlClient.Properties
         public EnumSmtp SerializeRoom(uint roomId)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(roomId);
-            ViewMethod owner = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(room.Tls);
+            ViewMethod owner = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(room.Owner);
             EnumSmtp message = new EnumSmtp(RoomMessage);
-            room.Publisher.UserCount = room.Queue;
-            room.Publisher.Serialize(message, true);
+            room.Data.UserCount = room.UserCount;
+            room.Data.Serialize(message, true);
             message.AppendBoolean(owner != null && owner.User.Msg == roomId);
             return message;
         }

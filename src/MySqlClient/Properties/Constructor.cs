@@ -10,11 +10,11 @@ namespace MySql.Data.MySqlClient.Properties
             if ((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg)) != null)
             {
                 CertDefinitionCached item;
-                if ((item = room.GetUpdate((uint)request.ReadInt())) != null)
+                if ((item = room.GetItem((uint)request.ReadInt())) != null)
                 {
                     bool hasRights = false;
                     // The result of Hash for this user is passed on as the last argument to Cmd.
-                    if (room.Hash(session, false))
+                    if (room.HasRights(session, false))
                         hasRights = true;
                     item.GetHandler().OnUse(session, item, -1, hasRights);
                 }

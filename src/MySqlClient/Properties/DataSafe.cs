@@ -139,7 +139,7 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendNumber(message, Id);
                 message.AppendBoolean(false);
 
-                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
+                FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).SendToAll(message, null);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((session != null) && (session.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Select)
+            if ((session != null) && (session.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).IsMuted)
                 return;
 
             // Wake runs before any sending, so a pending IsIdle broadcast goes out ahead of the
@@ -201,7 +201,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When the room's Name handles the text, it is passed back to the sender through Int
             // and nothing is broadcast.
-            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Name(this, text))
+            if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).FireSaysTriggers(this, text))
             {
                 if (this.Bot == null)
                     session.User.Int(text);
@@ -279,7 +279,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                 if (this.Bot != null)
                 {
-                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).SendToAll(message, null);
                 }
                 else
                 {
@@ -292,12 +292,12 @@ namespace MySql.Data.MySqlClient.Properties
                     // Otherwise every occupant whose own ignore list contains this sender is
                     // collected into skip and excluded from the send.
                     if (ignoredUserIds == null)
-                        room.Disconnect(message, skip);
-                    else if (room.LengthButton != null)
+                        room.SendToAll(message, skip);
+                    else if (room.Units != null)
                     {
-                        for (int i = 0; i < room.LengthButton.Length; i++)
+                        for (int i = 0; i < room.Units.Length; i++)
                         {
-                            DataSafe other = room.LengthButton[i];
+                            DataSafe other = room.Units[i];
                             if (other == null || other.Bot != null)
                                 continue;
 
@@ -308,7 +308,7 @@ namespace MySql.Data.MySqlClient.Properties
                                 skip.Add(otherSession.User.Captureblt);
                         }
 
-                        room.Disconnect(message, skip);
+                        room.SendToAll(message, skip);
                     }
                 }
             }
@@ -320,9 +320,9 @@ namespace MySql.Data.MySqlClient.Properties
                 MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 
                 // room.Units is used here without the null check applied above.
-                for (int i = 0; i < room.LengthButton.Length; i++)
+                for (int i = 0; i < room.Units.Length; i++)
                 {
-                    DataSafe other = room.LengthButton[i];
+                    DataSafe other = room.Units[i];
 
                     if (other == null)
                         continue;
@@ -353,7 +353,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MibPortableHandles.Allow,
                     session.User.Captureblt,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
-                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Settitlew,
+                    FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Id,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -499,7 +499,7 @@ namespace MySql.Data.MySqlClient.Properties
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			
 			// Movement starts only when Mime returns null for the target cell.
-			if(room.Mime(x,y)==null)
+			if(room.GetUnitAt(x,y)==null)
 			{
 				Wake();
 			
@@ -510,11 +510,11 @@ namespace MySql.Data.MySqlClient.Properties
 
 				// Inside the map bounds, GoalX and GoalY come from the target cell. Outside
 				// them, the raw coordinates are used.
-				if(x >= 0 && y >= 0 && x < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Width
-					&& y < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Resources.Length)
+				if(x >= 0 && y >= 0 && x < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Model.Width
+					&& y < FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Model.Length)
 				{
-					GoalX	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[x,y].X;
-					GoalY	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Count[x,y].Y;
+					GoalX	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).WalkTargets[x,y].X;
+					GoalY	=	FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).WalkTargets[x,y].Y;
 				}
 				else
 				{
@@ -549,7 +549,7 @@ namespace MySql.Data.MySqlClient.Properties
             AppendNumber(message, Id);
             AppendNumber(message, itemId);
 
-            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Disconnect(message, null);
+            FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).SendToAll(message, null);
 		}
 
         #region

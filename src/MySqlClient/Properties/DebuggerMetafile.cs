@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient.Properties
       DataSafe unit;
 
       if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null ||
-         (unit = room.Active((session).User.Captureblt)) == null)
+         (unit = room.GetUnitByUserId((session).User.Captureblt)) == null)
         return;
 
       EnumSmtp message = new EnumSmtp(361);
@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient.Properties
       message.AppendBytes(EncodeInt(unit.Id));
       message.AppendBoolean(true);
 
-      room.Disconnect(message, null);
+      room.SendToAll(message, null);
     }
 
     private static byte[] EncodeInt(int value)

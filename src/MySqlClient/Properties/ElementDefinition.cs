@@ -11,9 +11,9 @@ namespace MySql.Data.MySqlClient.Properties
       // Requests from a room that cannot be found are dropped without any reply.
       if (room == null) return;
 
-      if (room.Unmanaged == LongData.Web) return;
+      if (room.Type == LongData.Web) return;
       uint petId = (uint)request.ReadInt();
-      DataSafe unit = room.Lock(petId);
+      DataSafe unit = room.GetUnitByPetId(petId);
       // A missing object or one without an attached entry ends the request silently.
       if (unit == null || unit.Pet == null)
         return;
@@ -42,7 +42,7 @@ namespace MySql.Data.MySqlClient.Properties
         message.AppendBoolean(true);
         message.AppendString(ArgumentRegexStable.ObjItem);
 
-        pet.GetRoom().Disconnect(message, null);
+        pet.GetRoom().SendToAll(message, null);
         session.User.Version--;
 
         // The connection is always released in the finally block, even if the update throws.

@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
 				{
 					return;
 				}
-				DataSafe unit = room.Active(session.User.Captureblt);
+				DataSafe unit = room.GetUnitByUserId(session.User.Captureblt);
 				if (unit == null)
 				{
 					return;
@@ -86,7 +86,7 @@ namespace MySql.Data.MySqlClient.Properties
 				AppendString(roomMessage, session.User.Process);
 				roomMessage.AppendBytes(EncodeWireInt(session.User.Dfcs));
 				AppendString(roomMessage, ArgsEnumerator.Builder);
-				room.Disconnect(roomMessage, null);
+				room.SendToAll(roomMessage, null);
 			}
 
 			FlagsIntroducedNavigator.Game.Achievements.Unlock(session, 1u, 1);

@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
       if (room == null)
         return;
-      CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
+      CertDefinitionCached item = room.GetItem((uint)request.ReadInt());
       if (item == null) return;
 
       // Lower-casing makes the comparison case-insensitive on the item side.

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties {
             if (session.User.Store <= 0) {
                 return;
             }
-            DataSafe target = room.Active((uint)request.ReadInt());
+            DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
             if (target == null || target.GetSession().User.Captureblt == session.User.Captureblt || target.Bot != null) {
                 return;
             }
@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 Array.Copy(buffer, encoded, length);
                 message.AppendBytes(encoded);
             }
-            room.Disconnect(message, null);
+            room.SendToAll(message, null);
             if (session.User.DescrDomain == 100) {
                 (game = FlagsIntroducedNavigator.Game).Achievements.Unlock(session, 8u, 1);
             }
@@ -93,12 +93,12 @@ namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-            if (room == null || !room.Hash(session, true) || room.Normal == null) {
+            if (room == null || !room.HasRights(session, true) || room.MoodLight == null) {
                 return;
             }
             MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(365u);
             {
-                int value = room.Normal.Presets.Count;
+                int value = room.MoodLight.Presets.Count;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -115,7 +115,7 @@ namespace MySql.Data.MySqlClient {
                 message.AppendBytes(encoded);
             }
             {
-                int value = room.Normal.CurrentPreset;
+                int value = room.MoodLight.CurrentPreset;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -132,7 +132,7 @@ namespace MySql.Data.MySqlClient {
                 message.AppendBytes(encoded);
             }
             int index = 0;
-            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler preset in room.Normal.Presets) {
+            foreach (MySql.Data.MySqlClient.Properties.SupportNtlmHandler preset in room.MoodLight.Presets) {
                 index++;
                 {
                     int value = index;
@@ -273,7 +273,7 @@ namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-            if (room == null || !room.Hash(session, true) || room.Milliseconds == null) {
+            if (room == null || !room.HasRights(session, true) || room.Event == null) {
                 return;
             }
             Encoding encoding = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding;
@@ -283,15 +283,15 @@ namespace MySql.Data.Types {
             length = MySql.Data.MySqlClient.IconDocumentButton.Decode(request.ReadBytes(2));
             string description = MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             int count = request.ReadInt();
-            room.Milliseconds.Category = category;
-            room.Milliseconds.Name = name;
-            room.Milliseconds.Description = description;
-            room.Milliseconds.Tags = new List<string>();
+            room.Event.Category = category;
+            room.Event.Name = name;
+            room.Event.Description = description;
+            room.Event.Tags = new List<string>();
             for (int i = 0; i < count; i++) {
                 length = MySql.Data.MySqlClient.IconDocumentButton.Decode(request.ReadBytes(2));
-                room.Milliseconds.Tags.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
+                room.Event.Tags.Add(MySql.Data.MySqlClient.FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false));
             }
-            room.Disconnect(room.Milliseconds.Serialize(session), null);
+            room.SendToAll(room.Event.Serialize(session), null);
         }
 
         public TypeAlgorithm() {
@@ -305,10 +305,10 @@ namespace MySql.Data.Types {
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-            if (room == null || !room.Hash(session, true) || room.Milliseconds != null) {
+            if (room == null || !room.HasRights(session, true) || room.Event != null) {
                 return;
             }
-            room.Milliseconds = new MySql.Data.MySqlClient.Properties.HandleReadPerf(room.Settitlew, string.Empty, string.Empty, 0, new List<string>());
+            room.Event = new MySql.Data.MySqlClient.Properties.HandleReadPerf(room.Id, string.Empty, string.Empty, 0, new List<string>());
             new TypeAlgorithm().Get(session, request);
         }
     }
@@ -336,8 +336,8 @@ namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-            if (room != null && !(room.Unmanaged == LongData.Web)) {
-                room.GetInvoke(session.User.Captureblt);
+            if (room != null && !(room.Type == LongData.Web)) {
+                room.EndTrade(session.User.Captureblt);
             }
         }
 

@@ -9,11 +9,11 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
       if (room == null) return;
       // Unknown item ids are ignored without a reply.
-      CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
+      CertDefinitionCached item = room.GetItem((uint)request.ReadInt());
       if (item == null) return;
 
       bool hasRights = false;
-      if (room.Hash(session, false))
+      if (room.HasRights(session, false))
         hasRights = true;
       // The item's own handler always runs first, whether or not the Hash check passes.
       item.GetHandler().OnUse(session, item, request.ReadInt(), hasRights);

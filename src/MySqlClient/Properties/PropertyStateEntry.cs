@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle room = item.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.
-      if (!(room.Active(session.User.Captureblt) is DataSafe unit))
+      if (!(room.GetUnitByUserId(session.User.Captureblt) is DataSafe unit))
         return;
       // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
       StateParametersList tileAfterX = new StateParametersList(item.X + 1, item.Y);
@@ -45,10 +45,10 @@ namespace MySql.Data.MySqlClient.Properties
           targetY = item.Y + 1;
         // Stop before building any message if the target tile is not accepted, so clients never
         // see a move the server does not make.
-        if (!room.Pipe(targetX, targetY, true, true, true, true, false))
+        if (!room.CanPlaceItemAt(targetX, targetY, true, true, true, true, false))
           return;
-        List<CertDefinitionCached> itemsOnTarget = room.Try(targetX, targetY);
-        double height = room.Next(targetX, targetY, itemsOnTarget);
+        List<CertDefinitionCached> itemsOnTarget = room.GetItemsAt(targetX, targetY);
+        double height = room.GetHeight(targetX, targetY, itemsOnTarget);
         // Coordinates are written in order: old x, old y, new x, new y, then 1 and the item id.
         // The new height follows as a string.
         EnumSmtp message = new EnumSmtp(230U);
@@ -62,10 +62,10 @@ namespace MySql.Data.MySqlClient.Properties
         message.AppendRawText(height.ToString().Replace(',', '.'), FlagsIntroducedNavigator.Encoding);
         message.Body.Add(2);
         message.AppendRawText(StreamManagement.Body, FlagsIntroducedNavigator.Encoding);
-        room.Disconnect(message, null);
+        room.SendToAll(message, null);
         // The room is told about the move after the broadcast, using the same target and height
         // that were sent.
-        room.Context(item, targetX, targetY, height);
+        room.MoveItem(item, targetX, targetY, height);
       }
       else
       {

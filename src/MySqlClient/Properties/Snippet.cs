@@ -11,14 +11,14 @@ namespace MySql.Data.MySqlClient.Properties
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
             // Only acts when HasRights(session, true) is true, and only on an item whose type name,
             // lowercased, equals ItemEntry.Process.
-            if (room != null && room.Hash(session, true) == true)
+            if (room != null && room.HasRights(session, true) == true)
             {
-                CertDefinitionCached item = room.GetUpdate((uint)request.ReadInt());
+                CertDefinitionCached item = room.GetItem((uint)request.ReadInt());
                 if (item != null && item.GetDefinition().Interaction.ToLower() == ItemEntry.Process)
                 {
                     // Returning here ends the handler; all other cases fall through and do
                     // nothing.
-                    room.Height(session, item.Id, true);
+                    room.RemoveItem(session, item.Id, true);
                     return;
                 }
             }

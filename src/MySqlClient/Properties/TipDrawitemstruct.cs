@@ -12,15 +12,15 @@ namespace MySql.Data.MySqlClient.Properties
     public void Get(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
-      if (room == null || room.Unmanaged == LongData.Web)
+      if (room == null || room.Type == LongData.Web)
         return;
-      DataSafe target = room.Serialize(request.ReadInt());
+      DataSafe target = room.GetUnit(request.ReadInt());
       uint userId = session.User.Captureblt;
       if (target == null || target.Bot != null || target.Pet != null || target.UserId == userId)
         return;
-      if (room.GetPath(userId) != null || room.GetPath(target.UserId) != null)
+      if (room.GetTrade(userId) != null || room.GetTrade(target.UserId) != null)
         return;
-      room.Geticontitlelogfont.Add(new TraceMailSurrogate(userId, target.UserId, room.Settitlew));
+      room.Trades.Add(new TraceMailSurrogate(userId, target.UserId, room.Id));
     }
   }
 }

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
 			if (session.User.Msg >= 1u)
 			{
-				FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg).Entry(session, true, false, false);
+				FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg).Leave(session, true, false, false);
 			}
 		}
 

@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 RightHandle room = user.SetBytes();
                 if (room != null)
-                    room.Entry(this, false, false, false);
+                    room.Leave(this, false, false, false);
                 // A session closed by a later login of its user leaves the records to that login.
                 if (game.Sessions.GetByUserId(user.Captureblt) != null)
                     return;
