@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient
     public AccessAssembly(uint userId, Sink data)
     {
       this.UserId = userId;
-      DataTable dataTable = data.Monitoring;
+      DataTable dataTable = data.Badges;
       if (dataTable == null)
         return;
       foreach (DataRow dataRow in dataTable.Rows)

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      SingleConverterBypass effects = session.User.Text;
+      SingleConverterBypass effects = session.User.Effects;
       int effectId = request.ReadInt();
       FromGetEvent effect = effects.GetEffect(effectId, false);
       // IsActivated is set below, so an entry already accepted is ignored and is not logged twice.

@@ -375,9 +375,9 @@ namespace MySql.Data.MySqlClient
 					return;
 				EnumSmtp message = new EnumSmtp(266);
 				AppendNumber(message, user.Id);
-				AppendText(message, user.GetSession().User.Rdm);
-				AppendText(message, user.GetSession().User.Value.ToLower());
-				AppendText(message, user.GetSession().User.Process);
+				AppendText(message, user.GetSession().User.Look);
+				AppendText(message, user.GetSession().User.Gender.ToLower());
+				AppendText(message, user.GetSession().User.Motto);
 				Room.SendToAll(message, null);
 			}
 			else if (interaction == ReceiveInfoCollection.CommonAuto
@@ -438,14 +438,14 @@ namespace MySql.Data.MySqlClient
 							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
 							// runs when the count reaches 0 and the user is removed.
 							if (UnitCountdowns[user] == 10)
-								user.GetSession().User.Text.Enable(4, true);
+								user.GetSession().User.Effects.Enable(4, true);
 							UnitCountdowns[user] = UnitCountdowns[user] - 1;
 							pending = pending + 1;
 						}
 						else
 						{
 							UnitCountdowns.Remove(user);
-							user.GetSession().User.Text.Enable(0, true);
+							user.GetSession().User.Effects.Enable(0, true);
 						}
 					}
 				}

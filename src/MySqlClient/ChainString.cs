@@ -12,15 +12,15 @@ namespace MySql.Data.MySqlClient
       EnumSmtp message = new EnumSmtp(267U);
       // The rights flag is written first, so a caller without the right still gets a reply
       // carrying only false.
-      message.AppendBoolean(session.User.Button.Connection(ItemPropertySorted.PublisherNormal));
-      if (!session.User.Button.Connection(ItemPropertySorted.PublisherNormal))
+      message.AppendBoolean(session.User.Subscriptions.Connection(ItemPropertySorted.PublisherNormal));
+      if (!session.User.Subscriptions.Connection(ItemPropertySorted.PublisherNormal))
       {
         session.Send(message);
         return;
       }
       using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        db.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, session.User.Captureblt));
+        db.Command.Parameters.Add(new MySqlParameter(SetDes.Typeflag, session.User.Id));
         DataTable table = db.GetTable(NewsHelper.DataArg);
         // A null result still sends a zero count, so the reader always finds a count after the
         // flag.

@@ -10,14 +10,14 @@ namespace MySql.Data.MySqlClient
             MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
             // Stops when the target is not online or is not in a room, since a Msg of 0 means no
             // room.
-            if (target == null || target.User == null || target.User.Msg < 1u)
+            if (target == null || target.User == null || target.User.RoomId < 1u)
             {
                 return;
             }
 
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(target.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(target.User.RoomId);
             // Stops when the target's room is the one the sender is already in.
-            if (room == null || ReferenceEquals(room, session.User.SetBytes()))
+            if (room == null || ReferenceEquals(room, session.User.GetRoom()))
             {
                 return;
             }

@@ -28,7 +28,7 @@ namespace MySql.Data.MySqlClient
         public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
             DataSafe user;
-            if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().GetUnitByUserId(session.User.Captureblt)) == null)
+            if (session == null || item.InteractingUserId != 0 || (user = item.GetRoom().GetUnitByUserId(session.User.Id)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
             if ((user.X == front.X && user.Y == front.Y) || (user.X == item.X && user.Y == item.Y))

@@ -76,9 +76,9 @@ namespace MySql.Data.MySqlClient.Properties
             WireEncoding.AppendInt(message, 1);
             WireEncoding.AppendInt(message, 1);
             WireEncoding.AppendInt(message, 2);
-            WireEncoding.AppendString(message, session.User.Captureblt.ToString());
-            WireEncoding.AppendString(message, session.User.NameValue);
-            WireEncoding.AppendString(message, session.User.Value.ToLower());
+            WireEncoding.AppendString(message, session.User.Id.ToString());
+            WireEncoding.AppendString(message, session.User.UserName);
+            WireEncoding.AppendString(message, session.User.Gender.ToLower());
             WireEncoding.AppendString(message, RedirectionAsync.ManagerAllocbuf);
             WireEncoding.AppendInt(message, 0);
             WireEncoding.AppendInt(message, 1);
@@ -108,7 +108,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
-      if (session.User.Layout(MySql.Data.Types.EventThread.Read))
+      if (session.User.HasRight(MySql.Data.Types.EventThread.Read))
         session.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeTicket((uint) request.ReadInt()));
     }
   }
@@ -184,41 +184,41 @@ namespace MySql.Data.MySqlClient.Properties
       if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))
         return;
       // An unchanged motto skips the database write and both broadcasts.
-      if (motto == session.User.Process)
+      if (motto == session.User.Motto)
         return;
-      session.User.Process = motto;
+      session.User.Motto = motto;
       using (LinkEqual query = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
         // The motto goes in as a parameter; only the user id is concatenated into the statement
         // text.
         query.Command.Parameters.Add(new MySqlParameter(UnloadedRequestNative.TypeNet, motto));
-        query.Execute(string.Concat(MySql.Data.Types.View.Supported, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+        query.Execute(string.Concat(MySql.Data.Types.View.Supported, session.User.Id, MySql.Data.Types.DataParameter.Link));
       }
 
-      if (session.User.Handle == 17U)
+      if (session.User.QuestId == 17U)
         FlagsIntroducedNavigator.Game.Quests.AddProgress(17U, session);
       // The -1 in this message stands for the user's own entry.
       EnumSmtp message = new EnumSmtp(484U);
       WireEncoding.AppendInt(message, -1);
-      WireEncoding.AppendString(message, session.User.Process);
+      WireEncoding.AppendString(message, session.User.Motto);
       session.Send(message);
 
       // The room broadcast happens only when RoomId is at least 1, and only if both the room and the
       // user's place in it are found.
-      if (session.User.Msg >= 1U)
+      if (session.User.RoomId >= 1U)
       {
-        MySql.Data.Types.RightHandle room = session.User.SetBytes();
+        MySql.Data.Types.RightHandle room = session.User.GetRoom();
         if (room == null)
           return;
-        DataSafe unit = room.GetUnitByUserId(session.User.Captureblt);
+        DataSafe unit = room.GetUnitByUserId(session.User.Id);
         if (unit == null)
           return;
         EnumSmtp roomMessage = new EnumSmtp(266U);
         WireEncoding.AppendInt(roomMessage, unit.Id);
-        WireEncoding.AppendString(roomMessage, session.User.Rdm);
-        WireEncoding.AppendString(roomMessage, session.User.Value.ToLower());
-        WireEncoding.AppendString(roomMessage, session.User.Process);
-        WireEncoding.AppendInt(roomMessage, session.User.Dfcs);
+        WireEncoding.AppendString(roomMessage, session.User.Look);
+        WireEncoding.AppendString(roomMessage, session.User.Gender.ToLower());
+        WireEncoding.AppendString(roomMessage, session.User.Motto);
+        WireEncoding.AppendInt(roomMessage, session.User.AchievementScore);
         WireEncoding.AppendString(roomMessage, ArgsEnumerator.Builder);
         room.SendToAll(roomMessage, null);
       }

@@ -21,12 +21,12 @@ namespace MySql.Data.MySqlClient
         private static int Done(TraceFromDrop user, string category)
         {
             if (category == HandlerEntry.NetDisableorientation)
-                return user.Checkmark;
+                return user.FirstCategoryQuests;
             if (category == ProviderEntryContext.Query)
-                return user.ControlCheck;
+                return user.SecondCategoryQuests;
             if (category == ParallelType.High)
-                return user.Type;
-            return category == DispositionData.IndexNet ? user.Double : 0;
+                return user.ThirdCategoryQuests;
+            return category == DispositionData.IndexNet ? user.FourthCategoryQuests : 0;
         }
 
         /// <summary>
@@ -46,21 +46,21 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Counts(TraceFromDrop user)
         {
-            user.Checkmark = user.ControlCheck = user.Type = user.Double = 0;
-            foreach (uint id in user.NameChar)
+            user.FirstCategoryQuests = user.SecondCategoryQuests = user.ThirdCategoryQuests = user.FourthCategoryQuests = 0;
+            foreach (uint id in user.CompletedQuestIds)
             {
                 AccessibleKey quest = this.GetQuest(id);
                 string category = quest == null ? null : quest.Pickup.ToLower();
                 if (category == HandlerEntry.NetDisableorientation)
-                    user.Checkmark++;
+                    user.FirstCategoryQuests++;
                 else if (category == ProviderEntryContext.Query)
-                    user.ControlCheck++;
+                    user.SecondCategoryQuests++;
                 else if (category == ParallelType.High)
-                    user.Type++;
+                    user.ThirdCategoryQuests++;
                 else if (category == DispositionData.IndexNet)
-                    user.Double++;
+                    user.FourthCategoryQuests++;
             }
-            user.Default = user.Handle != 0 ? user.Handle : (user.NameChar.Count > 0 ? user.NameChar[user.NameChar.Count - 1] : 0);
+            user.LatestQuestId = user.QuestId != 0 ? user.QuestId : (user.CompletedQuestIds.Count > 0 ? user.CompletedQuestIds[user.CompletedQuestIds.Count - 1] : 0);
         }
 
         /// <summary>
@@ -75,38 +75,38 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = session.User;
             if (quest == null)
                 return;
-            if (user.Handle == questId && user.Failed < quest.Platform)
+            if (user.QuestId == questId && user.QuestProgress < quest.Platform)
             {
                 session.Send(this.SerializeQuestList(session));
                 return;
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@user", user.Id);
                 link.Command.Parameters.AddWithValue("@quest", questId);
                 link.Command.Parameters.AddWithValue("@reward", quest.Editing);
-                if (user.Handle == questId)
+                if (user.QuestId == questId)
                 {
                     link.Execute("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
                     link.Execute("UPDATE users SET quest_id = 0, quest_progress = 0, activity_points = activity_points + @reward WHERE id = @user");
-                    if (!user.NameChar.Contains(questId))
-                        user.NameChar.Add(questId);
-                    user.Handle = 0;
-                    user.Failed = 0;
+                    if (!user.CompletedQuestIds.Contains(questId))
+                        user.CompletedQuestIds.Add(questId);
+                    user.QuestId = 0;
+                    user.QuestProgress = 0;
                     this.Counts(user);
-                    user.Default = questId;
-                    user.Title += quest.Editing;
+                    user.LatestQuestId = questId;
+                    user.ActivityPoints += quest.Editing;
                     EnumSmtp done = new EnumSmtp(801u);
                     quest.Buffers(done, session, true);
                     session.Send(done);
-                    user.Doc(true, quest.Editing);
+                    user.UpdateActivityPoints(true, quest.Editing);
                 }
                 else
                 {
                     link.Execute("UPDATE users SET quest_id = @quest, quest_progress = 0 WHERE id = @user");
-                    user.Handle = questId;
-                    user.Failed = 0;
-                    user.Default = questId;
+                    user.QuestId = questId;
+                    user.QuestProgress = 0;
+                    user.LatestQuestId = questId;
                 }
             }
             session.Send(this.SerializeQuestList(session));

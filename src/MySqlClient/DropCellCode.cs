@@ -10,10 +10,10 @@ namespace MySql.Data.MySqlClient
 
         public void AddProgress(uint questId, Properties.ViewMethod session)
         {
-            session.User.Failed++;
+            session.User.QuestProgress++;
             using (var query = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                query.Execute(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Captureblt, DataParameter.Link));
+                query.Execute(string.Concat(Properties.ConverterRequestProvider.Leading, session.User.Id, DataParameter.Link));
             }
             FlagsIntroducedNavigator.Game.Quests.Advance(questId, session);
         }

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = session.User.SetBytes();
+      RightHandle room = session.User.GetRoom();
       if (room == null)
         return;
 
@@ -23,19 +23,19 @@ namespace MySql.Data.MySqlClient
       DataSafe unit = room.GetUnitByName(userName);
       if (unit == null)
         return;
-      if (unit.GetSession().User.Today > 2u)
+      if (unit.GetSession().User.Rank > 2u)
         return;
 
-      uint ignoredUserId = unit.GetSession().User.Captureblt;
-      if (session.User.Supported.Contains(ignoredUserId))
+      uint ignoredUserId = unit.GetSession().User.Id;
+      if (session.User.IgnoredUserIds.Contains(ignoredUserId))
         return;
-      session.User.Supported.Add(ignoredUserId);
+      session.User.IgnoredUserIds.Add(ignoredUserId);
 
       using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
         db.Execute(string.Concat(new object[]
         {
           CryptoConsole.CounterName,
-          session.User.Captureblt,
+          session.User.Id,
           Closed.ChunkData,
           ignoredUserId,
           FileColumn.ReadState

@@ -19,16 +19,16 @@ namespace MySql.Data.MySqlClient
       RightHandle room;
       GenericView side;
 
-      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.RoomId)) == null)
         return;
 
       if(room.Type == LongData.Web)
         return;
 
-      if((trade = room.GetTrade(session.User.Captureblt)) == null)
+      if((trade = room.GetTrade(session.User.Id)) == null)
         return;
 
-      userId = session.User.Captureblt;
+      userId = session.User.Id;
 
       if((side = trade.Locked(userId)) == null || trade.Calendar != 1)
         return;

@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient
     {
       this.UserId = userId;
       this.Control = new Dictionary<string, Data>();
-      DataTable dataTable = data.Key;
+      DataTable dataTable = data.Subscriptions;
       if (dataTable == null)
         return;
       // Dictionary.Add throws on a duplicate key, so a repeated row aborts construction.

@@ -23,7 +23,7 @@ namespace MySql.Data.MySqlClient
                 }
                 foreach (StyleDataEvent move in moves)
                 {
-                    if (move.User.Msg == 0 || move.User.Msg == move.RoomId)
+                    if (move.User.RoomId == 0 || move.User.RoomId == move.RoomId)
                         continue;
                     try
                     {

@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            PolicyServicesMapping list = session.User.Preference;
+            PolicyServicesMapping list = session.User.Messenger;
             for (int count = message.ReadInt(); count > 0; count--)
             {
                 uint id = (uint) message.ReadInt();
@@ -27,8 +27,8 @@ namespace MySql.Data.MySqlClient
                 list.Method(id);
                 list.Get(id);
                 ViewMethod requester = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id);
-                if (requester != null && requester.User.Preference != null)
-                    requester.User.Preference.Get(list.Not);
+                if (requester != null && requester.User.Messenger != null)
+                    requester.User.Messenger.Get(list.Not);
             }
         }
     }
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient
         public void Get(ViewMethod session, NumberEventHost message)
         {
             for (int count = message.ReadInt(); count > 0; count--)
-                session.User.Preference.Method((uint) message.ReadInt());
+                session.User.Messenger.Method((uint) message.ReadInt());
         }
     }
 }

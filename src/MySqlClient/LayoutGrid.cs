@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.GetUnitByUserId(session.User.Captureblt)) == null)
+            if (session == null || item.ExtraData == ToolTray.Isolation || (user = room.GetUnitByUserId(session.User.Id)) == null)
                 return;
             if (!room.AreAdjacent(item.X, item.Y, user.X, user.Y))
             {

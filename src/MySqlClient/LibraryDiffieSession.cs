@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient
             int length = IconDocumentButton.Decode(request.ReadBytes(2));
             string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
             MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Connection.Point, true);
-            if (!data.Disposed)
+            if (!data.Found)
                 return;
             session.User = new MySql.Data.Types.TraceFromDrop(data, session);
             try
@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
             }
             data.Login(session.Connection.Point);
             FlagsIntroducedNavigator.Game.Sessions.Login(session);
-            session.User.Preference.Display(true);
+            session.User.Messenger.Display(true);
         }
     }
 }
@@ -60,7 +60,7 @@ namespace MySql.Data.Types
         {
             RightHandle room;
             MySql.Data.MySqlClient.Properties.DataSafe unit;
-            if ((!IsAvailable(effectId, true) && !force) || (room = Session.User.SetBytes()) == null || (unit = room.GetUnitByUserId(Session.User.Captureblt)) == null)
+            if ((!IsAvailable(effectId, true) && !force) || (room = Session.User.GetRoom()) == null || (unit = room.GetUnitByUserId(Session.User.Id)) == null)
             {
                 return;
             }

@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient
         {
             RightHandle room = item.GetRoom();
             DataSafe user;
-            if (session == null || (user = room.GetUnitByUserId(session.User.Captureblt)) == null)
+            if (session == null || (user = room.GetUnitByUserId(session.User.Id)) == null)
                 return;
             StateParametersList front = item.GetFrontTile();
             if (user.X != front.X || user.Y != front.Y)

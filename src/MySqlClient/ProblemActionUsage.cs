@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            session.Send(session.User.Provider.SerializeItems());
+            session.Send(session.User.Inventory.SerializeItems());
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient
       LinkEqual db;
       RightHandle room;
 
-      if(session.User.Layout(CompressedAssemblyButton.Minute))
+      if(session.User.HasRight(CompressedAssemblyButton.Minute))
       {
         request.ReadInt();
         index = request.ReadInt();
@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
 
         shouldRecord = !(index).Equals(3);
 
-        if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg)) != null && text.Length > 1)
+        if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId)) != null && text.Length > 1)
         {
           builder = new StringBuilder();
           index = 0;
@@ -46,7 +46,7 @@ namespace MySql.Data.MySqlClient
               if(index > 0)
                 builder.Append(SocketArgs.SelectedAuto);
 
-              builder.Append(TypeReference.Cryptography + unit.GetSession().User.Captureblt + StreamClass.End);
+              builder.Append(TypeReference.Cryptography + unit.GetSession().User.Id + StreamClass.End);
               index = index + 1;
             }
           }

@@ -42,7 +42,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Enter(uint roomId, string password)
         {
-            this.Session.User.Section = roomId;
+            this.Session.User.TargetRoomId = roomId;
             this.Password = password;
             this.Prepare();
         }
@@ -54,10 +54,10 @@ namespace MySql.Data.MySqlClient
         public void Prepare()
         {
             TraceFromDrop user = this.Session.User;
-            RightHandle current = user.SetBytes();
+            RightHandle current = user.GetRoom();
             if (current != null)
                 current.Leave(this.Session, false, false, false);
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.TargetRoomId);
             if (room == null || !this.PassDoor(room, true))
                 return;
             EnumSmtp model = new EnumSmtp(ModelMessage);
@@ -72,16 +72,16 @@ namespace MySql.Data.MySqlClient
         public void Join()
         {
             TraceFromDrop user = this.Session.User;
-            if (user.Section == 0 || user.Msg == user.Section)
+            if (user.TargetRoomId == 0 || user.RoomId == user.TargetRoomId)
                 return;
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.Section);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.LoadRoom(user.TargetRoomId);
             if (room == null || !this.PassDoor(room, false))
                 return;
             uint itemId = this.ItemId;
             this.ItemId = 0;
             this.Password = null;
-            user.Url = false;
-            user.Theme = false;
+            user.IsLetIn = false;
+            user.IsRinging = false;
             room.Enter(this.Session, itemId);
         }
 
@@ -108,7 +108,7 @@ namespace MySql.Data.MySqlClient
         {
             TraceFromDrop user = this.Session.User;
             double since;
-            if (room.Bans.TryGetValue(user.Captureblt, out since))
+            if (room.Bans.TryGetValue(user.Id, out since))
             {
                 if (FlagsIntroducedNavigator.UnixTime() - since < FlagsIntroducedNavigator.Game.Rooms.BanMinutes * 60)
                 {
@@ -117,9 +117,9 @@ namespace MySql.Data.MySqlClient
                     this.Session.Send(banned);
                     return false;
                 }
-                room.Bans.Remove(user.Captureblt);
+                room.Bans.Remove(user.Id);
             }
-            if (room.HasRights(this.Session, false) || user.Url)
+            if (room.HasRights(this.Session, false) || user.IsLetIn)
                 return true;
             if ((string)room.State == Locked)
             {
@@ -144,7 +144,7 @@ namespace MySql.Data.MySqlClient
         private void RingDoorbell(RightHandle room)
         {
             EnumSmtp ring = new EnumSmtp(DoorbellMessage);
-            ring.AppendString(this.Session.User.NameValue);
+            ring.AppendString(this.Session.User.UserName);
             bool heard = false;
             foreach (DataSafe unit in room.GetUnits())
             {
@@ -155,7 +155,7 @@ namespace MySql.Data.MySqlClient
                     heard = true;
                 }
             }
-            this.Session.User.Theme = heard;
+            this.Session.User.IsRinging = heard;
             this.Session.Send(new EnumSmtp((uint)(heard ? DoorbellMessage : RefusedMessage)));
         }
     }

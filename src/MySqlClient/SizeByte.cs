@@ -6,21 +6,21 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // Rooms of type Web take no part in this activity.
             if (room == null || room.Type == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate trade = room.GetTrade(session.User.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetTrade(session.User.Id);
             if (trade == null)
             {
                 return;
             }
 
             // The user's Captureblt value picks both the trade and the side within it.
-            uint userId = session.User.Captureblt;
+            uint userId = session.User.Id;
             MySql.Data.Types.GenericView side = trade.Locked(userId);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.

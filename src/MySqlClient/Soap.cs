@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
             uint petId = (uint)request.ReadInt();
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // The request is ignored when there is no room, or when the room's state equals the
             // checked value.
             if (room == null || room.Type == LongData.Web)

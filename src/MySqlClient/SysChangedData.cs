@@ -7,12 +7,12 @@ namespace MySql.Data.MySqlClient
 	{
 		public void Get(ViewMethod session, NumberEventHost request)
 		{
-			RightHandle room = session.User.SetBytes();
+			RightHandle room = session.User.GetRoom();
 			if (room == null)
 			{
 				return;
 			}
-			DataSafe user = room.GetUnitByUserId(session.User.Captureblt);
+			DataSafe user = room.GetUnitByUserId(session.User.Id);
 			// Moves are dropped unless the user is in the room and Cmsg allows it.
 			if (user == null || !user.CanWalk)
 			{

@@ -23,11 +23,11 @@ namespace MySql.Data.MySqlClient
 
             // This entry is checked before the requested name, so it wins when the user holds
             // both.
-            if (session.User.Button.Connection(MySql.Data.Types.Edit.NullBitmap))
+            if (session.User.Subscriptions.Connection(MySql.Data.Types.Edit.NullBitmap))
             {
                 // Seconds left until expiry, rounded up to whole days; a partly used day counts as
                 // a full one.
-                int days = (int)Math.Ceiling((session.User.Button.GetSubscription(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((session.User.Subscriptions.GetSubscription(MySql.Data.Types.Edit.NullBitmap).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 // Months are 31-day blocks with one held back, so 70 days gives months 1 and days
                 // 39, and 40 days gives months 0 and days 40.
                 int months = days / 31;
@@ -42,13 +42,13 @@ namespace MySql.Data.MySqlClient
                 AppendEncodedInt(message, months);
                 message.AppendBoolean(true);
                 message.AppendBoolean(true);
-                message.AppendBoolean(session.User.Upload);
+                message.AppendBoolean(session.User.IsVip);
                 AppendEncodedInt(message, 0);
                 AppendEncodedInt(message, 0);
             }
-            else if (session.User.Button.Connection(name))
+            else if (session.User.Subscriptions.Connection(name))
             {
-                int days = (int)Math.Ceiling((session.User.Button.GetSubscription(name).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
+                int days = (int)Math.Ceiling((session.User.Subscriptions.GetSubscription(name).System - FlagsIntroducedNavigator.UnixTime()) / 86400d);
                 int months = days / 31;
                 if (months >= 1)
                 {
@@ -61,7 +61,7 @@ namespace MySql.Data.MySqlClient
                 AppendEncodedInt(message, months);
 
                 // A value of 2 or more adds two extra perk values to the reply.
-                if (session.User.Today >= 2u)
+                if (session.User.Rank >= 2u)
                 {
                     AppendEncodedInt(message, 1);
                     AppendEncodedInt(message, 1);

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
         public void Get(ViewMethod token, NumberEventHost time)
         {
             // Only users passing Layout are answered, with the entry for the read id.
-            if (token.User.Layout(CompressedAssemblyButton.Minute))
+            if (token.User.HasRight(CompressedAssemblyButton.Minute))
             {
                 uint p = (uint) time.ReadInt();
                 token.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(p));

@@ -42,7 +42,7 @@ namespace MySql.Data.Types
 			WriteString(key, Pickup);
 
 			// Count sent is one lower when Column is not in NameChar.
-			if (@default.User.NameChar.Contains(Column))
+			if (@default.User.CompletedQuestIds.Contains(Column))
 				key.AppendBytes(EncodeNumber(Connections));
 			else
 				key.AppendBytes(EncodeNumber(Connections - 1));
@@ -52,11 +52,11 @@ namespace MySql.Data.Types
 			// Full details are written when the flag count differs from Connections, Column is not
 			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
-			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup) != Connections || !@default.User.NameChar.Contains(Column) || signature)
+			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup) != Connections || !@default.User.CompletedQuestIds.Contains(Column) || signature)
 			{
 				key.AppendBoolean(false);
 				key.AppendBytes(EncodeNumber((int)Column));
-				key.AppendBoolean(@default.User.Handle == Column);
+				key.AppendBoolean(@default.User.QuestId == Column);
 
 				// Text starting with Error.Ready is swapped for TextAssembly.File.
 				string text = Empty.StartsWith(Error.Ready) ? TextAssembly.File : Empty;
@@ -64,7 +64,7 @@ namespace MySql.Data.Types
 				WriteString(key, Instantiation.Name);
 				key.AppendBytes(EncodeNumber(Editing));
 				WriteString(key, Empty.Replace(DelegateEncodedData.State, ArgsEnumerator.Builder));
-				key.AppendBytes(EncodeNumber(@default.User.Failed));
+				key.AppendBytes(EncodeNumber(@default.User.QuestProgress));
 				key.AppendBytes(EncodeNumber(Platform));
 				key.AppendBytes(EncodeNumber(0));
 			}

@@ -15,7 +15,7 @@ namespace MySql.Data.Types
       ViewMethod view;
       RightHandle receiver;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((index).User.Msg))) == null || 
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((index).User.RoomId))) == null || 
           !receiver.HasRights(view = (index), false))
         return;
 
@@ -29,14 +29,14 @@ namespace MySql.Data.Types
       
       ViewMethod client = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(str);
 
-      if(client == null || !(view = client).User.Theme || view.User.Section != (index).User.Msg)
+      if(client == null || !(view = client).User.IsRinging || view.User.TargetRoomId != (index).User.RoomId)
         return;
 
       if(sizeBytes[0] != System.Convert.ToByte(65))
         view.Send(new EnumSmtp(131));
       else
       {
-        (view = (client)).User.Url = true;
+        (view = (client)).User.IsLetIn = true;
         view.Send(new EnumSmtp(41));
       }
     }

@@ -12,7 +12,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.Msg))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.RoomId))) == null) return;
       CertDefinitionCached record;
       if (!rh.HasRights(cmd, true) || (record = rh.GetItem(((uint)reader.ReadInt()))) == null) return;
       if (record.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || record.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
@@ -22,8 +22,8 @@ namespace MySql.Data.Types
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {
-          cmd.User.Online += i;
-          cmd.User.Displayed(true);
+          cmd.User.Credits += i;
+          cmd.User.UpdateCredits(true);
         }
         rh.RemoveItem(null, record.Id, true);
         EnumSmtp remover = new EnumSmtp(219);

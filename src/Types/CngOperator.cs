@@ -8,9 +8,9 @@ namespace MySql.Data.Types
     public void Get(ViewMethod value, NumberEventHost timeouts)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
-      if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(value.User.Captureblt))
+      if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(value.User.Id))
         return;
-      FlagsIntroducedNavigator.Game.Moderation.CloseTickets(value.User.Captureblt);
+      FlagsIntroducedNavigator.Game.Moderation.CloseTickets(value.User.Id);
       EnumSmtp enumSmtp = new EnumSmtp(320U);
       value.Send(enumSmtp);
     }

@@ -7,7 +7,7 @@ namespace MySql.Data.Types {
         public void Get(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.ReadInt();
-            RightHandle x = FlagsIntroducedNavigator.Game.Rooms.GetRoom((array).User.Msg);
+            RightHandle x = FlagsIntroducedNavigator.Game.Rooms.GetRoom((array).User.RoomId);
             if (x != null)
                 if (x.HasRights(array, true)) {
                     CertDefinitionCached cache = x.GetItem((uint)subcategory.ReadInt());
@@ -17,10 +17,10 @@ namespace MySql.Data.Types {
                         if (action == null || action != ItemEntry.Process) {
                             x.RemoveItem(array, cache.Id, false);
                             TraceFromDrop ignore = array.User;
-                            ignore.Provider.AddItem(cache.Id, cache.DefinitionId, cache.ExtraData, false);
-                            ignore.Provider.NotifyChanged(true);
+                            ignore.Inventory.AddItem(cache.Id, cache.DefinitionId, cache.ExtraData, false);
+                            ignore.Inventory.NotifyChanged(true);
                             // Only users whose value is 10 trigger the extra notification.
-                            if (array.User.Handle == 10u)
+                            if (array.User.QuestId == 10u)
                                 FlagsIntroducedNavigator.Game.Quests.AddProgress(10u, array);
                         }
                     }

@@ -22,10 +22,10 @@ namespace MySql.Data.Types
 
             // The value is stored in memory first and then written to the database under the
             // user's Captureblt id.
-            value.User.Cor = volume;
+            value.User.Volume = volume;
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                connection.Command.Parameters.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.User.Captureblt));
+                connection.Command.Parameters.Add(new MySqlParameter(TimerRangeCollection.Microsoft, value.User.Id));
                 connection.Command.Parameters.Add(new MySqlParameter(EntryInfoPipe.Protocol, volume));
                 connection.Execute(FormsAssembly.Measure);
             }

@@ -58,7 +58,7 @@ namespace MySql.Data.Types
         public override void OnUserLeave(MySql.Data.MySqlClient.Properties.ViewMethod security)
         {
             // Owner and UserName are compared case-insensitively.
-            if (this.Room().Owner.ToLower() == security.User.NameValue.ToLower())
+            if (this.Room().Owner.ToLower() == security.User.UserName.ToLower())
             {
                 this.Room().RemoveUnitAt(this.Room().GetUnit(this.UnitId).Id, false);
             }

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(pen.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(pen.User.RoomId);
             if (room == null)
             {
                 return;
@@ -28,9 +28,9 @@ namespace MySql.Data.Types
             if (target != null && target.Bot == null && target.GetSession() != null)
             {
                 EnumSmtp message = new EnumSmtp(228);
-                message.AppendBytes(EncodeInt((int)target.GetSession().User.Captureblt));
-                message.AppendBytes(EncodeInt(target.GetSession().User.Size.CountWorn()));
-                List<BoxWeak> items = target.GetSession().User.Size.Badges;
+                message.AppendBytes(EncodeInt((int)target.GetSession().User.Id));
+                message.AppendBytes(EncodeInt(target.GetSession().User.Badges.CountWorn()));
+                List<BoxWeak> items = target.GetSession().User.Badges.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
                 lock (items)

@@ -16,10 +16,10 @@ namespace MySql.Data.Types
 
         public void Get(ViewMethod callback, NumberEventHost offset)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.RoomId);
             if (room != null)
             {
-                DataSafe target = room.GetUnitByUserId(callback.User.Captureblt);
+                DataSafe target = room.GetUnitByUserId(callback.User.Id);
                 if (target != null)
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any

@@ -25,10 +25,10 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.Msg)) == null || !receiver.HasRights(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.RoomId)) == null || !receiver.HasRights(file, false))
         return;
 
-      if(!CancellationType.Colors && receiver.Owner != file.User.NameValue)
+      if(!CancellationType.Colors && receiver.Owner != file.User.UserName)
         return;
 
       length = IconDocumentButton.Decode(fore.ReadBytes(2));
@@ -40,7 +40,7 @@ namespace MySql.Data.Types
       if(!uint.TryParse(idString[0], out value))
         return;
 
-      if((statement = file.User.Provider.GetItem(value)) == null)
+      if((statement = file.User.Inventory.GetItem(value)) == null)
         return;
 
       string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Interaction.ToLower();
@@ -89,7 +89,7 @@ namespace MySql.Data.Types
       if(!succeeded)
         return;
 
-      file.User.Provider.RemoveItem(value, 1, false);
+      file.User.Inventory.RemoveItem(value, 1, false);
 
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
@@ -102,7 +102,7 @@ namespace MySql.Data.Types
           linkState.Dispose();
       }
 
-      if(file.User.Handle != 14)
+      if(file.User.QuestId != 14)
         return;
 
       FlagsIntroducedNavigator.Game.Quests.AddProgress(14, file);

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod handle, NumberEventHost path)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(handle.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(handle.User.RoomId);
             if (room != null)
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)
@@ -18,11 +18,11 @@ namespace MySql.Data.Types
                 if (room.HasRights(handle, false) == true)
                 {
                     DataSafe target = room.GetUnitByUserId((uint)path.ReadInt());
-                    if (target != null && target.Bot == null && room.HasRights(target.GetSession(), true) == false && target.GetSession().User.Layout(ValidatorReferenceSet.Threshold) == false)
+                    if (target != null && target.Bot == null && room.HasRights(target.GetSession(), true) == false && target.GetSession().User.HasRight(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.
-                        room.EndTrade(handle.User.Captureblt);
+                        room.EndTrade(handle.User.Id);
                         room.Leave(target.GetSession(), true, true, false);
                     }
                 }

@@ -4,7 +4,7 @@ namespace MySql.Data.Types
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod bytes, MySql.Data.MySqlClient.Properties.NumberEventHost daylight)
         {
-            if (bytes.User.Layout(EventThread.Read))
+            if (bytes.User.HasRight(EventThread.Read))
             {
                 daylight.ReadInt();
                 uint itemId = (uint)daylight.ReadInt();

@@ -42,7 +42,7 @@ namespace MySql.Data.Types
                 // exactly, or, when session.Ignore is set, a Get entry whose text equals
                 // Ignore.UserName ignoring case.
                 if ((r.Transition != VerticalScreen.Right || item.Connection.Point != r.Plaintext) &&
-                    (item.User == null || (r.Transition != VerticalScreen.Get || item.User.NameValue.ToLower() != r.Plaintext.ToLower())))
+                    (item.User == null || (r.Transition != VerticalScreen.Get || item.User.UserName.ToLower() != r.Plaintext.ToLower())))
                     continue;
 
                 throw new EnumeratorCompositing(r.Name);

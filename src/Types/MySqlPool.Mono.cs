@@ -71,7 +71,7 @@ namespace MySql.Data.MySqlClient.Properties
         public override void OnUse(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
         {
             DataSafe safe = null;
-            if ((com != null) && ((safe = @out.GetRoom().GetUnitByUserId(com.User.Captureblt)) == null))
+            if ((com != null) && ((safe = @out.GetRoom().GetUnitByUserId(com.User.Id)) == null))
             {
                 return;
             }
@@ -143,14 +143,14 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || room.Type == LongData.Web)
                 return;
-            TraceMailSurrogate trade = room.GetTrade(session.User.Captureblt);
+            TraceMailSurrogate trade = room.GetTrade(session.User.Id);
             if (trade == null || trade.Calendar != 1)
                 return;
-            GenericView side = trade.Locked(session.User.Captureblt);
-            MySql.Data.MySqlClient.EffectsQuoter item = session.User.Provider.GetItem((uint) message.ReadInt());
+            GenericView side = trade.Locked(session.User.Id);
+            MySql.Data.MySqlClient.EffectsQuoter item = session.User.Inventory.GetItem((uint) message.ReadInt());
             if (side == null || item == null || !item.Definition.CanTrade)
                 return;
             lock (side.Items)
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod lpsz, NumberEventHost value)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.RoomId);
             if ((handle == null) || !handle.HasRights(lpsz, false))
             {
                 return;
@@ -195,12 +195,12 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod @return, NumberEventHost contrast)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@return.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@return.User.RoomId);
             if ((handle == null) || (@return == null))
             {
                 return;
             }
-            if (@return.User.Format)
+            if (@return.User.IsMuted)
             {
                 @return.SendAlert(CoreTypes.Port, 0);
                 return;
@@ -213,7 +213,7 @@ namespace MySql.Data.MySqlClient.Properties
             string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
             string target = message.Split(new char[] { ' ' })[0];
             string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
-            DataSafe safe = handle.GetUnitByUserId(@return.User.Captureblt);
+            DataSafe safe = handle.GetUnitByUserId(@return.User.Id);
             DataSafe safe2 = handle.GetUnitByName(target);
             if (safe == null)
             {
@@ -227,7 +227,7 @@ namespace MySql.Data.MySqlClient.Properties
             if ((span.TotalSeconds < 4) && (safe.FloodCount > 5) && (safe.Bot == null) && !((safe.Bot != null) && (safe.Bot.Templates == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Today]));
+                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Rank]));
                 @return.Send(flood);
                 return;
             }
@@ -247,18 +247,18 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 return;
             }
-            if ((safe2.GetSession().User.Supported.Count > 0) && safe2.GetSession().User.Supported.Contains(@return.User.Captureblt))
+            if ((safe2.GetSession().User.IgnoredUserIds.Count > 0) && safe2.GetSession().User.IgnoredUserIds.Contains(@return.User.Id))
             {
                 return;
             }
             safe2.GetSession().Send(smtp);
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.GetSession().User.NameValue, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.GetSession().User.UserName, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Execute(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,
-                    @return.User.Captureblt,
+                    @return.User.Id,
                     AttributeServerWritten.TypeAssign,
                     handle.Id,
                     AttributeServerWritten.TypeAssign,
@@ -266,7 +266,7 @@ namespace MySql.Data.MySqlClient.Properties
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    @return.User.NameValue,
+                    @return.User.UserName,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection
@@ -282,14 +282,14 @@ namespace MySql.Data.MySqlClient
     {
         public void Get(ViewMethod home, NumberEventHost sinks)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.Msg);
+            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.RoomId);
             if ((handle == null) || !handle.HasRights(home, true))
             {
                 return;
             }
             uint num = (uint) sinks.ReadInt();
             DataSafe safe = handle.GetUnitByUserId(num);
-            if ((safe != null) && (safe.Bot == null) && !safe.GetSession().User.Layout(FaultEvent.TableDescr))
+            if ((safe != null) && (safe.Bot == null) && !safe.GetSession().User.HasRight(FaultEvent.TableDescr))
             {
                 handle.Bans.Add(num, FlagsIntroducedNavigator.UnixTime());
                 handle.Leave(safe.GetSession(), true, true, false);

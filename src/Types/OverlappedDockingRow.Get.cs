@@ -10,7 +10,7 @@ namespace MySql.Data.Types
         /// </summary>
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            session.Send(session.User.Text.Serialize());
+            session.Send(session.User.Effects.Serialize());
         }
     }
 }

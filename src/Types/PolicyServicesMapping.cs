@@ -126,9 +126,9 @@ namespace MySql.Data.Types
                ViewMethod Item;
                if( ( Item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( remote.Item ) ) != null
                &&  Item.User                                                                                                              != null
-               &&  Item.User.Preference                                                                                               != null )
+               &&  Item.User.Messenger                                                                                               != null )
                {
-                  PolicyServicesMapping sub = Item.User.Preference;
+                  PolicyServicesMapping sub = Item.User.Messenger;
                   foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
                   {
                      // This marks this user as updated in that friend's list; the friend is sent

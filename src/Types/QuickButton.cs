@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod session, NumberEventHost message)
         {
-            session.Send(FlagsIntroducedNavigator.Game.Catalogue.Versioned[session.User.Today]);
+            session.Send(FlagsIntroducedNavigator.Game.Catalogue.Versioned[session.User.Rank]);
         }
     }
 }

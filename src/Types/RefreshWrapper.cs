@@ -114,11 +114,11 @@ namespace MySql.Data.Types
         {
             ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
             // Returns false when the session, its Ignore value, or the Preference is missing.
-            if ((item == null) || ((item.User == null) || item.User.Preference == null))
+            if ((item == null) || ((item.User == null) || item.User.Messenger == null))
             {
                 return false;
             }
-            return !item.User.Preference.Allow;
+            return !item.User.Messenger.Allow;
         }
 
         [SpecialName]
@@ -127,7 +127,7 @@ namespace MySql.Data.Types
             ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
             // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
             // returned true.
-            if ((item == null) || (item.User.Msg < 1))
+            if ((item == null) || (item.User.RoomId < 1))
             {
                 return false;
             }

@@ -9,7 +9,7 @@ namespace MySql.Data.Types
     public void Get(ViewMethod name, NumberEventHost provider)
     {
       // Nothing is sent unless the session passes this rights check.
-      if (!name.User.Layout(CompressedAssemblyButton.Minute))
+      if (!name.User.HasRight(CompressedAssemblyButton.Minute))
         return;
       uint dword = (uint) provider.ReadInt();
       // Character code 1 in the decoded text becomes a space before the text is passed on.

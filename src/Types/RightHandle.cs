@@ -244,33 +244,33 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// A user who passed the door joins: places the user at the door (or on the item a
-        /// teleporter sends it to), records the visit (TraceFromDrop.Message ends it), sends the
+        /// teleporter sends it to), records the visit (TraceFromDrop.LeaveRoom ends it), sends the
         /// heightmap, the items, the units and their status,
         /// and the rights it has; the others see the new unit.
         /// </summary>
         public void Enter(ViewMethod session, uint itemId)
         {
             TraceFromDrop user = session.User;
-            DataSafe unit = this.AddUnit(user.Captureblt);
+            DataSafe unit = this.AddUnit(user.Id);
             CertDefinitionCached target = itemId > 0 ? this.GetItem(itemId) : null;
             if (target != null)
             {
                 unit.SetPosition(target.X, target.Y, target.Z);
                 unit.Rotation = unit.HeadRotation = target.Rotation;
-                target.ArrivingUserId = user.Captureblt;
+                target.ArrivingUserId = user.Id;
             }
             else
             {
                 unit.SetPosition(this.Model.DoorX, this.Model.DoorY, this.Model.DoorZ);
                 unit.Rotation = unit.HeadRotation = this.Model.DoorRotation;
             }
-            user.Msg = this.Id;
-            if (user.Preference != null)
-                user.Preference.Display(false);
+            user.RoomId = this.Id;
+            if (user.Messenger != null)
+                user.Messenger.Display(false);
             this.UserCount = this.CountUsers();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@user", user.Id);
                 link.Command.Parameters.AddWithValue("@room", this.Id);
                 link.Command.Parameters.AddWithValue("@time", FlagsIntroducedNavigator.UnixTime());
                 link.Execute("INSERT INTO room_visits (user_id, room_id, entered_at) VALUES (@user, @room, @time)");
@@ -299,7 +299,7 @@ namespace MySql.Data.Types
             EnumSmtp seen = new EnumSmtp(UsersMessage);
             seen.AppendInt(1);
             unit.Serialize(seen);
-            this.SendToAll(seen, new List<uint> { user.Captureblt });
+            this.SendToAll(seen, new List<uint> { user.Id });
             foreach (DataSafe bot in all)
                 if (bot.Ai != null)
                     this.Run(() => bot.Ai.OnUserEnter(unit));
@@ -321,16 +321,16 @@ namespace MySql.Data.Types
         /// <summary>
         /// A user leaves: its trade ends, its unit goes, the bots hear of it; notify sends the
         /// client 18 (out of the room), kicked also sends it the kick error. The user's room is
-        /// reset (TraceFromDrop.Message) and the room unloads when no user is left. No caller
+        /// reset (TraceFromDrop.LeaveRoom) and the room unloads when no user is left. No caller
         /// passes the last flag; this room gives it no use.
         /// </summary>
         public void Leave(ViewMethod session, bool notify, bool kicked, bool unused)
         {
             TraceFromDrop user = session.User;
-            DataSafe unit = this.GetUnitByUserId(user.Captureblt);
+            DataSafe unit = this.GetUnitByUserId(user.Id);
             if (unit != null)
             {
-                this.EndTrade(user.Captureblt);
+                this.EndTrade(user.Id);
                 this.RemoveUnit(unit);
                 foreach (DataSafe bot in this.GetUnits())
                     if (bot.Ai != null)
@@ -344,9 +344,9 @@ namespace MySql.Data.Types
                 error.AppendInt(Kicked);
                 session.Send(error);
             }
-            user.Url = false;
-            if (user.Msg == this.Id)
-                user.Message();
+            user.IsLetIn = false;
+            if (user.RoomId == this.Id)
+                user.LeaveRoom();
             this.UserCount = this.CountUsers();
             if (this.UserCount == 0)
                 FlagsIntroducedNavigator.Game.Rooms.UnloadRoom(this);
@@ -753,7 +753,7 @@ namespace MySql.Data.Types
             foreach (DataSafe unit in this.GetUnits())
             {
                 ViewMethod session = unit.GetSession();
-                if (unit.Pet == null && session != null && session.User.NameValue.ToLower() == name.ToLower())
+                if (unit.Pet == null && session != null && session.User.UserName.ToLower() == name.ToLower())
                     return unit;
             }
             return null;
@@ -800,9 +800,9 @@ namespace MySql.Data.Types
         {
             if (session == null || session.User == null)
                 return false;
-            if (this.Owner != null && this.Owner.ToLower() == session.User.NameValue.ToLower())
+            if (this.Owner != null && this.Owner.ToLower() == session.User.UserName.ToLower())
                 return true;
-            return !ownerOnly && this.Rights.Contains(session.User.Captureblt);
+            return !ownerOnly && this.Rights.Contains(session.User.Id);
         }
 
         /// <summary>

@@ -10,11 +10,11 @@ namespace MySql.Data.Types
     {
         public void Get(ViewMethod index, NumberEventHost option)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(index.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(index.User.RoomId);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.
-            if (room != null && index.User.Rgbinit.Contains(room.Id) == false)
+            if (room != null && index.User.VotedRoomIds.Contains(room.Id) == false)
             {
                 canVote = room.HasRights(index, true) == false;
             }
@@ -46,7 +46,7 @@ namespace MySql.Data.Types
 
             // The room is marked as voted only after the database write, so a failed write leaves
             // the user free to vote again.
-            index.User.Rgbinit.Add(room.Id);
+            index.User.VotedRoomIds.Add(room.Id);
             EnumSmtp message = new EnumSmtp(345);
             // The reply carries the room's whole new score, not the change.
             message.AppendBytes(EncodeInt(room.Score));

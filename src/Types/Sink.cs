@@ -5,109 +5,109 @@ namespace MySql.Data.Types
 {
     public class Sink
     {
-        public bool Disposed = false;
+        public bool Found = false;
 
-        public global::System.Data.DataRow Accept;
-        public global::System.Data.DataTable Protect;
-        public global::System.Data.DataTable Cms;
-        public global::System.Data.DataTable Default;
-        public global::System.Data.DataTable Mem;
-        public global::System.Data.DataTable Service;
-        public global::System.Data.DataTable Olemisc;
-        public global::System.Data.DataTable Key;
-        public global::System.Data.DataTable Monitoring;
-        public global::System.Data.DataTable Fired;
-        public global::System.Data.DataTable Source;
-        public global::System.Data.DataTable Nullable;
-        public global::System.Data.DataTable Microsoft;
+        public global::System.Data.DataRow UserRow;
+        public global::System.Data.DataTable FavouriteRooms;
+        public global::System.Data.DataTable IgnoredUsers;
+        public global::System.Data.DataTable Rooms;
+        public global::System.Data.DataTable Pets;
+        public global::System.Data.DataTable Achievements;
+        public global::System.Data.DataTable CompletedQuests;
+        public global::System.Data.DataTable Subscriptions;
+        public global::System.Data.DataTable Badges;
+        public global::System.Data.DataTable Effects;
+        public global::System.Data.DataTable Friends;
+        public global::System.Data.DataTable FriendRequests;
+        public global::System.Data.DataTable Tags;
 
-        public Sink(string Server, bool Caption)
+        public Sink(string name, bool loadAll)
         {
-            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
+            MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
 
             try
             {
-                gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, Server));
-                Accept = gfx.GetRow(ForwardedCellAssembly.Emf);
+                db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData, name));
+                UserRow = db.GetRow(ForwardedCellAssembly.Emf);
                
-                if ((Accept != null))
+                if ((UserRow != null))
                 {
-                    Disposed = true;
-                    uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
-                    if ((Caption))
+                    Found = true;
+                    uint userId = (uint)UserRow[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
+                    if ((loadAll))
                     {
-                        Protect = gfx.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Cms = gfx.GetTable((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Service = gfx.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Olemisc = gfx.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Key = gfx.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Monitoring = gfx.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
-                        Fired = gfx.GetTable((StateUser.TypeofGuid + num));
-                        Source = gfx.GetTable((ServerWrapper.CannotOut + num));
+                        FavouriteRooms = db.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        IgnoredUsers = db.GetTable((DescriptionTrust.PipeUser + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Achievements = db.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        CompletedQuests = db.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Subscriptions = db.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Badges = db.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + userId));
+                        Effects = db.GetTable((StateUser.TypeofGuid + userId));
+                        Friends = db.GetTable((ServerWrapper.CannotOut + userId));
 
-                        Nullable = gfx.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Microsoft = gfx.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
-                        Default = gfx.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                        FriendRequests = db.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Tags = db.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)UserRow[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
+                        Rooms = db.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
                     }
                
-                } else  Disposed = false;
+                } else  Found = false;
            
             }
            finally
             {
-                if (gfx != null) gfx.Dispose();
+                if (db != null) db.Dispose();
             }
         }
 
-        public Sink(string list, string input, bool value)
+        public Sink(string ticket, string address, bool loadAll)
         {
 
-            MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
+            MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
 
             try
             {
-               gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.StringParallel.Number, list));
+               db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.StringParallel.Number, ticket));
 
-                string numa = MySql.Data.MySqlClient.ArgsEnumerator.Builder;
+                string addressCondition = MySql.Data.MySqlClient.ArgsEnumerator.Builder;
                if ((MySql.Data.MySqlClient.Properties.CancellationType.Invalid))
                {
-                   numa = MySql.Data.MySqlClient.Properties.Lang.StartSupported + EscapeSql(input) + BeginMenu.Pinned;
+                   addressCondition = MySql.Data.MySqlClient.Properties.Lang.StartSupported + EscapeSql(address) + BeginMenu.Pinned;
                }
 
-               Accept = gfx.GetRow(MySql.Data.MySqlClient.Properties.FilterMetadata.Volume + numa + MySql.Data.MySqlClient.Properties.InfoDecrypt.Owned);
+               UserRow = db.GetRow(MySql.Data.MySqlClient.Properties.FilterMetadata.Volume + addressCondition + MySql.Data.MySqlClient.Properties.InfoDecrypt.Owned);
 
                 
-                if ((Accept != null))
+                if ((UserRow != null))
                 {
-                    Disposed = true;
+                    Found = true;
 
-                    uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
-                    if ((value))
+                    uint userId = (uint)UserRow[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
+                    if ((loadAll))
                     {
-                        Protect = gfx.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Cms = gfx.GetTable((DescriptionTrust.PipeUser + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Service = gfx.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Olemisc = gfx.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Key = gfx.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Monitoring = gfx.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + num));
-                        Fired = gfx.GetTable((StateUser.TypeofGuid + num));
-                        Source = gfx.GetTable((ServerWrapper.CannotOut + num));
+                        FavouriteRooms = db.GetTable((MySql.Data.MySqlClient.Properties.DataAssemblyState.Sink + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        IgnoredUsers = db.GetTable((DescriptionTrust.PipeUser + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Achievements = db.GetTable((MySql.Data.MySqlClient.Properties.GenerationParameterType.Struct + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        CompletedQuests = db.GetTable((MySql.Data.MySqlClient.DriveAssembly.Addresses + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Subscriptions = db.GetTable((MySql.Data.MySqlClient.Properties.StylesDrag.Iswhite + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Badges = db.GetTable((MySql.Data.MySqlClient.Properties.ErrorsMethod.TimeoutKey + userId));
+                        Effects = db.GetTable((StateUser.TypeofGuid + userId));
+                        Friends = db.GetTable((ServerWrapper.CannotOut + userId));
 
-                        Nullable = gfx.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        Microsoft = gfx.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (num + MySql.Data.MySqlClient.Properties.StreamClass.End)));
-                        gfx.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)Accept[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
-                        Default = gfx.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
-                        Mem = gfx.GetTable((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (num + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
+                        FriendRequests = db.GetTable((MySql.Data.MySqlClient.Properties.ResolveValidating.StateUsername + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        Tags = db.GetTable((MySql.Data.MySqlClient.Properties.StoreView.Toggle + (userId + MySql.Data.MySqlClient.Properties.StreamClass.End)));
+                        db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SafeObjEvent.KeyPut, (string)UserRow[MySql.Data.MySqlClient.IndexedBehaviorMember.OverflowData]));
+                        Rooms = db.GetTable((MySql.Data.MySqlClient.Properties.EnumeratorCmsResource.KeyCxhscroll + MySql.Data.MySqlClient.Properties.CancellationType.Trimming));
+                        Pets = db.GetTable((MySql.Data.MySqlClient.Properties.NodeGrid.Atom + (userId + MySql.Data.MySqlClient.Properties.SyncConverter.Shift)));
 
                     }
                    
-                } else Disposed = false;
+                } else Found = false;
             
             }
             finally
             {
-                if (gfx != null) gfx.Dispose();
+                if (db != null) db.Dispose();
             }
         }
 
@@ -115,12 +115,12 @@ namespace MySql.Data.Types
         /// Records the login of the user that the ticket found: online, the address and the time.
         /// The ticket login calls it once no ban refuses the user.
         /// </summary>
-        public void Login(string input)
+        public void Login(string address)
         {
-            using (MySql.Data.MySqlClient.Properties.LinkEqual gfx = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
+            using (MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
             {
-                uint num = (uint)Accept[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
-                gfx.Execute((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(input) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (num + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.UnixTime() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (num + Horizontal.Handles)))))))));
+                uint userId = (uint)UserRow[MySql.Data.MySqlClient.Properties.TerminatorSafe.Upgrade];
+                db.Execute((MySql.Data.MySqlClient.ClosingCache.MethodKey + (EscapeSql(address) + (MySql.Data.MySqlClient.Properties.PolicyVersioning.Token + (userId + (MySql.Data.MySqlClient.Properties.BaseReadType.Transacted + (MySql.Data.MySqlClient.FlagsIntroducedNavigator.UnixTime() + (MySql.Data.MySqlClient.AsyncList.TokenMsg + (userId + Horizontal.Handles)))))))));
             }
         }
 

@@ -6,7 +6,7 @@ namespace MySql.Data.Types
     {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost src)
         {
-            if (dst.User.Preference == null)
+            if (dst.User.Messenger == null)
             {
                 return;
             }
@@ -15,7 +15,7 @@ namespace MySql.Data.Types
 
             for (int i = 0; i < count; i++)
             {
-                PolicyServicesMapping mapping = dst.User.Preference;
+                PolicyServicesMapping mapping = dst.User.Messenger;
                 uint type = (uint)src.ReadInt();
 
                 MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
@@ -37,9 +37,9 @@ namespace MySql.Data.Types
                 mapping.Create(type);
 
                 MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Sessions.GetByUserId(type);
-                if (target != null && target.User.Preference != null)
+                if (target != null && target.User.Messenger != null)
                 {
-                    target.User.Preference.Create(mapping.Not);
+                    target.User.Messenger.Create(mapping.Not);
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
 {
 	public partial class TraceFromDrop
 	{
-		public bool State;
+		public bool HasAllRights;
 
 		public bool Unmappable;
 
@@ -18,15 +18,15 @@ namespace MySql.Data.Types
 
 		public bool Writebuffering;
 
-		public bool Upload;
+		public bool IsVip;
 
 		public bool Control;
 
-		public bool Format;
+		public bool IsMuted;
 
-		public bool Url;
+		public bool IsLetIn;
 
-		public bool Theme;
+		public bool IsRinging;
 
 		public bool ControlAttributes;
 
@@ -36,27 +36,27 @@ namespace MySql.Data.Types
 
 		public bool Onitem;
 
-		public EventNativeEcho Button;
+		public EventNativeEcho Subscriptions;
 
-		public ViewMethod Multi;
+		public ViewMethod Session;
 
-		public LibraryDiffieSession Provider;
+		public LibraryDiffieSession Inventory;
 
-		public SingleConverterBypass Text;
+		public SingleConverterBypass Effects;
 
-		public Sink Rows;
+		public Sink Data;
 
-		public PolicyServicesMapping Preference;
+		public PolicyServicesMapping Messenger;
 
-		public AccessAssembly Size;
+		public AccessAssembly Badges;
 
-		public Dictionary<uint, int> Descr;
+		public Dictionary<uint, int> Achievements;
 
-		public double Top;
+		public double LastPaymentTime;
 
-		public int Online;
+		public int Credits;
 
-		public int Title;
+		public int ActivityPoints;
 
 		public int Assembly;
 
@@ -64,171 +64,171 @@ namespace MySql.Data.Types
 
 		public int Showkeyboardcues;
 
-		public int Box;
+		public int Respect;
 
-		public int DescrDomain;
+		public int RespectGiven;
 
 		public int Params;
 
 		public int View;
 
-		public int Store;
+		public int DailyRespectPoints;
 
-		public int Version;
+		public int DailyPetRespectPoints;
 
-		public int Failed;
+		public int QuestProgress;
 
-		public int ControlCheck;
+		public int SecondCategoryQuests;
 
-		public int Checkmark;
+		public int FirstCategoryQuests;
 
-		public int Type;
+		public int ThirdCategoryQuests;
 
-		public int Double;
+		public int FourthCategoryQuests;
 
 		public int Index;
 
-		public int Cor;
+		public int Volume;
 
-		public int Dfcs;
+		public int AchievementScore;
 
-		public List<uint> Unregister;
+		public List<uint> FavouriteRoomIds;
 
-		public List<uint> Supported;
+		public List<uint> IgnoredUserIds;
 
-		public List<string> Field;
+		public List<string> Tags;
 
-		public List<uint> Rgbinit;
+		public List<uint> VotedRoomIds;
 
-		public List<uint> NameChar;
+		public List<uint> CompletedQuestIds;
 
-		public List<AttributeServer> Body;
+		public List<AttributeServer> OwnedRooms;
 
-		public string NameValue;
+		public string UserName;
 
 		public string Reset;
 
 		public string App;
 
-		public string Process;
+		public string Motto;
 
-		public string Rdm;
+		public string Look;
 
-		public string Value;
+		public string Gender;
 
-		public uint Captureblt;
+		public uint Id;
 
-		public uint Today;
+		public uint Rank;
 
-		public uint Section;
+		public uint TargetRoomId;
 
-		public uint Msg;
+		public uint RoomId;
 
 		public uint SupportedOrigin;
 
 		public uint Ttm;
 
-		public uint Handle;
+		public uint QuestId;
 
-		public uint Default;
+		public uint LatestQuestId;
 
 		/// <summary>
-		/// Body is cleared first so that reloading never duplicates rooms. It is filled from rows
-		/// matched on NameValue.
+		/// OwnedRooms is cleared first so that reloading never duplicates rooms. It is filled from rows
+		/// matched on UserName.
 		/// </summary>
-		public void Set(LinkEqual database)
+		public void LoadRooms(LinkEqual database)
 		{
-			this.Body.Clear();
-			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.NameValue));
-			foreach (DataRow dataRow in database.GetTable(CompatibleCallbackManager.GradientContainer).Rows)
+			this.OwnedRooms.Clear();
+			database.Command.Parameters.Add(new MySqlParameter(SafeObjEvent.KeyPut, this.UserName));
+			foreach (DataRow row in database.GetTable(CompatibleCallbackManager.GradientContainer).Rows)
 			{
-				this.Body.Add(FlagsIntroducedNavigator.Game.Rooms.GetRoomData((uint)dataRow[TerminatorSafe.Upgrade], dataRow));
+				this.OwnedRooms.Add(FlagsIntroducedNavigator.Game.Rooms.GetRoomData((uint)row[TerminatorSafe.Upgrade], row));
 			}
 		}
 
-		public void Message()
+		public void LeaveRoom()
 		{
-			using (LinkEqual ds = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
+			using (LinkEqual db = new LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database))
 			{
-				ds.Execute(OptionsParserWindows.CollectionName + this.Msg.ToString() + VariableStartModule.Always + this.Captureblt.ToString() + DiffieItem.Codepage);
+				db.Execute(OptionsParserWindows.CollectionName + this.RoomId.ToString() + VariableStartModule.Always + this.Id.ToString() + DiffieItem.Codepage);
 			}
-			// Msg is reset only after the database write, which needs the old room id.
-			this.Msg = 0u;
-			if (this.Preference != null)
+			// RoomId is reset only after the database write, which needs the old room id.
+			this.RoomId = 0u;
+			if (this.Messenger != null)
 			{
-				this.Preference.Display(false);
+				this.Messenger.Display(false);
 			}
 		}
 
 		/// <summary>
 		/// The client is told first; the database write happens only when save is true.
 		/// </summary>
-		public void Displayed(bool save)
+		public void UpdateCredits(bool save)
 		{
 			EnumSmtp reply = new EnumSmtp(6u);
-			string item = string.Concat(this.Online, ConversionSer.Hotkey);
-			reply.AppendRawText(item, FlagsIntroducedNavigator.Encoding);
+			string text = string.Concat(this.Credits, ConversionSer.Hotkey);
+			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
-			this.Multi.Send(reply);
+			this.Session.Send(reply);
 			if (save)
 			{
 				using (LinkEqual database = new LinkEqual(FlagsIntroducedNavigator.Database))
 				{
-					database.Execute(MetafileHandle.Visual + this.Online + PolicyVersioning.Token + this.Captureblt.ToString() + Horizontal.Handles);
+					database.Execute(MetafileHandle.Visual + this.Credits + PolicyVersioning.Token + this.Id.ToString() + Horizontal.Handles);
 				}
 			}
 		}
 
-		public void Doc(bool config, int row)
+		public void UpdateActivityPoints(bool unused, int change)
 		{
 			EnumSmtp reply = new EnumSmtp(438u);
-			reply.AppendBytes(WireNumber.Encode(this.Title));
-			reply.AppendBytes(WireNumber.Encode(row));
+			reply.AppendBytes(WireNumber.Encode(this.ActivityPoints));
+			reply.AppendBytes(WireNumber.Encode(change));
 			reply.AppendBytes(WireNumber.Encode(0));
-			this.Multi.Send(reply);
+			this.Session.Send(reply);
 		}
 
 		/// <summary>
 		/// A per-user list in Memid, if present, decides alone. Otherwise the Rank is checked
-		/// through List, and State grants everything as a fallback.
+		/// through List, and HasAllRights grants everything as a fallback.
 		/// </summary>
-		public bool Layout(string right)
+		public bool HasRight(string right)
 		{
-			if (!FlagsIntroducedNavigator.Game.Ranks.UserRights.ContainsKey(this.Captureblt))
+			if (!FlagsIntroducedNavigator.Game.Ranks.UserRights.ContainsKey(this.Id))
 			{
-				if (!FlagsIntroducedNavigator.Game.Ranks.HasRight(this.Today, right))
+				if (!FlagsIntroducedNavigator.Game.Ranks.HasRight(this.Rank, right))
 				{
-					if (!this.State)
+					if (!this.HasAllRights)
 					{
 						return false;
 					}
 				}
 			}
-			else if (!FlagsIntroducedNavigator.Game.Ranks.UserRights[this.Captureblt].Contains(right))
+			else if (!FlagsIntroducedNavigator.Game.Ranks.UserRights[this.Id].Contains(right))
 			{
 				return false;
 			}
 			return true;
 		}
 
-		public void Int(string text)
+		public void WhisperToSelf(string text)
 		{
-			// Assumes the user is in a room, with Msg nonzero, and has an entry there.
-			DataSafe dataSafe = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg).GetUnitByUserId(this.Captureblt);
+			// Assumes the user is in a room, with RoomId nonzero, and has an entry there.
+			DataSafe unit = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).GetUnitByUserId(this.Id);
 			EnumSmtp reply = new EnumSmtp(25u);
-			reply.AppendBytes(WireNumber.Encode(dataSafe.Id));
+			reply.AppendBytes(WireNumber.Encode(unit.Id));
 			reply.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 			reply.Body.Add(2);
 			reply.AppendBoolean(false);
-			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Captureblt).Send(reply);
+			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Id).Send(reply);
 		}
 
-		public RightHandle SetBytes()
+		public RightHandle GetRoom()
 		{
-			// A Msg of 0 means no room, so null is returned.
-			if (this.Msg > 0u)
+			// A RoomId of 0 means no room, so null is returned.
+			if (this.RoomId > 0u)
 			{
-				return FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Msg);
+				return FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			}
 			return null;
 		}

@@ -31,8 +31,8 @@ namespace MySql.Data.Types
                 ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(side.UserId);
                 if (session != null)
                 {
-                    session.User.Provider.Load();
-                    session.Send(session.User.Provider.SerializeItems());
+                    session.User.Inventory.Load();
+                    session.Send(session.User.Inventory.SerializeItems());
                 }
             }
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Account);

@@ -26,7 +26,7 @@ namespace MySql.Data.Types
         {
             // The time since Top is divided by 60 and compared with Start, so Start is in units of
             // 60 of Category's units.
-            var value = (FlagsIntroducedNavigator.UnixTime() - psz.User.Top) / 60d;
+            var value = (FlagsIntroducedNavigator.UnixTime() - psz.User.LastPaymentTime) / 60d;
             return value >= Properties.CancellationType.Start;
         }
 
@@ -34,24 +34,24 @@ namespace MySql.Data.Types
         {
             var date = FlagsIntroducedNavigator.UnixTime();
             // Top is reset on every payment, so the next one waits a whole interval.
-            time.User.Top = date;
+            time.User.LastPaymentTime = date;
             if (Properties.CancellationType.Parent > 0)
             {
-                time.User.Title += Properties.CancellationType.Parent;
-                time.User.Doc(true, Properties.CancellationType.Parent);
+                time.User.ActivityPoints += Properties.CancellationType.Parent;
+                time.User.UpdateActivityPoints(true, Properties.CancellationType.Parent);
                 using (Properties.LinkEqual link = new Properties.LinkEqual(FlagsIntroducedNavigator.Database))
                 {
-                    link.Command.Parameters.AddWithValue("@points", time.User.Title);
-                    link.Command.Parameters.AddWithValue("@id", time.User.Captureblt);
+                    link.Command.Parameters.AddWithValue("@points", time.User.ActivityPoints);
+                    link.Command.Parameters.AddWithValue("@id", time.User.Id);
                     link.Execute("UPDATE users SET activity_points = @points WHERE id = @id");
                 }
             }
             if (Properties.CancellationType.Stats > 0)
             {
-                time.User.Online += Properties.CancellationType.Stats;
+                time.User.Credits += Properties.CancellationType.Stats;
                 // Users with Upload set receive the Stats amount twice.
-                if (time.User.Upload) time.User.Online += Properties.CancellationType.Stats;
-                time.User.Displayed(true);
+                if (time.User.IsVip) time.User.Credits += Properties.CancellationType.Stats;
+                time.User.UpdateCredits(true);
             }
         }
     }

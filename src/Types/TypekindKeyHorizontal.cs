@@ -9,7 +9,7 @@ namespace MySql.Data.Types
     public void Get(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
     {
       // Without a Provider the request is dropped silently and no 610 reply is sent.
-      if (fill.User.Provider == null)
+      if (fill.User.Inventory == null)
       {
         return;
       }
@@ -21,7 +21,7 @@ namespace MySql.Data.Types
 
       // An unknown item id, or an item whose entry reports None as false, ends the request with no
       // reply.
-      EffectsQuoter item = fill.User.Provider.GetItem(itemId);
+      EffectsQuoter item = fill.User.Inventory.GetItem(itemId);
       if (item == null)
       {
         return;
@@ -37,7 +37,7 @@ namespace MySql.Data.Types
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
       itemId = item.Id;
-      item = fill.User.Provider.GetItem(itemId);
+      item = fill.User.Inventory.GetItem(itemId);
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
@@ -74,7 +74,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           item.DefinitionId,
           AttributeServerWritten.TypeAssign,
-          fill.User.Captureblt,
+          fill.User.Id,
           AttributeServerWritten.TypeAssign,
           amount,
           AttributeServerWritten.TypeAssign,
@@ -91,7 +91,7 @@ namespace MySql.Data.Types
         link.Execute(string.Concat(parts));
       }
 
-      fill.User.Provider.RemoveItem(itemId, 0u, true);
+      fill.User.Inventory.RemoveItem(itemId, 0u, true);
       message = new EnumSmtp(610u);
       message.AppendBoolean(true);
       fill.Send(message);

@@ -20,16 +20,16 @@ namespace MySql.Data.Types
         {
             TraceFromDrop user = session.User;
             ReferenceInformation bounds = this.Property(page);
-            if (bounds == null || !bounds.Record || bounds.Headers > user.Today)
+            if (bounds == null || !bounds.Record || bounds.Headers > user.Rank)
                 return;
             RuntimeClockCipher offer = bounds.State(item);
             if (offer == null)
                 return;
-            if (user.Online < offer.Credits || user.Title < offer.Points)
+            if (user.Credits < offer.Credits || user.ActivityPoints < offer.Points)
             {
-                user.Displayed(false);
+                user.UpdateCredits(false);
                 if (offer.Points > 0)
-                    user.Doc(false, 0);
+                    user.UpdateActivityPoints(false, 0);
                 return;
             }
             int type = 0;
@@ -39,7 +39,7 @@ namespace MySql.Data.Types
                 return;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                uint owner = user.Captureblt;
+                uint owner = user.Id;
                 if (gift)
                 {
                     link.Command.Parameters.AddWithValue("@name", receiver);
@@ -50,15 +50,15 @@ namespace MySql.Data.Types
                 }
                 if (offer.Credits > 0)
                 {
-                    user.Online -= offer.Credits;
-                    user.Displayed(true);
+                    user.Credits -= offer.Credits;
+                    user.UpdateCredits(true);
                 }
                 if (offer.Points > 0)
                 {
-                    user.Title -= offer.Points;
-                    user.Doc(true, -offer.Points);
-                    link.Command.Parameters.AddWithValue("@points", user.Title);
-                    link.Command.Parameters.AddWithValue("@buyer", user.Captureblt);
+                    user.ActivityPoints -= offer.Points;
+                    user.UpdateActivityPoints(true, -offer.Points);
+                    link.Command.Parameters.AddWithValue("@points", user.ActivityPoints);
+                    link.Command.Parameters.AddWithValue("@buyer", user.Id);
                     link.Execute("UPDATE users SET activity_points = @points WHERE id = @buyer");
                 }
                 link.Command.Parameters.AddWithValue("@user_id", owner);
@@ -77,8 +77,8 @@ namespace MySql.Data.Types
                     DocinfoStackArray created = this.Expression(link.GetRow(ComrectArgsEvent.RequestMask));
                     if (target != null)
                     {
-                        target.User.Provider.Pets[created.Id] = created;
-                        target.Send(target.User.Provider.SerializePets());
+                        target.User.Inventory.Pets[created.Id] = created;
+                        target.Send(target.User.Inventory.SerializePets());
                     }
                     return;
                 }
@@ -86,7 +86,7 @@ namespace MySql.Data.Types
                     link.Execute("INSERT INTO items (user_id, room_id, furniture_id, extra_data) VALUES (@user_id, 0, @furniture_id, @extra_data)");
                 if (target != null)
                 {
-                    target.User.Provider.Load();
+                    target.User.Inventory.Load();
                     target.Send(new EnumSmtp(101u));
                 }
             }

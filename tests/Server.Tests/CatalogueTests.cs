@@ -134,7 +134,7 @@ public class CatalogueTests
             Assert.NotNull(client.Receive(101));
             Assert.Equal(70, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
             Assert.Equal(2, Items(id));
-            Assert.Equal(2, client.Session.User.Provider.Items.Count);
+            Assert.Equal(2, client.Session.User.Inventory.Items.Count);
         }
     }
 
@@ -149,7 +149,7 @@ public class CatalogueTests
             client.Send<SystemEntry>(page, (int)offer, "");
             Assert.Equal("20.0", Client.Text(client.Receive(6)));
             Assert.Null(client.Receive(101, 500));
-            Assert.Equal(20, client.Session.User.Online);
+            Assert.Equal(20, client.Session.User.Credits);
             Assert.Equal(20, System.Convert.ToInt32(Harness.Scalar("SELECT credits FROM users WHERE id = @p0", id)));
             Assert.Equal(0, Items(id));
         }
@@ -164,12 +164,12 @@ public class CatalogueTests
         using (var buyer = Harness.User(out uint buyerId, 100, 1))
         using (var receiver = Harness.User(out uint receiverId, 0, 1))
         {
-            buyer.Send<Setting>(page, (int)offer, "", receiver.Session.User.NameValue, "for you");
+            buyer.Send<Setting>(page, (int)offer, "", receiver.Session.User.UserName, "for you");
             Assert.NotNull(receiver.Receive(101));
             Assert.Equal(1, Items(receiverId));
-            Assert.Single(receiver.Session.User.Provider.Items);
+            Assert.Single(receiver.Session.User.Inventory.Items);
             Assert.Equal(0, Items(buyerId));
-            Assert.Equal(90, buyer.Session.User.Online);
+            Assert.Equal(90, buyer.Session.User.Credits);
         }
     }
 
@@ -183,11 +183,11 @@ public class CatalogueTests
         {
             client.Send<SystemEntry>(page, (int)offer, "bad name\n1\nFFAA00");
             client.Send<SystemEntry>(page, (int)offer, "Rex\n1\nFFAA00");
-            client.Until(() => client.Session.User.Provider.Pets.Count == 1);
+            client.Until(() => client.Session.User.Inventory.Pets.Count == 1);
             var pet = Harness.Table("SELECT name, type, race, color FROM user_pets WHERE user_id = @p0", id).Single();
             Assert.Equal(new object[] { "Rex", 3u, "1", "FFAA00" }, pet);
-            Assert.Equal("Rex", client.Session.User.Provider.Pets.Values.Cast<DocinfoStackArray>().Single().Name);
-            Assert.Equal(90, client.Session.User.Online);
+            Assert.Equal("Rex", client.Session.User.Inventory.Pets.Values.Cast<DocinfoStackArray>().Single().Name);
+            Assert.Equal(90, client.Session.User.Credits);
         }
     }
 

@@ -44,11 +44,11 @@ public class ChatTests
         using Client target = Harness.Enter(Harness.User(out _), room);
         using Client other = Harness.Enter(Harness.User(out _), room);
 
-        speaker.Send<SourceBrowser>(target.Session.User.NameValue + " psst");
+        speaker.Send<SourceBrowser>(target.Session.User.UserName + " psst");
         Heard(speaker, Unit(room, speakerId), "psst", 25);
         Heard(target, Unit(room, speakerId), "psst", 25);
         Assert.Null(other.Receive(25, 500));
-        speaker.Until(() => (string)Harness.Scalar("SELECT message FROM chatlogs WHERE user_id = @p0", speakerId) == "<Whisper to " + target.Session.User.NameValue + ">: psst");
+        speaker.Until(() => (string)Harness.Scalar("SELECT message FROM chatlogs WHERE user_id = @p0", speakerId) == "<Whisper to " + target.Session.User.UserName + ">: psst");
     }
 
     [Fact]
@@ -73,7 +73,7 @@ public class ChatTests
         Heard(listener, Unit(room, speakerId), "a minute later");
         unit.FloodCount = 6;
         unit.LastChat = System.DateTime.Now.AddSeconds(-62);
-        speaker.Send<SourceBrowser>(listener.Session.User.NameValue + " psst");
+        speaker.Send<SourceBrowser>(listener.Session.User.UserName + " psst");
         Heard(listener, Unit(room, speakerId), "psst", 25);
     }
 
@@ -112,7 +112,7 @@ public class ChatTests
         using Client ignorer = Harness.Enter(Harness.User(out uint ignorerId), room);
         using Client other = Harness.Enter(Harness.User(out _), room);
 
-        ignorer.Send<Entry>(0, speaker.Session.User.NameValue);
+        ignorer.Send<Entry>(0, speaker.Session.User.UserName);
         Assert.Equal(1, ignorer.Receive(419).ReadInt());
         Assert.Equal(speakerId, Harness.Scalar("SELECT ignored_id FROM user_ignores WHERE user_id = @p0", ignorerId));
 

@@ -77,7 +77,7 @@ public class FurnitureTests
         Assert.Equal(7, seen.ReadInt());
         Assert.Equal((2, 4, 2), (seen.ReadInt(), seen.ReadInt(), seen.ReadInt()));
         Assert.Equal((int)item, owner.Receive(LibraryDiffieSession.RemovedMessage).ReadInt());
-        Assert.Null(owner.Session.User.Provider.GetItem(item));
+        Assert.Null(owner.Session.User.Inventory.GetItem(item));
 
         visitor.Send<TypeDomain>();
         owner.Send<TypeDomain>();
@@ -104,7 +104,7 @@ public class FurnitureTests
         owner.Send<InternalViewAccess>(item + " 0 0 0");
         owner.Send<InternalViewAccess>(item + " 0 3 0");
         Assert.Null(owner.Receive(RightHandle.FloorItemAddedMessage, 1000));
-        Assert.NotNull(owner.Session.User.Provider.GetItem(item));
+        Assert.NotNull(owner.Session.User.Inventory.GetItem(item));
         Assert.Equal(0u, Harness.Scalar("SELECT room_id FROM items WHERE id = @p0", item));
     }
 
@@ -152,7 +152,7 @@ public class FurnitureTests
         Assert.Equal(item.ToString(), Client.Text(visitor.Receive(RightHandle.FloorItemRemovedMessage)));
         Assert.NotNull(owner.Receive(LibraryDiffieSession.ChangedMessage));
         Assert.Null(Loaded(room).GetItem(item));
-        Assert.NotNull(owner.Session.User.Provider.GetItem(item));
+        Assert.NotNull(owner.Session.User.Inventory.GetItem(item));
         Assert.Equal(0u, Harness.Scalar("SELECT room_id FROM items WHERE id = @p0", item));
     }
 
@@ -286,10 +286,10 @@ public class FurnitureTests
 
         user.Send<TypekindKeyHorizontal>(10001, 1, (int)item);
         Assert.Equal(0, user.Receive(610).ReadInt());
-        Assert.NotNull(user.Session.User.Provider.GetItem(item));
+        Assert.NotNull(user.Session.User.Inventory.GetItem(item));
         user.Send<TypekindKeyHorizontal>(150, 1, (int)item);
         Assert.Equal(1, user.Receive(610).ReadInt());
-        Assert.Null(user.Session.User.Provider.GetItem(item));
+        Assert.Null(user.Session.User.Inventory.GetItem(item));
         Assert.Null(Harness.Scalar("SELECT id FROM items WHERE id = @p0", item));
         Assert.Equal(new object[] { 150, 152 }, Harness.Table("SELECT asking_price, total_price FROM marketplace_offers WHERE item_id = @p0", item)[0]);
     }

@@ -109,7 +109,7 @@ public static class Harness
     }
 
     /// <summary>A new room of the logged-in user; returns its id.</summary>
-    public static uint Room(Client owner, string state = "open") => Room(owner.Session.User.NameValue, state);
+    public static uint Room(Client owner, string state = "open") => Room(owner.Session.User.UserName, state);
 
     /// <summary>A new pet of the owner in the room (type 3, race 2, colour ABCDEF, at 1,1); returns its id.</summary>
     public static int Pet(uint owner, uint room, out string name, int experience = 0)

@@ -129,10 +129,10 @@ public class InRoomTests
         NumberEventHost respect = target.Receive(440);
         Assert.Equal((int)targetId, respect.ReadInt());
         Assert.Equal(1, respect.ReadInt());
-        Assert.Equal(2, giver.Session.User.Store);
+        Assert.Equal(2, giver.Session.User.DailyRespectPoints);
         Assert.Equal("2 1 1", string.Join(" ", Harness.Table("SELECT g.daily_respect_points, g.respect_given, t.respect FROM users g, users t WHERE g.id = @p0 AND t.id = @p1", giverId, targetId)[0]));
 
-        giver.Session.User.Store = 0;
+        giver.Session.User.DailyRespectPoints = 0;
         giver.Send<InternalAttribute>((int)targetId);
         Assert.Null(target.Receive(440, 500));
     }
@@ -144,7 +144,7 @@ public class InRoomTests
         uint room = Room(user);
         int pet = Harness.Pet(userId, room, out _);
         Harness.Sql("UPDATE users SET daily_pet_respect_points = 1 WHERE id = @p0", userId);
-        user.Session.User.Version = 1;
+        user.Session.User.DailyPetRespectPoints = 1;
         Enter(user, room);
 
         user.Send<ElementDefinition>(pet);

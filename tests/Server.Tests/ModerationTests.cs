@@ -13,7 +13,7 @@ public class ModerationTests
     {
         using Client moderator = Harness.User(out _, rank: 5);
         using Client user = Harness.User(out uint userId);
-        uint room = Harness.Room(user.Session.User.NameValue);
+        uint room = Harness.Room(user.Session.User.UserName);
         Harness.Enter(user, room);
 
         foreach (Client asker in new[] { user, moderator })
@@ -25,11 +25,11 @@ public class ModerationTests
         Assert.Null(user.Receive(CompilerData.RoomMessage, 100));
         NumberEventHost info = moderator.Receive(CompilerData.UserMessage);
         Assert.Equal((int)userId, info.ReadInt());
-        Assert.Equal(user.Session.User.NameValue, Client.Text(info));
+        Assert.Equal(user.Session.User.UserName, Client.Text(info));
         info = moderator.Receive(CompilerData.RoomMessage);
         Assert.Equal((int)room, info.ReadInt());
         Client.Text(info);
-        Assert.Equal(user.Session.User.NameValue, Client.Text(info));
+        Assert.Equal(user.Session.User.UserName, Client.Text(info));
         Client.Text(info);
         Assert.Equal(1, info.ReadInt());
     }
@@ -85,7 +85,7 @@ public class ModerationTests
         picked.ReadInt();
         Client.Text(picked);
         Assert.Equal((int)moderatorId, picked.ReadInt());
-        Assert.Equal(moderator.Session.User.NameValue, Client.Text(picked));
+        Assert.Equal(moderator.Session.User.UserName, Client.Text(picked));
         Assert.Equal(new object[] { "picked", moderatorId }, Harness.Table("SELECT status, moderator_id FROM moderation_tickets WHERE id = @p0", ticket)[0]);
         Assert.NotNull(moderator.Receive(530));
         other.Send<BlockTraceReader>(0, ticket);

@@ -64,7 +64,7 @@ public class NavigatorTests
     public void TheOwnRoomsListHasARoomMadeAfterTheLogin()
     {
         using Client user = Harness.User(out _);
-        uint room = Room(user.Session.User.NameValue);
+        uint room = Room(user.Session.User.UserName);
 
         user.Send<PolicyArgs>();
         Assert.Equal(new[] { (int)room }, List(user, -3));
@@ -96,14 +96,14 @@ public class NavigatorTests
             Assert.Equal(0, removed.ReadInt());
         }
         using (Client user = Harness.Login(id, name))
-            Assert.Empty(user.Session.User.Unregister);
+            Assert.Empty(user.Session.User.FavouriteRoomIds);
     }
 
     [Fact]
     public void TheOwnerCreatesTheRoomEventThenEditsItAndTheRoomSeesIt()
     {
         using Client owner = Harness.User(out _);
-        uint room = Room(owner.Session.User.NameValue);
+        uint room = Room(owner.Session.User.UserName);
         Harness.Enter(owner, room);
         using Client visitor = Harness.Enter(Harness.User(out _), room);
 
@@ -111,7 +111,7 @@ public class NavigatorTests
         Assert.Null(owner.Receive(370, 500));
         owner.Send<RoomEventCreate>(1, "Party", "", 0);
         NumberEventHost created = visitor.Receive(370);
-        Assert.Equal(new[] { owner.Session.User.Captureblt.ToString(), owner.Session.User.NameValue, room.ToString() }, new[] { Client.Text(created), Client.Text(created), Client.Text(created) });
+        Assert.Equal(new[] { owner.Session.User.Id.ToString(), owner.Session.User.UserName, room.ToString() }, new[] { Client.Text(created), Client.Text(created), Client.Text(created) });
         Assert.Equal(1, created.ReadInt());
         Assert.Equal("Party", Client.Text(created));
         Assert.NotNull(owner.Receive(370));
@@ -122,8 +122,8 @@ public class NavigatorTests
         Assert.Null(owner.Receive(370, 500));
         owner.Send<TypeAlgorithm>(2, "Quiz", "Questions", 1, "fun");
         NumberEventHost seen = visitor.Receive(370);
-        Assert.Equal(owner.Session.User.Captureblt.ToString(), Client.Text(seen));
-        Assert.Equal(owner.Session.User.NameValue, Client.Text(seen));
+        Assert.Equal(owner.Session.User.Id.ToString(), Client.Text(seen));
+        Assert.Equal(owner.Session.User.UserName, Client.Text(seen));
         Assert.Equal(room.ToString(), Client.Text(seen));
         Assert.Equal(2, seen.ReadInt());
         Assert.Equal("Quiz", Client.Text(seen));

@@ -35,7 +35,7 @@ public class QuestTests
 
         giver.Send<SymPropertiesBox>();
         Assert.NotNull(giver.Receive(800));
-        Assert.Equal(next, giver.Session.User.Handle);
+        Assert.Equal(next, giver.Session.User.QuestId);
         Assert.Equal(next.ToString(), Harness.Scalar("SELECT quest_id FROM users WHERE id = @p0", giverId).ToString());
         giver.Send<CollectionCapType>();
         NumberEventHost list = giver.Receive(800);

@@ -183,15 +183,15 @@ public class RoomTests
         using Client guest = Harness.User(out _);
         guest.Send<ConverterRef>((int)room);
         Assert.NotNull(guest.Receive(RoomEntry.DoorbellMessage));
-        Assert.Equal(guest.Session.User.NameValue, Client.Text(owner.Receive(RoomEntry.DoorbellMessage)));
-        Answer(owner, guest.Session.User.NameValue, true);
+        Assert.Equal(guest.Session.User.UserName, Client.Text(owner.Receive(RoomEntry.DoorbellMessage)));
+        Answer(owner, guest.Session.User.UserName, true);
         Assert.NotNull(guest.Receive(41));
         Harness.Enter(guest, room);
 
         using Client other = Harness.User(out _);
         other.Send<ConverterRef>((int)room);
         Assert.NotNull(owner.Receive(RoomEntry.DoorbellMessage));
-        Answer(owner, other.Session.User.NameValue, false);
+        Answer(owner, other.Session.User.UserName, false);
         Assert.NotNull(other.Receive(131));
         other.Send<RequestOffset>();
         Assert.Null(other.Receive(RightHandle.HeightmapMessage, 500));

@@ -25,17 +25,17 @@ public class StartTests
             CancellationType.Stats = 7;
             using (var client = Harness.User(out uint id, credits: 100))
             {
-                client.Session.User.Top = FlagsIntroducedNavigator.UnixTime() - 61;
+                client.Session.User.LastPaymentTime = FlagsIntroducedNavigator.UnixTime() - 61;
                 Assert.NotNull(client.Receive(6));
                 Thread.Sleep(2500);
-                Assert.Equal(107, client.Session.User.Online);
+                Assert.Equal(107, client.Session.User.Credits);
                 Assert.Equal(new object[] { 107, 3 }, Harness.Table("SELECT credits, activity_points FROM users WHERE id = @p0", id)[0]);
 
                 // Without points the interval starts again all the same.
                 CancellationType.Parent = 0;
-                client.Session.User.Top = FlagsIntroducedNavigator.UnixTime() - 61;
+                client.Session.User.LastPaymentTime = FlagsIntroducedNavigator.UnixTime() - 61;
                 Thread.Sleep(2500);
-                Assert.Equal(114, client.Session.User.Online);
+                Assert.Equal(114, client.Session.User.Credits);
             }
         }
         finally

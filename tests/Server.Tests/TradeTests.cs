@@ -68,8 +68,8 @@ public class TradeTests
         Assert.Equal(new[] { 1, (int)bItem }, new[] { inventory.ReadInt(), inventory.ReadInt() });
         Assert.NotNull(b.Receive(RightHandle.TradeClosedMessage));
         Assert.Equal((bId, aId), (Owner(aItem), Owner(bItem)));
-        Assert.NotNull(b.Session.User.Provider.GetItem(aItem));
-        Assert.Null(a.Session.User.Provider.GetItem(aItem));
+        Assert.NotNull(b.Session.User.Inventory.GetItem(aItem));
+        Assert.Null(a.Session.User.Inventory.GetItem(aItem));
         Assert.Null(room.GetTrade(aId));
     }
 

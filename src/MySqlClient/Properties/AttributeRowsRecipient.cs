@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle room;
       if ((room = FlagsIntroducedNavigator.Game
-        .Rooms.GetRoom(session.User.Msg)) == null)
+        .Rooms.GetRoom(session.User.RoomId)) == null)
       {
         return;
       }
@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient.Properties
 
       uint petId = (uint)request.ReadInt();
       DataSafe unit = room.GetUnitByPetId(petId);
-      if (unit == null || unit.Pet == null || unit.Pet.OwnerId != session.User.Captureblt)
+      if (unit == null || unit.Pet == null || unit.Pet.OwnerId != session.User.Id)
       {
         return;
       }
@@ -73,7 +73,7 @@ namespace MySql.Data.MySqlClient.Properties
         unit.Pet.SaveState = TypeFamiliesHandler.Frerr;
       }
 
-      session.User.Provider.AddPet(unit.Pet);
+      session.User.Inventory.AddPet(unit.Pet);
       room.RemoveUnitAt(unit.Id, false);
       unit.RoomId = 0u;
     }

@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod session, NumberEventHost request)
         {
             // Users failing this Layout check get no reply and cause no change.
-            if (!session.User.Layout(CompressedAssemblyButton.Minute))
+            if (!session.User.HasRight(CompressedAssemblyButton.Minute))
             {
                 return;
             }
@@ -28,7 +28,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            ticket.Concede(session.User.Captureblt, true);
+            ticket.Concede(session.User.Id, true);
             ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Sessions;
             EnumSmtp message = ticket.Margin();
             string right = CompressedAssemblyButton.Minute;
@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient.Properties
                     // passing Layout receive it. An exception from one user is swallowed so the
                     // loop continues.
                     if (right.Length <= 0 ||
-                        receiver.User != null && receiver.User.Layout(right))
+                        receiver.User != null && receiver.User.HasRight(right))
                         receiver.Send(message);
                 }
                 catch

@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            if (session.User.Provider != null)
+            if (session.User.Inventory != null)
             {
-                session.Send(session.User.Provider.SerializePets());
+                session.Send(session.User.Inventory.SerializePets());
             }
         }
     }

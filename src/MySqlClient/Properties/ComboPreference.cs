@@ -53,12 +53,12 @@ namespace MySql.Data.MySqlClient.Properties
             else if (category == -3)
             {
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-                    session.User.Set(link);
-                rooms.AddRange(session.User.Body);
+                    session.User.LoadRooms(link);
+                rooms.AddRange(session.User.OwnedRooms);
             }
             else if (category == -4)
             {
-                foreach (uint id in session.User.Unregister.ToArray())
+                foreach (uint id in session.User.FavouriteRoomIds.ToArray())
                     rooms.Add(roomManager.GetRoomData(id));
             }
             else

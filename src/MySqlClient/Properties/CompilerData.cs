@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties
             EnumSmtp message = new EnumSmtp(RoomMessage);
             room.Data.UserCount = room.UserCount;
             room.Data.Serialize(message, true);
-            message.AppendBoolean(owner != null && owner.User.Msg == roomId);
+            message.AppendBoolean(owner != null && owner.User.RoomId == roomId);
             return message;
         }
 

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
             MySql.Data.Types.RightHandle room;
 
             // Nothing is done unless the user's room and the requested item in it are both found.
-            if ((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg)) != null)
+            if ((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId)) != null)
             {
                 CertDefinitionCached item;
                 if ((item = room.GetItem((uint)request.ReadInt())) != null)

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             // Stores the value read from the request, then calls Prepare on the session's RoomEntry
             // member.
-            session.User.Section = (uint)request.ReadInt();
+            session.User.TargetRoomId = (uint)request.ReadInt();
             session.RoomEntry.Prepare();
         }
     }

@@ -153,14 +153,14 @@ namespace MySql.Data.MySqlClient.Properties
 
             // When session is present and its Rank is below 5, the message is dropped whenever the
             // room's IsMuted flag is set.
-            if ((session != null) && (session.User.Today < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).IsMuted)
+            if ((session != null) && (session.User.Rank < 5) && FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).IsMuted)
                 return;
 
             // Wake runs before any sending, so a pending IsIdle broadcast goes out ahead of the
             // chat message.
             this.Wake();
 
-            if (this.Bot == null && GetSession().User.Format)
+            if (this.Bot == null && GetSession().User.IsMuted)
             {
                 GetSession().SendAlert(CoreTypes.Port, 0);
                 return;
@@ -187,7 +187,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (sinceLast.TotalSeconds < 4 && this.FloodCount > 5 && this.Bot == null)
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                uint rank = session.User.Today;
+                uint rank = session.User.Rank;
                 AppendNumber(flood, FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[rank]);
                 GetSession().Send(flood);
                 return;
@@ -204,7 +204,7 @@ namespace MySql.Data.MySqlClient.Properties
             if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).FireSaysTriggers(this, text))
             {
                 if (this.Bot == null)
-                    session.User.Int(text);
+                    session.User.WhisperToSelf(text);
             }
             else
             {
@@ -284,8 +284,8 @@ namespace MySql.Data.MySqlClient.Properties
                 else
                 {
                     MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
-                    List<uint> ignoredUserIds = session.User.Supported;
-                    uint senderId = session.User.Captureblt;
+                    List<uint> ignoredUserIds = session.User.IgnoredUserIds;
+                    uint senderId = session.User.Id;
                     List<uint> skip = new List<uint>();
 
                     // When the sender has no ignore list, the message is sent to the whole room.
@@ -304,8 +304,8 @@ namespace MySql.Data.MySqlClient.Properties
                             ViewMethod otherSession = other.GetSession();
                             // The sender's own client is never placed in skip, even if it ignores
                             // itself.
-                            if (otherSession != null && otherSession.User.Captureblt != senderId && otherSession.User.Supported.Contains(senderId))
-                                skip.Add(otherSession.User.Captureblt);
+                            if (otherSession != null && otherSession.User.Id != senderId && otherSession.User.IgnoredUserIds.Contains(senderId))
+                                skip.Add(otherSession.User.Id);
                         }
 
                         room.SendToAll(message, skip);
@@ -336,7 +336,7 @@ namespace MySql.Data.MySqlClient.Properties
                     }
                 }
 
-                if (session.User.Handle == 3)
+                if (session.User.QuestId == 3)
                     FlagsIntroducedNavigator.Game.Quests.AddProgress(3u, session);
             }
 
@@ -351,7 +351,7 @@ namespace MySql.Data.MySqlClient.Properties
 
                 string query = string.Concat(new object[] {
                     MibPortableHandles.Allow,
-                    session.User.Captureblt,
+                    session.User.Id,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).Id,
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
@@ -359,7 +359,7 @@ namespace MySql.Data.MySqlClient.Properties
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    MySqlHelper.EscapeString(session.User.NameValue),
+                    MySqlHelper.EscapeString(session.User.UserName),
                     MySql.Data.Types.AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection });
@@ -415,22 +415,22 @@ namespace MySql.Data.MySqlClient.Properties
 
             MySql.Data.Types.TraceFromDrop user = GetSession().User;
 
-            AppendNumber(message, (int)user.Captureblt);
-            AppendText(message, user.NameValue);
-            AppendText(message, user.Process);
-            AppendText(message, user.Rdm);
+            AppendNumber(message, (int)user.Id);
+            AppendText(message, user.UserName);
+            AppendText(message, user.Motto);
+            AppendText(message, user.Look);
             AppendNumber(message, Id);
             AppendNumber(message, this.X);
             AppendNumber(message, Y);
             AppendText(message, Z.ToString().Replace(',', '.'));
             AppendNumber(message, 2);
             AppendNumber(message, 1);
-            AppendText(message, user.Value.ToLower());
+            AppendText(message, user.Gender.ToLower());
             AppendNumber(message, -1);
             AppendNumber(message, -1);
             AppendNumber(message, -1);
             AppendText(message, ArgsEnumerator.Builder);
-            AppendNumber(message, user.Dfcs);
+            AppendNumber(message, user.AchievementScore);
 		}
 
 		/// <summary>

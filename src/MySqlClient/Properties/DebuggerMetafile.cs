@@ -14,8 +14,8 @@ namespace MySql.Data.MySqlClient.Properties
       RightHandle room;
       DataSafe unit;
 
-      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.Msg)) == null ||
-         (unit = room.GetUnitByUserId((session).User.Captureblt)) == null)
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom((session).User.RoomId)) == null ||
+         (unit = room.GetUnitByUserId((session).User.Id)) == null)
         return;
 
       EnumSmtp message = new EnumSmtp(361);

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       // Requests from a room that cannot be found are dropped without any reply.
       if (room == null) return;
 
@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (unit == null || unit.Pet == null)
         return;
       // Only allowed while the session's remaining count is positive; each use spends one.
-      if (session.User.Version > 0)
+      if (session.User.DailyPetRespectPoints > 0)
       {
         DocinfoStackArray pet = unit.Pet;
 
@@ -43,14 +43,14 @@ namespace MySql.Data.MySqlClient.Properties
         message.AppendString(ArgumentRegexStable.ObjItem);
 
         pet.GetRoom().SendToAll(message, null);
-        session.User.Version--;
+        session.User.DailyPetRespectPoints--;
 
         // The connection is always released in the finally block, even if the update throws.
         LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database);
 
         try
         {
-          db.AddParameter(SetDes.Typeflag, session.User.Captureblt);
+          db.AddParameter(SetDes.Typeflag, session.User.Id);
           db.Execute(EntryFormCode.FullIcon);
         }
         finally

@@ -37,43 +37,43 @@ namespace MySql.Data.MySqlClient.Properties
 			}
 
 			// Only users whose Handle is 2 are passed to Position first.
-			if (session.User.Handle == 2u)
+			if (session.User.QuestId == 2u)
 			{
 				FlagsIntroducedNavigator.Game.Quests.AddProgress(2u, session);
 			}
 			// The fields are set before the messages are built, because both messages read them
 			// back.
-			session.User.Rdm = look;
-			session.User.Value = gender.ToLower();
+			session.User.Look = look;
+			session.User.Gender = gender.ToLower();
 
 			using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
 			{
 				db.Command.Parameters.Add(new MySqlParameter(ResultSoap.Count, look));
 				db.Command.Parameters.Add(new MySqlParameter(EventDescriptorPipe.AccessReserved, gender));
-				db.Execute(string.Concat(ArgsPlatform.PathDrop, session.User.Captureblt, Horizontal.Handles));
+				db.Execute(string.Concat(ArgsPlatform.PathDrop, session.User.Id, Horizontal.Handles));
 			}
 
 			EnumSmtp message = new EnumSmtp(266u);
 			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
 			// instead.
 			message.AppendBytes(EncodeWireInt(-1));
-			AppendString(message, session.User.Rdm);
-			AppendString(message, session.User.Value.ToLower());
-			AppendString(message, session.User.Process);
-			message.AppendBytes(EncodeWireInt(session.User.Dfcs));
+			AppendString(message, session.User.Look);
+			AppendString(message, session.User.Gender.ToLower());
+			AppendString(message, session.User.Motto);
+			message.AppendBytes(EncodeWireInt(session.User.AchievementScore));
 			AppendString(message, ArgsEnumerator.Builder);
 			session.Send(message);
 
 			// Only users with Msg of at least 1 have their room looked up; with no room or no
 			// unit, the final Tip.Get call is skipped.
-			if (session.User.Msg >= 1u)
+			if (session.User.RoomId >= 1u)
 			{
-				RightHandle room = session.User.SetBytes();
+				RightHandle room = session.User.GetRoom();
 				if (room == null)
 				{
 					return;
 				}
-				DataSafe unit = room.GetUnitByUserId(session.User.Captureblt);
+				DataSafe unit = room.GetUnitByUserId(session.User.Id);
 				if (unit == null)
 				{
 					return;
@@ -81,10 +81,10 @@ namespace MySql.Data.MySqlClient.Properties
 
 				EnumSmtp roomMessage = new EnumSmtp(266u);
 				roomMessage.AppendBytes(EncodeWireInt(unit.Id));
-				AppendString(roomMessage, session.User.Rdm);
-				AppendString(roomMessage, session.User.Value.ToLower());
-				AppendString(roomMessage, session.User.Process);
-				roomMessage.AppendBytes(EncodeWireInt(session.User.Dfcs));
+				AppendString(roomMessage, session.User.Look);
+				AppendString(roomMessage, session.User.Gender.ToLower());
+				AppendString(roomMessage, session.User.Motto);
+				roomMessage.AppendBytes(EncodeWireInt(session.User.AchievementScore));
 				AppendString(roomMessage, ArgsEnumerator.Builder);
 				room.SendToAll(roomMessage, null);
 			}

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod session, NumberEventHost request)
         {
             MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(request.ReadInt());
-            if (page == null || !page.Record || page.Headers > session.User.Today)
+            if (page == null || !page.Record || page.Headers > session.User.Rank)
                 return;
             session.Send(page.Index);
         }

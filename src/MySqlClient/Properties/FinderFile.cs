@@ -7,20 +7,20 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
 
             if (room == null || room.Type == MySql.Data.Types.LongData.Web)
             {
                 return;
             }
 
-            MySql.Data.Types.TraceMailSurrogate trade = room.GetTrade(session.User.Captureblt);
+            MySql.Data.Types.TraceMailSurrogate trade = room.GetTrade(session.User.Id);
             if (trade == null)
             {
                 return;
             }
 
-            uint userId = session.User.Captureblt;
+            uint userId = session.User.Id;
             MySql.Data.Types.GenericView side = trade.Locked(userId);
             if (side == null || trade.Calendar != 2)
             {

@@ -23,9 +23,9 @@ namespace MySql.Data.MySqlClient.Properties {
         }
         public EnumSmtp Serialize(ViewMethod session) { // 370
             EnumSmtp packet = new EnumSmtp(370);
-            packet.AppendRawText(System.Convert.ToString(session.User.Captureblt), FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(System.Convert.ToString(session.User.Id), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
-            packet.AppendRawText(session.User.NameValue, FlagsIntroducedNavigator.Encoding);
+            packet.AppendRawText(session.User.UserName, FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);
             packet.AppendRawText(RoomId.ToString(), FlagsIntroducedNavigator.Encoding);
             packet.Body.Add(2);

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient.Properties
             uint roomId = (uint)request.ReadInt();
 			// Removed from the in-memory set first, so the client is answered even if the database
 			// call fails.
-			session.User.Unregister.Remove(roomId);
+			session.User.FavouriteRoomIds.Remove(roomId);
 
 			// The reply echoes the removed id followed by a false flag.
 			EnumSmtp packet = new EnumSmtp(459u);
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 // The id is an unsigned integer read from the message, so it is joined into the
                 // statement only as digits.
-                link.Execute(string.Concat(Sid.OutputBuffer, session.User.Captureblt, Shared.Completed, roomId, MySql.Data.Types.DataParameter.Link));
+                link.Execute(string.Concat(Sid.OutputBuffer, session.User.Id, Shared.Completed, roomId, MySql.Data.Types.DataParameter.Link));
             }
         }
 

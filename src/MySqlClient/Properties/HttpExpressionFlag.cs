@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null)
         return;
       CertDefinitionCached item = room.GetItem((uint)request.ReadInt());

@@ -7,27 +7,27 @@ namespace MySql.Data.MySqlClient.Properties {
         public void Get(ViewMethod session, NumberEventHost request) {
             MagelistdrawparamsConverterControl game;
             MySql.Data.Types.RightHandle room;
-            if ((room = (game = FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.Msg)) == null) {
+            if ((room = (game = FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.RoomId)) == null) {
                 return;
             }
-            if (session.User.Store <= 0) {
+            if (session.User.DailyRespectPoints <= 0) {
                 return;
             }
             DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
-            if (target == null || target.GetSession().User.Captureblt == session.User.Captureblt || target.Bot != null) {
+            if (target == null || target.GetSession().User.Id == session.User.Id || target.Bot != null) {
                 return;
             }
-            session.User.Store--;
-            session.User.DescrDomain++;
-            target.GetSession().User.Box++;
+            session.User.DailyRespectPoints--;
+            session.User.RespectGiven++;
+            target.GetSession().User.Respect++;
             using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                db.Execute(string.Concat(PacketsStackAttr.Friday, target.GetSession().User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                db.Execute(string.Concat(BoxConvention.FromPrinted, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
-                db.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, session.User.Captureblt, MySql.Data.Types.DataParameter.Link));
+                db.Execute(string.Concat(PacketsStackAttr.Friday, target.GetSession().User.Id, MySql.Data.Types.DataParameter.Link));
+                db.Execute(string.Concat(BoxConvention.FromPrinted, session.User.Id, MySql.Data.Types.DataParameter.Link));
+                db.Execute(string.Concat(MySql.Data.Types.SuppressCyclical.NetImage, session.User.Id, MySql.Data.Types.DataParameter.Link));
             }
             EnumSmtp message = new EnumSmtp(440u);
             {
-                int value = (int)target.GetSession().User.Captureblt;
+                int value = (int)target.GetSession().User.Id;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -44,7 +44,7 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             {
-                int value = target.GetSession().User.Box;
+                int value = target.GetSession().User.Respect;
                 byte[] buffer = new byte[6];
                 int position = 0;
                 int length = 1;
@@ -61,11 +61,11 @@ namespace MySql.Data.MySqlClient.Properties {
                 message.AppendBytes(encoded);
             }
             room.SendToAll(message, null);
-            if (session.User.DescrDomain == 100) {
+            if (session.User.RespectGiven == 100) {
                 (game = FlagsIntroducedNavigator.Game).Achievements.Unlock(session, 8u, 1);
             }
             int level = 0;
-            switch (target.GetSession().User.Box) {
+            switch (target.GetSession().User.Respect) {
                 case 1: level = 1; break;
                 case 6: level = 2; break;
                 case 16: level = 3; break;
@@ -80,7 +80,7 @@ namespace MySql.Data.MySqlClient.Properties {
             if (level > 0) {
                 (game = FlagsIntroducedNavigator.Game).Achievements.Unlock(target.GetSession(), 14u, level);
             }
-            if (session.User.Handle == 5u) {
+            if (session.User.QuestId == 5u) {
                 (game = FlagsIntroducedNavigator.Game).Quests.AddProgress(5u, session);
             }
         }
@@ -92,7 +92,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
-            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.MoodLight == null) {
                 return;
             }
@@ -203,7 +203,7 @@ namespace MySql.Data.MySqlClient.Properties {
             MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
             AttributeServer roomData = game.Rooms.GetRoomData(roomId);
             EnumSmtp message;
-            if (roomData != null && session.User.Unregister.Count < 30 && !session.User.Unregister.Contains(roomId) && !(roomData.Type == MySql.Data.Types.LongData.Web)) {
+            if (roomData != null && session.User.FavouriteRoomIds.Count < 30 && !session.User.FavouriteRoomIds.Contains(roomId) && !(roomData.Type == MySql.Data.Types.LongData.Web)) {
                 message = new EnumSmtp(459u);
                 {
                     int value = (int)roomId;
@@ -224,9 +224,9 @@ namespace MySql.Data.MySqlClient.Properties {
                 }
                 message.AppendBoolean(true);
                 session.Send(message);
-                session.User.Unregister.Add(roomId);
+                session.User.FavouriteRoomIds.Add(roomId);
                 using (LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database)) {
-                    db.Execute(string.Concat(CompletedEntry.SyncLime, session.User.Captureblt, MySql.Data.Types.AttributeServerWritten.TypeAssign, roomId, StyleClr.DescrCollection));
+                    db.Execute(string.Concat(CompletedEntry.SyncLime, session.User.Id, MySql.Data.Types.AttributeServerWritten.TypeAssign, roomId, StyleClr.DescrCollection));
                 }
                 return;
             }
@@ -272,7 +272,7 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
-            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.Event == null) {
                 return;
             }
@@ -304,7 +304,7 @@ namespace MySql.Data.Types {
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
-            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.Event != null) {
                 return;
             }
@@ -316,8 +316,8 @@ namespace MySql.Data.Types {
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
         public void Get(ViewMethod session, NumberEventHost request) {
-            if (session.User.Preference != null) {
-                session.Send(session.User.Preference.Area());
+            if (session.User.Messenger != null) {
+                session.Send(session.User.Messenger.Area());
             }
         }
 
@@ -335,9 +335,9 @@ namespace MySql.Data.MySqlClient.Properties {
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
         public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
-            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null && !(room.Type == LongData.Web)) {
-                room.EndTrade(session.User.Captureblt);
+                room.EndTrade(session.User.Id);
             }
         }
 

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties
 			// Char 1 becomes a space, so the client's text can never hold that character.
 			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
-			PolicyServicesMapping messenger = session.User.Preference;
+			PolicyServicesMapping messenger = session.User.Messenger;
 			// Check order sets which single code Row reports: 6, then 5, then 4.
 			if (messenger == null)
 			{
@@ -29,25 +29,25 @@ namespace MySql.Data.MySqlClient.Properties
 				return;
 			}
 			ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
-			if (target == null || target.User.Preference == null)
+			if (target == null || target.User.Messenger == null)
 			{
 				messenger.Row(5, targetId);
 				return;
 			}
 			// Sender's own Format flag blocks sending.
-			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(messenger.Not).User.Format)
+			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(messenger.Not).User.IsMuted)
 			{
 				messenger.Row(4, targetId);
 				return;
 			}
 			// Target's Format only triggers notice 3; the message is still delivered, since there
 			// is no return.
-			if (target.User.Format)
+			if (target.User.IsMuted)
 			{
 				messenger.Row(3, targetId);
 			}
 			text = ActiveNamesItem.Filter(text);
-			PolicyServicesMapping targetMessenger = target.User.Preference;
+			PolicyServicesMapping targetMessenger = target.User.Messenger;
 			uint senderId = messenger.Not;
 			EnumSmtp message = new EnumSmtp(134u);
 			// The recipient gets the sender's id, so it knows who wrote.

@@ -19,25 +19,25 @@ namespace MySql.Data.MySqlClient.Properties
             if (!Achievements.TryGetValue(achievementId, out info) || level > info.Levels)
                 return;
             int current;
-            user.Descr.TryGetValue(achievementId, out current);
+            user.Achievements.TryGetValue(achievementId, out current);
             if (current >= level)
                 return;
             int points = info.PointsOf(level);
             string badge = info.BadgeOf(level);
-            user.Descr[achievementId] = level;
-            user.Dfcs += info.Score;
-            user.Title += points;
+            user.Achievements[achievementId] = level;
+            user.AchievementScore += info.Score;
+            user.ActivityPoints += points;
             int slot = 0;
             string previousBadge = info.BadgeOf(current);
-            BoxWeak worn = current > 0 && previousBadge != badge ? user.Size.GetBadge(previousBadge) : null;
+            BoxWeak worn = current > 0 && previousBadge != badge ? user.Badges.GetBadge(previousBadge) : null;
             if (worn != null)
             {
                 slot = worn.Slot;
-                user.Size.RemoveBadge(previousBadge);
+                user.Badges.RemoveBadge(previousBadge);
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.AddWithValue("@user", user.Captureblt);
+                link.Command.Parameters.AddWithValue("@user", user.Id);
                 link.Command.Parameters.AddWithValue("@achievement", achievementId);
                 link.Command.Parameters.AddWithValue("@level", level);
                 link.Command.Parameters.AddWithValue("@points", points);
@@ -46,10 +46,10 @@ namespace MySql.Data.MySqlClient.Properties
                 link.Command.Parameters.AddWithValue("@slot", slot);
                 link.Execute("INSERT INTO user_achievements (user_id, achievement_id, level) VALUES (@user, @achievement, @level) ON DUPLICATE KEY UPDATE level = @level");
                 link.Execute("UPDATE users SET activity_points = activity_points + @points, achievement_score = achievement_score + @score WHERE id = @user");
-                if (user.Size.GetBadge(badge) == null)
+                if (user.Badges.GetBadge(badge) == null)
                 {
                     link.Execute("INSERT IGNORE INTO user_badges (user_id, badge, slot) VALUES (@user, @badge, @slot)");
-                    user.Size.Badges.Add(new BoxWeak(badge, slot));
+                    user.Badges.Badges.Add(new BoxWeak(badge, slot));
                 }
             }
             EnumSmtp message = new EnumSmtp(437u);
@@ -59,7 +59,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.AppendInt(points);
             message.AppendInt(info.Score);
             session.Send(message);
-            user.Doc(true, points);
+            user.UpdateActivityPoints(true, points);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient.Properties
             foreach (MibInfo info in Achievements.Values)
             {
                 int level;
-                session.User.Descr.TryGetValue(info.Id, out level);
+                session.User.Achievements.TryGetValue(info.Id, out level);
                 message.AppendInt((int)info.Id);
                 message.AppendInt(level);
                 message.AppendInt(info.Levels);

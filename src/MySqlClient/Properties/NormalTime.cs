@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   {
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null) return;
       // Unknown item ids are ignored without a reply.
       CertDefinitionCached item = room.GetItem((uint)request.ReadInt());
@@ -19,14 +19,14 @@ namespace MySql.Data.MySqlClient.Properties
       item.GetHandler().OnUse(session, item, request.ReadInt(), hasRights);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
-      if (session.User.Handle == 12)
+      if (session.User.QuestId == 12)
       {
         FlagsIntroducedNavigator.Game.Quests.AddProgress(12, session);
         return;
       }
 
       // Other handles fire only when the item's Center value matches the text for that handle.
-      switch (session.User.Handle)
+      switch (session.User.QuestId)
       {
         case 18:
           if (item.GetDefinition().ItemName == OptionalArgs.TextDatagridviewuserdeletedrow)

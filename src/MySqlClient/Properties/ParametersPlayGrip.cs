@@ -41,8 +41,8 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public void Login(ViewMethod session)
         {
-            ViewMethod old = this.GetByUserId(session.User.Captureblt);
-            this.SessionsByUserId[session.User.Captureblt] = session;
+            ViewMethod old = this.GetByUserId(session.User.Id);
+            this.SessionsByUserId[session.User.Id] = session;
             if (old != null && old != session)
                 old.Connection.Close();
         }
@@ -57,8 +57,8 @@ namespace MySql.Data.MySqlClient.Properties
                         this.Slots[i] = null;
                 }
             }
-            if (session.User != null && this.SessionsByUserId[session.User.Captureblt] == session)
-                this.SessionsByUserId.Remove(session.User.Captureblt);
+            if (session.User != null && this.SessionsByUserId[session.User.Id] == session)
+                this.SessionsByUserId.Remove(session.User.Id);
         }
 
         public ViewMethod GetByUserId(uint userId)
@@ -70,7 +70,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             foreach (ViewMethod session in this.SessionsByUserId.Values)
             {
-                if (session.User != null && session.User.NameValue.ToLower() == name.ToLower())
+                if (session.User != null && session.User.UserName.ToLower() == name.ToLower())
                     return session;
             }
             return null;
@@ -83,7 +83,7 @@ namespace MySql.Data.MySqlClient.Properties
         {
             ViewMethod session = this.GetByUserId(userId);
             if (session != null && session.User != null)
-                return session.User.NameValue;
+                return session.User.UserName;
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
                 link.Command.Parameters.AddWithValue("@id", userId);

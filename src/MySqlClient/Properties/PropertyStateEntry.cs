@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
       RightHandle room = item.GetRoom();
       // Nothing happens unless the acting session resolves to a user in this room.
-      if (!(room.GetUnitByUserId(session.User.Captureblt) is DataSafe unit))
+      if (!(room.GetUnitByUserId(session.User.Id) is DataSafe unit))
         return;
       // The four orthogonal neighbours of the item. Diagonal neighbours never trigger a push.
       StateParametersList tileAfterX = new StateParametersList(item.X + 1, item.Y);

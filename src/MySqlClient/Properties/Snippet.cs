@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // Only acts when HasRights(session, true) is true, and only on an item whose type name,
             // lowercased, equals ItemEntry.Process.
             if (room != null && room.HasRights(session, true) == true)

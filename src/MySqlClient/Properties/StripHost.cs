@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         public void Get(ViewMethod session, NumberEventHost request)
         {
-            if (session.User.Layout(CompressedAssemblyButton.Minute))
+            if (session.User.HasRight(CompressedAssemblyButton.Minute))
             {
                 uint userId = (uint)request.ReadInt();
                 Encoding encoding = FlagsIntroducedNavigator.Encoding;

@@ -7,26 +7,26 @@ namespace MySql.Data.MySqlClient.Properties
         public void Get(ViewMethod session, NumberEventHost request)
         {
             DropCellCode quests = FlagsIntroducedNavigator.Game.Quests;
-            string category = quests.GetQuest(session.User.Default)?.Pickup.ToLower();
+            string category = quests.GetQuest(session.User.LatestQuestId)?.Pickup.ToLower();
             int completed = 0;
 
             if (category != null)
             {
                 if (category == HandlerEntry.NetDisableorientation)
                 {
-                    completed = session.User.Checkmark;
+                    completed = session.User.FirstCategoryQuests;
                 }
                 else if (category == MySql.Data.Types.ProviderEntryContext.Query)
                 {
-                    completed = session.User.ControlCheck;
+                    completed = session.User.SecondCategoryQuests;
                 }
                 else if (category == MySql.Data.Types.ParallelType.High)
                 {
-                    completed = session.User.Type;
+                    completed = session.User.ThirdCategoryQuests;
                 }
                 else if (category == DispositionData.IndexNet)
                 {
-                    completed = session.User.Double;
+                    completed = session.User.FourthCategoryQuests;
                 }
             }
 

@@ -11,11 +11,11 @@ namespace MySql.Data.MySqlClient.Properties
     /// </summary>
     public void Get(ViewMethod session, NumberEventHost request)
     {
-      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg);
+      RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null || room.Type == LongData.Web)
         return;
       DataSafe target = room.GetUnit(request.ReadInt());
-      uint userId = session.User.Captureblt;
+      uint userId = session.User.Id;
       if (target == null || target.Bot != null || target.Pet != null || target.UserId == userId)
         return;
       if (room.GetTrade(userId) != null || room.GetTrade(target.UserId) != null)

@@ -9,9 +9,9 @@ namespace MySql.Data.MySqlClient.Properties
 		public void Get(ViewMethod session, NumberEventHost request)
 		{
 			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
-			if (session.User.Msg >= 1u)
+			if (session.User.RoomId >= 1u)
 			{
-				FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.Msg).Leave(session, true, false, false);
+				FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId).Leave(session, true, false, false);
 			}
 		}
 

@@ -78,18 +78,18 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             try
             {
-                RightHandle room = user.SetBytes();
+                RightHandle room = user.GetRoom();
                 if (room != null)
                     room.Leave(this, false, false, false);
                 // A session closed by a later login of its user leaves the records to that login.
-                if (game.Sessions.GetByUserId(user.Captureblt) != null)
+                if (game.Sessions.GetByUserId(user.Id) != null)
                     return;
-                if (user.Preference != null)
-                    user.Preference.Display(true);
-                user.Displayed(true);
+                if (user.Messenger != null)
+                    user.Messenger.Display(true);
+                user.UpdateCredits(true);
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
-                    link.Command.Parameters.AddWithValue("@id", user.Captureblt);
+                    link.Command.Parameters.AddWithValue("@id", user.Id);
                     link.Execute("UPDATE users SET online = '0' WHERE id = @id");
                 }
             }
