@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
     /// <summary>
     /// Accepts one pending entry. It logs the entry, marks it, and notifies the entry's owner.
     /// </summary>
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       SingleConverterBypass effects = session.User.Effects;
       int effectId = request.ReadInt();

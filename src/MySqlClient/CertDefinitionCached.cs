@@ -63,7 +63,7 @@ namespace MySql.Data.MySqlClient
 			Definition = FlagsIntroducedNavigator.Game.Definitions.Length(definitionId);
 			Room = room;
 			// A missing definition is reported, and the item is built no further.
-			if (GetDefinition() == null) { BarElement.Changed(KeyFunc.Registration + definitionId); return; }
+			if (GetDefinition() == null) { BarElement.Error(KeyFunc.Registration + definitionId); return; }
 			string interaction = GetDefinition().Interaction.ToLower();
 			if (interaction == CollectionPermission.KeyCould)
 			{

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
   
   public class ChainString : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       EnumSmtp message = new EnumSmtp(267U);
       // The rights flag is written first, so a caller without the right still gets a reply

@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient
 {
     public class ContextDomStrong : MySql.Data.Types.IStorageBufferBuffered
 	{
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             uint targetId = (uint)request.ReadInt();
             MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);

@@ -70,7 +70,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Sizing : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             EnumSmtp message = new EnumSmtp(950U);
             WireEncoding.AppendInt(message, 1);
@@ -96,7 +96,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// <summary>
         /// Sends whatever message NmlistviewType.SerializeList builds for this session.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request) => session.Send(NmlistviewType.SerializeList(session));
+        public void Handle(ViewMethod session, NumberEventHost request) => session.Send(NmlistviewType.SerializeList(session));
     }
 }
 
@@ -104,7 +104,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class FileCacheEntry : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       // Replies only when the session's user passes the HasRight check for EventThread.Read;
       // otherwise the request gets no answer.
@@ -118,7 +118,7 @@ namespace MySql.Data.MySqlClient
 {
   public class ElementIdentity : IStorageBufferBuffered
   {
-    public void Get(
+    public void Handle(
       MySql.Data.MySqlClient.Properties.ViewMethod session,
       MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
@@ -142,7 +142,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Wndclass : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
         }
     }
@@ -152,7 +152,7 @@ namespace MySql.Data.MySqlClient
 {
   public class FormatflagsEventCode : IStorageBufferBuffered
   {
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       uint id = (uint) request.ReadInt();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
@@ -172,7 +172,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class Attribute : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       Encoding encoding = FlagsIntroducedNavigator.Encoding;
       int length = IconDocumentButton.Decode(request.ReadBytes(2));

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient
 {
 	public class DictionaryMetadataTool : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			uint id = (uint)request.ReadInt();
 			// An unknown id gets no reply.

@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient
 		public void Serialize(EnumSmtp message, bool rgb)
 		{
 			message.AppendBytes(EncodeInt((int)Id));
-			if (Definition == null) BarElement.Changed(string.Concat(FileAsync.Len, DefinitionId));
+			if (Definition == null) BarElement.Error(string.Concat(FileAsync.Len, DefinitionId));
 			string value = Definition.Type.ToString().ToUpper();
 			AppendString(message, value);
 			message.AppendBytes(EncodeInt((int)Id));

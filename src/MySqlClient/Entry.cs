@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 {
   public class Entry : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = session.User.GetRoom();
       if (room == null)

@@ -12,7 +12,7 @@ namespace MySql.Data.MySqlClient
   public class EventNameAdapter : IStorageBufferBuffered
   {
     
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       TraceMailSurrogate trade;
       uint userId;

@@ -32,7 +32,7 @@ namespace MySql.Data.MySqlClient
                     }
                     catch (global::System.Exception ex)
                     {
-                        BarElement.Changed(ex.ToString());
+                        BarElement.Error(ex.ToString());
                     }
                 }
                 global::System.Threading.Thread.Sleep(RightHandle.Tick);

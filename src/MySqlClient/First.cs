@@ -40,7 +40,7 @@ namespace MySql.Data.MySqlClient
         public void LoadRoomList()
         {
             string info = UserValue.Info;
-            if (!BarElement.Blue)
+            if (!BarElement.Quiet)
                 Console.WriteLine(info);
             RoomList = new List<AttributeServer>();
             using (var db = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -276,7 +276,7 @@ namespace MySql.Data.MySqlClient
                 if (FlagsIntroducedNavigator.Settings.Values[EnumeratorArgs.Check] == ToolTray.Isolation)
                 {
                     string message = FlagsTab.Key + room.Id + ExtenderEvent.Typeof;
-                    if (!BarElement.Blue)
+                    if (!BarElement.Quiet)
                         Console.WriteLine(message);
                 }
             }
@@ -377,7 +377,7 @@ namespace MySql.Data.MySqlClient
         public void LoadModels(LinkEqual db)
         {
             string name = HelperStoreCallback.Run;
-            if (!BarElement.Blue)
+            if (!BarElement.Quiet)
                 Console.WriteLine(name);
             
             Models.Clear();

@@ -103,7 +103,7 @@ namespace MySql.Data.MySqlClient
         /// </summary>
         public static void LogError(string message)
         {
-            BarElement.Changed(message);
+            BarElement.Error(message);
         }
 
         /// <summary>

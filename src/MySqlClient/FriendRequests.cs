@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class FriendRequestAccept : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost message)
         {
             PolicyServicesMapping list = session.User.Messenger;
             for (int count = message.ReadInt(); count > 0; count--)
@@ -38,7 +38,7 @@ namespace MySql.Data.MySqlClient
     /// </summary>
     public class FriendRequestDecline : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost message)
         {
             for (int count = message.ReadInt(); count > 0; count--)
                 session.User.Messenger.Method((uint) message.ReadInt());

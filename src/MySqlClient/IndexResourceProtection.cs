@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient
 		/// <summary>
 		/// Accepts the message and does nothing.
 		/// </summary>
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 		}
 

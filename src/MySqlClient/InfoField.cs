@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient
 		{
 		}
 
-		public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+		public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
 		{
 			// The messenger: the friends (12), then the friend requests (314).
 			session.Send(session.User.Messenger.Equals());

@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient
         /// The ticket login: a known ticket that no ban matches makes the session's user; only then
         /// is the login recorded.
         /// </summary>
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             if (session.User != null)
                 return;

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
   public class LowerPermissionContext : IStorageBufferBuffered
   {
     
-    public void Get(Properties.ViewMethod session, Properties.NumberEventHost request)
+    public void Handle(Properties.ViewMethod session, Properties.NumberEventHost request)
     {
     }
   }

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
 {
   public class OperatorInternal : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       EnumSmtp message = new EnumSmtp(36);
 

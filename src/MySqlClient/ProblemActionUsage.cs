@@ -11,7 +11,7 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// The reply is whatever Provider.Year() returns, and nothing is read from request.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             session.Send(session.User.Inventory.SerializeItems());
         }

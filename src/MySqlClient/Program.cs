@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient
     {
         public static void Main(string[] args)
         {
-            MySql.Data.Types.TimePermission.Shim(args);
+            MySql.Data.Types.TimePermission.Run(args);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient
 {
   public class RefChangedHelper : IStorageBufferBuffered
   {
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       // The reply starts with the level count, then one block per level from 5 down to 1.
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(506u);

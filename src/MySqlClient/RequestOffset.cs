@@ -3,6 +3,6 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient {
     public class RequestOffset : IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) { (session).RoomEntry.Join(); }
+        public void Handle(ViewMethod session, NumberEventHost request) { (session).RoomEntry.Join(); }
     }
 }

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
 {
   public class Resource : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       int index;
       string text;

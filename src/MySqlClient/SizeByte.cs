@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient
 {
     public class SizeByte : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // Rooms of type Web take no part in this activity.

@@ -4,7 +4,7 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient {
     public class Soap : IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             uint petId = (uint)request.ReadInt();
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // The request is ignored when there is no room, or when the room's state equals the

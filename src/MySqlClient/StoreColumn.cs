@@ -9,6 +9,6 @@ namespace MySql.Data.MySqlClient
         /// <summary>
         /// Passes the int read from the request on to Text.Get, with false as the flag.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request) => session.User.Effects.Enable(request.ReadInt(), false);
+        public void Handle(ViewMethod session, NumberEventHost request) => session.User.Effects.Enable(request.ReadInt(), false);
     }
 }

@@ -12,6 +12,6 @@ namespace MySql.Data.MySqlClient
         /// Sends whatever ValueMatch.Index builds for this user, with -4 as the fixed second
         /// argument.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request) => session.Send(FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(session, -4));
+        public void Handle(ViewMethod session, NumberEventHost request) => session.Send(FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(session, -4));
     }
 }

@@ -31,7 +31,7 @@ namespace MySql.Data.MySqlClient
             {
                 if (!this.IsListening)
                     return;
-                BarElement.Changed(ex.ToString());
+                BarElement.Error(ex.ToString());
             }
             this.Socket.BeginAccept(this.AcceptCallback, this.Socket);
         }

@@ -34,7 +34,7 @@ namespace MySql.Data.MySqlClient
 
       MessageField.Compatible = new string[20000];
 
-      if(!BarElement.Blue)
+      if(!BarElement.Quiet)
         Console.WriteLine ((FieldPoint.Control) + (port));
     }
 

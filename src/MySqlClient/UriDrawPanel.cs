@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient
 {
 	public class UriDrawPanel : IStorageBufferBuffered
 	{
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
             Encoding encoding = FlagsIntroducedNavigator.Encoding;
             int length = IconDocumentButton.Decode(request.ReadBytes(2));

@@ -7,7 +7,7 @@ namespace MySql.Data.Types
     {
         #region IStorageBufferBuffered Members
 
-        public void Get(ViewMethod token, NumberEventHost time)
+        public void Handle(ViewMethod token, NumberEventHost time)
         {
             // Only users passing Layout are answered, with the entry for the read id.
             if (token.User.HasRight(CompressedAssemblyButton.Minute))

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
   public class ArgsFormat : IStorageBufferBuffered
   {
     
-    public void Get(ViewMethod index, NumberEventHost indexBuffer)
+    public void Handle(ViewMethod index, NumberEventHost indexBuffer)
     {
       ViewMethod view;
       RightHandle receiver;

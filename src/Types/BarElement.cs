@@ -3,23 +3,23 @@ namespace MySql.Data.Types
     using System;
 
     /// <summary>
-    /// The console: Blue silences the progress lines; errors always go to the error stream.
+    /// The console: Quiet silences the progress lines; errors always go to the error stream.
     /// </summary>
     public static class BarElement
     {
-        public static bool Blue;
+        public static bool Quiet;
 
-        public static void Changed(string text)
+        public static void Error(string text)
         {
             Console.Error.WriteLine(text);
         }
 
-        public static void Onrowexit(string text, string source)
+        public static void Error(string text, string source)
         {
             Console.Error.WriteLine(source + " " + text);
         }
 
-        public static void Range(string text)
+        public static void Fatal(string text)
         {
             Console.Error.WriteLine(text);
         }
@@ -30,12 +30,12 @@ namespace MySql.Data.Types
     /// </summary>
     public interface IStorageBufferBuffered
     {
-        void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost message);
+        void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request);
     }
 
     public class StubResourceHttp
     {
-        public static StubResourceHttp Sign = new StubResourceHttp();
+        public static StubResourceHttp Instance = new StubResourceHttp();
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace MySql.Data.Types
 {
   public class BoxHello : IStorageBufferBuffered
   {
-    public void Get(ViewMethod cmd, NumberEventHost reader)
+    public void Handle(ViewMethod cmd, NumberEventHost reader)
     {
       RightHandle rh;
       if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.RoomId))) == null) return;

@@ -5,7 +5,7 @@ namespace MySql.Data.Types
   
   public class CngOperator : IStorageBufferBuffered
   {
-    public void Get(ViewMethod value, NumberEventHost timeouts)
+    public void Handle(ViewMethod value, NumberEventHost timeouts)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
       if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(value.User.Id))

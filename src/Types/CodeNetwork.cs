@@ -4,7 +4,7 @@ using System;
 
 namespace MySql.Data.Types {
     public class CodeNetwork : IStorageBufferBuffered {
-        public void Get(ViewMethod array, NumberEventHost subcategory) {
+        public void Handle(ViewMethod array, NumberEventHost subcategory) {
             // The first value read is discarded, and only the second is used as the id.
             subcategory.ReadInt();
             RightHandle x = FlagsIntroducedNavigator.Game.Rooms.GetRoom((array).User.RoomId);

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Sends the quest list (800).
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost message)
         {
             session.Send(FlagsIntroducedNavigator.Game.Quests.SerializeQuestList(session));
         }

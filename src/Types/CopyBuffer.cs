@@ -10,7 +10,7 @@ namespace MySql.Data.Types
 {
   public class CopyBuffer : IStorageBufferBuffered
   {
-    public void Get(ViewMethod cmd, NumberEventHost reader)
+    public void Handle(ViewMethod cmd, NumberEventHost reader)
     {
       reader.ReadInt();
       int length = IconDocumentButton.Decode(reader.ReadBytes(2));

@@ -5,7 +5,7 @@ namespace MySql.Data.Types
 {
     public class Disp : IStorageBufferBuffered
     {
-        public void Get(ViewMethod value, NumberEventHost method)
+        public void Handle(ViewMethod value, NumberEventHost method)
         {
             // The volume is clamped to 0..100 before it is stored, so -5 becomes 0 and 150 becomes
             // 100.

@@ -12,7 +12,7 @@ namespace MySql.Data.Types
     /// </summary>
     public class EventOperator : IStorageBufferBuffered
     {
-        public void Get(ViewMethod pen, NumberEventHost strip)
+        public void Handle(ViewMethod pen, NumberEventHost strip)
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.

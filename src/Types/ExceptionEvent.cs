@@ -14,7 +14,7 @@ namespace MySql.Data.Types
         /// </summary>
         protected virtual bool Shout => true;
 
-        public void Get(ViewMethod callback, NumberEventHost offset)
+        public void Handle(ViewMethod callback, NumberEventHost offset)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.RoomId);
             if (room != null)

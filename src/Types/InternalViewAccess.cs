@@ -10,7 +10,7 @@ namespace MySql.Data.Types
   public class InternalViewAccess : IStorageBufferBuffered
   {
 
-    public void Get(ViewMethod file, NumberEventHost fore)
+    public void Handle(ViewMethod file, NumberEventHost fore)
     {
       int index;
       int length;

@@ -43,7 +43,7 @@ namespace MySql.Data.Types
                 }
                 catch (System.Exception ex)
                 {
-                    BarElement.Onrowexit(ex.ToString(), InformationMismatchArray.Num);
+                    BarElement.Error(ex.ToString(), InformationMismatchArray.Num);
                 }
                 // Refresh period is 100000 ms (100 s). An exception still waits the full period
                 // before retrying.

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
 {
     public class LongEvent : IStorageBufferBuffered
     {
-        public void Get(ViewMethod handle, NumberEventHost path)
+        public void Handle(ViewMethod handle, NumberEventHost path)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(handle.User.RoomId);
             if (room != null)

@@ -2,7 +2,7 @@ namespace MySql.Data.Types
 {
     public class ManagementSoapStrip : IStorageBufferBuffered
     {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod bytes, MySql.Data.MySqlClient.Properties.NumberEventHost daylight)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod bytes, MySql.Data.MySqlClient.Properties.NumberEventHost daylight)
         {
             if (bytes.User.HasRight(EventThread.Read))
             {

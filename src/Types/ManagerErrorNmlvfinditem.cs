@@ -14,7 +14,7 @@ namespace MySql.Data.Types
         public void Navigate(LinkEqual source)
         {
             string message = AclType.Disp;
-            if (!BarElement.Blue) Console.WriteLine(message);
+            if (!BarElement.Quiet) Console.WriteLine(message);
             Value.Clear();
             DataTable table = source.GetTable(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
             // A null table leaves Value empty, so Equals never throws.

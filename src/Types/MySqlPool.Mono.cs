@@ -141,7 +141,7 @@ namespace MySql.Data.MySqlClient
         /// Offers a tradeable item of the user's inventory, by id, in the user's trade while it is
         /// open: both accepts are cleared and both sides get the offers (108).
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost message)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || room.Type == LongData.Web)
@@ -166,7 +166,7 @@ namespace MySql.Data.MySqlClient
 
     public class ToolAssemblyHandler : IStorageBufferBuffered
     {
-        public void Get(ViewMethod lpsz, NumberEventHost value)
+        public void Handle(ViewMethod lpsz, NumberEventHost value)
         {
             RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.RoomId);
             if ((handle == null) || !handle.HasRights(lpsz, false))
@@ -193,7 +193,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class SourceBrowser : IStorageBufferBuffered
     {
-        public void Get(ViewMethod @return, NumberEventHost contrast)
+        public void Handle(ViewMethod @return, NumberEventHost contrast)
         {
             RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@return.User.RoomId);
             if ((handle == null) || (@return == null))
@@ -280,7 +280,7 @@ namespace MySql.Data.MySqlClient
 {
     public class DuplicateRcw : IStorageBufferBuffered
     {
-        public void Get(ViewMethod home, NumberEventHost sinks)
+        public void Handle(ViewMethod home, NumberEventHost sinks)
         {
             RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.RoomId);
             if ((handle == null) || !handle.HasRights(home, true))

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
     /// </summary>
     public class QuickButton : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost message)
         {
             session.Send(FlagsIntroducedNavigator.Game.Catalogue.Versioned[session.User.Rank]);
         }

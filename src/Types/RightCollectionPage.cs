@@ -6,7 +6,7 @@ namespace MySql.Data.Types
   
   public class RightCollectionPage : IStorageBufferBuffered
   {
-    public void Get(ViewMethod name, NumberEventHost provider)
+    public void Handle(ViewMethod name, NumberEventHost provider)
     {
       // Nothing is sent unless the session passes this rights check.
       if (!name.User.HasRight(CompressedAssemblyButton.Minute))

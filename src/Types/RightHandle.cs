@@ -238,7 +238,7 @@ namespace MySql.Data.Types
             }
             catch (global::System.Exception ex)
             {
-                BarElement.Changed(ex.ToString());
+                BarElement.Error(ex.ToString());
             }
         }
 
@@ -402,7 +402,7 @@ namespace MySql.Data.Types
             }
             catch (global::System.Exception ex)
             {
-                BarElement.Changed(ex.ToString());
+                BarElement.Error(ex.ToString());
             }
             finally
             {

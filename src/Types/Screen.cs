@@ -6,7 +6,7 @@ namespace MySql.Data.Types
   
   public class Screen : IStorageBufferBuffered
   {
-    public void Get(ViewMethod service, NumberEventHost band)
+    public void Handle(ViewMethod service, NumberEventHost band)
     {
       EnumSmtp e = new EnumSmtp(827U);
       string str = band.ToString();

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
 {
     public class SectionService : IStorageBufferBuffered
     {
-        public void Get(ViewMethod index, NumberEventHost option)
+        public void Handle(ViewMethod index, NumberEventHost option)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(index.User.RoomId);
             bool canVote = false;

@@ -4,7 +4,7 @@ namespace MySql.Data.Types
 {
     public class StructPermissionNputunion : IStorageBufferBuffered
     {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost src)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost src)
         {
             if (dst.User.Messenger == null)
             {

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
 {
 	public class SystemEntry : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost message)
+		public void Handle(ViewMethod session, NumberEventHost message)
 		{
 			int first = message.ReadInt();
 			uint second = (uint)message.ReadInt();

@@ -9,26 +9,26 @@ namespace MySql.Data.Types
 {
   public class TimePermission
   {
-    public static Select Progress;
-    public static bool Sub = false;
+    public static Select ConsoleHandler;
+    public static bool Started = false;
 
     [DllImport("Kernel32")]
     public static extern bool SetConsoleCtrlHandler (Select handler, bool add);
 
     [SecurityPermissionAttribute(SecurityAction.Demand, Flags = SecurityPermissionFlag.ControlAppDomain)]
-    public static void Shim(string[] criteria)
+    public static void Run(string[] args)
     {
-      StubResourceHttp srh = StubResourceHttp.Sign;
+      StubResourceHttp instance = StubResourceHttp.Instance;
 
-      AppDomain.CurrentDomain.UnhandledException += Current;
+      AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
 
-      Progress += new Select(Internal);
-      SetConsoleCtrlHandler (Progress, true);
+      ConsoleHandler += new Select(OnConsoleControl);
+      SetConsoleCtrlHandler (ConsoleHandler, true);
 
       try
       {
         new FlagsIntroducedNavigator().Start ();
-        Sub = true;
+        Started = true;
       }
       catch (System.Exception ex)
       {
@@ -41,21 +41,21 @@ namespace MySql.Data.Types
       }
     }
 
-    public static void Current(object el, UnhandledExceptionEventArgs e)
+    public static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
     {
-      BarElement.Blue = true;
+      BarElement.Quiet = true;
       Console.Clear ();
-      BarElement.Range (((System.Exception)e.ExceptionObject).ToString ());
+      BarElement.Fatal (((System.Exception)e.ExceptionObject).ToString ());
 
       FlagsIntroducedNavigator.LogError (BoolCookie.Scheme);
       FlagsIntroducedNavigator.Stop (ArgsEnumerator.Builder, true);
     }
 
-    public static bool Internal(ColumnFlagsKey num)
+    public static bool OnConsoleControl(ColumnFlagsKey controlType)
     {
-      if(Sub)
+      if(Started)
       {
-        BarElement.Blue = true;
+        BarElement.Quiet = true;
         Console.Clear ();
 
         Console.WriteLine (ImageExpression.Shared);

@@ -5,7 +5,7 @@ namespace MySql.Data.Types
 {
   public class TraceItem : IStorageBufferBuffered
   {
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod month, MySql.Data.MySqlClient.Properties.NumberEventHost msg)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod month, MySql.Data.MySqlClient.Properties.NumberEventHost msg)
     {
       MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Game;
       // The reply is whatever ValueMatch.Index builds for this session with -5, sent back

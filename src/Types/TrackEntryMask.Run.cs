@@ -24,7 +24,7 @@ namespace MySql.Data.Types
                     }
                     catch (System.Exception ex)
                     {
-                        BarElement.Changed(ex.ToString());
+                        BarElement.Error(ex.ToString());
                     }
                 }
                 Thread.Sleep(1000);

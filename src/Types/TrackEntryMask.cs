@@ -63,7 +63,7 @@ namespace MySql.Data.Types
         public void Validate(Properties.LinkEqual pdw)
         {
             string message = GridTokenKey.Auto;
-            if (!BarElement.Blue) Console.WriteLine(message);
+            if (!BarElement.Quiet) Console.WriteLine(message);
             // The previous map is dropped before the query, so if the query returns no table,
             // lookups find nothing.
             Capture = new Dictionary<uint, Properties.ManifestNamesSignature>();
@@ -106,7 +106,7 @@ namespace MySql.Data.Types
                         // This also handles rows with a column of an unexpected type. Such a row
                         // is skipped and the load continues.
                         message = CodeDereferenced.Fill + row[Properties.TerminatorSafe.Upgrade] + Properties.VerticalFilter.Overflow;
-                        if (!BarElement.Blue) Console.WriteLine(message);
+                        if (!BarElement.Quiet) Console.WriteLine(message);
                     }
                 }
             }

@@ -6,7 +6,7 @@ namespace MySql.Data.Types
 {
   public class TypekindKeyHorizontal : IStorageBufferBuffered
   {
-    public void Get(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
     {
       // Without a Provider the request is dropped silently and no 610 reply is sent.
       if (fill.User.Inventory == null)

@@ -357,7 +357,7 @@ namespace MySql.Data.Types
     public void GetExpressions()
     {
       string vBuf = Attributes.NameOff;
-      if (!BarElement.Blue)
+      if (!BarElement.Quiet)
         Console.WriteLine(vBuf);
 
       // The array has eight slots, but the loop fills only 1 to 7. Slot 0 stays null, so callers

@@ -4,7 +4,7 @@ using MySql.Data.Types;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class ArgsEvtInformation : IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // The user must pass the room's check before anything is removed.
             if (room == null || !room.HasRights(session, true))

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class AttributeRowsRecipient : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room;
       if ((room = FlagsIntroducedNavigator.Game

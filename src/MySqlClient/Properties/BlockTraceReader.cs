@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
     {
         #region IStorageBufferBuffered Members
 
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             // Users failing this Layout check get no reply and cause no change.
             if (!session.User.HasRight(CompressedAssemblyButton.Minute))

@@ -2,7 +2,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class BoxHandlerList : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             if (session.User.Inventory != null)
             {

@@ -2,7 +2,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Constructor : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             MySql.Data.Types.RightHandle room;
 

@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class ConverterRef : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             // Stores the value read from the request, then calls Prepare on the session's RoomEntry
             // member.

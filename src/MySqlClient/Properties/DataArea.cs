@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
   
   public class DataArea : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       EnumSmtp message = new EnumSmtp(257U);
       // A zero count encodes to the single byte 72: the value byte 64 with length 1 in bits 3 to

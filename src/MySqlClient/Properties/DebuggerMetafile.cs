@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient.Properties
   public class DebuggerMetafile : IStorageBufferBuffered
   {
 
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room;
       DataSafe unit;

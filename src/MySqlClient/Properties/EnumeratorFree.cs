@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
   public class EnumeratorFree : IStorageBufferBuffered
   {
     
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
     }
   }

@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
 	{
 		#region IStorageBufferBuffered Members
 
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			int length;
 			string gender;

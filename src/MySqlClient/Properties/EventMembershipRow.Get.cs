@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
 
     public partial class EventMembershipRow
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(request.ReadInt());
             if (page == null || !page.Record || page.Headers > session.User.Rank)

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class FinderFile : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
 

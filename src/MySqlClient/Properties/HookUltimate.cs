@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
 	public class HookUltimate : MySql.Data.Types.IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
             uint roomId = (uint)request.ReadInt();
 			// Removed from the in-memory set first, so the client is answered even if the database

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class HttpExpressionFlag : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null)

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace MySql.Data.MySqlClient.Properties {
     public class InternalAttribute : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             MagelistdrawparamsConverterControl game;
             MySql.Data.Types.RightHandle room;
             if ((room = (game = FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.RoomId)) == null) {
@@ -91,7 +91,7 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.MySqlClient {
     public class DllResultObject : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.MoodLight == null) {
                 return;
@@ -198,7 +198,7 @@ namespace MySql.Data.MySqlClient {
 }
 namespace MySql.Data.MySqlClient.Properties {
     public class InvalidCng : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             uint roomId = (uint)request.ReadInt();
             MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
             AttributeServer roomData = game.Rooms.GetRoomData(roomId);
@@ -255,7 +255,7 @@ namespace MySql.Data.MySqlClient.Properties {
         }
     }
     public class AddressProvPool : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             MySql.Data.Types.StoreSeparatorCyclical connection = session.Connection;
             ComboPreference navigator = FlagsIntroducedNavigator.Game.Navigator;
             int category = 0;
@@ -271,7 +271,7 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.Types {
     public class TypeAlgorithm : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.Event == null) {
                 return;
@@ -303,19 +303,19 @@ namespace MySql.Data.Types {
     /// (TypeAlgorithm), which reads the same message, fills it in and sends it (370).
     /// </summary>
     public class RoomEventCreate : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || !room.HasRights(session, true) || room.Event != null) {
                 return;
             }
             room.Event = new MySql.Data.MySqlClient.Properties.HandleReadPerf(room.Id, string.Empty, string.Empty, 0, new List<string>());
-            new TypeAlgorithm().Get(session, request);
+            new TypeAlgorithm().Handle(session, request);
         }
     }
 }
 namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
             if (session.User.Messenger != null) {
                 session.Send(session.User.Messenger.Area());
             }
@@ -325,7 +325,7 @@ namespace MySql.Data.MySqlClient.Properties {
         }
     }
     public class DomCanon : MySql.Data.Types.IStorageBufferBuffered {
-        public void Get(ViewMethod session, NumberEventHost request) {
+        public void Handle(ViewMethod session, NumberEventHost request) {
         }
 
         public DomCanon() {
@@ -334,7 +334,7 @@ namespace MySql.Data.MySqlClient.Properties {
 }
 namespace MySql.Data.Types {
     public class ManagerMethod : IStorageBufferBuffered {
-        public void Get(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request) {
             RightHandle room = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null && !(room.Type == LongData.Web)) {
                 room.EndTrade(session.User.Id);

@@ -36,9 +36,9 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void RunStopQueries(LinkEqual db)
         {
-            // The message is only printed when BarElement.Blue is false.
+            // The message is only printed when BarElement.Quiet is false.
             string message = HandleTemplate.GetText(ComparerFiles.Oem);
-            if (!BarElement.Blue)
+            if (!BarElement.Quiet)
             {
                 Console.WriteLine(message);
             }
@@ -91,7 +91,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void LoadSettings(LinkEqual db)
         {
             string message = HandleTemplate.GetText(HttpInfo.Spec);
-            if (!BarElement.Blue)
+            if (!BarElement.Quiet)
             {
                 Console.WriteLine(message);
             }

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
 	public class ModeMapped : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			// Target id, then a 2-byte length prefix, then that many bytes of text.
 			uint targetId = (uint)request.ReadInt();

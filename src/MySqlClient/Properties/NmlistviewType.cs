@@ -14,7 +14,7 @@ namespace MySql.Data.MySqlClient.Properties
         public static void Load(LinkEqual db)
         {
             string message = MySql.Data.Types.EventMatch.Sync;
-            if (!MySql.Data.Types.BarElement.Blue) Console.WriteLine(message);
+            if (!MySql.Data.Types.BarElement.Quiet) Console.WriteLine(message);
             Achievements.Clear();
             System.Data.DataTable table = null;
             if ((table = db.GetTable(MySql.Data.Types.TopData.KeyBounds)) != null)

@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
   public class NormalTime : IStorageBufferBuffered
   {
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null) return;

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
 	public class ObjectCategoryVerb : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			// Replies to the requester only, with a packet built by Help.
 			session.Send(FlagsIntroducedNavigator.Game.Help.Transform());

@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// Reads two integers and three length-prefixed strings in that fixed order, then hands all
         /// of them to Instances.
         /// </summary>
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             int pageId = request.ReadInt();
 

@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class Snippet : IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             // Only acts when HasRights(session, true) is true, and only on an item whose type name,

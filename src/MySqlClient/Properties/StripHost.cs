@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class StripHost : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             if (session.User.HasRight(CompressedAssemblyButton.Minute))
             {

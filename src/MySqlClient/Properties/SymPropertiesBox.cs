@@ -4,7 +4,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class SymPropertiesBox : MySql.Data.Types.IStorageBufferBuffered
     {
-        public void Get(ViewMethod session, NumberEventHost request)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             DropCellCode quests = FlagsIntroducedNavigator.Game.Quests;
             string category = quests.GetQuest(session.User.LatestQuestId)?.Pickup.ToLower();

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient.Properties
     /// Opens a trade with the user whose unit index the message gives, in the user's room (not a
     /// public one), when neither side trades yet.
     /// </summary>
-    public void Get(ViewMethod session, NumberEventHost request)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
       if (room == null || room.Type == LongData.Web)

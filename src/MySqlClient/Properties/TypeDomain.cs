@@ -6,7 +6,7 @@ namespace MySql.Data.MySqlClient.Properties
 {
 	public class TypeDomain : IStorageBufferBuffered
 	{
-		public void Get(ViewMethod session, NumberEventHost request)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
 			if (session.User.RoomId >= 1u)

@@ -35,11 +35,11 @@ namespace MySql.Data.MySqlClient.Properties
             try
             {
                 lock (this)
-                    handler.Get(this, request);
+                    handler.Handle(this, request);
             }
             catch (global::System.Exception ex)
             {
-                BarElement.Changed(ex.ToString());
+                BarElement.Error(ex.ToString());
             }
         }
 
@@ -95,7 +95,7 @@ namespace MySql.Data.MySqlClient.Properties
             }
             catch (global::System.Exception ex)
             {
-                BarElement.Changed(ex.ToString());
+                BarElement.Error(ex.ToString());
             }
         }
     }
