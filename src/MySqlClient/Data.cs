@@ -131,8 +131,8 @@ namespace MySql.Data.MySqlClient
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, item.Meta);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(message, item.Path);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, item.Id);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendString(message, item.Body);
       session.Send(message);
     }
   }

@@ -49,7 +49,7 @@ namespace MySql.Data.MySqlClient
                 Game.Definitions.Validate(link);
                 Game.Rooms.LoadModels(link);
                 NmlistviewType.Load(link);
-                Game.Bans.Navigate(link);
+                Game.Bans.Load(link);
                 Game.Catalogue.Load(link);
                 Game.Navigator.Load(link);
                 Game.Help.Load(link);
@@ -129,7 +129,7 @@ namespace MySql.Data.MySqlClient
                         Game.Rooms.UnloadRoom(room);
                 }
                 if (Game.NavigatorCache != null)
-                    Game.NavigatorCache.Color = true;
+                    Game.NavigatorCache.Stopped = true;
                 Game.Stop();
             }
             Console.WriteLine(message);

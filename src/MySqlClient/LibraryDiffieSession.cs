@@ -27,7 +27,7 @@ namespace MySql.Data.MySqlClient
             session.User = new MySql.Data.Types.TraceFromDrop(data, session);
             try
             {
-                FlagsIntroducedNavigator.Game.Bans.Equals(session);
+                FlagsIntroducedNavigator.Game.Bans.Check(session);
             }
             catch (MySql.Data.Types.EnumeratorCompositing ban)
             {

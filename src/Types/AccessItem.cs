@@ -9,9 +9,9 @@ namespace MySql.Data.Types
 
     public class AccessItem
     {
-        public uint Default;
-        public int Meta;
-        public string Path;
-        public string Value;
+        public uint CategoryId;
+        public int Id;
+        public string Body;
+        public string Title;
     }
 }

@@ -5,17 +5,17 @@ namespace MySql.Data.Types
     /// </summary>
     public class CmsModel
     {
-        public VerticalScreen Transition;
-        public string Plaintext;
-        public string Name;
-        public double Progress;
+        public VerticalScreen Type;
+        public string Value;
+        public string Reason;
+        public double ExpireTime;
 
-        public CmsModel(VerticalScreen transition, string plaintext, string name, double progress)
+        public CmsModel(VerticalScreen type, string value, string reason, double expireTime)
         {
-            this.Transition = transition;
-            this.Plaintext = plaintext;
-            this.Name = name;
-            this.Progress = progress;
+            this.Type = type;
+            this.Value = value;
+            this.Reason = reason;
+            this.ExpireTime = expireTime;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace MySql.Data.Types
             foreach (DataRow row in link.GetTable("SELECT id, caption FROM help_categories ORDER BY id").Rows)
                 this.Stream[(uint) row[0]] = new AttributeCapResource((uint) row[0], (string) row[1]);
             foreach (DataRow row in link.GetTable("SELECT id, category_id, title, body FROM help_topics ORDER BY id").Rows)
-                this.Reorder[(uint) (int) row[0]] = new AccessItem { Meta = (int) row[0], Default = (uint) row[1], Value = (string) row[2], Path = (string) row[3] };
+                this.Reorder[(uint) (int) row[0]] = new AccessItem { Id = (int) row[0], CategoryId = (uint) row[1], Title = (string) row[2], Body = (string) row[3] };
         }
     }
 }

@@ -28,9 +28,9 @@ namespace MySql.Data.Types
 			{
 				foreach (var item in Reorder.Values)
 				{
-					if (item.Default!=options.Id) continue;
-					message.AppendBytes(EncodeInt(item.Meta));
-					message.AppendRawText(item.Value,FlagsIntroducedNavigator.Encoding);
+					if (item.CategoryId!=options.Id) continue;
+					message.AppendBytes(EncodeInt(item.Id));
+					message.AppendRawText(item.Title,FlagsIntroducedNavigator.Encoding);
 					message.Body.Add(2);
 				}
 			}
@@ -50,7 +50,7 @@ namespace MySql.Data.Types
 			{
 				foreach (var item in Reorder.Values)
 				{
-					if (item.Default==culture)
+					if (item.CategoryId==culture)
 						num++;
 				}
 			}

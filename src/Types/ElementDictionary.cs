@@ -5,9 +5,9 @@ namespace MySql.Data.Types
 {
     public class ElementDictionary : MySql.Data.MySqlClient.Properties.EncodingHiveDraw
     {
-        public int Context;
+        public int SpeechCountdown;
 
-        public int Type;
+        public int MoveCountdown;
 
         #region Public Methods
         
@@ -21,82 +21,82 @@ namespace MySql.Data.Types
 
         public override void OnTick()
         {
-            // Context and Type are separate countdowns in ticks: a random line is said when
-            // Context reaches zero, and a move happens when Type reaches zero.
-            if (this.Context > 0) 
+            // SpeechCountdown and MoveCountdown are separate countdowns in ticks: a random line is said when
+            // SpeechCountdown reaches zero, and a move happens when MoveCountdown reaches zero.
+            if (this.SpeechCountdown > 0) 
             { 
-                this.Context--; 
+                this.SpeechCountdown--; 
             }
             else
             {
                 if (this.Room().GetUnit(this.UnitId) != null && this.Room().GetUnit(this.UnitId).Bot != null)
                 {
-                    ModuleSafe lines = this.Room().GetUnit(this.UnitId).Bot;
-                    if (lines.Fore.Count > 0)
+                    ModuleSafe bot = this.Room().GetUnit(this.UnitId).Bot;
+                    if (bot.Speech.Count > 0)
                     {
-                        MySql.Data.MySqlClient.SlimText z = lines.Get();
-                        this.Room().GetUnit(this.UnitId).Chat(null, z.Text, z.IsShout);
+                        MySql.Data.MySqlClient.SlimText line = bot.RandomSpeech();
+                        this.Room().GetUnit(this.UnitId).Chat(null, line.Text, line.IsShout);
                     }
                 }
-                Context = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
+                SpeechCountdown = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 150);
             }
-            if (Type > 0)
+            if (MoveCountdown > 0)
             {
-                Type--;
+                MoveCountdown--;
                 // Returning here skips only the move; the speech countdown has already been
                 // handled above.
                 return;
             }
-            int Length = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Width);
-            int I = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Length);
-            this.Room().GetUnit(this.UnitId).WalkTo(Length, I);
-            Type = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
+            int x = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Width);
+            int y = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, this.Room().Model.Length);
+            this.Room().GetUnit(this.UnitId).WalkTo(x, y);
+            MoveCountdown = MySql.Data.MySqlClient.FlagsIntroducedNavigator.RandomNumber(0, 30);
         }
 
-        public override void OnUserEnter(MySql.Data.MySqlClient.Properties.DataSafe partitioned)  { }
+        public override void OnUserEnter(MySql.Data.MySqlClient.Properties.DataSafe unit)  { }
 
-        public override void OnUserLeave(MySql.Data.MySqlClient.Properties.ViewMethod security)
+        public override void OnUserLeave(MySql.Data.MySqlClient.Properties.ViewMethod session)
         {
             // Owner and UserName are compared case-insensitively.
-            if (this.Room().Owner.ToLower() == security.User.UserName.ToLower())
+            if (this.Room().Owner.ToLower() == session.User.UserName.ToLower())
             {
                 this.Room().RemoveUnitAt(this.Room().GetUnit(this.UnitId).Id, false);
             }
         }
 
-        public override void OnSay(MySql.Data.MySqlClient.Properties.DataSafe hebrew, string value)
+        public override void OnSay(MySql.Data.MySqlClient.Properties.DataSafe speaker, string text)
         {
             // Trigger phrases are ignored when the speaker's distance, as given by GetDistance, is
             // above 8.
-            if (this.Room().GetDistance(this.Room().GetUnit(this.UnitId).X, this.Room().GetUnit(this.UnitId).Y, hebrew.X, hebrew.Y) > 8) return;
-            ModuleSafe responses = this.Room().GetUnit(this.UnitId) != null ? this.Room().GetUnit(this.UnitId).Bot : null;
-            MySql.Data.MySqlClient.CertificateQuota w;
+            if (this.Room().GetDistance(this.Room().GetUnit(this.UnitId).X, this.Room().GetUnit(this.UnitId).Y, speaker.X, speaker.Y) > 8) return;
+            ModuleSafe bot = this.Room().GetUnit(this.UnitId) != null ? this.Room().GetUnit(this.UnitId).Bot : null;
+            MySql.Data.MySqlClient.CertificateQuota response;
             // FindResponse returns null when the spoken text matches no stored trigger, and then
             // nothing is sent; bot itself is used here even if it is null.
-            if ((w = responses.Attributes(value)) != null)
+            if ((response = bot.FindResponse(text)) != null)
             {
-                MySql.Data.MySqlClient.CertificateQuota viewMethod = w;
-                string tag = w.ResponseType.ToLower();
+                MySql.Data.MySqlClient.CertificateQuota matched = response;
+                string tag = response.ResponseType.ToLower();
                 if (tag == MySql.Data.MySqlClient.ListenerTypeList.Wait)
                 {
-                    this.Room().GetUnit(this.UnitId).Chat(null, w.Response, false);
+                    this.Room().GetUnit(this.UnitId).Chat(null, response.Response, false);
                 }
                 else if (tag == ValueManager.Table)
                 {
-                    this.Room().GetUnit(this.UnitId).Chat(null, w.Response, true);
+                    this.Room().GetUnit(this.UnitId).Chat(null, response.Response, true);
                 }
                 else if (tag == MySql.Data.MySqlClient.ExceptionSecurity.Data)
                 {
                     MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(25u);
-                    int number = this.Room().GetUnit(this.UnitId).Id;
+                    int unitIndex = this.Room().GetUnit(this.UnitId).Id;
                     // Six bytes hold one byte of two bits plus five of six bits, enough for the
                     // full magnitude of any int.
                     byte[] buffer = new byte[6];
                     int position = 0;
                     int length = 1;
                     // Math.Abs throws OverflowException for int.MinValue.
-                    int sign = number < 0 ? 4 : 0;
-                    int remaining = Math.Abs(number);
+                    int sign = unitIndex < 0 ? 4 : 0;
+                    int remaining = Math.Abs(unitIndex);
                     buffer[position++] = (byte)(64 + (remaining & 3));
                     // After the first byte takes two bits, each further byte carries six bits of
                     // the magnitude with 64 added; a zero number still yields one byte.
@@ -112,19 +112,19 @@ namespace MySql.Data.Types
                     byte[] encoded = new byte[length];
                     Array.Copy(buffer, encoded, length);
                     message.AppendBytes(encoded);
-                    message.AppendRawText(w.Response, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
+                    message.AppendRawText(response.Response, MySql.Data.MySqlClient.FlagsIntroducedNavigator.Encoding);
                     byte terminator = 2;
                     message.Body.Add(terminator);
                     message.AppendBoolean(false);
-                    hebrew.GetSession().Send(message);
+                    speaker.GetSession().Send(message);
                 }
                 // Handled is applied to the speaker for any matched trigger, whichever tag branch
                 // ran.
-                if (viewMethod.ServeId >= 1) hebrew.Carry(w.ServeId);
+                if (matched.ServeId >= 1) speaker.Carry(response.ServeId);
             }
         }
 
-        public override void OnShout(MySql.Data.MySqlClient.Properties.DataSafe timeout, string menu)
+        public override void OnShout(MySql.Data.MySqlClient.Properties.DataSafe speaker, string text)
         {
         }
         #endregion

@@ -7,13 +7,13 @@ namespace MySql.Data.Types
     /// </summary>
     public class ForEnvironment
     {
-        public uint Sender;
+        public uint SenderId;
         public string Name;
         public string Look;
 
         public ForEnvironment(uint sender, string name, string look)
         {
-            this.Sender = sender;
+            this.SenderId = sender;
             this.Name = name;
             this.Look = look;
         }
@@ -21,9 +21,9 @@ namespace MySql.Data.Types
         /// <summary>
         /// Writes the request into the requests message (314): the sender's id, name and look.
         /// </summary>
-        public void Get(EnumSmtp message)
+        public void Serialize(EnumSmtp message)
         {
-            message.AppendInt((int) this.Sender);
+            message.AppendInt((int) this.SenderId);
             message.AppendString(this.Name);
             message.AppendString(this.Look);
         }

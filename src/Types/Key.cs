@@ -9,37 +9,37 @@ namespace MySql.Data.Types
 {
     public class Key
     {
-        public bool Color = false;
-        public Hashtable a = new Hashtable();
-        public Task Net;
+        public bool Stopped = false;
+        public Hashtable Cache = new Hashtable();
+        public Task RefreshTask;
 
         /// <summary>
         /// The refresh loop starts as soon as the object is built.
         /// </summary>
         public Key()
         {
-            Net = new Task(Rows);
-            Net.Start();
+            RefreshTask = new Task(Refresh);
+            RefreshTask.Start();
         }
 
-        public void Rows()
+        public void Refresh()
         {
             while (true)
             {
-                // Color is checked only once per cycle, so stopping can take up to one full sleep.
-                if (Color) break;
+                // Stopped is checked only once per cycle, so stopping can take up to one full sleep.
+                if (Stopped) break;
 
                 try
                 {
                     // The new table is filled before it replaces Cache, so anyone reading Cache gets
                     // either the old complete table or the new one.
-                    var Atlas = new Hashtable();
-                    Atlas.Add(-2, FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(null, -2).GetBytes());
-                    var Draw = a;
-                    a = Atlas;
+                    var table = new Hashtable();
+                    table.Add(-2, FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(null, -2).GetBytes());
+                    var previous = Cache;
+                    Cache = table;
                     // The old table is cleared after the swap. Code still holding a reference to
                     // it will see it empty.
-                    Draw.Clear();
+                    previous.Clear();
                 }
                 catch (System.Exception ex)
                 {

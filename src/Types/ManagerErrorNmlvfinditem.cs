@@ -9,43 +9,43 @@ namespace MySql.Data.Types
 {
     public class ManagerErrorNmlvfinditem
     {
-        public List<CmsModel> Value = new List<CmsModel>();
+        public List<CmsModel> Bans = new List<CmsModel>();
 
-        public void Navigate(LinkEqual source)
+        public void Load(LinkEqual db)
         {
             string message = AclType.Disp;
             if (!BarElement.Quiet) Console.WriteLine(message);
-            Value.Clear();
-            DataTable table = source.GetTable(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
-            // A null table leaves Value empty, so Equals never throws.
+            Bans.Clear();
+            DataTable table = db.GetTable(string.Concat(SizeListResolver.Guid, FlagsIntroducedNavigator.UnixTime(), StreamClass.End));
+            // A null table leaves Bans empty, so Check never throws.
             if (table == null) return;
             foreach (DataRow row in table.Rows)
             {
-                VerticalScreen transition = VerticalScreen.Right;
+                VerticalScreen type = VerticalScreen.Right;
                 // Rows default to Right; only a CellOut value equal to VersionTabs marks a Get
                 // entry.
-                if ((string)row[SourceCsp.CellOut] == HeaderQueryStream.VersionTabs) transition = VerticalScreen.Get;
+                if ((string)row[SourceCsp.CellOut] == HeaderQueryStream.VersionTabs) type = VerticalScreen.Get;
 
-                Value.Add(new CmsModel(transition, (string)row[BaseSatelliteProvider.HorizCbegin], (string)row[FitRight.WebNative], (double)row[ControlCalendar.ChunkDmpaper]));
+                Bans.Add(new CmsModel(type, (string)row[BaseSatelliteProvider.HorizCbegin], (string)row[FitRight.WebNative], (double)row[ControlCalendar.ChunkDmpaper]));
             }
         }
 
-        public void Equals(ViewMethod item)
+        public void Check(ViewMethod session)
         {
-            foreach (CmsModel r in Value)
+            foreach (CmsModel ban in Bans)
             {
                 // Entries whose ExpireTime is at or below the current Category() value are skipped;
                 // only those still ahead of it can raise.
-                if (FlagsIntroducedNavigator.UnixTime() >= r.Progress) continue;
+                if (FlagsIntroducedNavigator.UnixTime() >= ban.ExpireTime) continue;
 
                 // A row matches when it is a Right entry whose text equals session.Value.Point
                 // exactly, or, when session.Ignore is set, a Get entry whose text equals
                 // Ignore.UserName ignoring case.
-                if ((r.Transition != VerticalScreen.Right || item.Connection.Point != r.Plaintext) &&
-                    (item.User == null || (r.Transition != VerticalScreen.Get || item.User.UserName.ToLower() != r.Plaintext.ToLower())))
+                if ((ban.Type != VerticalScreen.Right || session.Connection.Point != ban.Value) &&
+                    (session.User == null || (ban.Type != VerticalScreen.Get || session.User.UserName.ToLower() != ban.Value.ToLower())))
                     continue;
 
-                throw new EnumeratorCompositing(r.Name);
+                throw new EnumeratorCompositing(ban.Reason);
             }
         }
     }

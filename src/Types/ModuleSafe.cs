@@ -8,19 +8,19 @@ namespace MySql.Data.Types
     using System.Data;
 
     /// <summary>
-    /// A bot (or, with Templates Idle, a pet) as a room unit shows it: Closed its id, Pressed its
-    /// room, File its name, Max its motto, Web its look, X/Y/Z/Rotation where it stands, Fore its
+    /// A bot (or, with Kind Idle, a pet) as a room unit shows it: Id its id, RoomId its
+    /// room, Name its name, Motto its motto, Look its look, X/Y/Z/Rotation where it stands, Speech its
     /// speech lines (SlimText) and Responses its replies to chat.
     /// </summary>
     public class ModuleSafe
     {
-        public uint Closed;
-        public string File;
-        public ArrayList Fore;
-        public string Max;
-        public uint Pressed;
-        public ConnectCheck Templates;
-        public string Web;
+        public uint Id;
+        public string Name;
+        public ArrayList Speech;
+        public string Motto;
+        public uint RoomId;
+        public ConnectCheck Kind;
+        public string Look;
         public int X;
         public int Y;
         public double Z;
@@ -30,22 +30,22 @@ namespace MySql.Data.Types
         /// <summary>
         /// The first reply one of whose keywords the chat line holds (whatever its case), or null.
         /// </summary>
-        public CertificateQuota Attributes(string text)
+        public CertificateQuota FindResponse(string text)
         {
             string lower = text.ToLower();
-            foreach (CertificateQuota reply in this.Responses)
-                foreach (string keyword in reply.Keywords)
+            foreach (CertificateQuota response in this.Responses)
+                foreach (string keyword in response.Keywords)
                     if (lower.Contains(keyword))
-                        return reply;
+                        return response;
             return null;
         }
 
         /// <summary>
         /// A speech line chosen at random.
         /// </summary>
-        public SlimText Get()
+        public SlimText RandomSpeech()
         {
-            return (SlimText)this.Fore[FlagsIntroducedNavigator.RandomNumber(0, this.Fore.Count - 1)];
+            return (SlimText)this.Speech[FlagsIntroducedNavigator.RandomNumber(0, this.Speech.Count - 1)];
         }
     }
 }

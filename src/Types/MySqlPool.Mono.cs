@@ -224,7 +224,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 safe.FloodCount = 0;
             }
-            if ((span.TotalSeconds < 4) && (safe.FloodCount > 5) && (safe.Bot == null) && !((safe.Bot != null) && (safe.Bot.Templates == ConnectCheck.Trust)))
+            if ((span.TotalSeconds < 4) && (safe.FloodCount > 5) && (safe.Bot == null) && !((safe.Bot != null) && (safe.Bot.Kind == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
                 flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Rank]));

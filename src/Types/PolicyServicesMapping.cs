@@ -110,7 +110,7 @@ namespace MySql.Data.Types
          meetup.AppendBytes( EncodeInt( Timeout.Count ) );
          foreach( ForEnvironment worker in ( Timeout.Clone() as Hashtable ).Values )
          {
-            worker.Get( meetup );
+            worker.Serialize( meetup );
          }
          return meetup;
       }

@@ -143,7 +143,7 @@ namespace MySql.Data.Types
                     DocinfoStackArray pet = FlagsIntroducedNavigator.Game.Catalogue.Expression(row);
                     DataSafe unit = this.AddUnit(0u);
                     unit.Pet = pet;
-                    unit.Bot = new ModuleSafe { Closed = pet.Id, Pressed = this.Id, File = pet.Name, Max = "", Web = pet.GetLook(), Fore = new ArrayList(), Templates = ConnectCheck.Idle };
+                    unit.Bot = new ModuleSafe { Id = pet.Id, RoomId = this.Id, Name = pet.Name, Motto = "", Look = pet.GetLook(), Speech = new ArrayList(), Kind = ConnectCheck.Idle };
                     unit.Ai = new ElementDictionary();
                     unit.Ai.Initialize((int)pet.Id, unit.Id, this.Id);
                     unit.SetPosition(pet.X, pet.Y, pet.Z);
@@ -167,7 +167,7 @@ namespace MySql.Data.Types
                     DataSafe unit = this.AddUnit(0u);
                     unit.Bot = bot;
                     unit.Ai = new ElementDictionary();
-                    unit.Ai.Initialize((int)bot.Closed, unit.Id, this.Id);
+                    unit.Ai.Initialize((int)bot.Id, unit.Id, this.Id);
                     unit.SetPosition(bot.X, bot.Y, bot.Z);
                     unit.Rotation = unit.HeadRotation = bot.Rotation;
                     this.Run(unit.Ai.OnPlaced);

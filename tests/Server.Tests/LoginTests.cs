@@ -77,7 +77,7 @@ public class LoginTests
         uint id = Harness.Account(out string name);
         Harness.Sql("UPDATE users u JOIN user_info i ON i.user_id = u.id SET u.last_ip = 'before', i.login_time = 5 WHERE u.id = @p0", id);
         Harness.Sql("INSERT INTO bans (ban_type, value, reason, expire) VALUES ('user', @p0, 'no', @p1)", name, FlagsIntroducedNavigator.UnixTime() + 3600);
-        FlagsIntroducedNavigator.Game.Bans.Navigate(new LinkEqual(FlagsIntroducedNavigator.Database));
+        FlagsIntroducedNavigator.Game.Bans.Load(new LinkEqual(FlagsIntroducedNavigator.Database));
         using (var client = new Client())
         {
             client.Send<MySql.Data.MySqlClient.Assembly>(name + "-ticket");

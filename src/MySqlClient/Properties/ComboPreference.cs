@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public object GetRoomList(ViewMethod session, int category)
         {
-            object cached = category == -2 ? FlagsIntroducedNavigator.Game.NavigatorCache.a[-2] : null;
+            object cached = category == -2 ? FlagsIntroducedNavigator.Game.NavigatorCache.Cache[-2] : null;
             return cached ?? this.SerializeRoomList(session, category);
         }
 

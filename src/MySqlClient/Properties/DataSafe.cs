@@ -387,9 +387,9 @@ namespace MySql.Data.MySqlClient.Properties
             if (this.Bot != null)
             {
                 AppendNumber(message, Ai.BotId);
-                AppendText(message, Bot.File);
-                AppendText(message, Bot.Max);
-                AppendText(message, Bot.Web);
+                AppendText(message, Bot.Name);
+                AppendText(message, Bot.Motto);
+                AppendText(message, Bot.Look);
                 AppendNumber(message, Id);
                 AppendNumber(message, this.X);
                 AppendNumber(message, Y);
@@ -398,12 +398,12 @@ namespace MySql.Data.MySqlClient.Properties
                 AppendText(message, Z.ToString().Replace(',', '.'));
                 AppendNumber(message, 4);
 
-                if (Bot.Templates != ConnectCheck.Idle)
+                if (Bot.Kind != ConnectCheck.Idle)
                     AppendNumber(message, 3);
                 else
                     AppendNumber(message, 2);
 
-                if (Bot.Templates == ConnectCheck.Idle)
+                if (Bot.Kind == ConnectCheck.Idle)
                     AppendNumber(message, 0);
                 return;
             }

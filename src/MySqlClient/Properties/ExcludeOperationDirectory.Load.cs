@@ -15,10 +15,10 @@ namespace MySql.Data.MySqlClient.Properties
         {
             Dictionary<uint, ModuleSafe> bots = new Dictionary<uint, ModuleSafe>();
             foreach (DataRow row in link.GetTable("SELECT id, room_id, name, motto, look, x, y, z, rotation FROM bots").Rows)
-                bots[(uint)row[0]] = new ModuleSafe { Closed = (uint)row[0], Pressed = (uint)row[1], File = (string)row[2], Max = (string)row[3], Web = (string)row[4], X = (int)row[5], Y = (int)row[6], Z = (double)row[7], Rotation = (int)row[8], Fore = new ArrayList() };
+                bots[(uint)row[0]] = new ModuleSafe { Id = (uint)row[0], RoomId = (uint)row[1], Name = (string)row[2], Motto = (string)row[3], Look = (string)row[4], X = (int)row[5], Y = (int)row[6], Z = (double)row[7], Rotation = (int)row[8], Speech = new ArrayList() };
             foreach (DataRow row in link.GetTable("SELECT id, bot_id, text, shout FROM bot_speech ORDER BY id").Rows)
                 if (bots.ContainsKey((uint)row[1]))
-                    bots[(uint)row[1]].Fore.Add(new SlimText((string)row[2], row[3].ToString() == ToolTray.Isolation, (uint)row[0]));
+                    bots[(uint)row[1]].Speech.Add(new SlimText((string)row[2], row[3].ToString() == ToolTray.Isolation, (uint)row[0]));
             foreach (DataRow row in link.GetTable("SELECT bot_id, keywords, response, response_type, serve_id FROM bot_responses ORDER BY id").Rows)
             {
                 if (!bots.ContainsKey((uint)row[0]))

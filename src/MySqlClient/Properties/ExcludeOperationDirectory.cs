@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 foreach (ModuleSafe bot in Bots)
                 {
-                    if (bot.Pressed == roomId)
+                    if (bot.RoomId == roomId)
                     {
                         result.Add(bot);
                     }
@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient.Properties
                 ModuleSafe found;
                 foreach (ModuleSafe bot in Bots)
                 {
-                    if ((found = bot).Closed == botId)
+                    if ((found = bot).Id == botId)
                     {
                         return found;
                     }
