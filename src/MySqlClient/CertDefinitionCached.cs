@@ -60,7 +60,7 @@ namespace MySql.Data.MySqlClient
 			Top = ArgsEnumerator.Builder;
 			Enc = ArgsEnumerator.Builder;
 			UnitCountdowns = new Dictionary<DataSafe, int>();
-			Definition = FlagsIntroducedNavigator.Game.Definitions.Length(definitionId);
+			Definition = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(definitionId);
 			Room = room;
 			// A missing definition is reported, and the item is built no further.
 			if (GetDefinition() == null) { BarElement.Error(KeyFunc.Registration + definitionId); return; }
@@ -620,7 +620,7 @@ namespace MySql.Data.MySqlClient
 		public ManifestNamesSignature GetDefinition()
 		{
 			if (Definition == null)
-				Definition = FlagsIntroducedNavigator.Game.Definitions.Length(DefinitionId);
+				Definition = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(DefinitionId);
 			return Definition;
 		}
 		/// <summary>

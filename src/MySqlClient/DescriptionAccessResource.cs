@@ -13,9 +13,9 @@ namespace MySql.Data.MySqlClient
         public List<TaskPrompting> Certsignature = new List<TaskPrompting>();
         public bool CanSell(EffectsQuoter item)
         {
-            if (FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).CanTrade)
+            if (FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).CanTrade)
             {
-                return FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).CanSell;
+                return FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).CanSell;
             }
             else
             {

@@ -16,7 +16,7 @@ namespace MySql.Data.MySqlClient
 			Id = id;
 			DefinitionId = definitionId;
 			ExtraData = extraData;
-			Definition = FlagsIntroducedNavigator.Game.Definitions.Length(DefinitionId);
+			Definition = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(DefinitionId);
 		}
 
 		public void Serialize(EnumSmtp message, bool rgb)

@@ -46,7 +46,7 @@ namespace MySql.Data.MySqlClient
                 Game.LoadSettings(link);
                 Game.Ranks.Load(link);
                 ActiveNamesItem.Load(link);
-                Game.Definitions.Validate(link);
+                Game.Definitions.Load(link);
                 Game.Rooms.LoadModels(link);
                 NmlistviewType.Load(link);
                 Game.Bans.Load(link);
@@ -61,7 +61,7 @@ namespace MySql.Data.MySqlClient
             Game.Rooms.LoadRoomList();
             Game.NavigatorCache = new Key();
             Game.Rewards = new TrackEntryMask();
-            Game.Rewards.Count.Start();
+            Game.Rewards.Thread.Start();
             Listener = new TextData(Settings.Values["game.host"], int.Parse(Settings.Values["game.port"]), new ExceptionAssembly());
             Listener.Begin();
         }

@@ -90,7 +90,7 @@ namespace MySql.Data.MySqlClient
                 this.Items.Clear();
                 foreach (System.Data.DataRow row in table.Rows)
                     // An item whose definition is unknown is left out of the inventory, as out of a room.
-                    if (FlagsIntroducedNavigator.Game.Definitions.Length((uint) row[1]) != null)
+                    if (FlagsIntroducedNavigator.Game.Definitions.GetDefinition((uint) row[1]) != null)
                         this.Items.Add(new EffectsQuoter((uint) row[0], (uint) row[1], (string) row[2]));
             }
             if (send)

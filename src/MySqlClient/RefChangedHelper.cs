@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
 
         foreach (CollectionName item in items)
         {
-          string name = FlagsIntroducedNavigator.Game.Definitions.Length(item.Asn).Type.ToString().ToLower();
+          string name = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.Asn).Type.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
           message.AppendRawText(name, FlagsIntroducedNavigator.Encoding);
           message.Body.Add(2);

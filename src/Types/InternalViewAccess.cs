@@ -43,7 +43,7 @@ namespace MySql.Data.Types
       if((statement = file.User.Inventory.GetItem(value)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Game.Definitions.Length(statement.DefinitionId).Interaction.ToLower();
+      string envpText = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(statement.DefinitionId).Interaction.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.ItemsAllowed(TypeVardescAttribute.Close) < 1)
       {

@@ -133,7 +133,7 @@ namespace MySql.Data.Types
                 foreach (DataRow row in link.GetTable("SELECT id, furniture_id, extra_data, x, y, z, rotation, wall_position FROM items WHERE room_id = @room").Rows)
                 {
                     // An item whose definition is unknown is left out of the room.
-                    if (FlagsIntroducedNavigator.Game.Definitions.Length((uint)row[1]) == null)
+                    if (FlagsIntroducedNavigator.Game.Definitions.GetDefinition((uint)row[1]) == null)
                         continue;
                     CertDefinitionCached item = new CertDefinitionCached((uint)row[0], this.Id, (uint)row[1], (string)row[2], (int)row[3], (int)row[4], (double)row[5], (int)row[6], (string)row[7], this);
                     (item.IsWallItem ? this.WallItems : this.FloorItems).Add(item);

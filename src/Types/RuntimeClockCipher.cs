@@ -54,7 +54,7 @@ namespace MySql.Data.Types
 
         public ManifestNamesSignature Defined()
         {
-            return FlagsIntroducedNavigator.Game.Definitions.Length(this.Definition);
+            return FlagsIntroducedNavigator.Game.Definitions.GetDefinition(this.Definition);
         }
     }
 }

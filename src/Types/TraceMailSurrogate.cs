@@ -132,11 +132,11 @@ namespace MySql.Data.Types
               foreach ( EffectsQuoter item in view.Items )
               {
                 message.AppendBytes( EncodeWireInt( ( int ) item.Id ) );
-                string kind = FlagsIntroducedNavigator.Game.Definitions.Length( item.DefinitionId ).Type.ToString().ToLower();
+                string kind = FlagsIntroducedNavigator.Game.Definitions.GetDefinition( item.DefinitionId ).Type.ToString().ToLower();
                 message.AppendRawText( kind, FlagsIntroducedNavigator.Encoding );
                 message.Body.Add( 2 );
                 message.AppendBytes( EncodeWireInt( ( int ) item.Id ) );
-                message.AppendBytes( EncodeWireInt( FlagsIntroducedNavigator.Game.Definitions.Length( item.DefinitionId ).SpriteId ) );
+                message.AppendBytes( EncodeWireInt( FlagsIntroducedNavigator.Game.Definitions.GetDefinition( item.DefinitionId ).SpriteId ) );
                 message.AppendBoolean( true );
                 message.AppendBoolean( true );
                 message.AppendRawText( ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding );
@@ -145,7 +145,7 @@ namespace MySql.Data.Types
                 message.AppendBoolean( false );
                 message.AppendBoolean( false );
                 // Items whose kind is 's' get one extra trailing -1 value in their entry.
-                if ( FlagsIntroducedNavigator.Game.Definitions.Length( item.DefinitionId ).Type == 's' )
+                if ( FlagsIntroducedNavigator.Game.Definitions.GetDefinition( item.DefinitionId ).Type == 's' )
                 {
                   message.AppendBytes( EncodeWireInt( -1 ) );
                 }

@@ -7,11 +7,11 @@ namespace MySql.Data.Types
     public partial class TrackEntryMask
     {
         /// <summary>
-        /// Once a second, pays every logged-in user whose reward is due, until Lib is cleared.
+        /// Once a second, pays every logged-in user whose reward is due, until IsRunning is cleared.
         /// </summary>
-        public void Get()
+        public void Run()
         {
-            while (this.Lib)
+            while (this.IsRunning)
             {
                 ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Sessions;
                 for (int i = 0; sessions != null && i < sessions.Slots.Length; i++)
@@ -19,8 +19,8 @@ namespace MySql.Data.Types
                     ViewMethod session = sessions.Slots[i];
                     try
                     {
-                        if (session != null && session.User != null && this.Save(session))
-                            this.Remove(session);
+                        if (session != null && session.User != null && this.IsDue(session))
+                            this.Pay(session);
                     }
                     catch (System.Exception ex)
                     {

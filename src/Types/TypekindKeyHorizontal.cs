@@ -28,7 +28,7 @@ namespace MySql.Data.Types
       }
 
       MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-      if (!owner.Definitions.Length(item.DefinitionId).CanTrade)
+      if (!owner.Definitions.GetDefinition(item.DefinitionId).CanTrade)
       {
         return;
       }
@@ -55,14 +55,14 @@ namespace MySql.Data.Types
       int multiplier = 1;
       owner = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
-      if (owner.Definitions.Length(item.DefinitionId).Type == 'i')
+      if (owner.Definitions.GetDefinition(item.DefinitionId).Type == 'i')
       {
         multiplier++;
       }
 
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
       {
-        object stream = FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).Stream;
+        object stream = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).Stream;
         link.Command.Parameters.Add(new MySqlParameter(AssemblyNodeCollection.Apmstandby, stream));
 
         link.Command.Parameters.Add(new MySqlParameter(IdentityMetadataBase.Light, item.ExtraData));
@@ -80,7 +80,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           total,
           TypeManagedMap.Flag,
-          FlagsIntroducedNavigator.Game.Definitions.Length(item.DefinitionId).SpriteId,
+          FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).SpriteId,
           AttributeServerWritten.TypeAssign,
           multiplier,
           AttributeServerWritten.TypeAssign,

@@ -18,7 +18,7 @@ namespace MySql.Data.Types
             Hashtable items = new Hashtable();
             foreach (DataRow row in link.GetTable("SELECT id, page_id, furniture_id, name, cost_credits, cost_activity_points, amount FROM catalog_items ORDER BY id").Rows)
             {
-                if (FlagsIntroducedNavigator.Game.Definitions.Length((uint) row[2]) != null)
+                if (FlagsIntroducedNavigator.Game.Definitions.GetDefinition((uint) row[2]) != null)
                     items[(uint) row[0]] = new RuntimeClockCipher((uint) row[0], (int) row[1], (uint) row[2], (string) row[3], (int) row[4], (int) row[5], (int) row[6]);
             }
             Dictionary<int, ReferenceInformation> pages = new Dictionary<int, ReferenceInformation>();

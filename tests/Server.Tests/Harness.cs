@@ -94,7 +94,7 @@ public static class Harness
     public static void Definitions()
     {
         using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
-            FlagsIntroducedNavigator.Game.Definitions.Validate(link);
+            FlagsIntroducedNavigator.Game.Definitions.Load(link);
     }
 
     /// <summary>The loaded room of that id, or null.</summary>

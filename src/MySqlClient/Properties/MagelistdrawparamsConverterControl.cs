@@ -74,7 +74,7 @@ namespace MySql.Data.MySqlClient.Properties
             // be reached.
             if (this.Rewards != null)
             {
-                this.Rewards.Lib = false;
+                this.Rewards.IsRunning = false;
             }
             this.Sessions = null;
             this.Bans = null;
