@@ -50,7 +50,7 @@ namespace MySql.Data.MySqlClient
             foreach (uint id in user.CompletedQuestIds)
             {
                 AccessibleKey quest = this.GetQuest(id);
-                string category = quest == null ? null : quest.Pickup.ToLower();
+                string category = quest == null ? null : quest.Category.ToLower();
                 if (category == HandlerEntry.NetDisableorientation)
                     user.FirstCategoryQuests++;
                 else if (category == ProviderEntryContext.Query)
@@ -75,7 +75,7 @@ namespace MySql.Data.MySqlClient
             TraceFromDrop user = session.User;
             if (quest == null)
                 return;
-            if (user.QuestId == questId && user.QuestProgress < quest.Platform)
+            if (user.QuestId == questId && user.QuestProgress < quest.Goal)
             {
                 session.Send(this.SerializeQuestList(session));
                 return;
@@ -84,7 +84,7 @@ namespace MySql.Data.MySqlClient
             {
                 link.Command.Parameters.AddWithValue("@user", user.Id);
                 link.Command.Parameters.AddWithValue("@quest", questId);
-                link.Command.Parameters.AddWithValue("@reward", quest.Editing);
+                link.Command.Parameters.AddWithValue("@reward", quest.Reward);
                 if (user.QuestId == questId)
                 {
                     link.Execute("INSERT IGNORE INTO user_quests (user_id, quest_id) VALUES (@user, @quest)");
@@ -95,11 +95,11 @@ namespace MySql.Data.MySqlClient
                     user.QuestProgress = 0;
                     this.Counts(user);
                     user.LatestQuestId = questId;
-                    user.ActivityPoints += quest.Editing;
+                    user.ActivityPoints += quest.Reward;
                     EnumSmtp done = new EnumSmtp(801u);
-                    quest.Buffers(done, session, true);
+                    quest.Serialize(done, session, true);
                     session.Send(done);
-                    user.UpdateActivityPoints(true, quest.Editing);
+                    user.UpdateActivityPoints(true, quest.Reward);
                 }
                 else
                 {
@@ -125,7 +125,7 @@ namespace MySql.Data.MySqlClient
                 if (quest == null)
                     quest = this.GetQuest(this.GetQuestId(done - 1, category));
                 if (quest != null)
-                    quest.Buffers(message, session, false);
+                    quest.Serialize(message, session, false);
                 else
                     AccessibleKey.Blank(message, category);
             }

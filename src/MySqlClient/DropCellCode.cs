@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient
             int count = 0;
             foreach (var quest in Quests)
             {
-                if (quest.Pickup == category)
+                if (quest.Category == category)
                 {
                     count++;
                 }
@@ -38,9 +38,9 @@ namespace MySql.Data.MySqlClient
             foreach (var quest in Quests)
             {
                 // Connections is compared one-based against the zero-based index argument.
-                if (quest.Pickup == category && quest.Connections == (index + 1))
+                if (quest.Category == category && quest.SeriesNumber == (index + 1))
                 {
-                    return quest.Column;
+                    return quest.Id;
                 }
             }
             // 0 means no match, which cannot be told apart from a real Column of 0.
@@ -66,7 +66,7 @@ namespace MySql.Data.MySqlClient
             // Returns the first entry with that Column, or null if there is none.
             foreach (var quest in Quests)
             {
-                if (quest.Column == id)
+                if (quest.Id == id)
                 {
                     return quest;
                 }

@@ -10,12 +10,12 @@ namespace MySql.Data.Types
 	{
 		#region Fields
 
-		public readonly uint Column;
-		public int Platform;
-		public int Connections;
-		public string Pickup;
-		public string Empty;
-		public int Editing;
+		public readonly uint Id;
+		public int Goal;
+		public int SeriesNumber;
+		public string Category;
+		public string Data;
+		public int Reward;
 
 		private const byte StringEnd = 2;
 
@@ -23,54 +23,54 @@ namespace MySql.Data.Types
 
 		#region Constructors
 
-		public AccessibleKey(uint modules, string typeBoolean, string @byte, int value, int start, int types)
+		public AccessibleKey(uint id, string category, string data, int goal, int seriesNumber, int reward)
 		{
-			Column = modules;
-			Pickup = typeBoolean;
-			Empty = @byte;
-			Platform = value;
-			Connections = start;
-			Editing = types;
+			Id = id;
+			Category = category;
+			Data = data;
+			Goal = goal;
+			SeriesNumber = seriesNumber;
+			Reward = reward;
 		}
 
 		#endregion Constructors
 
 		#region Methods
 
-		public void Buffers(EnumSmtp key, ViewMethod @default, bool signature)
+		public void Serialize(EnumSmtp message, ViewMethod session, bool forceDetails)
 		{
-			WriteString(key, Pickup);
+			WriteString(message, Category);
 
-			// Count sent is one lower when Column is not in NameChar.
-			if (@default.User.CompletedQuestIds.Contains(Column))
-				key.AppendBytes(EncodeNumber(Connections));
+			// Count sent is one lower when Id is not in NameChar.
+			if (session.User.CompletedQuestIds.Contains(Id))
+				message.AppendBytes(EncodeNumber(SeriesNumber));
 			else
-				key.AppendBytes(EncodeNumber(Connections - 1));
+				message.AppendBytes(EncodeNumber(SeriesNumber - 1));
 
-			key.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup)));
+			message.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.Quests.CountInCategory(Category)));
 
-			// Full details are written when the flag count differs from Connections, Column is not
+			// Full details are written when the flag count differs from SeriesNumber, Id is not
 			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
-			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Pickup) != Connections || !@default.User.CompletedQuestIds.Contains(Column) || signature)
+			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Category) != SeriesNumber || !session.User.CompletedQuestIds.Contains(Id) || forceDetails)
 			{
-				key.AppendBoolean(false);
-				key.AppendBytes(EncodeNumber((int)Column));
-				key.AppendBoolean(@default.User.QuestId == Column);
+				message.AppendBoolean(false);
+				message.AppendBytes(EncodeNumber((int)Id));
+				message.AppendBoolean(session.User.QuestId == Id);
 
 				// Text starting with Error.Ready is swapped for TextAssembly.File.
-				string text = Empty.StartsWith(Error.Ready) ? TextAssembly.File : Empty;
-				WriteString(key, text);
-				WriteString(key, Instantiation.Name);
-				key.AppendBytes(EncodeNumber(Editing));
-				WriteString(key, Empty.Replace(DelegateEncodedData.State, ArgsEnumerator.Builder));
-				key.AppendBytes(EncodeNumber(@default.User.QuestProgress));
-				key.AppendBytes(EncodeNumber(Platform));
-				key.AppendBytes(EncodeNumber(0));
+				string text = Data.StartsWith(Error.Ready) ? TextAssembly.File : Data;
+				WriteString(message, text);
+				WriteString(message, Instantiation.Name);
+				message.AppendBytes(EncodeNumber(Reward));
+				WriteString(message, Data.Replace(DelegateEncodedData.State, ArgsEnumerator.Builder));
+				message.AppendBytes(EncodeNumber(session.User.QuestProgress));
+				message.AppendBytes(EncodeNumber(Goal));
+				message.AppendBytes(EncodeNumber(0));
 			}
 			else
 			{
-				BlankRecord(key);
+				BlankRecord(message);
 			}
 		}
 
@@ -78,35 +78,35 @@ namespace MySql.Data.Types
 		/// The entry of a category without quests: its name, none done of none, and the fixed
 		/// blank record.
 		/// </summary>
-		public static void Blank(EnumSmtp key, string category)
+		public static void Blank(EnumSmtp message, string category)
 		{
-			WriteString(key, category);
-			key.AppendBytes(EncodeNumber(0));
-			key.AppendBytes(EncodeNumber(0));
-			BlankRecord(key);
+			WriteString(message, category);
+			message.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
+			BlankRecord(message);
 		}
 
-		private static void BlankRecord(EnumSmtp key)
+		private static void BlankRecord(EnumSmtp message)
 		{
-			key.AppendBytes(EncodeNumber(0));
-			key.AppendBytes(EncodeNumber(0));
-			key.AppendBytes(EncodeNumber(0));
-			WriteString(key, ArgsEnumerator.Builder);
-			WriteString(key, ArgsEnumerator.Builder);
-			key.AppendBytes(EncodeNumber(0));
-			WriteString(key, ArgsEnumerator.Builder);
-			key.AppendBytes(EncodeNumber(0));
-			key.AppendBytes(EncodeNumber(0));
-			key.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
+			WriteString(message, ArgsEnumerator.Builder);
+			WriteString(message, ArgsEnumerator.Builder);
+			message.AppendBytes(EncodeNumber(0));
+			WriteString(message, ArgsEnumerator.Builder);
+			message.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
+			message.AppendBytes(EncodeNumber(0));
 		}
 
 		/// <summary>
 		/// Every string is followed by the StringEnd byte, which separates fields.
 		/// </summary>
-		private static void WriteString(EnumSmtp target, string text)
+		private static void WriteString(EnumSmtp message, string text)
 		{
-			target.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-			target.Body.Add(StringEnd);
+			message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+			message.Body.Add(StringEnd);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace MySql.Data.MySqlClient.Properties
         public void Handle(ViewMethod session, NumberEventHost request)
         {
             DropCellCode quests = FlagsIntroducedNavigator.Game.Quests;
-            string category = quests.GetQuest(session.User.LatestQuestId)?.Pickup.ToLower();
+            string category = quests.GetQuest(session.User.LatestQuestId)?.Category.ToLower();
             int completed = 0;
 
             if (category != null)
