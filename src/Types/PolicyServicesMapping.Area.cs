@@ -17,7 +17,7 @@ namespace MySql.Data.Types
             List<RefreshWrapper> changed = new List<RefreshWrapper>();
             foreach (RefreshWrapper friend in (Unbound.Clone() as Hashtable).Values)
             {
-                if (friend.Calg)
+                if (friend.HasChanged)
                 {
                     changed.Add(friend);
                 }
@@ -28,8 +28,8 @@ namespace MySql.Data.Types
             foreach (RefreshWrapper friend in changed)
             {
                 update.AppendInt(0);
-                friend.Signature(update, true);
-                friend.Calg = false;
+                friend.Serialize(update, true);
+                friend.HasChanged = false;
             }
             return update;
         }

@@ -47,9 +47,9 @@ namespace MySql.Data.Types
                                                                 train[ ResultSoap                  .Count ] as string    ,
                                                                 train[ UnloadedRequestNative       .TypeNet] as string    ,
                                                                 train[ UnsafeVersion               .Reset ] as string   )
-                                                         { Calg = true };
+                                                         { HasChanged = true };
             // Hashtable.Add throws if this id is already a key.
-            Unbound.Add( sorter.Item, sorter );
+            Unbound.Add( sorter.UserId, sorter );
             PolicyServicesMapping file = this;
             FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( file.Area() );
          }
@@ -97,7 +97,7 @@ namespace MySql.Data.Types
          // built.
          foreach( RefreshWrapper policy in ( Unbound.Clone() as Hashtable ).Values )
          {
-            policy.Signature( queue, false );
+            policy.Serialize( queue, false );
          }
          return queue;
       }
@@ -124,7 +124,7 @@ namespace MySql.Data.Types
             try
             {
                ViewMethod Item;
-               if( ( Item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( remote.Item ) ) != null
+               if( ( Item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( remote.UserId ) ) != null
                &&  Item.User                                                                                                              != null
                &&  Item.User.Messenger                                                                                               != null )
                {
@@ -133,9 +133,9 @@ namespace MySql.Data.Types
                   {
                      // This marks this user as updated in that friend's list; the friend is sent
                      // the rebuilt list only when evt is true.
-                     if( unlock.Item == this.Not )
+                     if( unlock.UserId == this.Not )
                      {
-                        unlock.Calg = true;
+                        unlock.HasChanged = true;
                         break;
                      }
                   }

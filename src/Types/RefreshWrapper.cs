@@ -9,36 +9,36 @@ namespace MySql.Data.Types
     using System.Security.Cryptography.X509Certificates;
 
     /// <summary>
-    /// One friend entry written into a client message; Calg always starts false.
+    /// One friend entry written into a client message; HasChanged always starts false.
     /// </summary>
     public class RefreshWrapper
     {
-        public bool Calg;
-        public string Consumer;
+        public bool HasChanged;
+        public string Name;
         public string Neutral;
-        public string String;
+        public string Motto;
         public string Accelerations;
-        public uint Item;
+        public uint UserId;
 
-        public RefreshWrapper(uint value, string current, string @class, string valueFile, string gradient)
+        public RefreshWrapper(uint userId, string name, string @class, string motto, string gradient)
         {
-            this.Item = value;
-            this.Consumer = current;
+            this.UserId = userId;
+            this.Name = name;
             this.Neutral = @class;
-            this.String = valueFile;
+            this.Motto = motto;
             this.Accelerations = gradient;
-            this.Calg = false;
+            this.HasChanged = false;
         }
 
         /// <summary>
-        /// Writes Item as a variable-length number, then the friend's strings and flags; asUpdate
+        /// Writes UserId as a variable-length number, then the friend's strings and flags; asUpdate
         /// picks which of two field orders is used.
         /// </summary>
-        public void Signature(EnumSmtp source, bool challenge)
+        public void Serialize(EnumSmtp message, bool asUpdate)
         {
-            // Item values above int.MaxValue wrap to negative and are encoded with the sign bit
+            // UserId values above int.MaxValue wrap to negative and are encoded with the sign bit
             // set.
-            int value = (int) this.Item;
+            int value = (int) this.UserId;
             byte[] data = new byte[6];
             int position = 0;
             int length = 1;
@@ -66,68 +66,68 @@ namespace MySql.Data.Types
             {
                 encoded[i] = data[i];
             }
-            source.AppendBytes(encoded);
-            source.AppendRawText(this.Consumer, FlagsIntroducedNavigator.Encoding);
+            message.AppendBytes(encoded);
+            message.AppendRawText(this.Name, FlagsIntroducedNavigator.Encoding);
             // Each string is followed by Block.Add(2), which appears after every Invoke call.
-            source.Body.Add(2);
+            message.Body.Add(2);
 
-            if (challenge)
+            if (asUpdate)
             {
-                source.AppendRawText(this.String, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                bool flag = this.Get();
-                source.AppendBoolean(flag);
+                message.AppendRawText(this.Motto, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                bool online = this.IsOnline();
+                message.AppendBoolean(online);
                 // The second flag can only be true when the first one is.
-                source.AppendBoolean(flag && this.Resolve());
-                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendBoolean(false);
-                source.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
+                message.AppendBoolean(online && this.IsInRoom());
+                message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendBoolean(false);
+                message.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
             }
             else
             {
-                source.AppendBoolean(true);
-                bool flag = this.Get();
-                source.AppendBoolean(flag);
-                source.AppendBoolean(flag && this.Resolve());
-                source.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendBoolean(false);
-                source.AppendRawText(this.String, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
-                source.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-                source.Body.Add(2);
+                message.AppendBoolean(true);
+                bool flag = this.IsOnline();
+                message.AppendBoolean(flag);
+                message.AppendBoolean(flag && this.IsInRoom());
+                message.AppendRawText(this.Neutral, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendBoolean(false);
+                message.AppendRawText(this.Motto, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendRawText(this.Accelerations, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
+                message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+                message.Body.Add(2);
             }
         }
 
         [SpecialName]
-        public bool Get()
+        public bool IsOnline()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
+            ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
             // Returns false when the session, its Ignore value, or the Preference is missing.
-            if ((item == null) || ((item.User == null) || item.User.Messenger == null))
+            if ((session == null) || ((session.User == null) || session.User.Messenger == null))
             {
                 return false;
             }
-            return !item.User.Messenger.Allow;
+            return !session.User.Messenger.Allow;
         }
 
         [SpecialName]
-        public bool Resolve()
+        public bool IsInRoom()
         {
-            ViewMethod item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.Item);
-            // Unlike Get, Ignore is not null-checked here; Resolve is only reached when Get
+            ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
+            // Unlike IsOnline, Ignore is not null-checked here; IsInRoom is only reached when IsOnline
             // returned true.
-            if ((item == null) || (item.User.RoomId < 1))
+            if ((session == null) || (session.User.RoomId < 1))
             {
                 return false;
             }

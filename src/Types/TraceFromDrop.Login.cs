@@ -58,7 +58,7 @@ namespace MySql.Data.Types
             foreach (DataRow friend in data.Friends.Rows)
             {
                 RefreshWrapper entry = new RefreshWrapper((uint) friend[0], (string) friend[1], (string) friend[2], (string) friend[3], (string) friend[4]);
-                this.Messenger.Unbound[entry.Item] = entry;
+                this.Messenger.Unbound[entry.UserId] = entry;
             }
             foreach (DataRow request in data.FriendRequests.Rows)
                 this.Messenger.Timeout[(uint) request[0]] = new ForEnvironment((uint) request[0], (string) request[1], (string) request[2]);

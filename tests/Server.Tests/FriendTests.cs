@@ -77,7 +77,7 @@ public class FriendTests
         cb.Send<RequestOffset>();
         Assert.NotNull(cb.Receive(RightHandle.HeightmapMessage));
         cb.Send<TypeDomain>();
-        ca.Until(() => cb.Session.User.RoomId == 0 && ((RefreshWrapper)ca.Session.User.Messenger.Unbound[b]).Calg);
+        ca.Until(() => cb.Session.User.RoomId == 0 && ((RefreshWrapper)ca.Session.User.Messenger.Unbound[b]).HasChanged);
         ca.Send<ErrorCompletedXml>();
         update = ca.Receive(13);
         Assert.Equal(1, Changed(update));
