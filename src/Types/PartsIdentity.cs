@@ -7,50 +7,50 @@ namespace MySql.Data.Types
 {
 	public class PartsIdentity
 	{
-		public double		Virtual;
-		public VarflagsFlags  Panel;
-		public int			Both;
-		public int			Fadf;
-		public string	Window;
-		public string		Gwl;
-		public string		Hot;
-		public string		Blob;
-		public string Result;
-		public uint Signature;
-		public uint Form;
-		public uint		Type;
-		public uint		Complete;
-		public uint Appearance;
+		public double		Time;
+		public VarflagsFlags  Status;
+		public int			Score;
+		public int			Category;
+		public string	Message;
+		public string		RoomName;
+		public string		SenderName;
+		public string		ReportedName;
+		public string ModeratorName;
+		public uint Id;
+		public uint SenderId;
+		public uint		ReportedId;
+		public uint		ModeratorId;
+		public uint RoomId;
 
-		public PartsIdentity(uint sender, int url, int token, uint obj, uint guid, string comparer, uint callback, string level, double @get, uint rect)
+		public PartsIdentity(uint id, int score, int category, uint senderId, uint reportedId, string message, uint roomId, string roomName, double time, uint moderatorId)
 		{
-			this.Signature = sender;
-			this.Both = url;
-			this.Fadf = token;
-			this.Panel = VarflagsFlags.Changed;
-			this.Form = obj;
-			this.Type = guid;
-			this.Complete = 0;
-			this.Window = comparer;
-			this.Appearance = callback;
-			this.Gwl = level;
-			this.Virtual = @get;
-			this.Hot = FlagsIntroducedNavigator.Game.Sessions.GetUserName(obj);
-			this.Blob = FlagsIntroducedNavigator.Game.Sessions.GetUserName(guid);
-			this.Result = FlagsIntroducedNavigator.Game.Sessions.GetUserName(rect);
+			this.Id = id;
+			this.Score = score;
+			this.Category = category;
+			this.Status = VarflagsFlags.Changed;
+			this.SenderId = senderId;
+			this.ReportedId = reportedId;
+			this.ModeratorId = 0;
+			this.Message = message;
+			this.RoomId = roomId;
+			this.RoomName = roomName;
+			this.Time = time;
+			this.SenderName = FlagsIntroducedNavigator.Game.Sessions.GetUserName(senderId);
+			this.ReportedName = FlagsIntroducedNavigator.Game.Sessions.GetUserName(reportedId);
+			this.ModeratorName = FlagsIntroducedNavigator.Game.Sessions.GetUserName(moderatorId);
 		}
 
-		public void Concede(uint msg,bool striping)
+		public void Pick(uint moderatorId,bool save)
 		{
 			// The state, handler and handler's name are set in memory first, whether or not the
 			// database write follows.
-			this.Panel = VarflagsFlags.Sizenesw;
-			this.Complete = msg;
-			this.Result = FlagsIntroducedNavigator.Game.Sessions.GetUserName(msg);
-			if (striping)
+			this.Status = VarflagsFlags.Sizenesw;
+			this.ModeratorId = moderatorId;
+			this.ModeratorName = FlagsIntroducedNavigator.Game.Sessions.GetUserName(moderatorId);
+			if (save)
 			{
-				using(LinkEqual bidlistPolicy = new LinkEqual(FlagsIntroducedNavigator.Database))
-					bidlistPolicy.Execute(ByteRaw.Consumer +  msg+ PolicyVersioning.Token + Signature + DataParameter.Link);
+				using(LinkEqual db = new LinkEqual(FlagsIntroducedNavigator.Database))
+					db.Execute(ByteRaw.Consumer +  moderatorId+ PolicyVersioning.Token + Id + DataParameter.Link);
 			}
 		}
 
@@ -58,33 +58,33 @@ namespace MySql.Data.Types
 		/// Fields are written in a fixed order that clients read by position, so do not reorder
 		/// them. State is 1 for Changed, 2 for Sizenesw and 0 otherwise.
 		/// </summary>
-		public EnumSmtp Margin()
+		public EnumSmtp Serialize()
 		{
 			EnumSmtp message = new EnumSmtp(530);
 			int state = 0;
-			if (this.Panel == VarflagsFlags.Changed)
+			if (this.Status == VarflagsFlags.Changed)
 			{
 				state = 1;
 			}
-			else if (this.Panel == VarflagsFlags.Sizenesw)
+			else if (this.Status == VarflagsFlags.Sizenesw)
 			{
 				state = 2;
 			}
-			AddNumber(message, (int)this.Signature);
+			AddNumber(message, (int)this.Id);
 			AddNumber(message, state);
 			AddNumber(message, 11);
-			AddNumber(message, this.Fadf);
+			AddNumber(message, this.Category);
 			AddNumber(message, 11);
-			AddNumber(message, this.Both);
-			AddNumber(message, (int)this.Form);
-			AddText(message, this.Hot);
-			AddNumber(message, (int)this.Type);
-			AddText(message, this.Blob);
-			AddNumber(message, (int)this.Complete);
-			AddText(message, this.Result);
-			AddText(message, this.Window);
-			AddNumber(message, (int)this.Appearance);
-			AddText(message, this.Gwl);
+			AddNumber(message, this.Score);
+			AddNumber(message, (int)this.SenderId);
+			AddText(message, this.SenderName);
+			AddNumber(message, (int)this.ReportedId);
+			AddText(message, this.ReportedName);
+			AddNumber(message, (int)this.ModeratorId);
+			AddText(message, this.ModeratorName);
+			AddText(message, this.Message);
+			AddNumber(message, (int)this.RoomId);
+			AddText(message, this.RoomName);
 			return message;
 		}
 

@@ -23,14 +23,14 @@ namespace MySql.Data.MySqlClient.Properties
             PartsIdentity ticket = moderation.GetTicket(ticketId);
             // The message is sent only if the entry exists and its Panel equals
             // VarflagsFlags.Changed.
-            if (ticket == null || ticket.Panel != VarflagsFlags.Changed)
+            if (ticket == null || ticket.Status != VarflagsFlags.Changed)
             {
                 return;
             }
 
-            ticket.Concede(session.User.Id, true);
+            ticket.Pick(session.User.Id, true);
             ParametersPlayGrip sessions = FlagsIntroducedNavigator.Game.Sessions;
-            EnumSmtp message = ticket.Margin();
+            EnumSmtp message = ticket.Serialize();
             string right = CompressedAssemblyButton.Minute;
 
             // Cmdid may hold null slots, which are skipped.

@@ -27,8 +27,8 @@ namespace MySql.Data.MySqlClient.Properties
             {
                 PartsIdentity ticket = new PartsIdentity((uint) row["id"], (int) row["score"], (int) row["category"], (uint) row["sender_id"], (uint) row["reported_id"], (string) row["message"], (uint) row["room_id"], (string) row["room_name"], (double) row["timestamp"], (uint) row["moderator_id"]);
                 if ((string) row["status"] == "picked")
-                    ticket.Concede((uint) row["moderator_id"], false);
-                tickets[ticket.Signature] = ticket;
+                    ticket.Pick((uint) row["moderator_id"], false);
+                tickets[ticket.Id] = ticket;
             }
             this.Tickets = tickets;
         }
@@ -39,7 +39,7 @@ namespace MySql.Data.MySqlClient.Properties
         public EnumSmtp SerializeTicket(uint id)
         {
             PartsIdentity ticket = this.GetTicket(id);
-            return ticket != null ? ticket.Margin() : null;
+            return ticket != null ? ticket.Serialize() : null;
         }
 
         public PartsIdentity GetTicket(uint id)
@@ -91,8 +91,8 @@ namespace MySql.Data.MySqlClient.Properties
         {
             foreach (PartsIdentity ticket in this.Tickets.Values)
             {
-                if (ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed)
-                    ticket.Panel = VarflagsFlags.Closed;
+                if (ticket.SenderId == userId && ticket.Status == VarflagsFlags.Changed)
+                    ticket.Status = VarflagsFlags.Closed;
             }
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
@@ -106,7 +106,7 @@ namespace MySql.Data.MySqlClient.Properties
         /// </summary>
         public bool HasOpenTicket(uint userId)
         {
-            return this.Tickets.Values.Any(ticket => ticket.Form == userId && ticket.Panel == VarflagsFlags.Changed);
+            return this.Tickets.Values.Any(ticket => ticket.SenderId == userId && ticket.Status == VarflagsFlags.Changed);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace MySql.Data.MySqlClient.Properties
             message.AppendInt((int) ((now - (double) row[4]) / 60));
             message.AppendBoolean(row[1].ToString() == ToolTray.Isolation);
             message.AppendInt((int) row[2]);
-            message.AppendInt(this.Tickets.Values.Count(ticket => ticket.Form == userId));
+            message.AppendInt(this.Tickets.Values.Count(ticket => ticket.SenderId == userId));
             return message;
         }
     }
