@@ -126,8 +126,8 @@ namespace MySql.Data.MySqlClient
       MySql.Data.Types.ComponentsArgsEvent help = FlagsIntroducedNavigator.Game.Help;
       MySql.Data.Types.AccessItem item = null;
       // An unknown id sends no reply rather than throwing.
-      if (help.Reorder.ContainsKey(id))
-        item = help.Reorder[id];
+      if (help.Topics.ContainsKey(id))
+        item = help.Topics[id];
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(520U);

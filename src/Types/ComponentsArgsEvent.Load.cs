@@ -7,16 +7,16 @@ namespace MySql.Data.Types
     public partial class ComponentsArgsEvent
     {
         /// <summary>
-        /// Loads the help categories (Stream) and their topics (Reorder, by topic id).
+        /// Loads the help categories (Categories) and their topics (Topics, by topic id).
         /// </summary>
         public void Load(LinkEqual link)
         {
-            this.Stream.Clear();
-            this.Reorder.Clear();
+            this.Categories.Clear();
+            this.Topics.Clear();
             foreach (DataRow row in link.GetTable("SELECT id, caption FROM help_categories ORDER BY id").Rows)
-                this.Stream[(uint) row[0]] = new AttributeCapResource((uint) row[0], (string) row[1]);
+                this.Categories[(uint) row[0]] = new AttributeCapResource((uint) row[0], (string) row[1]);
             foreach (DataRow row in link.GetTable("SELECT id, category_id, title, body FROM help_topics ORDER BY id").Rows)
-                this.Reorder[(uint) (int) row[0]] = new AccessItem { Id = (int) row[0], CategoryId = (uint) row[1], Title = (string) row[2], Body = (string) row[3] };
+                this.Topics[(uint) (int) row[0]] = new AccessItem { Id = (int) row[0], CategoryId = (uint) row[1], Title = (string) row[2], Body = (string) row[3] };
         }
     }
 }

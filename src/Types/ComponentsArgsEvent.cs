@@ -8,29 +8,29 @@ namespace MySql.Data.Types
 {
 	public partial class ComponentsArgsEvent
 	{
-		public Dictionary<uint,Attribute> Stream=new Dictionary<uint,Attribute>();
-		public Dictionary<uint,AccessItem> Reorder=new Dictionary<uint,AccessItem>();
+		public Dictionary<uint,Attribute> Categories=new Dictionary<uint,Attribute>();
+		public Dictionary<uint,AccessItem> Topics=new Dictionary<uint,AccessItem>();
 		public List<AccessItem> Display=new List<AccessItem>();
 		public List<AccessItem> Grid=new List<AccessItem>();
-		public EnumSmtp Value(Attribute options)
+		public EnumSmtp SerializeCategory(Attribute category)
 		{
 			var message=new EnumSmtp(522);
-			message.AppendBytes(EncodeInt((int)options.Id));
+			message.AppendBytes(EncodeInt((int)category.Id));
 			message.AppendRawText(ArgsEnumerator.Builder,FlagsIntroducedNavigator.Encoding);
 			message.Body.Add(2);
-			message.AppendBytes(EncodeInt(Auto(options.Id)));
-			var guard=new InheritanceDownTask(Reorder);
+			message.AppendBytes(EncodeInt(CountTopics(category.Id)));
+			var guard=new InheritanceDownTask(Topics);
 			// A zero timeout means a busy list raises AnchorCryptoFind at once instead of
 			// blocking.
-			if (!Monitor.TryEnter(Reorder,TimeSpan.FromSeconds(0d)))
+			if (!Monitor.TryEnter(Topics,TimeSpan.FromSeconds(0d)))
 				throw new AnchorCryptoFind();
 			try
 			{
-				foreach (var item in Reorder.Values)
+				foreach (var topic in Topics.Values)
 				{
-					if (item.CategoryId!=options.Id) continue;
-					message.AppendBytes(EncodeInt(item.Id));
-					message.AppendRawText(item.Title,FlagsIntroducedNavigator.Encoding);
+					if (topic.CategoryId!=category.Id) continue;
+					message.AppendBytes(EncodeInt(topic.Id));
+					message.AppendRawText(topic.Title,FlagsIntroducedNavigator.Encoding);
 					message.Body.Add(2);
 				}
 			}
@@ -40,43 +40,43 @@ namespace MySql.Data.Types
 			}
 			return message;
 		}
-		public int Auto(uint culture)
+		public int CountTopics(uint categoryId)
 		{
-			var num=0;
-			var guard=new InheritanceDownTask(Reorder);
-			if (!Monitor.TryEnter(Reorder,TimeSpan.FromSeconds(0d)))
+			var count=0;
+			var guard=new InheritanceDownTask(Topics);
+			if (!Monitor.TryEnter(Topics,TimeSpan.FromSeconds(0d)))
 				throw new AnchorCryptoFind();
 			try
 			{
-				foreach (var item in Reorder.Values)
+				foreach (var topic in Topics.Values)
 				{
-					if (item.CategoryId==culture)
-						num++;
+					if (topic.CategoryId==categoryId)
+						count++;
 				}
 			}
 			finally
 			{
 				guard.Dispose();
 			}
-			return num;
+			return count;
 		}
-		public EnumSmtp Transform()
+		public EnumSmtp SerializeCategories()
 		{
 			var message=new EnumSmtp(519);
-			message.AppendBytes(EncodeInt(Stream.Count));
-			var guard=new InheritanceDownTask(Stream);
-			if (!Monitor.TryEnter(Stream,TimeSpan.FromSeconds(0d)))
+			message.AppendBytes(EncodeInt(Categories.Count));
+			var guard=new InheritanceDownTask(Categories);
+			if (!Monitor.TryEnter(Categories,TimeSpan.FromSeconds(0d)))
 				throw new AnchorCryptoFind();
 			try
 			{
-				foreach (var attribute in Stream.Values)
+				foreach (var category in Categories.Values)
 				{
-					message.AppendBytes(EncodeInt((int)attribute.Id));
-					message.AppendRawText(attribute.Name,FlagsIntroducedNavigator.Encoding);
+					message.AppendBytes(EncodeInt((int)category.Id));
+					message.AppendRawText(category.Name,FlagsIntroducedNavigator.Encoding);
 					message.Body.Add(2);
-					// This locks Reorder while Stream is held, so either list being busy fails the
+					// This locks Topics while Categories is held, so either list being busy fails the
 					// whole message.
-					message.AppendBytes(EncodeInt(Auto(attribute.Id)));
+					message.AppendBytes(EncodeInt(CountTopics(category.Id)));
 				}
 			}
 			finally

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
 		public void Handle(ViewMethod session, NumberEventHost request)
 		{
 			// Replies to the requester only, with a packet built by Help.
-			session.Send(FlagsIntroducedNavigator.Game.Help.Transform());
+			session.Send(FlagsIntroducedNavigator.Game.Help.SerializeCategories());
 		}
 
 		public ObjectCategoryVerb()
