@@ -9,18 +9,18 @@ namespace MySql.Data.Types
   /// </summary>
   public class CasingBuilt : ArrayInternalElement
   {
-    public override void OnPlace(ViewMethod @internal, CertDefinitionCached evt)
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnRemove(ViewMethod header, CertDefinitionCached iar)
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnUse(ViewMethod count, CertDefinitionCached provider, int modifiers, bool name)
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
     {
       // Only sends when the flag is set. Otherwise the call does nothing.
-      if (!name)
+      if (!hasRights)
         return;
       // Three zero fields come first, then the SetDraw length, the item id and the Entries text.
       // Clients read them in that order.
@@ -28,11 +28,11 @@ namespace MySql.Data.Types
       message.AppendBytes(EncodeWireInt(0));
       message.AppendBytes(EncodeWireInt(0));
       message.AppendBytes(EncodeWireInt(0));
-      message.AppendBytes(EncodeWireInt(provider.GetDefinition().SpriteId));
-      message.AppendBytes(EncodeWireInt((int) provider.Id));
-      string entries = provider.Entries;
+      message.AppendBytes(EncodeWireInt(item.GetDefinition().SpriteId));
+      message.AppendBytes(EncodeWireInt((int) item.Id));
+      string entries = item.Entries;
       message.AppendRawText(entries, FlagsIntroducedNavigator.Encoding);
-      count.Send(message);
+      session.Send(message);
     }
 
     /// <summary>

@@ -4,28 +4,28 @@ namespace MySql.Data.Types
 {
 	public class InfoObjectHandle : MySql.Data.MySqlClient.ArrayInternalElement
 	{
-		public override void OnPlace(MySql.Data.MySqlClient.Properties.ViewMethod desired, MySql.Data.MySqlClient.CertDefinitionCached output)
+		public override void OnPlace(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item)
 		{
 		}
 
-		public override void OnRemove(MySql.Data.MySqlClient.Properties.ViewMethod credential, MySql.Data.MySqlClient.CertDefinitionCached desired)
+		public override void OnRemove(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item)
 		{
 		}
 
-		public override void OnUse(MySql.Data.MySqlClient.Properties.ViewMethod name, MySql.Data.MySqlClient.CertDefinitionCached height, int pen, bool flags)
+		public override void OnUse(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.CertDefinitionCached item, int request, bool hasRights)
 		{
-			if (flags)
+			if (hasRights)
 			{
 				int state = 0;
 				try
 				{
 					// An empty or non-numeric stored state counts as 0.
-					state = int.Parse(height.ExtraData);
+					state = int.Parse(item.ExtraData);
 				}
 				catch (Exception)
 				{
 				}
-				switch (pen)
+				switch (request)
 				{
 				case 0:
 					// Toggles between 0 and -1. Any negative value becomes 0.
@@ -47,8 +47,8 @@ namespace MySql.Data.Types
 					break;
 				}
 				// Any other request value leaves the state as it is, but it is still written back.
-				height.ExtraData = state.ToString();
-				height.UpdateState(true, true);
+				item.ExtraData = state.ToString();
+				item.UpdateState(true, true);
 			}
 		}
 	}

@@ -7,28 +7,28 @@ namespace MySql.Data.Types
 {
   public class StructuralRenderer : ArrayInternalElement
   {
-    public override void OnPlace(ViewMethod size, CertDefinitionCached drop)
+    public override void OnPlace(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnRemove(ViewMethod left, CertDefinitionCached sign)
+    public override void OnRemove(ViewMethod session, CertDefinitionCached item)
     {
     }
 
-    public override void OnUse(ViewMethod component, CertDefinitionCached member, int num, bool context)
+    public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
     {
-      if (!context || component == null)
+      if (!hasRights || session == null)
         return;
 
       EnumSmtp message = new EnumSmtp(651u);
       AppendInt(message, 0);
       AppendInt(message, 5);
-      if (member.Entries.Length > 0)
-        message.AppendRawText(member.Entries, FlagsIntroducedNavigator.Encoding);
+      if (item.Entries.Length > 0)
+        message.AppendRawText(item.Entries, FlagsIntroducedNavigator.Encoding);
       else
         AppendInt(message, 0);
-      AppendInt(message, member.GetDefinition().SpriteId);
-      AppendInt(message, (int)member.Id);
+      AppendInt(message, item.GetDefinition().SpriteId);
+      AppendInt(message, (int)item.Id);
       message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);
       AppendInt(message, 0);
@@ -37,7 +37,7 @@ namespace MySql.Data.Types
       AppendInt(message, 0);
       message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);
-      component.Send(message);
+      session.Send(message);
     }
 
     static void AppendInt(EnumSmtp message, int value)
