@@ -7,13 +7,13 @@ namespace MySql.Data.Types
     {
         #region IStorageBufferBuffered Members
 
-        public void Handle(ViewMethod token, NumberEventHost time)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             // Only users passing Layout are answered, with the entry for the read id.
-            if (token.User.HasRight(CompressedAssemblyButton.Minute))
+            if (session.User.HasRight(CompressedAssemblyButton.Minute))
             {
-                uint p = (uint) time.ReadInt();
-                token.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(p));
+                uint p = (uint) request.ReadInt();
+                session.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(p));
             }
         }
 

@@ -9,12 +9,12 @@ namespace MySql.Data.Types
 {
   public class BoxHello : IStorageBufferBuffered
   {
-    public void Handle(ViewMethod cmd, NumberEventHost reader)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(cmd.User.RoomId))) == null) return;
+      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.RoomId))) == null) return;
       CertDefinitionCached record;
-      if (!rh.HasRights(cmd, true) || (record = rh.GetItem(((uint)reader.ReadInt()))) == null) return;
+      if (!rh.HasRights(session, true) || (record = rh.GetItem(((uint)request.ReadInt()))) == null) return;
       if (record.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || record.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
       {
         string[] ival;
@@ -22,12 +22,12 @@ namespace MySql.Data.Types
         int i;
         if ((i = int.Parse(ival[1])) > 0)
         {
-          cmd.User.Credits += i;
-          cmd.User.UpdateCredits(true);
+          session.User.Credits += i;
+          session.User.UpdateCredits(true);
         }
         rh.RemoveItem(null, record.Id, true);
         EnumSmtp remover = new EnumSmtp(219);
-        cmd.Send(remover);
+        session.Send(remover);
       }
     }
   }

@@ -5,14 +5,14 @@ namespace MySql.Data.Types
   
   public class CngOperator : IStorageBufferBuffered
   {
-    public void Handle(ViewMethod value, NumberEventHost timeouts)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       // The removal and the 320 reply happen only when this check passes for the session's id.
-      if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(value.User.Id))
+      if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(session.User.Id))
         return;
-      FlagsIntroducedNavigator.Game.Moderation.CloseTickets(value.User.Id);
+      FlagsIntroducedNavigator.Game.Moderation.CloseTickets(session.User.Id);
       EnumSmtp enumSmtp = new EnumSmtp(320U);
-      value.Send(enumSmtp);
+      session.Send(enumSmtp);
     }
   }
 }

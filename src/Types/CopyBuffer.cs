@@ -10,13 +10,13 @@ namespace MySql.Data.Types
 {
   public class CopyBuffer : IStorageBufferBuffered
   {
-    public void Handle(ViewMethod cmd, NumberEventHost reader)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
-      reader.ReadInt();
-      int length = IconDocumentButton.Decode(reader.ReadBytes(2));
-      cmd.Send((FlagsIntroducedNavigator.Game).
+      request.ReadInt();
+      int length = IconDocumentButton.Decode(request.ReadBytes(2));
+      session.Send((FlagsIntroducedNavigator.Game).
         Navigator.SerializeSearch(FlagsIntroducedNavigator.Encoding.GetString(
-        reader.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ')));
+        request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ')));
     }
   }
 }

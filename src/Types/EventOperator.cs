@@ -12,17 +12,17 @@ namespace MySql.Data.Types
     /// </summary>
     public class EventOperator : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod pen, NumberEventHost strip)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             // Without a room for the sender there is nothing to look up, so the request is dropped
             // with no reply.
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(pen.User.RoomId);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null)
             {
                 return;
             }
 
-            DataSafe target = room.GetUnitByUserId((uint)strip.ReadInt());
+            DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
             // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
             // target is silently skipped.
             if (target != null && target.Bot == null && target.GetSession() != null)
@@ -47,7 +47,7 @@ namespace MySql.Data.Types
                     }
                 }
 
-                pen.Send(message);
+                session.Send(message);
             }
         }
 

@@ -14,17 +14,17 @@ namespace MySql.Data.Types
         /// </summary>
         protected virtual bool Shout => true;
 
-        public void Handle(ViewMethod callback, NumberEventHost offset)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(callback.User.RoomId);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null)
             {
-                DataSafe target = room.GetUnitByUserId(callback.User.Id);
+                DataSafe target = room.GetUnitByUserId(session.User.Id);
                 if (target != null)
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Chat(callback, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(offset.ReadBytes(IconDocumentButton.Decode(offset.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
+                    target.Chat(session, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
   public class InternalViewAccess : IStorageBufferBuffered
   {
 
-    public void Handle(ViewMethod file, NumberEventHost fore)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       int index;
       int length;
@@ -25,14 +25,14 @@ namespace MySql.Data.Types
       CertDefinitionCached commandTimeout;
       LinkEqual linkState;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(file.User.RoomId)) == null || !receiver.HasRights(file, false))
+      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId)) == null || !receiver.HasRights(session, false))
         return;
 
-      if(!CancellationType.Colors && receiver.Owner != file.User.UserName)
+      if(!CancellationType.Colors && receiver.Owner != session.User.UserName)
         return;
 
-      length = IconDocumentButton.Decode(fore.ReadBytes(2));
-      str = FlagsIntroducedNavigator.Encoding.GetString(fore.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+      length = IconDocumentButton.Decode(request.ReadBytes(2));
+      str = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
       if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))
         idString[0] = idString[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);
@@ -40,14 +40,14 @@ namespace MySql.Data.Types
       if(!uint.TryParse(idString[0], out value))
         return;
 
-      if((statement = file.User.Inventory.GetItem(value)) == null)
+      if((statement = session.User.Inventory.GetItem(value)) == null)
         return;
 
       string envpText = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(statement.DefinitionId).Interaction.ToLower();
 
       if(envpText == TypeVardescAttribute.Close && receiver.ItemsAllowed(TypeVardescAttribute.Close) < 1)
       {
-        file.SendAlert(ItemHandleReplacement.Down, 0);
+        session.SendAlert(ItemHandleReplacement.Down, 0);
         return;
       }
 
@@ -64,7 +64,7 @@ namespace MySql.Data.Types
 
         commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
 
-        succeeded = receiver.PlaceFloorItem(file, commandTimeout, index, y, temp, true, false);
+        succeeded = receiver.PlaceFloorItem(session, commandTimeout, index, y, temp, true, false);
       }
       else
       {
@@ -77,19 +77,19 @@ namespace MySql.Data.Types
         {
           EnumSmtp message = new EnumSmtp(516);
           message.AppendBytes(EncodeInt(11));
-          file.Send(message);
+          session.Send(message);
           return;
         }
 
         commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, str, receiver);
 
-        succeeded = receiver.PlaceWallItem(file, commandTimeout, true, null);
+        succeeded = receiver.PlaceWallItem(session, commandTimeout, true, null);
       }
 
       if(!succeeded)
         return;
 
-      file.User.Inventory.RemoveItem(value, 1, false);
+      session.User.Inventory.RemoveItem(value, 1, false);
 
       linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
@@ -102,10 +102,10 @@ namespace MySql.Data.Types
           linkState.Dispose();
       }
 
-      if(file.User.QuestId != 14)
+      if(session.User.QuestId != 14)
         return;
 
-      FlagsIntroducedNavigator.Game.Quests.AddProgress(14, file);
+      FlagsIntroducedNavigator.Game.Quests.AddProgress(14, session);
     }
 
     private static byte[] EncodeInt(int value)

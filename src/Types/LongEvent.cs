@@ -8,21 +8,21 @@ namespace MySql.Data.Types
 {
     public class LongEvent : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod handle, NumberEventHost path)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(handle.User.RoomId);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null)
             {
                 // The caller must pass Hash(session, false). The target must fail Hash(..., true)
                 // and lack the Threshold flag, or the kick is refused.
-                if (room.HasRights(handle, false) == true)
+                if (room.HasRights(session, false) == true)
                 {
-                    DataSafe target = room.GetUnitByUserId((uint)path.ReadInt());
+                    DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
                     if (target != null && target.Bot == null && room.HasRights(target.GetSession(), true) == false && target.GetSession().User.HasRight(ValidatorReferenceSet.Threshold) == false)
                     {
                         // The caller's Captureblt goes to GetInvoke before the target is removed
                         // through Entry.
-                        room.EndTrade(handle.User.Id);
+                        room.EndTrade(session.User.Id);
                         room.Leave(target.GetSession(), true, true, false);
                     }
                 }

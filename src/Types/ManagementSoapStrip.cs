@@ -2,16 +2,16 @@ namespace MySql.Data.Types
 {
     public class ManagementSoapStrip : IStorageBufferBuffered
     {
-        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod bytes, MySql.Data.MySqlClient.Properties.NumberEventHost daylight)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            if (bytes.User.HasRight(EventThread.Read))
+            if (session.User.HasRight(EventThread.Read))
             {
-                daylight.ReadInt();
-                uint itemId = (uint)daylight.ReadInt();
+                request.ReadInt();
+                uint itemId = (uint)request.ReadInt();
 
                 if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(itemId) != null)
                 {
-                    bytes.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.SerializeRoom(itemId));
+                    session.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.SerializeRoom(itemId));
                 }
             }
         }

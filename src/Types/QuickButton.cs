@@ -8,7 +8,7 @@ namespace MySql.Data.Types
     /// </summary>
     public class QuickButton : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             session.Send(FlagsIntroducedNavigator.Game.Catalogue.Versioned[session.User.Rank]);
         }

@@ -6,14 +6,14 @@ namespace MySql.Data.Types
   
   public class RightCollectionPage : IStorageBufferBuffered
   {
-    public void Handle(ViewMethod name, NumberEventHost provider)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       // Nothing is sent unless the session passes this rights check.
-      if (!name.User.HasRight(CompressedAssemblyButton.Minute))
+      if (!session.User.HasRight(CompressedAssemblyButton.Minute))
         return;
-      uint dword = (uint) provider.ReadInt();
+      uint dword = (uint) request.ReadInt();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Game.Moderation.AlertUser(name, dword, FlagsIntroducedNavigator.Encoding.GetString(provider.ReadBytes(IconDocumentButton.Decode(provider.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Game.Moderation.AlertUser(session, dword, FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

@@ -6,10 +6,10 @@ namespace MySql.Data.Types
   
   public class Screen : IStorageBufferBuffered
   {
-    public void Handle(ViewMethod service, NumberEventHost band)
+    public void Handle(ViewMethod session, NumberEventHost request)
     {
       EnumSmtp e = new EnumSmtp(827U);
-      string str = band.ToString();
+      string str = request.ToString();
       // Takes the second space-separated token and skips its first three characters. This throws
       // if there is no second token or the rest is not an integer.
       int num1 = System.Convert.ToInt32(str.Split(' ')[1].Substring(3));
@@ -66,7 +66,7 @@ namespace MySql.Data.Types
           e.AppendRawText(GridEntry.AllowDisplay, FlagsIntroducedNavigator.Encoding);
           break;
       }
-      service.Send(e);
+      session.Send(e);
     }
   }
 }

@@ -8,15 +8,15 @@ namespace MySql.Data.Types
 {
     public class SectionService : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod index, NumberEventHost option)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(index.User.RoomId);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             bool canVote = false;
             // Voting is allowed once per room per user: a room already in Rgbinit, or one where
             // Hash(session, true) holds, blocks the vote.
-            if (room != null && index.User.VotedRoomIds.Contains(room.Id) == false)
+            if (room != null && session.User.VotedRoomIds.Contains(room.Id) == false)
             {
-                canVote = room.HasRights(index, true) == false;
+                canVote = room.HasRights(session, true) == false;
             }
 
             if (canVote == false)
@@ -26,7 +26,7 @@ namespace MySql.Data.Types
 
             // Only -1 and +1 count as votes; any other value returns before the score or the
             // database changes.
-            switch (option.ReadInt())
+            switch (request.ReadInt())
             {
                 case -1:
                     room.Score = room.Score - 1;
@@ -46,11 +46,11 @@ namespace MySql.Data.Types
 
             // The room is marked as voted only after the database write, so a failed write leaves
             // the user free to vote again.
-            index.User.VotedRoomIds.Add(room.Id);
+            session.User.VotedRoomIds.Add(room.Id);
             EnumSmtp message = new EnumSmtp(345);
             // The reply carries the room's whole new score, not the change.
             message.AppendBytes(EncodeInt(room.Score));
-            index.Send(message);
+            session.Send(message);
         }
 
         /// <summary>

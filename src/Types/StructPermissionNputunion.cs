@@ -4,19 +4,19 @@ namespace MySql.Data.Types
 {
     public class StructPermissionNputunion : IStorageBufferBuffered
     {
-        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod dst, MySql.Data.MySqlClient.Properties.NumberEventHost src)
+        public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            if (dst.User.Messenger == null)
+            if (session.User.Messenger == null)
             {
                 return;
             }
 
-            int count = src.ReadInt();
+            int count = request.ReadInt();
 
             for (int i = 0; i < count; i++)
             {
-                PolicyServicesMapping mapping = dst.User.Messenger;
-                uint type = (uint)src.ReadInt();
+                PolicyServicesMapping mapping = session.User.Messenger;
+                uint type = (uint)request.ReadInt();
 
                 MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
                 try

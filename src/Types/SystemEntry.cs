@@ -8,15 +8,15 @@ namespace MySql.Data.Types
 {
 	public class SystemEntry : IStorageBufferBuffered
 	{
-		public void Handle(ViewMethod session, NumberEventHost message)
+		public void Handle(ViewMethod session, NumberEventHost request)
 		{
-			int first = message.ReadInt();
-			uint second = (uint)message.ReadInt();
+			int first = request.ReadInt();
+			uint second = (uint)request.ReadInt();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
-			int length = IconDocumentButton.Decode(message.ReadBytes(2));
+			int length = IconDocumentButton.Decode(request.ReadBytes(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
-			string text = encoding.GetString(message.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+			string text = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 			FlagsIntroducedNavigator.Game.Catalogue.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}
 

@@ -6,22 +6,22 @@ namespace MySql.Data.Types
 {
   public class TypekindKeyHorizontal : IStorageBufferBuffered
   {
-    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod fill, MySql.Data.MySqlClient.Properties.NumberEventHost @string)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       // Without a Provider the request is dropped silently and no 610 reply is sent.
-      if (fill.User.Inventory == null)
+      if (session.User.Inventory == null)
       {
         return;
       }
 
-      int amount = @string.ReadInt();
+      int amount = request.ReadInt();
       // This value is read only to move past it; it is not used.
-      @string.ReadInt();
-      uint itemId = (uint)@string.ReadInt();
+      request.ReadInt();
+      uint itemId = (uint)request.ReadInt();
 
       // An unknown item id, or an item whose entry reports None as false, ends the request with no
       // reply.
-      EffectsQuoter item = fill.User.Inventory.GetItem(itemId);
+      EffectsQuoter item = session.User.Inventory.GetItem(itemId);
       if (item == null)
       {
         return;
@@ -37,7 +37,7 @@ namespace MySql.Data.Types
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
       itemId = item.Id;
-      item = fill.User.Inventory.GetItem(itemId);
+      item = session.User.Inventory.GetItem(itemId);
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
@@ -45,7 +45,7 @@ namespace MySql.Data.Types
       {
         message = new EnumSmtp(610u);
         message.AppendBoolean(false);
-        fill.Send(message);
+        session.Send(message);
         return;
       }
 
@@ -74,7 +74,7 @@ namespace MySql.Data.Types
           AttributeServerWritten.TypeAssign,
           item.DefinitionId,
           AttributeServerWritten.TypeAssign,
-          fill.User.Id,
+          session.User.Id,
           AttributeServerWritten.TypeAssign,
           amount,
           AttributeServerWritten.TypeAssign,
@@ -91,10 +91,10 @@ namespace MySql.Data.Types
         link.Execute(string.Concat(parts));
       }
 
-      fill.User.Inventory.RemoveItem(itemId, 0u, true);
+      session.User.Inventory.RemoveItem(itemId, 0u, true);
       message = new EnumSmtp(610u);
       message.AppendBoolean(true);
-      fill.Send(message);
+      session.Send(message);
     }
   }
 }
