@@ -12,8 +12,8 @@ namespace MySql.Data.Types
             // Only users passing Layout are answered, with the entry for the read id.
             if (session.User.HasRight(CompressedAssemblyButton.Minute))
             {
-                uint p = (uint) request.ReadInt();
-                session.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(p));
+                uint userId = (uint) request.ReadInt();
+                session.Send(FlagsIntroducedNavigator.Game.Moderation.SerializeUser(userId));
             }
         }
 

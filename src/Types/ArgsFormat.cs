@@ -12,32 +12,32 @@ namespace MySql.Data.Types
     
     public void Handle(ViewMethod session, NumberEventHost request)
     {
-      ViewMethod view;
-      RightHandle receiver;
+      ViewMethod target;
+      RightHandle room;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((session).User.RoomId))) == null || 
-          !receiver.HasRights(view = (session), false))
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(((session).User.RoomId))) == null || 
+          !room.HasRights(target = (session), false))
         return;
 
-      string str;
-      int strSize1;
-      byte[] sizeBytes;
-      strSize1 = IconDocumentButton.Decode(request.ReadBytes(2));
-      str = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(strSize1)).Replace(System.Convert.ToChar(1), ' ');
+      string userName;
+      int length;
+      byte[] answer;
+      length = IconDocumentButton.Decode(request.ReadBytes(2));
+      userName = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
-      sizeBytes = request.ReadBytes(1);
+      answer = request.ReadBytes(1);
       
-      ViewMethod client = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(str);
+      ViewMethod visitor = FlagsIntroducedNavigator.Game.Sessions.GetByUserName(userName);
 
-      if(client == null || !(view = client).User.IsRinging || view.User.TargetRoomId != (session).User.RoomId)
+      if(visitor == null || !(target = visitor).User.IsRinging || target.User.TargetRoomId != (session).User.RoomId)
         return;
 
-      if(sizeBytes[0] != System.Convert.ToByte(65))
-        view.Send(new EnumSmtp(131));
+      if(answer[0] != System.Convert.ToByte(65))
+        target.Send(new EnumSmtp(131));
       else
       {
-        (view = (client)).User.IsLetIn = true;
-        view.Send(new EnumSmtp(41));
+        (target = (visitor)).User.IsLetIn = true;
+        target.Send(new EnumSmtp(41));
       }
     }
   }

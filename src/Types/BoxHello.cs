@@ -11,23 +11,23 @@ namespace MySql.Data.Types
   {
     public void Handle(ViewMethod session, NumberEventHost request)
     {
-      RightHandle rh;
-      if ((rh = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.RoomId))) == null) return;
-      CertDefinitionCached record;
-      if (!rh.HasRights(session, true) || (record = rh.GetItem(((uint)request.ReadInt()))) == null) return;
-      if (record.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || record.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
+      RightHandle room;
+      if ((room = ((FlagsIntroducedNavigator.Game).Rooms.GetRoom(session.User.RoomId))) == null) return;
+      CertDefinitionCached item;
+      if (!room.HasRights(session, true) || (item = room.GetItem(((uint)request.ReadInt()))) == null) return;
+      if (item.GetDefinition().ItemName.StartsWith(SwitchEntry.Entry) || item.GetDefinition().ItemName.StartsWith(ConstantGridArgs.StyleReceive))
       {
-        string[] ival;
-        ival = record.GetDefinition().ItemName.Split('_');
-        int i;
-        if ((i = int.Parse(ival[1])) > 0)
+        string[] parts;
+        parts = item.GetDefinition().ItemName.Split('_');
+        int credits;
+        if ((credits = int.Parse(parts[1])) > 0)
         {
-          session.User.Credits += i;
+          session.User.Credits += credits;
           session.User.UpdateCredits(true);
         }
-        rh.RemoveItem(null, record.Id, true);
-        EnumSmtp remover = new EnumSmtp(219);
-        session.Send(remover);
+        room.RemoveItem(null, item.Id, true);
+        EnumSmtp message = new EnumSmtp(219);
+        session.Send(message);
       }
     }
   }

@@ -11,8 +11,8 @@ namespace MySql.Data.Types
       if (!FlagsIntroducedNavigator.Game.Moderation.HasOpenTicket(session.User.Id))
         return;
       FlagsIntroducedNavigator.Game.Moderation.CloseTickets(session.User.Id);
-      EnumSmtp enumSmtp = new EnumSmtp(320U);
-      session.Send(enumSmtp);
+      EnumSmtp message = new EnumSmtp(320U);
+      session.Send(message);
     }
   }
 }

@@ -30,18 +30,18 @@ namespace MySql.Data.Types
                 EnumSmtp message = new EnumSmtp(228);
                 message.AppendBytes(EncodeInt((int)target.GetSession().User.Id));
                 message.AppendBytes(EncodeInt(target.GetSession().User.Badges.CountWorn()));
-                List<BoxWeak> items = target.GetSession().User.Badges.Badges;
+                List<BoxWeak> badges = target.GetSession().User.Badges.Badges;
                 // The list is locked while it is walked so the count and entries written stay
                 // consistent with each other.
-                lock (items)
+                lock (badges)
                 {
-                    foreach (BoxWeak item in items)
+                    foreach (BoxWeak badge in badges)
                     {
                         // Entries with a Class of zero or less are left out of the message.
-                        if (item.Slot > 0)
+                        if (badge.Slot > 0)
                         {
-                            message.AppendBytes(EncodeInt(item.Slot));
-                            message.AppendRawText(item.Code, FlagsIntroducedNavigator.Encoding);
+                            message.AppendBytes(EncodeInt(badge.Slot));
+                            message.AppendRawText(badge.Code, FlagsIntroducedNavigator.Encoding);
                             message.Body.Add(2);
                         }
                     }

@@ -19,12 +19,12 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null)
             {
-                DataSafe target = room.GetUnitByUserId(session.User.Id);
-                if (target != null)
+                DataSafe unit = room.GetUnitByUserId(session.User.Id);
+                if (unit != null)
                 {
                     // The text is prefixed by a length read with IconDocumentButton.Decode. Any
                     // (char)1 in it becomes a space before it is passed on.
-                    target.Chat(session, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
+                    unit.Chat(session, FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace((char)1, ' '), false, false), this.Shout);
                 }
             }
         }

@@ -12,68 +12,68 @@ namespace MySql.Data.Types
 
     public void Handle(ViewMethod session, NumberEventHost request)
     {
-      int index;
+      int x;
       int length;
       int y;
-      int temp;
-      string str;
-      string[] idString;
-      uint value;
-      bool succeeded;
-      RightHandle receiver;
-      EffectsQuoter statement;
-      CertDefinitionCached commandTimeout;
-      LinkEqual linkState;
+      int rotation;
+      string text;
+      string[] parts;
+      uint itemId;
+      bool placed;
+      RightHandle room;
+      EffectsQuoter item;
+      CertDefinitionCached roomItem;
+      LinkEqual db;
 
-      if((receiver = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId)) == null || !receiver.HasRights(session, false))
+      if((room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId)) == null || !room.HasRights(session, false))
         return;
 
-      if(!CancellationType.Colors && receiver.Owner != session.User.UserName)
+      if(!CancellationType.Colors && room.Owner != session.User.UserName)
         return;
 
       length = IconDocumentButton.Decode(request.ReadBytes(2));
-      str = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+      text = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 
-      if((idString = str.Split(' '))[0].Contains(ItemCounterReference.Back))
-        idString[0] = idString[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);
+      if((parts = text.Split(' '))[0].Contains(ItemCounterReference.Back))
+        parts[0] = parts[0].Replace(ItemCounterReference.Back, ArgsEnumerator.Builder);
 
-      if(!uint.TryParse(idString[0], out value))
+      if(!uint.TryParse(parts[0], out itemId))
         return;
 
-      if((statement = session.User.Inventory.GetItem(value)) == null)
+      if((item = session.User.Inventory.GetItem(itemId)) == null)
         return;
 
-      string envpText = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(statement.DefinitionId).Interaction.ToLower();
+      string interaction = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).Interaction.ToLower();
 
-      if(envpText == TypeVardescAttribute.Close && receiver.ItemsAllowed(TypeVardescAttribute.Close) < 1)
+      if(interaction == TypeVardescAttribute.Close && room.ItemsAllowed(TypeVardescAttribute.Close) < 1)
       {
         session.SendAlert(ItemHandleReplacement.Down, 0);
         return;
       }
 
-      if(idString.Length < 2)
+      if(parts.Length < 2)
         return;
 
-      if(!(idString[1].StartsWith(RestrictionClipboard.Culture)))
+      if(!(parts[1].StartsWith(RestrictionClipboard.Culture)))
       {
-        if(idString.Length < 4 ||
-           !int.TryParse(idString[1], out index) ||
-           !int.TryParse(idString[2], out y) ||
-           !int.TryParse(idString[3], out temp))
+        if(parts.Length < 4 ||
+           !int.TryParse(parts[1], out x) ||
+           !int.TryParse(parts[2], out y) ||
+           !int.TryParse(parts[3], out rotation))
           return;
 
-        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, receiver);
+        roomItem = new CertDefinitionCached(item.Id, room.Id, item.DefinitionId, item.ExtraData, 0, 0, 0.0, 0, ArgsEnumerator.Builder, room);
 
-        succeeded = receiver.PlaceFloorItem(session, commandTimeout, index, y, temp, true, false);
+        placed = room.PlaceFloorItem(session, roomItem, x, y, rotation, true, false);
       }
       else
       {
-        string[] wallParts = str.Split(':');
+        string[] wallParts = text.Split(':');
 
         if(wallParts.Length < 2)
           return;
 
-        if((str = receiver.ParseWallPosition(RestrictionClipboard.Culture + wallParts[1])) == null)
+        if((text = room.ParseWallPosition(RestrictionClipboard.Culture + wallParts[1])) == null)
         {
           EnumSmtp message = new EnumSmtp(516);
           message.AppendBytes(EncodeInt(11));
@@ -81,25 +81,25 @@ namespace MySql.Data.Types
           return;
         }
 
-        commandTimeout = new CertDefinitionCached(statement.Id, receiver.Id, statement.DefinitionId, statement.ExtraData, 0, 0, 0.0, 0, str, receiver);
+        roomItem = new CertDefinitionCached(item.Id, room.Id, item.DefinitionId, item.ExtraData, 0, 0, 0.0, 0, text, room);
 
-        succeeded = receiver.PlaceWallItem(session, commandTimeout, true, null);
+        placed = room.PlaceWallItem(session, roomItem, true, null);
       }
 
-      if(!succeeded)
+      if(!placed)
         return;
 
-      session.User.Inventory.RemoveItem(value, 1, false);
+      session.User.Inventory.RemoveItem(itemId, 1, false);
 
-      linkState = new LinkEqual(FlagsIntroducedNavigator.Database);
+      db = new LinkEqual(FlagsIntroducedNavigator.Database);
       try
       {
-        linkState.Execute(CellKey.ArgumentItems + receiver.Id + PolicyVersioning.Token + statement.Id + DataParameter.Link);
+        db.Execute(CellKey.ArgumentItems + room.Id + PolicyVersioning.Token + item.Id + DataParameter.Link);
       }
       finally
       {
-        if(linkState != null)
-          linkState.Dispose();
+        if(db != null)
+          db.Dispose();
       }
 
       if(session.User.QuestId != 14)

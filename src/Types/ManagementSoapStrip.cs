@@ -7,11 +7,11 @@ namespace MySql.Data.Types
             if (session.User.HasRight(EventThread.Read))
             {
                 request.ReadInt();
-                uint itemId = (uint)request.ReadInt();
+                uint roomId = (uint)request.ReadInt();
 
-                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(itemId) != null)
+                if (MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Rooms.GetRoom(roomId) != null)
                 {
-                    session.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.SerializeRoom(itemId));
+                    session.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Moderation.SerializeRoom(roomId));
                 }
             }
         }

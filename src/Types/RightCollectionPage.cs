@@ -11,9 +11,9 @@ namespace MySql.Data.Types
       // Nothing is sent unless the session passes this rights check.
       if (!session.User.HasRight(CompressedAssemblyButton.Minute))
         return;
-      uint dword = (uint) request.ReadInt();
+      uint userId = (uint) request.ReadInt();
       // Character code 1 in the decoded text becomes a space before the text is passed on.
-      FlagsIntroducedNavigator.Game.Moderation.AlertUser(session, dword, FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
+      FlagsIntroducedNavigator.Game.Moderation.AlertUser(session, userId, FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(IconDocumentButton.Decode(request.ReadBytes(2)))).Replace(System.Convert.ToChar(1), ' '), true);
     }
   }
 }

@@ -15,31 +15,31 @@ namespace MySql.Data.Types
 
             for (int i = 0; i < count; i++)
             {
-                PolicyServicesMapping mapping = session.User.Messenger;
-                uint type = (uint)request.ReadInt();
+                PolicyServicesMapping messenger = session.User.Messenger;
+                uint friendId = (uint)request.ReadInt();
 
-                MySql.Data.MySqlClient.Properties.LinkEqual database = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
+                MySql.Data.MySqlClient.Properties.LinkEqual db = new MySql.Data.MySqlClient.Properties.LinkEqual(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Database);
                 try
                 {
-                    database.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, type));
-                    database.Command.Parameters.Add(new
-                    MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, mapping.Not));
+                    db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, friendId));
+                    db.Command.Parameters.Add(new
+                    MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, messenger.Not));
 
-                    database.Execute(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);
+                    db.Execute(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);
 
-                    database.Execute(TypeAttribute.ClassMiddle);
+                    db.Execute(TypeAttribute.ClassMiddle);
                 }
                 finally
                 {
-                    if (database != null) database.Dispose();
+                    if (db != null) db.Dispose();
                 }
 
-                mapping.Create(type);
+                messenger.Create(friendId);
 
-                MySql.Data.MySqlClient.Properties.ViewMethod target = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Sessions.GetByUserId(type);
-                if (target != null && target.User.Messenger != null)
+                MySql.Data.MySqlClient.Properties.ViewMethod friend = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Sessions.GetByUserId(friendId);
+                if (friend != null && friend.User.Messenger != null)
                 {
-                    target.User.Messenger.Create(mapping.Not);
+                    friend.User.Messenger.Create(messenger.Not);
                 }
             }
         }

@@ -10,14 +10,14 @@ namespace MySql.Data.Types
 	{
 		public void Handle(ViewMethod session, NumberEventHost request)
 		{
-			int first = request.ReadInt();
-			uint second = (uint)request.ReadInt();
+			int pageId = request.ReadInt();
+			uint itemId = (uint)request.ReadInt();
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
 			int length = IconDocumentButton.Decode(request.ReadBytes(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
 			// extra filtering is applied before it goes to Int.Instances.
-			string text = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
-			FlagsIntroducedNavigator.Game.Catalogue.Instances(session, first, second, text, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
+			string extraData = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+			FlagsIntroducedNavigator.Game.Catalogue.Instances(session, pageId, itemId, extraData, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}
 
 		public SystemEntry()

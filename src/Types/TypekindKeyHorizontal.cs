@@ -27,13 +27,13 @@ namespace MySql.Data.Types
         return;
       }
 
-      MagelistdrawparamsConverterControl owner = FlagsIntroducedNavigator.Game;
-      if (!owner.Definitions.GetDefinition(item.DefinitionId).CanTrade)
+      MagelistdrawparamsConverterControl game = FlagsIntroducedNavigator.Game;
+      if (!game.Definitions.GetDefinition(item.DefinitionId).CanTrade)
       {
         return;
       }
 
-      DescriptionAccessResource resource = owner.Catalogue.Code;
+      DescriptionAccessResource marketplace = game.Catalogue.Code;
       // From here on, itemId refers to the item named by Zero, and that item is what gets
       // validated and recorded.
       itemId = item.Id;
@@ -41,7 +41,7 @@ namespace MySql.Data.Types
 
       EnumSmtp message;
       // Amounts must be from 1 to 10000. Any rejection sends 610 carrying false.
-      if (item == null || amount <= 0 || amount > 10000 || !resource.CanSell(item))
+      if (item == null || amount <= 0 || amount > 10000 || !marketplace.CanSell(item))
       {
         message = new EnumSmtp(610u);
         message.AppendBoolean(false);
@@ -52,12 +52,12 @@ namespace MySql.Data.Types
       // One extra per started hundred, using float division. Example: 150 gives 150 + 2 = 152, and
       // 100 gives 101.
       int total = amount + (int)Math.Ceiling(amount / 100f);
-      int multiplier = 1;
-      owner = FlagsIntroducedNavigator.Game;
+      int itemType = 1;
+      game = FlagsIntroducedNavigator.Game;
       // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
-      if (owner.Definitions.GetDefinition(item.DefinitionId).Type == 'i')
+      if (game.Definitions.GetDefinition(item.DefinitionId).Type == 'i')
       {
-        multiplier++;
+        itemType++;
       }
 
       using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
@@ -82,7 +82,7 @@ namespace MySql.Data.Types
           TypeManagedMap.Flag,
           FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).SpriteId,
           AttributeServerWritten.TypeAssign,
-          multiplier,
+          itemType,
           AttributeServerWritten.TypeAssign,
           FlagsIntroducedNavigator.UnixTime(),
           ErrorTreeNet.KeySpi
