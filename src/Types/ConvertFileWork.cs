@@ -5,11 +5,11 @@ namespace MySql.Data.Types
 {
   public class ConvertFileWork : Hashtable, IDisposable
   {
-    public bool Valid;
+    public bool Disposed;
 
     public ConvertFileWork(Hashtable @params) : base(@params)
     {
-      Valid = false;
+      Disposed = false;
     }
 
     public void Dispose()
@@ -20,10 +20,10 @@ namespace MySql.Data.Types
 
     public void Deactivate(bool free)
     {
-      if(this.Valid)
+      if(this.Disposed)
         return;
 
-      Valid = true;
+      Disposed = true;
 
       if(free)
         this.Clear();
