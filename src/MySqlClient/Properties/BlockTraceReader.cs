@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void Handle(ViewMethod session, NumberEventHost request)
         {
-            // Users failing this Layout check get no reply and cause no change.
+            // Users failing this HasRight check get no reply and cause no change.
             if (!session.User.HasRight(CompressedAssemblyButton.Minute))
             {
                 return;
@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient.Properties
             uint ticketId = (uint)request.ReadInt();
             CompilerData moderation = FlagsIntroducedNavigator.Game.Moderation;
             PartsIdentity ticket = moderation.GetTicket(ticketId);
-            // The message is sent only if the entry exists and its Panel equals
+            // The message is sent only if the entry exists and its Status equals
             // VarflagsFlags.Changed.
             if (ticket == null || ticket.Status != VarflagsFlags.Changed)
             {
@@ -33,7 +33,7 @@ namespace MySql.Data.MySqlClient.Properties
             EnumSmtp message = ticket.Serialize();
             string right = CompressedAssemblyButton.Minute;
 
-            // Cmdid may hold null slots, which are skipped.
+            // Slots may hold null entries, which are skipped.
             for (int index = 0; index < sessions.Slots.Length; index++)
             {
                 ViewMethod receiver = sessions.Slots[index];
@@ -45,7 +45,7 @@ namespace MySql.Data.MySqlClient.Properties
                 try
                 {
                     // An empty name would send the message to every user. Otherwise only users
-                    // passing Layout receive it. An exception from one user is swallowed so the
+                    // passing HasRight receive it. An exception from one user is swallowed so the
                     // loop continues.
                     if (right.Length <= 0 ||
                         receiver.User != null && receiver.User.HasRight(right))

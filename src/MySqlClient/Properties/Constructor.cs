@@ -13,7 +13,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if ((item = room.GetItem((uint)request.ReadInt())) != null)
                 {
                     bool hasRights = false;
-                    // The result of Hash for this user is passed on as the last argument to Cmd.
+                    // The result of HasRights for this user is passed on as the last argument to OnUse.
                     if (room.HasRights(session, false))
                         hasRights = true;
                     item.GetHandler().OnUse(session, item, -1, hasRights);

@@ -166,7 +166,7 @@ namespace MySql.Data.MySqlClient.Properties
                 return;
             }
 
-            // A leading RestrictionClipboard.Culture marks a command. If Packets handles it,
+            // A leading RestrictionClipboard.Culture marks a command. If TryCommand handles it,
             // nothing is broadcast or logged.
             if ((text.StartsWith(RestrictionClipboard.Culture)) && (session != null) && (ActiveNamesItem.TryCommand(session, text.Substring(1))))
             {
@@ -199,7 +199,7 @@ namespace MySql.Data.MySqlClient.Properties
 
             text = ActiveNamesItem.Filter(text);
 
-            // When the room's Name handles the text, it is passed back to the sender through Int
+            // When the room's FireSaysTriggers handles the text, it is passed back to the sender through WhisperToSelf
             // and nothing is broadcast.
             if (FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId).FireSaysTriggers(this, text))
             {
@@ -498,7 +498,7 @@ namespace MySql.Data.MySqlClient.Properties
 		{
             MySql.Data.Types.RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			
-			// Movement starts only when Mime returns null for the target cell.
+			// Movement starts only when GetUnitAt returns null for the target cell.
 			if(room.GetUnitAt(x,y)==null)
 			{
 				Wake();

@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient.Properties
         pet.Respect++;
         if (pet.SaveState != TypeFamiliesHandler.Metadata)
           pet.SaveState = TypeFamiliesHandler.Lpfn;
-        // Applied only while the Signalled value is 51900 or below.
+        // Applied only while the Experience value is 51900 or below.
         if (pet.Experience <= 51900)
           pet.AddExperience(10, 0);
 

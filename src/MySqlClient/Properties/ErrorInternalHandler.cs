@@ -36,7 +36,7 @@ namespace MySql.Data.MySqlClient.Properties
 				return;
 			}
 
-			// Only users whose Handle is 2 are passed to Position first.
+			// Only users whose QuestId is 2 are passed to AddProgress first.
 			if (session.User.QuestId == 2u)
 			{
 				FlagsIntroducedNavigator.Game.Quests.AddProgress(2u, session);
@@ -54,7 +54,7 @@ namespace MySql.Data.MySqlClient.Properties
 			}
 
 			EnumSmtp message = new EnumSmtp(266u);
-			// -1 marks the reply to the sender; the room copy below puts the unit's Non here
+			// -1 marks the reply to the sender; the room copy below puts the unit's Id here
 			// instead.
 			message.AppendBytes(EncodeWireInt(-1));
 			AppendString(message, session.User.Look);
@@ -64,8 +64,8 @@ namespace MySql.Data.MySqlClient.Properties
 			AppendString(message, ArgsEnumerator.Builder);
 			session.Send(message);
 
-			// Only users with Msg of at least 1 have their room looked up; with no room or no
-			// unit, the final Tip.Get call is skipped.
+			// Only users with RoomId of at least 1 have their room looked up; with no room or no
+			// unit, the final Achievements.Unlock call is skipped.
 			if (session.User.RoomId >= 1u)
 			{
 				RightHandle room = session.User.GetRoom();

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
     public partial class ExcludeOperationDirectory
     {
         /// <summary>
-        /// Returns a new list of every entry whose Pressed equals roomId. It is empty, never null,
+        /// Returns a new list of every entry whose RoomId equals roomId. It is empty, never null,
         /// when nothing matches.
         /// </summary>
         public List<ModuleSafe> GetBotsInRoom(uint roomId)
@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient.Properties
         }
 
         /// <summary>
-        /// Returns the first entry whose Closed equals botId, or null if none does.
+        /// Returns the first entry whose Id equals botId, or null if none does.
         /// </summary>
         public ModuleSafe GetBot(uint botId)
         {

@@ -17,7 +17,7 @@ namespace MySql.Data.MySqlClient.Properties
       if (item.GetDefinition().Interaction.ToLower() == ItemEntry.Process)
       {
         EnumSmtp packet = new EnumSmtp(48);
-        // Log is sent as text, not as a number.
+        // Id is sent as text, not as a number.
         packet.AppendString(item.Id.ToString());
         packet.AppendString(item.ExtraData);
 

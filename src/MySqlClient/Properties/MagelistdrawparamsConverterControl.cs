@@ -70,7 +70,7 @@ namespace MySql.Data.MySqlClient.Properties
                     sessions.SessionsByUserId = null;
                 }
             }
-            // Rewards.Lib must be switched off before Rewards is released, or the flag can no longer
+            // Rewards.IsRunning must be switched off before Rewards is released, or the flag can no longer
             // be reached.
             if (this.Rewards != null)
             {

@@ -34,13 +34,13 @@ namespace MySql.Data.MySqlClient.Properties
 				messenger.Row(5, targetId);
 				return;
 			}
-			// Sender's own Format flag blocks sending.
+			// Sender's own IsMuted flag blocks sending.
 			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(messenger.Not).User.IsMuted)
 			{
 				messenger.Row(4, targetId);
 				return;
 			}
-			// Target's Format only triggers notice 3; the message is still delivered, since there
+			// Target's IsMuted only triggers notice 3; the message is still delivered, since there
 			// is no return.
 			if (target.User.IsMuted)
 			{

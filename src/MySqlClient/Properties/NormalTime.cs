@@ -15,7 +15,7 @@ namespace MySql.Data.MySqlClient.Properties
       bool hasRights = false;
       if (room.HasRights(session, false))
         hasRights = true;
-      // The item's own handler always runs first, whether or not the Hash check passes.
+      // The item's own handler always runs first, whether or not the HasRights check passes.
       item.GetHandler().OnUse(session, item, request.ReadInt(), hasRights);
 
       // Handle 12 triggers its event for any item and skips the type checks below.
@@ -25,7 +25,7 @@ namespace MySql.Data.MySqlClient.Properties
         return;
       }
 
-      // Other handles fire only when the item's Center value matches the text for that handle.
+      // Other handles fire only when the item's ItemName value matches the text for that handle.
       switch (session.User.QuestId)
       {
         case 18:

@@ -69,7 +69,7 @@ namespace MySql.Data.MySqlClient.Properties
       }
       else
       {
-        // A user who is not adjacent is only sent to the item's tile when Cmsg is set.
+        // A user who is not adjacent is only sent to the item's tile when CanWalk is set.
         if (!unit.CanWalk)
           return;
         tileAfterX = new StateParametersList(item.X, item.Y);

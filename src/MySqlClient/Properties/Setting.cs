@@ -26,7 +26,7 @@ namespace MySql.Data.MySqlClient.Properties
             int length;
             itemId = (uint)request.ReadInt();
             encoding = FlagsIntroducedNavigator.Encoding;
-            // The first string is used raw, while the next two also pass through Changed.
+            // The first string is used raw, while the next two also pass through FilterText.
             length = IconDocumentButton.Decode(request.ReadBytes(2));
             extraData = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
             string receiverName;

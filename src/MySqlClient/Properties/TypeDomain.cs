@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient.Properties
 	{
 		public void Handle(ViewMethod session, NumberEventHost request)
 		{
-			// A Msg of 0 means the session is in no room, so there is nothing to re-enter.
+			// A RoomId of 0 means the session is in no room, so there is nothing to re-enter.
 			if (session.User.RoomId >= 1u)
 			{
 				FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId).Leave(session, true, false, false);
