@@ -9,7 +9,7 @@ namespace MySql.Data.Types
 
         public void Handle(ViewMethod session, NumberEventHost request)
         {
-            // Only users passing Layout are answered, with the entry for the read id.
+            // Only users passing HasRight are answered, with the entry for the read id.
             if (session.User.HasRight(CompressedAssemblyButton.Minute))
             {
                 uint userId = (uint) request.ReadInt();

@@ -41,7 +41,7 @@ namespace MySql.Data.Types
 		{
 			WriteString(message, Category);
 
-			// Count sent is one lower when Id is not in NameChar.
+			// Count sent is one lower when Id is not in CompletedQuestIds.
 			if (session.User.CompletedQuestIds.Contains(Id))
 				message.AppendBytes(EncodeNumber(SeriesNumber));
 			else
@@ -50,7 +50,7 @@ namespace MySql.Data.Types
 			message.AppendBytes(EncodeNumber(FlagsIntroducedNavigator.Game.Quests.CountInCategory(Category)));
 
 			// Full details are written when the flag count differs from SeriesNumber, Id is not
-			// in NameChar, or forceDetails is set. Otherwise a fixed blank record keeps the field
+			// in CompletedQuestIds, or forceDetails is set. Otherwise a fixed blank record keeps the field
 			// layout the same.
 			if (FlagsIntroducedNavigator.Game.Quests.CountInCategory(Category) != SeriesNumber || !session.User.CompletedQuestIds.Contains(Id) || forceDetails)
 			{

@@ -22,7 +22,7 @@ namespace MySql.Data.Types
       // Only sends when the flag is set. Otherwise the call does nothing.
       if (!hasRights)
         return;
-      // Three zero fields come first, then the SetDraw length, the item id and the Entries text.
+      // Three zero fields come first, then the definition's SpriteId, the item id and the Entries text.
       // Clients read them in that order.
       EnumSmtp message = new EnumSmtp(650U);
       message.AppendBytes(EncodeWireInt(0));

@@ -21,7 +21,7 @@ namespace MySql.Data.Types
             }
 
             // The value is stored in memory first and then written to the database under the
-            // user's Captureblt id.
+            // user's Id.
             session.User.Volume = volume;
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {

@@ -118,7 +118,7 @@ namespace MySql.Data.Types
                     message.AppendBoolean(false);
                     speaker.GetSession().Send(message);
                 }
-                // Handled is applied to the speaker for any matched trigger, whichever tag branch
+                // ServeId is applied to the speaker for any matched trigger, whichever tag branch
                 // ran.
                 if (matched.ServeId >= 1) speaker.Carry(response.ServeId);
             }

@@ -23,7 +23,7 @@ namespace MySql.Data.Types
             }
 
             DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
-            // Only a target with a null IndexNet and a non-null Font() gets a reply; any other
+            // Only a target with a null Bot and a non-null GetSession() gets a reply; any other
             // target is silently skipped.
             if (target != null && target.Bot == null && target.GetSession() != null)
             {
@@ -37,7 +37,7 @@ namespace MySql.Data.Types
                 {
                     foreach (BoxWeak badge in badges)
                     {
-                        // Entries with a Class of zero or less are left out of the message.
+                        // Entries with a Slot of zero or less are left out of the message.
                         if (badge.Slot > 0)
                         {
                             message.AppendBytes(EncodeInt(badge.Slot));

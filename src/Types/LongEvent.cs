@@ -13,15 +13,15 @@ namespace MySql.Data.Types
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room != null)
             {
-                // The caller must pass Hash(session, false). The target must fail Hash(..., true)
+                // The caller must pass HasRights(session, false). The target must fail HasRights(..., true)
                 // and lack the Threshold flag, or the kick is refused.
                 if (room.HasRights(session, false) == true)
                 {
                     DataSafe target = room.GetUnitByUserId((uint)request.ReadInt());
                     if (target != null && target.Bot == null && room.HasRights(target.GetSession(), true) == false && target.GetSession().User.HasRight(ValidatorReferenceSet.Threshold) == false)
                     {
-                        // The caller's Captureblt goes to GetInvoke before the target is removed
-                        // through Entry.
+                        // The caller's Id goes to EndTrade before the target is removed
+                        // through Leave.
                         room.EndTrade(session.User.Id);
                         room.Leave(target.GetSession(), true, true, false);
                     }

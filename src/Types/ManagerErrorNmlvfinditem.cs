@@ -34,13 +34,13 @@ namespace MySql.Data.Types
         {
             foreach (CmsModel ban in Bans)
             {
-                // Entries whose ExpireTime is at or below the current Category() value are skipped;
+                // Entries whose ExpireTime is at or below the current UnixTime() value are skipped;
                 // only those still ahead of it can raise.
                 if (FlagsIntroducedNavigator.UnixTime() >= ban.ExpireTime) continue;
 
-                // A row matches when it is a Right entry whose text equals session.Value.Point
-                // exactly, or, when session.Ignore is set, a Get entry whose text equals
-                // Ignore.UserName ignoring case.
+                // A row matches when it is a Right entry whose text equals session.Connection.Point
+                // exactly, or, when session.User is set, a Get entry whose text equals
+                // User.UserName ignoring case.
                 if ((ban.Type != VerticalScreen.Right || session.Connection.Point != ban.Value) &&
                     (session.User == null || (ban.Type != VerticalScreen.Get || session.User.UserName.ToLower() != ban.Value.ToLower())))
                     continue;

@@ -4,7 +4,7 @@ namespace MySql.Data.Types
     {
         public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
         {
-            // Sends the user the packet built by ValueMatch.Index with the fixed argument -3.
+            // Sends the user the packet built by Navigator.SerializeRoomList with the fixed argument -3.
             session.Send(MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(session, -3));
         }
     }

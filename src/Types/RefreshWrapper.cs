@@ -68,7 +68,7 @@ namespace MySql.Data.Types
             }
             message.AppendBytes(encoded);
             message.AppendRawText(this.Name, FlagsIntroducedNavigator.Encoding);
-            // Each string is followed by Block.Add(2), which appears after every Invoke call.
+            // Each string is followed by Body.Add(2), which appears after every AppendRawText call.
             message.Body.Add(2);
 
             if (asUpdate)
@@ -113,7 +113,7 @@ namespace MySql.Data.Types
         public bool IsOnline()
         {
             ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
-            // Returns false when the session, its Ignore value, or the Preference is missing.
+            // Returns false when the session, its User, or the Messenger is missing.
             if ((session == null) || ((session.User == null) || session.User.Messenger == null))
             {
                 return false;
@@ -125,7 +125,7 @@ namespace MySql.Data.Types
         public bool IsInRoom()
         {
             ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
-            // Unlike IsOnline, Ignore is not null-checked here; IsInRoom is only reached when IsOnline
+            // Unlike IsOnline, User is not null-checked here; IsInRoom is only reached when IsOnline
             // returned true.
             if ((session == null) || (session.User.RoomId < 1))
             {

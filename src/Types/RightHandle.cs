@@ -9,7 +9,7 @@ namespace MySql.Data.Types
 
     /// <summary>
     /// A loaded room: its data (copied from AttributeServer), its model and tile map, its units
-    /// (Units: users, bots and pets, each at the index it holds as Non), its items (FloorItems
+    /// (Units: users, bots and pets, each at the index it holds as Id), its items (FloorItems
     /// the floor items, WallItems the wall items), its trades (Trades), rights
     /// (Rights: user ids), bans (Bans: user id, ban time) and its cycle (CycleTimer).
     /// </summary>
@@ -84,7 +84,7 @@ namespace MySql.Data.Types
         private readonly object cycle = new object();
 
         /// <summary>
-        /// A room of the stored data; Load fills it once First holds it in Dtm.
+        /// A room of the stored data; Load fills it once First holds it in Rooms.
         /// </summary>
         public RightHandle(AttributeServer data)
         {
@@ -178,7 +178,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Puts a new unit in the first free slot; its index is its Non.
+        /// Puts a new unit in the first free slot; its index is its Id.
         /// </summary>
         private DataSafe AddUnit(uint userId)
         {
@@ -411,7 +411,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// A walking unit takes the step it was shown on (Log, Icon, Current, Normal), then is
+        /// A walking unit takes the step it was shown on (IsStepping, NextX, NextY, NextZ), then is
         /// shown on its next step ("mv x,y,z"), facing it, up from any seat; at its goal, or with
         /// no free way to it, it stops (and sits on a seat there).
         /// </summary>
@@ -447,13 +447,13 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// The first step of a shortest free way from the unit to its goal (Assembly, Handle), or
+        /// The first step of a shortest free way from the unit to its goal (GoalX, GoalY), or
         /// null when there is none. Each tile's neighbours come from the path-finding cell
         /// SettingsStream (diagonals too); a neighbour is free when the map lets a unit stand on
         /// it, it is at most one height step from the tile before (any step leads off a tile
         /// the map closes, such as the door) and, unless the room lets units walk through each
         /// other (AllowWalkthrough), no other unit stands there or steps there; an item that draws a unit onto
-        /// its closed tile (Thresh: a gate, a teleporter) opens that goal to it at any height.
+        /// its closed tile (IsDrawnIn: a gate, a teleporter) opens that goal to it at any height.
         /// Ties go to the tile nearer the goal (Net.Distance).
         /// </summary>
         private StateParametersList FindNextStep(DataSafe unit)
@@ -863,7 +863,7 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// A wired trigger fires (kind tells what fired it; unit is who, or null): the trigger and
-        /// the actions stacked on its tile light up (state 1) for all to see, and their Next turns
+        /// the actions stacked on its tile light up (state 1) for all to see, and their Tick turns
         /// them off again a cycle later.
         /// </summary>
         public void FireTrigger(object unit, CertDefinitionCached trigger, string kind)
@@ -881,7 +881,7 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Puts a floor item on (x, y) turned to rotation: new with place (it joins the room and
-        /// its interaction's Compare runs), else moved. Every tile it covers must have floor and
+        /// its interaction's OnPlace runs), else moved. Every tile it covers must have floor and
         /// not be the door, and what stands there must take a stack; it then stands on the highest
         /// of them. All in the room see it, it is queued for saving and the map is rebuilt. The
         /// last flag is set when the item moves itself (the mover); this room gives it no use.
@@ -918,7 +918,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// Takes an item out of the room: its interaction's Base runs, all in the room see it go
+        /// Takes an item out of the room: its interaction's OnRemove runs, all in the room see it go
         /// and no pending save puts it back; with delete its row goes too (else whoever takes it
         /// saves it, as LibraryDiffieSession.AddItem does).
         /// </summary>
@@ -951,7 +951,7 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// Puts a wall item on the wall: new with place, at the place it holds (it joins the room
-        /// and its interaction's Compare runs); else moved to position, when ParseWallPosition takes
+        /// and its interaction's OnPlace runs); else moved to position, when ParseWallPosition takes
         /// it. All in the room see it and it is queued for saving.
         /// </summary>
         public bool PlaceWallItem(ViewMethod session, CertDefinitionCached item, bool place, string position)
@@ -1048,7 +1048,7 @@ namespace MySql.Data.Types
 
         /// <summary>
         /// A unit stepped on a tile: an effect tile there ("action_give_effect") counts it down
-        /// from 10 (its Next gives the effect at 10 and takes it away at 0).
+        /// from 10 (its Tick gives the effect at 10 and takes it away at 0).
         /// </summary>
         private void Arrive(DataSafe unit)
         {
@@ -1062,7 +1062,7 @@ namespace MySql.Data.Types
         }
 
         /// <summary>
-        /// A unit stopped: on a seat or a bed (the top item's Domain, "sit" or "lay") it sits or
+        /// A unit stopped: on a seat or a bed (the top item's StatusKey, "sit" or "lay") it sits or
         /// lies there, at the item's height, turned as the item is.
         /// </summary>
         private void Seat(DataSafe unit)

@@ -12,8 +12,8 @@ namespace MySql.Data.Types
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             bool canVote = false;
-            // Voting is allowed once per room per user: a room already in Rgbinit, or one where
-            // Hash(session, true) holds, blocks the vote.
+            // Voting is allowed once per room per user: a room already in VotedRoomIds, or one where
+            // HasRights(session, true) holds, blocks the vote.
             if (room != null && session.User.VotedRoomIds.Contains(room.Id) == false)
             {
                 canVote = room.HasRights(session, true) == false;
@@ -40,7 +40,7 @@ namespace MySql.Data.Types
 
             using (LinkEqual connection = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                // The new score is written with concatenated SQL and keyed by Settitlew.
+                // The new score is written with concatenated SQL and keyed by Id.
                 connection.Execute(string.Concat(StackMemberFactory.NameValid, room.Score, PolicyVersioning.Token, room.Id, DataParameter.Link));
             }
 

@@ -15,7 +15,7 @@ namespace MySql.Data.Types
 			Encoding encoding = FlagsIntroducedNavigator.Encoding;
 			int length = IconDocumentButton.Decode(request.ReadBytes(2));
 			// Same length-prefixed text format as private messages; char 1 becomes a space. No
-			// extra filtering is applied before it goes to Int.Instances.
+			// extra filtering is applied before it goes to Catalogue.Instances.
 			string extraData = encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
 			FlagsIntroducedNavigator.Game.Catalogue.Instances(session, pageId, itemId, extraData, false, ArgsEnumerator.Builder, ArgsEnumerator.Builder);
 		}

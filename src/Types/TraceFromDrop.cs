@@ -189,8 +189,8 @@ namespace MySql.Data.Types
 		}
 
 		/// <summary>
-		/// A per-user list in Memid, if present, decides alone. Otherwise the Rank is checked
-		/// through List, and HasAllRights grants everything as a fallback.
+		/// A per-user list in UserRights, if present, decides alone. Otherwise the Rank is checked
+		/// through HasRight, and HasAllRights grants everything as a fallback.
 		/// </summary>
 		public bool HasRight(string right)
 		{

@@ -24,8 +24,8 @@ namespace MySql.Data.Types
 
         public bool IsDue(Properties.ViewMethod session)
         {
-            // The time since Top is divided by 60 and compared with Start, so Start is in units of
-            // 60 of Category's units.
+            // The time since LastPaymentTime is divided by 60 and compared with Start, so Start is in units of
+            // 60 of UnixTime's units.
             var minutes = (FlagsIntroducedNavigator.UnixTime() - session.User.LastPaymentTime) / 60d;
             return minutes >= Properties.CancellationType.Start;
         }
@@ -33,7 +33,7 @@ namespace MySql.Data.Types
         public void Pay(Properties.ViewMethod session)
         {
             var now = FlagsIntroducedNavigator.UnixTime();
-            // Top is reset on every payment, so the next one waits a whole interval.
+            // LastPaymentTime is reset on every payment, so the next one waits a whole interval.
             session.User.LastPaymentTime = now;
             if (Properties.CancellationType.Parent > 0)
             {
@@ -49,7 +49,7 @@ namespace MySql.Data.Types
             if (Properties.CancellationType.Stats > 0)
             {
                 session.User.Credits += Properties.CancellationType.Stats;
-                // Users with Upload set receive the Stats amount twice.
+                // Users with IsVip set receive the Stats amount twice.
                 if (session.User.IsVip) session.User.Credits += Properties.CancellationType.Stats;
                 session.User.UpdateCredits(true);
             }

@@ -8,7 +8,7 @@ namespace MySql.Data.Types
   {
     public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      // Without a Provider the request is dropped silently and no 610 reply is sent.
+      // Without an Inventory the request is dropped silently and no 610 reply is sent.
       if (session.User.Inventory == null)
       {
         return;
@@ -19,7 +19,7 @@ namespace MySql.Data.Types
       request.ReadInt();
       uint itemId = (uint)request.ReadInt();
 
-      // An unknown item id, or an item whose entry reports None as false, ends the request with no
+      // An unknown item id, or an item whose entry reports CanTrade as false, ends the request with no
       // reply.
       EffectsQuoter item = session.User.Inventory.GetItem(itemId);
       if (item == null)
@@ -34,7 +34,7 @@ namespace MySql.Data.Types
       }
 
       DescriptionAccessResource marketplace = game.Catalogue.Code;
-      // From here on, itemId refers to the item named by Zero, and that item is what gets
+      // From here on, itemId refers to the item named by Id, and that item is what gets
       // validated and recorded.
       itemId = item.Id;
       item = session.User.Inventory.GetItem(itemId);
@@ -54,7 +54,7 @@ namespace MySql.Data.Types
       int total = amount + (int)Math.Ceiling(amount / 100f);
       int itemType = 1;
       game = FlagsIntroducedNavigator.Game;
-      // Entries whose Strip is 'i' (wall items) are recorded with item type 2.
+      // Entries whose Type is 'i' (wall items) are recorded with item type 2.
       if (game.Definitions.GetDefinition(item.DefinitionId).Type == 'i')
       {
         itemType++;
@@ -87,7 +87,7 @@ namespace MySql.Data.Types
           FlagsIntroducedNavigator.UnixTime(),
           ErrorTreeNet.KeySpi
         };
-        // The row is written before Checked runs and before the success reply is sent.
+        // The row is written before RemoveItem runs and before the success reply is sent.
         link.Execute(string.Concat(parts));
       }
 

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// A bot of the registry in a room: the room places it, its AI answers a line said to the room
-/// (talk, which hands it on to Spin) and serves what its reply says.
+/// (talk, which hands it on to OnSay) and serves what its reply says.
 /// </summary>
 public class BotTests
 {
