@@ -95,7 +95,7 @@ namespace MySql.Data.MySqlClient
 			{
 				StatusKey = HandledPromptCreating.Bad;
 			}
-			// IsFloorItem and IsWallItem come from the same Strip value, so at most one of them is true.
+			// IsFloorItem and IsWallItem come from the same Type value, so at most one of them is true.
 			// This choice selects the Serialize format.
 			IsWallItem = GetDefinition().Type == 'i';
 			IsFloorItem = GetDefinition().Type == 's';
@@ -168,7 +168,7 @@ namespace MySql.Data.MySqlClient
 						if (StateParametersList.SameTile(userPosition, new StateParametersList(X, Y)))
 						{
 							user.IsDrawnIn = false;
-							// Base counts the ticks a user stands on the item before the transfer.
+							// TeleportCountdown counts the ticks a user stands on the item before the transfer.
 							// A value of -1 means not started, so the countdown begins at 1.
 							if (user.TeleportCountdown == -1)
 								user.TeleportCountdown = 1;
@@ -197,7 +197,7 @@ namespace MySql.Data.MySqlClient
 									uint linkedRoomId = SymbolEqual.GetItemRoomId(linkedItemId);
 									// A link into the same room moves the user directly. A link
 									// into another room queues a room-change request instead, but
-									// only when IndexNet is null.
+									// only when Bot is null.
 									if (linkedRoomId == RoomId)
 									{
 										CertDefinitionCached target = GetRoom().GetItem(linkedItemId);
@@ -208,7 +208,7 @@ namespace MySql.Data.MySqlClient
 											if (!user.Statuses.ContainsKey(ExtInfo.Center) && !user.HasGoal)
 											{
 												// A rotation difference of at most 1 turns only
-												// Horizontal. A larger difference also snaps Idl to
+												// HeadRotation. A larger difference also snaps Rotation to
 												// the target item's rotation.
 												int difference = user.Rotation - targetRotation;
 												user.HeadRotation = user.Rotation;
@@ -264,7 +264,7 @@ namespace MySql.Data.MySqlClient
 							user.IsDrawnIn = true;
 							occupied = true;
 							bool inside = true;
-							// For users with Simpleregion set, String(true) is called only when
+							// For users with HasGoal set, StopWalking(true) is called only when
 							// their recorded destination differs from this tile.
 							if (user.HasGoal)
 								inside = user.GoalX == X && user.GoalY == Y;
@@ -427,7 +427,7 @@ namespace MySql.Data.MySqlClient
 				{
 					if (user == null)
 						continue;
-					// Users that have an IndexNet are dropped from UnitCountdowns and receive no further
+					// Users that have a Bot are dropped from UnitCountdowns and receive no further
 					// countdown or Get calls.
 					if (user.Bot != null)
 						UnitCountdowns.Remove(user);
@@ -435,7 +435,7 @@ namespace MySql.Data.MySqlClient
 					{
 						if (UnitCountdowns[user] > 0)
 						{
-							// Get(4, true) runs once, when a user's count passes 10. Get(0, true)
+							// Effects.Enable(4, true) runs once, when a user's count passes 10. Enable(0, true)
 							// runs when the count reaches 0 and the user is removed.
 							if (UnitCountdowns[user] == 10)
 								user.GetSession().User.Effects.Enable(4, true);
@@ -464,11 +464,11 @@ namespace MySql.Data.MySqlClient
 				if (!IsRunning)
 					return;
 				// Entries alternates between two values, so each count step spans two ticks. On
-				// the half-tick, TlsKey receives ExtraData minus 0.5.
+				// the half-tick, OnCountdown receives ExtraData minus 0.5.
 				if (Entries != ToolTray.Isolation)
 				{
 					ExtraData = System.Convert.ToString(System.Convert.ToInt32(ExtraData) - 1);
-					// When the count reaches 0 the item stops (IsRunning is false) and OutputConsole
+					// When the count reaches 0 the item stops (IsRunning is false) and FireGameTriggers
 					// is notified once.
 					if (System.Convert.ToInt32(ExtraData) <= 0)
 					{
@@ -514,7 +514,7 @@ namespace MySql.Data.MySqlClient
 		}
 		public void UpdateState(bool save, bool broadcast)
 		{
-			// save queues the item in Response for a later save, unless it is already in Response
+			// save queues the item in ItemsToSave for a later save, unless it is already in ItemsToSave
 			// or Supported, so it is never added twice.
 			if (save)
 			{

@@ -8,7 +8,7 @@ namespace MySql.Data.MySqlClient
         {
             uint targetId = (uint)request.ReadInt();
             MySql.Data.MySqlClient.Properties.ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
-            // Stops when the target is not online or is not in a room, since a Msg of 0 means no
+            // Stops when the target is not online or is not in a room, since a RoomId of 0 means no
             // room.
             if (target == null || target.User == null || target.User.RoomId < 1u)
             {

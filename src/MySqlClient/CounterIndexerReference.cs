@@ -4,8 +4,8 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.Types;
 
     /// <summary>
-    /// A teleporter: a user in front of it (or on it) who uses it is the one it takes (Enum);
-    /// its Next, which runs every cycle, draws the user in and carries them to the linked
+    /// A teleporter: a user in front of it (or on it) who uses it is the one it takes (InteractingUserId);
+    /// its Tick, which runs every cycle, draws the user in and carries them to the linked
     /// teleporter, in this room or another. A user further away first walks to its front.
     /// </summary>
     public class CounterIndexerReference : ArrayInternalElement

@@ -179,7 +179,7 @@ namespace MySql.Data.MySqlClient.Properties
       // The length prefix is two bytes. Character 1 is turned into a space before FilterText filters
       // the text.
       string motto = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-      // A motto is dropped silently when it is over 50 characters or when Inherited would change
+      // A motto is dropped silently when it is over 50 characters or when Filter would change
       // it.
       if (motto.Length > 50 || motto != ActiveNamesItem.Filter(motto))
         return;

@@ -15,8 +15,8 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// The user's count of completed quests in a category (Checkmark, ControlCheck, Type,
-        /// Double in the order of Categories).
+        /// The user's count of completed quests in a category (FirstCategoryQuests, SecondCategoryQuests,
+        /// ThirdCategoryQuests, FourthCategoryQuests in the order of Categories).
         /// </summary>
         private static int Done(TraceFromDrop user, string category)
         {
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Sets the user's per-category counts from the completed quests (NameChar), and Default,
+        /// Sets the user's per-category counts from the completed quests (CompletedQuestIds), and LatestQuestId,
         /// the quest whose category the next quest follows: the current one, else the last done.
         /// </summary>
         public void Counts(TraceFromDrop user)

@@ -20,7 +20,7 @@ namespace MySql.Data.MySqlClient
 
         public int CountInCategory(string category)
         {
-            // Counts every entry whose Pickup matches, so duplicates are each counted. An empty
+            // Counts every entry whose Category matches, so duplicates are each counted. An empty
             // list gives 0.
             int count = 0;
             foreach (var quest in Quests)
@@ -37,13 +37,13 @@ namespace MySql.Data.MySqlClient
         {
             foreach (var quest in Quests)
             {
-                // Connections is compared one-based against the zero-based index argument.
+                // SeriesNumber is compared one-based against the zero-based index argument.
                 if (quest.Category == category && quest.SeriesNumber == (index + 1))
                 {
                     return quest.Id;
                 }
             }
-            // 0 means no match, which cannot be told apart from a real Column of 0.
+            // 0 means no match, which cannot be told apart from a real Id of 0.
             return 0;
         }
 
@@ -63,7 +63,7 @@ namespace MySql.Data.MySqlClient
 
         public AccessibleKey GetQuest(uint id)
         {
-            // Returns the first entry with that Column, or null if there is none.
+            // Returns the first entry with that Id, or null if there is none.
             foreach (var quest in Quests)
             {
                 if (quest.Id == id)

@@ -163,8 +163,8 @@ namespace MySql.Data.MySqlClient
             if (Rooms.ContainsKey(roomId))
             {
                 RightHandle room = GetRoom(roomId);
-                // data and room.Publisher are the same object, so the assignments below write
-                // through to the live entry's Publisher.
+                // data and room.Data are the same object, so the assignments below write
+                // through to the live entry's Data.
                 data = room.Data;
                 data.Id = room.Id;
                 data.Name = room.Name;
@@ -216,7 +216,7 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// Tears down one live entry. It is removed from Rooms first so later lookups stop finding it
-        /// during cleanup. The Argument flag ensures the field cleanup runs at most once per entry.
+        /// during cleanup. The IsUnloaded flag ensures the field cleanup runs at most once per entry.
         /// </summary>
         public void UnloadRoom(RightHandle room)
         {
@@ -232,7 +232,7 @@ namespace MySql.Data.MySqlClient
                     if (target.CycleTimer != null)
                     {
                         target.IsCycleStopped = true;
-                        // Change(-1, -1) stops the timer before Bytes runs and before the timer is
+                        // Change(-1, -1) stops the timer before Save runs and before the timer is
                         // disposed.
                         target.CycleTimer.Change(-1, -1);
                     }
@@ -328,7 +328,7 @@ namespace MySql.Data.MySqlClient
                 data.Landscape = room.Landscape;
                 data.Signature = room.Code;
                 data.Model = FlagsIntroducedNavigator.Game.Rooms.GetModel(data.ModelName, data.Id);
-                // The room.Publisher reference is assigned again; it is the same object that was
+                // The room.Data reference is assigned again; it is the same object that was
                 // already filled above, so nothing changes.
                 data = room.Data;
                 RoomData.Add(roomId, data);
@@ -349,7 +349,7 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Lists only live entries with a positive Styles() count. Styles() is called twice per
+        /// Lists only live entries with a positive CountUsers() count. CountUsers() is called twice per
         /// entry, so a count that changes between the calls can still be stored.
         /// </summary>
         public Dictionary<RightHandle, int> GetOccupiedRooms()

@@ -4,8 +4,8 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.Types;
 
     /// <summary>
-    /// A vending machine: a user beside it who uses it faces it and waits (Cmsg) while it serves
-    /// (1); its Next then hands the user one of its drinks (the definition's Exists). A user
+    /// A vending machine: a user beside it who uses it faces it and waits (CanWalk) while it serves
+    /// (1); its Tick then hands the user one of its drinks (the definition's VendingItemIds). A user
     /// further away first walks to its front.
     /// </summary>
     public class LayoutGrid : ArrayInternalElement

@@ -4,9 +4,9 @@ namespace MySql.Data.MySqlClient
     using MySql.Data.Types;
 
     /// <summary>
-    /// A one-way gate: a user in front of it (Flow) who uses it steps onto its closed tile
-    /// (Thresh) and walks no other way meanwhile (Cmsg); once the user stands on it, its Next
-    /// opens it (1), sends the user through to the tile behind (Pattern) and closes it again.
+    /// A one-way gate: a user in front of it (GetFrontTile) who uses it steps onto its closed tile
+    /// (IsDrawnIn) and walks no other way meanwhile (CanWalk); once the user stands on it, its Tick
+    /// opens it (1), sends the user through to the tile behind (GetBackTile) and closes it again.
     /// A user further away first walks to its front.
     /// </summary>
     public class MinmaxinfoGridContainer : ArrayInternalElement

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
         #region IStorageBufferBuffered Members
 
         /// <summary>
-        /// The reply is whatever Provider.Year() returns, and nothing is read from request.
+        /// The reply is whatever Inventory.SerializeItems() returns, and nothing is read from request.
         /// </summary>
         public void Handle(ViewMethod session, NumberEventHost request)
         {

@@ -5,7 +5,7 @@ namespace MySql.Data.MySqlClient
 
     /// <summary>
     /// A session's way into a room (ViewMethod.RoomEntry): Enter goes to a room, Prepare passes
-    /// the door of the room in Ignore.Section (bans, doorbell, password; owner and rights pass)
+    /// the door of the room in User.TargetRoomId (bans, doorbell, password; owner and rights pass)
     /// and sends the model, Join places the user in it.
     /// </summary>
     public class RoomEntry
@@ -48,7 +48,7 @@ namespace MySql.Data.MySqlClient
         }
 
         /// <summary>
-        /// Leaves the room the user is in, loads the room of Ignore.Section and, when its door
+        /// Leaves the room the user is in, loads the room of User.TargetRoomId and, when its door
         /// lets the user in, sends the model.
         /// </summary>
         public void Prepare()
@@ -100,7 +100,7 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// Whether the user may come in: never while banned (a ban lasts First.BanMinutes minutes);
-        /// the owner, users with rights and users let in at the doorbell (Url) always; into a
+        /// the owner, users with rights and users let in at the doorbell (IsLetIn) always; into a
         /// locked room others ring, when ring is set; into a password room who gives its
         /// password.
         /// </summary>
@@ -139,7 +139,7 @@ namespace MySql.Data.MySqlClient
 
         /// <summary>
         /// Rings the doorbell: the users with rights in the room hear who rings, and the user
-        /// waits (Theme) for ArgsFormat's answer; with no one to answer it is refused.
+        /// waits (IsRinging) for ArgsFormat's answer; with no one to answer it is refused.
         /// </summary>
         private void RingDoorbell(RightHandle room)
         {

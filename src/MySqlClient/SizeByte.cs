@@ -19,7 +19,7 @@ namespace MySql.Data.MySqlClient
                 return;
             }
 
-            // The user's Captureblt value picks both the trade and the side within it.
+            // The user's Id picks both the trade and the side within it.
             uint userId = session.User.Id;
             MySql.Data.Types.GenericView side = trade.Locked(userId);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left

@@ -9,7 +9,7 @@ namespace MySql.Data.MySqlClient
     public class StringRegistrationContext : IStorageBufferBuffered
     {
         /// <summary>
-        /// Sends whatever ValueMatch.Index builds for this user, with -4 as the fixed second
+        /// Sends whatever Navigator.SerializeRoomList builds for this user, with -4 as the fixed second
         /// argument.
         /// </summary>
         public void Handle(ViewMethod session, NumberEventHost request) => session.Send(FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(session, -4));

@@ -13,14 +13,14 @@ namespace MySql.Data.MySqlClient
 				return;
 			}
 			DataSafe user = room.GetUnitByUserId(session.User.Id);
-			// Moves are dropped unless the user is in the room and Cmsg allows it.
+			// Moves are dropped unless the user is in the room and CanWalk allows it.
 			if (user == null || !user.CanWalk)
 			{
 				return;
 			}
 			int x = request.ReadInt();
 			int y = request.ReadInt();
-			// A move to the position already held skips Bytes.
+			// A move to the position already held skips WalkTo.
 			if (x != user.X || y != user.Y)
 			{
 				user.WalkTo(x, y);
