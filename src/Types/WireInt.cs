@@ -176,13 +176,8 @@ namespace MySql.Data.MySqlClient
             CertDefinitionCached target = handle.GetItem((uint) value.ReadInt());
             if (target != null)
             {
-                NumberEventHost host = value;
-                Encoding nccalcsize = FlagsIntroducedNavigator.Encoding;
-                NumberEventHost host1 = host;
-                Encoding encoding = nccalcsize;
-                NumberEventHost host2 = host1;
-                int num2 = IconDocumentButton.Decode(host2.ReadBytes(2));
-                string str = encoding.GetString(host2.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
+                int num2 = IconDocumentButton.Decode(value.ReadBytes(2));
+                string str = FlagsIntroducedNavigator.Encoding.GetString(value.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
                 handle.PlaceWallItem(lpsz, target, false, str);
             }
         }
