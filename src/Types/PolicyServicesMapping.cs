@@ -26,10 +26,9 @@ namespace MySql.Data.Types
             connection.Execute( EncodedTip.ZonePublic );
          }
          {
-            uint value                 = culture;
             // Only an entry that is a ForEnvironment is dropped; any other value under that key
             // stays.
-            if( this.Timeout[ value ] is ForEnvironment )
+            if( this.Timeout[ culture ] is ForEnvironment )
             {
                Timeout.Remove( culture );
             }
@@ -50,8 +49,7 @@ namespace MySql.Data.Types
                                                          { HasChanged = true };
             // Hashtable.Add throws if this id is already a key.
             Unbound.Add( sorter.UserId, sorter );
-            PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( file.Area() );
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( this.Area() );
          }
       }
 
@@ -64,10 +62,7 @@ namespace MySql.Data.Types
          current.AppendBytes( EncodeInt( 1 ) );
          current.AppendBytes( EncodeInt( -1 ) );
          current.AppendBytes( EncodeInt( (int)ppb ) );
-         {
-            PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( current );
-         }
+         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( current );
       }
 
       public void Row( int type, uint month )
@@ -76,10 +71,7 @@ namespace MySql.Data.Types
          // The order is type, then month; the receiver reads the fields in this order.
          season.AppendBytes( EncodeInt( type ) );
          season.AppendBytes( EncodeInt( (int)month ) );
-         {
-            PolicyServicesMapping file = this;
-            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( file.Not ).Send( season );
-         }
+         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( season );
       }
 
       public EnumSmtp Equals()
