@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         /// <summary>
         /// The friend-list update (13, as Create writes it): no categories, then the friends marked
-        /// as changed (Calg), each as an update (0) and the friend's entry; the marks are cleared.
+        /// as changed (HasChanged), each as an update (0) and the friend's entry; the marks are cleared.
         /// </summary>
         public EnumSmtp Area()
         {

@@ -124,7 +124,7 @@ namespace MySql.Data.Types
                   foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
                   {
                      // This marks this user as updated in that friend's list; the friend is sent
-                     // the rebuilt list only when evt is true.
+                     // the rebuilt list only when sendUpdate is true.
                      if( unlock.UserId == this.Not )
                      {
                         unlock.HasChanged = true;
