@@ -9,7 +9,7 @@ namespace MySql.Data.Types
 
     /// <summary>
     /// The connection of one session: it reads the framed messages from the socket and sends
-    /// bytes back. Point is the client's address.
+    /// bytes back. Point is the client's IP address.
     /// </summary>
     public class StoreSeparatorCyclical
     {
