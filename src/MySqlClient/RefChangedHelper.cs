@@ -48,11 +48,11 @@ namespace MySql.Data.MySqlClient
 
         foreach (CollectionName item in items)
         {
-          string name = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.Asn).Type.ToString().ToLower();
+          string name = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).Type.ToString().ToLower();
           // Each item is written as its lowercased name, the byte 2, then its Label value.
           message.AppendRawText(name, FlagsIntroducedNavigator.Encoding);
           message.Body.Add(2);
-          message.AppendBytes(EncodeInt((int)item.Label));
+          message.AppendBytes(EncodeInt((int)item.Amount));
         }
       }
 

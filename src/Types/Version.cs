@@ -346,7 +346,7 @@ namespace MySql.Data.Types
       List<CollectionName> ret = new List<CollectionName>();
 
       foreach (CollectionName cn in Initializing)
-        if (cn.Settext == count) ret.Add(cn);
+        if (cn.Level == count) ret.Add(cn);
 
       return ret;
     }

@@ -7,26 +7,26 @@ namespace MySql.Data.Types
 {
     public class BaseTree : ArrayInternalElement
     {
-        public override void OnPlace(ViewMethod level, CertDefinitionCached path)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
         }
 
-        public override void OnRemove(ViewMethod dtfi, CertDefinitionCached index)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
         }
 
-        public override void OnUse(ViewMethod selector, CertDefinitionCached prompt, int format, bool filter)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
-            if (filter)
+            if (hasRights)
             {
-                EnumSmtp smtp = new EnumSmtp(651u);
-                smtp.AppendBytes(WireInt.Encode(0));
-                smtp.AppendBytes(WireInt.Encode(5));
-                smtp.AppendBytes(WireInt.Encode(1));
-                smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
-                smtp.AppendBytes(WireInt.Encode(prompt.GetDefinition().SpriteId));
-                smtp.AppendBytes(WireInt.Encode((int) prompt.Id));
-                selector.Send(smtp);
+                EnumSmtp message = new EnumSmtp(651u);
+                message.AppendBytes(WireInt.Encode(0));
+                message.AppendBytes(WireInt.Encode(5));
+                message.AppendBytes(WireInt.Encode(1));
+                message.AppendBytes(WireInt.Encode((int) item.Id));
+                message.AppendBytes(WireInt.Encode(item.GetDefinition().SpriteId));
+                message.AppendBytes(WireInt.Encode((int) item.Id));
+                session.Send(message);
             }
         }
     }
@@ -60,30 +60,30 @@ namespace MySql.Data.MySqlClient.Properties
 
     public class CommpropNative : ArrayInternalElement
     {
-        public override void OnPlace(ViewMethod itemTrace, CertDefinitionCached len)
+        public override void OnPlace(ViewMethod session, CertDefinitionCached item)
         {
         }
 
-        public override void OnRemove(ViewMethod wparam, CertDefinitionCached obj)
+        public override void OnRemove(ViewMethod session, CertDefinitionCached item)
         {
         }
 
-        public override void OnUse(ViewMethod com, CertDefinitionCached @out, int timeout, bool exposed)
+        public override void OnUse(ViewMethod session, CertDefinitionCached item, int request, bool hasRights)
         {
-            DataSafe safe = null;
-            if ((com != null) && ((safe = @out.GetRoom().GetUnitByUserId(com.User.Id)) == null))
+            DataSafe unit = null;
+            if ((session != null) && ((unit = item.GetRoom().GetUnitByUserId(session.User.Id)) == null))
             {
                 return;
             }
-            bool rejected = (com != null) && !@out.GetRoom().AreAdjacent(@out.X, @out.Y, safe.X, safe.Y);
+            bool rejected = (session != null) && !item.GetRoom().AreAdjacent(item.X, item.Y, unit.X, unit.Y);
             if (rejected)
             {
-                if ((com != null) && (safe != null) && safe.CanWalk)
+                if ((session != null) && (unit != null) && unit.CanWalk)
                 {
                     try
                     {
-                        StateParametersList list = @out.GetFrontTile();
-                        safe.WalkTo(list.X, list.Y);
+                        StateParametersList front = item.GetFrontTile();
+                        unit.WalkTo(front.X, front.Y);
                     }
                     catch
                     {
@@ -91,20 +91,20 @@ namespace MySql.Data.MySqlClient.Properties
                 }
                 return;
             }
-            if (@out.ExtraData == StatdataCompilation.Itemfrompoint)
+            if (item.ExtraData == StatdataCompilation.Itemfrompoint)
             {
                 return;
             }
-            if (timeout != -1)
+            if (request != -1)
             {
-                @out.ExtraData = StatdataCompilation.Itemfrompoint;
-                @out.UpdateState(false, true);
-                @out.TickCountdown = 4;
-                @out.TickPending = true;
+                item.ExtraData = StatdataCompilation.Itemfrompoint;
+                item.UpdateState(false, true);
+                item.TickCountdown = 4;
+                item.TickPending = true;
                 return;
             }
-            @out.ExtraData = HandlerOperatorLookup.Brush;
-            @out.UpdateState(true, true);
+            item.ExtraData = HandlerOperatorLookup.Brush;
+            item.UpdateState(true, true);
         }
     }
 }
@@ -116,17 +116,17 @@ namespace MySql.Data.MySqlClient
 
     public class CollectionName
     {
-        public uint Grid = default(uint);
-        public uint Label = default(uint);
-        public uint Asn = default(uint);
-        public uint Settext = default(uint);
+        public uint Id = default(uint);
+        public uint Amount = default(uint);
+        public uint DefinitionId = default(uint);
+        public uint Level = default(uint);
 
-        public CollectionName(uint uri, uint bytes, uint invoke, uint key)
+        public CollectionName(uint id, uint amount, uint definitionId, uint level)
         {
-            this.Grid = uri;
-            this.Label = bytes;
-            this.Asn = invoke;
-            this.Settext = key;
+            this.Id = id;
+            this.Amount = amount;
+            this.DefinitionId = definitionId;
+            this.Level = level;
         }
     }
 
@@ -141,7 +141,7 @@ namespace MySql.Data.MySqlClient
         /// Offers a tradeable item of the user's inventory, by id, in the user's trade while it is
         /// open: both accepts are cleared and both sides get the offers (108).
         /// </summary>
-        public void Handle(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
             if (room == null || room.Type == LongData.Web)
@@ -150,7 +150,7 @@ namespace MySql.Data.MySqlClient
             if (trade == null || trade.Calendar != 1)
                 return;
             GenericView side = trade.Locked(session.User.Id);
-            MySql.Data.MySqlClient.EffectsQuoter item = session.User.Inventory.GetItem((uint) message.ReadInt());
+            MySql.Data.MySqlClient.EffectsQuoter item = session.User.Inventory.GetItem((uint) request.ReadInt());
             if (side == null || item == null || !item.Definition.CanTrade)
                 return;
             lock (side.Items)
@@ -166,19 +166,19 @@ namespace MySql.Data.MySqlClient
 
     public class ToolAssemblyHandler : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod lpsz, NumberEventHost value)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(lpsz.User.RoomId);
-            if ((handle == null) || !handle.HasRights(lpsz, false))
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
+            if ((room == null) || !room.HasRights(session, false))
             {
                 return;
             }
-            CertDefinitionCached target = handle.GetItem((uint) value.ReadInt());
-            if (target != null)
+            CertDefinitionCached item = room.GetItem((uint) request.ReadInt());
+            if (item != null)
             {
-                int num2 = IconDocumentButton.Decode(value.ReadBytes(2));
-                string str = FlagsIntroducedNavigator.Encoding.GetString(value.ReadBytes(num2)).Replace(System.Convert.ToChar(1), ' ');
-                handle.PlaceWallItem(lpsz, target, false, str);
+                int length = IconDocumentButton.Decode(request.ReadBytes(2));
+                string wallPosition = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' ');
+                room.PlaceWallItem(session, item, false, wallPosition);
             }
         }
     }
@@ -188,80 +188,80 @@ namespace MySql.Data.MySqlClient.Properties
 {
     public class SourceBrowser : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod @return, NumberEventHost contrast)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(@return.User.RoomId);
-            if ((handle == null) || (@return == null))
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
+            if ((room == null) || (session == null))
             {
                 return;
             }
-            if (@return.User.IsMuted)
+            if (session.User.IsMuted)
             {
-                @return.SendAlert(CoreTypes.Port, 0);
+                session.SendAlert(CoreTypes.Port, 0);
                 return;
             }
-            if (handle.IsMuted)
-            {
-                return;
-            }
-            int length = IconDocumentButton.Decode(contrast.ReadBytes(2));
-            string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(contrast.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
-            string target = message.Split(new char[] { ' ' })[0];
-            string text = ActiveNamesItem.Filter((message.Length > target.Length) ? message.Substring(target.Length + 1) : string.Empty);
-            DataSafe safe = handle.GetUnitByUserId(@return.User.Id);
-            DataSafe safe2 = handle.GetUnitByName(target);
-            if (safe == null)
+            if (room.IsMuted)
             {
                 return;
             }
-            TimeSpan span = DateTime.Now - safe.LastChat;
+            int length = IconDocumentButton.Decode(request.ReadBytes(2));
+            string message = FlagsIntroducedNavigator.FilterText(FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
+            string targetName = message.Split(new char[] { ' ' })[0];
+            string text = ActiveNamesItem.Filter((message.Length > targetName.Length) ? message.Substring(targetName.Length + 1) : string.Empty);
+            DataSafe unit = room.GetUnitByUserId(session.User.Id);
+            DataSafe targetUnit = room.GetUnitByName(targetName);
+            if (unit == null)
+            {
+                return;
+            }
+            TimeSpan span = DateTime.Now - unit.LastChat;
             if (span.TotalSeconds > 4)
             {
-                safe.FloodCount = 0;
+                unit.FloodCount = 0;
             }
-            if ((span.TotalSeconds < 4) && (safe.FloodCount > 5) && (safe.Bot == null) && !((safe.Bot != null) && (safe.Bot.Kind == ConnectCheck.Trust)))
+            if ((span.TotalSeconds < 4) && (unit.FloodCount > 5) && (unit.Bot == null) && !((unit.Bot != null) && (unit.Bot.Kind == ConnectCheck.Trust)))
             {
                 EnumSmtp flood = new EnumSmtp(27u);
-                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[@return.User.Rank]));
-                @return.Send(flood);
+                flood.AppendBytes(WireInt.Encode(FlagsIntroducedNavigator.Game.Ranks.FloodMuteSeconds[session.User.Rank]));
+                session.Send(flood);
                 return;
             }
-            safe.LastChat = DateTime.Now;
-            safe.FloodCount++;
-            EnumSmtp smtp = new EnumSmtp(25u);
-            smtp.AppendBytes(WireInt.Encode(safe.Id));
-            smtp.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-            smtp.Body.Add(2);
-            smtp.AppendBoolean(false);
-            if ((safe != null) && (safe.Bot == null))
+            unit.LastChat = DateTime.Now;
+            unit.FloodCount++;
+            EnumSmtp whisper = new EnumSmtp(25u);
+            whisper.AppendBytes(WireInt.Encode(unit.Id));
+            whisper.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
+            whisper.Body.Add(2);
+            whisper.AppendBoolean(false);
+            if ((unit != null) && (unit.Bot == null))
             {
-                safe.GetSession().Send(smtp);
+                unit.GetSession().Send(whisper);
             }
-            safe.Wake();
-            if ((safe2 == null) || (safe2.Bot != null))
-            {
-                return;
-            }
-            if ((safe2.GetSession().User.IgnoredUserIds.Count > 0) && safe2.GetSession().User.IgnoredUserIds.Contains(@return.User.Id))
+            unit.Wake();
+            if ((targetUnit == null) || (targetUnit.Bot != null))
             {
                 return;
             }
-            safe2.GetSession().Send(smtp);
+            if ((targetUnit.GetSession().User.IgnoredUserIds.Count > 0) && targetUnit.GetSession().User.IgnoredUserIds.Contains(session.User.Id))
+            {
+                return;
+            }
+            targetUnit.GetSession().Send(whisper);
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, safe2.GetSession().User.UserName, SignificantBackgroundStrip.LeftNumber, text)));
+                link.Command.Parameters.Add(new MySqlParameter(EventHebrew.Nocloseprocess, string.Concat(KindOut.InfoNot, targetUnit.GetSession().User.UserName, SignificantBackgroundStrip.LeftNumber, text)));
                 link.Execute(string.Concat(new object[]
                 {
                     MibPortableHandles.Allow,
-                    @return.User.Id,
+                    session.User.Id,
                     AttributeServerWritten.TypeAssign,
-                    handle.Id,
+                    room.Id,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.Hour,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.Minute,
                     SoapInfo.PortTimeout,
-                    @return.User.UserName,
+                    session.User.UserName,
                     AttributeServerWritten.TypeAssign,
                     DateTime.Now.ToLongDateString(),
                     StyleClr.DescrCollection
@@ -275,19 +275,19 @@ namespace MySql.Data.MySqlClient
 {
     public class DuplicateRcw : IStorageBufferBuffered
     {
-        public void Handle(ViewMethod home, NumberEventHost sinks)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
-            RightHandle handle = FlagsIntroducedNavigator.Game.Rooms.GetRoom(home.User.RoomId);
-            if ((handle == null) || !handle.HasRights(home, true))
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(session.User.RoomId);
+            if ((room == null) || !room.HasRights(session, true))
             {
                 return;
             }
-            uint num = (uint) sinks.ReadInt();
-            DataSafe safe = handle.GetUnitByUserId(num);
-            if ((safe != null) && (safe.Bot == null) && !safe.GetSession().User.HasRight(FaultEvent.TableDescr))
+            uint userId = (uint) request.ReadInt();
+            DataSafe unit = room.GetUnitByUserId(userId);
+            if ((unit != null) && (unit.Bot == null) && !unit.GetSession().User.HasRight(FaultEvent.TableDescr))
             {
-                handle.Bans.Add(num, FlagsIntroducedNavigator.UnixTime());
-                handle.Leave(safe.GetSession(), true, true, false);
+                room.Bans.Add(userId, FlagsIntroducedNavigator.UnixTime());
+                room.Leave(unit.GetSession(), true, true, false);
             }
         }
     }
