@@ -30,7 +30,7 @@ namespace MySql.Data.MySqlClient
 
       userId = session.User.Id;
 
-      if((side = trade.Locked(userId)) == null || trade.Calendar != 1)
+      if((side = trade.GetSide(userId)) == null || trade.Stage != 1)
         return;
 
       side.Accepted = true;
@@ -39,13 +39,13 @@ namespace MySql.Data.MySqlClient
       message.AppendBytes(EncodeInt((int)userId));
       message.AppendBoolean(true);
 
-      trade.First(message);
+      trade.SendToAll(message);
 
-      if(trade.Current())
+      if(trade.AllAccepted())
       {
-        trade.First(new EnumSmtp(111));
-        trade.Calendar = trade.Calendar + 1;
-        trade.Type();
+        trade.SendToAll(new EnumSmtp(111));
+        trade.Stage = trade.Stage + 1;
+        trade.ClearAccepted();
       }
     }
 

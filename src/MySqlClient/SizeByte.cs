@@ -21,10 +21,10 @@ namespace MySql.Data.MySqlClient
 
             // The user's Id picks both the trade and the side within it.
             uint userId = session.User.Id;
-            MySql.Data.Types.GenericView side = trade.Locked(userId);
+            MySql.Data.Types.GenericView side = trade.GetSide(userId);
             // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
             // untouched.
-            if (side == null || trade.Calendar != 1 || trade.Current())
+            if (side == null || trade.Stage != 1 || trade.AllAccepted())
             {
                 return;
             }
@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
             packet.AppendBoolean(false);
             // Sent through the trade rather than to one user, so everyone it covers sees the
             // change.
-            trade.First(packet);
+            trade.SendToAll(packet);
         }
 
         /// <summary>

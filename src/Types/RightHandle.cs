@@ -825,7 +825,7 @@ namespace MySql.Data.Types
         public TraceMailSurrogate GetTrade(uint userId)
         {
             foreach (TraceMailSurrogate trade in this.Trades.ToArray())
-                if (trade.Value(userId))
+                if (trade.HasUser(userId))
                     return trade;
             return null;
         }
@@ -839,7 +839,7 @@ namespace MySql.Data.Types
             if (trade == null)
                 return;
             this.Trades.Remove(trade);
-            foreach (uint side in new uint[] { trade.More, trade.Cell })
+            foreach (uint side in new uint[] { trade.FirstUserId, trade.SecondUserId })
             {
                 DataSafe unit = this.GetUnitByUserId(side);
                 if (unit != null)
@@ -850,7 +850,7 @@ namespace MySql.Data.Types
             }
             EnumSmtp closed = new EnumSmtp(TradeClosedMessage);
             closed.AppendInt((int)userId);
-            trade.First(closed);
+            trade.SendToAll(closed);
         }
 
         // The ids of the furniture messages the room sends (85, an item's new state or wall

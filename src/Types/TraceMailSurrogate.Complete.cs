@@ -10,23 +10,23 @@ namespace MySql.Data.Types
         /// Completes the trade: each side's offered items go to the other side (those still in its
         /// inventory), both inventories are reloaded and sent, and the trade ends.
         /// </summary>
-        public void Callback()
+        public void Complete()
         {
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {
-                foreach (GenericView side in this.Data)
+                foreach (GenericView side in this.Sides)
                 {
                     foreach (EffectsQuoter item in side.Items.ToArray())
                     {
                         link.Command.Parameters.Clear();
                         link.Command.Parameters.AddWithValue("@id", item.Id);
                         link.Command.Parameters.AddWithValue("@from", side.UserId);
-                        link.Command.Parameters.AddWithValue("@to", side.UserId == this.More ? this.Cell : this.More);
+                        link.Command.Parameters.AddWithValue("@to", side.UserId == this.FirstUserId ? this.SecondUserId : this.FirstUserId);
                         link.Execute("UPDATE items SET user_id = @to WHERE id = @id AND user_id = @from AND room_id = 0");
                     }
                 }
             }
-            foreach (GenericView side in this.Data)
+            foreach (GenericView side in this.Sides)
             {
                 ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(side.UserId);
                 if (session != null)
@@ -35,10 +35,10 @@ namespace MySql.Data.Types
                     session.Send(session.User.Inventory.SerializeItems());
                 }
             }
-            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.Account);
+            RightHandle room = FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
             if (room != null)
             {
-                room.EndTrade(this.More);
+                room.EndTrade(this.FirstUserId);
             }
         }
     }

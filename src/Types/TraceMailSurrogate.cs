@@ -9,59 +9,59 @@ namespace MySql.Data.Types
 {
   public partial class TraceMailSurrogate
   {
-    public GenericView[] Data;
-    public int Calendar;
-    public uint Account;
-    public uint More;
-    public uint Cell;
+    public GenericView[] Sides;
+    public int Stage;
+    public uint RoomId;
+    public uint FirstUserId;
+    public uint SecondUserId;
 
     /// <summary>
     /// Always builds exactly two participant views. It gives each view the ListWindows entry unless
     /// it already has one, then sends both sides message 104 with both ids.
     /// </summary>
-    public TraceMailSurrogate(uint allocated, uint refused, uint convention)
+    public TraceMailSurrogate(uint firstUserId, uint secondUserId, uint roomId)
     {
-      this.More = allocated;
-      this.Cell = refused;
-      this.Data = new GenericView[]
+      this.FirstUserId = firstUserId;
+      this.SecondUserId = secondUserId;
+      this.Sides = new GenericView[]
       {
-        new GenericView( allocated, convention ),
-        new GenericView( refused, convention )
+        new GenericView( firstUserId, roomId ),
+        new GenericView( secondUserId, roomId )
       };
-      this.Calendar = 1;
-      this.Account = convention;
-      foreach ( GenericView view in this.Data )
+      this.Stage = 1;
+      this.RoomId = roomId;
+      foreach ( GenericView side in this.Sides )
       {
-        if ( view.GetUnit().Statuses.ContainsKey( Bar.ListWindows ) == false )
+        if ( side.GetUnit().Statuses.ContainsKey( Bar.ListWindows ) == false )
         {
-          view.GetUnit().Statuses[ Bar.ListWindows ] = ArgsEnumerator.Builder;
-          view.GetUnit().NeedsUpdate = true;
+          side.GetUnit().Statuses[ Bar.ListWindows ] = ArgsEnumerator.Builder;
+          side.GetUnit().NeedsUpdate = true;
         }
       }
       EnumSmtp message = new EnumSmtp( 104u );
-      message.AppendBytes( EncodeWireInt( ( int ) allocated ) );
+      message.AppendBytes( EncodeWireInt( ( int ) firstUserId ) );
       message.AppendBoolean( true );
-      message.AppendBytes( EncodeWireInt( ( int ) refused ) );
+      message.AppendBytes( EncodeWireInt( ( int ) secondUserId ) );
       message.AppendBoolean( true );
-      this.First( message );
+      this.SendToAll( message );
     }
 
-    public bool Value( uint source )
+    public bool HasUser( uint userId )
     {
-      for ( int index = 0; index < this.Data.Length; index++ )
+      for ( int index = 0; index < this.Sides.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].UserId == source )
+        if ( this.Sides[ index ] != null && this.Sides[ index ].UserId == userId )
           return true;
       }
       return false;
     }
 
-    public GenericView Locked( uint end )
+    public GenericView GetSide( uint userId )
     {
-      for ( int index = 0; index < this.Data.Length; index++ )
+      for ( int index = 0; index < this.Sides.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].UserId == end )
-          return this.Data[ index ];
+        if ( this.Sides[ index ] != null && this.Sides[ index ].UserId == userId )
+          return this.Sides[ index ];
       }
       return null;
     }
@@ -69,19 +69,19 @@ namespace MySql.Data.Types
     /// <summary>
     /// Sends only to views that have a live session; the rest are skipped.
     /// </summary>
-    public void First( EnumSmtp value )
+    public void SendToAll( EnumSmtp message )
     {
-      if ( this.Data != null )
+      if ( this.Sides != null )
       {
-        for ( int index = 0; index < this.Data.Length; index++ )
+        for ( int index = 0; index < this.Sides.Length; index++ )
         {
-          GenericView view = this.Data[ index ];
-          if ( view != null )
+          GenericView side = this.Sides[ index ];
+          if ( side != null )
           {
-            ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( view.UserId );
+            ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( side.UserId );
             if ( session != null )
             {
-              FlagsIntroducedNavigator.Game.Sessions.GetByUserId( view.UserId ).Send( value );
+              FlagsIntroducedNavigator.Game.Sessions.GetByUserId( side.UserId ).Send( message );
             }
           }
         }
@@ -89,21 +89,21 @@ namespace MySql.Data.Types
     }
 
     /// <summary>
-    /// Clears acceptance on both sides under the Data lock.
+    /// Clears acceptance on both sides under the Sides lock.
     /// </summary>
-    public void Type()
+    public void ClearAccepted()
     {
-      InheritanceDownTask dataLock = AcquireLock( this.Data );
+      InheritanceDownTask sidesLock = AcquireLock( this.Sides );
       try
       {
-        foreach ( GenericView view in this.Data )
+        foreach ( GenericView side in this.Sides )
         {
-          view.Accepted = false;
+          side.Accepted = false;
         }
       }
       finally
       {
-        dataLock.Dispose();
+        sidesLock.Dispose();
       }
     }
 
@@ -111,25 +111,25 @@ namespace MySql.Data.Types
     /// Sends both sides one message 108. For each participant it lists the id, the item count, and
     /// one entry per offered item.
     /// </summary>
-    public void Full()
+    public void SendOffers()
     {
       EnumSmtp message = new EnumSmtp( 108u );
-      InheritanceDownTask dataLock = AcquireLock( this.Data );
+      InheritanceDownTask sidesLock = AcquireLock( this.Sides );
       try
       {
-        for ( int index = 0; index < this.Data.Length; index++ )
+        for ( int index = 0; index < this.Sides.Length; index++ )
         {
-          GenericView view;
-          if ( ( view = this.Data[ index ] ) != null )
+          GenericView side;
+          if ( ( side = this.Sides[ index ] ) != null )
           {
-            message.AppendBytes( EncodeWireInt( ( int ) view.UserId ) );
-            // The items lock is taken while the outer Data lock is still held; keep this
-            // Data-then-items order wherever both are taken. The count is read under it too.
-            InheritanceDownTask itemsLock = AcquireLock( view.Items );
+            message.AppendBytes( EncodeWireInt( ( int ) side.UserId ) );
+            // The items lock is taken while the outer Sides lock is still held; keep this
+            // Sides-then-items order wherever both are taken. The count is read under it too.
+            InheritanceDownTask itemsLock = AcquireLock( side.Items );
             try
             {
-              message.AppendBytes( EncodeWireInt( view.Items.Count ) );
-              foreach ( EffectsQuoter item in view.Items )
+              message.AppendBytes( EncodeWireInt( side.Items.Count ) );
+              foreach ( EffectsQuoter item in side.Items )
               {
                 message.AppendBytes( EncodeWireInt( ( int ) item.Id ) );
                 string kind = FlagsIntroducedNavigator.Game.Definitions.GetDefinition( item.DefinitionId ).Type.ToString().ToLower();
@@ -160,19 +160,19 @@ namespace MySql.Data.Types
       }
       finally
       {
-        dataLock.Dispose();
+        sidesLock.Dispose();
       }
-      this.First( message );
+      this.SendToAll( message );
     }
 
     /// <summary>
     /// True only when every non-null view has accepted, and also true when no view is present.
     /// </summary>
-    public bool Current()
+    public bool AllAccepted()
     {
-      for ( int index = 0; index < this.Data.Length; index++ )
+      for ( int index = 0; index < this.Sides.Length; index++ )
       {
-        if ( this.Data[ index ] != null && this.Data[ index ].Accepted == false )
+        if ( this.Sides[ index ] != null && this.Sides[ index ].Accepted == false )
           return false;
       }
       return true;

@@ -147,9 +147,9 @@ namespace MySql.Data.MySqlClient
             if (room == null || room.Type == LongData.Web)
                 return;
             TraceMailSurrogate trade = room.GetTrade(session.User.Id);
-            if (trade == null || trade.Calendar != 1)
+            if (trade == null || trade.Stage != 1)
                 return;
-            GenericView side = trade.Locked(session.User.Id);
+            GenericView side = trade.GetSide(session.User.Id);
             MySql.Data.MySqlClient.EffectsQuoter item = session.User.Inventory.GetItem((uint) request.ReadInt());
             if (side == null || item == null || !item.Definition.CanTrade)
                 return;
@@ -159,8 +159,8 @@ namespace MySql.Data.MySqlClient
                     return;
                 side.Items.Add(item);
             }
-            trade.Type();
-            trade.Full();
+            trade.ClearAccepted();
+            trade.SendOffers();
         }
     }
 

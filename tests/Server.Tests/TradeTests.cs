@@ -57,9 +57,9 @@ public class TradeTests
         Assert.Equal(new[] { (int)aId, 1 }, new[] { accepted.ReadInt(), accepted.ReadInt() });
         b.Send<EventNameAdapter>();
         Assert.NotNull(a.Receive(111));
-        a.Until(() => trade.Calendar == 2 && !trade.Locked(aId).Accepted && !trade.Locked(bId).Accepted);
+        a.Until(() => trade.Stage == 2 && !trade.GetSide(aId).Accepted && !trade.GetSide(bId).Accepted);
         a.Send<FinderFile>();
-        a.Until(() => trade.Locked(aId).Accepted);
+        a.Until(() => trade.GetSide(aId).Accepted);
         b.Send<FinderFile>();
 
         NumberEventHost inventory = a.Receive(140);
@@ -86,11 +86,11 @@ public class TradeTests
         NumberEventHost withdrawn = b.Receive(109);
         Assert.Equal(new[] { (int)aId, 0 }, new[] { withdrawn.ReadInt(), withdrawn.ReadInt() });
         b.Send<EventNameAdapter>();
-        b.Until(() => trade.Locked(bId).Accepted);
+        b.Until(() => trade.GetSide(bId).Accepted);
         a.Send<FinderFile>();
         b.Send<FinderFile>();
         Assert.Null(a.Receive(111, 500));
-        Assert.Equal(1, trade.Calendar);
+        Assert.Equal(1, trade.Stage);
         Assert.Equal((aId, bId), (Owner(aItem), Owner(bItem)));
 
         b.Send<ManagerMethod>();

@@ -21,8 +21,8 @@ namespace MySql.Data.MySqlClient.Properties
             }
 
             uint userId = session.User.Id;
-            MySql.Data.Types.GenericView side = trade.Locked(userId);
-            if (side == null || trade.Calendar != 2)
+            MySql.Data.Types.GenericView side = trade.GetSide(userId);
+            if (side == null || trade.Stage != 2)
             {
                 return;
             }
@@ -53,12 +53,12 @@ namespace MySql.Data.MySqlClient.Properties
 
             message.AppendBytes(encoded);
             message.AppendBoolean(true);
-            trade.First(message);
+            trade.SendToAll(message);
 
-            if (trade.Current())
+            if (trade.AllAccepted())
             {
-                trade.Calendar = 999;
-                new Task(new System.Action(trade.Callback)).Start();
+                trade.Stage = 999;
+                new Task(new System.Action(trade.Complete)).Start();
             }
         }
     }
