@@ -16,19 +16,19 @@ namespace MySql.Data.MySqlClient
             for (int count = message.ReadInt(); count > 0; count--)
             {
                 uint id = (uint) message.ReadInt();
-                if (!(list.Timeout[id] is ForEnvironment))
+                if (!(list.Requests[id] is ForEnvironment))
                     continue;
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
-                    link.Command.Parameters.AddWithValue("@user", list.Not);
+                    link.Command.Parameters.AddWithValue("@user", list.UserId);
                     link.Command.Parameters.AddWithValue("@friend", id);
                     link.Execute("INSERT INTO messenger_friendships (user_one_id, user_two_id) VALUES (@user, @friend)");
                 }
-                list.Method(id);
-                list.Get(id);
+                list.DeleteRequest(id);
+                list.AddFriend(id);
                 ViewMethod requester = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(id);
                 if (requester != null && requester.User.Messenger != null)
-                    requester.User.Messenger.Get(list.Not);
+                    requester.User.Messenger.AddFriend(list.UserId);
             }
         }
     }
@@ -41,7 +41,7 @@ namespace MySql.Data.MySqlClient
         public void Handle(ViewMethod session, NumberEventHost message)
         {
             for (int count = message.ReadInt(); count > 0; count--)
-                session.User.Messenger.Method((uint) message.ReadInt());
+                session.User.Messenger.DeleteRequest((uint) message.ReadInt());
         }
     }
 }

@@ -11,8 +11,8 @@ namespace MySql.Data.MySqlClient
 		public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
 		{
 			// The messenger: the friends (12), then the friend requests (314).
-			session.Send(session.User.Messenger.Equals());
-			session.Send(session.User.Messenger.Loaded());
+			session.Send(session.User.Messenger.SerializeFriends());
+			session.Send(session.User.Messenger.SerializeRequests());
 		}
 	}
 }

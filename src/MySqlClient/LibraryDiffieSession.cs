@@ -37,7 +37,7 @@ namespace MySql.Data.MySqlClient
             }
             data.Login(session.Connection.Point);
             FlagsIntroducedNavigator.Game.Sessions.Login(session);
-            session.User.Messenger.Display(true);
+            session.User.Messenger.NotifyFriends(true);
         }
     }
 }

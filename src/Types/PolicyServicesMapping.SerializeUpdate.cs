@@ -9,13 +9,13 @@ namespace MySql.Data.Types
     public partial class PolicyServicesMapping
     {
         /// <summary>
-        /// The friend-list update (13, as Create writes it): no categories, then the friends marked
+        /// The friend-list update (13, as RemoveFriend writes it): no categories, then the friends marked
         /// as changed (HasChanged), each as an update (0) and the friend's entry; the marks are cleared.
         /// </summary>
-        public EnumSmtp Area()
+        public EnumSmtp SerializeUpdate()
         {
             List<RefreshWrapper> changed = new List<RefreshWrapper>();
-            foreach (RefreshWrapper friend in (Unbound.Clone() as Hashtable).Values)
+            foreach (RefreshWrapper friend in (Friends.Clone() as Hashtable).Values)
             {
                 if (friend.HasChanged)
                 {

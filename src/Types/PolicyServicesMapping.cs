@@ -8,132 +8,132 @@ namespace MySql.Data.Types
 {
    public partial class PolicyServicesMapping
    {
-      public bool                      Allow;
-      public uint                      Not;
-      public Hashtable                 Unbound = new Hashtable();
-      public Hashtable                 Timeout = new Hashtable();
-      public PolicyServicesMapping( uint value )
+      public bool                      HideOnline;
+      public uint                      UserId;
+      public Hashtable                 Friends = new Hashtable();
+      public Hashtable                 Requests = new Hashtable();
+      public PolicyServicesMapping( uint userId )
       {
-         Not    = value;
+         UserId    = userId;
       }
 
-      public void Method( uint culture )
+      public void DeleteRequest( uint userId )
       {
          using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
-            connection.Command.Parameters.Add( new MySqlParameter( SetDes.Typeflag  , Not      ) );
-            connection.Command.Parameters.Add( new MySqlParameter( ThreadUpload.Any, culture  ) );
+            connection.Command.Parameters.Add( new MySqlParameter( SetDes.Typeflag  , UserId      ) );
+            connection.Command.Parameters.Add( new MySqlParameter( ThreadUpload.Any, userId  ) );
             connection.Execute( EncodedTip.ZonePublic );
          }
          {
             // Only an entry that is a ForEnvironment is dropped; any other value under that key
             // stays.
-            if( this.Timeout[ culture ] is ForEnvironment )
+            if( this.Requests[ userId ] is ForEnvironment )
             {
-               Timeout.Remove( culture );
+               Requests.Remove( userId );
             }
          }
       }
 
-      public void Get( uint grid )
+      public void AddFriend( uint friendId )
       {
          using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
-            DataRow    train = connection.GetRow( ConsistencyHandling.Been + grid + StreamClass.End );
+            DataRow    row = connection.GetRow( ConsistencyHandling.Been + friendId + StreamClass.End );
 
-            RefreshWrapper         sorter = new RefreshWrapper( grid                                                     ,
-                                                                train[ IndexedBehaviorMember.OverflowData ] as string    ,
-                                                                train[ ResultSoap                  .Count ] as string    ,
-                                                                train[ UnloadedRequestNative       .TypeNet] as string    ,
-                                                                train[ UnsafeVersion               .Reset ] as string   )
+            RefreshWrapper         friend = new RefreshWrapper( friendId                                                     ,
+                                                                row[ IndexedBehaviorMember.OverflowData ] as string    ,
+                                                                row[ ResultSoap                  .Count ] as string    ,
+                                                                row[ UnloadedRequestNative       .TypeNet] as string    ,
+                                                                row[ UnsafeVersion               .Reset ] as string   )
                                                          { HasChanged = true };
             // Hashtable.Add throws if this id is already a key.
-            Unbound.Add( sorter.UserId, sorter );
-            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( this.Area() );
+            Friends.Add( friend.UserId, friend );
+            FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.UserId ).Send( this.SerializeUpdate() );
          }
       }
 
-      public void Create( uint ppb )
+      public void RemoveFriend( uint friendId )
       {
-         Unbound.Remove( ppb );
-         EnumSmtp current = new EnumSmtp( 13u );
+         Friends.Remove( friendId );
+         EnumSmtp message = new EnumSmtp( 13u );
          // Fixed fields come first, then the id of the removed entry.
-         current.AppendBytes( EncodeInt( 0 ) );
-         current.AppendBytes( EncodeInt( 1 ) );
-         current.AppendBytes( EncodeInt( -1 ) );
-         current.AppendBytes( EncodeInt( (int)ppb ) );
-         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( current );
+         message.AppendBytes( EncodeInt( 0 ) );
+         message.AppendBytes( EncodeInt( 1 ) );
+         message.AppendBytes( EncodeInt( -1 ) );
+         message.AppendBytes( EncodeInt( (int)friendId ) );
+         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.UserId ).Send( message );
       }
 
-      public void Row( int type, uint month )
+      public void SendError( int code, uint friendId )
       {
-         EnumSmtp season = new EnumSmtp( 261u );
+         EnumSmtp message = new EnumSmtp( 261u );
          // The order is type, then month; the receiver reads the fields in this order.
-         season.AppendBytes( EncodeInt( type ) );
-         season.AppendBytes( EncodeInt( (int)month ) );
-         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.Not ).Send( season );
+         message.AppendBytes( EncodeInt( code ) );
+         message.AppendBytes( EncodeInt( (int)friendId ) );
+         FlagsIntroducedNavigator.Game.Sessions.GetByUserId( this.UserId ).Send( message );
       }
 
-      public EnumSmtp Equals()
+      public EnumSmtp SerializeFriends()
       {
-         EnumSmtp queue = new EnumSmtp( 12u );
-         queue.AppendBytes( EncodeInt( 6000 ) );
-         queue.AppendBytes( EncodeInt( 200  ) );
-         queue.AppendBytes( EncodeInt( 6000 ) );
-         queue.AppendBytes( EncodeInt( 900  ) );
-         queue.AppendBoolean( false );
+         EnumSmtp message = new EnumSmtp( 12u );
+         message.AppendBytes( EncodeInt( 6000 ) );
+         message.AppendBytes( EncodeInt( 200  ) );
+         message.AppendBytes( EncodeInt( 6000 ) );
+         message.AppendBytes( EncodeInt( 900  ) );
+         message.AppendBoolean( false );
          // The count goes before the entries, so it must match the number of entries written after
          // it.
-         queue.AppendBytes( EncodeInt( Unbound.Count ) );
+         message.AppendBytes( EncodeInt( Friends.Count ) );
          // The loops iterate over a clone so that the table can change while the message is being
          // built.
-         foreach( RefreshWrapper policy in ( Unbound.Clone() as Hashtable ).Values )
+         foreach( RefreshWrapper friend in ( Friends.Clone() as Hashtable ).Values )
          {
-            policy.Serialize( queue, false );
+            friend.Serialize( message, false );
          }
-         return queue;
+         return message;
       }
 
-      public EnumSmtp Loaded()
+      public EnumSmtp SerializeRequests()
       {
-         EnumSmtp meetup = new EnumSmtp( 314u );
+         EnumSmtp message = new EnumSmtp( 314u );
          // The count is written twice, and both copies come before the entries.
-         meetup.AppendBytes( EncodeInt( Timeout.Count ) );
-         meetup.AppendBytes( EncodeInt( Timeout.Count ) );
-         foreach( ForEnvironment worker in ( Timeout.Clone() as Hashtable ).Values )
+         message.AppendBytes( EncodeInt( Requests.Count ) );
+         message.AppendBytes( EncodeInt( Requests.Count ) );
+         foreach( ForEnvironment request in ( Requests.Clone() as Hashtable ).Values )
          {
-            worker.Serialize( meetup );
+            request.Serialize( message );
          }
-         return meetup;
+         return message;
       }
 
-      public void Display( bool evt )
+      public void NotifyFriends( bool sendUpdate )
       {
          // An exception while handling one friend is swallowed, and the loop moves on to the next
          // friend.
-         foreach( RefreshWrapper remote in ( Unbound.Clone() as Hashtable ).Values )
+         foreach( RefreshWrapper friend in ( Friends.Clone() as Hashtable ).Values )
          {
             try
             {
-               ViewMethod Item;
-               if( ( Item = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( remote.UserId ) ) != null
-               &&  Item.User                                                                                                              != null
-               &&  Item.User.Messenger                                                                                               != null )
+               ViewMethod friendSession;
+               if( ( friendSession = FlagsIntroducedNavigator.Game.Sessions.GetByUserId( friend.UserId ) ) != null
+               &&  friendSession.User                                                                                                              != null
+               &&  friendSession.User.Messenger                                                                                               != null )
                {
-                  PolicyServicesMapping sub = Item.User.Messenger;
-                  foreach( RefreshWrapper unlock in ( sub.Unbound.Clone() as Hashtable ).Values )
+                  PolicyServicesMapping friendMessenger = friendSession.User.Messenger;
+                  foreach( RefreshWrapper entry in ( friendMessenger.Friends.Clone() as Hashtable ).Values )
                   {
                      // This marks this user as updated in that friend's list; the friend is sent
                      // the rebuilt list only when sendUpdate is true.
-                     if( unlock.UserId == this.Not )
+                     if( entry.UserId == this.UserId )
                      {
-                        unlock.HasChanged = true;
+                        entry.HasChanged = true;
                         break;
                      }
                   }
-                  if( evt )
+                  if( sendUpdate )
                   {
-                     FlagsIntroducedNavigator.Game.Sessions.GetByUserId( sub.Not ).Send( sub.Area() );
+                     FlagsIntroducedNavigator.Game.Sessions.GetByUserId( friendMessenger.UserId ).Send( friendMessenger.SerializeUpdate() );
                   }
                }
             }
@@ -143,14 +143,14 @@ namespace MySql.Data.Types
          }
       }
 
-      public bool GetOndataavailable( uint fontfamily, uint flag )
+      public bool AreFriends( uint userId, uint otherId )
       {
          using( LinkEqual connection = new LinkEqual( FlagsIntroducedNavigator.Database ) )
          {
             // The pair may be stored in either order, so both orders are looked up; a match in
             // either one returns true.
-            if( connection.GetRow( FlagsStatusComponent.ListRestriction + fontfamily + Isolated.ProcessFlagsLocation + flag       + DataParameter.Link ) == null
-            &&  connection.GetRow( FlagsStatusComponent.ListRestriction + flag       + Isolated.ProcessFlagsLocation + fontfamily + DataParameter.Link ) == null )
+            if( connection.GetRow( FlagsStatusComponent.ListRestriction + userId + Isolated.ProcessFlagsLocation + otherId       + DataParameter.Link ) == null
+            &&  connection.GetRow( FlagsStatusComponent.ListRestriction + otherId       + Isolated.ProcessFlagsLocation + userId + DataParameter.Link ) == null )
             {
                return false;
             }

@@ -118,7 +118,7 @@ namespace MySql.Data.Types
             {
                 return false;
             }
-            return !session.User.Messenger.Allow;
+            return !session.User.Messenger.HideOnline;
         }
 
         [SpecialName]

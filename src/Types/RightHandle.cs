@@ -266,7 +266,7 @@ namespace MySql.Data.Types
             }
             user.RoomId = this.Id;
             if (user.Messenger != null)
-                user.Messenger.Display(false);
+                user.Messenger.NotifyFriends(false);
             this.UserCount = this.CountUsers();
             using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
             {

@@ -23,7 +23,7 @@ namespace MySql.Data.Types
                 {
                     db.Command.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.ContextTypeEntry.TabDelegate, friendId));
                     db.Command.Parameters.Add(new
-                    MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, messenger.Not));
+                    MySql.Data.MySqlClient.MySqlParameter(MySql.Data.MySqlClient.Properties.SetDes.Typeflag, messenger.UserId));
 
                     db.Execute(MySql.Data.MySqlClient.Properties.SslTypeFlags.Parameter);
 
@@ -34,12 +34,12 @@ namespace MySql.Data.Types
                     if (db != null) db.Dispose();
                 }
 
-                messenger.Create(friendId);
+                messenger.RemoveFriend(friendId);
 
                 MySql.Data.MySqlClient.Properties.ViewMethod friend = MySql.Data.MySqlClient.FlagsIntroducedNavigator.Game.Sessions.GetByUserId(friendId);
                 if (friend != null && friend.User.Messenger != null)
                 {
-                    friend.User.Messenger.Create(messenger.Not);
+                    friend.User.Messenger.RemoveFriend(messenger.UserId);
                 }
             }
         }

@@ -54,14 +54,14 @@ namespace MySql.Data.Types
             this.Effects = new SingleConverterBypass { Session = session, UserId = this.Id, Effects = new List<FromGetEvent>() };
             foreach (DataRow effect in data.Effects.Rows)
                 this.Effects.Effects.Add(new FromGetEvent { EffectId = (int) effect[0], Duration = (int) effect[1], IsActivated = effect[2].ToString() == ToolTray.Isolation, ActivatedTime = (double) effect[3] });
-            this.Messenger = new PolicyServicesMapping(this.Id) { Allow = row["hide_online"].ToString() == ToolTray.Isolation };
+            this.Messenger = new PolicyServicesMapping(this.Id) { HideOnline = row["hide_online"].ToString() == ToolTray.Isolation };
             foreach (DataRow friend in data.Friends.Rows)
             {
                 RefreshWrapper entry = new RefreshWrapper((uint) friend[0], (string) friend[1], (string) friend[2], (string) friend[3], (string) friend[4]);
-                this.Messenger.Unbound[entry.UserId] = entry;
+                this.Messenger.Friends[entry.UserId] = entry;
             }
             foreach (DataRow request in data.FriendRequests.Rows)
-                this.Messenger.Timeout[(uint) request[0]] = new ForEnvironment((uint) request[0], (string) request[1], (string) request[2]);
+                this.Messenger.Requests[(uint) request[0]] = new ForEnvironment((uint) request[0], (string) request[1], (string) request[2]);
             this.Inventory = new LibraryDiffieSession { UserId = this.Id, Session = session, Pets = new Hashtable(), Authenticating = new Hashtable(), Items = new List<EffectsQuoter>(), Server = new List<uint>() };
             foreach (DataRow pet in data.Pets.Rows)
             {

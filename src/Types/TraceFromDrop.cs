@@ -156,7 +156,7 @@ namespace MySql.Data.Types
 			this.RoomId = 0u;
 			if (this.Messenger != null)
 			{
-				this.Messenger.Display(false);
+				this.Messenger.NotifyFriends(false);
 			}
 		}
 

@@ -77,7 +77,7 @@ public class FriendTests
         cb.Send<RequestOffset>();
         Assert.NotNull(cb.Receive(RightHandle.HeightmapMessage));
         cb.Send<TypeDomain>();
-        ca.Until(() => cb.Session.User.RoomId == 0 && ((RefreshWrapper)ca.Session.User.Messenger.Unbound[b]).HasChanged);
+        ca.Until(() => cb.Session.User.RoomId == 0 && ((RefreshWrapper)ca.Session.User.Messenger.Friends[b]).HasChanged);
         ca.Send<ErrorCompletedXml>();
         update = ca.Receive(13);
         Assert.Equal(1, Changed(update));
@@ -138,7 +138,7 @@ public class FriendTests
             Assert.Equal(((int)friend, name, 1, 0), Update(update));
         }
         cb.Send<FriendRequestDecline>(1, (int)c);
-        cb.Until(() => cb.Session.User.Messenger.Timeout.Count == 0);
+        cb.Until(() => cb.Session.User.Messenger.Requests.Count == 0);
         Assert.Empty(Harness.Table("SELECT sender_id FROM messenger_requests WHERE receiver_id = @p0", b));
         Assert.Single(Harness.Table("SELECT user_one_id FROM messenger_friendships WHERE user_one_id = @p0 AND user_two_id = @p1", b, a));
     }
@@ -156,7 +156,7 @@ public class FriendTests
         {
             NumberEventHost update = client.Receive(13);
             Assert.Equal(new[] { 0, 1, -1, (int)gone }, new[] { update.ReadInt(), update.ReadInt(), update.ReadInt(), update.ReadInt() });
-            Assert.False(client.Session.User.Messenger.Unbound.ContainsKey(gone));
+            Assert.False(client.Session.User.Messenger.Friends.ContainsKey(gone));
         }
         Assert.Equal(0L, Harness.Scalar("SELECT COUNT(*) FROM messenger_friendships WHERE @p0 IN (user_one_id, user_two_id)", a));
     }

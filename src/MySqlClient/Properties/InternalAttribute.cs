@@ -317,7 +317,7 @@ namespace MySql.Data.MySqlClient.Properties {
     public class ErrorCompletedXml : MySql.Data.Types.IStorageBufferBuffered {
         public void Handle(ViewMethod session, NumberEventHost request) {
             if (session.User.Messenger != null) {
-                session.Send(session.User.Messenger.Area());
+                session.Send(session.User.Messenger.SerializeUpdate());
             }
         }
 

@@ -23,37 +23,37 @@ namespace MySql.Data.MySqlClient.Properties
 			{
 				return;
 			}
-			if (!messenger.GetOndataavailable(targetId, messenger.Not))
+			if (!messenger.AreFriends(targetId, messenger.UserId))
 			{
-				messenger.Row(6, targetId);
+				messenger.SendError(6, targetId);
 				return;
 			}
 			ViewMethod target = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetId);
 			if (target == null || target.User.Messenger == null)
 			{
-				messenger.Row(5, targetId);
+				messenger.SendError(5, targetId);
 				return;
 			}
 			// Sender's own IsMuted flag blocks sending.
-			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(messenger.Not).User.IsMuted)
+			if (FlagsIntroducedNavigator.Game.Sessions.GetByUserId(messenger.UserId).User.IsMuted)
 			{
-				messenger.Row(4, targetId);
+				messenger.SendError(4, targetId);
 				return;
 			}
 			// Target's IsMuted only triggers notice 3; the message is still delivered, since there
 			// is no return.
 			if (target.User.IsMuted)
 			{
-				messenger.Row(3, targetId);
+				messenger.SendError(3, targetId);
 			}
 			text = ActiveNamesItem.Filter(text);
 			PolicyServicesMapping targetMessenger = target.User.Messenger;
-			uint senderId = messenger.Not;
+			uint senderId = messenger.UserId;
 			EnumSmtp message = new EnumSmtp(134u);
 			// The recipient gets the sender's id, so it knows who wrote.
 			message.AppendBytes(WireNumber.Encode((int)senderId));
 			message.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetMessenger.Not).Send(message);
+			FlagsIntroducedNavigator.Game.Sessions.GetByUserId(targetMessenger.UserId).Send(message);
 		}
 
 		public ModeMapped()

@@ -85,7 +85,7 @@ namespace MySql.Data.MySqlClient.Properties
                 if (game.Sessions.GetByUserId(user.Id) != null)
                     return;
                 if (user.Messenger != null)
-                    user.Messenger.Display(true);
+                    user.Messenger.NotifyFriends(true);
                 user.UpdateCredits(true);
                 using (LinkEqual link = new LinkEqual(FlagsIntroducedNavigator.Database))
                 {
