@@ -21,7 +21,7 @@ namespace MySql.Data.MySqlClient
                 return;
             int length = IconDocumentButton.Decode(request.ReadBytes(2));
             string ticket = FlagsIntroducedNavigator.Encoding.GetString(request.ReadBytes(length));
-            MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Connection.Point, true);
+            MySql.Data.Types.Sink data = new MySql.Data.Types.Sink(ticket, session.Connection.Address, true);
             if (!data.Found)
                 return;
             session.User = new MySql.Data.Types.TraceFromDrop(data, session);
@@ -35,7 +35,7 @@ namespace MySql.Data.MySqlClient
                 session.SendAlert(ban.Message, 0);
                 return;
             }
-            data.Login(session.Connection.Point);
+            data.Login(session.Connection.Address);
             FlagsIntroducedNavigator.Game.Sessions.Login(session);
             session.User.Messenger.NotifyFriends(true);
         }

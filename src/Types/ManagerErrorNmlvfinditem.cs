@@ -41,7 +41,7 @@ namespace MySql.Data.Types
                 // A row matches when it is a Right entry whose text equals session.Connection.Point
                 // exactly, or, when session.User is set, a Get entry whose text equals
                 // User.UserName ignoring case.
-                if ((ban.Type != VerticalScreen.Right || session.Connection.Point != ban.Value) &&
+                if ((ban.Type != VerticalScreen.Right || session.Connection.Address != ban.Value) &&
                     (session.User == null || (ban.Type != VerticalScreen.Get || session.User.UserName.ToLower() != ban.Value.ToLower())))
                     continue;
 

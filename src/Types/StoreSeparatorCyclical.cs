@@ -9,12 +9,12 @@ namespace MySql.Data.Types
 
     /// <summary>
     /// The connection of one session: it reads the framed messages from the socket and sends
-    /// bytes back. Point is the client's IP address.
+    /// bytes back. Address is the client's IP address.
     /// </summary>
     public class StoreSeparatorCyclical
     {
         public Socket Socket;
-        public string Point;
+        public string Address;
         public ViewMethod Session;
         private byte[] buffer = new byte[1024];
         private List<byte> pending = new List<byte>();
@@ -23,7 +23,7 @@ namespace MySql.Data.Types
         public StoreSeparatorCyclical(Socket socket)
         {
             this.Socket = socket;
-            this.Point = ((IPEndPoint) socket.RemoteEndPoint).Address.ToString();
+            this.Address = ((IPEndPoint) socket.RemoteEndPoint).Address.ToString();
         }
 
         public void Start(ViewMethod session)
@@ -85,7 +85,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Sends a message: its wire bytes, or an EnumSmtp.
         /// </summary>
-        public void Selected(object data)
+        public void Send(object data)
         {
             EnumSmtp message = data as EnumSmtp;
             byte[] bytes = message != null ? message.GetBytes() : data as byte[];

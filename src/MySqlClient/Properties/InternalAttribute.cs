@@ -262,7 +262,7 @@ namespace MySql.Data.MySqlClient.Properties {
             Encoding encoding = Encoding.ASCII;
             int length = IconDocumentButton.Decode(request.ReadBytes(2));
             int.TryParse(encoding.GetString(request.ReadBytes(length)).Replace(Convert.ToChar(1), ' '), out category);
-            connection.Selected(navigator.GetRoomList(session, category));
+            connection.Send(navigator.GetRoomList(session, category));
         }
 
         public AddressProvPool() {

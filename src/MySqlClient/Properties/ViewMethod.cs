@@ -45,7 +45,7 @@ namespace MySql.Data.MySqlClient.Properties
 
         public void Send(EnumSmtp message)
         {
-            this.Connection.Selected(message);
+            this.Connection.Send(message);
         }
 
         /// <summary>
