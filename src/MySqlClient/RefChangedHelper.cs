@@ -49,7 +49,7 @@ namespace MySql.Data.MySqlClient
         foreach (CollectionName item in items)
         {
           string name = FlagsIntroducedNavigator.Game.Definitions.GetDefinition(item.DefinitionId).Type.ToString().ToLower();
-          // Each item is written as its lowercased name, the byte 2, then its Label value.
+          // Each item is written as its lowercased name, the byte 2, then its Amount value.
           message.AppendRawText(name, FlagsIntroducedNavigator.Encoding);
           message.Body.Add(2);
           message.AppendBytes(EncodeInt((int)item.Amount));

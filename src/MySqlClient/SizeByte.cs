@@ -22,7 +22,7 @@ namespace MySql.Data.MySqlClient
             // The user's Id picks both the trade and the side within it.
             uint userId = session.User.Id;
             MySql.Data.Types.GenericView side = trade.GetSide(userId);
-            // Acts only while Calendar is 1 and Current() is false; otherwise the state is left
+            // Acts only while Stage is 1 and AllAccepted() is false; otherwise the state is left
             // untouched.
             if (side == null || trade.Stage != 1 || trade.AllAccepted())
             {

@@ -38,7 +38,7 @@ namespace MySql.Data.Types
                 // only those still ahead of it can raise.
                 if (FlagsIntroducedNavigator.UnixTime() >= ban.ExpireTime) continue;
 
-                // A row matches when it is a Right entry whose text equals session.Connection.Point
+                // A row matches when it is a Right entry whose text equals session.Connection.Address
                 // exactly, or, when session.User is set, a Get entry whose text equals
                 // User.UserName ignoring case.
                 if ((ban.Type != VerticalScreen.Right || session.Connection.Address != ban.Value) &&

@@ -18,7 +18,7 @@ namespace MySql.Data.MySqlClient.Properties
 			string text = FlagsIntroducedNavigator.FilterText(encoding.GetString(request.ReadBytes(length)).Replace(System.Convert.ToChar(1), ' '), false, false);
 
 			PolicyServicesMapping messenger = session.User.Messenger;
-			// Check order sets which single code Row reports: 6, then 5, then 4.
+			// Check order sets which single code SendError reports: 6, then 5, then 4.
 			if (messenger == null)
 			{
 				return;
