@@ -12,60 +12,60 @@ namespace MySql.Data.Types
   /// </summary>
   public class ReferenceInformation
   {
-    public List<RuntimeClockCipher> Date = new List<RuntimeClockCipher>();
-    public bool Check;
+    public List<RuntimeClockCipher> Items = new List<RuntimeClockCipher>();
+    public bool Visible;
     public bool Record;
-    public bool Font;
-    public EnumSmtp Index;
-    public int Duplicate;
-    public int Color;
-    public int Map;
-    public int Nonboundary;
-    public string Microsoft;
-    public string Extended;
-    public string Part;
-    public string After;
-    public string Pdh;
-    public string Combo;
-    public string Key;
-    public string Close;
-    public string Evt;
-    public string Max;
-    public string Failing;
+    public bool ClubOnly;
+    public EnumSmtp Message;
+    public int Id;
+    public int ParentId;
+    public int IconColor;
+    public int IconImage;
+    public string Caption;
+    public string Layout;
+    public string LinkPageName;
+    public string Headline;
+    public string Teaser;
+    public string Special;
+    public string Text1;
+    public string Text2;
+    public string TextDetails;
+    public string TextTeaser;
+    public string LinkDescription;
     public uint Headers;
 
-    public ReferenceInformation(int continuation, int encoder, string comparer, bool @byte, bool info, uint strings, bool key, int array, int tip, string dest, string scheduler, string value, string pls, string buffer, string args, string valueMsg, string addr, string device, string text, ref Hashtable continuationValue)
+    public ReferenceInformation(int id, int parentId, string caption, bool visible, bool enabled, uint minRank, bool clubOnly, int iconColor, int iconImage, string layout, string headline, string teaser, string special, string text1, string text2, string textDetails, string textTeaser, string linkDescription, string linkPageName, ref Hashtable items)
     {
-      this.Duplicate = continuation;
-      this.Color = encoder;
-      this.Microsoft = comparer;
-      this.Check = @byte;
-      this.Record = info;
-      this.Headers = strings;
-      this.Font = key;
-      this.Map = array;
-      this.Nonboundary = tip;
-      this.Extended = dest;
-      this.After = scheduler;
-      this.Pdh = value;
-      this.Combo = pls;
-      this.Key = buffer;
-      this.Close = args;
-      this.Evt = valueMsg;
-      this.Max = addr;
-      this.Failing = device;
-      this.Part = text;
-      // Only the table entries whose Token matches this record's Duplicate value are kept.
-      foreach (RuntimeClockCipher runtimeClockCipher in continuationValue.Values)
+      this.Id = id;
+      this.ParentId = parentId;
+      this.Caption = caption;
+      this.Visible = visible;
+      this.Record = enabled;
+      this.Headers = minRank;
+      this.ClubOnly = clubOnly;
+      this.IconColor = iconColor;
+      this.IconImage = iconImage;
+      this.Layout = layout;
+      this.Headline = headline;
+      this.Teaser = teaser;
+      this.Special = special;
+      this.Text1 = text1;
+      this.Text2 = text2;
+      this.TextDetails = textDetails;
+      this.TextTeaser = textTeaser;
+      this.LinkDescription = linkDescription;
+      this.LinkPageName = linkPageName;
+      // Only the table entries whose Token matches this record's Id value are kept.
+      foreach (RuntimeClockCipher item in items.Values)
       {
-        if (runtimeClockCipher.Token == continuation)
-          this.Date.Add(runtimeClockCipher);
+        if (item.Token == id)
+          this.Items.Add(item);
       }
     }
 
-    public RuntimeClockCipher State(uint @throw)
+    public RuntimeClockCipher State(uint itemId)
     {
-      object obj = this.Date;
+      object obj = this.Items;
       InheritanceDownTask lockRelease = new InheritanceDownTask(obj);
       // A zero timeout means the call never waits. If another thread holds the list, it throws
       // AnchorCryptoFind instead.
@@ -73,10 +73,10 @@ namespace MySql.Data.Types
         throw new AnchorCryptoFind();
       try
       {
-        foreach (RuntimeClockCipher runtimeClockCipher in this.Date)
+        foreach (RuntimeClockCipher item in this.Items)
         {
-          if (runtimeClockCipher.Channel == @throw)
-            return runtimeClockCipher;
+          if (item.Channel == itemId)
+            return item;
         }
         // Returns null when no entry has the requested Channel.
         return null;
@@ -88,19 +88,19 @@ namespace MySql.Data.Types
     }
 
     /// <summary>
-    /// Field order is fixed for clients: Map, Nonboundary, Duplicate, the Microsoft text, a 2 byte,
-    /// the GetChanging count, then Check.
+    /// Field order is fixed for clients: Map, IconImage, Id, the Caption text, a 2 byte,
+    /// the GetChanging count, then Visible.
     /// </summary>
-    public void Get(int buffer, EnumSmtp inherit)
+    public void Serialize(int rank, EnumSmtp message)
     {
-      inherit.AppendBytes(EncodeWireInt(this.Map));
-      inherit.AppendBytes(EncodeWireInt(this.Nonboundary));
-      inherit.AppendBytes(EncodeWireInt(this.Duplicate));
-      inherit.AppendRawText(this.Microsoft, FlagsIntroducedNavigator.Encoding);
-      inherit.Body.Add(2);
-      int changing = FlagsIntroducedNavigator.Game.Catalogue.GetChanging(buffer, this.Duplicate);
-      inherit.AppendBytes(EncodeWireInt(changing));
-      inherit.AppendBoolean(this.Check);
+      message.AppendBytes(EncodeWireInt(this.IconColor));
+      message.AppendBytes(EncodeWireInt(this.IconImage));
+      message.AppendBytes(EncodeWireInt(this.Id));
+      message.AppendRawText(this.Caption, FlagsIntroducedNavigator.Encoding);
+      message.Body.Add(2);
+      int changing = FlagsIntroducedNavigator.Game.Catalogue.GetChanging(rank, this.Id);
+      message.AppendBytes(EncodeWireInt(changing));
+      message.AppendBoolean(this.Visible);
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace MySql.Data.Types
     {
       foreach (ReferenceInformation ri in Max.Values)
       {
-        foreach (RuntimeClockCipher dt in ri.Date)
+        foreach (RuntimeClockCipher dt in ri.Items)
           if (dt.Channel == evt) return dt;
       }
       return null;
@@ -81,14 +81,14 @@ namespace MySql.Data.Types
       t1.AppendBoolean(true);
       foreach (ReferenceInformation t2 in Max.Values)
       {
-        if (t2.Color != -1 || t2.Headers > source) continue;
+        if (t2.ParentId != -1 || t2.Headers > source) continue;
 
-        t2.Get(source, t1);
+        t2.Serialize(source, t1);
 
         // This scans every entry once per top-level entry, so the cost is quadratic in Max.Count.
         foreach (ReferenceInformation t3 in Max.Values)
         {
-          if (t3.Color == t2.Duplicate && t3.Headers <= source) t3.Get(source, t1);
+          if (t3.ParentId == t2.Id && t3.Headers <= source) t3.Serialize(source, t1);
         }
       }
       return t1;
@@ -100,8 +100,8 @@ namespace MySql.Data.Types
     public EnumSmtp Argument(ReferenceInformation bounds)
     {
       EnumSmtp t = new EnumSmtp(127u);
-      t.AppendNumber(bounds.Duplicate);
-      string text = bounds.Extended;
+      t.AppendNumber(bounds.Id);
+      string text = bounds.Layout;
       int num = -1;
       if (text != null)
       {
@@ -160,22 +160,22 @@ namespace MySql.Data.Types
 					t.AppendRawText(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
 					t.Body.Add(2);
           t.AppendNumber(3);
-          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(11);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Failing, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.LinkDescription, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Part, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.LinkPageName, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
@@ -190,16 +190,16 @@ namespace MySql.Data.Types
 					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 					t.Body.Add(2);
           t.AppendNumber(2);
-          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(3);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           break;
         case 2:
@@ -209,35 +209,35 @@ namespace MySql.Data.Types
           t.AppendRawText(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(1);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           break;
         case 3:
 					t.AppendRawText(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
 					t.Body.Add(2);
           t.AppendNumber(1);
-          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(1);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           break;
         case 4:
 					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 					t.Body.Add(2);
           t.AppendNumber(2);
-          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(1);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           // Only this field is followed by 10; every other field in these layouts is followed by
           // 2.
           t.Body.Add(10);
-          t.AppendRawText(bounds.Close, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           break;
         case 5:
@@ -245,12 +245,12 @@ namespace MySql.Data.Types
 						t.AppendRawText(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
 						t.Body.Add(2);
             t.AppendNumber(1);
-            t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
             t.AppendNumber(2);
-            t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
-            t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
             break;
           }
@@ -259,12 +259,12 @@ namespace MySql.Data.Types
 						t.AppendRawText(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
 						t.Body.Add(2);
             t.AppendNumber(2);
-            t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
-            t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
             t.AppendNumber(4);
-            t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+            t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
             t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
             t.Body.Add(2);
@@ -301,24 +301,24 @@ namespace MySql.Data.Types
 					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
 					t.Body.Add(2);
           t.AppendNumber(3);
-          t.AppendRawText(bounds.After, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Pdh, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Combo, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Special, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           t.AppendNumber(3);
-          t.AppendRawText(bounds.Key, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Evt, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
-          t.AppendRawText(bounds.Max, FlagsIntroducedNavigator.Encoding);
+          t.AppendRawText(bounds.TextTeaser, FlagsIntroducedNavigator.Encoding);
           t.Body.Add(2);
           break;
       }
       // Every layout ends with the entry's Date items, count first. Each item writes itself.
-      t.AppendNumber(bounds.Date.Count);
-      foreach (RuntimeClockCipher current in bounds.Date)
+      t.AppendNumber(bounds.Items.Count);
+      foreach (RuntimeClockCipher current in bounds.Items)
       {
         current.Changed(t);
       }
@@ -334,7 +334,7 @@ namespace MySql.Data.Types
       foreach (ReferenceInformation ri in Max.Values)
       {
         if (ri.Headers > hti) continue;
-        if (ri.Color == flag) ret++;
+        if (ri.ParentId == flag) ret++;
       }
       return ret;
     }
@@ -372,7 +372,7 @@ namespace MySql.Data.Types
       // rebuilding.
       foreach (ReferenceInformation ri in Max.Values)
       {
-        ri.Index = FlagsIntroducedNavigator.Game.Catalogue.Argument(ri);
+        ri.Message = FlagsIntroducedNavigator.Game.Catalogue.Argument(ri);
       }
     }
     /// <summary>

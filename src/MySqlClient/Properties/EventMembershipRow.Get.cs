@@ -10,7 +10,7 @@ namespace MySql.Data.MySqlClient.Properties
             MySql.Data.Types.ReferenceInformation page = FlagsIntroducedNavigator.Game.Catalogue.Property(request.ReadInt());
             if (page == null || !page.Record || page.Headers > session.User.Rank)
                 return;
-            session.Send(page.Index);
+            session.Send(page.Message);
         }
     }
 }
