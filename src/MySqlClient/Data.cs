@@ -157,12 +157,12 @@ namespace MySql.Data.MySqlClient
       uint id = (uint) request.ReadInt();
       // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
       // different type would throw InvalidCastException.
-      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Catalogue.Copy(id);
+      MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Catalogue.GetItem(id);
       if (item == null)
         return;
       MySql.Data.MySqlClient.Properties.EnumSmtp message = new MySql.Data.MySqlClient.Properties.EnumSmtp(622U);
-      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Channel);
-      message.AppendBoolean(item.Defined().CanGift);
+      MySql.Data.MySqlClient.Properties.WireEncoding.AppendInt(message, (int) item.Id);
+      message.AppendBoolean(item.GetDefinition().CanGift);
       session.Send(message);
     }
   }

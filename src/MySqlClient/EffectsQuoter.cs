@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 			message.AppendBoolean(Definition.Same);
 			message.AppendBoolean(Definition.CanTrade);
 			message.AppendBoolean(Definition.Tbs);
-			message.AppendBoolean(FlagsIntroducedNavigator.Game.Catalogue.Code.CanSell(this));
+			message.AppendBoolean(FlagsIntroducedNavigator.Game.Catalogue.Marketplace.CanSell(this));
 			message.AppendBytes(EncodeInt(-1));
 			// Only type 's' gets this extra string and terminator.
 			if (Definition.Type == 's')

@@ -57,7 +57,7 @@ namespace MySql.Data.MySqlClient
                 Game.Quests.Load(link);
                 Game.Bots.Load(link);
             }
-            Game.Catalogue.GetExpressions();
+            Game.Catalogue.CacheMessages();
             Game.Rooms.LoadRoomList();
             Game.NavigatorCache = new Key();
             Game.Rewards = new TrackEntryMask();

@@ -43,7 +43,7 @@ namespace MySql.Data.MySqlClient
 
         message.AppendBytes(EncodeInt(requirement));
 
-        List<CollectionName> items = FlagsIntroducedNavigator.Game.Catalogue.Update(level);
+        List<CollectionName> items = FlagsIntroducedNavigator.Game.Catalogue.GetRecyclerRewards(level);
         message.AppendBytes(EncodeInt(items.Count));
 
         foreach (CollectionName item in items)

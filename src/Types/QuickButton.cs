@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         public void Handle(ViewMethod session, NumberEventHost request)
         {
-            session.Send(FlagsIntroducedNavigator.Game.Catalogue.Versioned[session.User.Rank]);
+            session.Send(FlagsIntroducedNavigator.Game.Catalogue.IndexMessages[session.User.Rank]);
         }
     }
 }

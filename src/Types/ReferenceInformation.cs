@@ -58,7 +58,7 @@ namespace MySql.Data.Types
       // Only the table entries whose Token matches this record's Id value are kept.
       foreach (RuntimeClockCipher item in items.Values)
       {
-        if (item.Token == id)
+        if (item.PageId == id)
           this.Items.Add(item);
       }
     }
@@ -75,7 +75,7 @@ namespace MySql.Data.Types
       {
         foreach (RuntimeClockCipher item in this.Items)
         {
-          if (item.Channel == itemId)
+          if (item.Id == itemId)
             return item;
         }
         // Returns null when no entry has the requested Channel.
@@ -98,7 +98,7 @@ namespace MySql.Data.Types
       message.AppendBytes(EncodeWireInt(this.Id));
       message.AppendRawText(this.Caption, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);
-      int changing = FlagsIntroducedNavigator.Game.Catalogue.GetChanging(rank, this.Id);
+      int changing = FlagsIntroducedNavigator.Game.Catalogue.CountPages(rank, this.Id);
       message.AppendBytes(EncodeWireInt(changing));
       message.AppendBoolean(this.Visible);
     }

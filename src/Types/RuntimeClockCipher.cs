@@ -8,13 +8,13 @@ namespace MySql.Data.Types
     using System.Data;
 
     /// <summary>
-    /// A catalogue offer: Channel is its id, Token the id of its page; buying it gives Amount
+    /// A catalogue offer: Id is its id, PageId the id of its page; buying it gives Amount
     /// items of the furniture definition Definition for Credits credits and Points activity points.
     /// </summary>
     public class RuntimeClockCipher
     {
-        public uint Channel;
-        public int Token;
+        public uint Id;
+        public int PageId;
         public uint Definition;
         public string Name;
         public int Credits;
@@ -23,8 +23,8 @@ namespace MySql.Data.Types
 
         public RuntimeClockCipher(uint id, int page, uint definition, string name, int credits, int points, int amount)
         {
-            this.Channel = id;
-            this.Token = page;
+            this.Id = id;
+            this.PageId = page;
             this.Definition = definition;
             this.Name = name;
             this.Credits = credits;
@@ -37,22 +37,22 @@ namespace MySql.Data.Types
         /// product: the definition's type and sprite id, empty extra data, the amount and -1 for
         /// no expiry.
         /// </summary>
-        public void Changed(EnumSmtp a0)
+        public void Serialize(EnumSmtp message)
         {
-            ManifestNamesSignature definition = this.Defined();
-            a0.AppendInt(this.Channel);
-            a0.AppendString(this.Name);
-            a0.AppendInt(this.Credits);
-            a0.AppendInt(this.Points);
-            a0.AppendInt(1);
-            a0.AppendString(definition.Type.ToString().ToLower());
-            a0.AppendInt(definition.SpriteId);
-            a0.AppendString(ArgsEnumerator.Builder);
-            a0.AppendInt(this.Amount);
-            a0.AppendInt(-1);
+            ManifestNamesSignature definition = this.GetDefinition();
+            message.AppendInt(this.Id);
+            message.AppendString(this.Name);
+            message.AppendInt(this.Credits);
+            message.AppendInt(this.Points);
+            message.AppendInt(1);
+            message.AppendString(definition.Type.ToString().ToLower());
+            message.AppendInt(definition.SpriteId);
+            message.AppendString(ArgsEnumerator.Builder);
+            message.AppendInt(this.Amount);
+            message.AppendInt(-1);
         }
 
-        public ManifestNamesSignature Defined()
+        public ManifestNamesSignature GetDefinition()
         {
             return FlagsIntroducedNavigator.Game.Definitions.GetDefinition(this.Definition);
         }

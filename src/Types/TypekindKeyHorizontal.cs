@@ -33,7 +33,7 @@ namespace MySql.Data.Types
         return;
       }
 
-      DescriptionAccessResource marketplace = game.Catalogue.Code;
+      DescriptionAccessResource marketplace = game.Catalogue.Marketplace;
       // From here on, itemId refers to the item named by Id, and that item is what gets
       // validated and recorded.
       itemId = item.Id;

@@ -10,7 +10,7 @@ namespace MySql.Data.Types
     {
         /// <summary>
         /// Loads the offers, the pages (in their order, each with its offers) and the recycler
-        /// prizes. Offers whose furniture definition is unknown are left out. Run GetExpressions
+        /// prizes. Offers whose furniture definition is unknown are left out. Run CacheMessages
         /// afterwards.
         /// </summary>
         public void Load(LinkEqual link)
@@ -34,8 +34,8 @@ namespace MySql.Data.Types
             List<CollectionName> prizes = new List<CollectionName>();
             foreach (DataRow row in link.GetTable("SELECT id, amount, furniture_id, level FROM recycler_rewards ORDER BY id").Rows)
                 prizes.Add(new CollectionName((uint) row[0], (uint) row[1], (uint) row[2], (uint) row[3]));
-            this.Max = pages;
-            this.Initializing = prizes;
+            this.Pages = pages;
+            this.RecyclerRewards = prizes;
         }
     }
 }

@@ -8,24 +8,24 @@ namespace MySql.Data.Types
 {
   /// <summary>
   /// Keeps the entry table, the per-rank listing messages and a shared id counter. Callers must
-  /// fill Max and Initializing before use; no member here checks them for null.
+  /// fill Pages and Initializing before use; no member here checks them for null.
   /// </summary>
   public partial class Version
   {
-    public readonly object Resources = new object();
-    public DescriptionAccessResource Code = new DescriptionAccessResource();
+    public readonly object NextIdLock = new object();
+    public DescriptionAccessResource Marketplace = new DescriptionAccessResource();
     public ThumbArgsItem Navigateforward = new ThumbArgsItem();
-    public uint Get;
+    public uint NextId;
     /// <summary>
     /// Returns the first Date item across all entries whose Channel equals evt, or null if none
     /// matches. Dictionary order decides which one is "first" when there are duplicates.
     /// </summary>
-    public RuntimeClockCipher Copy(uint evt)
+    public RuntimeClockCipher GetItem(uint itemId)
     {
-      foreach (ReferenceInformation ri in Max.Values)
+      foreach (ReferenceInformation page in Pages.Values)
       {
-        foreach (RuntimeClockCipher dt in ri.Items)
-          if (dt.Channel == evt) return dt;
+        foreach (RuntimeClockCipher item in page.Items)
+          if (item.Id == itemId) return item;
       }
       return null;
     }
@@ -47,16 +47,16 @@ namespace MySql.Data.Types
 			}
 			return image == ActiveNamesItem.Filter(image);
 		}
-    public Dictionary<int, ReferenceInformation> Max;
-    public EnumSmtp[] Versioned;
-    public List<CollectionName> Initializing;
+    public Dictionary<int, ReferenceInformation> Pages;
+    public EnumSmtp[] IndexMessages;
+    public List<CollectionName> RecyclerRewards;
     /// <summary>
     /// Returns null rather than throwing when group is missing.
     /// </summary>
-    public ReferenceInformation Property(int group)
+    public ReferenceInformation Property(int pageId)
     {
-      if (Max.ContainsKey(group))
-        return Max[group];
+      if (Pages.ContainsKey(pageId))
+        return Pages[pageId];
 
       return null;
     }
@@ -65,52 +65,52 @@ namespace MySql.Data.Types
     /// followed straight away by its children, the ones whose Color equals the parent's Duplicate.
     /// The client depends on this parent-then-children order.
     /// </summary>
-    public EnumSmtp Permission(int source)
+    public EnumSmtp SerializeIndex(int rank)
     {
-      EnumSmtp t1 = new EnumSmtp(126u);
-      t1.AppendBoolean(true);
-      t1.AppendNumber(0);
-      t1.AppendNumber(0);
-      t1.AppendNumber(-1);
-      t1.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-      t1.Body.Add(2);
+      EnumSmtp message = new EnumSmtp(126u);
+      message.AppendBoolean(true);
+      message.AppendNumber(0);
+      message.AppendNumber(0);
+      message.AppendNumber(-1);
+      message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+      message.Body.Add(2);
       // The count goes out ahead of the entries and uses the same rank filter as the loop below,
       // which skips entries above source among the top-level entries and their children alike (as
-      // GetChanging counts the children), so each count matches what Get writes.
-      t1.AppendNumber(GetChanging(source, -1));
-      t1.AppendBoolean(true);
-      foreach (ReferenceInformation t2 in Max.Values)
+      // CountPages counts the children), so each count matches what Get writes.
+      message.AppendNumber(CountPages(rank, -1));
+      message.AppendBoolean(true);
+      foreach (ReferenceInformation page in Pages.Values)
       {
-        if (t2.ParentId != -1 || t2.Headers > source) continue;
+        if (page.ParentId != -1 || page.Headers > rank) continue;
 
-        t2.Serialize(source, t1);
+        page.Serialize(rank, message);
 
-        // This scans every entry once per top-level entry, so the cost is quadratic in Max.Count.
-        foreach (ReferenceInformation t3 in Max.Values)
+        // This scans every entry once per top-level entry, so the cost is quadratic in Pages.Count.
+        foreach (ReferenceInformation child in Pages.Values)
         {
-          if (t3.ParentId == t2.Id && t3.Headers <= source) t3.Serialize(source, t1);
+          if (child.ParentId == page.Id && child.Headers <= rank) child.Serialize(rank, message);
         }
       }
-      return t1;
+      return message;
     }
     /// <summary>
     /// Serializes one entry as message 127. The field layout depends on the kind string in
     /// Extended. A null or unknown kind uses the default layout.
     /// </summary>
-    public EnumSmtp Argument(ReferenceInformation bounds)
+    public EnumSmtp SerializePage(ReferenceInformation page)
     {
-      EnumSmtp t = new EnumSmtp(127u);
-      t.AppendNumber(bounds.Id);
-      string text = bounds.Layout;
-      int num = -1;
-      if (text != null)
+      EnumSmtp message = new EnumSmtp(127u);
+      message.AppendNumber(page.Id);
+      string layout = page.Layout;
+      int layoutIndex = -1;
+      if (layout != null)
       {
-        Dictionary<string, int> dictionary = ReqresizeEvidence.Icons;
+        Dictionary<string, int> layouts = ReqresizeEvidence.Icons;
         // The kind lookup table is built lazily the first time it is needed and kept in a static
         // for reuse. Two threads arriving at once may each build one, and the last write wins.
-        if (dictionary == null)
+        if (layouts == null)
         {
-          dictionary = (ReqresizeEvidence.Icons = new Dictionary<string, int>(9)
+          layouts = (ReqresizeEvidence.Icons = new Dictionary<string, int>(9)
 					{
 						{
 							EntryAddress.MajorSource,
@@ -152,209 +152,209 @@ namespace MySql.Data.Types
         }
         // A kind missing from the table resets num to -1, so it falls through to the default
         // layout.
-        if (!dictionary.TryGetValue(text, out num)) num = -1;
+        if (!layouts.TryGetValue(layout, out layoutIndex)) layoutIndex = -1;
       }
-      switch (num)
+      switch (layoutIndex)
       {
         case 0:
-					t.AppendRawText(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(3);
-          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(11);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.LinkDescription, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.LinkPageName, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(SorterEventManager.CodeError, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(Map.Cycle, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+					message.AppendRawText(PanelProperty.GridObj, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(3);
+          message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Teaser, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(11);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.LinkDescription, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Text2, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.TextDetails, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.LinkPageName, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(SoapNative.Capture, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(SorterEventManager.CodeError, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(Map.Cycle, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
         case 1:
-					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(2);
-          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(3);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+					message.AppendRawText(layout, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(2);
+          message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Teaser, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(3);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Text2, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.TextDetails, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
         case 2:
-					t.AppendRawText(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(1);
-          t.AppendRawText(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(1);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+					message.AppendRawText(EntryGrid.SizeRemote, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(1);
+          message.AppendRawText(SearchCacheValidate.FlagsWindow, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(1);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
         case 3:
-					t.AppendRawText(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(1);
-          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(1);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+					message.AppendRawText(ButtonView.DoneBits, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(1);
+          message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(1);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
         case 4:
-					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(2);
-          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(1);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
+					message.AppendRawText(layout, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(2);
+          message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Teaser, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(1);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
           // Only this field is followed by 10; every other field in these layouts is followed by
           // 2.
-          t.Body.Add(10);
-          t.AppendRawText(bounds.Text2, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+          message.Body.Add(10);
+          message.AppendRawText(page.Text2, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.TextDetails, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
         case 5:
           {
-						t.AppendRawText(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
-						t.Body.Add(2);
-            t.AppendNumber(1);
-            t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendNumber(2);
-            t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
+						message.AppendRawText(ScrollRuntimePath.PartPressed, FlagsIntroducedNavigator.Encoding);
+						message.Body.Add(2);
+            message.AppendNumber(1);
+            message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendNumber(2);
+            message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(page.TextDetails, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
             break;
           }
         case 6:
           {
-						t.AppendRawText(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
-						t.Body.Add(2);
-            t.AppendNumber(2);
-            t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendNumber(4);
-            t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendRawText(InfoCodeException.Root, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendRawText(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
+						message.AppendRawText(EntrySection.MappingLog, FlagsIntroducedNavigator.Encoding);
+						message.Body.Add(2);
+            message.AppendNumber(2);
+            message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(page.Teaser, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendNumber(4);
+            message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(InfoCodeException.Root, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendRawText(MethodsCspCode.DescrResources, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
             break;
           }
         case 7:
           {
-						t.AppendRawText(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Encoding);
-						t.Body.Add(2);
-            t.AppendNumber(1);
-            t.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendNumber(1);
+						message.AppendRawText(StyleCallbackAttribute.Access, FlagsIntroducedNavigator.Encoding);
+						message.Body.Add(2);
+            message.AppendNumber(1);
+            message.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendNumber(1);
             break;
           }
         case 8:
           {
-						t.AppendRawText(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Encoding);
-						t.Body.Add(2);
-            t.AppendNumber(1);
-            t.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendNumber(1);
-            t.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
-            t.Body.Add(2);
-            t.AppendNumber(1);
+						message.AppendRawText(ValidatorSet.SoapMethod, FlagsIntroducedNavigator.Encoding);
+						message.Body.Add(2);
+            message.AppendNumber(1);
+            message.AppendRawText(ToolWindows.Anonymous, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendNumber(1);
+            message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
+            message.Body.Add(2);
+            message.AppendNumber(1);
             break;
           }
         default:
-					t.AppendRawText(text, FlagsIntroducedNavigator.Encoding);
-					t.Body.Add(2);
-          t.AppendNumber(3);
-          t.AppendRawText(bounds.Headline, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Teaser, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.Special, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendNumber(3);
-          t.AppendRawText(bounds.Text1, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.TextDetails, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
-          t.AppendRawText(bounds.TextTeaser, FlagsIntroducedNavigator.Encoding);
-          t.Body.Add(2);
+					message.AppendRawText(layout, FlagsIntroducedNavigator.Encoding);
+					message.Body.Add(2);
+          message.AppendNumber(3);
+          message.AppendRawText(page.Headline, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Teaser, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.Special, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendNumber(3);
+          message.AppendRawText(page.Text1, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.TextDetails, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
+          message.AppendRawText(page.TextTeaser, FlagsIntroducedNavigator.Encoding);
+          message.Body.Add(2);
           break;
       }
       // Every layout ends with the entry's Date items, count first. Each item writes itself.
-      t.AppendNumber(bounds.Items.Count);
-      foreach (RuntimeClockCipher current in bounds.Items)
+      message.AppendNumber(page.Items.Count);
+      foreach (RuntimeClockCipher item in page.Items)
       {
-        current.Changed(t);
+        item.Serialize(message);
       }
-      return t;
+      return message;
     }
     /// <summary>
     /// Counts entries with Color equal to flag whose Headers is at or below hti. With flag -1 this
     /// counts the top-level entries visible at that rank.
     /// </summary>
-    public int GetChanging(int hti, int flag)
+    public int CountPages(int rank, int parentId)
     {
-      int ret = 0;
-      foreach (ReferenceInformation ri in Max.Values)
+      int count = 0;
+      foreach (ReferenceInformation page in Pages.Values)
       {
-        if (ri.Headers > hti) continue;
-        if (ri.ParentId == flag) ret++;
+        if (page.Headers > rank) continue;
+        if (page.ParentId == parentId) count++;
       }
-      return ret;
+      return count;
     }
     /// <summary>
     /// Always returns a new list, which may be empty. Changing it does not touch Initializing.
     /// </summary>
-    public List<CollectionName> Update(uint count)
+    public List<CollectionName> GetRecyclerRewards(uint level)
     {
-      List<CollectionName> ret = new List<CollectionName>();
+      List<CollectionName> rewards = new List<CollectionName>();
 
-      foreach (CollectionName cn in Initializing)
-        if (cn.Level == count) ret.Add(cn);
+      foreach (CollectionName reward in RecyclerRewards)
+        if (reward.Level == level) rewards.Add(reward);
 
-      return ret;
+      return rewards;
     }
     /// <summary>
     /// Prebuilds one listing message per rank, then caches one serialized message on every entry.
-    /// Run it again after Max changes, or the cached messages go stale.
+    /// Run it again after Pages changes, or the cached messages go stale.
     /// </summary>
-    public void GetExpressions()
+    public void CacheMessages()
     {
       string vBuf = Attributes.NameOff;
       if (!BarElement.Quiet)
@@ -362,53 +362,53 @@ namespace MySql.Data.Types
 
       // The array has eight slots, but the loop fills only 1 to 7. Slot 0 stays null, so callers
       // must never index it with 0.
-      Versioned = new EnumSmtp[8];
+      IndexMessages = new EnumSmtp[8];
       for (int index = 1; index < 8; index++)
       {
-        Versioned[index] = Permission(index);
+        IndexMessages[index] = SerializeIndex(index);
       }
 
       // Each entry's own message is stored in Index once, so later requests reuse it and skip
       // rebuilding.
-      foreach (ReferenceInformation ri in Max.Values)
+      foreach (ReferenceInformation page in Pages.Values)
       {
-        ri.Message = FlagsIntroducedNavigator.Game.Catalogue.Argument(ri);
+        page.Message = FlagsIntroducedNavigator.Game.Catalogue.SerializePage(page);
       }
     }
     /// <summary>
     /// Hands out the current value of Get, then bumps it. The lock on Resources keeps two threads
     /// from getting the same id. Once Get reaches uint.MaxValue the next call wraps it to 0.
     /// </summary>
-    public uint Parameter()
+    public uint GetNextId()
     {
-      lock (Resources)
+      lock (NextIdLock)
       {
-        return Get++;
+        return NextId++;
       }
     }
     /// <summary>
     /// Maps a row to a record, or returns null for a null row. The casts throw if a column holds
     /// DBNull or a different type.
     /// </summary>
-    public DocinfoStackArray Expression(DataRow result)
+    public DocinfoStackArray Expression(DataRow row)
     {
-      if (result != null)
+      if (row != null)
         return new DocinfoStackArray(
-            (uint)result[TerminatorSafe.Upgrade],
-            (uint)result[TimerRangeCollection.Microsoft],
-            (uint)result[ResourceEventItem.Ofn],
-            (string)result[SafeObjEvent.KeyPut],
-            (uint)result[TicksAuto.Lock],
-            (string)result[ArgsExpression.Volatile],
-            (string)result[EventFlagsEnumerable.Own],
-            (int)result[EnumerableAttributeStyle.SizeDescription],
-            (int)result[SecurityCommonParameters.MapControl],
-            (int)result[EncoderState.Spin],
-            (int)result[WindowposCache.Owner],
-						(double)result[SecurityAggregation.Uncheckeddisabled],
-						(int)result[AccessibleElement.Content],
-						(int)result[RuntimeBuilderSta.NamesInvalid],
-						(double)result[PreferredOriginal.Calendar]);
+            (uint)row[TerminatorSafe.Upgrade],
+            (uint)row[TimerRangeCollection.Microsoft],
+            (uint)row[ResourceEventItem.Ofn],
+            (string)row[SafeObjEvent.KeyPut],
+            (uint)row[TicksAuto.Lock],
+            (string)row[ArgsExpression.Volatile],
+            (string)row[EventFlagsEnumerable.Own],
+            (int)row[EnumerableAttributeStyle.SizeDescription],
+            (int)row[SecurityCommonParameters.MapControl],
+            (int)row[EncoderState.Spin],
+            (int)row[WindowposCache.Owner],
+						(double)row[SecurityAggregation.Uncheckeddisabled],
+						(int)row[AccessibleElement.Content],
+						(int)row[RuntimeBuilderSta.NamesInvalid],
+						(double)row[PreferredOriginal.Calendar]);
       else
         return null;
     }

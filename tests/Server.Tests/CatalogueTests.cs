@@ -31,7 +31,7 @@ public class CatalogueTests
         Harness.Definitions();
         using (var link = new LinkEqual(FlagsIntroducedNavigator.Database))
             FlagsIntroducedNavigator.Game.Catalogue.Load(link);
-        FlagsIntroducedNavigator.Game.Catalogue.GetExpressions();
+        FlagsIntroducedNavigator.Game.Catalogue.CacheMessages();
     }
 
     /// <summary>Skips a text field: the definition's type may be byte 0 until definitions carry it.</summary>
@@ -215,7 +215,7 @@ public class CatalogueTests
             var reply = client.Receive(622);
             Assert.Equal((int)offer, reply.ReadInt());
             // The flag is the definition's allow_gift as the furniture loader reads it.
-            Assert.Equal(FlagsIntroducedNavigator.Game.Catalogue.Copy(offer).Defined().CanGift ? 1 : 0, reply.ReadInt());
+            Assert.Equal(FlagsIntroducedNavigator.Game.Catalogue.GetItem(offer).GetDefinition().CanGift ? 1 : 0, reply.ReadInt());
         }
     }
 
