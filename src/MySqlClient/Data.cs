@@ -155,8 +155,7 @@ namespace MySql.Data.MySqlClient
     public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       uint id = (uint) request.ReadInt();
-      // The cast assumes every entry returned by Copy for this id is a RuntimeClockCipher; a
-      // different type would throw InvalidCastException.
+      // GetItem returns null for an id that no page offers; then nothing is sent.
       MySql.Data.Types.RuntimeClockCipher item = FlagsIntroducedNavigator.Game.Catalogue.GetItem(id);
       if (item == null)
         return;

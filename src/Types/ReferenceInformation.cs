@@ -55,7 +55,7 @@ namespace MySql.Data.Types
       this.TextTeaser = textTeaser;
       this.LinkDescription = linkDescription;
       this.LinkPageName = linkPageName;
-      // Only the table entries whose Token matches this record's Id value are kept.
+      // Only the table entries whose PageId matches this record's Id value are kept.
       foreach (RuntimeClockCipher item in items.Values)
       {
         if (item.PageId == id)
@@ -78,7 +78,7 @@ namespace MySql.Data.Types
           if (item.Id == itemId)
             return item;
         }
-        // Returns null when no entry has the requested Channel.
+        // Returns null when no entry has the requested Id.
         return null;
       }
       finally
@@ -88,8 +88,8 @@ namespace MySql.Data.Types
     }
 
     /// <summary>
-    /// Field order is fixed for clients: Map, IconImage, Id, the Caption text, a 2 byte,
-    /// the GetChanging count, then Visible.
+    /// Field order is fixed for clients: IconColor, IconImage, Id, the Caption text, a 2 byte,
+    /// the CountPages count, then Visible.
     /// </summary>
     public void Serialize(int rank, EnumSmtp message)
     {

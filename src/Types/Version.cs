@@ -8,7 +8,7 @@ namespace MySql.Data.Types
 {
   /// <summary>
   /// Keeps the entry table, the per-rank listing messages and a shared id counter. Callers must
-  /// fill Pages and Initializing before use; no member here checks them for null.
+  /// fill Pages and RecyclerRewards before use; no member here checks them for null.
   /// </summary>
   public partial class Version
   {
@@ -17,7 +17,7 @@ namespace MySql.Data.Types
     public ThumbArgsItem Navigateforward = new ThumbArgsItem();
     public uint NextId;
     /// <summary>
-    /// Returns the first Date item across all entries whose Channel equals evt, or null if none
+    /// Returns the first item across all pages whose Id equals itemId, or null if none
     /// matches. Dictionary order decides which one is "first" when there are duplicates.
     /// </summary>
     public RuntimeClockCipher GetItem(uint itemId)
@@ -51,7 +51,7 @@ namespace MySql.Data.Types
     public EnumSmtp[] IndexMessages;
     public List<CollectionName> RecyclerRewards;
     /// <summary>
-    /// Returns null rather than throwing when group is missing.
+    /// Returns null rather than throwing when pageId is missing.
     /// </summary>
     public ReferenceInformation Property(int pageId)
     {
@@ -61,8 +61,8 @@ namespace MySql.Data.Types
       return null;
     }
     /// <summary>
-    /// Builds message 126 as seen at rank source. Top-level entries (Color == -1) come first, each
-    /// followed straight away by its children, the ones whose Color equals the parent's Duplicate.
+    /// Builds message 126 as seen at that rank. Top-level entries (ParentId == -1) come first, each
+    /// followed straight away by its children, the ones whose ParentId equals the parent's Id.
     /// The client depends on this parent-then-children order.
     /// </summary>
     public EnumSmtp SerializeIndex(int rank)
@@ -75,8 +75,8 @@ namespace MySql.Data.Types
       message.AppendRawText(ArgsEnumerator.Builder, FlagsIntroducedNavigator.Encoding);
       message.Body.Add(2);
       // The count goes out ahead of the entries and uses the same rank filter as the loop below,
-      // which skips entries above source among the top-level entries and their children alike (as
-      // CountPages counts the children), so each count matches what Get writes.
+      // which skips entries above rank among the top-level entries and their children alike (as
+      // CountPages counts the children), so each count matches what Serialize writes.
       message.AppendNumber(CountPages(rank, -1));
       message.AppendBoolean(true);
       foreach (ReferenceInformation page in Pages.Values)
@@ -95,7 +95,7 @@ namespace MySql.Data.Types
     }
     /// <summary>
     /// Serializes one entry as message 127. The field layout depends on the kind string in
-    /// Extended. A null or unknown kind uses the default layout.
+    /// Layout. A null or unknown kind uses the default layout.
     /// </summary>
     public EnumSmtp SerializePage(ReferenceInformation page)
     {
@@ -150,7 +150,7 @@ namespace MySql.Data.Types
 						}
 					});
         }
-        // A kind missing from the table resets num to -1, so it falls through to the default
+        // A kind missing from the table resets layoutIndex to -1, so it falls through to the default
         // layout.
         if (!layouts.TryGetValue(layout, out layoutIndex)) layoutIndex = -1;
       }
@@ -316,7 +316,7 @@ namespace MySql.Data.Types
           message.Body.Add(2);
           break;
       }
-      // Every layout ends with the entry's Date items, count first. Each item writes itself.
+      // Every layout ends with the entry's Items, count first. Each item writes itself.
       message.AppendNumber(page.Items.Count);
       foreach (RuntimeClockCipher item in page.Items)
       {
@@ -325,7 +325,7 @@ namespace MySql.Data.Types
       return message;
     }
     /// <summary>
-    /// Counts entries with Color equal to flag whose Headers is at or below hti. With flag -1 this
+    /// Counts entries with ParentId equal to parentId whose Headers is at or below rank. With parentId -1 this
     /// counts the top-level entries visible at that rank.
     /// </summary>
     public int CountPages(int rank, int parentId)
@@ -339,7 +339,7 @@ namespace MySql.Data.Types
       return count;
     }
     /// <summary>
-    /// Always returns a new list, which may be empty. Changing it does not touch Initializing.
+    /// Always returns a new list, which may be empty. Changing it does not touch RecyclerRewards.
     /// </summary>
     public List<CollectionName> GetRecyclerRewards(uint level)
     {
@@ -368,7 +368,7 @@ namespace MySql.Data.Types
         IndexMessages[index] = SerializeIndex(index);
       }
 
-      // Each entry's own message is stored in Index once, so later requests reuse it and skip
+      // Each entry's own message is stored in Message once, so later requests reuse it and skip
       // rebuilding.
       foreach (ReferenceInformation page in Pages.Values)
       {
@@ -376,8 +376,8 @@ namespace MySql.Data.Types
       }
     }
     /// <summary>
-    /// Hands out the current value of Get, then bumps it. The lock on Resources keeps two threads
-    /// from getting the same id. Once Get reaches uint.MaxValue the next call wraps it to 0.
+    /// Hands out the current value of NextId, then bumps it. The lock on NextIdLock keeps two threads
+    /// from getting the same id. Once NextId reaches uint.MaxValue the next call wraps it to 0.
     /// </summary>
     public uint GetNextId()
     {
