@@ -38,12 +38,11 @@ namespace MySql.Data.Types
 			// A null image throws here, before the null check below ever runs.
 			if (image.Length > 16 || image.Length < 1) return false;
 
-			string vTemp;
-			if (string.IsNullOrEmpty(vTemp = image)) return false;
+			if (string.IsNullOrEmpty(image)) return false;
 
-			for (int i = 0; i < vTemp.Length; i++)
+			for (int i = 0; i < image.Length; i++)
 			{
-				if (!(Char.IsLetter(vTemp[i]) || Char.IsNumber(vTemp[i]))) return false;
+				if (!(Char.IsLetter(image[i]) || Char.IsNumber(image[i]))) return false;
 			}
 			return image == ActiveNamesItem.Filter(image);
 		}
@@ -356,9 +355,8 @@ namespace MySql.Data.Types
     /// </summary>
     public void CacheMessages()
     {
-      string vBuf = Attributes.NameOff;
       if (!BarElement.Quiet)
-        Console.WriteLine(vBuf);
+        Console.WriteLine(Attributes.NameOff);
 
       // The array has eight slots, but the loop fills only 1 to 7. Slot 0 stays null, so callers
       // must never index it with 0.
