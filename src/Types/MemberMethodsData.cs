@@ -10,32 +10,32 @@ namespace MySql.Data.Types
   public class MemberMethodsData
   {
     public Tab Create;
-    public int Caption;
-    public int Event;
-    public int Write;
-    public int Items;
-    public string Cache;
-    public string Part;
-    public uint Range;
+    public int Id;
+    public int ParentId;
+    public int IsCategory;
+    public int OrderNum;
+    public string Caption;
+    public string Image;
+    public uint RoomId;
 
-    public MemberMethodsData(int element, int lookup, string count, string width, Tab display, uint scheduler, int value, int view)
+    public MemberMethodsData(int id, int parentId, string caption, string image, Tab tab, uint roomId, int isCategory, int orderNum)
     {
-      this.Caption = element;
-      this.Event = lookup;
-      this.Cache = count;
-      this.Part = width;
-      this.Create = display;
-      this.Range = scheduler;
-      this.Write = value;
-      this.Items = view;
+      this.Id = id;
+      this.ParentId = parentId;
+      this.Caption = caption;
+      this.Image = image;
+      this.Create = tab;
+      this.RoomId = roomId;
+      this.IsCategory = isCategory;
+      this.OrderNum = orderNum;
     }
 
-    public AttributeServer Year()
+    public AttributeServer GetRoomData()
     {
-      if(this.Write >= 1)
+      if(this.IsCategory >= 1)
         return new AttributeServer();
 
-      return FlagsIntroducedNavigator.Game.Rooms.GetRoomData(Range);
+      return FlagsIntroducedNavigator.Game.Rooms.GetRoomData(RoomId);
     }
   }
 }

@@ -108,14 +108,14 @@ namespace MySql.Data.MySqlClient.Properties
             message.AppendInt(this.Publics.Count);
             foreach (MemberMethodsData entry in this.Publics)
             {
-                AttributeServer room = entry.Year() ?? new AttributeServer();
-                RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(entry.Range);
-                message.AppendInt(entry.Caption);
-                message.AppendInt(entry.Event);
-                message.AppendString(entry.Cache);
-                message.AppendString(entry.Part);
-                message.AppendInt(entry.Write);
-                message.AppendInt((int) entry.Range);
+                AttributeServer room = entry.GetRoomData() ?? new AttributeServer();
+                RightHandle loaded = FlagsIntroducedNavigator.Game.Rooms.GetRoom(entry.RoomId);
+                message.AppendInt(entry.Id);
+                message.AppendInt(entry.ParentId);
+                message.AppendString(entry.Caption);
+                message.AppendString(entry.Image);
+                message.AppendInt(entry.IsCategory);
+                message.AppendInt((int) entry.RoomId);
                 message.AppendInt(loaded != null ? loaded.UserCount : room.UserCount);
                 message.AppendInt(room.MaxUsers);
             }
