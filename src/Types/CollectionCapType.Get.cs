@@ -8,7 +8,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Sends the quest list (800).
         /// </summary>
-        public void Handle(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             session.Send(FlagsIntroducedNavigator.Game.Quests.SerializeQuestList(session));
         }

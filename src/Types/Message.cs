@@ -9,7 +9,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Accepts the message and does nothing.
         /// </summary>
-        public void Handle(ViewMethod count, NumberEventHost obj)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
         }
 

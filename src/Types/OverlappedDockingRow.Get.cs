@@ -8,7 +8,7 @@ namespace MySql.Data.Types
         /// <summary>
         /// Sends the user's avatar effects (460).
         /// </summary>
-        public void Handle(ViewMethod session, NumberEventHost message)
+        public void Handle(ViewMethod session, NumberEventHost request)
         {
             session.Send(session.User.Effects.Serialize());
         }

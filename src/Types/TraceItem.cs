@@ -5,12 +5,12 @@ namespace MySql.Data.Types
 {
   public class TraceItem : IStorageBufferBuffered
   {
-    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod month, MySql.Data.MySqlClient.Properties.NumberEventHost msg)
+    public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
       MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Game;
       // The reply is whatever ValueMatch.Index builds for this session with -5, sent back
       // unchanged.
-      month.Send(magelistdrawparamsConverterControl.Navigator.SerializeRoomList(month, -5));
+      session.Send(magelistdrawparamsConverterControl.Navigator.SerializeRoomList(session, -5));
     }
   }
 }

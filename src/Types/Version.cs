@@ -33,18 +33,18 @@ namespace MySql.Data.Types
     /// Accepts only 1 to 16 characters, all of them letters or digits. The result must also come
     /// back unchanged from ActiveNamesItem.Filter.
     /// </summary>
-    public bool Revert(string image)
+    public bool Revert(string name)
 		{
 			// A null image throws here, before the null check below ever runs.
-			if (image.Length > 16 || image.Length < 1) return false;
+			if (name.Length > 16 || name.Length < 1) return false;
 
-			if (string.IsNullOrEmpty(image)) return false;
+			if (string.IsNullOrEmpty(name)) return false;
 
-			for (int i = 0; i < image.Length; i++)
+			for (int i = 0; i < name.Length; i++)
 			{
-				if (!(Char.IsLetter(image[i]) || Char.IsNumber(image[i]))) return false;
+				if (!(Char.IsLetter(name[i]) || Char.IsNumber(name[i]))) return false;
 			}
-			return image == ActiveNamesItem.Filter(image);
+			return name == ActiveNamesItem.Filter(name);
 		}
     public Dictionary<int, ReferenceInformation> Pages;
     public EnumSmtp[] IndexMessages;
