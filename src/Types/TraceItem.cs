@@ -7,10 +7,9 @@ namespace MySql.Data.Types
   {
     public void Handle(MySql.Data.MySqlClient.Properties.ViewMethod session, MySql.Data.MySqlClient.Properties.NumberEventHost request)
     {
-      MySql.Data.MySqlClient.Properties.MagelistdrawparamsConverterControl magelistdrawparamsConverterControl = FlagsIntroducedNavigator.Game;
-      // The reply is whatever ValueMatch.Index builds for this session with -5, sent back
+      // The reply is whatever Navigator.SerializeRoomList builds for this session with -5, sent back
       // unchanged.
-      session.Send(magelistdrawparamsConverterControl.Navigator.SerializeRoomList(session, -5));
+      session.Send(FlagsIntroducedNavigator.Game.Navigator.SerializeRoomList(session, -5));
     }
   }
 }

@@ -35,7 +35,7 @@ namespace MySql.Data.Types
     /// </summary>
     public bool Revert(string name)
 		{
-			// A null image throws here, before the null check below ever runs.
+			// A null name throws here, before the null check below ever runs.
 			if (name.Length > 16 || name.Length < 1) return false;
 
 			if (string.IsNullOrEmpty(name)) return false;
