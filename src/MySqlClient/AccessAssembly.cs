@@ -4,7 +4,6 @@ namespace MySql.Data.MySqlClient
   using MySql.Data.Types;
   using System.Collections.Generic;
   using System.Data;
-  using System.Runtime.CompilerServices;
   
   public class AccessAssembly
   {
@@ -58,7 +57,6 @@ namespace MySql.Data.MySqlClient
       this.Badges.Remove(this.GetBadge(code));
     }
     
-    [SpecialName]
     public int CountWorn()
     {
       int count = 0;

@@ -178,14 +178,12 @@ namespace MySql.Data.MySqlClient
 		/// <summary>
 		/// Returns null whenever RoomId is 0.
 		/// </summary>
-		[System.Runtime.CompilerServices.SpecialName]
 		public RightHandle GetRoom()
 		{
 			if (this.RoomId != 0) return FlagsIntroducedNavigator.Game.Rooms.GetRoom(this.RoomId);
 			return null;
 		}
 
-		[System.Runtime.CompilerServices.SpecialName]
 		public int GetLevel()
 		{
 			for (int index = 0; index < ExperienceLevels.Length; index++)
@@ -199,7 +197,6 @@ namespace MySql.Data.MySqlClient
 			return ExperienceLevels.Length + 1;
 		}
 
-		[System.Runtime.CompilerServices.SpecialName]
 		public string GetLook()
 		{
 			return string.Concat(new object[] { this.Kind, ContainerFramework.Msocbvcr, Race, ContainerFramework.Msocbvcr, Color });
