@@ -4,7 +4,6 @@ namespace MySql.Data.Types
     using MySql.Data.MySqlClient.Properties;
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
     using System.Security.Cryptography.X509Certificates;
 
@@ -109,7 +108,6 @@ namespace MySql.Data.Types
             }
         }
 
-        [SpecialName]
         public bool IsOnline()
         {
             ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
@@ -121,7 +119,6 @@ namespace MySql.Data.Types
             return !session.User.Messenger.HideOnline;
         }
 
-        [SpecialName]
         public bool IsInRoom()
         {
             ViewMethod session = FlagsIntroducedNavigator.Game.Sessions.GetByUserId(this.UserId);
